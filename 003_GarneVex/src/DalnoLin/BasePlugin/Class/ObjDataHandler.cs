@@ -1,0 +1,40 @@
+using GeoScene.Data;
+using System.Windows.Forms;
+using DalnoLin.Core;
+using DalnoLin.Feature.Forms;
+
+namespace DalnoLin.BasePlugin.Class
+{
+    /// <summary>
+    /// Handles model files dropped or opened on the globe by placing the model and opening the
+    /// model editor for it.
+    /// </summary>
+    public class ObjDataHandler : BaseLayerDataHandle, IDataHandle
+    {
+        public bool AutoTransfer = true;
+        public override DataHandLevel HandLevel
+        {
+            get { return DataHandLevel.L2; }
+        }
+
+        public override string SupportDataExt
+        { get { return ".obj,.3ds,.gcm"; } }
+
+        public override bool IsTerrain()
+        {
+            return false;
+        }
+
+        public override bool Excute()
+        {
+            FeatureHandle fh = GlobeControl.AddModel(FilePath) as FeatureHandle;
+            // A null handle returns true and no editor opens; a placed model returns false.
+            if (fh == null)
+                return true;
+            (fh._feature.Geometry as GSOGeoModel)?.Load();
+            FrmModelEdit frm = FrmModelEdit.GetFrmModelEdit(fh._feature, fh.Layer, GlobeControl);
+            frm.FrmShow(GlobeControl);
+            return false;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GarneVex.Features.Forms
+{
+    /// <summary>
+    /// File formats offered for exporting vector features.
+    /// </summary>
+    public enum LcadVectorExportTarget
+    {
+        Kml,
+        Kmz,
+        Tpkg
+    }
+}

@@ -1,0 +1,9 @@
+namespace GarneVex.DataCenter.Class.Api.Model
+{
+    /// <summary>
+    /// 退出登录header
+    /// </summary>
+    public class LoginOutHeader: BaseHeader
+    {
+    }
+}

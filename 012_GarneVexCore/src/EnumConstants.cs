@@ -1,0 +1,86 @@
+namespace GarneVex.Core
+{
+    //内 容：定义多态性的枚举变量
+    public enum ControlTypeEnum
+    {
+        /// <summary>
+        /// Members take implicit values from their position, so inserting or reordering entries
+        /// shifts the number of every entry after it.
+        /// </summary>
+        RibbonPage,
+        RibbonButton,
+        RibbonDropDown,
+        RibbonGroup, //以下为UC_ctlRibbon中定义的控件类型
+        RibbonControl,
+        RibbonEdit,
+        RibbonHeader,
+        RibbonToolbar,
+        ContextMenu,
+        ContextMenuButton,
+        ContextMenuGroup, //以下为GlobeDataStore.GlobeContextMenu中定义的控件类型
+        ContextMenuStrip,
+        HudGroup,
+        HudButton,
+        HudQuickBar,
+        TreeNode,
+        Backstage, BackstageTab, BackstageClient, XtraUserControl, NavigationPaneUserCtl, TabUserCtl, TabPage, BackstageSeparator,
+        FloatMenuStrip, FloatMenuButton,
+        _TabControl,
+        ContextMenuDropDown,
+        RibbonTrackBar,
+    }
+
+    /// <summary>
+    /// Log severities. The values come from declaration order, not from severity rank.
+    /// </summary>
+    public enum EnumRecordLogType
+    {
+        Info,
+        Error,
+        Warn,
+        Fatal,
+        Debug
+    }
+    public enum UIPanelDockState
+    {
+        Docked,
+        Floating
+    }
+
+    //主窗体类型
+    public enum MainFormType
+    {
+        Default,
+        FullScreen,
+        DoubleGlobe,
+        PPT,
+        MapLayout
+    }
+
+
+    /// <summary>
+    /// Where an image sits relative to the item's text.
+    /// </summary>
+    public enum HorImageLocation
+    {
+        Default,
+        BeforeText,
+        AfterText
+    }
+    /// <summary>
+    /// The values are bit positions: Default is 0, Large is 1 and SmallWithText is 2. All is 7,
+    /// which is 1 | 2 | 4 and so covers the three sizes.
+    /// </summary>
+    public enum RibbonStyles
+    {
+        Default,
+        Large,
+        SmallWithText,
+        /// <summary>
+        /// Set to 4 rather than 3 so that it stays a separate bit from Large (1) and SmallWithText
+        /// (2).
+        /// </summary>
+        SmallWithoutText = 4,
+        All = 7  // Large, SmallWithText, SmallWithoutText
+    }
+}

@@ -1,0 +1,16 @@
+namespace GarneVex.Core.Interface.Authority
+{
+    //桌面提醒类型
+    public enum DesktopNoticeKind
+    {
+        /// <summary>
+        /// Result kinds for a desktop notice. None means no notice is needed.
+        /// </summary>
+        None,
+        TrialGranted,
+        PaidExpired,
+        TrialEnded,
+        TrialActive,
+        PaidExpiring
+    }
+}

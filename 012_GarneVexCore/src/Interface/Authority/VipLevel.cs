@@ -1,0 +1,32 @@
+namespace GarneVex.Core.Interface.Authority
+{
+    /// <summary>
+    /// Values follow declaration order, starting with None = 0.
+    /// </summary>
+    public enum EnumVipType
+    {
+        //无vip
+        None,
+        //联合会员
+        IntroductionVip,
+        //简易会员
+        SimpleVip,
+        //铂金会员VIP
+        SuperVip,
+        //数据Q会员
+        QVip
+    }
+
+    /// <summary>
+    /// None is 0, the default when nothing is being bought.
+    /// </summary>
+    public enum BuyType
+    {
+        //无Vip,购买会员,续期
+        None,
+        //全新或续费
+        Renew,
+        //升级会员
+        Upgrade
+    }
+}

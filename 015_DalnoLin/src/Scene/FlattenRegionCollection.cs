@@ -1,0 +1,104 @@
+namespace DalnoLin.Scene
+{
+    using System.Runtime.InteropServices;
+    using global::DalnoLin.Data;
+    using System;
+    using global::NativeLayout;
+
+    /// <summary>
+    /// Settings for all flatten regions; like FlattenRegion, every call reads the value stored
+    /// behind the implementation pointer.
+    /// </summary>
+    public class FlattenRegionCollection
+    {
+        private unsafe Block16BX* _implFlattenRegionCollection;
+
+        public unsafe bool Enabled
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool flag1 = Module1.hip(*(long*)_implFlattenRegionCollection);
+                GC.KeepAlive(this);
+                return flag1;
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                Module1.hiq(*(long*)_implFlattenRegionCollection, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe bool FlattenTest
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool flag1 = Module1.him(*(long*)_implFlattenRegionCollection);
+                GC.KeepAlive(this);
+                return flag1;
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                Module1.hir(*(long*)_implFlattenRegionCollection, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Passed to the engine as an int, with no range check on this side.
+        /// </summary>
+        public unsafe int TextureSize
+        {
+            get
+            {
+                int num1 = Module1.his(*(long*)_implFlattenRegionCollection);
+                GC.KeepAlive(this);
+                return num1;
+            }
+            set
+            {
+                Module1.hit(*(long*)_implFlattenRegionCollection, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe double MaximumDistance
+        {
+            get
+            {
+                double num1 = Module1.hiu(*(long*)_implFlattenRegionCollection);
+                GC.KeepAlive(this);
+                return num1;
+            }
+            set
+            {
+                Module1.hiv(*(long*)_implFlattenRegionCollection, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe int FlattenRegionLength
+        {
+            get
+            {
+                // The native count is narrowed to int, so it is only correct below int.MaxValue.
+                int num1 = (int)Module1.hil(*(long*)_implFlattenRegionCollection);
+                GC.KeepAlive(this);
+                return num1;
+            }
+        }
+
+        /// <summary>
+        /// Clears every region in the native collection; FlattenRegion wrappers that are still held
+        /// are not updated here.
+        /// </summary>
+        public unsafe void RemoveAll()
+        {
+            Module1.hja(*(long*)_implFlattenRegionCollection);
+            GC.KeepAlive(this);
+        }
+    }
+}

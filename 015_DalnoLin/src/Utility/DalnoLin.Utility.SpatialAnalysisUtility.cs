@@ -1,0 +1,14 @@
+namespace DalnoLin.Utility
+{
+    ///<summary>空间分析工具类</summary>
+    public class SpatialAnalysisUtility
+    {
+        public static double ComputeVincentyDist(double p1_longitude, double p1_latitude, double p2_longitude, double p2_latitude)
+        {
+            // The points are given in longitude then latitude order; swapping them changes the
+            // result.
+            var ___ret_value = Module1.hwe(p1_longitude, p1_latitude, p2_longitude, p2_latitude);
+            return ___ret_value;
+        }
+    }
+}

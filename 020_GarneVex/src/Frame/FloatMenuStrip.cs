@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using GarneVex.Controls.Frame.Controls.ContextMenu;
+using GarneVex.Core;
+
+namespace GarneVex.Frame
+{
+    [XmlRoot("FloatMenuStrip")]
+    public class FloatMenuStrip : ElementBase, IElement
+    {
+        [XmlElement]
+        public List<FloatMenuButton> Button { get; set; }
+
+        
+
+        public override IControl CreateItemControl()
+        {
+            return new _FloatMenuStrip();
+        }
+        public override void InitChildElement()
+        {
+            base.InitChildElement();
+            if (Button != null)
+            {
+                foreach (var item in this.Button)
+                {
+                    item.InitChildElement();
+                    item.ParentElement = this;
+                    this.ChildElement.Add(item);
+                }
+            }
+        }
+    }
+}

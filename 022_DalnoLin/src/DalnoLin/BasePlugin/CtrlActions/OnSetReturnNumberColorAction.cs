@@ -1,0 +1,79 @@
+using GeoScene.Globe;
+using System;
+using System.Windows.Forms;
+using DalnoLin.Core;
+
+namespace DalnoLin.BasePlugin.CtrlActions
+{
+    /// <summary>
+    /// 切换点云为回波色模式
+    /// </summary>
+    [ActionAttr("回波色模式", "回波色模式")]
+    public class OnSetReturnNumberColorAction : _CtrlAction
+    {
+        /// <summary>
+        /// Checked only while the tileset is coloured by return number.
+        /// </summary>
+        public override CheckState Check()
+        {
+            CheckState ret = CheckState.Unchecked;
+            var data = this.TreeView.FocusNode?.LayerHandle.Data;
+            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            {
+                GSOLayer layer = data as GSOLayer;
+                if (layer.Type == EnumLayerType.Geoscene_Globe_Tileset)
+                {
+                    var tileLayer = layer as GSO3DTilesLayer;
+                    ret = tileLayer.getPointCloudShadingType() == GSOPointCloudShadingType.GSO_POINTCLOUD_SHADING_RETURN_NUMBER ? CheckState.Checked : CheckState.Unchecked;
+
+                }
+            }
+            return ret;
+        }
+
+        public override bool Visible()
+        {
+            var data = this.TreeView.FocusNode?.LayerHandle.Data;
+            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            {
+                GSOLayer layer = data as GSOLayer;
+                if (layer.Type == EnumLayerType.Geoscene_Globe_Tileset)
+                {
+                    // The item appears only when the layer handle reports return-number data.
+                    LayerHandle handle = this.TreeView.FocusNode?.LayerHandle as LayerHandle;
+                    return handle.HasReturnNumber;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Run assumes a focused node; FocusNode is dereferenced without a null check.
+        /// </summary>
+        public override void Run(params object[] data)
+        {
+            var nodeData = this.TreeView.FocusNode.LayerHandle.Data;
+            if (nodeData != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            {
+                GSOLayer layer = nodeData as GSOLayer;
+                if (layer.Type == EnumLayerType.Geoscene_Globe_Tileset)
+                {
+                    var tileLayer = layer as GSO3DTilesLayer;
+                    // Picking the mode already in use returns early and leaves the workspace
+                    // status unchanged.
+                    if (tileLayer.getPointCloudShadingType() == GSOPointCloudShadingType.GSO_POINTCLOUD_SHADING_RETURN_NUMBER)
+                    {
+                        return;
+                    }
+                    tileLayer.setPointCloudShadingType(GSOPointCloudShadingType.GSO_POINTCLOUD_SHADING_RETURN_NUMBER);
+                    // The workspace is marked edited only when the shading type really changed.
+                    this.Main.WorkSpaceMgr.SetWorKSpaceStatusEdit();
+
+                }
+                // The globe is refreshed for any globe layer, whether the shading type changed or
+                // not.
+                this.Globe.Refresh();
+            }
+        }
+    }
+}

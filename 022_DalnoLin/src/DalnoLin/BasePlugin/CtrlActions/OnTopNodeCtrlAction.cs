@@ -1,0 +1,43 @@
+using System;
+using DalnoLin.Core;
+
+namespace DalnoLin.BasePlugin.CtrlActions
+{
+    /// <summary>
+    /// 置顶图层
+    /// </summary>
+    [ActionAttr("置顶节点", "图层移动-置顶")]
+    public class OnTopNodeCtrlAction : _CtrlAction
+    {
+        public override void Run(params object[] data)
+        {
+            try
+            {
+                // A node passed in data[0] wins; otherwise the focused node is used. With neither,
+                // nothing moves.
+                ITreeNode node = null;
+                if (data.Length > 0)
+                {
+                    node = data[0] as ITreeNode;
+                }
+
+                if (node == null)
+                {
+                    node = this.TreeView.FocusNode;
+                }
+
+                if (node == null)
+                {
+                    return;
+                }
+
+                node.MoveTop();
+            }
+            catch (Exception ex)
+            {
+                // Errors are reported to the output panel and not rethrown.
+                this.Main.Output(ex);
+            }
+        }
+    }
+}

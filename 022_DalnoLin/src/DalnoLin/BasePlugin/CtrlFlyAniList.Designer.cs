@@ -1,0 +1,26 @@
+namespace DalnoLin.BasePlugin
+{
+    partial class CtrlFlyAniList
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "CtrlFlyAniList";
+            this.Size = new System.Drawing.Size(340, 509);
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,335 @@
+namespace DalnoLin.BasePlugin.Forms
+{
+    partial class FormCoordinateQuery
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
+            this.grpLatLongtitude = new DevExpress.XtraEditors.GroupControl();
+            this.cbxFormatEdit = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
+            this.txtHeight = new DevExpress.XtraEditors.TextEdit();
+            this.txtLatitude = new DevExpress.XtraEditors.TextEdit();
+            this.txtLongtitude = new DevExpress.XtraEditors.TextEdit();
+            this.btnCopyLatLongCoord = new DevExpress.XtraEditors.SimpleButton();
+            this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
+            this.labelControl10 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
+            this.btnCoordSetting = new DevExpress.XtraEditors.SimpleButton();
+            this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
+            this.txtZCoord = new DevExpress.XtraEditors.TextEdit();
+            this.txtYCoord = new DevExpress.XtraEditors.TextEdit();
+            this.txtXCoord = new DevExpress.XtraEditors.TextEdit();
+            this.btnCopyPrjCoord = new DevExpress.XtraEditors.SimpleButton();
+            this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
+            this.btnSaveAsMarker = new DevExpress.XtraEditors.SimpleButton();
+            ((System.ComponentModel.ISupportInitialize)(this.grpLatLongtitude)).BeginInit();
+            this.grpLatLongtitude.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cbxFormatEdit.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtHeight.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLatitude.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLongtitude.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).BeginInit();
+            this.groupControl1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtZCoord.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtYCoord.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtXCoord.Properties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // labelControl1
+            // 
+            this.labelControl1.Location = new System.Drawing.Point(14, 28);
+            this.labelControl1.Name = "labelControl1";
+            this.labelControl1.Size = new System.Drawing.Size(24, 14);
+            this.labelControl1.TabIndex = 0;
+            this.labelControl1.Text = "经度";
+            // 
+            // labelControl2
+            // 
+            this.labelControl2.Location = new System.Drawing.Point(14, 63);
+            this.labelControl2.Name = "labelControl2";
+            this.labelControl2.Size = new System.Drawing.Size(24, 14);
+            this.labelControl2.TabIndex = 1;
+            this.labelControl2.Text = "纬度";
+            // 
+            // labelControl3
+            // 
+            this.labelControl3.Location = new System.Drawing.Point(14, 98);
+            this.labelControl3.Name = "labelControl3";
+            this.labelControl3.Size = new System.Drawing.Size(24, 14);
+            this.labelControl3.TabIndex = 2;
+            this.labelControl3.Text = "高度";
+            // 
+            // grpLatLongtitude
+            // 
+            this.grpLatLongtitude.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.grpLatLongtitude.Controls.Add(this.cbxFormatEdit);
+            this.grpLatLongtitude.Controls.Add(this.labelControl4);
+            this.grpLatLongtitude.Controls.Add(this.txtHeight);
+            this.grpLatLongtitude.Controls.Add(this.txtLatitude);
+            this.grpLatLongtitude.Controls.Add(this.txtLongtitude);
+            this.grpLatLongtitude.Controls.Add(this.btnCopyLatLongCoord);
+            this.grpLatLongtitude.Controls.Add(this.labelControl3);
+            this.grpLatLongtitude.Controls.Add(this.labelControl2);
+            this.grpLatLongtitude.Controls.Add(this.labelControl1);
+            this.grpLatLongtitude.GroupStyle = DevExpress.Utils.GroupStyle.Light;
+            this.grpLatLongtitude.Location = new System.Drawing.Point(8, 2);
+            this.grpLatLongtitude.Name = "grpLatLongtitude";
+            this.grpLatLongtitude.Size = new System.Drawing.Size(253, 159);
+            this.grpLatLongtitude.TabIndex = 0;
+            this.grpLatLongtitude.Text = "WGS84经纬度坐标";
+            // 
+            // cbxFormatEdit
+            // 
+            this.cbxFormatEdit.EditValue = "小数格式";
+            this.cbxFormatEdit.Location = new System.Drawing.Point(14, 129);
+            this.cbxFormatEdit.Name = "cbxFormatEdit";
+            this.cbxFormatEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.cbxFormatEdit.Properties.Items.AddRange(new object[] {
+            "小数格式",
+            "度分秒格式",
+            "度分格式"});
+            this.cbxFormatEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.cbxFormatEdit.Size = new System.Drawing.Size(100, 20);
+            this.cbxFormatEdit.TabIndex = 9;
+            this.cbxFormatEdit.SelectedIndexChanged += new System.EventHandler(this.cbxFormatEdit_SelectedIndexChanged);
+            // 
+            // labelControl4
+            // 
+            this.labelControl4.Location = new System.Drawing.Point(229, 98);
+            this.labelControl4.Name = "labelControl4";
+            this.labelControl4.Size = new System.Drawing.Size(12, 14);
+            this.labelControl4.TabIndex = 8;
+            this.labelControl4.Text = "米";
+            // 
+            // txtHeight
+            // 
+            this.txtHeight.Location = new System.Drawing.Point(44, 95);
+            this.txtHeight.Name = "txtHeight";
+            this.txtHeight.Properties.ReadOnly = true;
+            this.txtHeight.Size = new System.Drawing.Size(179, 20);
+            this.txtHeight.TabIndex = 7;
+            // 
+            // txtLatitude
+            // 
+            this.txtLatitude.Location = new System.Drawing.Point(45, 60);
+            this.txtLatitude.Name = "txtLatitude";
+            this.txtLatitude.Properties.ReadOnly = true;
+            this.txtLatitude.Size = new System.Drawing.Size(179, 20);
+            this.txtLatitude.TabIndex = 6;
+            // 
+            // txtLongtitude
+            // 
+            this.txtLongtitude.Location = new System.Drawing.Point(45, 25);
+            this.txtLongtitude.Name = "txtLongtitude";
+            this.txtLongtitude.Properties.ReadOnly = true;
+            this.txtLongtitude.Size = new System.Drawing.Size(179, 20);
+            this.txtLongtitude.TabIndex = 5;
+            // 
+            // btnCopyLatLongCoord
+            // 
+            this.btnCopyLatLongCoord.Location = new System.Drawing.Point(173, 129);
+            this.btnCopyLatLongCoord.Name = "btnCopyLatLongCoord";
+            this.btnCopyLatLongCoord.Size = new System.Drawing.Size(75, 23);
+            this.btnCopyLatLongCoord.TabIndex = 4;
+            this.btnCopyLatLongCoord.Text = "复制坐标";
+            this.btnCopyLatLongCoord.Click += new System.EventHandler(this.btnCopyLatLongCoord_Click);
+            // 
+            // groupControl1
+            // 
+            this.groupControl1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupControl1.Controls.Add(this.labelControl10);
+            this.groupControl1.Controls.Add(this.labelControl9);
+            this.groupControl1.Controls.Add(this.btnCoordSetting);
+            this.groupControl1.Controls.Add(this.labelControl5);
+            this.groupControl1.Controls.Add(this.txtZCoord);
+            this.groupControl1.Controls.Add(this.txtYCoord);
+            this.groupControl1.Controls.Add(this.txtXCoord);
+            this.groupControl1.Controls.Add(this.btnCopyPrjCoord);
+            this.groupControl1.Controls.Add(this.labelControl6);
+            this.groupControl1.Controls.Add(this.labelControl7);
+            this.groupControl1.Controls.Add(this.labelControl8);
+            this.groupControl1.GroupStyle = DevExpress.Utils.GroupStyle.Light;
+            this.groupControl1.Location = new System.Drawing.Point(8, 167);
+            this.groupControl1.Name = "groupControl1";
+            this.groupControl1.Size = new System.Drawing.Size(253, 159);
+            this.groupControl1.TabIndex = 1;
+            this.groupControl1.Text = "工程坐标/平面坐标";
+            // 
+            // labelControl10
+            // 
+            this.labelControl10.Location = new System.Drawing.Point(230, 28);
+            this.labelControl10.Name = "labelControl10";
+            this.labelControl10.Size = new System.Drawing.Size(12, 14);
+            this.labelControl10.TabIndex = 11;
+            this.labelControl10.Text = "米";
+            // 
+            // labelControl9
+            // 
+            this.labelControl9.Location = new System.Drawing.Point(229, 63);
+            this.labelControl9.Name = "labelControl9";
+            this.labelControl9.Size = new System.Drawing.Size(12, 14);
+            this.labelControl9.TabIndex = 10;
+            this.labelControl9.Text = "米";
+            // 
+            // btnCoordSetting
+            // 
+            this.btnCoordSetting.Location = new System.Drawing.Point(14, 129);
+            this.btnCoordSetting.Name = "btnCoordSetting";
+            this.btnCoordSetting.Size = new System.Drawing.Size(75, 23);
+            this.btnCoordSetting.TabIndex = 9;
+            this.btnCoordSetting.Text = "坐标系设置";
+            this.btnCoordSetting.Click += new System.EventHandler(this.btnCoordSetting_Click);
+            // 
+            // labelControl5
+            // 
+            this.labelControl5.Location = new System.Drawing.Point(229, 98);
+            this.labelControl5.Name = "labelControl5";
+            this.labelControl5.Size = new System.Drawing.Size(12, 14);
+            this.labelControl5.TabIndex = 8;
+            this.labelControl5.Text = "米";
+            // 
+            // txtZCoord
+            // 
+            this.txtZCoord.Location = new System.Drawing.Point(44, 95);
+            this.txtZCoord.Name = "txtZCoord";
+            this.txtZCoord.Properties.ReadOnly = true;
+            this.txtZCoord.Size = new System.Drawing.Size(179, 20);
+            this.txtZCoord.TabIndex = 7;
+            // 
+            // txtYCoord
+            // 
+            this.txtYCoord.Location = new System.Drawing.Point(45, 60);
+            this.txtYCoord.Name = "txtYCoord";
+            this.txtYCoord.Properties.ReadOnly = true;
+            this.txtYCoord.Size = new System.Drawing.Size(179, 20);
+            this.txtYCoord.TabIndex = 6;
+            // 
+            // txtXCoord
+            // 
+            this.txtXCoord.Location = new System.Drawing.Point(45, 25);
+            this.txtXCoord.Name = "txtXCoord";
+            this.txtXCoord.Properties.ReadOnly = true;
+            this.txtXCoord.Size = new System.Drawing.Size(179, 20);
+            this.txtXCoord.TabIndex = 5;
+            // 
+            // btnCopyPrjCoord
+            // 
+            this.btnCopyPrjCoord.Location = new System.Drawing.Point(173, 129);
+            this.btnCopyPrjCoord.Name = "btnCopyPrjCoord";
+            this.btnCopyPrjCoord.Size = new System.Drawing.Size(75, 23);
+            this.btnCopyPrjCoord.TabIndex = 4;
+            this.btnCopyPrjCoord.Text = "复制坐标";
+            this.btnCopyPrjCoord.Click += new System.EventHandler(this.btnCopyPrjCoord_Click);
+            // 
+            // labelControl6
+            // 
+            this.labelControl6.Location = new System.Drawing.Point(12, 98);
+            this.labelControl6.Name = "labelControl6";
+            this.labelControl6.Size = new System.Drawing.Size(29, 14);
+            this.labelControl6.TabIndex = 2;
+            this.labelControl6.Text = "Z(高)";
+            // 
+            // labelControl7
+            // 
+            this.labelControl7.Location = new System.Drawing.Point(12, 63);
+            this.labelControl7.Name = "labelControl7";
+            this.labelControl7.Size = new System.Drawing.Size(30, 14);
+            this.labelControl7.TabIndex = 1;
+            this.labelControl7.Text = "Y(北)";
+            // 
+            // labelControl8
+            // 
+            this.labelControl8.Location = new System.Drawing.Point(12, 28);
+            this.labelControl8.Name = "labelControl8";
+            this.labelControl8.Size = new System.Drawing.Size(29, 14);
+            this.labelControl8.TabIndex = 0;
+            this.labelControl8.Text = "X(东)";
+            // 
+            // btnSaveAsMarker
+            // 
+            this.btnSaveAsMarker.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnSaveAsMarker.Location = new System.Drawing.Point(181, 333);
+            this.btnSaveAsMarker.Name = "btnSaveAsMarker";
+            this.btnSaveAsMarker.Size = new System.Drawing.Size(75, 23);
+            this.btnSaveAsMarker.TabIndex = 6;
+            this.btnSaveAsMarker.Text = "保存地标";
+            this.btnSaveAsMarker.Click += new System.EventHandler(this.btnSaveAsMarker_Click);
+            // 
+            // FormCoordinateQuery
+            // 
+            this.Appearance.Options.UseBackColor = true;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(270, 362);
+            this.Controls.Add(this.btnSaveAsMarker);
+            this.Controls.Add(this.groupControl1);
+            this.Controls.Add(this.grpLatLongtitude);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.IconOptions.ShowIcon = false;
+            this.Name = "FormCoordinateQuery";
+            this.PointLocation = new System.Drawing.Point(15, 15);
+            this.Text = "FormCoordinateQuery";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormCoordinateQuery_FormClosing);
+            this.Load += new System.EventHandler(this.FormCoordinateQuery_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.grpLatLongtitude)).EndInit();
+            this.grpLatLongtitude.ResumeLayout(false);
+            this.grpLatLongtitude.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cbxFormatEdit.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtHeight.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLatitude.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLongtitude.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
+            this.groupControl1.ResumeLayout(false);
+            this.groupControl1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtZCoord.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtYCoord.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtXCoord.Properties)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.LabelControl labelControl3;
+        private DevExpress.XtraEditors.GroupControl grpLatLongtitude;
+        private DevExpress.XtraEditors.LabelControl labelControl4;
+        private DevExpress.XtraEditors.TextEdit txtHeight;
+        private DevExpress.XtraEditors.TextEdit txtLatitude;
+        private DevExpress.XtraEditors.TextEdit txtLongtitude;
+        private DevExpress.XtraEditors.SimpleButton btnCopyLatLongCoord;
+        private DevExpress.XtraEditors.GroupControl groupControl1;
+        private DevExpress.XtraEditors.LabelControl labelControl10;
+        private DevExpress.XtraEditors.LabelControl labelControl9;
+        private DevExpress.XtraEditors.SimpleButton btnCoordSetting;
+        private DevExpress.XtraEditors.LabelControl labelControl5;
+        private DevExpress.XtraEditors.TextEdit txtZCoord;
+        private DevExpress.XtraEditors.TextEdit txtYCoord;
+        private DevExpress.XtraEditors.TextEdit txtXCoord;
+        private DevExpress.XtraEditors.SimpleButton btnCopyPrjCoord;
+        private DevExpress.XtraEditors.LabelControl labelControl6;
+        private DevExpress.XtraEditors.LabelControl labelControl7;
+        private DevExpress.XtraEditors.LabelControl labelControl8;
+        private DevExpress.XtraEditors.SimpleButton btnSaveAsMarker;
+        private DevExpress.XtraEditors.ComboBoxEdit cbxFormatEdit;
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using GeoScene.Data;
+using GeoScene.Globe;
+using DalnoLin.CommonTools;
+using DalnoLin.Controls.FormBase;
+using DalnoLin.Core;
+
+namespace DalnoLin.BasePlugin.Forms
+{
+    // Token: 0x020000F5 RID: 245
+    public partial class FormDigFillPolygon : XtraFormBase
+    {
+        // Token: 0x06000F54 RID: 3924 RVA: 0x00169489 File Offset: 0x00167689
+        public FormDigFillPolygon(SceneControl globe, GSOFeature feature,bool isSelect)
+        {
+            this.InitializeComponent();
+            this._globe = globe;
+            this._feature = feature;
+            // "as" yields null for non-polygon geometry, and then Load and Analysis do nothing. A
+            // null feature throws here.
+            this.m_polygon3D = (feature.Geometry as GSOGeoPolygon3D);
+            _isSelect = isSelect;
+        }
+
+        // Token: 0x06000F55 RID: 3925 RVA: 0x001694B8 File Offset: 0x001676B8
+        private void FormDigFillPolygon_Load(object sender, EventArgs e)
+        {
+            if (this._globe.Globe != null && this.m_polygon3D != null)
+            {
+                // This first pass uses base 0 only to get the highest and lowest points. Its
+                // volumes and areas are overwritten by Analysis right after.
+                double num = 0.0;
+                this._globe.Globe.Analysis3D.DigFillAnalyse
+                    (this.m_polygon3D, num, out this.m_dDigVolume,
+                    out this.m_dFillVolume, out this.m_dDigArea,
+                    out this.m_dFillArea, out this.m_dTotalArea,
+                    out this.m_pntMaxAlt, out this.m_pntMinAlt, false, 0);
+
+                // Base elevation defaults to the midpoint of the highest and lowest points, e.g.
+                // max 120, min 80 gives 60 + 40 = 100.0. It is rounded to one decimal, and
+                // Analysis parses that rounded text back.
+                this.textBoxDestAlt.Text = ((this.m_pntMaxAlt.Z / 2.0
+                    + m_pntMinAlt.Z / 2.0).ToString("0.0"));
+
+                this.Analysis();
+            }
+        }
+
+        // Token: 0x06000F56 RID: 3926 RVA: 0x000408D2 File Offset: 0x0003EAD2
+        private void buttonAnalyse_Click(object sender, EventArgs e)
+        {
+            this.Analysis();
+        }
+
+        // Token: 0x06000F57 RID: 3927 RVA: 0x0016955C File Offset: 0x0016775C
+        private void Analysis()
+        {
+            if (this._globe.Globe != null && this.m_polygon3D != null)
+            {
+                double destAlt = Convert.ToDouble(this.textBoxDestAlt.Text);
+                this._globe.Globe.Analysis3D.DigFillAnalyse(
+                     this.m_polygon3D, destAlt, out this.m_dDigVolume,
+                     out this.m_dFillVolume, out this.m_dDigArea,
+                     out this.m_dFillArea, out this.m_dTotalArea,
+                     out this.m_pntMaxAlt,  out this.m_pntMinAlt, false, 0);
+
+                GSOFeature GSOFeature = null;
+                GSOFeatures gsofeatures = this._globe.Globe.MemoryLayer.GetFeatureByName(
+                    "DigFillAltPolygon", true);
+
+                if (gsofeatures.Length > 0)
+                {
+                    GSOFeature = gsofeatures[0];
+                }
+                // The base plane is built from a clone, because changing m_polygon3D would alter
+                // the area fed to every later analysis.
+                GSOGeoPolygon3D gsogeoPolygon3D = (GSOGeoPolygon3D)this.m_polygon3D.Clone();
+                gsogeoPolygon3D.SetAltitude(destAlt);
+                gsogeoPolygon3D.AltitudeMode = EnumAltitudeMode.Absolute;
+                GSOExtrudeStyle gsoextrudeStyle = new GSOExtrudeStyle();
+                gsoextrudeStyle.ExtrudeType = EnumExtrudeType.ExtrudeToValue;
+                // The plane is extruded down to the lowest point's Z, so the body spans from the
+                // base elevation to the lowest terrain point.
+                gsoextrudeStyle.ExtrudeValue = this.m_pntMinAlt.Z;
+                gsoextrudeStyle.TailPartVisible = false;
+                GSOSimplePolygonStyle3D gsosimplePolygonStyle3D = new GSOSimplePolygonStyle3D();
+                // Alpha 150 of 255 keeps the green body partly see-through. The blue top surface
+                // below uses 200.
+                gsosimplePolygonStyle3D.FillColor = Color.FromArgb(150, 0, 255, 0);
+                gsoextrudeStyle.BodyStyle = gsosimplePolygonStyle3D;
+                GSOSimplePolygonStyle3D gsosimplePolygonStyle3D2 = new GSOSimplePolygonStyle3D();
+                gsosimplePolygonStyle3D2.FillColor = Color.FromArgb(200, 0, 0, 255);
+                gsogeoPolygon3D.Style = gsosimplePolygonStyle3D2;
+                gsogeoPolygon3D.ExtrudeStyle = gsoextrudeStyle;
+                // One base-plane feature is reused across runs. A new one is added only when none
+                // exists yet or it was deleted, so repeated analyses do not stack planes.
+                if (this.m_AltFeature == null || this.m_AltFeature.IsDeleted)
+                {
+                    this.m_AltFeature = new GSOFeature();
+                    this.m_AltFeature.Name = "DigFillAltPolygon";
+                    this.m_AltFeature.Geometry = gsogeoPolygon3D;
+                    this._globe.Globe.MemoryLayer.AddFeature(this.m_AltFeature);
+                }
+                else
+                {
+                    this.m_AltFeature.Geometry = gsogeoPolygon3D;
+                }
+                this._globe.Globe.Refresh();
+                this.SetText();
+            }
+        }
+
+        // Token: 0x06000F58 RID: 3928 RVA: 0x00169730 File Offset: 0x00167930
+        private void SetText()
+        {
+            this.textBoxPntMax.Text = StringHelper.ToFormatDegree(this.m_pntMaxAlt.X) + " 度, " +
+                StringHelper.ToFormatDegree(this.m_pntMaxAlt.Y)
+                + " 度, " + StringHelper.ToFormatMetre(this.m_pntMaxAlt.Z) + " 米";
+
+            this.textBoxPntMin.Text = StringHelper.ToFormatDegree(this.m_pntMinAlt.X) + " 度, " +
+                StringHelper.ToFormatDegree(this.m_pntMinAlt.Y) + " 度, " +
+                StringHelper.ToFormatMetre(this.m_pntMinAlt.Z) + " 米";
+
+            this.textBoxFillVolume.Text = string.Format("{0:N3}", this.m_dFillVolume) + " 立方米";
+
+            this.textBoxDigVolume.Text = string.Format("{0:N3}", this.m_dDigVolume) + " 立方米";
+
+            // Total volume is dig plus fill, not their difference.
+            double num = this.m_dDigVolume + this.m_dFillVolume;
+            this.textBoxDFVolume.Text = string.Format("{0:N3}", num) + " 立方米";
+
+            // Square metres are divided by 1,000,000 to show square kilometres, e.g. 2,500,000 m²
+            // shows as 2.500.
+            this.textBoxFillArea.Text =
+                string.Format("{0:N3}", this.m_dFillArea / 1000000.0) + " 平方千米";
+
+            this.textBoxDigArea.Text = string.Format("{0:N3}", this.m_dDigArea / 1000000.0) + " 平方千米";
+
+            double d = this.m_dFillArea + this.m_dDigArea;
+            this.textBoxDFArea.Text =
+                string.Format("{0:N3}", d / 1000000.0) + " 平方千米";
+
+            // The previous high and low markers are removed first, so each run leaves exactly one
+            // pair.
+            this.m_feature1?.Delete();
+
+            this.m_feature2?.Delete();
+
+            this.m_feature1 = this.CreateMarkFeature("最高点", "H", this.m_pntMaxAlt);
+
+            this.m_feature2 = this.CreateMarkFeature("最低点", "L", this.m_pntMinAlt);
+        }
+
+        // Token: 0x06000F59 RID: 3929 RVA: 0x0016998C File Offset: 0x00167B8C
+        private void FormDigFillPolygon_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            this.m_AltFeature?.Delete();
+
+            // The source feature is deleted only when it was not picked from existing data
+            // (_isSelect false).
+            if(!_isSelect)
+            this._feature?.Delete();
+
+            this.m_feature1?.Delete();
+
+            this.m_feature2?.Delete();
+        }
+
+        // Token: 0x06000F5A RID: 3930 RVA: 0x001699E0 File Offset: 0x00167BE0
+        private GSOFeature CreateMarkFeature(string caption, string img, GSOPoint3d pt)
+        {
+            GSOFeature gsofeature = new GSOFeature();
+            GSOGeoMarker gsogeoMarker = new GSOGeoMarker();
+            GSOMarkerStyle3D gsomarkerStyle3D = new GSOMarkerStyle3D();
+            gsomarkerStyle3D.IconPath = Path.Combine(new string[]
+            {
+                AppDomain.CurrentDomain.BaseDirectory + "../Resources/MarkIcon/paddle/" + img + ".png"
+            });
+
+            gsogeoMarker.Style = gsomarkerStyle3D;
+            gsogeoMarker.SetPosition(pt.X, pt.Y, pt.Z);
+
+            GSOLabel gsolabel = new GSOLabel();
+            gsolabel.Text = caption;
+            gsogeoMarker.Label = gsolabel;
+            gsofeature.Geometry = gsogeoMarker;
+
+            // The feature returned by AddFeature is kept, so later Delete calls act on the one the
+            // layer holds.
+            return this._globe.Globe.DestLayerFeatureAdd.AddFeature(gsofeature);
+        }
+
+        // Token: 0x040003DD RID: 989
+        private bool _isSelect;
+
+        // Token: 0x040003DE RID: 990
+        private SceneControl _globe;
+
+        // Token: 0x040003DF RID: 991
+        private GSOFeature _feature;
+
+        // Token: 0x040003E0 RID: 992
+        private GSOGeoPolygon3D m_polygon3D;
+
+        // Token: 0x040003E1 RID: 993
+        private GSOFeature m_AltFeature = null;
+
+        // Token: 0x040003E2 RID: 994
+        private double m_dDigVolume = 0.0;
+
+        // Token: 0x040003E3 RID: 995
+        private double m_dFillVolume = 0.0;
+
+        // Token: 0x040003E4 RID: 996
+        private double m_dTotalArea = 0.0;
+
+        // Token: 0x040003E5 RID: 997
+        private double m_dDigArea = 0.0;
+
+        // Token: 0x040003E6 RID: 998
+        private double m_dFillArea = 0.0;
+
+        // Token: 0x040003E7 RID: 999
+        private GSOPoint3d m_pntMaxAlt;
+
+        // Token: 0x040003E8 RID: 1000
+        private GSOPoint3d m_pntMinAlt;
+
+        // Token: 0x040003E9 RID: 1001
+        private GSOFeature m_feature1;
+
+        // Token: 0x040003EA RID: 1002
+        private GSOFeature m_feature2;
+
+        // Token: 0x040003EB RID: 1003
+        private IContainer components = null;
+    }
+}

@@ -1,0 +1,51 @@
+namespace GarneVex.BasePlugin.Forms.OnlineLayer
+{
+    partial class FormOnlineMapResources
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要修改
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // FormOnlineMapResources
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(850, 626);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.IconOptions.ShowIcon = false;
+            this.Name = "FormOnlineMapResources";
+            this.PointLocation = new System.Drawing.Point(15, 15);
+            this.Text = "地图";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormOnlineMapResources_FormClosed);
+            this.Load += new System.EventHandler(this.FormOnlineLayerResources_Load);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using DalnoLin.Controls.Entity.ImageIcon;
+using DalnoLin.Core;
+
+namespace DalnoLin.Frame
+{
+    /// <summary>
+    /// ribbon节点
+    /// </summary>
+    public class PluginHeader : ElementBase, IElement
+    {
+        /// <summary>
+        /// 创建菜单项节点
+        /// </summary>
+        public override IControl CreateItemControl()
+        {
+            var result = new _RibbonHeader();
+            return result;
+
+        }
+        /// <summary>
+        /// DropDown下拉菜单
+        /// </summary>
+        [XmlElement]
+        public List<PluginDropDown> DropDown { get; set; }
+        /// <summary>
+        /// Button按钮
+        /// </summary>
+        [XmlElement]
+        public List<PluginButton> Button { get; set; }
+        /// <summary>
+        /// Edit输入框
+        /// </summary>
+        [XmlElement]
+        public List<PluginEdit> Edit { get; set; }
+
+        /// <summary>
+        /// 遍历所有子节点
+        /// </summary>
+        public override void InitChildElement()
+        {
+            base.InitChildElement();
+            foreach (var child in Edit)
+            {
+                child.InitChildElement();
+                child.ParentElement = this;
+                ChildElement.Add(child);
+            }
+
+            foreach (var child in Button)
+            {
+                child.InitChildElement();
+                child.ParentElement = this;
+                ChildElement.Add(child);
+            }
+            foreach (var child in DropDown)
+            {
+                child.InitChildElement();
+                child.ParentElement = this;
+                ChildElement.Add(child);
+            }
+        }
+    }
+}

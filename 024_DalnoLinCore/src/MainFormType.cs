@@ -1,0 +1,28 @@
+namespace DalnoLin.Core
+{
+    /// <summary>
+    /// 主框架类型
+    /// </summary>
+    public enum MainFormType
+    {
+        /// <summary>
+        /// 默认
+        /// </summary>
+        Default,
+
+        /// <summary>
+        /// 全屏
+        /// </summary>
+        FullScreen,
+
+        /// <summary>
+        /// 双屏模式
+        /// </summary>
+        DoubleGlobe,
+
+        /// <summary>
+        /// 三维PPT
+        /// </summary>
+        PPT
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+using GarneVex.Core;
+using GarneVex.PluginEditor.Forms;
+namespace GarneVex.PluginEditor.CtrlActions
+{
+    public class OnPluginManagerCtrlAction : _CtrlAction
+    {
+        public override void Run(params object[] data)
+        {
+            // A new window is built on every run; Globe must be a Control or the cast throws.
+            var frm = new FrmPlugin();
+            frm.FrmShow((Control)Globe);
+        }
+    }
+}
