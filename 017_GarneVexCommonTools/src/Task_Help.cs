@@ -199,9 +199,4 @@ namespace GarneVex.CommonTools
         public Action<object> Action { get; set; }
         public ActionStatus Status { get; set; } = ActionStatus.None;
     }
-
-    public enum ActionStatus
-    {
-        None, Run, Completed
-    }
 }

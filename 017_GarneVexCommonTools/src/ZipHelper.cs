@@ -173,8 +173,8 @@ namespace GarneVex.CommonTools
                     fs.Read(content, 0, content.Length);
 
                     //创建该文件的目录用于压缩  
-                    string fileName = file.Substring(staticFile.LastIndexOf("\\") + 1);
-                    // The cut falls after the root's last backslash. With root C:\data\photos\,
+                    string fileName = file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                    // The cut falls after the root's last separator. With root C:\data\photos\,
                     // the file C:\data\photos\sub\b.jpg is stored as sub\b.jpg.
                     ZipEntry entry = new ZipEntry((fileName));
 

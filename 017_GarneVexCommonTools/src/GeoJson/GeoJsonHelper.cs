@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.IO;
 using System;
@@ -23,7 +22,7 @@ namespace GarneVex.CommonTools.GeoJson
                     {
                         var polygon = (NetTopologySuite.Geometries.Polygon)multiPolygon.GetGeometryN(i);
 
-                        GeoAPI.Geometries.Coordinate[] pointArray = polygon.ExteriorRing.Coordinates;
+                        NetTopologySuite.Geometries.Coordinate[] pointArray = polygon.ExteriorRing.Coordinates;
 
 
                         List<Point2d> pointList = new List<Point2d>();
