@@ -1,9 +1,5 @@
 using DalnoLin.Data;
-using DalnoLin.Layer;
-using DalnoLin.Math;
-using DalnoLin.UI;
 using DalnoLin.Utility;
-using DalnoLin.View;
 
 namespace GarneVex.GlobeEngineExtension.Classes
 {

@@ -2,7 +2,7 @@ using System;
 
 namespace CalreRix.Engine
 {
-    public unsafe class PribeVikPlyDataInfo : IDisposable
+    public unsafe partial class PribeVikPlyDataInfo : IDisposable
     {
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace CalreRix.Engine
 {
-    public unsafe class PribeVikTifFileInfo: IDisposable
+    public unsafe partial class PribeVikTifFileInfo: IDisposable
     {
 
         public PribeVikTifFileInfo()

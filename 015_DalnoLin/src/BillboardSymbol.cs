@@ -2,7 +2,7 @@ namespace DalnoLin
 {
 	namespace Data
 	{
-        public class BillboardSymbol : Symbol
+        public partial class BillboardSymbol : Symbol
 		{
             /// <summary>
             /// The image is held by this symbol; System.Drawing.Image is disposable, so it should

@@ -2,7 +2,7 @@ namespace DalnoLin
 {
 	namespace Data
 	{
-        public class LabelSymbol : Symbol
+        public partial class LabelSymbol : Symbol
 		{
             /// <summary>
             /// The image is held by this symbol; System.Drawing.Image is disposable, so it should

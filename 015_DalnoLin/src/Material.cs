@@ -2,7 +2,7 @@ namespace DalnoLin
 {
     namespace Data
     {
-        public class ImageMaterial
+        public partial class ImageMaterial
             : Material
         {
             /// <summary>
@@ -12,7 +12,7 @@ namespace DalnoLin
             private System.Drawing.Image _image;
         }
 
-        public class LineDynamicMaterial
+        public partial class LineDynamicMaterial
             : Material
         {
             /// <summary>
@@ -22,7 +22,7 @@ namespace DalnoLin
             private System.Drawing.Image _image;
         }
 
-        public class PolygonDynamicMaterial
+        public partial class PolygonDynamicMaterial
             : Material
         {
             /// <summary>

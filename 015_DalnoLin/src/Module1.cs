@@ -4,14 +4,11 @@ using System.Security;
 
 internal partial class Module1
 {
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int _Mtx_unlock(void* p0);
+    internal unsafe static partial int _Mtx_unlock(void* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void delete(void* p0, ulong p1);
+    internal unsafe static partial void delete(void* p0, ulong p1);
 
     internal unsafe static void ReleaseRefCount(NativeLayout._Ref_count_base* self)
     {

@@ -2,7 +2,7 @@ namespace DalnoLin
 {
     namespace Data
     {
-        public class PointStyle
+        public partial class PointStyle
             : Style
         {
             /// <summary>

@@ -9,7 +9,7 @@ namespace DalnoLin.Analysis;
 /// <summary>
 /// A static facade over the single native area-measure object returned by gbt(false).
 /// </summary>
-public class AreaMeasure
+public partial class AreaMeasure
 {
 	private static MeasureStoppedEventHandler stoppedEvent;
 

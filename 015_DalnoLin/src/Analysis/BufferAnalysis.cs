@@ -8,6 +8,6 @@ namespace DalnoLin.Analysis;
 /// <summary>
 /// Exposes no members.
 /// </summary>
-public class BufferAnalysis
+public partial class BufferAnalysis
 {
 }

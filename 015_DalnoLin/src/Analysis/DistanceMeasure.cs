@@ -9,7 +9,7 @@ namespace DalnoLin.Analysis;
 /// <summary>
 /// Static facade over the native distance-measure object returned by gcs(false).
 /// </summary>
-public class DistanceMeasure
+public partial class DistanceMeasure
 {
 	private static MeasureStoppedEventHandler stoppedEvent;
 

@@ -8,7 +8,7 @@ using txe;
 
 namespace DalnoLin.Analysis;
 
-public class ExtractElevationFromFile : IDisposable
+public partial class ExtractElevationFromFile : IDisposable
 {
 	/// <summary>
 	/// The flag is cached so that the getter works before the native object exists.

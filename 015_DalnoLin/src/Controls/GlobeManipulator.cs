@@ -138,6 +138,10 @@ namespace DalnoLin.Controls
         /// </summary>
         public Viewpoint Viewpoint
         {
+            get
+            {
+                return this.CurrentViewpoint();
+            }
             set
             {
                 this.FlyTo(value);

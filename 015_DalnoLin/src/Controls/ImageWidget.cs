@@ -7,7 +7,7 @@ using DalnoLin.Scene;
 
 namespace DalnoLin.Controls
 {
-    public class ImageWidget : Widget
+    public partial class ImageWidget : Widget
     {
         Image _image;
         string _imgName;
@@ -21,6 +21,10 @@ namespace DalnoLin.Controls
             get
             {
                 return _image;
+            }
+            set
+            {
+                _image = value;
             }
         }
 

@@ -10,7 +10,7 @@ namespace DalnoLin.Controls
     /// Engine-wide settings. The members are static and act on the whole process, not on an
     /// instance.
     /// </summary>
-    public class Settings
+    public partial class Settings
     {
         public static unsafe LogMessageLevel LogOutputLevel
         {

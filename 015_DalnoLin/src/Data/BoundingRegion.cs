@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 
 namespace DalnoLin.Data
 {
-    public struct BoundingRegion
+    public partial struct BoundingRegion
     {
         GlobeRectangle _rectangle;
         double _minimumHeight;

@@ -428,7 +428,7 @@ namespace DalnoLin.Data
         }
     }
 
-    public class BoxEmitter : ParticleEmitter
+    public partial class BoxEmitter : ParticleEmitter
     {
         private void DisposeManaged()
         {
@@ -476,7 +476,7 @@ namespace DalnoLin.Data
         }
     }
 
-    public class CircleEmitter : ParticleEmitter
+    public partial class CircleEmitter : ParticleEmitter
     {
         private void DisposeManaged()
         {
@@ -524,7 +524,7 @@ namespace DalnoLin.Data
         }
     }
 
-    public class ConeEmitter : ParticleEmitter
+    public partial class ConeEmitter : ParticleEmitter
     {
         private void DisposeManaged()
         {
@@ -572,7 +572,7 @@ namespace DalnoLin.Data
         }
     }
 
-    public class SphereEmitter : ParticleEmitter
+    public partial class SphereEmitter : ParticleEmitter
     {
         private void DisposeManaged()
         {

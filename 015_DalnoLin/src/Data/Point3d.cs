@@ -10,7 +10,7 @@ namespace DalnoLin.Data
     /// <summary>
     /// Plain value type, so assignment copies all three coordinates.
     /// </summary>
-    public struct Point3d
+    public partial struct Point3d
     {
         //量
         double _x;

@@ -12,7 +12,7 @@ namespace DalnoLin.DataConvertor
     /// Owns one native converter through _impl; every native call is skipped once the pointer is
     /// null, so Build then returns false.
     /// </summary>
-    public class TpkgConvertor : IDisposable
+    public partial class TpkgConvertor : IDisposable
     {
         private bool m_bEscape;
         private ulong m_eventID;

@@ -12,7 +12,7 @@ namespace DalnoLin.DataConvertor
     /// Same ownership pattern as TpkgConvertor, wrapping a native importer; native calls are
     /// skipped once _impl is null.
     /// </summary>
-    public class TpkgImporter : IDisposable
+    public partial class TpkgImporter : IDisposable
     {
         private bool m_bEscape;
         private ulong m_eventID;

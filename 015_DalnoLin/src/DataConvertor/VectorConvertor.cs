@@ -12,7 +12,7 @@ namespace DalnoLin.DataConvertor
     /// Wraps a native vector-file converter with the same dispose, cancel and progress pattern as
     /// the tile package classes.
     /// </summary>
-    public class VectorConvertor : IDisposable
+    public partial class VectorConvertor : IDisposable
     {
         private bool m_bEscape;
         private ulong m_eventID;

@@ -1,7 +1,7 @@
 namespace DalnoLin.Scene
 {
     /// <summary>3DTiles的图层对象</summary>
-    public class Txe3DTilesLayer : Layer
+    public partial class Txe3DTilesLayer : Layer
     {
         /// <summary>
         /// Static, so the limit is shared by every 3D Tiles layer, not set per layer.

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace DalnoLin.Scene
 {
     /// <summary>影像叠加管理</summary>
-    public class OverlayImageryCollection 
+    public partial class OverlayImageryCollection 
     {
         /// <summary>
         /// The first eight bytes of the block hold the native handle, which every member reads as a

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace DalnoLin.Scene
 {
     /// <summary>PitCollection</summary>
-    public class PitCollection
+    public partial class PitCollection
     {
         /// <summary>
         /// Points at a native block whose first eight bytes hold the native handle; every member

@@ -4,7 +4,7 @@ namespace DalnoLin.Scene
 {
     ///<summary>3DTiles 模型要素类，用于获取和设置要素属性
     ///</summary> 
-    public   class Txe3DTileFeature
+    public   partial class Txe3DTileFeature
     {
         /// <summary>
         /// Borrowed native feature pointer; this class never frees it, so it must not outlive the

@@ -1,6 +1,6 @@
 namespace DalnoLin.Scene
 {
-    public class Txe3DTileModel
+    public partial class Txe3DTileModel
     {
         /// <summary>
         /// Borrowed native pointer; this class never frees it.

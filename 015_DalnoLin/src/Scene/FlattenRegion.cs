@@ -10,7 +10,7 @@ namespace DalnoLin.Scene
     /// Each accessor dereferences _implFlattenRegion and hands the stored value to the engine, so
     /// it must point at a live native region.
     /// </summary>
-    public class FlattenRegion
+    public partial class FlattenRegion
     {
         private unsafe Block16BW* _implFlattenRegion;
 
@@ -39,6 +39,10 @@ namespace DalnoLin.Scene
                 string text1 = TypeConverter.ToString(Module1.hie(*(long*)_implFlattenRegion));
                 GC.KeepAlive(this);
                 return text1;
+            }
+            set
+            {
+                NativeModule.FlattenRegionSetName(*(long*)_implFlattenRegion, value);
             }
         }
 

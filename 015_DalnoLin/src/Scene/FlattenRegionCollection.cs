@@ -9,7 +9,7 @@ namespace DalnoLin.Scene
     /// Settings for all flatten regions; like FlattenRegion, every call reads the value stored
     /// behind the implementation pointer.
     /// </summary>
-    public class FlattenRegionCollection
+    public partial class FlattenRegionCollection
     {
         private unsafe Block16BX* _implFlattenRegionCollection;
 

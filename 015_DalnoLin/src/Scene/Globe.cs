@@ -31,7 +31,7 @@ namespace DalnoLin.Scene
     /// Does not own _implGlobe; it has no Dispose, so the native globe's lifetime is managed
     /// elsewhere.
     /// </summary>
-    public class Globe
+    public partial class Globe
     {
         internal unsafe txe.Globe* _implGlobe;
         private GlobeTranslucency _translucency;

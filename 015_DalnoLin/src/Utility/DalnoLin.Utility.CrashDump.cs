@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DalnoLin.Data;
 namespace DalnoLin.Utility
 {
-    public static class CrashDump
+    public static partial class CrashDump
     {
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe bool WriteDump()

@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 namespace DalnoLin.Utility
 {
     /// <summary>几何体通用类</summary>
-    public class GeometryUtility
+    public partial class GeometryUtility
     {
     }
 

@@ -1,7 +1,7 @@
 namespace DalnoLin.Utility
 {
     /// <summary>授权检查</summary>
-    public static class LicenseChecker
+    public static partial class LicenseChecker
     {
         #region 授权状态查询
         /// <summary>查询授权类型</summary>

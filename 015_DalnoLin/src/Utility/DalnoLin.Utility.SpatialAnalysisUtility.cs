@@ -1,7 +1,7 @@
 namespace DalnoLin.Utility
 {
     ///<summary>空间分析工具类</summary>
-    public class SpatialAnalysisUtility
+    public partial class SpatialAnalysisUtility
     {
         public static double ComputeVincentyDist(double p1_longitude, double p1_latitude, double p2_longitude, double p2_latitude)
         {

@@ -6,7 +6,7 @@ using DalnoLin.Data;
 
 namespace DalnoLin.Utility;
 
-public static class TypeConverter
+public static partial class TypeConverter
 {
 	/// <summary>
 	/// Fills the caller-supplied native date in place and returns the same pointer, so the caller

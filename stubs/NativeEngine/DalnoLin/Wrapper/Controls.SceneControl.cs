@@ -1,0 +1,575 @@
+// Stand-in for the globe engine's view control and camera (DalnoLin.Controls.SceneControl,
+// GlobeManipulator, editors): a plain Windows Forms control that keeps the scene, the camera and the
+// editors; camera flights end at once (no animation), nothing is rendered and no mouse picks hit.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DalnoLin.Data;
+using DalnoLin.Scene;
+
+namespace DalnoLin.Controls
+{
+    public partial class SceneControl : UserControl
+    {
+        /// <summary>The mouse behaviour of the view.</summary>
+        public enum ActionType
+        {
+            ActionNull,
+            NONE,
+            Default,
+            ActionView,
+            NormalPick,
+            PICK,
+            SelectAction,
+            RECTANGLEPICK,
+            MEASURE,
+            MEASUREAREA,
+            MEASUREFIXEDDISTANCE,
+            TRIANGULATIONMEASUREDISTANCE,
+            DrawPointAtMouseHit,
+            DrawPolylineAtMouseHit,
+            DrawPolygonAtMouseHit
+        }
+
+        private readonly List<Widget> _widgets = new List<Widget>();
+        private GlobeManipulator _globeManipulator;
+        private Scene.Scene _scene;
+
+        public event ObjectPickedEventHandler ObjectPickedEvent;
+
+        public event RectanglePickingEventHandler RectanglePickingEvent;
+
+        public event LoadCursorEventHandler LoadCursorEvent;
+
+        public event MessageLoggedEventHandler MessageLoggedEvent;
+
+        public SceneControl()
+        {
+            BackColor = Color.Black;
+            _scene = new Scene.Scene(this);
+            _globeManipulator = new GlobeManipulator();
+            PointEditor = new PointEditor();
+            PolylineEditor = new PolylineEditor();
+            PolygonEditor = new PolygonEditor();
+            RectangleEditor = new RectangleEditor();
+            ModelEditor = new ModelEditor();
+            Compass = new Compass();
+            AllowPicking = true;
+            Action = ActionType.ActionView;
+        }
+
+        public Scene.Scene Scene => _scene;
+
+        public GlobeManipulator GlobeManipulator => _globeManipulator;
+
+        public PointEditor PointEditor { get; }
+
+        public PolylineEditor PolylineEditor { get; }
+
+        public PolygonEditor PolygonEditor { get; }
+
+        public RectangleEditor RectangleEditor { get; }
+
+        public ModelEditor ModelEditor { get; }
+
+        public Compass Compass { get; }
+
+        public ActionType Action { get; set; }
+
+        public bool AllowPicking { get; set; }
+
+        public bool TouchEnabled { get; set; }
+
+        public IList<Widget> Widgets => _widgets.AsReadOnly();
+
+        public void AddWidget(Widget widget)
+        {
+            if (widget != null && !_widgets.Contains(widget))
+            {
+                _widgets.Add(widget);
+            }
+        }
+
+        public void removeWidget(Widget widget)
+        {
+            _widgets.Remove(widget);
+        }
+
+        public void RaiseWidgetToTop(Widget widget)
+        {
+            if (widget != null && _widgets.Remove(widget))
+            {
+                _widgets.Add(widget);
+            }
+        }
+
+        protected void OnObjectPicked(PickObject pickObject)
+        {
+            ObjectPickedEvent?.Invoke(new ObjectPickedEventArgs(pickObject));
+        }
+
+        internal unsafe void OnRectanglePicking(NativeLayout.NativeRecord97* pickObjects)
+        {
+            // The stand-in draws nothing, so a rectangle pick finds no object.
+            RectanglePickingEvent?.Invoke(new RectanglePickingEventArgs(new PickObject[0]));
+        }
+
+        internal void OnLoadCursor(CursorAction cursorAction)
+        {
+            LoadCursorEvent?.Invoke(new LoadCursorEventArgs(cursorAction));
+        }
+
+        internal void OnMessageLogged(string message, LogMessageLevel level, string name)
+        {
+            MessageLoggedEvent?.Invoke(new MessageLoggedEventArgs(message, level, name));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _globeManipulator?.Dispose();
+                _globeManipulator = null;
+                PointEditor.Dispose();
+                PolylineEditor.Dispose();
+                PolygonEditor.Dispose();
+                RectangleEditor.Dispose();
+                ModelEditor.Dispose();
+                Compass.Dispose();
+                _scene?.Release();
+            }
+            base.Dispose(disposing);
+        }
+    }
+
+    public partial class GlobeManipulator
+    {
+        private Viewpoint _viewpoint = new Viewpoint(string.Empty, new GeoPoint(105.0, 35.0, 0.0), 0.0, -90.0, 2.0e7);
+        private int _activeFlyId;
+        private bool _flyingAround;
+        private bool _released;
+
+        internal GlobeManipulator()
+        {
+            KeyPanSpeed = 1;
+            KeyPitchSpeed = 1;
+            KeyRollSpeed = 1;
+            keyMoveEyeSpeed = 1;
+        }
+
+        private Viewpoint CurrentViewpoint()
+        {
+            return _viewpoint.Copy();
+        }
+
+        /// <summary>Position of the camera (eye), from the focal point, the heading, the pitch and the range.</summary>
+        public GeoPoint CameraPosition
+        {
+            get
+            {
+                GeoPoint f = _viewpoint.FocalPoint;
+                double pitch = Geodesy.ToRadians(_viewpoint.Pitch);
+                double heading = Geodesy.ToRadians(_viewpoint.Heading);
+                double up = -Math.Sin(pitch) * _viewpoint.Range;
+                double back = Math.Cos(pitch) * _viewpoint.Range;
+                double metresPerDegreeLat = 111320.0;
+                double metresPerDegreeLon = Math.Max(1e-6, 111320.0 * Math.Cos(Geodesy.ToRadians(f.Latitude)));
+                return new GeoPoint(f.Longitude - back * Math.Sin(heading) / metresPerDegreeLon,
+                                    f.Latitude - back * Math.Cos(heading) / metresPerDegreeLat,
+                                    f.Height + up);
+            }
+        }
+
+        public HeadingPitchRoll HeadingPitchRoll => new HeadingPitchRoll(_viewpoint.Heading, _viewpoint.Pitch, 0.0);
+
+        public bool AllowUnderground { get; set; }
+
+        public double KeyPanSpeed { get; set; }
+
+        public double KeyPitchSpeed { get; set; }
+
+        public double KeyRollSpeed { get; set; }
+
+        public double keyMoveEyeSpeed { get; set; }
+
+        public bool KeyOperaterMoveMeterSpeedUsed { get; set; }
+
+        public FlightPath FlightPath { get; set; }
+
+        /// <summary>Moves the camera to the viewpoint; the stand-in does not animate, so the flight ends at once.</summary>
+        public void FlyTo(Viewpoint viewpoint)
+        {
+            FlyTo(viewpoint, 0.0);
+        }
+
+        public void FlyTo(Viewpoint viewpoint, double duration)
+        {
+            if (viewpoint == null)
+            {
+                return;
+            }
+            StopOrbit();
+            _viewpoint = viewpoint.Copy();
+            OnViewpointChanged(_viewpoint.Copy());
+            OnFlyCompleted(0);
+        }
+
+        public void FlyTo(GeoPoint point)
+        {
+            FlyTo(new Viewpoint(string.Empty, point, _viewpoint.Heading, _viewpoint.Pitch, _viewpoint.Range));
+        }
+
+        public void FlyTo(BoundingRegion region)
+        {
+            GlobeRectangle r = region.Rectangle;
+            var centre = new GeoPoint((r.West + r.East) / 2.0, (r.South + r.North) / 2.0, (region.MinimumHeight + region.MaximumHeight) / 2.0);
+            double diagonal = Geodesy.VincentyDistance(r.West, r.South, r.East, r.North);
+            FlyTo(new Viewpoint(string.Empty, centre, 0.0, -90.0, Math.Max(diagonal * 1.5, region.MaximumHeight - region.MinimumHeight + 100.0)));
+        }
+
+        public void FlyTo(Feature feature)
+        {
+            if (feature == null)
+            {
+                return;
+            }
+            var points = new List<GeoPoint>();
+            if (feature is FeatureGroup group)
+            {
+                foreach (Feature f in FeatureLayer.AllFeatures(group))
+                {
+                    FeatureLayer.CollectPositions(f.Geometry, points);
+                }
+            }
+            else
+            {
+                FeatureLayer.CollectPositions(feature.Geometry, points);
+            }
+            if (points.Count > 0)
+            {
+                FlyTo(BoundingRegion.FromPoints(points.ToArray()));
+            }
+        }
+
+        public void FlyTo(Layer layer)
+        {
+            if (layer != null)
+            {
+                FlyTo(layer.BoundingRegion);
+            }
+        }
+
+        /// <summary>Circles the point; with alwaysFly the orbit lasts until StopFlight, otherwise it is over at once.</summary>
+        public void FlyAroundPoint(GeoPoint point, FlyAroundPointOptions options)
+        {
+            options = options ?? new FlyAroundPointOptions();
+            StopOrbit();
+            _viewpoint = new Viewpoint(_viewpoint.Name, point, _viewpoint.Heading, _viewpoint.Pitch, _viewpoint.Range);
+            OnViewpointChanged(_viewpoint.Copy());
+            _activeFlyId = options.flyId;
+            if (options.alwaysFly)
+            {
+                _flyingAround = true;
+            }
+            else
+            {
+                OnFlyCompleted(options.flyId);
+            }
+        }
+
+        /// <summary>Flies along the line; the stand-in does not animate, so the camera ends at the last point at once.</summary>
+        public void FlyAlongPolyline(GeoPoint[] positions, FlyAlongPolylineOptions options)
+        {
+            options = options ?? new FlyAlongPolylineOptions();
+            StopOrbit();
+            if (positions != null && positions.Length > 0)
+            {
+                GeoPoint last = positions[positions.Length - 1];
+                _viewpoint = new Viewpoint(_viewpoint.Name, new GeoPoint(last.Longitude, last.Latitude, last.Height + options.aboveLine),
+                                           options.hpr.Heading, options.hpr.Pitch, _viewpoint.Range);
+                OnViewpointChanged(_viewpoint.Copy());
+            }
+            OnFlyCompleted(options.flyId);
+        }
+
+        /// <summary>Plays the flight path set in FlightPath; without animation it is over at once.</summary>
+        public void StartFlight()
+        {
+            FlightPath?.OnFlightProgress(1.0);
+            FlightPath?.OnFlightCompleted();
+        }
+
+        public void PauseFlight()
+        {
+        }
+
+        /// <summary>Stops any flight; a running orbit ends and reports its fly id.</summary>
+        public void StopFlight()
+        {
+            StopOrbit();
+        }
+
+        private void StopOrbit()
+        {
+            if (_flyingAround)
+            {
+                _flyingAround = false;
+                int id = _activeFlyId;
+                _activeFlyId = 0;
+                OnFlyCompleted(id);
+            }
+        }
+
+        private void ReleaseNative()
+        {
+            if (_released)
+            {
+                return;
+            }
+            _released = true;
+            _flyingAround = false;
+        }
+    }
+
+    public partial class PointEditor
+    {
+        public Style Style { get; set; }
+
+        public Feature EditingFeature => EditorState.Editing(NativeImpl);
+
+        public void StartEditing(Feature feature)
+        {
+            EditorState.Start(NativeImpl, feature);
+        }
+
+        private unsafe long NativeImpl => (long)dalnolin.PointEditor_GetImpl(false);
+
+        private void instance_finalize()
+        {
+        }
+    }
+
+    public partial class PolylineEditor
+    {
+        public Style Style { get; set; }
+
+        public Feature EditingFeature => EditorState.Editing(NativeImpl);
+
+        public void StartEditing(Feature feature)
+        {
+            EditorState.Start(NativeImpl, feature);
+        }
+
+        /// <summary>Goes on adding vertices to the end of the feature's line.</summary>
+        public void ContinueDrawing(Feature feature)
+        {
+            EditorState.Start(NativeImpl, feature);
+        }
+
+        private unsafe long NativeImpl => (long)dalnolin.PolylineEditor_GetImpl(false);
+
+        private void instance_finalize()
+        {
+        }
+    }
+
+    public partial class PolygonEditor
+    {
+        public Style Style { get; set; }
+
+        public Feature EditingFeature => EditorState.Editing(NativeImpl);
+
+        public void StartEditing(Feature feature)
+        {
+            EditorState.Start(NativeImpl, feature);
+        }
+
+        public void ContinueDrawing(Feature feature)
+        {
+            EditorState.Start(NativeImpl, feature);
+        }
+
+        private unsafe long NativeImpl => (long)dalnolin.PolygonEditor_GetImpl(false);
+
+        private void instance_finalize()
+        {
+        }
+    }
+
+    public partial class RectangleEditor
+    {
+        public Feature EditingFeature => EditorState.Editing(NativeImpl);
+
+        public void StartEditing(Feature feature)
+        {
+            EditorState.Start(NativeImpl, feature);
+        }
+
+        private unsafe long NativeImpl => (long)dalnolin.RectangleEditor_GetImpl(false);
+
+        private void instance_finalize()
+        {
+        }
+    }
+
+    public partial class ModelEditor
+    {
+        private Point3d _scale = new Point3d(1, 1, 1);
+
+        public Feature EditingFeature { get; private set; }
+
+        public GeoPoint Position { get; set; }
+
+        public Point3d Rotation { get; set; }
+
+        public Point3d Scale
+        {
+            get => _scale;
+            set => _scale = value;
+        }
+
+        public void StartEditing(Feature feature)
+        {
+            EditingFeature = feature;
+            if (feature?.Geometry is PointGeometry point && point.Position != null)
+            {
+                Position = point.Position.GetValue();
+            }
+        }
+
+        public Layer EditingLayer { get; private set; }
+
+        /// <summary>Edits the placement of a model layer.</summary>
+        public void StartEditing(Layer layer)
+        {
+            EditingLayer = layer;
+        }
+
+        /// <summary>Sets the same scale on all three axes.</summary>
+        public void SetScale(double scale)
+        {
+            _scale = new Point3d(scale, scale, scale);
+        }
+
+        /// <summary>The vertical scale of the model.</summary>
+        public double GetScale()
+        {
+            return _scale.Z;
+        }
+
+        internal unsafe void OnChanged(txe.Cartographic* position, txe.NativeRangeItem* translation, txe.RotationValue* rotation, txe.NativeRangeItem* scale)
+        {
+            raise_ChangedEvent(new ModelChangedEventArgs(Position, new Point3d(), Rotation, _scale));
+        }
+
+        private void ReleaseNative()
+        {
+            EditingFeature = null;
+            EditingLayer = null;
+        }
+    }
+
+    /// <summary>The feature each editor works on, kept per native editor object (StopEditing there ends it).</summary>
+    internal static class EditorState
+    {
+        private static readonly Dictionary<long, Feature> Editing_ = new Dictionary<long, Feature>();
+
+        internal static Feature Editing(long editor)
+        {
+            lock (Editing_)
+            {
+                return Editing_.TryGetValue(editor, out var f) ? f : null;
+            }
+        }
+
+        internal static void Start(long editor, Feature feature)
+        {
+            lock (Editing_)
+            {
+                if (feature == null)
+                {
+                    Editing_.Remove(editor);
+                }
+                else
+                {
+                    Editing_[editor] = feature;
+                }
+            }
+        }
+
+        internal static void Stop(long editor)
+        {
+            lock (Editing_)
+            {
+                Editing_.Remove(editor);
+            }
+        }
+    }
+
+    public partial class Compass
+    {
+        internal unsafe Compass()
+        {
+            _impl = (txe.Compass*)EngineHeap.Alloc(0UL);
+            NativeModule.CompassSetShow(_impl, true);
+        }
+
+        private void ReleaseNative()
+        {
+        }
+    }
+
+    public abstract partial class Widget
+    {
+        protected Widget()
+        {
+            Show = true;
+        }
+
+        public bool Show { get; set; }
+
+        public int Width { get; set; }
+
+        public int Height { get; set; }
+
+        public int LeftMargin { get; set; }
+
+        public int BottomMargin { get; set; }
+
+        public AnchorStyles Anchor { get; set; }
+
+        private void ReleaseNative()
+        {
+        }
+    }
+
+    public partial class ImageWidget
+    {
+        public ImageWidget()
+        {
+        }
+
+        public ImageWidget(Image image)
+        {
+            _image = image;
+        }
+
+        public bool DrillPickEnabled { get; set; }
+
+        public bool DrillPickCheckEnabled { get; set; }
+
+        public int DrillPickOpacity { get; set; }
+    }
+
+    public partial class Settings
+    {
+        public static string CachePath { get; set; }
+
+        public static string LogFilePath { get; set; }
+
+        /// <summary>The version of the engine stand-in.</summary>
+        public static string ProductVersion => typeof(Settings).Assembly.GetName().Version.ToString();
+    }
+}

@@ -1,0 +1,199 @@
+// Stand-in for the globe engine's scene (DalnoLin.Scene.Scene, PickObject, Globe settings): it keeps
+// its layers and settings; as nothing is rendered, picks find nothing and output images are blank.
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+using DalnoLin.Data;
+using NativeLayout;
+
+namespace DalnoLin.Scene
+{
+    public class FrameEndedEventArgs : EventArgs
+    {
+    }
+
+    /// <summary>What a pick under the mouse found.</summary>
+    public partial class PickObject
+    {
+        public PickObject(Feature feature)
+        {
+            PickedFeature = feature;
+        }
+
+        public Feature PickedFeature { get; }
+
+        public Feature PickedImageryLayerFeature { get; internal set; }
+
+        public Txe3DTileFeature Picked3DTileFeature { get; internal set; }
+
+        public Txe3DTileModel Picked3DTileModel { get; internal set; }
+    }
+
+    public partial class Scene
+    {
+        private readonly Controls.SceneControl _control;
+        private readonly LayerGroup _layers = new LayerGroup();
+        private readonly Globe _globe;
+        private GCHandle _callbackHandle;
+
+        public event FrameEndedEventHandler FrameEndedEvent;
+
+        public event ProgressEventHandler ImageOutputProgressEvent;
+
+        public event ProgressEventHandler VideoMakeProgressEvent;
+
+        internal unsafe Scene(Controls.SceneControl control)
+        {
+            _control = control;
+            _globe = new Globe((txe.Globe*)EngineHeap.Alloc(0UL));
+            _globe.Show = true;
+            _callbackHandle = GCHandle.Alloc(this, GCHandleType.Weak);
+        }
+
+        public LayerGroup Layers => _layers;
+
+        public Globe Globe => _globe;
+
+        /// <summary>Ground size of one screen pixel at the view centre, in metres, from the camera range and the view height.</summary>
+        public double Resolution
+        {
+            get
+            {
+                Viewpoint vp = _control?.GlobeManipulator?.Viewpoint;
+                int height = Math.Max(1, _control?.Height ?? 1);
+                // A 60-degree vertical field of view spans 2 * range * tan(30 deg) metres.
+                return vp == null ? 0.0 : 2.0 * vp.Range * Math.Tan(Math.PI / 6.0) / height;
+            }
+        }
+
+        /// <summary>No graphics device is used by the stand-in.</summary>
+        public string Vendor => string.Empty;
+
+        public string OpenGLVersion => string.Empty;
+
+        /// <summary>Nothing is drawn, so nothing is under the mouse.</summary>
+        public PickObject Pick(int x, int y)
+        {
+            return null;
+        }
+
+        /// <summary>Nothing is drawn, so no position is under the mouse.</summary>
+        public ValueType PickPosition(int x, int y, bool includeModels)
+        {
+            return null;
+        }
+
+        /// <summary>The view as an image: the stand-in draws nothing, so the image is blank.</summary>
+        public Image OutputImage(int width, int height)
+        {
+            return OutputImage(width, height, false, false);
+        }
+
+        public Image OutputImage(int width, int height, bool keepLabelSize, bool keepLineWidth)
+        {
+            var image = new Bitmap(Math.Max(1, width), Math.Max(1, height), PixelFormat.Format32bppArgb);
+            OnImageOutputProgress(1.0);
+            return image;
+        }
+
+        public bool OutputImage(string path, int width, int height, bool keepLabelSize, bool keepLineWidth)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                return false;
+            }
+            using (Image image = OutputImage(width, height, keepLabelSize, keepLineWidth))
+            {
+                image.Save(path);
+            }
+            return true;
+        }
+
+        internal void OnFrameEnded()
+        {
+            FrameEndedEvent?.Invoke(new FrameEndedEventArgs());
+        }
+
+        internal void OnImageOutputProgress(double ratio)
+        {
+            ImageOutputProgressEvent?.Invoke(new ProgressEventArgs(ratio));
+        }
+
+        internal void OnVideoMakeProgress(double ratio)
+        {
+            VideoMakeProgressEvent?.Invoke(new ProgressEventArgs(ratio));
+        }
+
+        internal void Release()
+        {
+            if (_callbackHandle.IsAllocated)
+            {
+                _callbackHandle.Free();
+            }
+        }
+    }
+
+    public partial class Globe
+    {
+        public GlobeMaterial Material { get; set; }
+
+        public ProxyConfig ProxyParameter { get; set; }
+    }
+
+    public partial class OverlayImageryCollection
+    {
+        public unsafe OverlayImageryCollection()
+        {
+            _impl = (Block16CJ*)EngineHeap.AllocHolder();
+        }
+    }
+
+    public partial class FlattenRegionCollection
+    {
+        public unsafe FlattenRegionCollection()
+        {
+            _implFlattenRegionCollection = (Block16BX*)EngineHeap.AllocHolder();
+        }
+
+        private unsafe long Native => *(long*)_implFlattenRegionCollection;
+
+        /// <summary>Adds the region to the native collection (its count is what FlattenRegionLength reads).</summary>
+        public void AddFlattenRegion(FlattenRegion region)
+        {
+            var regions = NativeModule.FlattenRegions(Native);
+            if (region != null && !regions.Contains(region))
+            {
+                regions.Add(region);
+            }
+        }
+
+        public void RemoveFlattenRegion(FlattenRegion region)
+        {
+            NativeModule.FlattenRegions(Native).Remove(region);
+        }
+    }
+
+    public partial class FlattenRegion
+    {
+        private static long _nextId;
+
+        public unsafe FlattenRegion(PolygonHierarchy hierarchy)
+        {
+            _implFlattenRegion = (Block16BW*)EngineHeap.AllocHolder();
+            long native = *(long*)_implFlattenRegion;
+            EngineState.Set(native, "FlattenRegion.Id", (ulong)System.Threading.Interlocked.Increment(ref _nextId));
+            Hierarchy = hierarchy;
+        }
+
+        public PolygonHierarchy Hierarchy { get; set; }
+    }
+
+    public partial class PitCollection
+    {
+        public unsafe PitCollection()
+        {
+            _implPitCollection = (Block16CN*)EngineHeap.AllocHolder();
+        }
+    }
+}
