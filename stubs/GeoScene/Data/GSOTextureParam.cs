@@ -1,0 +1,20 @@
+// Stand-in for GeoScene.Data.GSOTextureParam (GeoScene globe engine, not served): how a texture is laid on a surface.
+namespace GeoScene.Data
+{
+    public class GSOTextureParam
+    {
+        public string TexturePath { get; set; }
+
+        public double StartU { get; set; }
+
+        public double StartV { get; set; }
+
+        public float USize { get; set; }
+
+        public float VSize { get; set; }
+
+        public EnumTexSizeType USizeType { get; set; }
+
+        public EnumTexSizeType VSizeType { get; set; }
+    }
+}

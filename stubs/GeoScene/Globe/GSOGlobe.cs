@@ -1,0 +1,416 @@
+// Stand-in for GeoScene.Globe.GSOGlobe (GeoScene globe engine, not served): the scene of a globe control; keeps its layers, terrains, selection, HUD controls, pits, settings and camera; flights, drawing and hit tests do nothing visible.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using GeoScene.Data;
+using GeoScene.Engine;
+
+namespace GeoScene.Globe
+{
+    public class GSOGlobe
+    {
+        private readonly List<GSOFeature> _selection = new List<GSOFeature>();
+        private readonly List<GSOHudControl> _hudControls = new List<GSOHudControl>();
+        private readonly Dictionary<string, GSOGeoPit> _pits = new Dictionary<string, GSOGeoPit>();
+        private readonly List<Tuple<GSOLayer, GSOFeature, EnumEditType>> _editHistory = new List<Tuple<GSOLayer, GSOFeature, EnumEditType>>();
+        private readonly Dictionary<EnumAction3D, bool> _clickEnabled = new Dictionary<EnumAction3D, bool>();
+        private GSOCameraState _cameraState = new GSOCameraState();
+        private bool _recording;
+        private GSO3DTilesLayer _editingTileLayer;
+
+        internal GSOGlobe(GSOGlobeControl control)
+        {
+            Control = control;
+            Layers = new GSOLayerGroup(this);
+            Terrains = new GSOTerrainGroup(this);
+            MemoryLayer = new GSOFeatureLayer(new GSOFeatureDataset { Name = "MemoryLayer" }) { Name = "MemoryLayer", Globe = this };
+            DestLayerFeatureAdd = MemoryLayer;
+        }
+
+        internal GSOGlobeControl Control { get; }
+
+        public GSOLayerGroup Layers { get; }
+
+        public GSOTerrainGroup Terrains { get; }
+
+        /// <summary>A layer kept in memory for temporary features; it is not in Layers.</summary>
+        public GSOLayer MemoryLayer { get; }
+
+        /// <summary>The layer that takes features drawn on the globe.</summary>
+        public GSOLayer DestLayerFeatureAdd { get; }
+
+        public GSODataManager DataManager { get; } = new GSODataManager();
+
+        public GSO3DAnalysis Analysis3D { get; } = new GSO3DAnalysis();
+
+        public GSOAnimationPages AnimationPages { get; } = new GSOAnimationPages();
+
+        public string Caption { get; set; }
+
+        public EnumAction3D Action { get; set; }
+
+        public EnumCameraMode CameraMode { get; set; }
+
+        public int CurFlyID { get; set; }
+
+        public GSOColorDictionary ColorDictionary { get; set; }
+
+        public GSOLabelStyle DefaultLabelStyle { get; } = new GSOLabelStyle { TextStyle = new GSOTextStyle() };
+
+        public GSOStyle DefaultLineStyle3D { get; } = new GSOSimpleLineStyle3D();
+
+        public GSOSimpleLineStyle3D Skyline { get; } = new GSOSimpleLineStyle3D();
+
+        public GSOTrackTool TrackRectTool { get; } = new GSOTrackTool();
+
+        public GSOSceneElement Atmosphere { get; } = new GSOSceneElement();
+
+        public GSOSceneElement ControlPanel { get; } = new GSOSceneElement();
+
+        public GSOSceneElement LatLonGrid { get; } = new GSOSceneElement();
+
+        public GSOSceneElement OverviewControl { get; } = new GSOSceneElement();
+
+        public GSOSceneElement ScalerControl { get; } = new GSOSceneElement();
+
+        public GSOSceneElement Sun { get; } = new GSOSceneElement();
+
+        public GSOSceneElement UnderGroundFloor { get; } = new GSOSceneElement();
+
+        public GSOClouds Clouds { get; } = new GSOClouds();
+
+        public GSOSkyBox SkyBox { get; } = new GSOSkyBox();
+
+        public GSOStatusBar StatusBar { get; } = new GSOStatusBar();
+
+        public GSOAreaRuler AreaRuler { get; } = new GSOAreaRuler();
+
+        public GSODistanceRuler DistanceRuler { get; } = new GSODistanceRuler();
+
+        public GSOEditLineSetting EditLineSetting { get; } = new GSOEditLineSetting();
+
+        public GSOViewshed3DAnalysis ViewshedAnalysis { get; } = new GSOViewshed3DAnalysis();
+
+        public GSOViewshed3DAnalysis ViewEnvelopeAnalysis { get; } = new GSOViewshed3DAnalysis();
+
+        public bool Antialiasing { get; set; }
+
+        public bool BothFaceRendered { get; set; }
+
+        public string CachePath { get; set; }
+
+        public int CacheSize { get; set; }
+
+        public bool DoubleClickZoomEnable { get; set; }
+
+        public bool EditClampObject { get; set; }
+
+        public bool EditSnapObject { get; set; }
+
+        public bool FeatureMouseOverEnable { get; set; }
+
+        public bool FeatureMouseOverHighLight { get; set; }
+
+        public double FlyAlongLineRotateSpeed { get; set; }
+
+        public double FlyAlongLineSpeed { get; set; }
+
+        public double FlyAroundAxisSpeed { get; set; }
+
+        public double FlyToPointSpeed { get; set; }
+
+        public int GroundOpaque { get; set; }
+
+        public int GroundOpaqueAltitude { get; set; }
+
+        public int HitTestSpacePlaneRange { get; set; }
+
+        public bool HitTestSpacePlaneUsed { get; set; }
+
+        public bool IsCADPointLoaded { get; set; }
+
+        public bool IsReleaseMemOutOfView { get; set; }
+
+        public bool KeyBoradRoamingEnable { get; set; }
+
+        public bool MarbleVisible { get; set; }
+
+        public int MinModelVisibleSize { get; set; }
+
+        public int ModelFarOverrideDist { get; set; }
+
+        public int ModelNearOverrideDist { get; set; }
+
+        public bool MouseMoveHitTerrainEnable { get; set; }
+
+        public bool Object2DMouseOverEnable { get; set; }
+
+        public bool OutputHighPicScaleIcon { get; set; }
+
+        public bool OutputHighPicScaleVector { get; set; }
+
+        public bool OutputHighPicScaleVector2D { get; set; }
+
+        public bool SlopeVisible { get; set; }
+
+        public bool StarsVisible { get; set; }
+
+        public double TerrainExra { get; set; }
+
+        public double TerrainFarOverrideDist { get; set; }
+
+        public int TerrainNearOverrideDist { get; set; }
+
+        public Color UserBackgroundColor { get; set; }
+
+        public bool UserBackgroundColorValid { get; set; }
+
+        public bool UseSnapping { get; set; }
+
+        public double UserFarNearRatio { get; set; }
+
+        public event SteppedEventHandler OutputHighPicStepped;
+
+        // ---- camera ----
+
+        /// <summary>The camera; reading gives a copy, setting takes a copy.</summary>
+        public GSOCameraState CameraState
+        {
+            get { return _cameraState.Copy(); }
+            set { if (value != null) _cameraState = value.Copy(); }
+        }
+
+        /// <summary>Where the eye is: the camera state.</summary>
+        public GSOCameraState EyeCameraState => _cameraState.Copy();
+
+        public void FlyToCameraState(GSOCameraState state) => CameraState = state;
+
+        public void JumpToCameraState(GSOCameraState state) => CameraState = state;
+
+        public void FlyToPosition(GSOPoint3d position, EnumAltitudeMode mode, double heading = 0, double tilt = 0, double distance = 0)
+        {
+            _cameraState = new GSOCameraState
+            {
+                Longitude = position.X,
+                Latitude = position.Y,
+                Altitude = position.Z,
+                AltitudeMode = mode,
+                Heading = heading,
+                Tilt = tilt,
+                Distance = distance
+            };
+        }
+
+        public void JumpToPosition(GSOPoint3d position, EnumAltitudeMode mode, double distance) => FlyToPosition(position, mode, 0, 0, distance);
+
+        /// <summary>Looks straight down at the centre of the bounds from a height that shows them.</summary>
+        public void FlyToBounds(GSORect2d bounds)
+        {
+            double span = GSOMath.ComputeVincentyDist(bounds.Left, bounds.Bottom, bounds.Right, bounds.Top);
+            FlyToPosition(new GSOPoint3d(bounds.Center.X, bounds.Center.Y, 0), EnumAltitudeMode.Absolute, 0, 0, span);
+        }
+
+        public void FlyToBox(GSOBox3d box) => FlyToBounds(box.Rect);
+
+        public void FlyToGeometry(GSOGeometry geometry)
+        {
+            if (geometry != null)
+                FlyToBox(geometry.GeoBBox);
+        }
+
+        public void FlyToFeature(GSOFeature feature) => FlyToGeometry(feature?.Geometry);
+
+        public void FlyToLayer(GSOLayer layer)
+        {
+            if (layer != null)
+                FlyToBounds(layer.LatLonBounds);
+        }
+
+        public void FlyToLayerBox(GSOLayer layer) => FlyToLayer(layer);
+
+        public void FlyToTerrain(GSOTerrain terrain)
+        {
+            if (terrain != null)
+                FlyToBounds(terrain.LatLonBounds);
+        }
+
+        /// <summary>Circling is animation; the camera stays where it is.</summary>
+        public void FlyAroundCenter()
+        {
+        }
+
+        public void FlyAroundFeature(GSOFeature feature, bool clockwise, int repeat, EnumFlyRepeatValueType repeatType) => FlyToFeature(feature);
+
+        public void SetCenterTilt(double tilt) => _cameraState.Tilt = tilt;
+
+        // ---- selection ----
+
+        public int SelObjectCount => _selection.Count;
+
+        public GSOFeature SelectedObject => _selection.Count > 0 ? _selection[_selection.Count - 1] : null;
+
+        public GSOLayer SelectedObjectLayer => SelectedObject?.Layer;
+
+        public void AddFeatureToSelection(GSOFeature feature, bool notify)
+        {
+            if (feature == null || _selection.Contains(feature))
+                return;
+            _selection.Add(feature);
+            if (notify)
+                Control.RaiseFeatureSelected(feature);
+        }
+
+        public void ClearSelection() => _selection.Clear();
+
+        public void GetSelectObject(int index, out GSOFeature feature, out GSOLayer layer)
+        {
+            feature = index >= 0 && index < _selection.Count ? _selection[index] : null;
+            layer = feature?.Layer;
+        }
+
+        public void SetActionFeatureMouseClickEnable(EnumAction3D action, bool enable) => _clickEnabled[action] = enable;
+
+        // ---- hit tests: nothing is rendered, so nothing is under the mouse ----
+
+        public GSOFeature HitTest(int x, int y, bool feature, bool terrain) => null;
+
+        public GSOFeature HitTest(int x, int y, out GSOLayer layer, out GSOPoint3d point, bool feature = true, bool terrain = true, int tolerance = 0)
+        {
+            layer = null;
+            point = GSOPoint3d.Empty;
+            return null;
+        }
+
+        public GSOFeature HitTestPits(int x, int y) => null;
+
+        public GSOPoint3d ScreenToGround(int x, int y) => GSOPoint3d.Empty;
+
+        public GSOPoint3d ScreenToScene(int x, int y) => GSOPoint3d.Empty;
+
+        public GSOPoint3d ScreenToSceneByDepth(int x, int y) => GSOPoint3d.Empty;
+
+        /// <summary>Height of the ground at a point: no terrain is loaded, so sea level.</summary>
+        public double GetZ(double x, double y) => 0;
+
+        public double GetTerrainZ(double x, double y) => 0;
+
+        // ---- HUD controls ----
+
+        public void AddHudControl(GSOHudControl control)
+        {
+            if (control != null && !_hudControls.Contains(control))
+                _hudControls.Add(control);
+        }
+
+        public GSOHudControl GetHudControlByName(string name) => _hudControls.Find(c => c.Name == name);
+
+        public void RemoveHudControlByName(string name) => _hudControls.RemoveAll(c => c.Name == name);
+
+        public void MoveBottomHudControl(GSOHudControl control)
+        {
+            if (_hudControls.Remove(control))
+                _hudControls.Insert(0, control);
+        }
+
+        public void MoveBottomHudControlByName(string name) => MoveBottomHudControl(GetHudControlByName(name));
+
+        /// <summary>Whether a visible HUD control that takes navigation mouse input lies under a point of the control.</summary>
+        public bool CheckHudControlsNaviMouseEnable(int x, int y)
+        {
+            foreach (GSOHudControl c in _hudControls)
+                if (c.Visible && c.NaviMouseEnable && HudRect(c).Contains(x, y))
+                    return true;
+            return false;
+        }
+
+        private RectangleF HudRect(GSOHudControl c)
+        {
+            float w = Control.Width, h = Control.Height;
+            string a = c.Align.ToString();
+            float x = a.IndexOf("Left", StringComparison.OrdinalIgnoreCase) >= 0 ? 0 : a.IndexOf("Right", StringComparison.OrdinalIgnoreCase) >= 0 ? w - c.Width : (w - c.Width) / 2;
+            float y = a.IndexOf("Top", StringComparison.OrdinalIgnoreCase) >= 0 ? 0 : a.IndexOf("Bottom", StringComparison.OrdinalIgnoreCase) >= 0 ? h - c.Height : (h - c.Height) / 2;
+            return new RectangleF(x + (float)c.Offset.X, y + (float)c.Offset.Y, c.Width, c.Height);
+        }
+
+        // ---- pits ----
+
+        public void AddPit(string name, GSOGeoPit pit) => _pits[name ?? string.Empty] = pit;
+
+        public void RemovePitByName(string name) => _pits.Remove(name ?? string.Empty);
+
+        public void RemoveAllPits() => _pits.Clear();
+
+        public int GetPitCount() => _pits.Count;
+
+        // ---- edit history ----
+
+        public void AddToEditHistroy(GSOLayer layer, GSOFeature feature, EnumEditType type) => _editHistory.Add(Tuple.Create(layer, feature, type));
+
+        public void AddToEditHistroy(GSOLayer layer, GSOFeature feature, GSOFeature before, EnumEditType type) => _editHistory.Add(Tuple.Create(layer, before ?? feature, type));
+
+        // ---- drawing, analysis and output: nothing is drawn ----
+
+        public void Refresh() => Control.Invalidate();
+
+        public void ClearAnalysis()
+        {
+        }
+
+        public void RefreshAnalysis()
+        {
+        }
+
+        public void ClearLastTrackPolygon()
+        {
+        }
+
+        public void ClearLastTrackPolyline()
+        {
+        }
+
+        public void ContinueDraw()
+        {
+        }
+
+        public void StartEdit3DTileLayer(GSO3DTilesLayer layer) => _editingTileLayer = layer;
+
+        public void StopEdit3DTileLayer() => _editingTileLayer = null;
+
+        public void StartRecordVideo(string path, int width, int height, int fps, int quality, bool withHud, bool withSound) => _recording = true;
+
+        public void StopRecordVideo() => _recording = false;
+
+        public void CancelRecordVideo() => _recording = false;
+
+        public bool IsVideoRecording() => _recording;
+
+        /// <summary>An image of the view at the given size: the empty globe area.</summary>
+        public Bitmap OutputHighPicToImage2(int width, int height)
+        {
+            Bitmap bmp = new Bitmap(Math.Max(width, 1), Math.Max(height, 1));
+            using (Graphics g = Graphics.FromImage(bmp))
+                g.Clear(UserBackgroundColorValid ? UserBackgroundColor : Control.BackColor);
+            return bmp;
+        }
+
+        public bool OutputHighPic(int width, int height, string path, int quality) => OutputHighPic2(width, height, path);
+
+        public bool OutputHighPic2(int width, int height, string path)
+        {
+            try
+            {
+                using (Bitmap bmp = OutputHighPicToImage2(width, height))
+                    bmp.Save(path, ImageFormat.Png);
+                OutputHighPicStepped?.Invoke(this, new SteppedEventArgs(100));
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public bool OutputScreenPic(string path, bool withHud, bool withStatusBar) => OutputHighPic2(Control.Width, Control.Height, path);
+    }
+}
