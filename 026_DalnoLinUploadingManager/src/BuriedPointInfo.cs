@@ -1,5 +1,5 @@
 using System;
-using DalnoLin.CommonTools.DataBase;
+using GarneVex.CommonTools.DataBase;
 
 namespace DalnoLin.UploadingManager
 {

@@ -1,4 +1,4 @@
-using DalnoLin.CommonTools.DataBase;
+using GarneVex.CommonTools.DataBase;
 
 namespace DalnoLin.UploadingManager
 {

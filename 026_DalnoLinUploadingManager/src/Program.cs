@@ -1,7 +1,7 @@
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.DataBase;
-using DalnoLin.CommonTools.DataBase.Sqlite;
-using DalnoLin.CommonTools.Http;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.DataBase;
+using GarneVex.CommonTools.DataBase.Sqlite;
+using GarneVex.CommonTools.Http;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +11,7 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using Timer = System.Timers.Timer;
+using _PropertyInfo = GarneVex.CommonTools.DataBase._PropertyInfo;
 
 namespace DalnoLin.UploadingManager
 {
@@ -158,7 +159,7 @@ namespace DalnoLin.UploadingManager
                 strDict.Add(webIntfInfo.BodyParam, buriedPoint.OfflineData);
                 // Each record is posted on its own; one failing request throws and ends the whole
                 // pass, leaving later records for the next tick.
-                String result = httpHelp.HttpPost(baseUrl + webIntfInfo.IntfUrl, strDict, new Dictionary<string, string>());
+                String result = httpHelp.HttpPost(null, baseUrl + webIntfInfo.IntfUrl, strDict, new Dictionary<string, string>());
                 // Only a reply with code 0 deletes the record, so rejected records are retried
                 // next pass.
                 if (JsonHelp.JsonToObject<dynamic>(result).code == 0)
@@ -190,7 +191,7 @@ namespace DalnoLin.UploadingManager
 
                 CheckSQLliteHelper();
                 // Offline, nothing is sent; the database is only trimmed to cap its growth.
-                if (!InternetGetConnectedState(ref connFlag, 0))
+                if (!WinInet.InternetGetConnectedState(ref connFlag, 0))
                 {
                     //未联网时，大于10000条就删除较早的数据
                     if (buriedPointsData?.Count > 10000)

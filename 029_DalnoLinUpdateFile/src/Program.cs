@@ -52,9 +52,8 @@ namespace DalnoLin.UpdateFile
                 if (File.Exists(exePath))
                 {
                     ProcessStartInfo proStart = new ProcessStartInfo();
-                    // The bare name resolves against the working directory set below, the same
-                    // parent folder checked by File.Exists.
-                    proStart.FileName = exe;
+                    // The full path checked by File.Exists, started in its own folder.
+                    proStart.FileName = exePath;
                     proStart.WorkingDirectory = di.Parent.FullName;
                     proStart.WindowStyle = ProcessWindowStyle.Normal;
                     Process.Start(proStart);

@@ -77,6 +77,11 @@ internal unsafe partial class Module1
         return EngineState.Get<int>(EngineState.Handle(a0), "DistanceMeasure.DecimalPlaces");
     }
 
+    internal static void scr(txe.Measure* a0, int a1)
+    {
+        EngineState.Set(EngineState.Handle(a0), "DistanceMeasure.DecimalPlaces", a1);
+    }
+
     internal static void* gee(bool a0)
     {
         return (void*)EngineState.Child(0L, "gee" + "|" + a0);
@@ -1527,6 +1532,11 @@ internal static unsafe partial class NativeModule
     internal static DalnoLin.Controls.LogMessageLevel ToLogMessageLevelValue(void* a0)
     {
         return EngineState.Get<DalnoLin.Controls.LogMessageLevel>(EngineState.Handle(a0), "Settings.LogOutputLevel");
+    }
+
+    internal static void SetLogOutputLevel(void* a0, DalnoLin.Controls.LogMessageLevel a1)
+    {
+        EngineState.Set(EngineState.Handle(a0), "Settings.LogOutputLevel", a1);
     }
 
     internal static ulong GetMaximumCacheSize()

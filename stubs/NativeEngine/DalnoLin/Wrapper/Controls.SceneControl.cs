@@ -560,7 +560,7 @@ namespace DalnoLin.Controls
 
         public bool DrillPickCheckEnabled { get; set; }
 
-        public int DrillPickOpacity { get; set; }
+        public float DrillPickOpacity { get; set; }
     }
 
     public partial class Settings
@@ -571,5 +571,30 @@ namespace DalnoLin.Controls
 
         /// <summary>The version of the engine stand-in.</summary>
         public static string ProductVersion => typeof(Settings).Assembly.GetName().Version.ToString();
+    }
+
+    public partial class SceneControl
+    {
+        private ScaleBar _statusBar;
+
+        /// <summary>The bar along the bottom of the view (scale and position); shown at first.</summary>
+        public unsafe ScaleBar StatusBar
+        {
+            get
+            {
+                if (_statusBar == null)
+                {
+                    _statusBar = new ScaleBar((txe.ScaleBar*)EngineHeap.Alloc(0UL));
+                    _statusBar.Show = true;
+                }
+                return _statusBar;
+            }
+        }
+
+        /// <summary>Whether touch input is available to the view; the stand-in takes no touch input.</summary>
+        public static bool IsTouchSupported()
+        {
+            return false;
+        }
     }
 }

@@ -78,7 +78,8 @@ namespace DalnoLin.Data
 
         internal string[] AttributeNames => _attributeOrder.ToArray();
 
-        public void SetAttribute(string name, object value)
+        /// <summary>Sets the attribute's value; true once it is stored.</summary>
+        public bool SetAttribute(string name, object value)
         {
             if (name == null)
             {
@@ -89,6 +90,7 @@ namespace DalnoLin.Data
                 _attributeOrder.Add(name);
             }
             _attributes[name] = value;
+            return true;
         }
 
         public void SetAttributeNull(string name)

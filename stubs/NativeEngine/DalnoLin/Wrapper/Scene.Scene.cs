@@ -143,9 +143,75 @@ namespace DalnoLin.Scene
 
     public partial class OverlayImageryCollection
     {
+        private readonly System.Collections.Generic.List<ImageryLayer> _imageries = new System.Collections.Generic.List<ImageryLayer>();
+
         public unsafe OverlayImageryCollection()
         {
             _impl = (Block16CJ*)EngineHeap.AllocHolder();
+        }
+
+        /// <summary>The imagery at the index (0 to Length - 1).</summary>
+        public ImageryLayer this[int index] => _imageries[index];
+
+        /// <summary>Drapes the imagery over the models that use this collection.</summary>
+        public void Add(ImageryLayer imagery)
+        {
+            if (imagery != null && !_imageries.Contains(imagery))
+            {
+                _imageries.Add(imagery);
+                SyncLength();
+            }
+        }
+
+        public void Remove(ImageryLayer imagery)
+        {
+            if (_imageries.Remove(imagery))
+            {
+                SyncLength();
+            }
+        }
+
+        private unsafe void SyncLength()
+        {
+            EngineState.Set(*(long*)_impl, "OverlayImageryCollection.Length", _imageries.Count);
+        }
+    }
+
+    public partial class OverlayModelCollection
+    {
+        private readonly System.Collections.Generic.List<Txe3DTilesLayer> _models = new System.Collections.Generic.List<Txe3DTilesLayer>();
+
+        public unsafe OverlayModelCollection()
+        {
+            _impl = (Block16CK*)EngineHeap.AllocHolder();
+        }
+
+        public bool Contains(Txe3DTilesLayer model)
+        {
+            return model != null && _models.Contains(model);
+        }
+
+        /// <summary>Overlays the model with the other models of this collection.</summary>
+        public void Add(Txe3DTilesLayer model)
+        {
+            if (model != null && !_models.Contains(model))
+            {
+                _models.Add(model);
+                SyncLength();
+            }
+        }
+
+        public void Remove(Txe3DTilesLayer model)
+        {
+            if (_models.Remove(model))
+            {
+                SyncLength();
+            }
+        }
+
+        private unsafe void SyncLength()
+        {
+            EngineState.Set(*(long*)_impl, "OverlayModelCollection.Length", _models.Count);
         }
     }
 

@@ -418,6 +418,21 @@ namespace DalnoLin.Utility
         public static void SetNetPermissionString(string permission)
         {
         }
+
+        /// <summary>The stand-in registers no licence string (called by LicenseManager "Register").</summary>
+        public static void RegistLicString(string license)
+        {
+        }
+
+        /// <summary>The stand-in registers no licence server (called by LicenseManager "RegisterServer").</summary>
+        public static void RegisterLicServer(string address, string port)
+        {
+        }
+
+        /// <summary>The stand-in holds no file licence, so there is none to clear (called by LicenseManager "Remove").</summary>
+        public static void ClearFileLic()
+        {
+        }
     }
 
     public static partial class CrashDump
@@ -504,7 +519,7 @@ namespace DalnoLin.Utility
         }
 
         /// <summary>Reads a 3D Tiles set's json and reports the kind of its content.</summary>
-        public static Txe3DTilesInfo Get3DTilesInfo(string path)
+        public static ValueType Get3DTilesInfo(string path)
         {
             var info = new Txe3DTilesInfo { DataType = Txe3DTileDataType.Undefined };
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
