@@ -154,6 +154,11 @@ namespace CalreRix.Engine
             {
                 return this.m_bEscape;
             }
+            // Asks the build to stop.
+            set
+            {
+                this.m_bEscape = value;
+            }
         }
 
         public unsafe bool NoValueFilterUsed
@@ -260,6 +265,11 @@ namespace CalreRix.Engine
             get
             {
                 return this.m_bEscape;
+            }
+            // Asks the build to stop.
+            set
+            {
+                this.m_bEscape = value;
             }
         }
 
@@ -383,6 +393,11 @@ namespace CalreRix.Engine
             get
             {
                 return this.m_bEscape;
+            }
+            // Asks the build to stop.
+            set
+            {
+                this.m_bEscape = value;
             }
         }
 
@@ -529,6 +544,11 @@ namespace CalreRix.Engine
             {
                 return this.m_bEscape;
             }
+            // Asks the build to stop.
+            set
+            {
+                this.m_bEscape = value;
+            }
         }
 
         public ulong EventID
@@ -648,6 +668,11 @@ namespace CalreRix.Engine
             get
             {
                 return this.m_bEscape;
+            }
+            // Asks the build to stop.
+            set
+            {
+                this.m_bEscape = value;
             }
         }
 

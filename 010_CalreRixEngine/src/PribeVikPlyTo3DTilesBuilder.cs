@@ -64,7 +64,8 @@ namespace CalreRix.Engine
         private bool m_bEscape;
         private ulong m_eventID;
 
-        public bool Escape => m_bEscape;
+        // Setting it asks the build to stop.
+        public bool Escape { get => m_bEscape; set => m_bEscape = value; }
 
         public UInt64 EventID => m_eventID;
 

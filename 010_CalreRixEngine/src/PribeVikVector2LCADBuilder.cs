@@ -29,7 +29,13 @@ namespace CalreRix.Engine
                 GC.KeepAlive(this);
                 return t;
             }
+            // Asks the conversion to stop; the request is kept.
+            set
+            {
+                this.m_bEscapeRequested = value;
+            }
         }
+        private bool m_bEscapeRequested;
         private String m_strErroInfo;
         private ulong m_eventID;
 

@@ -9,7 +9,17 @@ namespace GarneVex.Core
         TopRight,
         BottomLeft,
         BottomRight,
-        Default
+        Default,
+        // Names the callers of program G use for this enum.
+        Ribbon,
+        Page,
+        Bar,
+        Other,
+        Left,
+        RighTop,
+        Top,
+        QuickAccessToolbarItem,
+        RightOfTitle,
     }
 
 }

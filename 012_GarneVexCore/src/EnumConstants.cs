@@ -28,6 +28,32 @@ namespace GarneVex.Core
         _TabControl,
         ContextMenuDropDown,
         RibbonTrackBar,
+        // Names the callers of program G use for this enum.
+        BackStageButton,
+        Bar,
+        Button,
+        ContextMenuManager,
+        DropDown,
+        DropDownButton,
+        EDIT,
+        Edit,
+        INPUT_FRAME,
+        ITEM_BUTTON,
+        ITEM_GROUP,
+        ITEM_HEADER,
+        ITEM_TAB,
+        Menu,
+        MenuGroup,
+        MenuStrip,
+        Plugin,
+        RibbonMenu,
+        SimpleButonItem,
+        Toolbar,
+        VIEW_MENU,
+        XtraDropDownCustom,
+        XtraMenuItem,
+        BackStage = Backstage,
+        BackStageClient = BackstageClient,
     }
 
     /// <summary>
@@ -54,7 +80,12 @@ namespace GarneVex.Core
         FullScreen,
         DoubleGlobe,
         PPT,
-        MapLayout
+        MapLayout,
+        // Names the callers of program G use for this enum.
+        NormalImmersiveGlobe,
+        Normal = Default,
+        ImmersiveGlobeFullScreen = FullScreen,
+        PPtEditing = PPT,
     }
 
 

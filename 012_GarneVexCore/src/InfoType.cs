@@ -19,6 +19,9 @@ namespace GarneVex.Core
         Warning = 16,
         Completed = 32,
         Exception = 64,
-        Information = 63
+        Information = 63,
+        // Names the callers of program G use for this enum.
+        Warn = Warning,
+        Info = Information,
     }
 }

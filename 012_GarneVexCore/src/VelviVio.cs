@@ -584,7 +584,7 @@ namespace GarneVex.Core
             {
                 MainForm.GlobeControl.ModelEditor.StopEditing();
                 IMouse mouse = MainForm.GlobeControl.CurrentAction;
-                if (mouse == null || mouse.MouseAction != EnMouseAction.ShowData)
+                if (mouse == null || mouse.MouseAction != EnumMouseAction.ShowData)
                     MainForm.GlobeControl.SetDefaultCur();
             }
         }

@@ -1,4 +1,3 @@
-using ResXCommon;
 using System.Windows.Forms;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;

@@ -1,4 +1,3 @@
-using ResXCommon;
 using System;
 using System.Reflection;
 using GarneVex.Core.Scene;

@@ -395,7 +395,11 @@ namespace DalnoLin
             None = 0,
             File = 1,
             Hard = 2,
-            Net = 3
+            Net = 3,
+            // Names the callers of program G use for this enum.
+            ResPermanentPlatform,
+            ResPermanentDevelop,
+            ResPermanentRun,
         }
         public enum EnumLicProduct
         {

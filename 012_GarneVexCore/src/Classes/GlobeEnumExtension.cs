@@ -22,9 +22,9 @@ namespace GarneVex.Core.Classes
             // for these two values.
             switch (extrudeType)
             {
-                case ExtrusionHeightReference.RelativeToGround:
+                case ExtrusionHeightReference.MeanSeaLevel:
                     return "拉伸到固定高度";
-                case ExtrusionHeightReference.EyeAltitude:
+                case ExtrusionHeightReference.Foot:
                 default:
                     return "拉伸多少米";
             }
@@ -43,9 +43,9 @@ namespace GarneVex.Core.Classes
             {
                 default:
                 case "拉伸多少米":  
-                    return ExtrusionHeightReference.EyeAltitude;
+                    return ExtrusionHeightReference.Foot;
                 case "拉伸到固定高度":
-                    return ExtrusionHeightReference.RelativeToGround;
+                    return ExtrusionHeightReference.MeanSeaLevel;
             }
         }
 
@@ -233,7 +233,7 @@ namespace GarneVex.Core.Classes
                     return "相对地表";
                 case HeightReference.ClampToGround:
                     return "紧贴地表";
-                case HeightReference.RelativeToAttachModel:
+                case HeightReference.RelativeTo3DTile:
                     return "依附模型";
                 default:
                     return "海拔高度";
@@ -257,7 +257,7 @@ namespace GarneVex.Core.Classes
                 case "紧贴地表":
                     return HeightReference.ClampToGround;
                 case "依附模型":
-                    return HeightReference.RelativeToAttachModel;
+                    return HeightReference.RelativeTo3DTile;
                 default:
                     return HeightReference.None;
             }

@@ -369,6 +369,28 @@ namespace GarneVex.Core.Scene
             return (pntPage.X >= 0 && pntPage.Y >= 0 && pntPage.X < szPage.Width && pntPage.Y < szPage.Height);
         }
 
+        /// <summary>
+        /// Whether a click at (x, y) on the globe goes through the page to the globe: the page is
+        /// hidden, or the point is outside it, or the page is more transparent there than
+        /// DrillPickOpacity.
+        /// </summary>
+        public bool CanDrillPick(int x, int y)
+        {
+            if (!Show)
+                return true;
+            Point pntPage = ScreenPos2PagePos(x, y);
+            if (!IsInsideBrowserClient(pntPage))
+                return true;
+            if (!DrillPickEnabled)
+                return false;
+            Bitmap page = this.Image as Bitmap;
+            int px = pntPage.X - leftMargin;
+            int py = pntPage.Y - topMargin;
+            if (page == null || px < 0 || py < 0 || px >= page.Width || py >= page.Height)
+                return true;
+            return page.GetPixel(px, py).A < DrillPickOpacity * 255;
+        }
+
         private void globeControl_MouseMove(object sender, MouseEventArgs e)
         {
             Point pntPage = ScreenPos2PagePos(e.X, e.Y);

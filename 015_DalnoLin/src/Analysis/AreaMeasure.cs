@@ -35,6 +35,11 @@ public partial class AreaMeasure
 		{
 			return (MeasureMode)(*(int*)Module1.gbp((txe.Measure*)(void*)Module1.gbt(false)));
 		}
+		// Written to the same native field the getter reads.
+		set
+		{
+			*(int*)Module1.gbp((txe.Measure*)(void*)Module1.gbt(false)) = (int)value;
+		}
 	}
 
 	public static event MeasureStoppedEventHandler StoppedEvent

@@ -31,6 +31,11 @@ public partial class DistanceMeasure
 			// The raw native int is cast directly to MeasureMode.
 			return (MeasureMode)(*(int*)Module1.gbp((txe.Measure*)(void*)Module1.gcs(false)));
 		}
+		// Written to the same native field the getter reads.
+		set
+		{
+			*(int*)Module1.gbp((txe.Measure*)(void*)Module1.gcs(false)) = (int)value;
+		}
 	}
 
 	public unsafe static int DecimalPlaces
@@ -38,6 +43,11 @@ public partial class DistanceMeasure
 		get
 		{
 			return Module1.gcr((txe.Measure*)(void*)Module1.gcs(false));
+		}
+		// Written to the same native field the getter reads.
+		set
+		{
+			Module1.scr((txe.Measure*)(void*)Module1.gcs(false), value);
 		}
 	}
 

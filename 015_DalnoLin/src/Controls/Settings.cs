@@ -21,6 +21,11 @@ namespace DalnoLin.Controls
                 LogMessageLevel result = (LogMessageLevel)NativeModule.ToLogMessageLevelValue(NativeModule.GetLogOutputLevel());
                 return result;
             }
+            // Written to the same native value the getter reads.
+            set
+            {
+                NativeModule.SetLogOutputLevel(NativeModule.GetLogOutputLevel(), value);
+            }
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace DalnoLin.Scene
     /// <summary>
     /// 模型管理
     /// </summary>
-    public class OverlayModelCollection   
+    public partial class OverlayModelCollection   
     {
         /// <summary>
         /// The first eight bytes of the block hold the native handle, which every member reads as a

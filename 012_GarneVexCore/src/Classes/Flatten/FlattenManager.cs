@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using Path = System.IO.Path;
 using DalnoLin.Data;
 using DalnoLin.Scene;
 using GarneVex.Core.Scene;

@@ -16,5 +16,9 @@ namespace GarneVex.Core.Interface.Authority
         Net = 3,
         //网上授权
         Online = 4,
+        // Names the callers of program G use for this enum.
+        Platform,
+        Develop,
+        Run,
     }
 }

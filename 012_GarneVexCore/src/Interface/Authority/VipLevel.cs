@@ -14,7 +14,14 @@ namespace GarneVex.Core.Interface.Authority
         //铂金会员VIP
         SuperVip,
         //数据Q会员
-        QVip
+        QVip,
+        // Names the callers of program G use for this enum.
+        Member = None,
+        VipI = IntroductionVip,
+        VipII = SimpleVip,
+        VipIII = SuperVip,
+        VipIV = QVip,
+        NonValidAuthorization = -1,
     }
 
     /// <summary>

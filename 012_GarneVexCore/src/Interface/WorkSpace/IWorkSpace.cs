@@ -18,6 +18,10 @@ namespace GarneVex.Core.Interface.WorkSpace
         WorKSpaceStatus Status { get; set; }
         ProjectInfo CurrentProjectInfo { get; set; }
         string WorkPath { get; set; }
+        /// <summary>
+        /// True while the open project has not been saved to a project file of its own.
+        /// </summary>
+        bool IsCache { get; }
 
         XmlConfigNodeMgr ProjectMgr { get; }
         GlobeWorkSpace WorkSpaceConfig { get; }
@@ -72,6 +76,9 @@ namespace GarneVex.Core.Interface.WorkSpace
     {
         No = 0,
         Default = 1,
-        Edit = 2
+        Edit = 2,
+        // Names the callers of program G use for this enum.
+        None = No,
+        Modified = Edit,
     }
 }

@@ -21,19 +21,19 @@ namespace GarneVex.Core.Scene.FeatureAnalysis
             switch (CurFeature.Geometry.Type)
             {
                 case GeometryType.Point:
-                case GeometryType.Multipoint:
+                case GeometryType.MultiPoint:
                     TabName = "点";
                     TableIndex = 1;
                     Kind = "点";
                     break;
                 case GeometryType.Polyline:
-                case GeometryType.Multipolyline:
+                case GeometryType.MultiPolyline:
                     TabName = "线";
                     TableIndex = 2;
                     Kind = "线";
                     break;
                 case GeometryType.Polygon:
-                case GeometryType.Multipolygon:
+                case GeometryType.MultiPolygon:
                     TabName = "面";
                     Kind = "面";
                     TableIndex = 3;

@@ -10,7 +10,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             LabelSymbol labelSymbol = new LabelSymbol
             {
                 HorizontalOrigin = HorizontalOrigin.Center,
-                VerticalOrigin = VerticalOrigin.CenterBaseline,
+                VerticalOrigin = VerticalOrigin.Baseline,
                 FontSize = 15,
                 FontName = "黑体",
                 FillColor = Color.White,
@@ -36,7 +36,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             LabelSymbol labelSymbol = new LabelSymbol
             {
                 HorizontalOrigin = HorizontalOrigin.Center,
-                VerticalOrigin = VerticalOrigin.CenterBaseline,
+                VerticalOrigin = VerticalOrigin.Baseline,
                 FontSize = 15,
                 FontName = "黑体",
                 FillColor = Color.White,
@@ -64,7 +64,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
         {
             BillboardSymbol billSymbol = new BillboardSymbol
             {
-                VerticalOrigin = VerticalOrigin.CenterBottom,
+                VerticalOrigin = VerticalOrigin.Bottom,
                 HorizontalOrigin = HorizontalOrigin.Center,
                 Scale = 1.0f,
                 Enabled = true,
@@ -78,7 +78,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
         {
             BillboardSymbol billSymbol = new BillboardSymbol
             {
-                VerticalOrigin = VerticalOrigin.CenterBottom,
+                VerticalOrigin = VerticalOrigin.Bottom,
                 HorizontalOrigin = HorizontalOrigin.Center,
                 Scale = 1.0f,
                 Enabled = true
@@ -178,7 +178,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             // The extrusion height is 1.5 with no height reference, so the body rises 1.5 above
             // the base of the shape.
             base.ExtrusionSymbol.Height = 1.5;
-            base.ExtrusionSymbol.HeightReference = ExtrusionHeightReference.None;
+            base.ExtrusionSymbol.HeightReference = ExtrusionHeightReference.Foot;
         }
 
         public virtual FeatureType FtType=> FeatureType.StrechPolygon;
@@ -248,7 +248,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             {
                 Image = imgData,
                 Color = Color.FromArgb(255, 255, 255, 0),
-                TileSizeUnit = ImageTileSizeUnit.MapUnit,
+                TileSizeUnit = ImageTileSizeUnit.Meter,
                 TileSize = new SizeF(3, 1.5f),
                 Moving = true,
                 Rate = 168,
@@ -281,7 +281,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             base.ExtrusionSymbol.BodySymbol = polySymbol;
             base.ExtrusionSymbol.TailSymbol = lineSymbol;
             base.ExtrusionSymbol.Height = 1.5;
-            base.ExtrusionSymbol.HeightReference = ExtrusionHeightReference.None;
+            base.ExtrusionSymbol.HeightReference = ExtrusionHeightReference.Foot;
             Path path = new Path
             {
                 Speed = 300,
@@ -324,7 +324,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             base.ExtrusionSymbol.BodySymbol = polySymbol;
             base.ExtrusionSymbol.TailSymbol = lineSymbol;
             base.ExtrusionSymbol.Height = 1.5;
-            base.ExtrusionSymbol.HeightReference = ExtrusionHeightReference.None;
+            base.ExtrusionSymbol.HeightReference = ExtrusionHeightReference.Foot;
             Path path = new Path
             {
                 Speed = 300,
@@ -391,7 +391,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             {
                 Path path = style.LineSymbol.Path;
                 var itex = new DalnoLin.Analysis.DistanceMeasure();
-                var dis = itex.CalculatePolylineLength(feature.Geometry as PolylineGeometry, DalnoLin.Analysis.MeasureMode.Spherical);
+                var dis = itex.CalculatePolylineLength(feature.Geometry as PolylineGeometry, DalnoLin.Analysis.MeasureMode.Sphere);
                 // Converts the spherical length of the line into a path speed at 3600 per 10000
                 // length units, truncated to int. For example, 5000 gives 1800 and 2 gives 0. Only
                 // features whose style is a PolylineStyle are changed; any other feature is left
@@ -417,7 +417,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             {
                 Path path = style.LineSymbol.Path;
                 var itex = new DalnoLin.Analysis.DistanceMeasure();
-                var dis = itex.CalculatePolylineLength(feature.Geometry as PolylineGeometry, DalnoLin.Analysis.MeasureMode.Spherical);
+                var dis = itex.CalculatePolylineLength(feature.Geometry as PolylineGeometry, DalnoLin.Analysis.MeasureMode.Sphere);
              
                  // The speed is turned into length per second before dividing. For example, speed
                  // 36 gives 10 per second, so a length of 36000 gives 3600. The result is
@@ -440,7 +440,7 @@ namespace GarneVex.Core.Scene.FeatureStyle
             {
                 Path path = style.LineSymbol.Path;
                 var itex = new DalnoLin.Analysis.DistanceMeasure();
-                var dis = itex.CalculatePolylineLength(feature.Geometry as PolylineGeometry, DalnoLin.Analysis.MeasureMode.Spherical);
+                var dis = itex.CalculatePolylineLength(feature.Geometry as PolylineGeometry, DalnoLin.Analysis.MeasureMode.Sphere);
 
                 // Length / 1000 / seconds * 3600. For example, a length of 36000 over 3600 seconds
                 // gives 36. The length is a double, so the division is done in floating point, not

@@ -1,6 +1,6 @@
 using System;
 using DalnoLin.Controls;
-using DalnoLin.Controls.SceneControl;
+using static DalnoLin.Controls.SceneControl;
 
 namespace GarneVex.Core.Scene.MouseAction
 {

@@ -1,7 +1,6 @@
 using DalnoLin.Controls;
-using DalnoLin.Controls.SceneControl;
+using static DalnoLin.Controls.SceneControl;
 using DalnoLin.Data;
-using DalnoLin.Geometries;
 
 namespace GarneVex.Core.Scene.MouseAction
 {

@@ -1,8 +1,7 @@
 using System;
 using DalnoLin.Controls;
-using DalnoLin.Controls.SceneControl;
+using static DalnoLin.Controls.SceneControl;
 using DalnoLin.Data;
-using DalnoLin.Geometries;
 using GarneVex.Core.Scene.FeatureStyle;
 
 namespace GarneVex.Core.Scene.MouseAction

@@ -87,5 +87,11 @@ namespace GarneVex.Core.Scene.MouseAction
         /// Picks a point on the image texture of a ground overlay, not on the terrain.
         /// </summary>
         GroundOverlayPick = 32,//选中的GroundOverlay(图片纹理)上的点
+        /// <summary>
+        /// A mode that shows data; commands leave it running (VelviVio.ResetMouse).
+        /// </summary>
+        ShowData = 33,
+        // Names the callers of program G use for this enum.
+        ActionInputSketch = 34,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GarneVex.CommonTools;
-using GarneVex.CommonTools.Map;
 using System.Drawing;
 using System.Threading.Tasks;
 using DalnoLin.Controls;

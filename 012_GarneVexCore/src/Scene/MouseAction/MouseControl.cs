@@ -1,13 +1,5 @@
 using System;
-using OSGeo.OpenThreads;
 using System.Windows.Forms;
-using OSGeo.OSG;
-using OSGeo.OSGB;
-using OSGeo.OSGDB;
-using OSGeo.OSGViewer;
-using DalnoLinLib.Earth;
-using Mathpack.Math3d;
-using Mathpack.Coordinate;
 
 namespace GarneVex.Core.Scene.MouseAction
 {

@@ -39,14 +39,14 @@ namespace GarneVex.Core.Scene.TxLayer
             {
                 // Values other than string, int or double leave the type Undefined, and the field
                 // is still added with that type.
-                AttributeType attributeType = AttributeType.Undefined;
+                AttributeType attributeType = AttributeType.Unspecified;
                 if (attributeVlaue is string)
                 {
                     attributeType = AttributeType.String;
                 }
                 else if (attributeVlaue is int)
                 {
-                    attributeType = AttributeType.Integer;
+                    attributeType = AttributeType.Int;
                 }
                 else if (attributeVlaue is double)
                 {

@@ -70,7 +70,7 @@ namespace GarneVex.Core.Scene.TxLayer
         public static void Replay(this Feature feature)
         {
             //如果是路径点属性
-            if (feature.Geometry.Type == GeometryType.PointGeometry)
+            if (feature.Geometry.Type == GeometryType.Point)
             {
                 PointGeometry pathGeometry = (PointGeometry)feature.Geometry;
 
@@ -81,7 +81,7 @@ namespace GarneVex.Core.Scene.TxLayer
 
             }
             //如果是dy线段属性
-            else if (feature.Geometry.Type == GeometryType.PolylineGeometry)
+            else if (feature.Geometry.Type == GeometryType.Polyline)
             {
                 PolylineStyle polylineStyle = feature.Style as PolylineStyle;
 
@@ -328,16 +328,16 @@ namespace GarneVex.Core.Scene.TxLayer
                 {
                     switch (feature.Geometry.Type)
                     {
-                        case GeometryType.PointGeometry:
-                        case GeometryType.MultiPointGeometry:
+                        case GeometryType.Point:
+                        case GeometryType.MultiPoint:
                             return TxFeatureType.Point;
-                        case GeometryType.PolylineGeometry:
-                        case GeometryType.MultiPolylineGeometry:
+                        case GeometryType.Polyline:
+                        case GeometryType.MultiPolyline:
                             return TxFeatureType.Line;
-                        case GeometryType.PolygonGeometry:
-                        case GeometryType.MultiPolygonGeometry:
+                        case GeometryType.Polygon:
+                        case GeometryType.MultiPolygon:
                             return TxFeatureType.Polygon;
-                        case GeometryType.RectangleGeometry:
+                        case GeometryType.Rectangle:
                             return TxFeatureType.Rectangle;
                     }
                 }
@@ -690,21 +690,21 @@ namespace GarneVex.Core.Scene.TxLayer
             List<GeoPoint> points = new List<GeoPoint>();
             switch (geometry.Type)
             {
-                case GeometryType.PointGeometry:
+                case GeometryType.Point:
                     if (geometry is PointGeometry ptGeometry)
                         points.Add(ptGeometry.Position.GetValue());
                     break;
-                case GeometryType.PolylineGeometry:
+                case GeometryType.Polyline:
                     if (geometry is PolylineGeometry plyGeometry)
                         points.AddRange(plyGeometry.Positions);
                     break;
-                case GeometryType.PolygonGeometry:
+                case GeometryType.Polygon:
                     if (geometry is PolygonGeometry plonGeometry)
                         points.AddRange(plonGeometry.Hierarchy.Positions);
                     break;
-                case GeometryType.MultiPointGeometry:
-                case GeometryType.MultiPolylineGeometry:
-                case GeometryType.MultiPolygonGeometry:
+                case GeometryType.MultiPoint:
+                case GeometryType.MultiPolyline:
+                case GeometryType.MultiPolygon:
                     // Multi-geometries recurse through each part, so nested parts are flattened
                     // into one list in part order.
                     var mulGeometry = geometry as MultiGeometry;

@@ -3,13 +3,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using Path = System.IO.Path;
 using System.Linq;
 using DalnoLin;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using DalnoLin.Sensors;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Interface.UI.Main;
 using GarneVex.Core.Scene;
 
 namespace GarneVex.Core.Scene.TxLayer
@@ -101,7 +100,7 @@ namespace GarneVex.Core.Scene.TxLayer
                 {
                     // Groups and features without geometry are skipped, so only drawable features
                     // add to the numbering.
-                    if (item == null || item.Type == FeatureType.GROUP)
+                    if (item == null || item.Type == FeatureType.Group)
                     {
                         continue;
                     }
@@ -137,7 +136,7 @@ namespace GarneVex.Core.Scene.TxLayer
             {
                 // Only TEXT features have attachments deleted; groups are walked recursively, and
                 // other types are skipped.
-                if (feature.Type == FeatureType.TEXT)
+                if (feature.Type == FeatureType.Feature)
                 {
                     if (feature.AttachmentFiles.Length > 0)
                     {
@@ -153,7 +152,7 @@ namespace GarneVex.Core.Scene.TxLayer
                         }
                     }
                 }
-                else if (feature.Type == FeatureType.GROUP)
+                else if (feature.Type == FeatureType.Group)
                 {
                     FeatureGroup group = (FeatureGroup)feature;
                     foreach (var item in group)
@@ -200,7 +199,7 @@ namespace GarneVex.Core.Scene.TxLayer
             int count = group.Length;
             foreach (var item in group)
             {
-                if (item.Type == FeatureType.GROUP)
+                if (item.Type == FeatureType.Group)
                 {
                     count -= 1;
                     count += GetFeatureCount((FeatureGroup)item);
@@ -220,12 +219,12 @@ namespace GarneVex.Core.Scene.TxLayer
             int count = group.Length;
             foreach (var item in group)
             {
-                if (item.Type == FeatureType.GROUP)
+                if (item.Type == FeatureType.Group)
                 {
                     List<Feature> _features = GetFeatures((FeatureGroup)item);
                     features.AddRange(_features);
                 }
-                else if (item.Type == FeatureType.TEXT)
+                else if (item.Type == FeatureType.Feature)
                 {
                     features.Add(item);
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Path = System.IO.Path;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DalnoLin.Controls;

@@ -5,14 +5,9 @@ using System.Linq;
 using DalnoLin.Data;
 using GarneVex.Core.Interface.Control.TreeView;
 using System.Windows.Forms;
-using GarneVex.Core.Control.TreeView;
 using DalnoLin.Scene;
 using GarneVex.Core.Scene.FeatureAnalysis;
-using GarneVex.Core.Scene.Interface;
-using GarneVex.Core.Scene.Util;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
-using GarneVex.Core.Scene.FeatureAnalysis.VectorStyle.AttributeLabel;
-using GarneVex.Core.Scene.FeatureAnalysis.AttributeForm;
 
 namespace GarneVex.Core.Scene.TxLayer
 {
@@ -222,6 +217,16 @@ namespace GarneVex.Core.Scene.TxLayer
         public ITxNode InsertGroup(string name, int insertIndex, bool isShow = true)
         {
             return null;
+        }
+
+        // A feature node holds no groups, like InsertGroup above.
+        public ITxNode AddGroup(string name, bool isShow = true)
+        {
+            return null;
+        }
+
+        public void AddGroup(TxFeatureGroup group, bool isShow = true)
+        {
         }
 
         public void SetTxNodeCaption(string caption)

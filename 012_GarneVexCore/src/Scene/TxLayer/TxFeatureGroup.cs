@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DalnoLin.Data;
-using DalnoLin.GIS;
-using DalnoLin.Graphics;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Properties;
 using DalnoLin;
 using DalnoLin.Scene;
-using TxFeatureLayerManage.ExCode;
-using DalnoLin.Utils;
-using DalnoLin.DataProcessingBuilder.Util;
 using System.IO;
+using Path = System.IO.Path;
 
 namespace GarneVex.Core.Scene.TxLayer
 {
@@ -553,7 +549,7 @@ namespace GarneVex.Core.Scene.TxLayer
             reverseList.Reverse();
             foreach (var item in reverseList)
             {
-                if (item.Type == FeatureType.Geometry)
+                if (item.Type == FeatureType.Feature)
                 {
                     var itemClone = item.Clone();
                     // A clone going into a different layer has its attributes mapped to that

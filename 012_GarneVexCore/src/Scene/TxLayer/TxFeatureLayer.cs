@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using Path = System.IO.Path;
 using DalnoLin.Data;
 using DalnoLin.Scene;
 using GarneVex.Core.Interface.Control.TreeView;

@@ -4,18 +4,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
+using Path = System.IO.Path;
 using System.Linq;
 using System.Xml.Serialization;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using GarneVex.Common;
 using GarneVex.CommonTools;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Interface.WorkSpace.Tpz;
 using DalnoLin.DataProcessingBuilder;
-using GarneVex.Core.CommonTools;
-using GarneVex.FeatureData;
 
 namespace GarneVex.Core.Scene.TxLayer
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using DalnoLin;
-using DalnoLin.Rendering;
 using DalnoLin.Scene;
 using GarneVex;
 using GarneVex.Core.Interface.Control.TreeView;
@@ -11,10 +10,8 @@ using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Interface.WorkSpace.Tpz;
 using DalnoLin.DataProcessingBuilder;
 using System.ComponentModel;
-using GarneVex.FeatureData;
 using GarneVex.CommonTools;
 using System.Data;
-using GarneVex.Core.CommonTools;
 
 namespace GarneVex.Core.Scene.TxLayer
 {

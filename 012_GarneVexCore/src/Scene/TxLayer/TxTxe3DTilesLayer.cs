@@ -19,7 +19,7 @@ namespace GarneVex.Core.Scene.TxLayer
         public override NodeType TxNodeType => NodeType.Txe3DTilesLayer;
         #region 图层类型
         [XmlIgnore]
-        public Txe3DTileDataType TilesType { get; set; } = DalnoLin.Scene.Txe3DTileDataType.Unkown;
+        public Txe3DTileDataType TilesType { get; set; } = DalnoLin.Scene.Txe3DTileDataType.Undefined;
         /// <summary>
         /// 透明度
         /// </summary>
@@ -91,7 +91,7 @@ namespace GarneVex.Core.Scene.TxLayer
                     }
                     Tx3dLayer.PointCloudShadingType = GetGSOPointCloudShadingType(PCColorType); //点显示基于数据属性设置的颜色值
                 }
-                else if (TilesType == Txe3DTileDataType.FlatTerrain)
+                else if (TilesType == Txe3DTileDataType.ObliquePhotography)
                 {
                     SetObliquePhotographyDig();
                     // FlatTerrain is the only type that gets a FlattenManager; AddToGlobe and
@@ -100,7 +100,7 @@ namespace GarneVex.Core.Scene.TxLayer
                     Tx3dLayer.OverlayModels = SceneCtl.OverlayObModel;
                     Tx3dLayer.EnableCollision = true;
                 }
-                else if (TilesType == Txe3DTileDataType.Unkown && Toolkit.Get3DTilesIsDJITerra(Tx3dLayer.Url))
+                else if (TilesType == Txe3DTileDataType.Undefined && Toolkit.Get3DTilesIsDJITerra(Tx3dLayer.Url))
                 {
                     SetObliquePhotographyDig();
                 }
@@ -115,7 +115,7 @@ namespace GarneVex.Core.Scene.TxLayer
             }
             Tx3dLayer.Opacity = (float)Transparency;
             // Point clouds and terrain never take draped imagery, whatever value was saved.
-            if (TilesType == Txe3DTileDataType.PointCloud || TilesType == Txe3DTileDataType.Terrain)
+            if (TilesType == Txe3DTileDataType.PointCloud || TilesType == Txe3DTileDataType.GaussianSplat)
                 Attachable = false;
             SetAttachable();
             SetOverrideLayer();
@@ -138,7 +138,7 @@ namespace GarneVex.Core.Scene.TxLayer
             {
                 // The flatten feature layer is added only after a successful append, and only when
                 // its file exists on disk.
-                if (this.FlattenManager != null && File.Exists(this.FlattenManager.FlattenPath) && TilesType == Txe3DTileDataType.FlatTerrain)
+                if (this.FlattenManager != null && File.Exists(this.FlattenManager.FlattenPath) && TilesType == Txe3DTileDataType.ObliquePhotography)
                 {
                     // Adding to the scene layers is marshalled through Main.InvokeTask.
                     Main.InvokeTask(() =>
@@ -153,7 +153,7 @@ namespace GarneVex.Core.Scene.TxLayer
             base.Remove();
             // Mirrors the AddToGlobe condition so only a layer that could have been added is
             // removed and disposed.
-            if (this.FlattenManager != null && File.Exists(this.FlattenManager.FlattenPath) && TilesType == Txe3DTileDataType.FlatTerrain)
+            if (this.FlattenManager != null && File.Exists(this.FlattenManager.FlattenPath) && TilesType == Txe3DTileDataType.ObliquePhotography)
             {
                 if (this.FlattenManager.FlattenFeatureLayer != null)
                 {
@@ -168,14 +168,14 @@ namespace GarneVex.Core.Scene.TxLayer
         /// </summary>
         public void SetOverrideLayer()
         {
-            if (TilesType == Txe3DTileDataType.ObliquePhotography || TilesType == Txe3DTileDataType.FlatTerrain || TilesType == Txe3DTileDataType.Unkown)
+            if (TilesType == Txe3DTileDataType.ObliquePhotography || TilesType == Txe3DTileDataType.ObliquePhotography || TilesType == Txe3DTileDataType.Undefined)
             {
                 if (Fuse)
                 {
                     if (!SceneCtl.OverlayModel.Contains(Tx3dLayer)) SceneCtl.OverlayModel.Add(Tx3dLayer);
                     //倾斜、实景模型都作为底板模型
                     if ((TilesType == Txe3DTileDataType.ObliquePhotography) ||
-                        (TilesType == Txe3DTileDataType.Unkown))
+                        (TilesType == Txe3DTileDataType.Undefined))
                     {
                         if (!SceneCtl.OverlayObModel.Contains(Tx3dLayer))
                             SceneCtl.OverlayObModel.Add(Tx3dLayer);
@@ -185,7 +185,7 @@ namespace GarneVex.Core.Scene.TxLayer
                 {
                     if (SceneCtl.OverlayModel.Contains(Tx3dLayer)) SceneCtl.OverlayModel.Remove(Tx3dLayer);
                     if (TilesType == Txe3DTileDataType.ObliquePhotography ||
-                        (TilesType == Txe3DTileDataType.Unkown))
+                        (TilesType == Txe3DTileDataType.Undefined))
                     {
                         if (SceneCtl.OverlayObModel.Contains(Tx3dLayer))
                             SceneCtl.OverlayObModel.Remove(Tx3dLayer);
@@ -220,11 +220,11 @@ namespace GarneVex.Core.Scene.TxLayer
             {
                 if (HasRGB())
                 {
-                    return PointCloudShadingType.RGB;//有颜色的显示rgb
+                    return PointCloudShadingType.Color;//有颜色的显示rgb
                 }
                 else
                 {
-                    return PointCloudShadingType.Gradient;//没有颜色显示海拔渐变色
+                    return PointCloudShadingType.Height;//没有颜色显示海拔渐变色
                 }
             }
             else

@@ -107,7 +107,7 @@ namespace GarneVex.DataProcessingBuilder
                     #region impot data
                     rasterImporter = new CalreRix.Engine.PribeVikRasterImporter();
                     //设置导入的数据文件类型
-                    rasterImporter.SetImportType(importParam.ImportType);
+                    rasterImporter.SetImportType((CalreRix.Engine.Enum_ImportType)importParam.ImportType);
 
                     //设置投影
                     var txPrjFile = System.IO.Path.ChangeExtension(srcFilePaths[0], ".txprj");
@@ -1216,7 +1216,7 @@ namespace GarneVex.DataProcessingBuilder
         {
             // Levels at or above NoneImportant are errors. They end the run by unsubscribing, so
             // no later success event is raised.
-            if (e.LogLevel >= LogLevelEnum.NoneImportant)
+            if (e.LogLevel >= TxmLogLevel.WarningLevel)
             {
                 string msgInfo=e.MsgInfo;
                 // Engine error codes are translated only while a vector-to-LCAD conversion is
@@ -1234,7 +1234,7 @@ namespace GarneVex.DataProcessingBuilder
             }
             else
             {
-                if (e.LogLevel==LogLevelEnum.normal)                   
+                if (e.LogLevel==TxmLogLevel.ProcessLevel)                   
                 {
                     //进度条
                     processBarEventHandler?.Invoke(sender, new DataProcessingBarEventArgs()
@@ -1289,7 +1289,7 @@ namespace GarneVex.DataProcessingBuilder
 
         private void BatchRasterImporter_BIDGetProgressInfoEvent(object sender, CalreRix.Parameter.BIDGetProgressInfoEventArgs e)
         {
-            if (e.LogLevel >= LogLevelEnum.NoneImportant)
+            if (e.LogLevel >= TxmLogLevel.WarningLevel)
             {
                 UnsubscribeProcessEvent();
                 string msgInfo = e.MsgInfo;
@@ -1307,7 +1307,7 @@ namespace GarneVex.DataProcessingBuilder
             }
             else
             {
-                if (e.LogLevel == LogLevelEnum.normal)
+                if (e.LogLevel == TxmLogLevel.ProcessLevel)
                 {
                     //进度条
                     processBarEventHandler?.Invoke(this, new DataProcessingBarEventArgs()

@@ -266,7 +266,12 @@ namespace GarneVex.Core.Interface.Control.TreeView
         //3dtiles图层
         Txe3DTilesLayer,
         //压平图层
-        Flatten
+        Flatten,
+        // Names the callers of program G use for this enum.
+        LayerFolder,
+        LayerRelation,
+        PlotLayer,
+        TxTxe3DTilesLayer = Txe3DTilesLayer,
     }
 
 
@@ -279,7 +284,9 @@ namespace GarneVex.Core.Interface.Control.TreeView
     {
         Unchecked,
         Checked,
-        Indeterminate
+        Indeterminate,
+        // Callers spell the unchecked state both ways; this is the same value.
+        UnChecked = Unchecked
     }
 
 }

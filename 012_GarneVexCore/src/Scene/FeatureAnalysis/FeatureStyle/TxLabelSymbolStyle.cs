@@ -18,7 +18,7 @@ namespace GarneVex.Core.Scene.FeatureAnalysis.FeatureStyle
             LabelSymbol style = new DalnoLin.Data.LabelSymbol
             {
                 HorizontalOrigin = HorizontalOrigin.Center,
-                VerticalOrigin = VerticalOrigin.CenterBaseline,
+                VerticalOrigin = VerticalOrigin.Baseline,
                 FontSize = 15,
                 FontName = "黑体",
                 FillColor = Color.White,
@@ -27,7 +27,7 @@ namespace GarneVex.Core.Scene.FeatureAnalysis.FeatureStyle
                 ShowBackGround = false,
                 PixelOffset = new System.Drawing.PointF(0, -50),
                 ShowHintLine = true,
-                HintLineMode = HintLineMode.GroundPoint,
+                HintLineMode = HintLineMode.GroundPosition,
                 HintLineSymbol = new LineSymbol
                 {
                     Material = new LineDashMaterial
@@ -62,7 +62,7 @@ namespace GarneVex.Core.Scene.FeatureAnalysis.FeatureStyle
                     Material = color
                 };
                 this.HorizontalOrigin = HorizontalOrigin.Center;
-                this.VerticalOrigin = VerticalOrigin.CenterBottom;
+                this.VerticalOrigin = VerticalOrigin.Bottom;
                 this.FontSize = 15;
                 this.FontName = "黑体";
                 this.FillColor = Color.White;
@@ -92,7 +92,7 @@ namespace GarneVex.Core.Scene.FeatureAnalysis.FeatureStyle
                 };
 
                 this.HorizontalOrigin = HorizontalOrigin.Center;
-                this.VerticalOrigin = VerticalOrigin.CenterBottom;
+                this.VerticalOrigin = VerticalOrigin.Bottom;
                 this.FontSize = 12;
                 this.FontName = "微软雅黑";
                 this.FillColor = Color.FromArgb(255, 255, 255, 255);
@@ -129,7 +129,7 @@ namespace GarneVex.Core.Scene.FeatureAnalysis.FeatureStyle
                     Material = color
                 };
                 this.HorizontalOrigin = HorizontalOrigin.Center;
-                this.VerticalOrigin = VerticalOrigin.CenterBottom;
+                this.VerticalOrigin = VerticalOrigin.Bottom;
                 this.FontSize = 12;
                 this.FontName = "微软雅黑";
                 this.FillColor = Color.FromArgb(255, 255, 254, 0);

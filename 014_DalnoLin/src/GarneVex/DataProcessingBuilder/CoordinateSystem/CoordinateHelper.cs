@@ -4,8 +4,8 @@ using System.Linq;
 using DalnoLin.Utility;
 using DalnoLin.Data;
 using System.IO;
+using Path = System.IO.Path;
 using System.Windows.Forms;
-using SQLite;
 using GarneVex.CommonTools.DataBase;
 using GarneVex.CommonTools.DataBase.Sqlite;
 using GarneVex.CommonTools.Xml;
@@ -360,7 +360,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
         {
             if (entity == null)
                 return;
-            int effect = sqliteHelper.Update(entity);
+            bool effect = sqliteHelper.Update(entity);
             // After the database write, the cached row with the same id is replaced, so later
             // reads from the list match the store.
             for (int i = 0; i < coordinates.Count; i++)
@@ -377,7 +377,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
         {
             if (entity == null)
                 return;
-            int effect = sqliteHelper.Insert(entity);
+            bool effect = sqliteHelper.Insert(entity);
 
             // New rows are added to the in-memory list as well, so they are visible without
             // reloading.
@@ -388,7 +388,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
         {
             if (entity == null)
                 return;
-            int effect = sqliteHelper.Delete(entity);
+            bool effect = sqliteHelper.Delete(entity);
             // Removal from the cached list uses list equality, so the caller has to pass the
             // instance held in the list.
             coordinates.Remove(entity);
@@ -514,7 +514,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
                 // A shift is skipped if it is absent, of type None, disabled, or has zero
                 // translations (and, for seven parameters, zero X and Y rotations). In those cases
                 // the point is only projected.
-                if (ellipTransPara == null || ellipTransPara.Type == EllipsoidTransParamType.None || ellipTransPara.Enabled == 0 || (ellipTransPara.Param4.deltaX == 0 && ellipTransPara.Param4.deltaY == 0 && ellipTransPara.Type == EllipsoidTransParamType.FourParam)
+                if (ellipTransPara == null || ellipTransPara.Type == EllipsoidTransParamType.Empty || ellipTransPara.Enabled == 0 || (ellipTransPara.Param4.deltaX == 0 && ellipTransPara.Param4.deltaY == 0 && ellipTransPara.Type == EllipsoidTransParamType.FourParam)
                     || ((ellipTransPara.Param7.delta.X == 0 && ellipTransPara.Param7.delta.Y == 0 && ellipTransPara.Param7.rotate.X == 0 && ellipTransPara.Param7.rotate.Y == 0 && ellipTransPara.Type == EllipsoidTransParamType.SevenParam)))
                 {
                     GeoTransform.GeodeticToProjected(latlongPnt, prj4Str, ref XYZPnt);
@@ -568,7 +568,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
                 EllipsoidTransParam ellipTransPara = coordinateInfo.EllipsoidTransParam;
                 // The "no shift" test must stay identical to the one in LatLong2Prj, or a round
                 // trip would apply a shift in only one direction.
-                if (ellipTransPara == null || ellipTransPara.Type == EllipsoidTransParamType.None || ellipTransPara.Enabled == 0 || (ellipTransPara.Param4.deltaX == 0 && ellipTransPara.Param4.deltaY == 0 && ellipTransPara.Type == EllipsoidTransParamType.FourParam)
+                if (ellipTransPara == null || ellipTransPara.Type == EllipsoidTransParamType.Empty || ellipTransPara.Enabled == 0 || (ellipTransPara.Param4.deltaX == 0 && ellipTransPara.Param4.deltaY == 0 && ellipTransPara.Type == EllipsoidTransParamType.FourParam)
                     || ((ellipTransPara.Param7.delta.X == 0 && ellipTransPara.Param7.delta.Y == 0 && ellipTransPara.Param7.rotate.X == 0 && ellipTransPara.Param7.rotate.Y == 0 && ellipTransPara.Type == EllipsoidTransParamType.SevenParam)))
                 {
                     GeoTransform.ProjectedToGeodetic(XYZPnt, prj4Str, ref latlongPnt);
@@ -797,7 +797,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
 
 
                     if (coordinateInfo.EllipsoidTransParam.Enabled == 1 &&
-                        coordinateInfo.EllipsoidTransParam.Type != EllipsoidTransParamType.None)
+                        coordinateInfo.EllipsoidTransParam.Type != EllipsoidTransParamType.Empty)
                     {
                         // The shift is written only when both the forward and the inverse
                         // parameter text are present, so a reader can apply it in both directions.
@@ -973,7 +973,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
         {
             minLongitude = double.NaN;
             maxLongitude = double.NaN;
-            if (layer == null || layer.BoundingRegion == null)
+            if (layer == null || layer.BoundingRegion.Equals(default(DalnoLin.Data.BoundingRegion)))
                 return false;
 
             var rec = layer.BoundingRegion.Rectangle;

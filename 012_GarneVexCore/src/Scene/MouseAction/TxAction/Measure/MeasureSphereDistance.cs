@@ -17,7 +17,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Measure
             GlobeControl.Action = SceneControl.ActionType.MEASURE;
             // Spherical mode is set on the distance tool that the space-distance tool also uses,
             // so each Set has to set it again.
-            DistanceMeasure.MeasureMode = MeasureMode.Spherical;
+            DistanceMeasure.MeasureMode = MeasureMode.Sphere;
         }
 
         protected override void HookStoppedEvent()

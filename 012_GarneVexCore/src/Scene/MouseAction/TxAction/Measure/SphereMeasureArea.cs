@@ -17,7 +17,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Measure
             GlobeControl.Action = SceneControl.ActionType.MEASUREAREA;
             // The mode is set after the action because the same area tool also serves ground
             // measurement.
-            AreaMeasure.MeasureMode = MeasureMode.Spherical;
+            AreaMeasure.MeasureMode = MeasureMode.Sphere;
         }
 
         protected override void HookStoppedEvent()

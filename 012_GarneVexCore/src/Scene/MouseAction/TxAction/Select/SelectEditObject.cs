@@ -69,7 +69,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Select
             {
                 // The hint shows only while this mode is active and on the first point-cursor
                 // event; other cursor events in this mode clear it.
-                if (e.CursorAction == CursorAction.CA_PointAction && GlobeControl.CurrentAction.MouseAction == EnumMouseAction.SelectEditObject &&
+                if (e.CursorAction == CursorAction.PointTo && GlobeControl.CurrentAction.MouseAction == EnumMouseAction.SelectEditObject &&
                     string.IsNullOrEmpty(curMouseText))
                 {
                     curMouseText = "选中节点后拖动平移选中顶点，“DELETE键”删除选中顶点";
@@ -199,7 +199,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Select
         }
 
         private int curSelectNodeIndex = -1;
-        private GeometryType selectFeatureType = GeometryType.None;
+        private GeometryType selectFeatureType = GeometryType.Undefined;
         private bool deleteNode = false;
         private Feature curFeature = null;
         private void GlobeControl_KeyUp(object sender, KeyEventArgs e)

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress.LookAndFeel.LookAndFeelStyle (DevExpress is not served): the paint style of a control.
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle
+    {
+        Flat,
+        UltraFlat,
+        Style3D,
+        Office2003,
+        Skin
+    }
+}

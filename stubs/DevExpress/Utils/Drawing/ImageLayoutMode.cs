@@ -1,0 +1,23 @@
+// Stand-in for DevExpress.Utils.Drawing.ImageLayoutMode (DevExpress is not served): how an image fits its bounds.
+namespace DevExpress.Utils.Drawing
+{
+    public enum ImageLayoutMode
+    {
+        Default,
+        TopLeft,
+        TopCenter,
+        TopRight,
+        MiddleLeft,
+        MiddleCenter,
+        MiddleRight,
+        BottomLeft,
+        BottomCenter,
+        BottomRight,
+        Stretch,
+        ZoomInside,
+        ZoomOutside,
+        StretchHorizontal,
+        StretchVertical,
+        Squeeze
+    }
+}

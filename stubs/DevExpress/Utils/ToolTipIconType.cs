@@ -1,0 +1,17 @@
+// Stand-in for DevExpress.Utils.ToolTipIconType (DevExpress is not served): the icon of a tool tip.
+namespace DevExpress.Utils
+{
+    public enum ToolTipIconType
+    {
+        None,
+        Application,
+        Asterisk,
+        Error,
+        Exclamation,
+        Hand,
+        Information,
+        Question,
+        Warning,
+        WindLogo
+    }
+}

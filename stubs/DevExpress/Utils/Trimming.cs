@@ -1,0 +1,14 @@
+// Stand-in for DevExpress.Utils.Trimming (DevExpress is not served): text trimming mode.
+namespace DevExpress.Utils
+{
+    public enum Trimming
+    {
+        Default,
+        None,
+        Character,
+        Word,
+        EllipsisCharacter,
+        EllipsisWord,
+        EllipsisPath
+    }
+}

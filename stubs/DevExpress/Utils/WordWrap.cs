@@ -1,0 +1,10 @@
+// Stand-in for DevExpress.Utils.WordWrap (DevExpress is not served): text wrapping mode.
+namespace DevExpress.Utils
+{
+    public enum WordWrap
+    {
+        Default,
+        Wrap,
+        NoWrap
+    }
+}

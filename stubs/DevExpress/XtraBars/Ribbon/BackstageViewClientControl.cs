@@ -1,0 +1,13 @@
+// Stand-in for DevExpress.XtraBars.Ribbon.BackstageViewClientControl (DevExpress is not served): the content panel of a backstage tab.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public class BackstageViewClientControl : Panel
+    {
+        public BackstageViewClientControl()
+        {
+            AutoScroll = true;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevExpress.XtraEditors.ImageAlignToText (DevExpress is not served): where an image sits beside text.
+namespace DevExpress.XtraEditors
+{
+    public enum ImageAlignToText
+    {
+        None,
+        LeftTop,
+        LeftCenter,
+        LeftBottom,
+        RightTop,
+        RightCenter,
+        RightBottom,
+        TopLeft,
+        TopCenter,
+        TopRight,
+        BottomLeft,
+        BottomCenter,
+        BottomRight
+    }
+}

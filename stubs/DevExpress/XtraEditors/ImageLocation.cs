@@ -1,0 +1,17 @@
+// Stand-in for DevExpress.XtraEditors.ImageLocation (DevExpress is not served): where a button's image sits.
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation
+    {
+        Default,
+        TopLeft,
+        TopCenter,
+        TopRight,
+        MiddleLeft,
+        MiddleCenter,
+        MiddleRight,
+        BottomLeft,
+        BottomCenter,
+        BottomRight
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for DevExpress.XtraEditors.LookUpEdit (DevExpress is not served): a drop-down choosing a row of its DataSource; EditValue is the row's ValueMember (or the row).
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class LookUpEdit : LookUpEditBase
+    {
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemLookUpEdit();
+        }
+
+        public new RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)base.Properties; } }
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            Combo.MaxDropDownItems = System.Math.Max(1, Properties.DropDownRows);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for DevExpress.XtraEditors.XtraForm (DevExpress is not served): a Windows Forms Form with an Appearance, look-and-feel and icon options.
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraForm : Form
+    {
+        private readonly AppearanceObject appearance = new AppearanceObject();
+        private readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        private readonly FormIconOptions iconOptions;
+
+        public XtraForm()
+        {
+            iconOptions = new FormIconOptions(this);
+            appearance.Changed += (s, e) => BaseStyleControl.ApplyAppearance(this, appearance);
+        }
+
+        public AppearanceObject Appearance { get { return appearance; } }
+
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+
+        public FormIconOptions IconOptions { get { return iconOptions; } }
+    }
+}

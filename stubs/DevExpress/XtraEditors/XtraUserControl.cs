@@ -1,0 +1,22 @@
+// Stand-in for DevExpress.XtraEditors.XtraUserControl (DevExpress is not served): a Windows Forms UserControl with an Appearance and look-and-feel.
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraUserControl : UserControl
+    {
+        private readonly AppearanceObject appearance = new AppearanceObject();
+        private readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+
+        public XtraUserControl()
+        {
+            appearance.Changed += (s, e) => BaseStyleControl.ApplyAppearance(this, appearance);
+        }
+
+        public AppearanceObject Appearance { get { return appearance; } }
+
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevExpress.XtraTreeList.CellValueChangedEventArgs (DevExpress is not served): a node cell whose value changed.
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList
+{
+    public class CellValueChangedEventArgs : NodeEventArgs
+    {
+        public CellValueChangedEventArgs(TreeListNode node, TreeListColumn column, object value)
+            : base(node)
+        {
+            Column = column;
+            Value = value;
+        }
+
+        public TreeListColumn Column { get; private set; }
+
+        public object Value { get; private set; }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress.XtraTreeList.CheckNodeEventHandler (DevExpress is not served).
+namespace DevExpress.XtraTreeList
+{
+    public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
+}
