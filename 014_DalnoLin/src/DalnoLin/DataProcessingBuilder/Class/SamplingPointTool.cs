@@ -4,7 +4,7 @@ using System.Linq;
 using DalnoLin.Data;
 using GarneVex.GlobeEngineExtension.Classes;
 using GarneVex.GlobeEngineExtension.Classes.Geometry;
-using DalnoLin.DataProcessingBuilder.Class.Analysis.TinGenerator;
+using static DalnoLin.DataProcessingBuilder.Class.Analysis.TinGenerator;
 using DalnoLin.Utility;
 using DalnoLin.Analysis;
 using DalnoLin.Scene;
@@ -813,7 +813,7 @@ namespace DalnoLin.DataProcessingBuilder.Class
             geoPoints[1] = new GeoPoint(p2_lon, p2_lat, 0);
             PolylineGeometry polylineGeometry = new PolylineGeometry(geoPoints);
             DistanceMeasure distanceMeasure = new DistanceMeasure();
-            return distanceMeasure.CalculatePolylineLength(polylineGeometry, MeasureMode.Linear);
+            return distanceMeasure.CalculatePolylineLength(polylineGeometry, MeasureMode.Space);
         }
 
         /// <summary>

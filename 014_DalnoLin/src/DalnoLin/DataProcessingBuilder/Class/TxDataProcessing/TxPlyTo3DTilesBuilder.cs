@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Path = System.IO.Path;
 using DalnoLin.Data;
 using CalreRix.Engine;
 using GarneVex.DataProcessingBuilder;
