@@ -79,5 +79,32 @@ namespace DalnoLin.Core
         public string tabControlKey;
 
         public Type ctrAction;
+
+        public ActionAttr()
+        {
+        }
+
+        /// <summary>
+        /// Name and description, as the actions give them: [ActionAttr("name", "description")].
+        /// </summary>
+        public ActionAttr(string name, string describe = null)
+        {
+            this.name = name;
+            this.Describe = describe;
+        }
+
+        /// <summary>
+        /// 名称
+        /// </summary>
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        /// <summary>
+        /// 描述
+        /// </summary>
+        public string Describe { get; set; }
     }
 }

@@ -1,15 +1,11 @@
-using GeoScene.Core.Tools;
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.Presentation;
-using GeoScene.Shape;
-using GeoScene.XPEditor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DalnoLin.CommonTools.Helper;
 using DalnoLin.Core;
+using DalnoLin.Core.Scene;
 using DalnoLin.Core.Scene.Layer;
 using DalnoLin.Core.WorkSpace;
 

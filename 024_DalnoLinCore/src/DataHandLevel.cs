@@ -18,6 +18,14 @@ namespace DalnoLin.Core
         /// <summary>
         /// 支持创建，读取，修改
         /// </summary>
-        Custome
+        Custome,
+
+        /// <summary>
+        /// Levels of the plug-ins' own data handlers (for example .las, .tif); they come after
+        /// Custome, so a plug-in's handler is taken before the core's handlers of the same data.
+        /// </summary>
+        One,
+
+        Two
     }
 }

@@ -1,6 +1,5 @@
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.RenderModel;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -168,6 +167,12 @@ namespace DalnoLin.Core
 
                 _feature.Visible = checkBool;
             }
+        }
+
+        public override void FlyTo()
+        {
+            if (_feature == null) return;
+            GlobeControl.Globe.FlyToFeature(_feature);
         }
 
         public override void TreeNodeDoubleClickCtrAction(object sender, ControlClickArgs e)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GeoScene.Data;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Core.Entity.EventArgs;
 using DalnoLin.Core.WorkSpace;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;

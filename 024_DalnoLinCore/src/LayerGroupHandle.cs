@@ -1,24 +1,11 @@
-using CommonTools;
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.RenderModel;
-using GeoScene.VectorDataProvider;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using DalnoLin.Core.Scene.Layer;
 using DalnoLin.Core.WorkSpace;
-using DalnoLin.Controls;
-using DalnoLin.Core.DataProcAndAnaly;
-using DalnoLin.Core.Widgets.layerstyle;
-using DalnoLin.Core.Widgets.Dlg;
-using DalnoLin.Core.Widgets.Forms.Other;
-using DalnoLin.Core.DataParsers.Collections;
 using System.Windows.Forms;
-using GeoScene.Globe.Sources.Tile;
-using GeoScene.Data.Tile;
-using GeoScene.Data.IO;
-using DalnoLin.Core.Comment;
 
 namespace DalnoLin.Core
 {

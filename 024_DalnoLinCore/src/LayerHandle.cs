@@ -7,12 +7,7 @@ using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;
 using HtmlAgilityPack;
-using DalnoLin.CommonTools.Curve;
-using DalnoLin.Core.FeatureFolderClass;
-using DalnoLin.Core.Handle;
-using DalnoLin.Core.Model.PostTreatment;
 using DalnoLin.Core.Scene;
-using DalnoLin.Core.Scene.Json;
 using DalnoLin.Core.Scene.Layer;
 using DalnoLin.Core.WorkSpace;
 using DataTable = System.Data.DataTable;
@@ -340,7 +335,7 @@ namespace DalnoLin.Core
                         if (list.Count == 1)
                         {
                             var feature = list[0];
-                            FlyToFeature(feature);
+                            GlobeControl.Globe.FlyToFeature(feature);
                             return;
                         }
                     }

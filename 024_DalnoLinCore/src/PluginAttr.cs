@@ -17,5 +17,32 @@ namespace DalnoLin.Core
         /// 插件名称
         /// </summary>
         public string name;
+
+        public PluginAttr()
+        {
+        }
+
+        /// <summary>
+        /// Name and description, as the plugins give them: [PluginAttr("name", "description")].
+        /// </summary>
+        public PluginAttr(string name, string describe = null)
+        {
+            this.name = name;
+            this.Describe = describe;
+        }
+
+        /// <summary>
+        /// 名称
+        /// </summary>
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        /// <summary>
+        /// 描述
+        /// </summary>
+        public string Describe { get; set; }
     }
 }

@@ -1,6 +1,5 @@
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.Presentation;
 using System.Windows.Forms;
 using DalnoLin.Core;
 

@@ -8,12 +8,11 @@ using DalnoLin.Core;
 using System.IO;
 using HtmlAgilityPack;
 using System.Runtime.InteropServices;
-using DalnoLin.Core.Utility;
 using System.Drawing;
 using System.Windows;
 using DalnoLin.Core.WorkSpace;
 using DalnoLin.Core.Scene;
-using TianGlobe.UnmanagedWrapper;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Core
 {
@@ -459,8 +458,8 @@ namespace DalnoLin.Core
         /// </summary>
         private bool FeatureAdd(EventInfo arg)
         {
-            GSOFeature feature = arg.Args.Feature;
-            ILayerHandle handle2 = arg.Args.DestAddLayer;
+            GSOFeature feature = ((AfterAddFeatureArgs)arg.Args).Feature;
+            ILayerHandle handle2 = ((AfterAddFeatureArgs)arg.Args).DestAddLayer;
             ITree parentNode = (handle2?.TreeListNode) as ITree;
             if (parentNode != null)
             {
@@ -1106,7 +1105,7 @@ namespace DalnoLin.Core
             // unchanged. A null image clears it, but visibility stays as it was.
             if (image != null)
             {
-                byte[] imageData = DalnoLin.CommonTools.ImgHelper.GetByteByImage(image);
+                byte[] imageData = ImgHelper.GetByteByImage(image);
                 if (imageData != null)
                 {
                     g_logoImage.SetImageData(imageData);
@@ -1131,9 +1130,9 @@ namespace DalnoLin.Core
             // An empty string clears both the HUD image and LogoImage.
             if (!string.IsNullOrEmpty(imageBase64))
             {
-                var image = DalnoLin.CommonTools.ImgHelper.Base64ToImage(imageBase64);
+                var image = ImgHelper.Base64ToImage(imageBase64);
                 LogoImage = image;
-                byte[] imageData = DalnoLin.CommonTools.ImgHelper.GetByteByImage(image);
+                byte[] imageData = ImgHelper.GetByteByImage(image);
                 if (imageData != null)
                 {
                     g_logoImage.SetImageData(imageData);

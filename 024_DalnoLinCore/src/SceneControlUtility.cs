@@ -4,7 +4,7 @@ using System.Drawing;
 using HtmlAgilityPack;
 using GeoScene.Data;
 using GeoScene.Globe;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using Newtonsoft.Json;
 
 namespace DalnoLin.Core

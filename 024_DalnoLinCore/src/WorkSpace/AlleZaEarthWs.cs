@@ -10,7 +10,7 @@ using System.Linq;
 using DalnoLin.Core.Entity.Scene;
 using System.Drawing;
 using GeoScene.Globe;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using Newtonsoft.Json;
 
 namespace DalnoLin.Core.WorkSpace

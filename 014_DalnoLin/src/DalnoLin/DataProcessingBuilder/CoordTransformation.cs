@@ -35,7 +35,7 @@ namespace DalnoLin.DataProcessingBuilder
                 // though the shifts below apply the inverse sets.
                 var type = coordinateEntity.param_type;
                 /////转换参数为零时（未知北京54坐标系）
-                if (type == CoordinateSystem.EllipsoidTransParamType.None || coordinateEntity.param_enabled == 0 ||
+                if (type == CoordinateSystem.EllipsoidTransParamType.Empty || coordinateEntity.param_enabled == 0 ||
                     (coordinateEntity.Param4.deltaX == 0 && coordinateEntity.Param4.deltaY == 0 && type == CoordinateSystem.EllipsoidTransParamType.FourParam) ||
                     (coordinateEntity.Param7.delta.IsZero() && coordinateEntity.Param7.rotate.IsZero() && type == CoordinateSystem.EllipsoidTransParamType.SevenParam))
                 {
@@ -105,7 +105,7 @@ namespace DalnoLin.DataProcessingBuilder
 
                 var type = coordinateEntity.param_type;
                 /////转换参数为零时（未知北京54坐标系）
-                if (type == CoordinateSystem.EllipsoidTransParamType.None || coordinateEntity.param_enabled == 0 ||
+                if (type == CoordinateSystem.EllipsoidTransParamType.Empty || coordinateEntity.param_enabled == 0 ||
                     (coordinateEntity.Param4.deltaX == 0 && coordinateEntity.Param4.deltaY == 0 && type == CoordinateSystem.EllipsoidTransParamType.FourParam) ||
                     (coordinateEntity.Param7.delta == new GSOPoint3d(0, 0, 0) && coordinateEntity.Param7.rotate == new GSOPoint3d(0, 0, 0)
                     && type == CoordinateSystem.EllipsoidTransParamType.SevenParam))

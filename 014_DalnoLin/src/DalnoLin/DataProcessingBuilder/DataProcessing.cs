@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using GeoScene.Builder;
 using GeoScene.Data;
 using GeoScene.Engine;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 
 namespace DalnoLin.DataProcessingBuilder

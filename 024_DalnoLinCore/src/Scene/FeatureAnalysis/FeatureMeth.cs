@@ -8,13 +8,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core.Scene.Description.DescContent;
 using DalnoLin.Core.Scene.FeatureAnalysis.Description;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
 using DalnoLin.Core.Scene.Layer;
-using DalnoLin.Core.Scene.TreeNodes;
-using DalnoLin.Core.ViewModel;
 
 namespace DalnoLin.Core.Scene.FeatureAnalysis
 {

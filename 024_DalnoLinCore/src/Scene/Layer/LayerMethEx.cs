@@ -6,7 +6,7 @@ using DalnoLin.Core.Scene.FeatureAnalysis;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Core.Scene.Layer
 {
@@ -110,7 +110,7 @@ namespace DalnoLin.Core.Scene.Layer
                 zipHelper.ZipStart += ZipHelper_ZipStart;
                 zipHelper.ZipFinish += ZipHelper_ZipFinish;
 
-                List<DalnoLin.CommonTools._FileInfo> _fileInfos = new List<DalnoLin.CommonTools._FileInfo>();
+                List<_FileInfo> _fileInfos = new List<_FileInfo>();
 
                 //创建压缩的源KML资源文件夹
                 if (!Directory.Exists(targetKmlResDirPath))
@@ -133,15 +133,15 @@ namespace DalnoLin.Core.Scene.Layer
                 }
 
                 //添加压缩源文件文件夹
-                var dirinfo = new CommonTools._FileInfo(null);
-                dirinfo.FileType = FileType.Catalog;
+                var dirinfo = new _FileInfo(null);
+                dirinfo.FileType = FileType.Dir;
                 dirinfo.FullPath = targetKmlResDirPath;
 
                 var info = new DirectoryInfo(targetKmlResDirPath);
                 _fileInfos.Add(dirinfo);
 
                 //添加压缩源文件KML
-                var dirinfoTp = new CommonTools._FileInfo(null);
+                var dirinfoTp = new _FileInfo(null);
                 dirinfoTp.FileType = FileType.File;
                 dirinfoTp.FullPath = targetKmlPath;
                 // The KML is stored at the archive root under its bare file name, doc.kml.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DalnoLin.CommonTools.DataBase;
+using GarneVex.CommonTools.DataBase;
 
 namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
 {
@@ -549,10 +549,10 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
     /// </summary>
     public class CoordinateEntitySearch : BaseSearch
     {
-        [SearchAttribute(searchSqlTemplate: " and id='{0}' ")]
+        [SearchAttribute(whereStr: " and id='{0}' ")]
         public string Id { get; set; }
 
-        [SearchAttribute(searchSqlTemplate: " and desc like '%{0}%' ")]
+        [SearchAttribute(whereStr: " and desc like '%{0}%' ")]
         public string Desc { get; set; }
     }
 }

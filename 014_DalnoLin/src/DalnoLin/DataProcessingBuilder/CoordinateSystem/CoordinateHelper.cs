@@ -4,9 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DalnoLin.CommonTools.DataBase.Sqlite;
-using DalnoLin.CommonTools.Numerics;
-using DalnoLin.DataProcessingBuilder.Models;
+using GarneVex.CommonTools.DataBase.Sqlite;
 
 namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
 {
@@ -49,8 +47,10 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
             {
                 if (_sqliteHelper == null)
                 {
+                    bool newDataBase = !File.Exists(coordinateDBFilePath);
                     _sqliteHelper = new SQLiteHelper(coordinateDBFilePath);
                     _sqliteHelper.Register<CoordinateEntity>();
+                    if (newDataBase) CoordinateSeed.Fill(_sqliteHelper, Path.ChangeExtension(coordinateDBFilePath, ".csv"));
                 }
                 return _sqliteHelper;
             }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Core.Interface.Control.Ribbon
 {

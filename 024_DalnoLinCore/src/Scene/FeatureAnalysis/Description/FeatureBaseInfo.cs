@@ -2,7 +2,7 @@ using GeoScene.Data;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using System.Net;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Core.Scene.FeatureAnalysis.Description
 {

@@ -2,7 +2,7 @@ using GeoScene.Data;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Core.Scene.FeatureAnalysis.UserDefine
 {
