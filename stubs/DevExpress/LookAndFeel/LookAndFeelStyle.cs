@@ -4,9 +4,6 @@ namespace DevExpress.LookAndFeel
     public enum LookAndFeelStyle
     {
         Flat,
-        UltraFlat,
-        Style3D,
-        Office2003,
         Skin
     }
 }

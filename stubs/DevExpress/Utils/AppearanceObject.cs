@@ -11,7 +11,6 @@ namespace DevExpress.Utils
         private Color backColor = Color.Empty;
         private Color backColor2 = Color.Empty;
         private Color borderColor = Color.Empty;
-        private Image image;
         private FontStyle fontStyleDelta;
         private readonly AppearanceOptions options = new AppearanceOptions();
         private readonly TextOptions textOptions = new TextOptions();
@@ -55,12 +54,6 @@ namespace DevExpress.Utils
             set { borderColor = value; options.UseBorderColor = !value.IsEmpty; }
         }
 
-        public Image Image
-        {
-            get { return image; }
-            set { image = value; options.UseImage = value != null; }
-        }
-
         public FontStyle FontStyleDelta
         {
             get { return fontStyleDelta; }
@@ -85,7 +78,6 @@ namespace DevExpress.Utils
         {
             font = null;
             foreColor = backColor = backColor2 = borderColor = Color.Empty;
-            image = null;
             fontStyleDelta = FontStyle.Regular;
             options.Assign(new AppearanceOptions());
             textOptions.Assign(new TextOptions());
@@ -99,7 +91,6 @@ namespace DevExpress.Utils
             backColor = source.backColor;
             backColor2 = source.backColor2;
             borderColor = source.borderColor;
-            image = source.image;
             fontStyleDelta = source.fontStyleDelta;
             options.Assign(source.options);
             textOptions.Assign(source.textOptions);

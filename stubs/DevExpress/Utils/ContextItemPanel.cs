@@ -5,9 +5,6 @@ namespace DevExpress.Utils
     {
         Item,
         Top,
-        Bottom,
-        Left,
-        Right,
         Center
     }
 }

@@ -4,8 +4,6 @@ namespace DevExpress.Utils
     public enum ContextItemPosition
     {
         Default,
-        Near,
-        Center,
         Far,
         BottomRight
     }

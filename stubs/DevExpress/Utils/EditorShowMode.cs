@@ -5,9 +5,6 @@ namespace DevExpress.Utils
     {
         Default,
         MouseDown,
-        MouseUp,
-        Click,
-        MouseDownFocused,
-        DoubleClick
+        Click
     }
 }

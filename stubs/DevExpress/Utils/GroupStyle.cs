@@ -5,7 +5,6 @@ namespace DevExpress.Utils
     {
         Default,
         Title,
-        Standard,
         Light,
         Card,
         UltraFlat,

@@ -4,8 +4,6 @@ namespace DevExpress.Utils
     public enum HKeyPrefix
     {
         Default,
-        None,
-        Show,
-        Hide
+        Show
     }
 }

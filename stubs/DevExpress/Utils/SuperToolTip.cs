@@ -9,10 +9,6 @@ namespace DevExpress.Utils
 
         public ToolTipItemCollection Items { get { return items; } }
 
-        public bool AllowHtmlText { get; set; }
-
-        public int MaxWidth { get; set; }
-
         /// <summary>The tool tip's lines joined into one text.</summary>
         internal string PlainText
         {

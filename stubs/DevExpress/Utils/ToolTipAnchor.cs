@@ -3,9 +3,6 @@ namespace DevExpress.Utils
 {
     public enum ToolTipAnchor
     {
-        Default,
-        BottomCenter,
-        Cursor,
-        Object
+        Default
     }
 }

@@ -17,10 +17,6 @@ namespace DevExpress.Utils
 
         public string Text { get; set; }
 
-        public string Title { get; set; }
-
         public SuperToolTip SuperTip { get; set; }
-
-        public ToolTipType ToolTipType { get; set; }
     }
 }

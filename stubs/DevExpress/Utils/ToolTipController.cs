@@ -32,8 +32,6 @@ namespace DevExpress.Utils
 
         public ToolTipType ToolTipType { get; set; }
 
-        public bool AllowHtmlText { get; set; }
-
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
         /// <summary>Sets the plain tool tip text of a control.</summary>
@@ -72,7 +70,7 @@ namespace DevExpress.Utils
             if (Equals(args.Info.Object, activeObject) && hintControl == control) return;
             activeObject = args.Info.Object;
             string text = args.Info.SuperTip != null ? args.Info.SuperTip.PlainText : args.Info.Text;
-            ShowText(text, args.Info.Title, control, new Point(e.X + 12, e.Y + 18));
+            ShowText(text, control, new Point(e.X + 12, e.Y + 18));
         }
 
         private void Control_MouseLeave(object sender, EventArgs e)
@@ -80,11 +78,10 @@ namespace DevExpress.Utils
             HideHint();
         }
 
-        private void ShowText(string text, string title, Control control, Point clientPoint)
+        private void ShowText(string text, Control control, Point clientPoint)
         {
             HideHint();
             if (string.IsNullOrEmpty(text) || control == null || control.IsDisposed) return;
-            toolTip.ToolTipTitle = title ?? string.Empty;
             hintControl = control;
             toolTip.Show(text, control, clientPoint, toolTip.AutoPopDelay);
         }
@@ -95,12 +92,7 @@ namespace DevExpress.Utils
             string text = args.SuperTip != null ? args.SuperTip.PlainText : args.ToolTip;
             Control control = Form.ActiveForm;
             if (control == null) return;
-            ShowText(text, args.Title, control, control.PointToClient(screenLocation));
-        }
-
-        public void ShowHint(string toolTip, Point screenLocation)
-        {
-            ShowHint(new ToolTipControllerShowEventArgs { ToolTip = toolTip }, screenLocation);
+            ShowText(text, control, control.PointToClient(screenLocation));
         }
 
         public void HideHint()

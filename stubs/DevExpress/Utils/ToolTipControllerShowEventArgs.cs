@@ -7,10 +7,6 @@ namespace DevExpress.Utils
     {
         public string ToolTip { get; set; } = string.Empty;
 
-        public string Title { get; set; } = string.Empty;
-
         public SuperToolTip SuperTip { get; set; }
-
-        public ToolTipType ToolTipType { get; set; }
     }
 }

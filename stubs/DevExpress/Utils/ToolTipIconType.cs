@@ -4,14 +4,6 @@ namespace DevExpress.Utils
     public enum ToolTipIconType
     {
         None,
-        Application,
-        Asterisk,
-        Error,
-        Exclamation,
-        Hand,
-        Information,
-        Question,
-        Warning,
-        WindLogo
+        Information
     }
 }

@@ -5,15 +5,11 @@ namespace DevExpress.Utils
 {
     public class ToolTipItem : BaseToolTipItem
     {
-        private readonly AppearanceObject appearance = new AppearanceObject();
-
         public string Text { get; set; } = string.Empty;
 
         public Image Image { get; set; }
 
         public int LeftIndent { get; set; }
-
-        public AppearanceObject Appearance { get { return appearance; } }
 
         internal override string PlainText { get { return Text; } }
     }

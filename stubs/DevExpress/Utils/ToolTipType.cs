@@ -4,8 +4,6 @@ namespace DevExpress.Utils
     public enum ToolTipType
     {
         Default,
-        Standard,
-        SuperTip,
-        Flyout
+        SuperTip
     }
 }

@@ -4,9 +4,6 @@ namespace DevExpress.Utils
     public enum Trimming
     {
         Default,
-        None,
-        Character,
-        Word,
         EllipsisCharacter,
         EllipsisWord,
         EllipsisPath

@@ -103,7 +103,7 @@ namespace DevExpress.XtraEditors
         {
             base.OnAppearanceChanged();
             if (Appearance.Options.UseBackColor && !Appearance.BackColor.IsEmpty) button.UseVisualStyleBackColor = false;
-            bool flat = buttonStyle == BorderStyles.NoBorder || buttonStyle == BorderStyles.HotFlat || buttonStyle == BorderStyles.UltraFlat
+            bool flat = buttonStyle == BorderStyles.NoBorder || buttonStyle == BorderStyles.HotFlat
                 || buttonStyle == BorderStyles.Flat || Appearance.Options.UseBorderColor
                 || appearanceHovered.Options.UseBackColor || appearancePressed.Options.UseBackColor;
             button.FlatStyle = flat ? FlatStyle.Flat : FlatStyle.Standard;

@@ -46,8 +46,7 @@ namespace DevExpress.XtraEditors
         {
             if (style == BorderStyles.NoBorder) return;
             var color = borderColor.IsEmpty ? SystemColors.ControlDark : borderColor;
-            if (style == BorderStyles.Style3D) ControlPaint.DrawBorder3D(g, bounds, Border3DStyle.Sunken);
-            else ControlPaint.DrawBorder(g, bounds, color, ButtonBorderStyle.Solid);
+            ControlPaint.DrawBorder(g, bounds, color, ButtonBorderStyle.Solid);
         }
     }
 }

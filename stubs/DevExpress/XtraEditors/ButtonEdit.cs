@@ -85,23 +85,10 @@ namespace DevExpress.XtraEditors
                 case ButtonPredefines.DropDown:
                     return "\u25BE";
                 case ButtonPredefines.Delete:
-                case ButtonPredefines.Close:
                 case ButtonPredefines.Clear:
                     return "\u00D7";
                 case ButtonPredefines.Search:
                     return "\u2315";
-                case ButtonPredefines.Plus:
-                    return "+";
-                case ButtonPredefines.Minus:
-                    return "-";
-                case ButtonPredefines.Up:
-                    return "\u25B4";
-                case ButtonPredefines.Left:
-                    return "\u25C2";
-                case ButtonPredefines.Right:
-                    return "\u25B8";
-                case ButtonPredefines.OK:
-                    return "\u2713";
                 default:
                     return "...";
             }

@@ -6,15 +6,7 @@ namespace DevExpress.XtraEditors
         None,
         LeftTop,
         LeftCenter,
-        LeftBottom,
         RightTop,
-        RightCenter,
-        RightBottom,
-        TopLeft,
-        TopCenter,
-        TopRight,
-        BottomLeft,
-        BottomCenter,
-        BottomRight
+        RightCenter
     }
 }

@@ -4,14 +4,11 @@ namespace DevExpress.XtraEditors
     public enum ImageLocation
     {
         Default,
-        TopLeft,
         TopCenter,
         TopRight,
         MiddleLeft,
         MiddleCenter,
         MiddleRight,
-        BottomLeft,
-        BottomCenter,
-        BottomRight
+        BottomCenter
     }
 }

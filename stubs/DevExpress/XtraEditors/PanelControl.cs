@@ -56,7 +56,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Width of the drawn border.</summary>
         internal int BorderWidth
         {
-            get { return borderStyle == BorderStyles.NoBorder ? 0 : borderStyle == BorderStyles.Style3D ? 2 : 1; }
+            get { return borderStyle == BorderStyles.NoBorder ? 0 : 1; }
         }
 
         public override Rectangle DisplayRectangle

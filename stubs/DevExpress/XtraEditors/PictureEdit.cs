@@ -67,8 +67,6 @@ namespace DevExpress.XtraEditors
             switch (Properties.SizeMode)
             {
                 case PictureSizeMode.Stretch:
-                case PictureSizeMode.StretchHorizontal:
-                case PictureSizeMode.StretchVertical:
                     return PictureBoxSizeMode.StretchImage;
                 case PictureSizeMode.Zoom:
                     return PictureBoxSizeMode.Zoom;

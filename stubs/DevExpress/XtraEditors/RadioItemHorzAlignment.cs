@@ -4,9 +4,6 @@ namespace DevExpress.XtraEditors
     public enum RadioItemHorzAlignment
     {
         Near,
-        Center,
-        Far,
-        Left,
-        Right
+        Left
     }
 }

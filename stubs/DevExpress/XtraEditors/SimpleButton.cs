@@ -18,27 +18,8 @@ namespace DevExpress.XtraEditors
         private void ShowImage()
         {
             Button.Image = imageOptions.Image;
-            switch (imageOptions.ImageToTextAlignment)
-            {
-                case ImageAlignToText.RightTop:
-                case ImageAlignToText.RightCenter:
-                case ImageAlignToText.RightBottom:
-                    Button.TextImageRelation = TextImageRelation.TextBeforeImage;
-                    break;
-                case ImageAlignToText.TopLeft:
-                case ImageAlignToText.TopCenter:
-                case ImageAlignToText.TopRight:
-                    Button.TextImageRelation = TextImageRelation.ImageAboveText;
-                    break;
-                case ImageAlignToText.BottomLeft:
-                case ImageAlignToText.BottomCenter:
-                case ImageAlignToText.BottomRight:
-                    Button.TextImageRelation = TextImageRelation.TextAboveImage;
-                    break;
-                default:
-                    Button.TextImageRelation = TextImageRelation.ImageBeforeText;
-                    break;
-            }
+            bool right = imageOptions.ImageToTextAlignment == ImageAlignToText.RightTop || imageOptions.ImageToTextAlignment == ImageAlignToText.RightCenter;
+            Button.TextImageRelation = right ? TextImageRelation.TextBeforeImage : TextImageRelation.ImageBeforeText;
             Button.ImageAlign = ToContentAlignment(imageOptions.Location);
             if (AutoSize) Size = GetPreferredSize(Size.Empty);
         }
@@ -47,14 +28,11 @@ namespace DevExpress.XtraEditors
         {
             switch (location)
             {
-                case ImageLocation.TopLeft: return ContentAlignment.TopLeft;
                 case ImageLocation.TopCenter: return ContentAlignment.TopCenter;
                 case ImageLocation.TopRight: return ContentAlignment.TopRight;
                 case ImageLocation.MiddleLeft: return ContentAlignment.MiddleLeft;
                 case ImageLocation.MiddleRight: return ContentAlignment.MiddleRight;
-                case ImageLocation.BottomLeft: return ContentAlignment.BottomLeft;
                 case ImageLocation.BottomCenter: return ContentAlignment.BottomCenter;
-                case ImageLocation.BottomRight: return ContentAlignment.BottomRight;
                 default: return ContentAlignment.MiddleCenter;
             }
         }

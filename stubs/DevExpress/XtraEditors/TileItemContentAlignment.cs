@@ -4,14 +4,6 @@ namespace DevExpress.XtraEditors
     public enum TileItemContentAlignment
     {
         Default,
-        TopLeft,
-        TopCenter,
-        TopRight,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight,
-        BottomLeft,
-        BottomCenter,
-        BottomRight
+        MiddleCenter
     }
 }

@@ -4,10 +4,8 @@ namespace DevExpress.XtraEditors
     public enum TileItemImageScaleMode
     {
         Default,
-        NoScale,
         Squeeze,
         Stretch,
-        ZoomInside,
-        ZoomOutside
+        ZoomInside
     }
 }

@@ -4,20 +4,7 @@ namespace DevExpress.Utils.Drawing
     public enum ImageLayoutMode
     {
         Default,
-        TopLeft,
-        TopCenter,
-        TopRight,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight,
-        BottomLeft,
-        BottomCenter,
-        BottomRight,
         Stretch,
-        ZoomInside,
-        ZoomOutside,
-        StretchHorizontal,
-        StretchVertical,
-        Squeeze
+        ZoomInside
     }
 }

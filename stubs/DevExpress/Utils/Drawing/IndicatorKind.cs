@@ -4,8 +4,6 @@ namespace DevExpress.Utils.Drawing
     public enum IndicatorKind
     {
         Row,
-        Header,
-        Band,
-        Footer
+        Header
     }
 }

@@ -19,8 +19,6 @@ namespace DevExpress.Utils.Drawing
 
         public string DisplayText { get; set; } = string.Empty;
 
-        public int ImageIndex { get; set; } = -1;
-
         public AppearanceObject Appearance { get { return appearance; } }
 
         public bool IsRowIndicator { get { return Kind == IndicatorKind.Row; } }

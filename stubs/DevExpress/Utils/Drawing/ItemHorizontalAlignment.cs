@@ -4,8 +4,6 @@ namespace DevExpress.Utils.Drawing
     public enum ItemHorizontalAlignment
     {
         Default,
-        Left,
-        Center,
-        Right
+        Center
     }
 }

@@ -4,9 +4,6 @@ namespace DevExpress.Utils.Drawing
     public enum ItemLocation
     {
         Default,
-        Left,
-        Top,
-        Right,
-        Bottom
+        Left
     }
 }

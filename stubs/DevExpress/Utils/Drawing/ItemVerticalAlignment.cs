@@ -4,8 +4,6 @@ namespace DevExpress.Utils.Drawing
     public enum ItemVerticalAlignment
     {
         Default,
-        Top,
-        Center,
-        Bottom
+        Center
     }
 }

@@ -4,7 +4,6 @@ namespace DevExpress.Utils.Drawing
     public enum ProgressAnimationMode
     {
         Default,
-        Cycle,
-        PingPong
+        Cycle
     }
 }

@@ -4,8 +4,6 @@ namespace DevExpress.Utils.Drawing
     public enum TextOrientation
     {
         Default,
-        Horizontal,
-        VerticalUpwards,
-        VerticalDownwards
+        Horizontal
     }
 }

@@ -7,8 +7,6 @@ namespace DevExpress.XtraEditors.Controls
         Simple,
         Flat,
         HotFlat,
-        UltraFlat,
-        Style3D,
         Office2003,
         Default
     }

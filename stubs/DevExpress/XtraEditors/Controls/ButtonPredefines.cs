@@ -4,22 +4,12 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines
     {
         Glyph,
-        Close,
-        Right,
-        Left,
-        Up,
         Down,
         Ellipsis,
         Combo,
-        OK,
-        Plus,
-        Minus,
-        Redo,
-        Undo,
         Delete,
         Search,
         Clear,
-        Separator,
         DropDown
     }
 }

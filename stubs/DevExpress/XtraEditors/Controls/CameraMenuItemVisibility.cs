@@ -4,7 +4,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum CameraMenuItemVisibility
     {
         Auto,
-        Always,
         Never
     }
 }

@@ -4,7 +4,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum CheckStyles
     {
         Standard,
-        Radio,
-        UserDefined
+        Radio
     }
 }

@@ -49,7 +49,6 @@ namespace DevExpress.XtraEditors.Controls
             SuperToolTip superTip, ToolTipAnchor toolTipAnchor)
             : this(kind, caption, width, enabled, visible, isLeft, imageOptions)
         {
-            Shortcut = shortcut;
             if (appearance != null) this.appearance.Assign(appearance);
             this.toolTip = toolTip ?? string.Empty;
             Tag = tag;
@@ -83,8 +82,6 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButtonImageOptions ImageOptions { get { return imageOptions; } }
 
         public SerializableAppearanceObject Appearance { get { return appearance; } }
-
-        public KeyShortcut Shortcut { get; set; }
 
         public string ToolTip
         {

@@ -5,6 +5,6 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class ImageListBoxItemImageOptions : ImageOptions
     {
-        public int ImageIndex { get; set; } = -1;
+        internal int ImageIndex { get; set; } = -1;
     }
 }

@@ -6,8 +6,6 @@ namespace DevExpress.XtraEditors.Controls
         Clip,
         Stretch,
         Zoom,
-        StretchHorizontal,
-        StretchVertical,
         Squeeze
     }
 }

@@ -4,13 +4,7 @@ namespace DevExpress.XtraEditors.Mask
     public enum MaskType
     {
         None,
-        DateTime,
-        DateTimeAdvancingCaret,
         Numeric,
-        RegEx,
-        Regular,
-        Simple,
-        Custom,
-        TimeSpan
+        RegEx
     }
 }

@@ -5,7 +5,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         Default,
         Horizontal,
-        Vertical,
-        Both
+        Vertical
     }
 }

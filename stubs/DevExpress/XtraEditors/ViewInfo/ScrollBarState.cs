@@ -4,7 +4,6 @@ namespace DevExpress.XtraEditors.ViewInfo
     public enum ScrollBarState
     {
         Normal,
-        Hot,
         Pressed,
         Disabled
     }
