@@ -5,7 +5,7 @@ using System.IO;
 using System.Security.Permissions;
 using System.Threading;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 
 namespace DalnoLin.Frame

@@ -9,7 +9,6 @@ using GarneVex.CommonTools.StopWatch;
 using GarneVex.Controls.Classes;
 using GarneVex.Controls.Entity;
 using GarneVex.Controls.Entity.ImageIcon;
-using GarneVex.Controls.MapCtrlEx.extend;
 using GarneVex.Core;
 using GarneVex.Core.Classes;
 using Application = System.Windows.Forms.Application;

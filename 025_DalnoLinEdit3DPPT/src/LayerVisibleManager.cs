@@ -1,6 +1,5 @@
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.Globe.Tool;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Docking2010.Views;
 using GeoScene.Globe;
 using System;
 using System.Windows.Forms;

@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using DalnoLin.Frame.Entity.Control.HudQuickBar;
-using GSOPoint = GeoScene.Data.GSOPoint;
 
 namespace DalnoLin.Edit3DPPT
 {

@@ -1,4 +1,3 @@
-using CefSharp.Core;
 using CefSharp.OffScreen;
 using GeoScene.Globe;
 using NLog.Layouts;

@@ -3,13 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DalnoLin.Plugins.CommonTools;
 using DalnoLin.CommonTools;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
-using GarneVex.DataImport.Forms.DataBuilder;
 using FormBase = GarneVex.Controls.FormBase;
 
 namespace GarneVex.DataImport.CtrlActions
@@ -67,7 +65,7 @@ namespace GarneVex.DataImport.CtrlActions
             });
         }
         
-        [ExcuteDescription("3D高斯", "加载3D高斯", EnuExcute.FileNode)]
+        [ExcuteDescription("3D高斯", "加载3D高斯", EnuExcute.THDGS)]
         private void Excute(string filePath, ITxNode parentNode)
         {
             // For a.ply the result is a.json. For XML it is <folder>/<folder name>.json, for

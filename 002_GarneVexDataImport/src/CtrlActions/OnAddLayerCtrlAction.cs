@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using GarneVex.Controls;
 using GarneVex.Core;
-using GarneVex.Core.Commons;
 using GarneVex.Core.Interface.Control;
 using ITxNode = GarneVex.Core.Interface.Control.TreeView.ITxNode;
-using GarneVex.Core.Interface.Globes;
 using GarneVex.Core.Scene;
 
 namespace GarneVex.DataImport.CtrlActions

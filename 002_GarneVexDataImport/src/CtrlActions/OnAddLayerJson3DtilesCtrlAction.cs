@@ -3,17 +3,12 @@ using System.Linq;
 using System.Windows;
 using GarneVex.Controls;
 using GarneVex.Core;
-using GarneVex.Core.Commons;
 using GarneVex.Core.Interface.Control;
 using ITxNode = GarneVex.Core.Interface.Control.TreeView.ITxNode;
-using GarneVex.Core.Interface.Globes;
 using GarneVex.Core.Scene;
 using DevExpress.XtraEditors;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataImport.Forms;
-using DalnoLin.Base;
-using DalnoLin.Geometry;
-using DalnoLin.Scene.Layer;
 
 namespace GarneVex.DataImport.CtrlActions
 {

@@ -4,27 +4,20 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DalnoLin.Plugins.CommonTools;
 using DalnoLin.CommonTools;
 using GarneVex.DataProcessingBuilder;
-using GarneVex.Controls.Common;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Classes;
-using GarneVex.Core.Components.MultiProcess;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Scene.Layer;
 using GarneVex.DataImport.Classes;
-using GarneVex.DataImport.Classes.DataCheck;
 using GarneVex.DataImport.Forms;
-using GarneVex.DataImport.Forms.Manage3DTiles;
-using GarneVex.DataImport.Forms.DataBuilder;
 using FormBase = GarneVex.Controls.FormBase;
 
 namespace GarneVex.DataImport.CtrlActions
 {
-    [ActionAttrAttribute("加载倾斜模型", "直接加载*.lfp格式的倾斜模型索引文件")]
+    [ActionAttr("加载倾斜模型", "直接加载*.lfp格式的倾斜模型索引文件")]
     partial class OnAddLayerOsgbCtrlAction : OnAddLayerCtrlAction
     {
 
@@ -35,7 +28,7 @@ namespace GarneVex.DataImport.CtrlActions
             Globe.RegisterDataExcute(".lfp", LfpExcute);
         }
 
-        [ExcuteDescription("倾斜/实景", "加载倾斜模型", EnuExcute.All)]
+        [ExcuteDescription("倾斜/实景", "加载倾斜模型", EnuExcute.OSGB)]
         public void Excute(string filePath, ITxNode parentNode)
         {
             // The comparison is case-sensitive, so ".JSON" goes on to coordinate processing.

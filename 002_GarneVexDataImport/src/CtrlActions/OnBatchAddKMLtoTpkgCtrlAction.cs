@@ -5,25 +5,19 @@ using System.Windows.Forms;
 using DalnoLin.Data;
 using DalnoLin.Utility;
 using DalnoLin.CommonTools;
-using DalnoLin.Plugins.CommonTools;
 using GarneVex.Controls;
-using GarneVex.Controls.ToolBar;
 using GarneVex.Core;
 using GarneVex.Core.Classes;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Scene.Layer;
 using GarneVex.DataImport.Forms;
-using GarneVex.DataImport.Forms.DataBuilder;
 using GarneVex.Frame;
-using DalnoLinCLR.Geometry;
-using static DevExpress.Utils.Drawing.Helpers.NativeMethods;
 using FormBase = GarneVex.Controls.FormBase;
 
 
 namespace GarneVex.DataImport.CtrlActions
 {
-    [ActionAttrAttribute("导入KML,kmz矢量", "将*.kml,kmz格式的矢量数据转换为*.tpkg格式的数据，然后加载")]
+    [ActionAttr("导入KML,kmz矢量", "将*.kml,kmz格式的矢量数据转换为*.tpkg格式的数据，然后加载")]
     public class OnBatchAddKMLtoTpkgCtrlAction : _CtrlAction
     {
         public OnBatchAddKMLtoTpkgCtrlAction()

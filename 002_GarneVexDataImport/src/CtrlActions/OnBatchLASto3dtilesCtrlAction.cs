@@ -1,10 +1,9 @@
-using DalnoLin.Plugins.CommonTools;
 using GarneVex.Core;
 using GarneVex.DataImport.Forms;
 
 namespace GarneVex.DataImport.CtrlActions
 {
-    [ActionAttrAttribute("las转3dtiles", "将*.las格式的点云数据转换为*.json格式的3dtiles数据")]
+    [ActionAttr("las转3dtiles", "将*.las格式的点云数据转换为*.json格式的3dtiles数据")]
     public class OnBatchLASto3dtilesCtrlAction : _CtrlAction
     {
         public override void Run(params object[] data)

@@ -11,7 +11,6 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Controls;
 using GarneVex.DataImport.Forms.Builder;
-using GarneVex.DataImport.Forms.DataBuilder;
 using MessageArgs = GarneVex.Controls.MessageArgs;
 using GarneVex.DataImport.Forms;
 using GarneVex.CommonTools;

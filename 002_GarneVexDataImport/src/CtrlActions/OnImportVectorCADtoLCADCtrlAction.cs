@@ -6,7 +6,6 @@ using System.IO;
 using GarneVex.Core;
 using System.Windows.Forms;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.DataImport.Forms.ControlGroup;
 using GarneVex.DataImport.Forms.Builder;
 using GarneVex.Controls;
 using GarneVex.Core.Interface.Control.TreeView;

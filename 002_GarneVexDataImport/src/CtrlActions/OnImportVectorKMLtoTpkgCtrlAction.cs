@@ -14,7 +14,7 @@ using System.Windows.Forms;
 
 namespace GarneVex.DataImport.CtrlActions
 {
-    [ActionAttrAttribute("导入KML,kmz矢量", "将*.kml,kmz格式的矢量数据转换为*.tpkg格式的数据，然后加载")]
+    [ActionAttr("导入KML,kmz矢量", "将*.kml,kmz格式的矢量数据转换为*.tpkg格式的数据，然后加载")]
     public class OnImportVectorKMLtoTpkgCtrlAction : _CtrlAction
     {
         public OnImportVectorKMLtoTpkgCtrlAction()

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using GarneVex.Core;
-using GarneVex.Core.Interface.Control.DockingPannel;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.DataImport.Forms.Builder;
 

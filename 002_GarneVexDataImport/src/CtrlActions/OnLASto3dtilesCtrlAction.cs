@@ -1,13 +1,10 @@
 using System.IO;
 using System.Windows.Forms;
-using DalnoLin.Base;
-using DalnoLin.Scene.Layer;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control;
 using ITxNode = GarneVex.Core.Interface.Control.TreeView.ITxNode;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Scene.TxLayer.Pnts;
 using GarneVex.DataImport.Forms;
 
 namespace GarneVex.DataImport.CtrlActions

@@ -7,10 +7,8 @@ using DalnoLin.Scene;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.PublicResource;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.txSys;
 using GarneVex.DataImport.Forms;
 
 namespace GarneVex.DataImport.CtrlActions

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using DalnoLin.Geometry;
 using ITxNode = GarneVex.Core.Interface.Control.TreeView.ITxNode;
 using GarneVex.Controls;
 using GarneVex.Core;
@@ -12,7 +11,6 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataImport.Forms;
 using GarneVex.DataImport.Forms.Builder;
 using DalnoLin.CommonTools;
-using DalnoLin.Base;
 
 namespace GarneVex.DataImport.CtrlActions
 {

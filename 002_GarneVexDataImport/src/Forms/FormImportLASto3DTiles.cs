@@ -16,7 +16,6 @@ using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.PluginCommon.Forms.Coordinate;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
-using DalnoLin.Feature;
 using CalreRix.Engine;
 using GarneVex.DataProcessingBuilder;
 using DalnoLin.Scene;

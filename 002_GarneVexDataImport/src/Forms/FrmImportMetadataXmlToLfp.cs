@@ -11,7 +11,6 @@ using DalnoLin.Scene;
 using GarneVex.CommonTools;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
-using GarneVex.Core.Interface.Control.FormList;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using GarneVex.DataProcessingBuilder;

@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraCharts;
 using DevExpress.XtraGrid.Columns;
 using DalnoLin.Data;
 using GarneVex.EngineeringAnalysis.Classes.EarthWork;

@@ -1,6 +1,5 @@
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
-using DevExpress.Utils.Paint;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using System.Windows.Forms;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using GarneVex.Controls.Frame.Controls;
-using GarneVex.Controls.Frame.Controls.ContextMenu;
 using GarneVex.Core;
 using GarneVex.Frame.Entity.Config.Menu;
 

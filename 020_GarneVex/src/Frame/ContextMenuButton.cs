@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using GarneVex.CommonTools;
 using GarneVex.Controls.Entity.ImageIcon;
-using GarneVex.Controls.Frame.Controls;
 using GarneVex.Core;
 
 namespace GarneVex.Frame

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using GarneVex.Controls.Frame.Controls;
 using GarneVex.Core;
 using GarneVex.Frame.Entity.Config.Menu;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using GarneVex.Controls.Frame.Controls;
 using GarneVex.Core;
 
 namespace GarneVex.Frame

@@ -7,7 +7,6 @@ using DevExpress.XtraBars.Ribbon;
 using GarneVex.CommonTools;
 using GarneVex.CommonTools.Xml;
 using GarneVex.Controls.Entity.ImageIcon;
-using GarneVex.Controls.Frame.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Authority;
 

@@ -35,7 +35,6 @@ using GarneVex.Core.Classes;
 using NLog;
 using System.Runtime.InteropServices;
 using GarneVex.Frame;
-using DevExpress.XtraSplashScreen;
 
 
 namespace GarneVex.Frame {

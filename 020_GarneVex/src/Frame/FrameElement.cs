@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using GarneVex.Core;
 using GarneVex.Controls.Entity.WorkSpace;
 using System.Collections.Generic;
-using GarneVex.Controls.Frame.Controls;
 using GarneVex.Controls.Entity.ImageIcon;
 using GarneVex.CommonTools;
 using DevExpress.XtraBars.Ribbon;

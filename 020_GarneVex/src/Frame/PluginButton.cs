@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using GarneVex.Controls.Entity.ImageIcon;
-using GarneVex.Controls.Frame.Controls;
 using GarneVex.Core;
 
 namespace GarneVex.Frame

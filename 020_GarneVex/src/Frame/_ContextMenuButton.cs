@@ -1,18 +1,14 @@
 using System.Windows.Forms;
-using CommonTools.Files;
 using GarneVex.Core;
 using System.Drawing;
 using System.Collections.Generic;
-using XmlEx;
 
-using GarneVex.Core.Tool;
 using System.Drawing.Drawing2D;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
 
 using System;
-using CommonTools.Images;
 using GarneVex.Core.Interface.Authority;
 
 namespace GarneVex.Frame

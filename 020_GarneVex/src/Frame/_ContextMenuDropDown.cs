@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using GarneVex.Core;
-using XmlEx;
-using CommonTools.Images;
 using System.Windows.Forms;
 using System.Drawing;
-using CommonTools.Files;
 using GarneVex.Core.Interface.Authority;
 
 namespace GarneVex.Frame

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GarneVex.Core;
-using CommonTools.Files;
 using System.ComponentModel;
 
 using GarneVex.Core.Interface.Control.TreeView;

@@ -13,7 +13,7 @@ namespace GarneVex.Frame
     /// Ribbon bar button. The tip is stored in one ToolTipItem, and clicks come from the DevExpress
     /// ItemClick event.
     /// </summary>
-    public class _RibbonButton : BarButtonItem, IRibbon
+    public class _RibbonButton : BarButtonItem, IRibbon, IControl
     {
         /// <summary>
         /// 关联toolpItem

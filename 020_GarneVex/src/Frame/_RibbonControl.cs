@@ -1,5 +1,4 @@
 using DevExpress.Utils.Extensions;
-using DevExpress.XtraBars.Localization;
 using DevExpress.XtraBars.Ribbon;
 using System;
 using System.Collections.Generic;
@@ -16,7 +15,7 @@ namespace GarneVex.Frame
     /// Ribbon host. childControls mirrors Pages for _RibbonPage children, and the two lists must
     /// stay in the same order.
     /// </summary>
-    public class _RibbonControl : RibbonControl, IRibbon, IRibbonControl
+    public class _RibbonControl : RibbonControl, IRibbon, IRibbonControl, IControl
     {
         #region private
         private IRibbonPage _currentSelectedPage;

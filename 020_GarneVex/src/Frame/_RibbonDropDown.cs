@@ -2,12 +2,10 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Collections.Generic;
-using GarneVex.Alg;
 using GarneVex.Controls.Entity.Control.Ribbon;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Authority;
 using DevExpress.XtraBars;
-using static GarneVex.Controls.Entity.Control.PluginButton;
 namespace GarneVex.Frame
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using GarneVex.Alg;
 using System;
 using System.Collections.Generic;
 using DevExpress.XtraEditors.Repository;

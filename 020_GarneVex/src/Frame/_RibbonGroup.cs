@@ -16,7 +16,7 @@ namespace GarneVex.Frame
     /// Ribbon group that acts as a plugin control: it holds buttons and drop-downs and relays
     /// clicks and its caption button to ItemMouseClick.
     /// </summary>
-    public class _RibbonGroup : RibbonPageGroup, IRibbon
+    public class _RibbonGroup : RibbonPageGroup, IRibbon, IControl
     {
         private ToolTipItem toolTipItem;
 

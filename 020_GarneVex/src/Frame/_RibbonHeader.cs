@@ -15,7 +15,7 @@ namespace GarneVex.Frame
     /// Plain holder for the ribbon's page-header items; it is not a ribbon element itself, and all
     /// links go to the _RibbonControl held in mainCtl.
     /// </summary>
-    public class _RibbonHeader : IRibbon
+    public class _RibbonHeader : IRibbon, IControl
     {
         #region Action接口实现
 

@@ -15,7 +15,7 @@ namespace GarneVex.Frame
     /// Ribbon tab that holds _RibbonGroup children; disabling it grays the caption, disables its
     /// groups and moves the selection off it.
     /// </summary>
-    public class _RibbonPage : RibbonPage, IRibbon, IRibbonPage
+    public class _RibbonPage : RibbonPage, IRibbon, IRibbonPage, IControl
     {
         #region Action接口实现
 

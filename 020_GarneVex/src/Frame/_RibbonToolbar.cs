@@ -13,7 +13,7 @@ namespace GarneVex.Frame
     /// <summary>
     /// Ribbon工具条
     /// </summary>
-    public class _RibbonToolbar : IRibbon
+    public class _RibbonToolbar : IRibbon, IControl
     {
         public string controlKey { get; set; }
         public string tabKey { get; set; }

@@ -4,7 +4,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraWaitForm;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

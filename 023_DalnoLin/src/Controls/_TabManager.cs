@@ -3,7 +3,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using System.Collections.Generic;
 using System.Linq;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 
 namespace DalnoLin.Controls

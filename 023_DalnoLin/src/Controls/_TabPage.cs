@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraTab;
 using System.Drawing;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Controls
 {

@@ -1,7 +1,7 @@
 using DalnoLin.Controls;
 using DalnoLin.Controls.Entity.Control.AlertMessage;
 using DalnoLin.Controls.Entity.Control.Message;
-using DalnoLin.CommonTools.Winform;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Core.Interface;
 

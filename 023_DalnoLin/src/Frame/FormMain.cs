@@ -1,13 +1,10 @@
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Docking2010.Customization;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.Toolkit.Position;
-using GeoScene.VisualAnalysis;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -21,8 +18,8 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.StopWatch;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.StopWatch;
 using DalnoLin.Controls.Entity.Buried;
 using DalnoLin.Controls.Entity.Control.AlertMessage;
 using DalnoLin.Controls.Entity.Control.Message;
@@ -39,7 +36,7 @@ using System.Windows.Forms.VisualStyles;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DalnoLin.Controls;
-using DalnoLin.CommonTools.Winform;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Frame
 {

@@ -3,15 +3,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using DalnoLin.CommonTools.DecEncry;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.DecEncry;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Controls;
 using DalnoLin.Core;
 using DalnoLin.Frame.Entity.Config.BackStage;
 using DalnoLin.Frame.Entity.Config.HudQuickBar;
 using DalnoLin.Frame.Entity.Config.Menu;
 using DalnoLin.Controls.Entity.ImageIcon;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using NLog;
 
 namespace DalnoLin.Frame

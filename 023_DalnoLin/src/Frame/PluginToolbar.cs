@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Serialization;
-using DevExpress.Utils.MVVM.Services;
-using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DalnoLin.Core;

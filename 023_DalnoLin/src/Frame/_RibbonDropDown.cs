@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using GSGlobeDotNet.MessageBox;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

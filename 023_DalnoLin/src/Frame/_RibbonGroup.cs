@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using GSGlobeDotNet.MessageBox;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -77,7 +77,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                             img.ScaleToFit(1920, 1080);
                             // ScaleAbsolute overrides ScaleToFit, so every image is stretched to
                             // 1920x1080 whatever its aspect ratio.
-                            img.ScaleAbsolute(new iTextSharp.text.Rectangle(1920, 1080));
+                            img.ScaleAbsolute(1920, 1080);
                             pdfDocument.NewPage();
                             pdfDocument.Add(img);
                         }

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using GSGlobeDotNet;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Collections.Generic;

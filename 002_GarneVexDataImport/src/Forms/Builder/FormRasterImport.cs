@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Ookii.Dialogs.WinForms;
 using DevExpress.XtraGrid.Views.Grid;
-using DalnoLin.Feature;
 using CalreRix.Engine;
 using DevExpress.XtraEditors;
 

@@ -59,7 +59,7 @@ namespace GarneVex.PluginCommon.Forms.Coordinate
 
         private EllipsoidTransParamType paraType;
 
-        public FrmParamCalculate(WKTstring wktStr, EllipsoidTransParamType paraType = EllipsoidTransParamType.F四参数)
+        public FrmParamCalculate(WKTstring wktStr, EllipsoidTransParamType paraType = EllipsoidTransParamType.FourParam)
         {
             InitializeComponent();
             this.LookAndFeel.UseDefaultLookAndFeel = true;
@@ -74,7 +74,7 @@ namespace GarneVex.PluginCommon.Forms.Coordinate
             ControlRibbonTreeEnable = false;
         }
 
-        public FrmParamCalculate(CoordinateInfo _coordinateInfo, EllipsoidTransParamType paraType = EllipsoidTransParamType.F四参数)
+        public FrmParamCalculate(CoordinateInfo _coordinateInfo, EllipsoidTransParamType paraType = EllipsoidTransParamType.FourParam)
         {
             InitializeComponent();
             this.LookAndFeel.UseDefaultLookAndFeel = true;
@@ -127,8 +127,8 @@ namespace GarneVex.PluginCommon.Forms.Coordinate
                 txtSpheroid.Text = coordinateInfo.ToSQLCoordinateData().datum_cn_name;
             }
 
-            isCalcFourParam = paraType == EllipsoidTransParamType.F四参数;
-            isCalcSevenParam = paraType == EllipsoidTransParamType.F七参数;
+            isCalcFourParam = paraType == EllipsoidTransParamType.FourParam;
+            isCalcSevenParam = paraType == EllipsoidTransParamType.SevenParam;
 
             // Column order is a fixed contract. The calculations, residual writes, import and
             // export all address cells by index. Four-parameter columns: 0 number, 1 lon, 2 lat, 3

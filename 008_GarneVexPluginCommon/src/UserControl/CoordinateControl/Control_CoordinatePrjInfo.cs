@@ -11,7 +11,6 @@ using GarneVex.CommonTools;
 using GarneVex.CommonTools.Coordinate;
 using GarneVex.Core;
 using GarneVex.Core.Scene.MouseAction;
-using GarneVex.Core.Workspace;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.PluginCommon.Properties;
 

@@ -185,7 +185,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                 _currentCoordinateInfo.Project = new Project();
                 _currentCoordinateInfo.EllipsoidTransParam = new EllipsoidTransParam();
             }
-            var type = radioGroupParamConvertType.SelectedIndex == 0 ? EllipsoidTransParamType.Param4 : EllipsoidTransParamType.Param7;
+            var type = radioGroupParamConvertType.SelectedIndex == 0 ? EllipsoidTransParamType.FourParam : EllipsoidTransParamType.SevenParam;
             // Enabled is stored as 1 or 0, not as a bool.
             _currentCoordinateInfo.EllipsoidTransParam.Enabled = enable ? 1 : 0;
             _currentCoordinateInfo.EllipsoidTransParam.Type = type;
@@ -230,7 +230,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
             bool param4Enable = radioGroupParamConvertType.SelectedIndex == 0;
             groupControlParam4.Visible = param4Enable;
             groupControlParam7.Visible = !param4Enable;
-            _currentCoordinateInfo.EllipsoidTransParam.Type = param4Enable ? EllipsoidTransParamType.Param4 : EllipsoidTransParamType.Param7;
+            _currentCoordinateInfo.EllipsoidTransParam.Type = param4Enable ? EllipsoidTransParamType.FourParam : EllipsoidTransParamType.SevenParam;
 
             // The two parameter groups share one location, so only the difference in their heights
             // moves the layout, and it is added or removed on every fire. With the designer sizes
@@ -274,7 +274,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                 // subscribed. Those handlers write Enabled and Type back into
                 // _currentCoordinateInfo.
                 checkEditUseParamConvert.Checked = transParam.Enabled == 1;
-                radioGroupParamConvertType.SelectedIndex = (transParam.Type == EllipsoidTransParamType.Param4 ? 0 : 1);
+                radioGroupParamConvertType.SelectedIndex = (transParam.Type == EllipsoidTransParamType.FourParam ? 0 : 1);
 
 
                 //为了显示效果，保留多位小数
@@ -293,7 +293,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                         this.textEditRotateZ.Text = "";
                         this.textEditScale.Text = "";
                         break;
-                    case EllipsoidTransParamType.Param4:
+                    case EllipsoidTransParamType.FourParam:
                         // All-zero four-parameter values are shown as blank fields rather than
                         // zeros.
                         if (transParam.Param4.deltaX == 0 && transParam.Param4.deltaY == 0 && transParam.Param4.rotate == 0 && transParam.Param4.scale == 0)
@@ -311,7 +311,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                             this.textEditScaleParam4.Text = transParam.Param4.scale.ToString();
                         }
                         break;
-                    case EllipsoidTransParamType.Param7:
+                    case EllipsoidTransParamType.SevenParam:
                         // A seven-parameter set with zero shifts, zero rotations and scale 1 is
                         // shown as blank fields.
                         if (transParam.Param7.delta.X == 0 && transParam.Param7.delta.Y == 0 && transParam.Param7.delta.Z == 0 && transParam.Param7.rotate.X == 0 && transParam.Param7.rotate.Y == 0 && transParam.Param7.rotate.Z == 0 && transParam.Param7.scale == 1)

@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using GarneVex.CommonTools.Xml;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
-using GarneVex.PluginCommon.UserControl.Delegate;
 
 namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 {

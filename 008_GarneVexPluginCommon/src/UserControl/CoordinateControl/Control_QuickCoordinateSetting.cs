@@ -914,7 +914,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 
             transParam.InversParam = $"{inverseAlph},{inverseKk},{inverseDx},{inverseDy}";
 
-            transParam.Type = EllipsoidTransParamType.FOUR;
+            transParam.Type = EllipsoidTransParamType.FourParam;
 
             transParam.Enabled = 1;
 

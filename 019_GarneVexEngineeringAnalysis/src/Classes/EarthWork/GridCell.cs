@@ -1,4 +1,3 @@
-using DevExpress.XtraEditors.Filtering;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using DevExpress.XtraCharts;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;

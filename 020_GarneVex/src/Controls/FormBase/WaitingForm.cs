@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraSplashScreen;
 
 namespace GarneVex.Controls.FormBase
 {

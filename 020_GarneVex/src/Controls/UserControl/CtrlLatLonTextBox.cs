@@ -180,7 +180,7 @@ namespace GarneVex.Controls.UserControl
             // Without a projection the plane box keeps its old text.
             if (CurrentCoordinateInfo?.Project != null)
             {
-                CoordinateHelper.LatLong2Prj(CurrentCoordinateInfo, LatLonPoint3D, ref LocalPoint3D);
+                CoordinateHelper.LatLong2Prj(CurrentCoordinateInfo, LatLonPoint3D, out LocalPoint3D);
                 if (IsLat)
                 {
                     textPlane.Text = LocalPoint3D.Y.ToFormatMetre();
@@ -440,7 +440,7 @@ namespace GarneVex.Controls.UserControl
                 {
                     LocalPoint3D.X = val;
                 }
-                CoordinateHelper.Prj2LatLong(CurrentCoordinateInfo, new Point3d(LocalPoint3D.X, LocalPoint3D.Y, LocalPoint3D.Z), ref LatLonPoint3D);
+                CoordinateHelper.Prj2LatLong(CurrentCoordinateInfo, new Point3d(LocalPoint3D.X, LocalPoint3D.Y, LocalPoint3D.Z), out LatLonPoint3D);
                 if (IsLat)
                 {
                     EditValue = LatLonPoint3D.Latitude.ToFormatDegree();

@@ -9,7 +9,6 @@ using DalnoLin.Controls;
 using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;
-using GeoScene.Render;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using GeoScene.Data;
 using GeoScene.Globe;
-using GSBalloonExDotNet;
 using System;
 using System.Windows.Forms;
 using DalnoLin.Controls.Cef;

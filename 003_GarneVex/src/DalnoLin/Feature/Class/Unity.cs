@@ -1,10 +1,7 @@
 using DevExpress.Data;
 using DevExpress.XtraTreeList;
 using GeoScene.Data;
-using GeoScene.Data.Geometry;
-using GeoScene.Data.ObjectModel;
 using GeoScene.Globe;
-using GSBalloonExDotNet;
 using System;
 using System.Collections.Generic;
 using System.IO;

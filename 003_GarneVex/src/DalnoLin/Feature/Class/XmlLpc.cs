@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraPrinting.Export.Text;
 using DalnoLin.CommonTools;
 using DalnoLin.CommonTools.Geometry;
 using DalnoLin.Controls;

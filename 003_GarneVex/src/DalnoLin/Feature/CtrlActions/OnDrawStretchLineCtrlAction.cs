@@ -1,5 +1,4 @@
 using GeoScene.Data;
-using GeoScene.Data.Geometry;
 using GeoScene.Engine;
 using GeoScene.Globe;
 using System;

@@ -1,6 +1,4 @@
-using DevExpress.Internal;
 using GeoScene.Data;
-using GeoScene.Data.Geometry;
 using GeoScene.Engine;
 using GeoScene.Globe;
 using System;
@@ -11,7 +9,6 @@ using DalnoLin.Core.MouseActionType;
 using DalnoLin.Core.Scene;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
 using DalnoLin.Feature.Class;
-using static DevExpress.Utils.Svg.CommonSvgImages;
 
 namespace DalnoLin.Feature.CtrlActions
 {

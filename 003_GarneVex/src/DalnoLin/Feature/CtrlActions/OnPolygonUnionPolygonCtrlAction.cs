@@ -1,5 +1,3 @@
-using DevExpress.XtraPrinting.Native;
-using GeoScene.Common;
 using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using GeoScene.Data;
-using GeoScene.Data.Geometry;
 using GeoScene.Engine;
 using GeoScene.Globe;
 using System;

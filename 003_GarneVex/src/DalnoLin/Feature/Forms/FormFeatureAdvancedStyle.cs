@@ -1,10 +1,7 @@
 using DevExpress.Utils;
-using DevExpress.XtraBars.Docking2010.Base;
 using DevExpress.XtraBars.Navigation;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
 using GeoScene.Data;
-using GeoScene.MapEngine.UI.Overlay;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

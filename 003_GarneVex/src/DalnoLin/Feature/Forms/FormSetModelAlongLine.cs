@@ -12,16 +12,12 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.Core;
-using GeoScene.Globe.Interact;
-using GeoScene.Core.Data;
 using DevExpress.XtraBars.Docking2010;
 using DevExpress.XtraBars.Docking;
 using System.Diagnostics;
 using Newtonsoft.Json.Linq;
 using System.IO;
 using Newtonsoft.Json;
-using DevExpress.XtraRichEdit.Layout;
 using System.Linq;
 using System.Security.Policy;
 

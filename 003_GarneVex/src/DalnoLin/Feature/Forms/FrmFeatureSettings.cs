@@ -8,7 +8,6 @@ using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Class.TemplateStyle;
-using DevExpress.XtraTabbedMdi;
 using DalnoLin.Feature.UserControls;
 using DevExpress.Utils.Extensions;
 using DalnoLin.Feature.UserControl.AdvanceStyle;

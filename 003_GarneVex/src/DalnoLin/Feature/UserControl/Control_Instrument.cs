@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using GeoScene.Data;
 using GeoScene.Geometry;
 using GeoScene.Globe;
-using GeoScene.GSLab.NET;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

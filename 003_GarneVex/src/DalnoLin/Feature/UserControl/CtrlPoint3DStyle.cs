@@ -6,7 +6,6 @@ using DalnoLin.Feature.Class;
 using DalnoLin.Feature.UserControl.FeatureStyleControl.Point;
 using DalnoLin.Core;
 using DalnoLin.CommonTools;
-using GeoScene.Data.Enums;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using static DalnoLin.Feature.Geometries.Geometry3DPoint;
 using DalnoLin.Feature.UserControls;

@@ -9,11 +9,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Views.Grid;
 
-using GeoScene.Core.Utility;
 using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;
-using GeoScene.Layout;
 
 using DalnoLin.CommonTools;
 using DalnoLin.CommonTools.Coordinate;

@@ -10,15 +10,11 @@ using GarneVex.Core;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.FeatureAnalysis;
-using GarneVex.Core.Scene.FeatureAnalysis.FeatureLibSql;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms.LayerAttributeEdit;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using DalnoLin.DataProcessingBuilder.Class.Analysis.FeatureLibSql;
-using DalnoLin.DataProcessingBuilder.Interface.Analysis;
-using DalnoLin.DataProcessingBuilder.Interface.Analysis.FeatureLibSql;
 
 namespace GarneVex.Features.CtrlActions
 {

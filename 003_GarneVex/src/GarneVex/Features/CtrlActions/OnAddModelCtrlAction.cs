@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using DalnoLin.Symbol;
-using DalnoLin.Symbol.Texture;
-using GarneVex.BasePlugin.Forms;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.FeatureAnalysis;
@@ -12,7 +9,6 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms;
 using GarneVex.Features.UserControl;
 using GarneVex.Frame;
-using GarneVex.Globe;
 
 namespace GarneVex.Features.CtrlActions
 {

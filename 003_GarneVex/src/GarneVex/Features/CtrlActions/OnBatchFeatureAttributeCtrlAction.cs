@@ -10,7 +10,6 @@ using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Forms;
 using GarneVex.Features.UserControl.AdvanceStyle;
 using System.Collections;
-using DalnoLin.BasePlugin;
 using System.IO;
 using DalnoLin.Scene;
 

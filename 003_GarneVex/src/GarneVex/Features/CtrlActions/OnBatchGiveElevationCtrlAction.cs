@@ -8,7 +8,6 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Class;
 using GarneVex.Features.Forms;
-using DalnoLin.BasePlugin;
 
 namespace GarneVex.Features.CtrlActions
 {

@@ -1,4 +1,3 @@
-using DevExpress.XtraTreeList.StyleFormatConditions;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 

@@ -10,7 +10,6 @@ using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Unity;
 using GarneVex.Features.Class;
 using GarneVex.Features.Forms;
 using GarneVex.Features.Properties;

@@ -4,7 +4,6 @@ using System.Linq;
 using DalnoLin.Data;
 using DalnoLin.Scene;
 using GarneVex.Core;
-using GarneVex.Core.Common;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DalnoLin.Data;
 using GarneVex.Core;
-using GarneVex.Core.Common;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms;

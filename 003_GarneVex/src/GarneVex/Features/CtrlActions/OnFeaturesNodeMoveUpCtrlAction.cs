@@ -5,7 +5,6 @@ using DalnoLin.Data;
 using DalnoLin.Scene;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Features.Forms.AttributeEditForm;
 
 namespace GarneVex.Features.CtrlActions
 {

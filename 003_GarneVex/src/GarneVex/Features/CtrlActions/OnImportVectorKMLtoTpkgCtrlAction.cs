@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
-using GarneVex.Core.Helpers;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.TxLayer;

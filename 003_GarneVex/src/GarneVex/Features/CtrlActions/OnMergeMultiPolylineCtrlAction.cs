@@ -1,14 +1,11 @@
 using DevExpress.XtraEditors;
-using Feature;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using DalnoLin.Data;
-using DalnoLin.Data.Enumeration;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Features.Controls;
 using DalnoLin.Utility;
 
 namespace GarneVex.Features.CtrlActions

@@ -7,7 +7,6 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features;
 using GarneVex.Features.Forms;
-using GarneVex.Globe;
 
 namespace GarneVex.Features.CtrlActions
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DalnoLin.Data;
-using DalnoLin.Data.Enumeration;
 using GarneVex.Core;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms;

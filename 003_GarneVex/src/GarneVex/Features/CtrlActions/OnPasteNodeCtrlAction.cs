@@ -1,5 +1,4 @@
 using DalnoLin;
-using GarneVex.Controls.TreeView;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 

@@ -8,7 +8,6 @@ using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Structure;
 using GarneVex.Features.Properties;
 
 namespace GarneVex.Features.CtrlActions

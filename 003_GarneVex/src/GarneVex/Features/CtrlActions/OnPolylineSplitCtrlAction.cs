@@ -6,7 +6,6 @@ using DalnoLin.Data;
 using GarneVex.Core;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Structure;
 
 namespace GarneVex.Features.CtrlActions
 {

@@ -8,7 +8,6 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Structure;
 using DalnoLin.Scene;
 
 namespace GarneVex.Features.CtrlActions

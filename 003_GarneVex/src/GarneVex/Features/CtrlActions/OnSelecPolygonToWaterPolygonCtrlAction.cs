@@ -9,7 +9,6 @@ using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Class;
-using GarneVex.Features.TreeView;
 using DalnoLin.Data;
 
 

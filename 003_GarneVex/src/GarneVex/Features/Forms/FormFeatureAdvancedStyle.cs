@@ -9,7 +9,6 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
 using GarneVex.Features.Class.TemplateStyle;
-using GarneVex.Features.Forms.AdvancedStyle;
 using GarneVex.Features.UserControl.AdvancedStyle;
 using GarneVex.Features.UserControl.FeatureStyleControl.Label;
 

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using DevExpress.XtraTreeList.StyleFormatConditions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,13 +13,9 @@ using GarneVex.Controls.UserControl;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Utilities.General;
-using DalnoLin.Common.Utilities;
 using DalnoLin.Data;
-using DalnoLin.Logger;
 using DalnoLin.Scene;
 using DalnoLin.Utility;
-using GarneVex.Core.Message;
 
 namespace GarneVex.Features.Forms
 {

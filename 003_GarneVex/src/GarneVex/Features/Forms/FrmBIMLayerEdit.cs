@@ -4,20 +4,14 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using DalnoLin.CommonTools;
-using DalnoLin.Backstage;
-using DalnoLin.Common;
-using DalnoLin.Common.Enum;
 using DalnoLin.Controls;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using GarneVex.BasePlugin.Classes;
 using GarneVex.CommonTools;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
-using GarneVex.Core.MapViewDesigner.Classes;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.MouseAction;
-using GarneVex.Features.Enumeration;
 using static DalnoLin.Controls.SceneControl;
 
 

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraRichEdit;
 using GarneVex.Controls.Entity.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms;

@@ -8,7 +8,6 @@ using DalnoLin.Data;
 using DalnoLin.Scene;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
-using GarneVex.Core.InteractionEvent.C2EventArgs;
 using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Forms;

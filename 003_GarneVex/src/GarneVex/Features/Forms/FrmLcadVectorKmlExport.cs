@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DalnoLin.DataConvertor;
-using DalnoLin.Data.Base;
 using DalnoLin.Data;
 using GarneVex.Core;
 using GarneVex.Controls;

@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using GarneVex.CommonTools;
-using GarneVex.Core.Module;
 using GarneVex.Controls.Entity.Control.Ribbon;
 using DevExpress.XtraBars;
 using GarneVex.Core;

@@ -17,7 +17,6 @@ using System.Windows.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using DalnoLin.Types;
 using GarneVex.CommonTools;
 using GarneVex.CommonTools.Http;
 using GarneVex.Controls.Classes;

@@ -9,7 +9,6 @@ using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Core.Classes;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Scene.FeatureAnalysis.FeatureCore;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Features.Class;
 using GarneVex.Features.Class.AdvanceStyle;

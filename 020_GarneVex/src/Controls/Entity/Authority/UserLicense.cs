@@ -1,5 +1,4 @@
 using System;
-using GarneVex.Controls.Entity.Resource;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core.Interface.Authority;
 

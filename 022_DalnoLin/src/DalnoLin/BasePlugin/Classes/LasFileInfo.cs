@@ -1,4 +1,3 @@
-using DevExpress.Data.Utils.ServiceModel;
 using GeoScene.Data;
 using GeoScene.Globe;
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 namespace DalnoLin.BasePlugin.Classes
 {
-    using Control_ProcessManeger;
     using GeoScene.Data;
     using GeoScene.Globe;
     using System;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using GeoScene.Data;
-using BasicVector;
 using Xml = System.Xml.Serialization;
 
 namespace DalnoLin.BasePlugin.Classes

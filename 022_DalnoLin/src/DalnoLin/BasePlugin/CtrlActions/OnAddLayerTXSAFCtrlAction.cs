@@ -1,4 +1,3 @@
-using GeoScene.Globe.Layer.Vector;
 using GeoScene.Globe;
 using System;
 using System.Collections.Generic;

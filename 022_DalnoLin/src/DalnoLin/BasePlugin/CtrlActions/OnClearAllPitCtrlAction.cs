@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using GeoScene.Data.Geodatabase.Dataset;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.Core;

@@ -1,5 +1,4 @@
 using GeoScene.Data;
-using GeoScene.Globe.Analyst;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Core;

@@ -1,6 +1,5 @@
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Data;
 using DevExpress.XtraTreeList.Nodes;
 using GeoScene.Globe;
 using Microsoft.WindowsAPICodePack.Dialogs;

@@ -6,8 +6,6 @@ using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Geometry;
 using GeoScene.Globe;
-using GeoScene.Renderer.Model;
-using GeoScene.Renderer.UI.Model;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
@@ -18,10 +16,8 @@ using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.Core.Scene.Layer;
 using DalnoLin.UILib;
 using DevExpress.XtraEditors;
-using GeoScene.SystemCore;
 using System.Threading.Tasks;
 using DalnoLin.Core.Scene.Layer.Convert;
-using GeoScene.MapServer;
 using DalnoLin.CoreLib.CommonTools;
 
 namespace DalnoLin.BasePlugin.CtrlActions

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using GeoScene.Data.Geodatabase.Dataset;
 using DalnoLin.BasePlugin.Forms.Builder;
 using DalnoLin.Core;
 using DalnoLin.BasePlugin.WorkSpace;

@@ -1,4 +1,3 @@
-using DevExpress.XtraTabbedMdi;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using ExifLib;
-using GeoScene.Core.Common;
 using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;

@@ -1,5 +1,4 @@
 using DevExpress.Utils;
-using DevExpress.Utils.Controls;
 using DevExpress.XtraEditors;
 using GeoScene.Data;
 using GeoScene.Globe;

@@ -1,8 +1,7 @@
-using GSGlobeDotNet.Globe;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Core.Interface.Buried;
 

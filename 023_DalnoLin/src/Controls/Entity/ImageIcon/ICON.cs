@@ -1,5 +1,5 @@
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.DataBase;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.DataBase;
 
 namespace DalnoLin.Controls.Entity.ImageIcon
 {

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.DataBase.Sqlite;
-using DalnoLin.CommonTools.DecEncry;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.DataBase.Sqlite;
+using GarneVex.CommonTools.DecEncry;
 using DalnoLin.Core;
 
 namespace DalnoLin.Controls.Entity.ImageIcon

@@ -14,7 +14,6 @@ using DalnoLin.Core;
 using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.Feature.Class.PopupContent;
 using DalnoLin.Feature.Class.PopupContent.Class;
-using static GeoScene.Data.GSOMetadataParser;
 
 namespace DalnoLin.Feature.Class.PopUpContent
 {

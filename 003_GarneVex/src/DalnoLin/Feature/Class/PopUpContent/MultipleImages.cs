@@ -9,7 +9,6 @@ using System.IO;
 using DevExpress.XtraGrid.Views.WinExplorer;
 using DevExpress.XtraGrid.Views.WinExplorer.ViewInfo;
 using DevExpress.XtraEditors;
-using GSBalloonWebBrowserExDotNet;
 using AngleSharp;
 using AngleSharp.Dom;
 using DalnoLin.Core.Scene.FeatureAnalysis;
@@ -18,7 +17,6 @@ using DalnoLin.Core;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using System.Drawing;
-using DevExpress.Utils.Controls;
 using DalnoLin.Core.Scene.Utils;
 using DalnoLin.Core.Scene;
 

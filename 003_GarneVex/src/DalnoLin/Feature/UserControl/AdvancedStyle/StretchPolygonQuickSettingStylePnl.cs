@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Mask;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Class.FeatureStyleCtrlManager;
 using GeoScene.Data;
-using GeoScene.GlobeData;
 using DalnoLin.Core;
 using System.Drawing;
 

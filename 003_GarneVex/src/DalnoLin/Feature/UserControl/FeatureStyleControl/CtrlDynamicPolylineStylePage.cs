@@ -1,24 +1,16 @@
 using DalnoLin.Core.Tuxing.PubEnum;
 using GeoScene.Data;
 using GeoScene.Geometry;
-using GeoScene.Symbol;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using DalnoLin.Feature.Class.Feature;
-using GeoScene.Geometry3D;
-using Side = GeoScene.Geometry.Side;
-using GeoScene.Demo.Component.Table;
 using DalnoLin.Feature.Class.DataEdit.GeometryEdit;
-using GeoScene.CoordinateSystems;
-using GeoScene.Data.Model3d;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.UserControl.LayerControl.AdvancedStyle;
 using DalnoLin.Feature.Class.DataEdit;
-using GeoScene.Symbol._2D_3D;
 using DalnoLin.Core;
-using GeoScene.Geodatabase;
 
 namespace DalnoLin.Feature.UserControl.FeatureStyleControl
 {

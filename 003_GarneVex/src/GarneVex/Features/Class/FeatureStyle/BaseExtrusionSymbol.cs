@@ -1,10 +1,8 @@
-using Utils;
 
 using TxLayer = GarneVex.Core.Scene.TxLayer;
 
 using DalnoLin.Data;
 
-using GarneVex.Core.Tune;
 namespace GarneVex.Features.Class.FeatureStyle
 {
     /// <summary>

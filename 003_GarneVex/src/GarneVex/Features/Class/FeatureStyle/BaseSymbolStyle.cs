@@ -3,13 +3,10 @@ using System;
 using System.Collections.Generic;
 
 
-using DalnoLin.ExTool;
 
-using GarneVex.Core.Tune;
 
 using TxLayer = GarneVex.Core.Scene.TxLayer;
 
-using Utils;
 
 using TxGJLayer = GarneVex.Core.Scene.TxClientLayer;
 using DalnoLin.Data;

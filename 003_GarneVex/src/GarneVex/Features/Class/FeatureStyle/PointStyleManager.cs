@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
-using GeoAnalysis.Plotting;
 using DalnoLin.Data;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
 using GarneVex.Features.UserControl;
 using GarneVex.Features.UserControl.FeatureStyleControl.Label;
 using GarneVex.Features.UserControl.FeatureStyleControl.Point;
-using GarneVex.Vector;
 using Feature = DalnoLin.Data.Feature;
 
 namespace GarneVex.Features.Class.FeatureStyle

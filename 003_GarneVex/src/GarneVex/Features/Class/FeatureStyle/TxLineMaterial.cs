@@ -1,7 +1,6 @@
 using System.Drawing;
 using DalnoLin.Data;
 using GarneVex.Features.Class.FeatureStyle.Polyline;
-using GarneVex.MetaData.Features.Line;
 
 namespace GarneVex.Features.Class.FeatureStyle
 {

@@ -5,7 +5,6 @@ using DalnoLin.Data;
 using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Features.Class.PopupContent;
-using GarneVex.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

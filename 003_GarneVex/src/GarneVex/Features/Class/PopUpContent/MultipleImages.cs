@@ -1,16 +1,13 @@
 using AngleSharp.Dom;
 using CefSharp;
 using DevExpress.Utils;
-using DevExpress.Utils.ViewInfo;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.WinExplorer;
 using DevExpress.XtraGrid.Views.WinExplorer.ViewInfo;
-using DevExpress.XtraRichEdit;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,6 +1,5 @@
 using AngleSharp.Dom;
 using CefSharp;
-using DevExpress.Utils.Win;
 using DevExpress.XtraEditors;
 using System;
 using System.Drawing;

@@ -5,9 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DalnoLin.CommonTools.FileHelper;
 using GarneVex.CommonTools;
-using GarneVex.CommonTools.ZipHelper;
 using GarneVex.Core;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
@@ -15,8 +13,6 @@ using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using GarneVex.Dialog;
-using GarneVex.Forms;
 
 namespace GarneVex.Features.Class.TemplateStyle
 {

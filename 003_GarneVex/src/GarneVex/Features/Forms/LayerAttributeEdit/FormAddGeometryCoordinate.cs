@@ -8,7 +8,6 @@ using GarneVex.CommonTools;
 using GarneVex.CommonTools.Coordinate;
 using GarneVex.Core;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
-using GarneVex.PluginCommon.Forms.Coordinate;
 using DalnoLin.Data;
 
 namespace GarneVex.Features.Forms.LayerAttributeEdit

@@ -9,7 +9,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.Drawing;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTab;
 using System;
@@ -20,21 +19,11 @@ using System.Windows.Forms;
 using DalnoLin.CommonTools;
 using DalnoLin;
 using DalnoLin.Data;
-using GarneVex.Configuration;
-using GarneVex.Configuration.Designing.Business;
-using GarneVex.Configuration.Entity;
-using GarneVex.Configuration.Entity.Business.Project;
 using GarneVex.Controls.FormBase;
-using GarneVex.Controls.Tools;
 using GarneVex.Core;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Theme.Lyr.Service.Symbols;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
-using GarneVex.Environments;
-using GarneVex.Features.PluginBase;
-using GarneVex.Forms.ReSetExpressionSymbol;
-using GarneVex.SceneManagement.LayerService;
 
 namespace GarneVex.Features.Forms.LayerAttributeEdit
 {

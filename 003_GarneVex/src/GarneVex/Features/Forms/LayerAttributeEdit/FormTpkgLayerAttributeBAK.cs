@@ -29,7 +29,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Diagnostics;
 using System.IO;
-using GarneVex.BasePlugin.Forms.Tools;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 

@@ -14,7 +14,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DalnoLin.Data;
-using GarneVex.BasePlugin.Forms.Tools;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Scene.TxLayer;

@@ -1,6 +1,4 @@
-using DevExpress.Accessibility;
 using DevExpress.Data;
-using DevExpress.XtraBars.Ribbon.Gallery;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

@@ -3,17 +3,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using GarneVex.Features.Class.AdvanceStyle;
-using GarneVex.Features.Class.FeatureStyle.Point;
 using GarneVex.Features.Class.FeatureStyle.Polygon;
 using GarneVex.Features.Class.FeatureStyle.Polyline;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
-using GarneVex.Features.Class.SymbolCtrl.ElecFence.Polygon;
-using GarneVex.Features.Class.SymbolCtrl.Polygon;
-using GarneVex.Features.Class.SymbolCtrl.Polyline;
-using GarneVex.Features.Class.Threed3DML.Polygon;
-using GarneVex.Features.UserControl.Advanced;
 using DevExpress.XtraEditors;
-using GarneVex.Core.Maps.MapClass;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.FeatureAnalysis.FeatureStyle;
 

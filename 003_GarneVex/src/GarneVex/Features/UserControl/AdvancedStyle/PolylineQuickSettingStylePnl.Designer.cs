@@ -3,7 +3,6 @@ using DalnoLin.Data;
 using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
 using GarneVex.Features.Class.FeatureStyleCtrlManager.Polyline;
-using GarneVex.Features.Class.FeatureStyleCtrlManager.Polyline.Style;
 
 namespace GarneVex.Features.UserControl.AdvancedStyle
 {

@@ -14,7 +14,7 @@ namespace GarneVex.Controls.Entity.Control.Ribbon
     /// Ribbon toggle item built from plugin configuration. Clicks and shortcut presses both surface
     /// as ItemMouseClick, with this item as the Control.
     /// </summary>
-    public class _RibbonCheckButton : BarCheckItem, IRibbon
+    public class _RibbonCheckButton : BarCheckItem, IRibbon, IControl
     {
         private ToolTipItem toolTipItem;
 

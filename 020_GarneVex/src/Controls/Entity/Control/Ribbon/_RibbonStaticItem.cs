@@ -11,7 +11,7 @@ namespace GarneVex.Controls.Entity.Control.Ribbon
     /// Ribbon label built from plugin configuration. It has the same interface members as the
     /// toggle button, but several of them are only stored.
     /// </summary>
-    public class _RibbonStaticItem : DevExpress.XtraBars.BarStaticItem, IRibbon
+    public class _RibbonStaticItem : DevExpress.XtraBars.BarStaticItem, IRibbon, IControl
     {
         public _RibbonStaticItem()
         {

@@ -1300,7 +1300,7 @@ namespace GarneVex.Controls.Entity.Control.TreeView
 
         private bool IsValidFileNameChar(char inputChar)
         {
-            char[] invalids = Path.GetInvalidFileNameChars();
+            char[] invalids = System.IO.Path.GetInvalidFileNameChars();
             var idx = Array.IndexOf(invalids, inputChar);
             return idx < 0;
         }
@@ -2637,8 +2637,8 @@ namespace GarneVex.Controls.Entity.Control.TreeView
                 ITxNode dataNode = GetDataRecordByNode(child) as ITxNode;//节点数据
                 if (dataNode.TxNodeType != NodeType.Feature && dataNode.TxNodeType != NodeType.FeatureGroup)//如果不是要素  要素组
                 {
-                    ((dataNode as TxLayerBase)?
-                        .MoveLayer());
+                    (dataNode as TxLayerBase)?
+                        .MoveLayer();
                 }
                 else//如果是要素  要素组
                 {

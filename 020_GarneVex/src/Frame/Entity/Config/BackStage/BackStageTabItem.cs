@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using GarneVex.Controls.Entity.ImageIcon;
 using GarneVex.Core;
-using GarneVex.Frame.Entity.Control.BackStage;
-using GarneVex.Frame.Entity.Control.Controls;
 
 namespace GarneVex.Frame.Entity.Config.BackStage
 {

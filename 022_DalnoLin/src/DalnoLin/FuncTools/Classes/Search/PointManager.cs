@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.License.Licensing;
 using MetadataExtractor;
 using System;
 using System.Collections.Generic;
@@ -19,7 +18,6 @@ using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.DataProcessingBuilder;
 using System.Security.Policy;
 using static DalnoLin.FuncTools.EntryPoint;
-using GeoScene.Data.Feature;
 using DalnoLin.FuncTools.Classes.Search.StarMap;
 
 namespace DalnoLin.FuncTools.Classes.Search

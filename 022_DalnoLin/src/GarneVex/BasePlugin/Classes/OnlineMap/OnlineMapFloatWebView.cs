@@ -1,5 +1,4 @@
 using CefSharp;
-using DevExpress.Utils.Filtering.Internal;
 using DevExpress.XtraTreeList;
 using Newtonsoft.Json.Linq;
 using System;
@@ -20,7 +19,6 @@ using DalnoLin.Controls;
 using DalnoLin.Loader.Base;
 using DalnoLin.Scene;
 using DalnoLin.Utility;
-using TX3dTiles;
 using System.Windows.Forms;
 
 namespace GarneVex.BasePlugin.Classes.OnlineMap

@@ -20,7 +20,6 @@ using GarneVex.GlobeEngineExtension;
 using DalnoLin.Controls;
 using DalnoLin.Scene;
 using DalnoLin.Utility;
-using TX3dTiles;
 
 namespace GarneVex.BasePlugin.Classes.OnlineMap
 {

@@ -3,7 +3,7 @@ using GeoScene.Globe;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Xml.Serialization;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.Entity.ImageIcon;
 using DalnoLin.Core;
 using DalnoLin.Frame.Entity.Control.HudQuickBar;

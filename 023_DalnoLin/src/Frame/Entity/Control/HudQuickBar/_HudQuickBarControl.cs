@@ -1,7 +1,5 @@
 using GeoScene.Data;
-using GeoScene.Data.Structure;
 using GeoScene.Globe;
-using GeoScene.Globe.Renderer;
 using System.Drawing;
 using System.Windows.Forms;
 using DalnoLin.Core;

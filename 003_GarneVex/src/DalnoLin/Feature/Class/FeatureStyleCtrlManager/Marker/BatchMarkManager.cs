@@ -1,4 +1,3 @@
-using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 using GeoScene.Data;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using GarneVex.UserControls;
 
 namespace GarneVex.Features.UserControl.AdvancedStyle.Point
 {

@@ -4,12 +4,9 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DalnoLin.Logger;
-using GarneVex.Core.CommonTools;
 using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
 using GarneVex.Features.UserControl.FeatureStyleControl.Point;
-using GarneVex.UserControls;
 
 namespace GarneVex.Features.UserControl.AdvancedStyle.Point
 {

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using GarneVex.Core;
-using GarneVex.Services;
-using GarneVex.Services.FileTool;
 
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
 {

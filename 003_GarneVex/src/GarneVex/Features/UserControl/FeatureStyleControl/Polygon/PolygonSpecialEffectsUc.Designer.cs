@@ -1,4 +1,3 @@
-using GarneVex.ThemeCommon;
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon
 {
     partial class PolygonSpecialEffectsUc

@@ -1,4 +1,3 @@
-using CefSharp.DevTools.Page;
 using DalnoLin.Data;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Features.Class.FeatureStyle.Polygon;

@@ -10,8 +10,6 @@ using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Class.FeatureStyle.Polygon;
 using GarneVex.Features.Class.FeatureStyle.Polyline;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
-using GarneVex.Features.Entity.Template;
-using GarneVex.Features.Entity.Template.StyleTemplateEntity;
 using GarneVex.Features.UserControl.FeatureStyleControl.Polygon;
 
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline

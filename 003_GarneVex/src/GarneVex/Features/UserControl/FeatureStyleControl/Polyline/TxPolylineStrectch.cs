@@ -1,14 +1,9 @@
-using DevExpress.XtraSplashScreen;
 using GarneVex.Core.Classes;
 using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Class.FeatureStyle;
 using GarneVex.Features.Class.FeatureStyle.Polygon;
-using GarneVex.Features.Class.FeatureStyle.Polygon.ColorMaterial;
-using GarneVex.Features.Class.FeatureStyle.Polygon.ImageMaterial;
 using GarneVex.Features.Class.FeatureStyle.Polyline;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
-using GarneVex.Features.UserControl.FeatureStyleControl.Polygon.ColorMaterial;
-using GarneVex.Features.UserControl.FeatureStyleControl.Polygon.ImageMaterial;
 using GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material;
 using GarneVex.Features.UserControl.FeatureStyleControl.TxFeature;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
@@ -18,7 +13,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material;
-using GarneVex.Core.Controller;
 
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline
 {

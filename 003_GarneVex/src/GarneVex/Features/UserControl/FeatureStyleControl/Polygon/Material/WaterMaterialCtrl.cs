@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraSplashScreen;
 using GarneVex.Features.Class.FeatureStyle.Polygon;
 
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material

@@ -4,7 +4,6 @@ using System.Drawing;
 using DalnoLin.Data;
 using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
-using GarneVex.Features.UserControl.FeatureStyleControl.Common;
 
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.StrokePolyline
 {

@@ -1,4 +1,3 @@
-using GarneVex.Features.UserControl.FeatureStyleControl.Common;
 
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.StrokePolyline
 {
