@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using DalnoLin.Data;
+using DalnoLin.DataProcessingBuilder;
+using DalnoLin.DataProcessingBuilder.CoordinateSystem;
+using GarneVex.CommonTools.DataBase.Sqlite;
+using GeoScene.Data;
+using Path = System.IO.Path;
+using Xunit;
+using G = GarneVex.DataProcessingBuilder.CoordinateSystem;
+
+namespace DataProcessingBuilder.Tests
+{
+    public class DataProcessingBuilderTests : IDisposable
+    {
+        // The library ships its data beside the program: packages/DalnoLinDll/DataBuilder in the output folder.
+        private static readonly string dataBuilder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "packages", "DalnoLinDll", "DataBuilder");
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "dpb-" + Guid.NewGuid().ToString("N"));
+
+        public DataProcessingBuilderTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        private static void Near(double expected, double actual, double tolerance)
+        {
+            Assert.True(Math.Abs(expected - actual) <= tolerance, $"expected {expected} ± {tolerance}, got {actual}");
+        }
+
+        [Fact]
+        public void SridListKeepsTheNationalProjectedSystemsAndGivesTheirProj4()
+        {
+            var list = SRIDReader.GetSRIDsEx(Path.Combine(dataBuilder, "SRID.csv")).ToList();
+            // Geographic 4326 lies outside the national WKID ranges that GetSRIDsEx keeps.
+            Assert.DoesNotContain(list, w => w.WKID == 4326);
+            WKTstring cgcs114 = list.Single(w => w.WKID == 4547);
+            Assert.Equal("China_2000", cgcs114.DATUM);
+            Assert.Equal("+proj=tmerc +lat_0=0 +lon_0=114 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs", cgcs114.ToProj4String());
+        }
+
+        [Fact]
+        public void CoordinateDatabaseEntryProjectsAKnownPointByGaussKruger()
+        {
+            var helper = new SQLiteHelper(Path.Combine(dir, "EngineeringCoordinate.db"));
+            helper.Register<CoordinateEntity>();
+            Assert.Equal(5, CoordinateSeed.Fill(helper, Path.Combine(dataBuilder, "EngineeringCoordinate", "EngineeringCoordinate.csv")));
+            CoordinateEntity cgcs114 = helper.QueryList<CoordinateEntity, CoordinateEntitySearch>(new CoordinateEntitySearch()).Single(c => c.epsg == 4547);
+
+            // 114.5°E 30°N on CGCS2000 / 3-degree Gauss-Kruger CM 114E (PROJ: E 548243.449, N 3320218.650); the height is kept.
+            Assert.True(CoordTransformation.LatLong2Prj(cgcs114, new GSOPoint3d(114.5, 30, 12), out GSOPoint3d xy));
+            Near(548243.449, xy.X, 0.01);
+            Near(3320218.650, xy.Y, 0.01);
+            Assert.Equal(12, xy.Z);
+        }
+
+        [Fact]
+        public void SevenParametersShiftAPointBeforeItIsProjected()
+        {
+            var info = new CoordinateInfo
+            {
+                Project = new Project { Param = "+proj=longlat +datum=WGS84 +no_defs" },
+                EllipsoidTransParam = new EllipsoidTransParam(EllipsoidTransParamType.SevenParam) { Param = "0,100,0,0,0,0,0" }
+            };
+            GSOPoint3d p = CoordinateHelper.LonLat2Local(new GSOPoint3d(0, 0, 0), info);
+            // Earth-centred (a, 0, 0) moved 100 m along Y: longitude atan(100 / 6378137) = 0.000898315284°, latitude 0,
+            // height sqrt(a² + 100²) - a = 0.000784 m.
+            Near(0.000898315284, p.X, 1e-11);
+            Near(0, p.Y, 1e-11);
+            Near(0.000784, p.Z, 1e-5);
+        }
+
+        [Fact]
+        public void GeographicWktIsRefusedAsAProjectedSystem()
+        {
+            string wgs84 = File.ReadLines(Path.Combine(dataBuilder, "SRID.csv")).First(l => l.StartsWith("4326;")).Split(';')[1];
+            Assert.Null(CoordinateHelper.decodeWKTstr(wgs84));
+        }
+
+        [Fact]
+        public void ProgramGProjectsAKnownPointToUtm()
+        {
+            var info = new G.CoordinateInfo { Project = new G.Project { Param = "+proj=utm +zone=50 +datum=WGS84 +units=m +no_defs" } };
+            // 119.5°E 31.2°N in WGS 84 / UTM zone 50N (PROJ: E 738200.868, N 3454460.415).
+            Assert.True(G.CoordinateHelper.LatLong2Prj(info, new GeoPoint(119.5, 31.2, 5), out Point3d xy));
+            Near(738200.868, xy.X, 0.01);
+            Near(3454460.415, xy.Y, 0.01);
+            Assert.Equal(5, xy.Z);
+        }
+
+        [Fact]
+        public void ProgramGUsesTheInverseSevenParametersTowardsThePlane()
+        {
+            var info = new G.CoordinateInfo
+            {
+                Project = new G.Project { Param = "+proj=longlat +datum=WGS84 +no_defs" },
+                EllipsoidTransParam = new G.EllipsoidTransParam(G.EllipsoidTransParamType.SevenParam) { Enabled = 1, Param = "0,100,0,0,0,0,0", InversParam = "0,-100,0,0,0,0,0" }
+            };
+            Assert.True(G.CoordinateHelper.LatLong2Prj(info, new GeoPoint(0, 0, 0), out Point3d p));
+            // The inverse set moves (a, 0, 0) 100 m along -Y: longitude -0.000898315284°.
+            Near(-0.000898315284, p.X, 1e-11);
+            Near(0, p.Y, 1e-11);
+        }
+    }
+}
