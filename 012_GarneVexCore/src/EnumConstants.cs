@@ -86,6 +86,11 @@ namespace GarneVex.Core
         Normal = Default,
         ImmersiveGlobeFullScreen = FullScreen,
         PPtEditing = PPT,
+        // Names the authentication library (021) uses for the two modes that lock the ribbon and tree (map layout, PPT editing).
+        Ribbon = MapLayout,
+        TabContainer = PPT,
+        // The start (cover) screen, over which the base plug-in hides its presentation tool bar.
+        StartForScreen = NormalImmersiveGlobe + 1,
     }
 
 

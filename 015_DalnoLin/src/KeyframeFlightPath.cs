@@ -5,6 +5,18 @@ namespace DalnoLin
         public class KeyframeFlightPath
             : FlightPath
         {
+            /// <summary>
+            /// A path through the keyframes in their order; the flight moves toward each one for its
+            /// duration. The path keeps the array it is given.
+            /// </summary>
+            public KeyframeFlightPath(Keyframe[] keyframes)
+            {
+                Keyframes = keyframes ?? new Keyframe[0];
+            }
+
+            /// <summary>The keyframes the path was built from.</summary>
+            public Keyframe[] Keyframes { get; }
+
             public struct Keyframe
             {
                 public Viewpoint viewpoint;

@@ -264,7 +264,10 @@ namespace GarneVex.Frame {
         private static extern uint GetWindowThreadProcessId(IntPtr hWnd, out uint lpdwProcessId);
 
         private static bool IsCurrentProcessForeground() {
-            IntPtr hwnd = GetForegroundWindow();
+            IntPtr hwnd;
+            try { hwnd = GetForegroundWindow(); }
+            // Without user32 (Mono on Linux) the process is in front when one of its forms is active.
+            catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) { return Form.ActiveForm != null; }
             if (hwnd == IntPtr.Zero) return false;
             GetWindowThreadProcessId(hwnd, out uint processId);
             return (int)processId == System.Diagnostics.Process.GetCurrentProcess().Id;

@@ -22,5 +22,8 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
 
         public FormIconOptions IconOptions { get { return iconOptions; } }
+
+        /// <summary>The title shown in the window's caption bar, which is the form's Text.</summary>
+        public string Caption { get { return Text; } set { Text = value; } }
     }
 }

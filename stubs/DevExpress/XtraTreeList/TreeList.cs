@@ -15,7 +15,7 @@ using DevExpress.XtraTreeList.ViewInfo;
 
 namespace DevExpress.XtraTreeList
 {
-    public class TreeList : UserControl, ISupportInitialize
+    public class TreeList : UserControl, ISupportInitialize, DevExpress.XtraEditors.ISearchControlClient
     {
         private readonly TreeListNodes nodes;
         private readonly TreeListColumnCollection columns;
@@ -214,6 +214,7 @@ namespace DevExpress.XtraTreeList
         private bool IsNodeShown(TreeListNode node)
         {
             if (!node.Visible) return false;
+            if (!MatchesFindFilter(node)) return false;
             if (CustomRowFilter != null)
             {
                 var e = new CustomRowFilterEventArgs(node, node.DataRecord);
@@ -221,6 +222,25 @@ namespace DevExpress.XtraTreeList
                 if (e.Handled && !e.Visible) return false;
             }
             return true;
+        }
+
+        private string findFilterText = string.Empty;
+
+        /// <summary>The search box's text: only nodes whose shown text contains it (ignoring case), or that hold such a node, stay shown; an empty text shows all.</summary>
+        public void ApplyFindFilter(string filterText)
+        {
+            findFilterText = filterText ?? string.Empty;
+            OnStructureChanged();
+        }
+
+        private bool MatchesFindFilter(TreeListNode node)
+        {
+            if (findFilterText.Length == 0) return true;
+            foreach (var column in columns.VisibleColumns)
+                if (GetDisplayText(node, column).IndexOf(findFilterText, StringComparison.OrdinalIgnoreCase) >= 0) return true;
+            foreach (var c in node.Nodes)
+                if (MatchesFindFilter(c)) return true;
+            return false;
         }
 
         public override void Refresh()

@@ -11,6 +11,11 @@ namespace GarneVex.Core.Interface.Authority
         PaidExpired,
         TrialEnded,
         TrialActive,
-        PaidExpiring
+        PaidExpiring,
+        // Names the authentication library (021) uses: the same kinds, and a picture banner that stays until closed.
+        NONE = None,
+        TrialActiveExpiring = TrialActive,
+        VIP_EXPIRED = PaidExpired,
+        IMAGE_BANNER,
     }
 }

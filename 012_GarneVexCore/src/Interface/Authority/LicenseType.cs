@@ -20,5 +20,9 @@ namespace GarneVex.Core.Interface.Authority
         Platform,
         Develop,
         Run,
+        // Names the authentication library (021) uses for the offline licence kinds.
+        Local = File,
+        Dog = Hard,
+        Server = Net,
     }
 }

@@ -22,6 +22,22 @@ namespace GarneVex.Core.Interface.Authority
         VipIII = SuperVip,
         VipIV = QVip,
         NonValidAuthorization = -1,
+        // Names the authentication library (021) uses for the same levels.
+        Free = None,
+        Trial = None,
+        Unvip = None,
+        Inlet = IntroductionVip,
+        Introduction = IntroductionVip,
+        VipP = IntroductionVip,
+        Viptype_5 = IntroductionVip,
+        Basic = SimpleVip,
+        Simple = SimpleVip,
+        VipS = SimpleVip,
+        Viptype_2 = SimpleVip,
+        Professional = SuperVip,
+        VipG = SuperVip,
+        Flagship = QVip,
+        Superior = QVip,
     }
 
     /// <summary>
@@ -34,6 +50,12 @@ namespace GarneVex.Core.Interface.Authority
         //全新或续费
         Renew,
         //升级会员
-        Upgrade
+        Upgrade,
+        // Names the authentication library (021) uses for the same kinds of purchase.
+        Buy = None,
+        Order = None,
+        Current = Renew,
+        OpreationVip = Renew,
+        PlanVip = Upgrade,
     }
 }

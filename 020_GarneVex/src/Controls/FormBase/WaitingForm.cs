@@ -15,7 +15,9 @@ namespace GarneVex.Controls.FormBase
         None = 4,
         Center = 5,
         TopCentre = 6,
-        ButtomCentre = 7
+        ButtomCentre = 7,
+        // Name the authentication library (021) uses.
+        BottomRight = ButtomRight,
     }
 
     /// <summary>

@@ -571,6 +571,14 @@ namespace DalnoLin.Controls
 
         /// <summary>The version of the engine stand-in.</summary>
         public static string ProductVersion => typeof(Settings).Assembly.GetName().Version.ToString();
+
+        private static string checkMode;
+
+        /// <summary>The product key the licence check runs under (set by the authorities of 021); the stand-in keeps it and licenses nothing, whatever the key.</summary>
+        public static void SetCheckMode(string key)
+        {
+            checkMode = key;
+        }
     }
 
     public partial class SceneControl
@@ -588,6 +596,22 @@ namespace DalnoLin.Controls
                     _statusBar.Show = true;
                 }
                 return _statusBar;
+            }
+        }
+
+        private ScaleBar _scale;
+
+        /// <summary>The scale bar drawn in the view (map scale); shown at first.</summary>
+        public new unsafe ScaleBar Scale
+        {
+            get
+            {
+                if (_scale == null)
+                {
+                    _scale = new ScaleBar((txe.ScaleBar*)EngineHeap.Alloc(0UL));
+                    _scale.Show = true;
+                }
+                return _scale;
             }
         }
 

@@ -137,11 +137,21 @@ namespace DalnoLin.Data
 
         public bool bVisibility { get; set; }
 
+        /// <summary>Which contour lines the style is for (base, major, minor).</summary>
+        public DalnoLin.DataConvertor.ContourType type { get; set; }
+
+        public Color lineColor { get; set; }
+
+        public float lineWidth { get; set; }
+
         internal override Style CreateEmpty() => new ContourStyle();
 
         internal override void CopyTo(Style target)
         {
             ((ContourStyle)target).bVisibility = bVisibility;
+            ((ContourStyle)target).type = type;
+            ((ContourStyle)target).lineColor = lineColor;
+            ((ContourStyle)target).lineWidth = lineWidth;
         }
     }
 

@@ -81,6 +81,12 @@ namespace DalnoLin.Scene
 
         public AttributeField[] AttributeSchema => _schema.ToArray();
 
+        /// <summary>Adds a text field to the schema.</summary>
+        public bool AddAttributeField(string name)
+        {
+            return AddAttributeField(name, AttributeType.String, 0);
+        }
+
         public bool AddAttributeField(string name, AttributeType type)
         {
             return AddAttributeField(name, type, 0);

@@ -429,6 +429,13 @@ namespace DalnoLin.Utility
         {
         }
 
+        /// <summary>The stand-in has no licence server registered: address and port are empty (read by the licence forms of 021).</summary>
+        public static void GetLicServerInfo(out string address, out string port)
+        {
+            address = string.Empty;
+            port = string.Empty;
+        }
+
         /// <summary>The stand-in holds no file licence, so there is none to clear (called by LicenseManager "Remove").</summary>
         public static void ClearFileLic()
         {
@@ -568,6 +575,15 @@ namespace DalnoLin.Utility
 
         public static void GeneratePhotogrammetryConfigFile(string metadataXmlPath, string jsonPath, ProjectionInfo projection)
         {
+        }
+    }
+
+    public static partial class FileFormatConverter
+    {
+        /// <summary>The stand-in has no writer for the engine's layer files, so nothing is converted (no feature is reported) and the answer is false.</summary>
+        public static bool KmlToTpkg(string kmlPath, string tpkgPath, Action<Feature> featureConverted)
+        {
+            return false;
         }
     }
 

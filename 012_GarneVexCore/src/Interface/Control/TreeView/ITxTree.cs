@@ -271,6 +271,8 @@ namespace GarneVex.Core.Interface.Control.TreeView
         LayerFolder,
         LayerRelation,
         PlotLayer,
+        // Server (online service) layers; program G's core builds no node of this kind.
+        ServerLayer,
         TxTxe3DTilesLayer = Txe3DTilesLayer,
     }
 

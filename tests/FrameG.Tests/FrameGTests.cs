@@ -1,0 +1,177 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using Match = System.Text.RegularExpressions.Match;
+using GarneVex.CommonTools.DecEncry;
+using GarneVex.Core;
+using GarneVex.Frame;
+using Moq;
+using Xunit;
+
+namespace FrameG.Tests
+{
+    /// <summary>
+    /// The rules program G's start rests on: the menu config names every action of the program's plug-ins by the key
+    /// the plug-in manager registers it under, and the plug-in manager takes an assembly only when it holds exactly one
+    /// _Plugin class.
+    /// </summary>
+    public class FrameGTests
+    {
+        /// <summary>Program G's plug-in parts (PLAN.md).</summary>
+        private static readonly string[] PluginParts =
+        {
+            "002_GarneVexDataImport", "003_GarneVex/src/GarneVex", "006_GarneVexMapLayout", "007_GarneVexAiCoordsAssistant",
+            "011_GarneVexBuriedInformation", "013_GarneVexProjectArchiveClasses", "019_GarneVexEngineeringAnalysis",
+            "021_GarneVexAuthentication", "022_DalnoLin/src/GarneVex", "031_GarneVexPluginEditor"
+        };
+
+        private static string RepoRoot([CallerFilePath] string thisFile = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(thisFile), "..", ".."));
+        }
+
+        private static string MenuSource => Path.Combine(RepoRoot(), "018_GarneVexFrame", "资源文件", "Config", "DefaultXml.xml");
+
+        static FrameGTests()
+        {
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            VelviVio.Instance._logManager = logManager.Object;
+        }
+
+        /// <summary>Every element of the ribbon section, depth first.</summary>
+        private static IEnumerable<IElement> Walk(IElement element)
+        {
+            foreach (var child in element.ChildElement)
+            {
+                yield return child;
+                foreach (var e in Walk(child))
+                    yield return e;
+            }
+        }
+
+        /// <summary>
+        /// Full names of the concrete action classes declared in the plug-in parts: classes deriving, directly or
+        /// through another class of the parts, from _CtrlAction or ICtrlAction.
+        /// </summary>
+        private static HashSet<string> PluginActionClasses()
+        {
+            var classes = new Dictionary<string, (string[] bases, bool isAbstract)>();
+            var byName = new Dictionary<string, List<string>>();
+            var declaration = new Regex(@"\b((?:abstract\s+|public\s+|internal\s+|sealed\s+|partial\s+)*)class\s+(\w+)\s*(?:<[^>{]*>)?\s*(?::\s*([^{]+?))?\s*(?:where[^{]*)?\{");
+            foreach (var part in PluginParts)
+            {
+                foreach (var file in Directory.GetFiles(Path.Combine(RepoRoot(), part), "*.cs", SearchOption.AllDirectories))
+                {
+                    string code = Regex.Replace(File.ReadAllText(file), @"//[^\n]*|/\*.*?\*/", m => new string(' ', m.Length), RegexOptions.Singleline);
+                    var namespaces = Regex.Matches(code, @"\bnamespace\s+([\w.]+)").Cast<Match>().ToList();
+                    foreach (Match m in declaration.Matches(code))
+                    {
+                        string ns = namespaces.LastOrDefault(n => n.Index < m.Index)?.Groups[1].Value;
+                        string full = ns + "." + m.Groups[2].Value;
+                        string[] bases = m.Groups[3].Value.Split(',').Select(b => b.Trim().Split('<')[0].Split('.').Last()).Where(b => b.Length > 0).ToArray();
+                        // Partial declarations add up: a base named on any part counts.
+                        if (classes.TryGetValue(full, out var known))
+                            classes[full] = (known.bases.Concat(bases).ToArray(), known.isAbstract || m.Groups[1].Value.Contains("abstract"));
+                        else
+                            classes[full] = (bases, m.Groups[1].Value.Contains("abstract"));
+                        if (!byName.TryGetValue(m.Groups[2].Value, out var list))
+                            byName[m.Groups[2].Value] = list = new List<string>();
+                        list.Add(full);
+                    }
+                }
+            }
+            bool IsAction(string full, HashSet<string> seen)
+            {
+                foreach (var b in classes[full].bases)
+                {
+                    if (b == "_CtrlAction" || b == "ICtrlAction")
+                        return true;
+                    if (byName.TryGetValue(b, out var candidates) && candidates.Any(c => seen.Add(c) && IsAction(c, seen)))
+                        return true;
+                }
+                return false;
+            }
+            return new HashSet<string>(classes.Keys.Where(c => !classes[c].isAbstract && IsAction(c, new HashSet<string> { c })));
+        }
+
+        [Fact]
+        public void MenuConfigListsEveryPluginActionUnderPagesAndGroups()
+        {
+            var handle = new MenuConfigHandle(MenuSource);
+            var frame = Assert.IsType<FrameElement>(handle.AnalysisConfig());
+            var ribbon = handle.AnalysisRibbonConfig();
+            var pages = ribbon.ChildElement.OfType<PluginPage>().ToList();
+            Assert.NotEmpty(pages);
+            Assert.All(pages, p => Assert.NotEmpty(p.ChildElement.OfType<PluginGroup>()));
+
+            var buttons = Walk(ribbon).OfType<PluginButton>().ToList();
+            var keys = buttons.Select(b => b.ActionKey).ToList();
+            Assert.All(keys, k => Assert.False(string.IsNullOrEmpty(k)));
+            Assert.Equal(keys.Count, keys.Distinct().Count());
+
+            // An action is registered under its full type name, so the keys are exactly the plug-ins' action classes.
+            var actions = PluginActionClasses();
+            Assert.NotEmpty(actions);
+            Assert.Empty(keys.Except(actions));
+            Assert.Empty(actions.Except(keys));
+
+            // FormMain loads the authentication class the product classification names.
+            Assert.NotNull(frame.ProductInfo?.ProductClassification);
+        }
+
+        [Fact]
+        public void ProgramReadsTheShippedMenuEncryptedWithItsOwnCipher()
+        {
+            string built = Path.Combine(RepoRoot(), "out", "G", "资源文件", "Config", "DefaultXml.config");
+            Assert.True(File.Exists(built), built);
+            string plain = DecEncryHelp.DecText(File.ReadAllText(built));
+            Assert.Equal(File.ReadAllText(MenuSource), plain);
+        }
+
+        private static string Compile(string dir, string name, string source)
+        {
+            var provider = new Microsoft.CSharp.CSharpCodeProvider();
+            var options = new CompilerParameters { OutputAssembly = Path.Combine(dir, name + ".dll") };
+            options.ReferencedAssemblies.Add(typeof(_Plugin).Assembly.Location);
+            options.ReferencedAssemblies.Add(typeof(System.ComponentModel.Composition.InheritedExportAttribute).Assembly.Location);
+            options.ReferencedAssemblies.Add(typeof(System.Windows.Forms.CheckState).Assembly.Location);
+            var result = provider.CompileAssemblyFromSource(options, source);
+            Assert.False(result.Errors.HasErrors, string.Join("\n", result.Errors.Cast<CompilerError>()));
+            return options.OutputAssembly;
+        }
+
+        private static string PluginSource(string ns, int plugins)
+        {
+            string code = "namespace " + ns + " {\n";
+            for (int i = 0; i < plugins; i++)
+                code += "public class Plugin" + i + " : GarneVex.Core._Plugin { public override void Init() { } }\n";
+            code += "public class OnTestCtrlAction : GarneVex.Core._CtrlAction { public override void Run(params object[] data) { } }\n}";
+            return code;
+        }
+
+        [Fact]
+        public void PluginMefTakesAnAssemblyOnlyWithExactlyOnePlugin()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "FrameG.Tests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var assemblies = new List<string>
+            {
+                Compile(dir, "NoPlugin", PluginSource("NoPlugin", 0)),
+                Compile(dir, "OnePlugin", PluginSource("OnePlugin", 1)),
+                Compile(dir, "TwoPlugins", PluginSource("TwoPlugins", 2))
+            };
+
+            var mef = new PluginMef();
+            mef.LoadPlugins(assemblies);
+
+            Assert.Equal(new[] { "OnePlugin.Plugin0" }, mef.Plugins.Select(p => p.Value.GetType().FullName).ToArray());
+            Assert.Equal(new[] { "OnePlugin.OnTestCtrlAction" }, mef.CtlActions.Select(a => a.Value.GetType().FullName).ToArray());
+        }
+    }
+}
