@@ -37,7 +37,7 @@ namespace DalnoLin.Frame
             GarneVex.Instance.LogManager.Logger.Debug("主窗体创建成功");
             ///--------============设置更新==========
             string pp = Path.Combine(new[] { Application.StartupPath, @"..\", "资源文件", "Config", "UpateVersion.config" });
-             var ac = DalnoLin.CommonTools.JsonHelp.Readjson<DalnoLin.Core.Entity.UpdateApiConfig>(pp);
+             var ac = JsonHelp.Readjson<DalnoLin.Core.Entity.UpdateApiConfig>(pp);
             // A missing or unreadable update config falls back to a default UpdateApiConfig
             // instead of stopping startup.
             if(ac==null)
@@ -170,7 +170,7 @@ namespace DalnoLin.Frame
             string pathXml = Path.Combine(pathDir, localDownLoadUpdateInfoTXTName);
             if (File.Exists(pathXml))
             {
-                var para= DalnoLin.CommonTools.JsonHelp.Readjson<DalnoLin.Core.Entity.UpdatePackage>(pathXml);
+                var para= JsonHelp.Readjson<DalnoLin.Core.Entity.UpdatePackage>(pathXml);
                 if (para != null)
                 {
                     // Versions are compared as numbers once the dots are removed, so "2.1.3"

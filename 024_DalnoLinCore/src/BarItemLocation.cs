@@ -24,6 +24,24 @@ namespace DalnoLin.Core
         /// <summary>
         /// 默认
         /// </summary>
-        Default
+        Default,
+        // Names the files of program D's frame (023) use for item places (distinct values: the menu config is read
+        // through XmlSerializer).
+        Ribbon,
+        RibbonButton,
+        Settings,
+        QuickToolbar,
+        CaptionBar,
+        StatusBarLeft,
+        StatusBarRight,
+        TreeView,
+        ToolStrip,
+        content,
+        RootItemBottom,
+        Up,
+        None,
+        none,
+        Unspecified,
+        Leftbottom,
     }
 }

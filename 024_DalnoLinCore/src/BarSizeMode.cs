@@ -14,5 +14,8 @@ namespace DalnoLin.Core
         /// 大小适应
         /// </summary>
         GrowOnly,
+        // Names the files of program D's frame (023) use.
+        SizeAuto = GrowAndShrink,
+        SizeFixed = GrowOnly,
     }
 }

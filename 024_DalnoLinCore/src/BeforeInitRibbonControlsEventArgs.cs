@@ -13,5 +13,10 @@ namespace DalnoLin.Core
         }
 
         public int StyleSheetIndex { get; set; }
+
+        /// <summary>
+        /// The ribbon configuration (program D's main window passes it before the controls are built).
+        /// </summary>
+        public IElement Data { get; set; }
     }
 }

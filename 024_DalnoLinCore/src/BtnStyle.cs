@@ -12,7 +12,10 @@ namespace DalnoLin.Core
         /// <summary>
         /// 按钮复选
         /// </summary>
-        CheckButton
-
+        CheckButton,
+        // Name the files of program D's frame (023) use.
+        BarBtn,
+        // Name program D's presentation plug-in (025) uses for its header toggle buttons.
+        Checked = CheckButton,
     }
 }

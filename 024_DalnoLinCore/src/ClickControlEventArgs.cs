@@ -18,5 +18,16 @@ namespace DalnoLin.Core
         public int FormID { get; set; }
 
         public bool Cancel { get; set; } = false;
+
+        // Members program D's main window (023) sets before it runs a clicked control's action.
+        /// <summary>
+        /// The clicked control.
+        /// </summary>
+        public IControl Control { get; set; }
+
+        /// <summary>
+        /// Set by a BeforeClickControl handler to keep the action from running.
+        /// </summary>
+        public bool IsCancel { get; set; }
     }
 }

@@ -106,6 +106,28 @@ namespace DalnoLin.Core
 
         ContextMenuDropDown,
 
-        RibbonTrackBar
+        RibbonTrackBar,
+        // Names the files of program D's frame (023) use for these kinds.
+        CustomControl,
+        tab = RibbonPage,
+        RibbonPageWrap = TabPage,
+        userControl = _TabControl,
+        group = RibbonGroup,
+        Group = RibbonGroup,
+        header = RibbonHeader,
+        toolbar = RibbonToolbar,
+        trackBar = RibbonTrackBar,
+        button = RibbonButton,
+        Button = RibbonButton,
+        PushButton = RibbonButton,
+        dropDown = RibbonDropDown,
+        DropDownButton = RibbonDropDown,
+        editBox = RibbonEdit,
+        ComboEdit = RibbonEdit,
+        SubitemTabPage = BackstageTab,
+        BarManger = ContextMenu,
+        BarButton = ContextMenuButton,
+        BarSubItem = ContextMenuDropDown,
+        FloatMenu = FloatMenuButton,
     }
 }

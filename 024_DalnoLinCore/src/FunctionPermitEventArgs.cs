@@ -22,6 +22,15 @@ namespace DalnoLin.Core
 
         public bool cancle { get; set; } = false;
 
+        // Members program D's main window (023) sets before it adds a configured ribbon element.
+        /// <summary>
+        /// The configured element about to be added.
+        /// </summary>
+        public IElement Element { get; set; }
 
+        /// <summary>
+        /// Set by a BeforeAddControl handler to leave the element and its children out.
+        /// </summary>
+        public bool IsCancel { get; set; }
     }        
 }

@@ -19,5 +19,9 @@ namespace DalnoLin.Core
         /// 文本靠左，图片靠右
         /// </summary>
         AfterText,
+        // Names the files of program D's frame (023) use.
+        Center = Default,
+        Left = BeforeText,
+        Right = AfterText,
     }
 }

@@ -41,7 +41,7 @@ namespace DalnoLin.Core
         /// </summary>
         /// <param name="dockStyle"></param>
         /// <param name="dockState"></param>
-        IDockbar CreateDockBar(DockStyle  dockStyle , UIPanelDockState dockState);
+        IDockbar CreateDockBar(DockStyle  dockStyle , UIPanelDockState dockState = UIPanelDockState.Docked);
 
         /// <summary>
         /// Right 

@@ -45,8 +45,12 @@ namespace DalnoLin.Core
         /// <summary>
         /// 对话框
         /// </summary>
-        Information = Error | NormalMessage | Success | Failed | Warning | Completed
-
-
+        Information = Error | NormalMessage | Success | Failed | Warning | Completed,
+        // Names the files of program D's frame (023) use.
+        Info = NormalMessage,
+        Debug = 128,
+        // Names program D's presentation plug-in (025) uses.
+        Caution = Warning,
+        WARN = Warning,
     }
 }

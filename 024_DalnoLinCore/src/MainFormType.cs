@@ -23,6 +23,13 @@ namespace DalnoLin.Core
         /// <summary>
         /// 三维PPT
         /// </summary>
-        PPT
+        PPT,
+        // Names the files of program D's frame (023) use.
+        SprintScreen,
+        DoubleScreen = DoubleGlobe,
+        PPtView = PPT,
+        // Names program D's presentation plug-in (025) uses when it leaves page editing.
+        None = Default,
+        DataEditor = Default,
     }
 }

@@ -14,5 +14,8 @@ namespace DalnoLin.Core
         /// 浮动
         /// </summary>
         Floating,
+        // Names the files of program D's frame (023) use.
+        Float = Floating,
+        UIPanelStyleDockLeftAutoHide,
     }
 }

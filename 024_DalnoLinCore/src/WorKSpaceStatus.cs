@@ -23,6 +23,8 @@ namespace DalnoLin.Core
         /// <summary>
         /// 缓存状态
         /// </summary>
-        Cache
+        Cache,
+        // Name program D's project-packing plug-in (027) uses for a workspace with unsaved changes.
+        Changed = Edit,
     }
 }

@@ -11,7 +11,7 @@ namespace DalnoLin.Controls
     /// <summary>
     /// Tab manager whose tab controls are the childControls list it inherits from BaseControl.
     /// </summary>
-    public class _TabManager : BaseControl
+    public class _TabManager : DalnoLin.Core.BaseControl
     {
         public IList<IControl> TabControls
         {

@@ -24,14 +24,11 @@ using DalnoLin.Controls.Entity.Buried;
 using DalnoLin.Controls.Entity.Control.AlertMessage;
 using DalnoLin.Controls.Entity.Control.Message;
 using DalnoLin.Controls.Entity.ImageIcon;
-using DalnoLin.Controls.Entity.Data.Layer;
-using DalnoLin.Controls.Entity.Serialize.PPT;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 using DalnoLin.Core.Interface.Buried;
 using DalnoLin.Core.Interface;
-using DalnoLin.Core.Interface.CommonData.KeyValue;
 using System.Windows.Forms.VisualStyles;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
@@ -519,7 +516,7 @@ namespace DalnoLin.Frame
         /// </summary>
         private void InitPorgressBar()
         {
-            this.ProgressBar = new DalnoLin.Controls.ProgressBar();
+            this.ProgressBar = new DalnoLin.Frame.ProgressBar();
         }
 
 
@@ -690,11 +687,11 @@ namespace DalnoLin.Frame
                                 // Files with an unsupported extension and files already loaded are
                                 // collected together and listed in one dialog after the batch has
                                 // finished.
-                                unSupportLoadList.Add(StringHelper.FormatString(Path.GetFileName(filePath), 36));
+                                unSupportLoadList.Add(StringHelper.FormatString(Path.GetFileName(filePath), 36, true));
                             }
                             else if (GlobeControl.IsLayerExist(filePath))
                             {
-                                unSupportLoadList.Add(StringHelper.FormatString(Path.GetFileName(filePath), 23) + "" +
+                                unSupportLoadList.Add(StringHelper.FormatString(Path.GetFileName(filePath), 23, true) + "" +
                                     "" +
                                     " (数据已存在)");
                             }
@@ -708,7 +705,7 @@ namespace DalnoLin.Frame
                         progressBar.ShowProgress("数据批量加载中", "", 0, batchLoadList.Count);
                         for (int k = 0; k < batchLoadList.Count; k++)
                         {
-                            progressBar.Updata("数据批量加载中", StringHelper.FormatString(Path.GetFileNameWithoutExtension(batchLoadList[k]), 50), k, batchLoadList.Count);
+                            progressBar.Updata("数据批量加载中", StringHelper.FormatString(Path.GetFileNameWithoutExtension(batchLoadList[k]), 50, true), k, batchLoadList.Count);
 
                             GlobeControl.AddData(batchLoadList[k], null, true, true);
                         }
@@ -758,7 +755,7 @@ namespace DalnoLin.Frame
         /// </summary>
         private void InitWorkSpaceMgr()
         {
-            this.WorkSpaceMgr = GeoScene.Toolkit.Position.WorkSpace.Instance;
+            this.WorkSpaceMgr = WorkSpace.Instance;
         }
         /// <summary>
         /// 节点树初始化
@@ -1228,7 +1225,7 @@ namespace DalnoLin.Frame
                         WorkSpaceMgr.Save();
                     }
                     //关闭历史记录
-                    GeoScene.Toolkit.Position.WorkSpace.Instance.CloseHistory();
+                    WorkSpace.Instance.CloseHistory();
                 }
                 else if (res == DialogResult.Cancel)
                 {

@@ -14,7 +14,7 @@ namespace DalnoLin.Frame
    /// Tab item of the full-screen application menu. Its content is the _BackstageClient most
    /// recently set as ContentControl, and only _BackstageClient children are kept in childControls.
    /// </summary>
-   public class _BackstageTab : BackstageViewTabItem, IBackstageTab
+   public class _BackstageTab : BackstageViewTabItem, IBackstageTab, IControl
    {
       private ToolTipItem toolTipItem;
       private _BackstageClient _BackstageClient;

@@ -14,7 +14,7 @@ namespace DalnoLin.Frame
     /// control interface. A click or a shortcut raises ItemMouseClick with this button as the
     /// control.
     /// </summary>
-    public class _RibbonButton : BarButtonItem, IRibbon
+    public class _RibbonButton : BarButtonItem, IRibbon, IControl
     {
 
         public BarItemLocation itemLocation { get; set; } = BarItemLocation.Ribbon;

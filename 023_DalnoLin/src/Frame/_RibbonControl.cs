@@ -20,7 +20,7 @@ namespace DalnoLin.Frame
     /// DevExpress Pages collection, and selecting a page raises the changing and changed events and
     /// moves focus between pages.
     /// </summary>
-    public class _RibbonControl : RibbonControl, IRibbon, IRibbonControl
+    public class _RibbonControl : RibbonControl, IRibbon, IRibbonControl, IControl
     {
 
         public BarItemLocation itemLocation { get; set; } = BarItemLocation.Ribbon;

@@ -12,7 +12,7 @@ namespace DalnoLin.Frame
     /// Ribbon dropdown button that opens either a popup menu of child items or a single custom
     /// panel, depending on what was added last.
     /// </summary>
-    public class _RibbonDropDown : DevExpress.XtraBars.BarButtonItem, IRibbon
+    public class _RibbonDropDown : DevExpress.XtraBars.BarButtonItem, IRibbon, IControl
     {
         private ToolTipItem toolTipItem;
         public BarItemLocation itemLocation { get; set; } = BarItemLocation.RibbonButton;

@@ -14,7 +14,7 @@ namespace DalnoLin.Frame
     /// Ribbon text box built on a text editor; it has no children, and most of the container
     /// members are empty on purpose.
     /// </summary>
-    public class _RibbonEdit : DevExpress.XtraBars.BarEditItem, IRibbon
+    public class _RibbonEdit : DevExpress.XtraBars.BarEditItem, IRibbon, IControl
     {
         public BarItemLocation itemLocation { get; set; } = BarItemLocation.RibbonButton;
         private RepositoryItemTextEdit edit;

@@ -12,7 +12,7 @@ namespace DalnoLin.Frame
     /// <summary>
     /// Ribbon page group that holds buttons and dropdowns; its children must be BarItems.
     /// </summary>
-    public class _RibbonGroup : DevExpress.XtraBars.Ribbon.RibbonPageGroup, IRibbon
+    public class _RibbonGroup : DevExpress.XtraBars.Ribbon.RibbonPageGroup, IRibbon, IControl
     {
         private ToolTipItem toolTipItem;
         public BarItemLocation itemLocation { get; set; } = BarItemLocation.RibbonButton;

@@ -19,7 +19,7 @@ namespace DalnoLin.Frame
     /// Header strip that adds its children to the ribbon's page header area, to the right of the
     /// tabs. Like the toolbar, its own setters do nothing.
     /// </summary>
-    public class _RibbonHeader : IRibbon
+    public class _RibbonHeader : IRibbon, IControl
     {
         public string tabKey { get; set; }
 

@@ -13,7 +13,7 @@ namespace DalnoLin.Frame
     /// Ribbon tab whose children must be _RibbonGroup instances. Its caption, visibility and name
     /// map to the DevExpress page's Text, Visible and Name.
     /// </summary>
-    public class _RibbonPage : RibbonPage, IRibbonPage
+    public class _RibbonPage : RibbonPage, IRibbonPage, IControl
     {
         public BarItemLocation itemLocation { get; set; } = BarItemLocation.Settings;
         public _RibbonPage()

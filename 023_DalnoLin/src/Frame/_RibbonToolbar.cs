@@ -19,7 +19,7 @@ namespace DalnoLin.Frame
     /// the owning _RibbonControl, chosen by each child's itemLocation. It keeps no UI of its own,
     /// so the caption, enable, tip and visibility setters do nothing here.
     /// </summary>
-    public class _RibbonToolbar : IRibbon
+    public class _RibbonToolbar : IRibbon, IControl
     {
         public string controlKey { get; set; }
         public string tabKey { get; set; }

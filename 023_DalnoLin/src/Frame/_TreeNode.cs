@@ -7,7 +7,7 @@ using DalnoLin.Core;
 
 namespace DalnoLin.Frame
 {
-    public class _TreeNode : BaseControl, ITreeNode
+    public class _TreeNode : BaseControl, ITreeNode, ITree
     {
         public string ImageKey
         {

@@ -19,11 +19,10 @@ using System.Windows.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Controls.Entity.ImageIcon;
 using DalnoLin.Core;
-using DalnoLin.Core.SiteViewer.Entity.Opers;
 
 namespace DalnoLin.Frame
 {
-    public class _TreeViewList : TreeList, ITreeList
+    public class _TreeViewList : TreeList, ITreeList, IControl, ITree
     {
 
         #region 工具条相关属性，控件属性
@@ -1247,7 +1246,7 @@ namespace DalnoLin.Frame
                 GSOLayer layer = GlobeControl.Globe.DestLayerFeatureAdd;
                 if (layer != null)
                 {
-                    var destLayer = GetTreeNodeByData(layer, null)?.LayerHandle;
+                    var destLayer = GetTreeNodeByData(layer, (ITreeNode)null)?.LayerHandle;
 
                     if (destLayer != null)
                     {

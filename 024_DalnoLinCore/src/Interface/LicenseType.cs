@@ -29,6 +29,9 @@ namespace DalnoLin.Core.Interface
         /// <summary>
         /// 在线授权
         /// </summary>
-        Online
+        Online,
+        // Names the files of program D's frame (023) use.
+        Hardware = Hard,
+        Network = Net,
     }
 }

@@ -38,7 +38,7 @@ namespace GeoScene.Globe
         public GSOLayer MemoryLayer { get; }
 
         /// <summary>The layer that takes features drawn on the globe.</summary>
-        public GSOLayer DestLayerFeatureAdd { get; }
+        public GSOLayer DestLayerFeatureAdd { get; set; }
 
         public GSODataManager DataManager { get; } = new GSODataManager();
 

@@ -71,6 +71,6 @@ namespace DalnoLin.Core.Interface.Buried
         /// <param name="menuCode">功能代码</param>
         /// <param name="addPrjID">是否添加项目ID</param>
         /// <param name="info">扩展字段</param>
-        void AddProgramRunningDataToSQL(int menuCode, bool addPrjID, Dictionary<string,string>info = null);
+        void AddProgramRunningDataToSQL(int menuCode, bool addPrjID = true, Dictionary<string,string>info = null);
     }
 }

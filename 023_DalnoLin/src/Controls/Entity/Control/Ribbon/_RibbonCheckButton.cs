@@ -12,7 +12,7 @@ namespace DalnoLin.Controls.Entity.Control.Ribbon
     /// <summary>
     /// 功能区多选按钮
     /// </summary>
-    public class _RibbonCheckButton : BarCheckItem, IRibbon
+    public class _RibbonCheckButton : BarCheckItem, IRibbon, IControl
     {
         private ToolTipItem toolTipItem;
         public BarItemLocation itemLocation { get; set; } = BarItemLocation.ToolStrip;

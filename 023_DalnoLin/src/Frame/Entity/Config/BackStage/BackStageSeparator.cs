@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using DalnoLin.Controls.Entity.ImageIcon;
 using DalnoLin.Core;
-using DalnoLin.Frame.Entity.Control.Tab;
 
 namespace DalnoLin.Frame.Entity.Config.BackStage
 {

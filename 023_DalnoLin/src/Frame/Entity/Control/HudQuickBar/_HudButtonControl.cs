@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarneVex.CommonTools;
 using DalnoLin.Core;
-using DalnoLin.Frame.Entity.Control.Tab;
 using DalnoLin.Frame.Entity.Config.HudQuickBar;
 
 namespace DalnoLin.Frame.Entity.Control.HudQuickBar
@@ -15,7 +14,7 @@ namespace DalnoLin.Frame.Entity.Control.HudQuickBar
     /// A globe overlay button that forwards clicks to ItemMouseClick listeners. controlKey is
     /// stored in Name, which the quick bar uses to find the button when the globe reports a press.
     /// </summary>
-    public class _HudButtonControl : GSOHudButton, IHudButton
+    public class _HudButtonControl : GSOHudButton, IHudButton, IControl
     {
         /// <summary>
         /// Defaults to the bottom-left corner when no location is assigned.

@@ -70,7 +70,7 @@ namespace DalnoLin.Frame.Entity.Control.HudQuickBar
                 else
                 {
                     // The arguments are the globe's mouse-down arguments, not a WinForms event.
-                    button.Click(button, GlobeControl,t.Args);
+                    button.Click(button, t.Args as System.EventArgs);
                 }
                 return true;
             });
