@@ -2,8 +2,6 @@ using Newtonsoft.Json.Linq;
 using GarneVex.CommonTools;
 using GarneVex.CommonTools.Http;
 using GarneVex.DataCenter.Class.Api.Model;
-using GarneVex.DataCenter.Pages;
-using GarneVex.DataCenter.Properties;
 
 namespace GarneVex.DataCenter.Class.Api
 {

@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Authority;
 using GarneVex.Core.Interface.Buried;
-using GarneVex.Core.ProjectManage;
 using GarneVex.CommonTools;
 using System.IO.IsolatedStorage;
 using GarneVex.CommonTools.DataBase.Sqlite;

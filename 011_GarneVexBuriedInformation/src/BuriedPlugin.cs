@@ -38,7 +38,7 @@ namespace GarneVex.BuriedInformation
         private void Logger_AfterRecordLog(object sender, RecordLogArgs e)
         {
 
-            if (e.RecordLogType == EnumRecordLogType.Exception)
+            if (e.RecordLogType == EnumRecordLogType.Error)
             {
                 buriedManager?.RecordErrorMsg(e.ExceptionInfo,e.Message);
             }
@@ -69,7 +69,7 @@ namespace GarneVex.BuriedInformation
                 return;
 
             //满足如下情况都认为是加载影像文件
-            if (e.Layer.Type == LayerType.OGC_WMTS)
+            if (e.Layer.Type == LayerType.Imagery)
             {
                 layerType = imageLayer.ToString();
             }

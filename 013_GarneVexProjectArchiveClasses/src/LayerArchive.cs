@@ -7,9 +7,7 @@ using DalnoLin.Scene;
 
 using GarneVex.CommonTools;
 using GarneVex.CommonTools.Xml;
-using GarneVex.Controls.Entity.Scene3DTiles;
 using GarneVex.Controls.Entity.WorkSpace;
-using GarneVex.Controls.Scene;
 using GarneVex.ProjectArchive.Classes.DataArchive;
 using GarneVex.ProjectArchive.Classes.DataArchive.LayerArchive;
 using GarneVex.Core;
@@ -56,7 +54,7 @@ namespace GarneVex.ProjectArchive.Classes
             // The workspace file is read from its current location; the rewritten copy is written
             // later by DoArchive under ArchiveDir.
             ProjectMgr.Path = WorkSpace.WorkPath;
-            ProjectMgr.Open();
+            ProjectMgr.Open(0);
 
 
         }
@@ -104,7 +102,7 @@ namespace GarneVex.ProjectArchive.Classes
             // are skipped entirely and never archived.
             foreach (TxLayerBase child in layerGroup.Children)
             {
-                if (child.TxNodeType != Core.Interface.Control.TreeView.NodeType.GroupLayer && child.TxNodeType != Core.Interface.Control.TreeView.NodeType.ServerLayer)
+                if (child.TxNodeType != Core.Interface.Control.TreeView.NodeType.LayerGroup && child.TxNodeType != Core.Interface.Control.TreeView.NodeType.ServerLayer)
                 {
                     var bData = GetDataArchive(child);
                     if (bData != null)
@@ -130,7 +128,7 @@ namespace GarneVex.ProjectArchive.Classes
                         baseDatas.Add(bData);
                     }
                 }
-                else if (child.TxNodeType == Core.Interface.Control.TreeView.NodeType.GroupLayer)
+                else if (child.TxNodeType == Core.Interface.Control.TreeView.NodeType.LayerGroup)
                 {
                     var childGourp = child as TxLayerGroup;
                     // Unlike leaf layers, group folders are neither sanitized nor made unique, so

@@ -173,22 +173,22 @@ namespace GarneVex.MapLayout.Classes
 
                 // Any unrecognised, empty or null level falls back to TX_Intro_V. For example, "
                 // Pro " becomes "pro" and maps to TX_Pro_V.
-                var level = EnumVipType.TX_Intro_V;
+                var level = EnumVipType.IntroductionVip;
                 var normalized = targetVipLevel?.Trim().ToLowerInvariant() ?? "";
                 switch (normalized)
                 {
                     case "intro":
-                        level = EnumVipType.TX_Intro_V;
+                        level = EnumVipType.IntroductionVip;
                         break;
                     case "basic":
-                        level = EnumVipType.TX_Basic_V;
+                        level = EnumVipType.SimpleVip;
                         break;
                     case "pro":
-                        level = EnumVipType.TX_Pro_V;
+                        level = EnumVipType.SuperVip;
                         break;
                 }
 
-                mainForm.Authority.OpenBrowserBuySimpleVip(BuyType.TX_Global_State, mainForm as System.Windows.Forms.IWin32Window, level);
+                mainForm.Authority.OpenBrowserBuySimpleVip(BuyType.None, mainForm as System.Windows.Forms.IWin32Window, level);
             });
         }
 

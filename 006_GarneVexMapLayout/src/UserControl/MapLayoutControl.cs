@@ -20,6 +20,7 @@ using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Authority;
 using GarneVex.MapLayout.Classes;
+using Path = System.IO.Path;
 
 namespace GarneVex.MapLayout.UserControl
 {
@@ -710,7 +711,7 @@ namespace GarneVex.MapLayout.UserControl
                 : null;
             // Without a licence the level falls back to 卫星会员. That value has no case of its own,
             // so it gets the free rights: A4 only, without custom sizes.
-            var vipType = licence != null ? licence.VipType : EnumVipType.卫星会员;
+            var vipType = licence != null ? licence.VipType : EnumVipType.None;
 
             var dto = new PrintVipRightsDto
             {
@@ -719,20 +720,20 @@ namespace GarneVex.MapLayout.UserControl
 
             switch (vipType)
             {
-                case EnumVipType.卡密入门级:
+                case EnumVipType.IntroductionVip:
                     dto.vipLevel = "intro";
                     dto.allowedSpecs = new[] { "A4" };
                     dto.allowCustom = false;
                     break;
-                case EnumVipType.卡密基础级:
+                case EnumVipType.SimpleVip:
                     dto.vipLevel = "basic";
                     dto.allowedSpecs = new[] { "A4", "A3", "A2", "A1" };
                     dto.allowCustom = false;
                     break;
                 // 卡密专业级 and 年费会员 share the pro rights, the only ones that allow A0 and custom
                 // sizes.
-                case EnumVipType.卡密专业级:
-                case EnumVipType.年费会员:
+                case EnumVipType.SuperVip:
+                case EnumVipType.QVip:
                     dto.vipLevel = "pro";
                     dto.allowedSpecs = new[] { "A4", "A3", "A2", "A1", "A0" };
                     dto.allowCustom = true;
@@ -2355,7 +2356,7 @@ namespace GarneVex.MapLayout.UserControl
             if (main == null) return;
             // Runs only while the main form is in print-layout mode, so a repeated call after
             // leaving does nothing.
-            if (main.MainFormType != MainFormType.打印出图)
+            if (main.MainFormType != MainFormType.MapLayout)
                 return;
 
             _isBrowsing = false;
@@ -2397,7 +2398,7 @@ namespace GarneVex.MapLayout.UserControl
             try
             {
                 //退出布局
-                main.MainFormType = MainFormType.默认模式;
+                main.MainFormType = MainFormType.Default;
                 if (main.TreeDockPanel != null)
                     main.TreeDockPanel.BarShow();
                 main.ShowRibbonPage();

@@ -753,6 +753,8 @@ internal unsafe partial class Module1
 
     internal static void hoi(long a0)
     {
+        NativeModule.Pits(EngineState.Handle(a0)).Clear();
+        EngineState.Set(EngineState.Handle(a0), "PitCollection.PitLength", 0);
     }
 
     internal static void gba(b.LanguageSupport* a0)
@@ -1486,6 +1488,23 @@ internal static unsafe partial class NativeModule
     internal static void FlattenRegionSetName(long region, string name)
     {
         NativeStrings.Write((NativeLayout.NativeString*)EngineState.Child(region, "FlattenRegion.Name"), name);
+    }
+
+    internal static void PitSetName(long pit, string name)
+    {
+        NativeStrings.Write((NativeLayout.NativeString*)EngineState.Child(pit, "Pit.Name"), name);
+    }
+
+    /// <summary>The pits a pit collection holds, in the order they were added.</summary>
+    internal static System.Collections.Generic.List<DalnoLin.Scene.Pit> Pits(long collection)
+    {
+        var pits = EngineState.Get<System.Collections.Generic.List<DalnoLin.Scene.Pit>>(collection, "PitCollection.Pits");
+        if (pits == null)
+        {
+            pits = new System.Collections.Generic.List<DalnoLin.Scene.Pit>();
+            EngineState.Set(collection, "PitCollection.Pits", pits);
+        }
+        return pits;
     }
 
     internal static void* @new(ulong a0)

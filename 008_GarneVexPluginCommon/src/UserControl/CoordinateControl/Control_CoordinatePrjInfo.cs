@@ -723,7 +723,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
         private void picEditRecommend_Click(object sender, EventArgs e)
         {
             // Starts a globe pick. GetPointLoc receives the picked point.
-            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.PickDefineRectangleColRow, GetPointLoc, "", null, false);
+            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.GetNormalHitLoc, GetPointLoc, "", null, false);
         }
 
         private void picEditUsePrjCoord_Click(object sender, EventArgs e)

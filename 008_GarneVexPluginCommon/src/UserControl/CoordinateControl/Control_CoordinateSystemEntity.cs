@@ -49,7 +49,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 
 		private void ControlInfo_AfterParamConvertTypeChanged(object sender, AfterParamConvertTypeChangedEventArgs e)
 		{
-			bool isParam4 = (sender as RadioGroup).SelectedIndex == 0;
+			bool isParam4 = (sender as RadioGroup)?.SelectedIndex == 0;
 
 			// Grows or shrinks this control by the height the info panel gained or lost for the
 			// chosen parameter type.

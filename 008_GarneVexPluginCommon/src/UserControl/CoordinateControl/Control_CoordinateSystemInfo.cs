@@ -280,7 +280,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                 //为了显示效果，保留多位小数
                 switch (transParam.Type)
                 {
-                    case EllipsoidTransParamType.unknown:
+                    case EllipsoidTransParamType.Empty:
                         this.textEditMoveXParam4.Text = "";
                         this.textEditMoveYParam4.Text = "";
                         this.textEditRotateParam4.Text = "";

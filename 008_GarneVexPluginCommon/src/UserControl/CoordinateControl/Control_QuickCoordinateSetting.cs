@@ -22,6 +22,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using GarneVex.PluginCommon.Properties;
 using DevExpress.XtraEditors.Controls;
 using SelectionChangedEventHandler = DevExpress.Data.SelectionChangedEventHandler;
+using Path = System.IO.Path;
 
 namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 {
@@ -413,7 +414,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
             //通过点击行的句柄获取行对象  
             currentRowIndex = gridView1.GetFocusedDataSourceRowIndex();
             isGetMouseLocation = true;
-            globe.SetAction(GarneVex.Core.Scene.MouseAction.EnumMouseAction.GetLocation, GetLoc, "", null, false);
+            globe.SetAction(GarneVex.Core.Scene.MouseAction.EnumMouseAction.GetNormalHitLoc, GetLoc, "", null, false);
         }
 
         private void GetLoc(MouseActionEventArgs e)

@@ -12,10 +12,10 @@ namespace GarneVex.Core.Interface.Authority
         TrialEnded,
         TrialActive,
         PaidExpiring,
-        // Names the authentication library (021) uses: the same kinds, and a picture banner that stays until closed.
+        // Kinds and names the authentication library (021) uses: a picture banner that stays until closed, and the same kinds.
+        IMAGE_BANNER,
         NONE = None,
         TrialActiveExpiring = TrialActive,
         VIP_EXPIRED = PaidExpired,
-        IMAGE_BANNER,
     }
 }

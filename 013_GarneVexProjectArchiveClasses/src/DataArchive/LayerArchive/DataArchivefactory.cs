@@ -5,7 +5,6 @@ using System.Web;
 
 using GarneVex.CommonTools;
 using DalnoLin.Scene;
-using GarneVex.Core.Interface.Scene.TxLayer;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;

@@ -2,10 +2,8 @@ using System.IO;
 
 using DalnoLin.Scene;
 
-using GarneVex.Controls.Scene;
 using GarneVex.Core;
 using GarneVex.Core.Scene.TxLayer;
-using GlobeControl = GarneVex.Controls.Scene.TxGlobeControl;
 
 namespace GarneVex.ProjectArchive.Classes.DataArchive.LayerArchive
 {

@@ -4,7 +4,6 @@ using DalnoLin.Scene;
 
 using GarneVex.Core;
 
-using GlobeControl = GarneVex.Controls.Scene.TxGlobeControl;
 
 namespace GarneVex.ProjectArchive.Classes.DataArchive.LayerArchive
 {

@@ -261,5 +261,46 @@ namespace DalnoLin.Scene
         {
             _implPitCollection = (Block16CN*)EngineHeap.AllocHolder();
         }
+
+        private unsafe long Native => *(long*)_implPitCollection;
+
+        /// <summary>Adds the pit to the native collection (its count is what PitLength reads); a pit already held is not added twice.</summary>
+        public void AddPit(Pit pit)
+        {
+            var pits = NativeModule.Pits(Native);
+            if (pit != null && !pits.Contains(pit))
+            {
+                pits.Add(pit);
+                EngineState.Set(Native, "PitCollection.PitLength", pits.Count);
+            }
+        }
+
+        /// <summary>The held pit with this id, or null.</summary>
+        public Pit GetPitById(ulong id)
+        {
+            return NativeModule.Pits(Native).Find(p => p.Id == id);
+        }
+
+        public void RemovePit(Pit pit)
+        {
+            var pits = NativeModule.Pits(Native);
+            pits.Remove(pit);
+            EngineState.Set(Native, "PitCollection.PitLength", pits.Count);
+        }
+    }
+
+    public partial class Pit
+    {
+        private static long _nextPitId;
+
+        /// <summary>A pit dug along the polygon; it starts disabled until the caller enables it.</summary>
+        public unsafe Pit(PolygonHierarchy hierarchy)
+        {
+            _implPit = (Block16CM*)EngineHeap.AllocHolder();
+            EngineState.Set(*(long*)_implPit, "Pit.Id", (ulong)System.Threading.Interlocked.Increment(ref _nextPitId));
+            Hierarchy = hierarchy;
+        }
+
+        public PolygonHierarchy Hierarchy { get; set; }
     }
 }

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GarneVex.Core;
+using GarneVex.Core.Interface.WorkSpace;
+using GarneVex.MapLayout.Classes;
+using GarneVex.PluginEditor.Class;
+using GarneVex.ProjectArchive.Classes;
+using Moq;
+using Xunit;
+
+// The tests share the application object (VelviVio.Instance), so they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PluginsG.Tests
+{
+    public class RecordingAction : _CtrlAction
+    {
+        public override void Run(params object[] data) { }
+    }
+
+    public class PluginsGTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "PluginsG.Tests", Guid.NewGuid().ToString("N"));
+
+        public PluginsGTests()
+        {
+            Directory.CreateDirectory(dir);
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            VelviVio.Instance._logManager = logManager.Object;
+        }
+
+        public void Dispose()
+        {
+            VelviVio.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private string Write(string relativePath, string text)
+        {
+            string path = Path.Combine(dir, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        /// <summary>
+        /// Map layout: "save as" takes the layouts of the old project ({name}/PrintLayout beside the
+        /// project file) to the new project's folder, nested images included.
+        /// </summary>
+        [Fact]
+        public void MapLayoutSaveAsCopiesThePrintLayoutFolderToTheNewProject()
+        {
+            string oldProject = Write("old/demo.xml", "<GlobeWorkSpace/>");
+            Write("old/demo/PrintLayout/layout.json", "{\"items\":[{\"type\":\"map\"}]}");
+            Write("old/demo/PrintLayout/Image/a.png", "png");
+            string newProject = Path.Combine(dir, "new", "copy.xml");
+
+            PrintLayoutStore.CopyOnSaveAs(oldProject, newProject);
+
+            string copied = PrintLayoutStore.LoadLayoutJson(newProject);
+            Assert.True(PrintLayoutStore.IsReadableLayoutJson(copied));
+            Assert.True(File.Exists(Path.Combine(dir, "new", "copy", "PrintLayout", "Image", "a.png")));
+        }
+
+        /// <summary>
+        /// Project archive: the resource step counts every file of the project's resource folder
+        /// plus the project file, and copies the folder (sub-folders too) into the archive.
+        /// </summary>
+        [Fact]
+        public void ProjectResourceArchiveCountsAndCopiesTheResourceFolder()
+        {
+            string project = Write("p/demo.xml", "<GlobeWorkSpace/>");
+            Write("p/demo/icons/a.png", "a");
+            Write("p/demo/b.txt", "b");
+            var workSpace = new Mock<IWorkSpace>();
+            workSpace.Setup(w => w.WorkPath).Returns(project);
+            var main = new Mock<IFormMain>();
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace.Object);
+            VelviVio.Instance._mainForm = main.Object;
+            string archiveDir = Path.Combine(dir, "archive");
+            var archive = new ProjectResourceArchive(archiveDir);
+            var progress = new List<long>();
+            archive.DoArchiveChanged += (s, e) => progress.Add(e.Current);
+
+            var files = archive.CheckFile();
+            bool done = archive.DoArchive();
+
+            Assert.Equal(3, files.Count);
+            Assert.Contains(files, f => f.FilePath == project && f.IsExist);
+            Assert.True(done);
+            Assert.Equal("a", File.ReadAllText(Path.Combine(archiveDir, "demo", "icons", "a.png")));
+            Assert.Equal("b", File.ReadAllText(Path.Combine(archiveDir, "demo", "b.txt")));
+            Assert.Equal(new long[] { 1, 2 }, progress.OrderBy(o => o).ToArray());
+        }
+
+        /// <summary>
+        /// Plug-in manager: removing a plug-in takes its own actions out of the program and leaves
+        /// the actions of other plug-ins registered.
+        /// </summary>
+        [Fact]
+        public void RemovingAPluginUnregistersOnlyItsActions()
+        {
+            var own = new RecordingAction { Key = "PluginsG.Tests.Own" };
+            var other = new RecordingAction { Key = "PluginsG.Tests.Other" };
+            VelviVio.Instance.AddCtlAction(own);
+            VelviVio.Instance.AddCtlAction(other);
+            var control = new Mock<IControl>();
+            var plugin = new PluginInfo { PluginName = "test" };
+            plugin.Actions.Add(own);
+            plugin.Controls.Add(control.Object);
+
+            plugin.RemoveControl();
+
+            Assert.False(VelviVio.Instance.CtrlActions.ContainsKey("PluginsG.Tests.Own"));
+            Assert.True(VelviVio.Instance.CtrlActions.ContainsKey("PluginsG.Tests.Other"));
+            control.Verify(c => c.removeItem(), Times.Once);
+        }
+    }
+}
