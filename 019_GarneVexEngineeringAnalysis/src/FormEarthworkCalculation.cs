@@ -8,13 +8,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using GarneVex.Core;
-using GarneVex.Core.ManagerBase;
 using GarneVex.CommonTools;
 using GarneVex.EngineeringAnalysis.Properties;
 using DalnoLin.Controls;
 using DalnoLin.Scene;
 using GarneVex.EngineeringAnalysis.Classes.EarthWork;
-using DalnoLin.PluginCommon;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.PluginCommon.Forms.Coordinate;
 

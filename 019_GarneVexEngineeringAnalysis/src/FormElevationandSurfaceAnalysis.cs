@@ -36,6 +36,7 @@ using DalnoLin.Analysis;
 using DalnoLin.Controls;
 using DalnoLin.Data;
 using DalnoLin.Scene;
+using Path = System.IO.Path;
 
 namespace GarneVex.EngineeringAnalysis
 {
@@ -202,12 +203,12 @@ namespace GarneVex.EngineeringAnalysis
         {
             if (args.Feature == null) return;
             //过滤掉标定点（模型点要素）
-            if (args.Feature.Geometry.Type == FeatureGeometryType.Point && (args.Feature.Style as PointStyle).ModelSymbol != null)
+            if (args.Feature.Geometry.Type == GeometryType.Point && (args.Feature.Style as PointStyle).ModelSymbol != null)
             {
                 return;
             }
             //过滤掉非本次提取的点
-            if (args.Feature.Geometry.Type != FeatureGeometryType.Point && args.Feature.Geometry.Type != FeatureGeometryType.Polygon)
+            if (args.Feature.Geometry.Type != GeometryType.Point && args.Feature.Geometry.Type != GeometryType.Polygon)
             {
                 return;
             }
@@ -1022,7 +1023,7 @@ namespace GarneVex.EngineeringAnalysis
         /// <param name="e"></param>
         private void pictureAddPnt_Click(object sender, EventArgs e)
         {
-            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.PlacingHighPoint, AddSamplingPnt, "按ESC退出");
+            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.DrawPoint, AddSamplingPnt, "按ESC退出");
             VelviVio.Instance.MainForm.GlobeControl.Focus();
         }
         /// <summary>
@@ -1032,7 +1033,7 @@ namespace GarneVex.EngineeringAnalysis
         /// <param name="e"></param>
         private void pictureDeletePnt_Click(object sender, EventArgs e)
         {
-            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.Pick, DeleteSamplingPnt, "按ESC退出");
+            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.SelectObject, DeleteSamplingPnt, "按ESC退出");
             VelviVio.Instance.MainForm.GlobeControl.Focus();
         }
         /// <summary>
@@ -1042,7 +1043,7 @@ namespace GarneVex.EngineeringAnalysis
         /// <param name="e"></param>
         private void pictureDeiTriangles_Click(object sender, EventArgs e)
         {
-            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.Pick,DeleteTriangle , "按ESC退出");
+            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.SelectObject,DeleteTriangle , "按ESC退出");
             VelviVio.Instance.MainForm.GlobeControl.Focus();
         }
         /// <summary>
@@ -1052,7 +1053,7 @@ namespace GarneVex.EngineeringAnalysis
         private void DeleteTriangle(MouseActionEventArgs args)
         {
             if (args.Feature == null) return;
-            if (args.Feature.Geometry.Type != FeatureGeometryType.Polygon)
+            if (args.Feature.Geometry.Type != GeometryType.Polygon)
             {
                 return;
             }
@@ -1118,11 +1119,11 @@ namespace GarneVex.EngineeringAnalysis
         {
             if (args.Feature == null) return;
             //过滤掉标定点（模型点要素）
-            if (args.Feature.Geometry.Type != FeatureGeometryType.Point)
+            if (args.Feature.Geometry.Type != GeometryType.Point)
             {
                 return;
             }
-            if (args.Feature.Geometry.Type == FeatureGeometryType.Point && (args.Feature.Style as PointStyle).ModelSymbol != null)
+            if (args.Feature.Geometry.Type == GeometryType.Point && (args.Feature.Style as PointStyle).ModelSymbol != null)
             {
                 return;
             }
@@ -1146,7 +1147,7 @@ namespace GarneVex.EngineeringAnalysis
 
         private void btndeletepts_Click(object sender, EventArgs e)
         {
-            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.DeleteSketch, DeleteSamplingPnts, "按ESC退出");
+            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.SelectRectangleObject, DeleteSamplingPnts, "按ESC退出");
         }
         /// <summary>
         /// 删除鼠标框选出来的高程点
@@ -1160,7 +1161,7 @@ namespace GarneVex.EngineeringAnalysis
                 var fids = elevationPnts.Select(o => o.PntFeature.Id);
                 // Only points that belong to this analysis are counted. Anything else inside the
                 // box is ignored.
-                var delPnts = args.Features.Where(o => o != null && o.Geometry.Type == FeatureGeometryType.Point && fids.Contains(o.Id))?.ToList();
+                var delPnts = args.Features.Where(o => o != null && o.Geometry.Type == GeometryType.Point && fids.Contains(o.Id))?.ToList();
                 if (delPnts.Count > 0)
                 {
                     DialogResult dr = XtraMessageBox.Show(this, $"框选范围内有{delPnts.Count}个高程点，是否进行删除？", "提示", MessageBoxButtons.OKCancel);
@@ -2034,14 +2035,14 @@ namespace GarneVex.EngineeringAnalysis
             {
                 // Groups are searched recursively. The count drives the "no point features"
                 // message.
-                if (feature.Type == FeatureType.FeatureGroup)
+                if (feature.Type == DalnoLin.Data.FeatureType.Group)
                 {
                     count += AddPntsInLayer(feature as FeatureGroup);
                 }
                 else
                 {
                     // Model points are excluded, as in the scene click handlers.
-                    if (feature.Geometry.Type == FeatureGeometryType.Point && (feature.Style as PointStyle).ModelSymbol == null)
+                    if (feature.Geometry.Type == GeometryType.Point && (feature.Style as PointStyle).ModelSymbol == null)
                     {
                         count++;
                         ElevationPnt pnt = new ElevationPnt((feature.Geometry as PointGeometry).Position.GetValue()) { CoordInfo = coordInfo };

@@ -5,7 +5,6 @@ using GarneVex.Authentication.Api;
 using GarneVex.Authentication.Class;
 using GarneVex.Authentication.Class.Api;
 using GarneVex.Authentication.Class.Config;
-using GarneVex.Authentication.Class.NetPermission;
 using GarneVex.Authentication.Login;
 using GarneVex.Authentication.Properties;
 using GarneVex.Authentication.UserControl;
@@ -530,7 +529,7 @@ namespace GarneVex.Authentication
 
         }
 
-        public virtual bool OpenBrowserBuySimpleVip(GarneVex.Core.Interface.Authority.BuyType buyType, IWin32Window owner = null, EnumVipType? targetVip = null)
+        public virtual bool OpenBrowserBuySimpleVip(GarneVex.Core.Interface.Authority.BuyType buyType = default, IWin32Window owner = null, EnumVipType? targetVip = null)
         {
             return OpenBrowser(ApiConfigInfo?.BuyingUrl , UserConfigInfo?.Token);
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using GarneVex.CommonTools.Http.Entity;
 
 namespace GarneVex.Authentication
 {

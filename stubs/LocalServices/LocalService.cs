@@ -1,4 +1,4 @@
-// Stand-in for the maker's log service and update service (their servers are not reachable here): a local HTTP service on 127.0.0.1 that stores every log posted to it and serves update pages and packages from a folder.
+// Stand-in for the maker's log service, update service and sign-in/user-centre service (their servers are not reachable here): a local HTTP service on 127.0.0.1 that stores every log posted to it, serves update pages and packages from a folder and answers the user-centre requests (UserCenter).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +14,7 @@ namespace LocalServices
     /// POST (log service): the form fields of the request (multipart/form-data, or the raw body) are appended as one JSON
     /// line to &lt;logDir&gt;/&lt;last path segment&gt;.log, e.g. saveLoginLog.log, and the reply is {"code":0}.
     /// GET (update service): the file at the request path under fileDir, e.g. /UpdatePackage/UpdatePage.txt; 404 when absent.
+    /// The paths of the sign-in and user-centre endpoints are answered by UserCenter when a users file is given.
     /// </summary>
     public class LocalService : IDisposable
     {
@@ -21,13 +22,16 @@ namespace LocalServices
         private readonly string logDir;
         private readonly string fileDir;
         private readonly object logLock = new object();
+        private readonly UserCenter userCenter;
         private Thread thread;
 
-        public LocalService(int port, string logDir, string fileDir)
+        /// <param name="usersFile">Users and products of the user-centre stand-in (see UserCenter); null leaves it out.</param>
+        public LocalService(int port, string logDir, string fileDir, string usersFile = null)
         {
             Port = port;
             this.logDir = Path.GetFullPath(logDir);
             this.fileDir = Path.GetFullPath(fileDir);
+            userCenter = usersFile == null ? null : new UserCenter(usersFile);
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         }
 
@@ -69,7 +73,11 @@ namespace LocalServices
                 }
                 try
                 {
-                    if (context.Request.HttpMethod == "POST")
+                    if (userCenter != null && userCenter.Handles(context.Request))
+                    {
+                        userCenter.Answer(context, ReadRequestFields(context.Request));
+                    }
+                    else if (context.Request.HttpMethod == "POST")
                     {
                         StoreLog(context);
                     }
@@ -80,7 +88,14 @@ namespace LocalServices
                 }
                 catch (Exception ex)
                 {
-                    Reply(context, 500, "text/plain", Encoding.UTF8.GetBytes(ex.Message));
+                    try
+                    {
+                        Reply(context, 500, "text/plain", Encoding.UTF8.GetBytes(ex.Message));
+                    }
+                    catch (Exception)
+                    {
+                        // The answer was already sent (or the client went away).
+                    }
                 }
             }
         }
@@ -141,6 +156,45 @@ namespace LocalServices
                     value = value.Substring(0, value.Length - 2);
                 }
                 fields[name.Groups[1].Value] = value;
+            }
+            return fields;
+        }
+
+        /// <summary>The query fields and the form fields of the body (multipart/form-data or url-encoded).</summary>
+        private static Dictionary<string, string> ReadRequestFields(HttpListenerRequest request)
+        {
+            var fields = new Dictionary<string, string>();
+            foreach (string key in request.QueryString.AllKeys)
+            {
+                if (key != null)
+                {
+                    fields[key] = request.QueryString[key];
+                }
+            }
+            if (!request.HasEntityBody)
+            {
+                return fields;
+            }
+            string body;
+            using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+            {
+                body = reader.ReadToEnd();
+            }
+            if ((request.ContentType ?? "").StartsWith("multipart/", StringComparison.OrdinalIgnoreCase))
+            {
+                foreach (var field in ReadFields(request.ContentType, body))
+                {
+                    fields[field.Key] = field.Value;
+                }
+                return fields;
+            }
+            foreach (string pair in body.Split('&'))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq > 0)
+                {
+                    fields[Uri.UnescapeDataString(pair.Substring(0, eq).Replace('+', ' '))] = Uri.UnescapeDataString(pair.Substring(eq + 1).Replace('+', ' '));
+                }
             }
             return fields;
         }

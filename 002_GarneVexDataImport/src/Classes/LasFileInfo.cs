@@ -5,6 +5,7 @@ using System.IO;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using DalnoLin.Data;
 using GarneVex.CommonTools;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.Classes
 {

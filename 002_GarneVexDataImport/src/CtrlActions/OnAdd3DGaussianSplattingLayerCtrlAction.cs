@@ -8,6 +8,7 @@ using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
+using GarneVex.DataImport.Forms.DataBuilder;
 using FormBase = GarneVex.Controls.FormBase;
 
 namespace GarneVex.DataImport.CtrlActions

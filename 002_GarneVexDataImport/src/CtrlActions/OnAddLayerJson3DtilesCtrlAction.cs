@@ -9,6 +9,7 @@ using GarneVex.Core.Scene;
 using DevExpress.XtraEditors;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataImport.Forms;
+using FormBase = GarneVex.Controls.FormBase;
 
 namespace GarneVex.DataImport.CtrlActions
 {
@@ -25,7 +26,7 @@ namespace GarneVex.DataImport.CtrlActions
 
             // Opens the conversion form instead of loading a file; the parent node may be null.
             var frmRVTDGNImport = new FormRVTDGNImport (pNode);
-            frmRVTDGNImport.FrmShow(Globe, FormBase.EnumLocation.LeftTop);
+            frmRVTDGNImport.FrmShow(Globe, FormBase.EnumLocation.TopLeft);
 
             // The usage event is recorded when the form opens, whether or not anything is
             // imported.

@@ -11,6 +11,7 @@ using GarneVex.Core.Classes;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using GarneVex.DataImport.Forms;
+using GarneVex.DataImport.Forms.DataBuilder;
 using GarneVex.Frame;
 using FormBase = GarneVex.Controls.FormBase;
 
@@ -40,7 +41,7 @@ namespace GarneVex.DataImport.CtrlActions
             FormBatchKml2Tpkg form = new FormBatchKml2Tpkg(layersPath);
             // Shown modally, so the batch conversion form blocks the main window until it is
             // closed.
-            form.FrmShowDialog(Globe, FormBase.EnumLocation.CenterScreen);
+            form.FrmShowDialog(Globe, FormBase.EnumLocation.Center);
         }
 
         /// <summary>

@@ -217,7 +217,7 @@ namespace GarneVex.DataImport.CtrlActions
             tifInfo.startCheck();
             // GCP-only or unreferenced rasters cannot be placed directly, so they always go to
             // conversion, which skips the coordinate check.
-            if ((int)tifInfo.GeoReferenceType == (int)EnumGeoFileType.OT_GCPs || (int)tifInfo.GeoReferenceType == (int)EnumGeoFileType.OT_NONE) // 数据不含地理坐标
+            if ((int)tifInfo.GeoReferenceType == (int)EnumGeoReferenceType.Flat || (int)tifInfo.GeoReferenceType == (int)EnumGeoReferenceType.NoData) // 数据不含地理坐标
             {
                 TransformTifToMbtiles(filePath, parentNode, true);
                 return 1;

@@ -58,13 +58,13 @@ namespace GarneVex.DataImport.CtrlActions
                 {
                     // No reprocesses into the same .json path that was just found to exist.
                     var formLas = new FormImportLASto3DTiles(Globe, filePath, parentNode);
-                    formLas.FrmShow(Globe, Controls.FormBase.EnumLocation.LeftTop);
+                    formLas.FrmShow(Globe, Controls.FormBase.EnumLocation.TopLeft);
                 }
             }
             else
             {
                 var formLas = new FormImportLASto3DTiles(Globe, filePath, parentNode);
-                formLas.FrmShow(Globe, Controls.FormBase.EnumLocation.LeftTop);
+                formLas.FrmShow(Globe, Controls.FormBase.EnumLocation.TopLeft);
             }
         }
     }

@@ -10,6 +10,7 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataImport.Forms.Builder;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.CtrlActions
 {
@@ -39,7 +40,7 @@ namespace GarneVex.DataImport.CtrlActions
             {
                 switch (ITxNode.TxNodeType)
                 {
-                    case NodeType.LcadImageryNode:
+                    case NodeType.ImageryLayer:
                         string lcadImagerySourcePath;
                         // The node type alone is not enough here; the node must also resolve to an
                         // absolute source path, or nothing is shown.
@@ -47,19 +48,19 @@ namespace GarneVex.DataImport.CtrlActions
                             && LcadLayerPathHelper.TryGetLcadAbsolutePath(ITxNode, out lcadImagerySourcePath))
                         {
                             this.BuriedMgr.BuriedInfo(5169);
-                            new FrmTpkgSaveAsCAD(lcadImagerySourcePath).FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                            new FrmTpkgSaveAsCAD(lcadImagerySourcePath).FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                         }
                         break;
-                    case NodeType.Layer:
-                    case NodeType.VectorLayerNode:
-                    case NodeType.ImageryLayerNode:
+                    case NodeType.FeatureLayer:
+                    case NodeType.BuiltInFeatureLayer:
+                    case NodeType.Favorites:
                         // Layer and group nodes are used without a type check after the cast; the
                         // three layer node types are expected to be TxFeatureLayer.
                         FeatureLayer layer = (ITxNode as TxFeatureLayer).FteLayer;
                         if (layer != null)
                         {
                             FrmTpkgSaveAsCAD frm = new FrmTpkgSaveAsCAD(layer, null, layer.Url);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                         }
                         break;
                     case NodeType.FeatureGroup:
@@ -67,7 +68,7 @@ namespace GarneVex.DataImport.CtrlActions
                         if (group != null)
                         {
                             FrmTpkgSaveAsCAD frm = new FrmTpkgSaveAsCAD((group.Layer as FeatureLayer), group, group.Layer.Url);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                         }
                         break;
                     case NodeType.Feature:
@@ -85,7 +86,7 @@ namespace GarneVex.DataImport.CtrlActions
                             tempFeatureGroup.Add(feature.Clone());
 
                             FrmTpkgSaveAsCAD frm = new FrmTpkgSaveAsCAD((feature.Layer as FeatureLayer), tempFeatureGroup, feature.Layer.Url);                           
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                         }
                         break;
                     default:
@@ -111,7 +112,7 @@ namespace GarneVex.DataImport.CtrlActions
                 // 设置默认图名为当前图层的taskyype
                 frm.SetLayerNameAttributeKey("type");
 
-                frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
             }
             return true;
         }
@@ -129,7 +130,7 @@ namespace GarneVex.DataImport.CtrlActions
             if (ITxNode != null)
             {
                 // Imagery package nodes are matched by the helper rather than by node type.
-                if (ITxNode.TxNodeType == NodeType.VectorLayerNode || ITxNode.TxNodeType == NodeType.Layer || ITxNode.TxNodeType == NodeType.Feature || ITxNode.TxNodeType == NodeType.FeatureGroup || ITxNode.TxNodeType == NodeType.ImageryLayerNode || LcadLayerPathHelper.IsLcadImageryNode(ITxNode))
+                if (ITxNode.TxNodeType == NodeType.BuiltInFeatureLayer || ITxNode.TxNodeType == NodeType.FeatureLayer || ITxNode.TxNodeType == NodeType.Feature || ITxNode.TxNodeType == NodeType.FeatureGroup || ITxNode.TxNodeType == NodeType.Favorites || LcadLayerPathHelper.IsLcadImageryNode(ITxNode))
                 {
                     return true;
                 }
@@ -210,7 +211,7 @@ namespace GarneVex.DataImport.CtrlActions
 
         private bool IsGroundOverlayFeature(DalnoLin.Data.Feature feature)
         {
-            return feature != null && feature.Geometry != null && feature.Geometry.Type == GeometryType.GROUND_OVERLAY;
+            return feature != null && feature.Geometry != null && feature.Geometry.Type == GeometryType.Rectangle;
         }
 
         private bool AreAllGroundOverlayFeatures(IList<TxFeature> txFeatures)
@@ -286,7 +287,7 @@ namespace GarneVex.DataImport.CtrlActions
 
             this.BuriedMgr.BuriedInfo(5169);
             FrmTpkgSaveAsCAD frm = new FrmTpkgSaveAsCAD(sourceLayer, selectedGroup, sourceLayer.Url);
-            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
         }
 
         private bool IsMultiFeatureMenuData(object data)

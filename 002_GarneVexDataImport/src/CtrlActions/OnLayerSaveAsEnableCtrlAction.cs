@@ -28,7 +28,7 @@ namespace GarneVex.DataImport.CtrlActions
                 {
                     // Features that are neither vector nor group are skipped, so a group holding
                     // only such items still counts as empty.
-                    if (item.Type == DalnoLin.Data.FeatureType.Vector)
+                    if (item.Type == DalnoLin.Data.FeatureType.Feature)
                     {
                         return false;
                     }

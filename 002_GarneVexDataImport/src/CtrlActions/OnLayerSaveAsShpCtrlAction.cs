@@ -10,6 +10,7 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataImport.Forms;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.CtrlActions
 {
@@ -39,26 +40,26 @@ namespace GarneVex.DataImport.CtrlActions
             {
                 switch (ITxNode.TxNodeType)
                 {
-                    case NodeType.LcadImageryNode:
+                    case NodeType.ImageryLayer:
                         string lcadImagerySourcePath;
                         if (LcadLayerPathHelper.IsLcadImageryNode(ITxNode)
                             && LcadLayerPathHelper.TryGetLcadAbsolutePath(ITxNode, out lcadImagerySourcePath))
                         {
                             this.BuriedMgr.BuriedInfo(5167);
-                            new FrmTpkgSaveAsShp(lcadImagerySourcePath).FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                            new FrmTpkgSaveAsShp(lcadImagerySourcePath).FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                         }
                         break;
-                    case NodeType.Layer:
-                    case NodeType.VectorLayerNode:
-                    case NodeType.ImageryLayerNode:
+                    case NodeType.FeatureLayer:
+                    case NodeType.BuiltInFeatureLayer:
+                    case NodeType.Favorites:
                         this.BuriedMgr.BuriedInfo(5110);
                         FeatureLayer layer = (ITxNode as TxFeatureLayer).FteLayer;
                         if (layer != null)
                         {
                             // Given only the layer, the form is left to pick the content itself,
                             // unlike RunAction, which passes the root group.
-                            FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp(layer);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                            FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp(layer, null);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                         }
                         break;
                     case NodeType.FeatureGroup:
@@ -67,7 +68,7 @@ namespace GarneVex.DataImport.CtrlActions
                         if (group != null)
                         {
                             FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp((group.Layer as FeatureLayer), group);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                         }
                         break;
                     case NodeType.Feature:
@@ -84,7 +85,7 @@ namespace GarneVex.DataImport.CtrlActions
                             // A clone is added, so the original feature stays in its own group.
                             tempFeatureGroup.Add(feature.Clone());
                             FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp((feature.Layer as FeatureLayer), tempFeatureGroup);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                         }
                         break;
                     default:
@@ -105,7 +106,7 @@ namespace GarneVex.DataImport.CtrlActions
             if (layer != null)
             {
                 FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp(layer, layer.Root);
-                frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+                frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
             }
             return true;
         }
@@ -121,7 +122,7 @@ namespace GarneVex.DataImport.CtrlActions
             var ITxNode = this.ControlCall.data as ITxNode;
             if (ITxNode != null)
             {
-                if (ITxNode.TxNodeType == NodeType.VectorLayerNode || ITxNode.TxNodeType == NodeType.Layer || ITxNode.TxNodeType == NodeType.Feature || ITxNode.TxNodeType == NodeType.FeatureGroup || ITxNode.TxNodeType == NodeType.ImageryLayerNode || LcadLayerPathHelper.IsLcadImageryNode(ITxNode))
+                if (ITxNode.TxNodeType == NodeType.BuiltInFeatureLayer || ITxNode.TxNodeType == NodeType.FeatureLayer || ITxNode.TxNodeType == NodeType.Feature || ITxNode.TxNodeType == NodeType.FeatureGroup || ITxNode.TxNodeType == NodeType.Favorites || LcadLayerPathHelper.IsLcadImageryNode(ITxNode))
                 {
                     return true;
                 }
@@ -201,7 +202,7 @@ namespace GarneVex.DataImport.CtrlActions
 
         private bool IsGroundOverlayFeature(DalnoLin.Data.Feature feature)
         {
-            return feature != null && feature.Geometry != null && feature.Geometry.Type == DalnoLin.Data.GeometryType.GROUND_OVERLAY;
+            return feature != null && feature.Geometry != null && feature.Geometry.Type == DalnoLin.Data.GeometryType.Rectangle;
         }
 
         private bool AreAllGroundOverlayFeatures(IList<TxFeature> txFeatures)
@@ -274,7 +275,7 @@ namespace GarneVex.DataImport.CtrlActions
 
             this.BuriedMgr.BuriedInfo(5110);
             FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp(sourceLayer, selectedGroup);
-            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.CenterParent);
+            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
         }
 
         private bool IsMultiFeatureMenuData(object data)

@@ -6,6 +6,7 @@ using GarneVex.Core;
 using GarneVex.Core.Interface.Control;
 using ITxNode = GarneVex.Core.Interface.Control.TreeView.ITxNode;
 using GarneVex.DataImport.Forms;
+using FormBase = GarneVex.Controls.FormBase;
 
 namespace GarneVex.DataImport.CtrlActions
 {
@@ -56,7 +57,7 @@ namespace GarneVex.DataImport.CtrlActions
             // parent node.
             var outputFilePath = Path.ChangeExtension(filePath, ".tpkg");
             var frmshptotpkg = new FrmImportShpToTpkg(filePath, parentNode);
-            frmshptotpkg.FrmShow(Globe, FormBase.EnumLocation.LeftTop);
+            frmshptotpkg.FrmShow(Globe, FormBase.EnumLocation.TopLeft);
         }
 
         public override void Run(params object[] data)

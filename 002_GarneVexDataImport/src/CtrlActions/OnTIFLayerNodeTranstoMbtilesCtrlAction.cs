@@ -11,6 +11,7 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataImport.Forms;
 using GarneVex.DataImport.Forms.Builder;
 using DalnoLin.CommonTools;
+using FormBase = GarneVex.Controls.FormBase;
 
 namespace GarneVex.DataImport.CtrlActions
 {
@@ -58,7 +59,7 @@ namespace GarneVex.DataImport.CtrlActions
 
                 var frmRasterImport = new FormRasterImport(null);
                 frmRasterImport.FilePath = new List<string> { layer.ImgeLayer.Url };
-                frmRasterImport.FrmShow(Globe, FormBase.EnumLocation.LeftTop);
+                frmRasterImport.FrmShow(Globe, FormBase.EnumLocation.TopLeft);
 
                 // The usage record marks this import as a conversion.
                 int isTrans = 1;

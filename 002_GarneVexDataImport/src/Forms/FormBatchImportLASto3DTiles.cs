@@ -114,7 +114,7 @@ namespace GarneVex.DataImport.Forms
 
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
-                VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5035);
+                VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5035, true);
             });
         }
 
@@ -657,7 +657,7 @@ namespace GarneVex.DataImport.Forms
 
                     GarneVex.Core.VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
                     {
-                        GarneVex.Core.VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5036);
+                        GarneVex.Core.VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5036, true);
                     });
 
                     try
@@ -759,7 +759,7 @@ namespace GarneVex.DataImport.Forms
 
                     GarneVex.Core.VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
                     {
-                        GarneVex.Core.VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5037);
+                        GarneVex.Core.VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5037, true);
                     });
                 });
             }

@@ -21,6 +21,7 @@ using GarneVex.DataProcessingBuilder;
 using DalnoLin.Scene;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Interface.Control.TreeView;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.Forms
 {
@@ -112,7 +113,7 @@ namespace GarneVex.DataImport.Forms
                         VelviVio.Instance.RunAction(null,
                 "GarneVex.BasePlugin.CtrlActions.OnTerrainPellucidityCtrlAction", 50);
 
-                        VelviVio.Instance.MainForm.Output("点云数据在地形以下，已自动开启50%地表透明度", InfoType.cus2);
+                        VelviVio.Instance.MainForm.Output("点云数据在地形以下，已自动开启50%地表透明度", InfoType.Information);
                     });
                 }
             }
@@ -135,7 +136,7 @@ namespace GarneVex.DataImport.Forms
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
                 {
                     //添加点云数据  
-                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5034);
+                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5034, true);
                 });
             }
             catch (Exception ex)
@@ -471,7 +472,7 @@ namespace GarneVex.DataImport.Forms
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
                 {
                     //点击确定按钮  
-                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5036);
+                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5036, true);
                 });
 
                 // Processing runs off the UI thread. Its events are marshalled back with
@@ -485,7 +486,7 @@ namespace GarneVex.DataImport.Forms
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
                 {
                     //完成确认并加载  
-                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5037);
+                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5037, true);
                 });
             }
             else

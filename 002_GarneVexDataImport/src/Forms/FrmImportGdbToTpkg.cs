@@ -22,6 +22,7 @@ using GarneVex.DataImport.Classes.DataBuilder.Gdb;
 using GarneVex.DataImport.Properties;
 using GarneVex.Features.Forms.LayerAttributeEdit;
 using GarneVex.PluginCommon.Forms.Coordinate;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.Forms
 {
@@ -581,7 +582,7 @@ namespace GarneVex.DataImport.Forms
                     if (!string.IsNullOrEmpty(effectiveNameField))
                     {
                         bool saved = false;
-                        FormSetFeatureNameField.TryApplyNameField(sourceLayer, effectiveNameField, ref saved);
+                        FormSetFeatureNameField.TryApplyNameField(sourceLayer, effectiveNameField, out saved);
                     }
                     else
                     {
@@ -623,7 +624,7 @@ namespace GarneVex.DataImport.Forms
                 return;
 
             bool saved = false;
-            FormSetFeatureNameField.TryApplyNameField(loadedLayer, effectiveCandidate, ref saved);
+            FormSetFeatureNameField.TryApplyNameField(loadedLayer, effectiveCandidate, out saved);
         }
 
         /// <summary>
@@ -648,8 +649,8 @@ namespace GarneVex.DataImport.Forms
                 UserDefineInfo featureInfo = FeatureMethEx.GetUserDefineInfo(feature);
                 switch (feature.Geometry.Type)
                 {
-                    case GeometryType.POINT:
-                    case GeometryType.MULTIPOINT:
+                    case GeometryType.Point:
+                    case GeometryType.MultiPoint:
                         {
                             TxMarkStyle markStyle = new TxMarkStyle();
                             markStyle.BillboardSymbol.Image = Resources.shpPoint;
@@ -657,12 +658,12 @@ namespace GarneVex.DataImport.Forms
                             // Height reference is set only after the style is assigned, and only
                             // if the feature holds a style.
                             if (feature.Style != null)
-                                feature.Style.HeightReference = HeightReference.ABSOLUTE;
+                                feature.Style.HeightReference = HeightReference.None;
                             featureInfo.FeatureKind = "点";
                             break;
                         }
-                    case GeometryType.ARC:
-                    case GeometryType.MULTIARC:
+                    case GeometryType.Polyline:
+                    case GeometryType.MultiPolyline:
                         {
                             TxPolyLineStyle lineStyle = new TxPolyLineStyle();
                             lineStyle.LineSymbol.Material = new ColorMaterial { Color = System.Drawing.Color.FromArgb(255, 250, 84, 28) };
@@ -671,8 +672,8 @@ namespace GarneVex.DataImport.Forms
                             featureInfo.FeatureKind = "线";
                             break;
                         }
-                    case GeometryType.POLYGON:
-                    case GeometryType.MULTIPOLYGON:
+                    case GeometryType.Polygon:
+                    case GeometryType.MultiPolygon:
                         {
                             TxPolygonStyle polygonStyle = new TxPolygonStyle();
                             polygonStyle.PolygonSymbol.Material = new ColorMaterial { Color = System.Drawing.Color.FromArgb(38, 247, 150, 70) };

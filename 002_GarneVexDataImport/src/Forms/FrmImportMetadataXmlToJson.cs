@@ -16,6 +16,7 @@ using GarneVex.Core.Scene;
 using GarneVex.DataProcessingBuilder;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.PluginCommon.Forms.Coordinate;
+using GarneVex.PluginCommon.UserControl.CoordinateControl;
 using DalnoLin.Utility;
 
 namespace GarneVex.DataImport.Forms
@@ -101,7 +102,7 @@ namespace GarneVex.DataImport.Forms
                 {
                     // Convert.ToInt64 throws on a non-numeric Param; the match is cloned so later
                     // edits do not change the shared list entry.
-                    this.coordinateInfo = CoordinateHelper.coordinates.FirstOrDefault(item => item.type == (long)CoordinateType.EPSG && item.epsg == Convert.ToInt64(this.metaData.Project.Param))?.Clone(false).ToCoordinateInfo();
+                    this.coordinateInfo = CoordinateHelper.coordinates.FirstOrDefault(item => item.type == (long)CoordinateType.Projection && item.epsg == Convert.ToInt64(this.metaData.Project.Param))?.Clone(false).ToCoordinateInfo();
                     if (coordinateInfo == null)
                     {
                         memoEdit1.Text = "未读取到坐标信息，若数据采用工程坐标系生成，请勾选\"工程坐标系转换\"后进行配置";
@@ -258,11 +259,11 @@ namespace GarneVex.DataImport.Forms
                                     {
                                         switch (this.coordinateInfo.EllipsoidTransParam.Type)
                                         {
-                                            case EllipsoidTransParamType.Four:
+                                            case EllipsoidTransParamType.FourParam:
                                                 projectionInfo.FourParam = this.coordinateInfo.EllipsoidTransParam?.Param;
                                                 projectionInfo.InvertFourParam = this.coordinateInfo.EllipsoidTransParam?.InversParam;
                                                 break;
-                                            case EllipsoidTransParamType.Seven:
+                                            case EllipsoidTransParamType.SevenParam:
                                                 projectionInfo.SevenParam = this.coordinateInfo.EllipsoidTransParam?.Param;
                                                 projectionInfo.InvertSevenParam = this.coordinateInfo.EllipsoidTransParam?.InversParam;
                                                 break;

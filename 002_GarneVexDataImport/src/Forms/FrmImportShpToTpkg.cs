@@ -23,6 +23,7 @@ using GarneVex.Features.Forms.LayerAttributeEdit;
 using GarneVex.PluginCommon.Forms.Coordinate;
 using SceneControl = DalnoLin.Controls.SceneControl;
 using DalnoLin.Scene;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.Forms
 {
@@ -388,7 +389,7 @@ namespace GarneVex.DataImport.Forms
                                     {
                                         // conv comes back true when the field was converted from a
                                         // non-text type to text. That conversion is only logged.
-                                        FormSetFeatureNameField.TryApplyNameField(layer, layerNameField, ref conv);
+                                        FormSetFeatureNameField.TryApplyNameField(layer, layerNameField, out conv);
                                         if (conv)
                                             VelviVio.Instance?.LogManager?.Logger?.Info(
                                                 "SHP 导入：名称字段「" + layerNameField + "」已从非文本类型转换为文本类型。");
@@ -433,7 +434,7 @@ namespace GarneVex.DataImport.Forms
                                                     !fieldToApply.Equals(userDef.FeatureNameField, StringComparison.OrdinalIgnoreCase))
                                                 {
                                                     bool layerUserDefChanged = false;
-                                                    FormSetFeatureNameField.TryApplyNameField(featureLayer, fieldToApply, ref layerUserDefChanged);
+                                                    FormSetFeatureNameField.TryApplyNameField(featureLayer, fieldToApply, out layerUserDefChanged);
                                                 }
                                             }
                                         }
@@ -518,8 +519,8 @@ namespace GarneVex.DataImport.Forms
                 //跟随地表
                 switch (feature.Geometry.Type)
                 {
+                    case GeometryType.Point:
                     case GeometryType.MultiPoint:
-                    case GeometryType.MultiPointZ:
                         // Points are always restyled with the default billboard, even when an .sld
                         // exists.
                         TxMarkStyle txMarkStyle = new TxMarkStyle();
@@ -531,8 +532,8 @@ namespace GarneVex.DataImport.Forms
                         }
                         userDefineInfo.FeatureKind = "点";
                         break;
-                    case GeometryType.MultiLine:
-                    case GeometryType.MultiLineZ:
+                    case GeometryType.Polyline:
+                    case GeometryType.MultiPolyline:
                         if (isNeedRefreshStyle)
                         {
                             TxPolyLineStyle txPolyLineStyle = new TxPolyLineStyle();
@@ -549,8 +550,8 @@ namespace GarneVex.DataImport.Forms
                         }
                         userDefineInfo.FeatureKind = "线";
                         break;
-                    case GeometryType.MultiGeometryOfPolygon:
-                    case GeometryType.MultiGeometryOfPolygonZ:
+                    case GeometryType.Polygon:
+                    case GeometryType.MultiPolygon:
                         if (isNeedRefreshStyle)
                         {
                             TxPolygonStyle txPolygonStyle = new TxPolygonStyle();

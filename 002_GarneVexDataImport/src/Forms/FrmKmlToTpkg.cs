@@ -12,6 +12,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using GarneVex.Core;
 using GarneVex.Controls;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.Forms
 {
@@ -61,7 +62,7 @@ namespace GarneVex.DataImport.Forms
                 ShowBackGround = false,
                 PixelOffset = new PointF(0, -50),
                 ShowHintLine = true,
-                HintLineMode = HintLineMode.Normal,
+                HintLineMode = HintLineMode.PixelOffset,
                 HintLineSymbol = new LineSymbol()
                 {
                     Material = new LineDashMaterial { Color = Color.WhiteSmoke },

@@ -184,14 +184,14 @@ namespace GarneVex.DataImport.Forms
                     var coorCFGPath = System.IO.Path.ChangeExtension(shpPath, ".cfg");
                     if (this.coordinateInfo?.Project != null)
                     {
-                        _ = CommonTools.Xml.XmlHelper.WriteXml(this.coordinateInfo, coorCFGPath);
-                        _ = convertor.SetOutputSRSFilePath(coorCFGPath);
+                        CommonTools.Xml.XmlHelper.WriteXml(this.coordinateInfo, coorCFGPath);
+                        convertor.SetOutputSRSFilePath(coorCFGPath);
                     }
-                    _ = convertor.SetOutputFilePath(shpPath);
+                    convertor.SetOutputFilePath(shpPath);
                     if (this.sourceLayer.AttributeSchema.Length > 0)
                     {
-                        _ = convertor.SetOutputAttributeKeys(this.sourceLayer.AttributeSchema);
-                        _ = convertor.SetOutputSldStyleKey(this.sourceLayer.AttributeSchema[0].name);
+                        convertor.SetOutputAttributeKeys(this.sourceLayer.AttributeSchema);
+                        convertor.SetOutputSldStyleKey(this.sourceLayer.AttributeSchema[0].name);
                     }
 
                     if (this.buildTask.RequestStop()) return;
@@ -205,22 +205,22 @@ namespace GarneVex.DataImport.Forms
                             var addStr = string.Empty;
                             switch ((DalnoLin.Data.GeometryType)fg.Tag)
                             {
-                                case DalnoLin.Data.GeometryType.GeometryTypePoint:
+                                case DalnoLin.Data.GeometryType.Point:
                                     addStr = "_point";
                                     break;
-                                case DalnoLin.Data.GeometryType.GeometryTypePolyline:
+                                case DalnoLin.Data.GeometryType.Polyline:
                                     addStr = "_polyline";
                                     break;
-                                case DalnoLin.Data.GeometryType.GeometryTypePolygon:
+                                case DalnoLin.Data.GeometryType.Polygon:
                                     addStr = "_polygon";
                                     break;
-                                case DalnoLin.Data.GeometryType.GeometryTypeMultiPoint:
+                                case DalnoLin.Data.GeometryType.MultiPoint:
                                     addStr = "_multipoint";
                                     break;
-                                case DalnoLin.Data.GeometryType.GeometryTypeMultiPolyline:
+                                case DalnoLin.Data.GeometryType.MultiPolyline:
                                     addStr = "_multipolyline";
                                     break;
-                                case DalnoLin.Data.GeometryType.GeometryTypeMultiPolygon:
+                                case DalnoLin.Data.GeometryType.MultiPolygon:
                                     addStr = "_multipolygon";
                                     break;
                                 default:
@@ -228,15 +228,15 @@ namespace GarneVex.DataImport.Forms
                             }
                             var newpath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(shpPath), this.txtShpName.Text + addStr + ".shp");
                             this.savePaths.Add(newpath);
-                            _ = convertor.SetOutputFilePath(newpath);
+                            convertor.SetOutputFilePath(newpath);
                         }
                         else
                         {
                             this.savePaths.Add(shpPath);
-                            _ = convertor.SetOutputFilePath(shpPath);
+                            convertor.SetOutputFilePath(shpPath);
                         }
 
-                        _ = convertor.SetInputFeatureGroup(fg);
+                        convertor.SetInputFeatureGroup(fg);
                         // 执行转换
                         var isSuccess = convertor.Build();
                         if (!isSuccess)
@@ -274,7 +274,7 @@ namespace GarneVex.DataImport.Forms
                         this.Close();
                     }));
                 });
-                _ = this.buildTask?.Start();
+                this.buildTask?.Start();
             }
             catch (System.Exception ex)
             {
@@ -342,12 +342,12 @@ namespace GarneVex.DataImport.Forms
                     vc.BIDGetProgressInfoEvent += this.LcadVectorConvertor_BIDGetProgressInfoEvent;
                     if (this.coordinateInfo?.Project != null)
                     {
-                        _ = CommonTools.Xml.XmlHelper.WriteXml(this.coordinateInfo, coorCFGPath);
-                        _ = vc.SetOutputSRSFilePath(coorCFGPath);
+                        CommonTools.Xml.XmlHelper.WriteXml(this.coordinateInfo, coorCFGPath);
+                        vc.SetOutputSRSFilePath(coorCFGPath);
                     }
                     if (this.buildTask.RequestStop()) return;
-                    _ = vc.SetInputFilePath(this._lcadAbsolutePath);
-                    _ = vc.SetOutputFilePath(shpPath);
+                    vc.SetInputFilePath(this._lcadAbsolutePath);
+                    vc.SetOutputFilePath(shpPath);
                     var success = vc.Build();
                     if (System.IO.File.Exists(coorCFGPath)) System.IO.File.Delete(coorCFGPath);
                     this.BeginInvoke(new System.Action(() =>
@@ -411,7 +411,7 @@ namespace GarneVex.DataImport.Forms
                     this._activeLcadVectorConvertor = null;
                 }
             });
-            _ = this.buildTask?.Start();
+            this.buildTask?.Start();
         }
 
         /// <summary>
@@ -469,13 +469,13 @@ namespace GarneVex.DataImport.Forms
                     }
                     else
                     {
-                        if (item.Geometry.Type != geometryType && item.Geometry.Type != DalnoLin.Data.GeometryType.GeometryTypeMultiPolygon)
+                        if (item.Geometry.Type != geometryType && item.Geometry.Type != DalnoLin.Data.GeometryType.MultiPolygon)
                         {
                             return false;
                         }
 
                         // "MultiPolygon" 只能与 "Polygon" 归为一类。
-                        if (item.Geometry.Type == DalnoLin.Data.GeometryType.GeometryTypeMultiPolygon && geometryType != DalnoLin.Data.GeometryType.GeometryTypePolygon && geometryType != DalnoLin.Data.GeometryType.GeometryTypeMultiPolygon)
+                        if (item.Geometry.Type == DalnoLin.Data.GeometryType.MultiPolygon && geometryType != DalnoLin.Data.GeometryType.Polygon && geometryType != DalnoLin.Data.GeometryType.MultiPolygon)
                         {
                             return false;
                         }

@@ -10,6 +10,10 @@ namespace GarneVex.CommonTools.Http
         Proxy,
         Timeout,
         Server5xx,
-        Transport
+        Transport,
+        // Names the authentication library (021) uses for the same failures.
+        ProxyError = Proxy,
+        ServerError = Server5xx,
+        Other = Transport,
     }
 }

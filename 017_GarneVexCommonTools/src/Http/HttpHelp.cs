@@ -588,6 +588,11 @@ namespace GarneVex.CommonTools.Http
                 newStream.Write(bytes, 0, bytes.Length);
                 newStream.Close();
             }
+            else
+            {
+                // A POST with no body states its length, as .NET Framework does by itself (Mono sends none, and servers answer 411).
+                myHttpWebRequest.ContentLength = 0;
+            }
 
             try
             {

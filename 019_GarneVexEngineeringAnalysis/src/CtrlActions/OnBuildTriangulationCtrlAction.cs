@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DalnoLin.Data;
 using GarneVex.Core;
-using GarneVex.Core.Configuration;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.EngineeringAnalysis.Classes.ExtractElevation;
 using GarneVex.EngineeringAnalysis.Forms;
@@ -22,7 +21,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
 				tft = data[0] as TxFeature;
             }
 			// Falls back to the focused tree node when no TxFeature is passed in.
-			if (tft == null) tft = ControlCall.TreeView.FocuseNode as TxFeature;
+			if (tft == null) tft = TreeView.FocuseNode as TxFeature;
 			if (tft != null)
 			{
 				var feature = tft.Fture;
@@ -49,7 +48,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
 						// 0.
 						FormElevationandSurfaceAnalysis form = new FormElevationandSurfaceAnalysis(selectionFt, 1, ExtractTools.layerDataSource);
 						form.Text = "表面积计算";
-						form.FrmShow(this.ControlCall.Globe);
+						form.FrmShow(this.Globe);
                     }
 				}
 			}
@@ -85,7 +84,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
 			form.FormClosed += Form_FormClosed;
 			// The dialog opens only if the layer source initialises, so Form_FormClosed only runs
 			// after it did.
-			if (ExtractTools.InitLayerDataSource()) form.FrmShow(this.ControlCall.Globe);
+			if (ExtractTools.InitLayerDataSource()) form.FrmShow(this.Globe);
 
             //埋点记录统计
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
@@ -102,7 +101,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
 			{
 				FormElevationandSurfaceAnalysis form = new FormElevationandSurfaceAnalysis(ft, 1, ExtractTools.layerDataSource);
 				form.Text = "表面积计算";
-				form.FrmShow(this.ControlCall.Globe);
+				form.FrmShow(this.Globe);
             }
 		}
     }

@@ -25,7 +25,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
                     var feature = txFeature.Fture.Clone();
                     if (feature != null)
                     {
-                        feature.Style.HeightReference = DalnoLin.Data.HeightReference.CLAMP_TO_GROUND;
+                        feature.Style.HeightReference = DalnoLin.Data.HeightReference.ClampToGround;
                         feature.Style = ExtractTools.earthworkPolygonSymbol.Clone();
                         // Attributes defined by the source layer are stripped from the copy before
                         // it goes into the comparison form.
@@ -49,7 +49,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
             TxFeature txFeature = ControlCall.data as TxFeature;
             if (txFeature != null)
             {
-                if (txFeature.Fture.Geometry.Type == DalnoLin.Data.GeometryType.POLYGON)
+                if (txFeature.Fture.Geometry.Type == DalnoLin.Data.GeometryType.Polygon)
                 {
                     return true;
                 }

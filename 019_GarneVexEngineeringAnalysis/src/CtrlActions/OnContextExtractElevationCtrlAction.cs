@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DalnoLin.Data;
 using GarneVex.Core;
-using GarneVex.Core.Configuration;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.EngineeringAnalysis.Classes.ExtractElevation;
 using GarneVex.EngineeringAnalysis.Forms;
@@ -21,7 +20,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
             {
 				tft = data[0] as TxFeature;
             }
-			if (tft == null) tft = ControlCall.TreeView.FocuseNode as TxFeature;
+			if (tft == null) tft = TreeView.FocuseNode as TxFeature;
 			if (tft != null)
 			{
 				var feature = tft.Fture;
@@ -43,7 +42,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
 						
 						// 0 here where the surface-area action passes 1 to the same form.
 						FormElevationandSurfaceAnalysis form = new FormElevationandSurfaceAnalysis(selectionFt, 0, ExtractTools.layerDataSource);
-						form.FrmShow(this.ControlCall.Globe);
+						form.FrmShow(this.Globe);
 					}
 				}
 			}

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DalnoLin.Data;
 using GarneVex.Core;
-using GarneVex.Core.Configuration;
 using GarneVex.EngineeringAnalysis.Classes.ExtractElevation;
 using GarneVex.EngineeringAnalysis.Forms;
 
@@ -21,7 +20,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
 			form.Text = "土方量计算-两期对比";
 			form.FormClosed += Form_FormClosed;
 			// The usage record is written even when initialisation fails and no dialog opens.
-			if (ExtractTools.InitLayerDataSource()) form.FrmShow(this.ControlCall.Globe);
+			if (ExtractTools.InitLayerDataSource()) form.FrmShow(this.Globe);
 			//埋点记录统计
 			VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
 			{
@@ -40,7 +39,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
 				selectionFt.Style = ExtractTools.earthworkPolygonSymbol.Clone();
 				FormEarthworkCalculateComparison form = new FormEarthworkCalculateComparison(selectionFt,ExtractTools.layerDataSource);
 				form.Text = "土方量计算-两期对比";
-				form.FrmShow(this.ControlCall.Globe);
+				form.FrmShow(this.Globe);
 			}
 		}
 	}

@@ -35,7 +35,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
             Feature featureTemp = (sender as FormSelectOrDrawPolygon).polygonFeature;
             if (featureTemp!= null)
             {
-                featureTemp.Style.HeightReference = DalnoLin.Data.HeightReference.CLAMP_TO_GROUND;
+                featureTemp.Style.HeightReference = DalnoLin.Data.HeightReference.ClampToGround;
                 // The style is replaced right after its HeightReference is set, so the clamp
                 // setting lasts only if earthworkPolygonSymbol carries it too.
                 featureTemp.Style = ExtractTools.earthworkPolygonSymbol.Clone();

@@ -30,7 +30,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
                     // Working on a clone keeps the yellow section style below off the layer's own
                     // feature.
                     DalnoLin.Data.Feature feature = txFeature.Fture.Clone();
-                    if (feature.Geometry.Type == GeometryType.LINE_STRING)
+                    if (feature.Geometry.Type == GeometryType.Polyline)
                     {
                         feature.Style = new TxPolyLineStyle(Color.FromArgb(255, 235, 17));
                         FormSelectionLine frmSelectionLine = new FormSelectionLine(feature);
@@ -52,7 +52,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
             TxFeature txFeature = ControlCall.data as TxFeature;
             if (txFeature != null)
             {
-                if (txFeature.Fture.Geometry.Type == GeometryType.LINE_STRING)
+                if (txFeature.Fture.Geometry.Type == GeometryType.Polyline)
                 {
                     return true;
                 }

@@ -25,7 +25,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
                     var feature = txFeature.Fture.Clone();
                     if (feature != null)
                     {
-                        feature.Style.HeightReference = DalnoLin.Data.HeightReference.CLAMP_TO_GROUND;
+                        feature.Style.HeightReference = DalnoLin.Data.HeightReference.ClampToGround;
                         // This replaces the whole style, so the HeightReference set on the old
                         // style just before survives only if the symbol holds it too.
                         feature.Style = ExtractTools.earthworkPolygonSymbol.Clone();
@@ -47,7 +47,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
             TxFeature txFeature = ControlCall.data as TxFeature;
             if (txFeature != null)
             {
-                if (txFeature.Fture.Geometry.Type == DalnoLin.Data.GeometryType.POLYGON)
+                if (txFeature.Fture.Geometry.Type == DalnoLin.Data.GeometryType.Polygon)
                 {
                     return true;
                 }

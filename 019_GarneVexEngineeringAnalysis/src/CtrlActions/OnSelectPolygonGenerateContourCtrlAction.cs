@@ -44,7 +44,7 @@ namespace GarneVex.EngineeringAnalysis.CtrlActions
             TxFeature txFeature = ControlCall.data as TxFeature;
             if (txFeature != null)
             {
-                if (txFeature.Fture.Geometry.Type == DalnoLin.Data.GeometryType.POLYGON)
+                if (txFeature.Fture.Geometry.Type == DalnoLin.Data.GeometryType.Polygon)
                 {
                     return true;
                 }

@@ -21,7 +21,6 @@ using DalnoLin.DataConvertor;
 using DalnoLin.Scene;
 using GarneVex.CommonTools;
 using GarneVex.Controls.FormBase;
-using GarneVex.Controls.PresentationLayerControls;
 using GarneVex.Core;
 using GarneVex.Core.Interface;
 using GarneVex.Core.Interface.Authority;
@@ -29,11 +28,11 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using GarneVex.EngineeringAnalysis.Classes;
 using GarneVex.EngineeringAnalysis.Classes.ExtractElevation;
-using GarneVex.EngineeringAnalysis.Commands;
 using GarneVex.EngineeringAnalysis.Properties;
 using DalnoLin.Utility;
 using DalnoLin.DataProcessingBuilder.Class;
 using GarneVex.Core.Scene.TxLayer;
+using Path = System.IO.Path;
 
 namespace GarneVex.EngineeringAnalysis.Forms
 {
@@ -370,7 +369,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
             var baseContourStyle = new ContourStyle()
             {
                 bVisibility = baseItem.Selected,
-                type = ContourType.Base,
+                type = ContourType.BaseContour,
                 lineColor = baseItem.ColorValue,
                 lineWidth = baseItem.Width,
             };
@@ -378,14 +377,14 @@ namespace GarneVex.EngineeringAnalysis.Forms
             var majorContourStyle = new ContourStyle()
             {
                 bVisibility = majorItem.Selected,
-                type = ContourType.Major,
+                type = ContourType.MajorContour,
                 lineColor = majorItem.ColorValue,
                 lineWidth = majorItem.Width,
             };
             var minorContourStyle = new ContourStyle()
             {
                 bVisibility = minorItem.Selected,
-                type = ContourType.Minor,
+                type = ContourType.MinorContour,
                 lineColor = minorItem.ColorValue,
                 lineWidth = minorItem.Width,
             };
@@ -1109,7 +1108,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
             {
                 // Visibility is reset to match the layer tree's check state rather than to the
                 // value the layer had before this form.
-                layer.Show = LayerMethEx.GetNode(layer).TxCheckState == NodeCheckState.Check;
+                layer.Show = LayerMethEx.GetNode(layer).TxCheckState == NodeCheckState.Checked;
             }
 
             // Sampling files and generator resources are released after the temporary layer is

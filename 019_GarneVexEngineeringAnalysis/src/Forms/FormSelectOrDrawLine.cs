@@ -76,7 +76,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
         {
 			// Picking reuses the polygon select action; anything that is not a polyline is
 			// rejected in SelectPolyLine.
-			this.globe.SetAction(EnumMouseAction.SelectPolygon, SelectPolyLine);
+			this.globe.SetAction(EnumMouseAction.SelectObject, SelectPolyLine);
         }
 
 		void SelectPolyLine(MouseActionEventArgs args)
@@ -84,7 +84,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
 			if (null == args.Feature) return;
 			if ((int)args.Feature.Geometry.Type != (int)GeometryType.Polyline)
 			{
-				formMain.Output("请选择线要素进行提取！", InfoType.Fail);
+				formMain.Output("请选择线要素进行提取！", InfoType.Failed);
 				return;
 			}
 			// The clone is taken before the source is hidden or its tree node unchecked, so only

@@ -4,18 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DalnoLin.Data;
-using DalnoLin.Data.Common;
 using DalnoLin.Scene;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control;
-using GarneVex.Core.Resources;
-using GarneVex.Core.Resources.ResourceImages;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Utilities;
 using GarneVex.EngineeringAnalysis.Classes.ExtractElevation;
 using GarneVex.EngineeringAnalysis.CtrlActions;
 
@@ -91,7 +87,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
 
 		private void btnSelectPolygn_Click(object sender, EventArgs e)
 		{
-			this.globe.SetAction(EnumMouseAction.SelectPolygon, GetPolygon);
+			this.globe.SetAction(EnumMouseAction.SelectObject, GetPolygon);
 			isSelect = true;
 		}
 
@@ -100,7 +96,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
 			if (null == args.Feature) return;
 			if ((int)args.Feature.Geometry.Type != (int)GeometryType.Polygon)
 			{
-				if (isSelect) formMain.Output("请选择面要素进行提取！",InfoType.Fail);
+				if (isSelect) formMain.Output("请选择面要素进行提取！",InfoType.Failed);
 				return;
 			}
 			var pnts = (args.Feature.Geometry as PolygonGeometry).Hierarchy.Positions;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using DalnoLin.Data;
-using DalnoLin.Data.Common;
 using GarneVex.Core.Interface.Control;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
@@ -43,7 +42,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
         public Feature Ft { get; set; } = null;
         public double Height { get; set; } = 0;
         public double X { get; set; } = 0;
-        public GeoPoint Point { get; set; } =null;
+        public GeoPoint Point { get; set; }
         public int Index { get; set; }
 		public double SlopeRatio { get; set; }
 		public double SlopeAngle { get; set; }

@@ -19,14 +19,6 @@ using GarneVex.Authentication.Properties;
 using GarneVex.CommonTools;
 using GarneVex.Controls.Classes;
 using GarneVex.Core;
-using GarneVex.Core.Common;
-using GarneVex.Core.Model;
-using GarneVex.Core.Tools;
-using GarneVex.CrashExceptionMgr;
-using GarneVex.Global;
-using GarneVex.Global.Setting;
-using GarneVex.Global.TaskRunTicker;
-using GarneVex.DalnoLinCLR;
 
 namespace GarneVex.Authentication.Login
 {

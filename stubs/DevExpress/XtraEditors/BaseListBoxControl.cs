@@ -85,6 +85,7 @@ namespace DevExpress.XtraEditors
                 var rows = Rows;
                 return index >= 0 && index < rows.Count ? rows[index] : null;
             }
+            set { SelectedIndex = Rows.IndexOf(value); }
         }
 
         public int ItemHeight

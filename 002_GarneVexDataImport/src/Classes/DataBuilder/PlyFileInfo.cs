@@ -9,6 +9,7 @@ using GarneVex.DataProcessingBuilder;
 using DalnoLin.Data;
 using DalnoLin.DataProcessingBuilder.Class.TxDataProcessing;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.Classes.DataBuilder
 {
@@ -176,7 +177,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder
                     str = $"未读取到模型的坐标信息；\r\n若数据采用工程坐标系生成，请勾选\"工程坐标系转换\"后进行配置；\r\n未勾选，按照当前屏幕中心点经纬度加载模型。\r\n经度：{CenterPoint.Longitude}\r\n纬度：{CenterPoint.Latitude}\r\n高度：{CenterPoint.Height}";
                    
                 }
-                else if (this.IsOrginCenterPoint && this.OrginCenterPointType == EnumCoordType.Geodetic_Coordinates)
+                else if (this.IsOrginCenterPoint && this.OrginCenterPointType == EnumCoordType.LonLat)
                 {
                     str = $"经度：{OrginCenterPoint.X}\r\n纬度：{OrginCenterPoint.Y}\r\n高度：{OrginCenterPoint.Z}";
                   
@@ -247,7 +248,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder
                 {
                     // With a known EPSG, the embedded origin counts only when it is neither Zero
                     // nor Empty.
-                    this.OrginCenterPointType = EnumCoordType.Projected_Coordinates;
+                    this.OrginCenterPointType = EnumCoordType.Project;
                     var point = PribeVikPly.GetOrigin();
                     if (point != CalreRix.Engine.TXBPoint3d.Zero && point != CalreRix.Engine.TXBPoint3d.Empty)
                     {
@@ -327,7 +328,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder
                     IsOrginCenterPoint = true;
                     OrginCenterPoint = point;
                 }
-                OrginCenterPointType = EnumCoordType.Projected_Coordinates;
+                OrginCenterPointType = EnumCoordType.Project;
             }
             else if (metaData != null && metaData.Project.Type == "prjfile")
             {
@@ -343,7 +344,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder
                 {
                     IsOrginCenterPoint = true;
                     OrginCenterPoint = point;
-                    OrginCenterPointType = EnumCoordType.Projected_Coordinates;
+                    OrginCenterPointType = EnumCoordType.Project;
                 }
             }
             else
@@ -354,7 +355,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder
                 {
                     IsOrginCenterPoint = true;
                     OrginCenterPoint = point;
-                    OrginCenterPointType = EnumCoordType.Geodetic_Coordinates;
+                    OrginCenterPointType = EnumCoordType.LonLat;
                 }
             }
         }

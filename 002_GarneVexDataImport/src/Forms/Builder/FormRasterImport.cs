@@ -137,7 +137,7 @@ namespace GarneVex.DataImport.Forms.Builder
                 
                 // Each file without georeference prompts separately, and Cancel stops the
                 // remaining files.
-                if (geoType == EnumGeoReferenceType.NoData || geoType == EnumGeoReferenceType.Unkonwn)
+                if (geoType == EnumGeoReferenceType.NoData || geoType == EnumGeoReferenceType.FormatError)
                 {
                     var tipStr = filesNameList[i] + " 无投影信息无法转换。请先完成投影坐标系的配置，再进行转换。";
                     // This flag makes button_OK_Click refuse to run unless project coordinates are
@@ -292,7 +292,7 @@ namespace GarneVex.DataImport.Forms.Builder
             }
 
             importParam = new RasterImportParam();
-            importParam.ImportType = Enum_ImportType.RasterTifToLrc ;
+            importParam.ImportType = Enum_ImportType.IT_Image;
             importParam.IsUseValueFilter = checkBoxNoValue.Checked;
             if (checkBoxNoValue.Checked)
             {

@@ -372,7 +372,7 @@ namespace GarneVex.Features
             geometry.MinDisplayDistance = ft.CurFeature.Geometry.MinDisplayDistance;
             ft.CurFeature.Geometry = geometry;
             BaseGeometryCtrls featureManagerByFeature = FeatureTemplateManager.GetFeatureManagerByFeature(ft.CurFeature);
-            FormFeatureAdvancedStyle formFeatureAdvancedStyle = new FormFeatureAdvancedStyle(featureManagerByFeature, needLayerSettings: true);
+            FormFeatureAdvancedStyle formFeatureAdvancedStyle = new FormFeatureAdvancedStyle(featureManagerByFeature, _editTemplate: true);
             formFeatureAdvancedStyle.TemplateImg = ft.ImageIcon;
             IFormMain mainFormInstance = VelviVio.Instance.MainForm;
             formFeatureAdvancedStyle.StartPosition = FormStartPosition.CenterParent;
@@ -439,7 +439,7 @@ namespace GarneVex.Features
             {
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(delegate
                 {
-                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5119, isCmd: true, new Dictionary<string, string>
+                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5119, addPrjID: true, new Dictionary<string, string>
                     {
                     {
                         "templateName",
@@ -463,7 +463,7 @@ namespace GarneVex.Features
             {
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(delegate
                 {
-                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5119, isCmd: true, new Dictionary<string, string>
+                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5119, addPrjID: true, new Dictionary<string, string>
                     {
                     {
                         "templateName",
@@ -506,7 +506,7 @@ namespace GarneVex.Features
             {
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(delegate
                 {
-                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5119, isCmd: true, new Dictionary<string, string>
+                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5119, addPrjID: true, new Dictionary<string, string>
                     {
                     {
                         "templateName",
@@ -556,7 +556,7 @@ namespace GarneVex.Features
             int num = Unity.getFeatureNameNumFromSameType(fs, feature, false) + 1;
             feature.Name = string.Format("{0}{1}", feature.Name, num);
             BaseGeometryCtrls featureManagerByFeature = FeatureTemplateManager.GetFeatureManagerByFeature(feature);
-            FormFeatureAdvancedStyle formFeatureAdvancedStyle = new FormFeatureAdvancedStyle(featureManagerByFeature, needLayerSettings: true);
+            FormFeatureAdvancedStyle formFeatureAdvancedStyle = new FormFeatureAdvancedStyle(featureManagerByFeature, _editTemplate: true);
             formFeatureAdvancedStyle.TemplateImg = FeatureTemplateManager.GetDefaultIcon(ftKind);
             formFeatureAdvancedStyle.StartPosition = FormStartPosition.CenterParent;
             formFeatureAdvancedStyle.FormClosing += delegate (object s, FormClosingEventArgs e)

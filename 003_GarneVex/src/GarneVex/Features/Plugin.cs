@@ -11,7 +11,6 @@ using GarneVex.Features.Class;
 using GarneVex.Features.Class.PopupContent;
 using GarneVex.Features.Class.TemplateStyle;
 using GarneVex.Features.Forms;
-using static GarneVex.Features.Forms.AttributeSearch.FrmFeatureQuery;
 
 namespace GarneVex.Features
 {

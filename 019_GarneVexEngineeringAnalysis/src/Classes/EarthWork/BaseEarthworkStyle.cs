@@ -25,90 +25,90 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
         {
             LabelSymbol = new LabelSymbol()
             {
-                HorizontalOrigin = HorizontalOrigin.CENTER,
-                VerticalOrigin = VerticalOrigin.BOTTOM,
+                HorizontalOrigin = HorizontalOrigin.Center,
+                VerticalOrigin = VerticalOrigin.Bottom,
                 FontSize = 12,
                 FontName = "黑体",
                 FillColor = Color.White,
                 PixelOffset = new PointF(0,-20),
                 Avoidance = false
             },
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
         //2.实际高程
         public static DalnoLin.Data.PointStyle actualHPntStyle = new DalnoLin.Data.PointStyle()
         {
             LabelSymbol = new DalnoLin.Data.LabelSymbol()
             {
-                HorizontalOrigin = HorizontalOrigin.RIGHT,
-                VerticalOrigin = VerticalOrigin.BOTTOM,
+                HorizontalOrigin = HorizontalOrigin.Right,
+                VerticalOrigin = VerticalOrigin.Bottom,
                 FontSize = 12,
                 FontName = "黑体",
                 FillColor = Color.Yellow,
                 PixelOffset = new PointF(0, -20),
                 Avoidance = false
             },
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
         //3.高差
         public static DalnoLin.Data.PointStyle heightDifPntStyle = new DalnoLin.Data.PointStyle()
         {
             LabelSymbol = new DalnoLin.Data.LabelSymbol()
             {
-                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.CENTER,
-                VerticalOrigin = VerticalOrigin.CENTER,
+                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.Center,
+                VerticalOrigin = VerticalOrigin.Center,
                 FontSize = 12,
                 FontName = "黑体",
                 FillColor = Color.FromArgb(255, 0, 255),
                 PixelOffset = new PointF(0, -20),
                 Avoidance = false
             },
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
         //4.设计高程
         public static DalnoLin.Data.PointStyle designHPntStyle = new DalnoLin.Data.PointStyle()
         {
             LabelSymbol = new DalnoLin.Data.LabelSymbol()
             {
-                HorizontalOrigin = HorizontalOrigin.RIGHT,
-                VerticalOrigin = VerticalOrigin.CENTER,
+                HorizontalOrigin = HorizontalOrigin.Right,
+                VerticalOrigin = VerticalOrigin.Center,
                 FontSize = 12,
                 FontName = "黑体",
                 FillColor = Color.FromArgb(0, 255, 255),
                 PixelOffset = new PointF(0, -20),
                 Avoidance = false
             },
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
         //5.填方量
         public static DalnoLin.Data.PointStyle fillVolumePntStyle = new DalnoLin.Data.PointStyle()
         {
             LabelSymbol = new DalnoLin.Data.LabelSymbol()
             {
-                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.LEFT,
-                VerticalOrigin = VerticalOrigin.CENTER,
+                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.Left,
+                VerticalOrigin = VerticalOrigin.Center,
                 FontSize = 12,
                 FontName = "黑体",
                 FillColor = Color.Green,
                 PixelOffset = new PointF(0, -20),
                 Avoidance = false
             },
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
         //6.挖方量
         public static DalnoLin.Data.PointStyle cutVolumePntStyle = new DalnoLin.Data.PointStyle()
         {
             LabelSymbol = new DalnoLin.Data.LabelSymbol()
             {
-                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.LEFT,
-                VerticalOrigin = VerticalOrigin.CENTER,
+                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.Left,
+                VerticalOrigin = VerticalOrigin.Center,
                 FontSize = 12,
                 FontName = "黑体",
                 FillColor = Color.FromArgb(255, 0, 0),
                 PixelOffset = new PointF(0, -20),
                 Avoidance = false
             },
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
     }
 }

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using DalnoLin;
 using DalnoLin.Analysis;
 using DalnoLin.Controls;
-using DalnoLin.Core;
 using DalnoLin.DataConvertor;
 using DalnoLin.DataProcessingBuilder.Class;
 using DalnoLin.Scene;
@@ -20,7 +19,6 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.FeatureAnalysis.FeatureStyle;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.CommonTools;
-using TxLayerType = GarneVex.Core.Scene.TxLayer.TxLayerType;
 using GarneVex.Core.Interface;
 using DalnoLin.DataProcessingBuilder;
 using GarneVex.DataProcessingBuilder;
@@ -28,6 +26,9 @@ using DalnoLin.Data;
 using DalnoLin.DataProcessingBuilder.Class;
 using GarneVex.GlobeEngineExtension.Classes;
 using GarneVex.Controls;
+using Path = System.IO.Path;
+using CoordinateSystem = GarneVex.DataProcessingBuilder.CoordinateSystem;
+using GarneVex.GlobeEngineExtension.Classes.Geometry;
 
 namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
 {
@@ -246,7 +247,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             // shown in the temporary result layer.
             polygonFeature = _polygon;
             //将绘制线面的贴地情况临时改为无，以便于将贴地的计算结果也可以贴地显示
-            polygonFeature.Style.HeightReference = HeightReference.NONE;
+            polygonFeature.Style.HeightReference = HeightReference.None;
             // The later area, intersection and sampling calls all assume this cast succeeds, so
             // the drawn feature must carry a polygon geometry.
             polygon = polygonFeature.Geometry as PolygonGeometry;
@@ -616,7 +617,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                         {
                             if (calculateTask.RequestStop())
                                 return;
-                            if (cell.CornerPoints[i].enumStatus == EnumGeometrySpatialStatus.Outside || cell.CornerPoints[i].enumStatus == EnumGeometrySpatialStatus.Outbound)
+                            if (cell.CornerPoints[i].enumStatus == EnumGeometrySpatialStatus.Outside || cell.CornerPoints[i].enumStatus == EnumGeometrySpatialStatus.Outside)
                                 continue;
 
                             // The point is placed at the design or comparison height so results
@@ -736,8 +737,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                             // The clone in the display group is anchored left-bottom. The list
                             // copy keeps its right-top anchor for later exports.
                             var temp = orderPnts[i].Clone();
-                            temp.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.LEFT;
-                            temp.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.BOTTOM;
+                            temp.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.Left;
+                            temp.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.Bottom;
                             cornerPntsGroup.Add(temp);
                         }
                         if (calculateTask.RequestStop())
@@ -1273,8 +1274,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             numberTextFeature.Name = cornerPoint.CornerIndex.ToString();
             numberTextFeature.Geometry = pointGeometry.Clone();
             numberTextFeature.Style = BaseEarthworkStyle.orderNumPntStyle.Clone();
-            numberTextFeature.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.RIGHT;
-            numberTextFeature.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.TOP;
+            numberTextFeature.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.Right;
+            numberTextFeature.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.Top;
 
             // The order feature is not added to cornerPntsGroup here. It is added after
             // renumbering at the end of the task.
@@ -1287,8 +1288,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             cornerPntsGroup.Add(designHGroundTextFeature);
 
             var benchmarkH = designHGroundTextFeature.Clone();
-            benchmarkH.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.LEFT;
-            benchmarkH.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.BOTTOM;
+            benchmarkH.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.Left;
+            benchmarkH.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.Bottom;
             benchmarkHPnts.Add(benchmarkH);
 
             //实际高程
@@ -1298,8 +1299,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             actualHGroundTextFeature.Style = BaseEarthworkStyle.actualHPntStyle.Clone();
             cornerPntsGroup.Add(actualHGroundTextFeature);
             var actualH = actualHGroundTextFeature.Clone();
-            actualH.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.LEFT;
-            actualH.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.TOP;
+            actualH.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.Left;
+            actualH.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.Top;
             actualHPnts.Add(actualH);
 
             //高程差
@@ -1312,8 +1313,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             cornerPntsGroup.Add(heightDtextFeature);
 
             var heightDifPnt = heightDtextFeature.Clone();
-            heightDifPnt.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.RIGHT;
-            heightDifPnt.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.BOTTOM;
+            heightDifPnt.Style.LabelSymbol.HorizontalOrigin = HorizontalOrigin.Right;
+            heightDifPnt.Style.LabelSymbol.VerticalOrigin = VerticalOrigin.Bottom;
             heightDiffPnts.Add(heightDifPnt);
         }
 
@@ -1473,7 +1474,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                                 Point3d pnt3d = new Point3d();
                                 var rowData = cellDataTable.Rows[i];
                                 var geoPnt = new GeoPoint(Convert.ToDouble(rowData[1]), Convert.ToDouble(rowData[2]), Convert.ToDouble(rowData[3]));
-                                CoordinateSystem.CoordinateHelper.LatLong2Prj(coordinateInfo, geoPnt, ref pnt3d);
+                                CoordinateSystem.CoordinateHelper.LatLong2Prj(coordinateInfo, geoPnt, out pnt3d);
                                 rowData[1] = pnt3d.X;
                                 rowData[2] = pnt3d.Y;
                                 rowData[3] = pnt3d.Z;
@@ -1491,7 +1492,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                                     GeoPoint geoPnt = new GeoPoint();
                                     var rowData = cellDataTable.Rows[i];
                                     Point3d pnt3d = new Point3d(Convert.ToDouble(rowData[1]), Convert.ToDouble(rowData[2]), Convert.ToDouble(rowData[3]));
-                                    CoordinateSystem.CoordinateHelper.Prj2LatLong(coordinateInfo, pnt3d, ref geoPnt);
+                                    CoordinateSystem.CoordinateHelper.Prj2LatLong(coordinateInfo, pnt3d, out geoPnt);
                                     rowData[1] = geoPnt.Longitude;
                                     rowData[2] = geoPnt.Latitude;
                                     rowData[3] = geoPnt.Height;
@@ -1624,13 +1625,13 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
 
                 // These CAD layer names are swapped relative to the lists' own content:
                 // benchmarkHPnts carry design heights and actualHPnts carry actual heights.
-                AddFeatureToFeatureGroup(orderPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.LEFT, VerticalOrigin.BOTTOM), cpTextNum, false, "角点序号");
-                AddFeatureToFeatureGroup(heightDiffPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.LEFT, VerticalOrigin.TOP), cpTextNum, false, "高差");
-                AddFeatureToFeatureGroup(benchmarkHPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.TOP), cpTextNum, false, "实际高程");
-                AddFeatureToFeatureGroup(actualHPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), cpTextNum, false, "设计高程");
-                if (zeroLines.Count > 0) AddFeatureToFeatureGroup(zeroLines, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 0, false, "零线");
-                AddFeatureToFeatureGroup(fillPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.CENTER, VerticalOrigin.TOP), fillCutTextNum, false, "填方量");
-                AddFeatureToFeatureGroup(cutPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.CENTER, VerticalOrigin.TOP), fillCutTextNum, false, "挖方量");
+                AddFeatureToFeatureGroup(orderPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Left, VerticalOrigin.Bottom), cpTextNum, false, "角点序号");
+                AddFeatureToFeatureGroup(heightDiffPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Left, VerticalOrigin.Top), cpTextNum, false, "高差");
+                AddFeatureToFeatureGroup(benchmarkHPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Top), cpTextNum, false, "实际高程");
+                AddFeatureToFeatureGroup(actualHPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), cpTextNum, false, "设计高程");
+                if (zeroLines.Count > 0) AddFeatureToFeatureGroup(zeroLines, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 0, false, "零线");
+                AddFeatureToFeatureGroup(fillPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top), fillCutTextNum, false, "填方量");
+                AddFeatureToFeatureGroup(cutPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top), fillCutTextNum, false, "挖方量");
 
                 // Polygons are exported as closed outlines that keep the outline material of their
                 // display style.
@@ -1792,46 +1793,46 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                 tpkgDataLayer.AddAttributeField("Name", AttributeType.String);
 
                 FeatureGroup orderPntsGroup = new FeatureGroup() { Name = "序号" };
-                AddFeatureToFeatureGroup(orderPnts, orderPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 12, true);
+                AddFeatureToFeatureGroup(orderPnts, orderPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 12, true);
                 tpkgDataLayer.Root.Add(orderPntsGroup);
 
                 FeatureGroup heightDifPntsGroup = new FeatureGroup() { Name = "高程差" };
-                AddFeatureToFeatureGroup(heightDiffPnts, heightDifPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 12, true);
+                AddFeatureToFeatureGroup(heightDiffPnts, heightDifPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 12, true);
                 tpkgDataLayer.Root.Add(heightDifPntsGroup);
 
                 FeatureGroup designHPntsGroup = new FeatureGroup() { Name = "设计高程" };
-                AddFeatureToFeatureGroup(benchmarkHPnts, designHPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 12, true);
+                AddFeatureToFeatureGroup(benchmarkHPnts, designHPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 12, true);
                 tpkgDataLayer.Root.Add(designHPntsGroup);
 
                 FeatureGroup actualHPntsGroup = new FeatureGroup() { Name = "实际高程" };
-                AddFeatureToFeatureGroup(actualHPnts, actualHPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 12, true);
+                AddFeatureToFeatureGroup(actualHPnts, actualHPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 12, true);
                 tpkgDataLayer.Root.Add(actualHPntsGroup);
 
                 if (zeroLines != null && zeroLines.Count > 0)
                 {
                     FeatureGroup zeroLinesGroup = new FeatureGroup() { Name = "零线" };
-                    AddFeatureToFeatureGroup(zeroLines, zeroLinesGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 0, true);
+                    AddFeatureToFeatureGroup(zeroLines, zeroLinesGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 0, true);
                     tpkgDataLayer.Root.Add(zeroLinesGroup);
                 }
 
                 FeatureGroup fillPntsGroup = new FeatureGroup() { Name = "填方" };
-                AddFeatureToFeatureGroup(fillPnts, fillPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 12, true);
+                AddFeatureToFeatureGroup(fillPnts, fillPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 12, true);
                 tpkgDataLayer.Root.Add(fillPntsGroup);
 
                 FeatureGroup cutPntsGroup = new FeatureGroup() { Name = "挖方" };
-                AddFeatureToFeatureGroup(cutPnts, cutPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 12, true);
+                AddFeatureToFeatureGroup(cutPnts, cutPntsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 12, true);
                 tpkgDataLayer.Root.Add(cutPntsGroup);
 
                 FeatureGroup fillPolygonsGroup = new FeatureGroup() { Name = "填方方格" };
-                AddFeatureToFeatureGroup(fillPolygons, fillPolygonsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 0, true);
+                AddFeatureToFeatureGroup(fillPolygons, fillPolygonsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 0, true);
                 tpkgDataLayer.Root.Add(fillPolygonsGroup);
 
                 FeatureGroup cutPolygonsGroup = new FeatureGroup() { Name = "挖方方格" };
-                AddFeatureToFeatureGroup(cutPolygons, cutPolygonsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 0, true);
+                AddFeatureToFeatureGroup(cutPolygons, cutPolygonsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 0, true);
                 tpkgDataLayer.Root.Add(cutPolygonsGroup);
 
                 FeatureGroup zeroPolygonsGroup = new FeatureGroup() { Name = "无变化方格" };
-                AddFeatureToFeatureGroup(zeroPolygons, zeroPolygonsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM), 0, true);
+                AddFeatureToFeatureGroup(zeroPolygons, zeroPolygonsGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 0, true);
                 tpkgDataLayer.Root.Add(zeroPolygonsGroup);
 
                 //保存范围面
@@ -1871,7 +1872,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                         Style = new PointStyle()
                         {
                             LabelSymbol = new TxLabelSymbolStyle(true),
-                            HeightReference = HeightReference.RELATIVE
+                            HeightReference = HeightReference.RelativeToGround
                         },
                         Name = "填挖方结果",
                         LabelText = lmit
@@ -1962,19 +1963,19 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             #region 保存Lcad
 
             FeatureGroup resultGroup = new FeatureGroup();
-            AddFeatureToFeatureGroup(orderPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.LEFT, VerticalOrigin.BOTTOM));
-            AddFeatureToFeatureGroup(heightDiffPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.LEFT, VerticalOrigin.TOP));
-            AddFeatureToFeatureGroup(benchmarkHPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.TOP));
-            AddFeatureToFeatureGroup(actualHPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM));
+            AddFeatureToFeatureGroup(orderPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Left, VerticalOrigin.Bottom));
+            AddFeatureToFeatureGroup(heightDiffPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Left, VerticalOrigin.Top));
+            AddFeatureToFeatureGroup(benchmarkHPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Top));
+            AddFeatureToFeatureGroup(actualHPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom));
             if (zeroLines.Count > 0)
             {
-                AddFeatureToFeatureGroup(zeroLines, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.RIGHT, VerticalOrigin.BOTTOM));
+                AddFeatureToFeatureGroup(zeroLines, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom));
             }
-            AddFeatureToFeatureGroup(fillPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.CENTER, VerticalOrigin.TOP));
-            AddFeatureToFeatureGroup(cutPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.CENTER, VerticalOrigin.TOP));
-            AddFeatureToFeatureGroup(fillPolygons, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.CENTER, VerticalOrigin.TOP));
-            AddFeatureToFeatureGroup(cutPolygons, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.CENTER, VerticalOrigin.TOP));
-            AddFeatureToFeatureGroup(zeroPolygons, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.CENTER, VerticalOrigin.TOP));
+            AddFeatureToFeatureGroup(fillPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top));
+            AddFeatureToFeatureGroup(cutPnts, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top));
+            AddFeatureToFeatureGroup(fillPolygons, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top));
+            AddFeatureToFeatureGroup(cutPolygons, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top));
+            AddFeatureToFeatureGroup(zeroPolygons, resultGroup, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top));
 
             var pts = polygon.Hierarchy.Positions.Select(a => a.ToGeocenticPoint3D()).ToList();
 
@@ -2013,7 +2014,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                     Style = new PointStyle()
                     {
                         LabelSymbol = new TxLabelSymbolStyle(true),
-                        HeightReference = HeightReference.RELATIVE
+                        HeightReference = HeightReference.RelativeToGround
                     },
                     Name = "填挖方结果",
                     LabelText = lmit,

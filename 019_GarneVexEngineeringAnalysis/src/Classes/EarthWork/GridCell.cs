@@ -99,7 +99,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             }
             // Every clipped vertex lies inside the boundary by construction, so it is marked
             // Contains whether it matched a corner or not.
-            cornerPoint.enumStatus = EnumGeometrySpatialStatus.Contains;
+            cornerPoint.enumStatus = EnumGeometrySpatialStatus.Inside;
             cornerPoint.geoPoint = geoPoint;
             cornerPoint.pntPoint = geoPoint.ToGeocenticPoint3D();
         }
@@ -130,16 +130,16 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             {
                 // An Error status (null boundary) matches no case, so the cell keeps zero volumes
                 // and untouched corner statuses.
-                case EnumGeometrySpatialStatus.Disjoint: // 完全外部，不满足
+                case EnumGeometrySpatialStatus.Outside: // 完全外部，不满足
                     for (int i = 0; i < CornerPoints.Length; i++)
                     {
-                        CornerPoints[i].enumStatus = EnumGeometrySpatialStatus.Disjoint;
+                        CornerPoints[i].enumStatus = EnumGeometrySpatialStatus.Outside;
                     }
                     break;
-                case EnumGeometrySpatialStatus.Contains: // 完全内部
+                case EnumGeometrySpatialStatus.Inside: // 完全内部
                     for (int i = 0; i < CornerPoints.Length; i++)
                     {
-                        CornerPoints[i].enumStatus = EnumGeometrySpatialStatus.Contains;
+                        CornerPoints[i].enumStatus = EnumGeometrySpatialStatus.Inside;
                     }
                     CalculateVolume();
                     break;
@@ -157,7 +157,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                     {
                         for (int i = 0; i < results.Length; i++)
                         {
-                            CornerPoints[i].enumStatus = results[i] ? EnumGeometrySpatialStatus.Contains : EnumGeometrySpatialStatus.Disjoint;
+                            CornerPoints[i].enumStatus = results[i] ? EnumGeometrySpatialStatus.Inside : EnumGeometrySpatialStatus.Outside;
                         }
                     }
                     //裁剪顶角点集合
@@ -171,7 +171,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                         {
                             SubCell newCell = new SubCell();
                             PolygonGeometry poly = ToPolygonGeometry(cell.Vertices.ToArray());
-                            PolygonGeometry result = GeometryUtility.PolygonClipPolygon(poly, boundary, EnumClipType.Intersect);
+                            PolygonGeometry result = GeometryUtility.PolygonClipPolygon(poly, boundary, EnumClipType.Intersection);
                             if (result != null)
                             {
                                 int length = result.Hierarchy.Positions.Length;
@@ -198,7 +198,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                         // polygon, so after this CornerPoints may hold more or fewer than four
                         // points.
                         PolygonGeometry poly = ToPolygonGeometry(CornerPoints);
-                        PolygonGeometry clipResult = GeometryUtility.PolygonClipPolygon(poly, boundary, EnumClipType.Intersect);
+                        PolygonGeometry clipResult = GeometryUtility.PolygonClipPolygon(poly, boundary, EnumClipType.Intersection);
                         if (clipResult == null) break;
                         int length = clipResult.Hierarchy.Positions.Length;
                         CornerPoint[] cornerPoints = new CornerPoint[length];
@@ -234,7 +234,7 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
         /// <returns></returns>
         private EnumGeometrySpatialStatus GetSpatialRelation(PolygonGeometry boundary)
         {
-            EnumGeometrySpatialStatus status = EnumGeometrySpatialStatus.Error;
+            EnumGeometrySpatialStatus status = EnumGeometrySpatialStatus.UnknownOrError;
             if (boundary != null)
             {
                 PolygonGeometry geometry = ToPolygonGeometry(CornerPoints);
@@ -323,10 +323,10 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
         private void CalculateOneOneVolume(CornerPoint fillPoint, CornerPoint cutPoint, List<CornerPoint> zeroPoints)
         {
             //总的区域  三棱锥的体积就是 底面积*高/3
-            FillVolume = GridSize * GridSize * (fillPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(fillPoint.HeightDiff)) / 6;
+            FillVolume = GridSize * GridSize * (fillPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(fillPoint.HeightDiff)) / 6;
             // Each diagonal corner forms a pyramid over half the cell (area a²/2), volume a²·h/6;
             // e.g. a=10, h=3 gives 50.
-            CutVolume = GridSize * GridSize * (cutPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(cutPoint.HeightDiff)) / 6;
+            CutVolume = GridSize * GridSize * (cutPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(cutPoint.HeightDiff)) / 6;
 
             SubCell fill = new SubCell();
             fill.FillVolume = FillVolume;
@@ -393,11 +393,11 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
         private void CalculateTwoDiagonalVolume(List<CornerPoint> fillPoints, List<CornerPoint> cutPoints)
         {
             // 两挖方
-            double cutHeight1 = cutPoints[0].enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(cutPoints[0].HeightDiff);
-            double cutHeight2 = cutPoints[1].enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(cutPoints[1].HeightDiff);
+            double cutHeight1 = cutPoints[0].enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(cutPoints[0].HeightDiff);
+            double cutHeight2 = cutPoints[1].enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(cutPoints[1].HeightDiff);
             // 两填方
-            double fillHeight1 = fillPoints[0].enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(fillPoints[0].HeightDiff);
-            double fillHeight2 = fillPoints[1].enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(fillPoints[1].HeightDiff);
+            double fillHeight1 = fillPoints[0].enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(fillPoints[0].HeightDiff);
+            double fillHeight2 = fillPoints[1].enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(fillPoints[1].HeightDiff);
 
             // 第一个角点高度为负：挖方角点在左下/右上
             if (CornerPoints[0].HeightDiff < 0)
@@ -529,20 +529,20 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             double fillHeight = 0;
             foreach (var tempCornerPoint in fillPoints) //两个点
             {
-                fillHeight += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
+                fillHeight += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
             }
 
             double cutHeight = 0;
             foreach (var tempCornerPoint in cutPoints)
             {
-                cutHeight += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
+                cutHeight += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
             }
 
             // 角点高度总和
             double all = 0;
             foreach (var tempCornerPoint in CornerPoints) //四个角点
             {
-                all += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
+                all += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
             }
 
             //分母为 0
@@ -588,10 +588,10 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             CornerPoint prevPoint = CornerPoints[prevIndex];
             CornerPoint diagonalPoint = CornerPoints[diagonalIndex];
 
-            double fillHeight = fillPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(fillPoint.HeightDiff);
-            double nextHeight = nextPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(nextPoint.HeightDiff);
-            double prevHeight = prevPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(prevPoint.HeightDiff);
-            double diagonalHeight = diagonalPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(diagonalPoint.HeightDiff);
+            double fillHeight = fillPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(fillPoint.HeightDiff);
+            double nextHeight = nextPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(nextPoint.HeightDiff);
+            double prevHeight = prevPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(prevPoint.HeightDiff);
+            double diagonalHeight = diagonalPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(diagonalPoint.HeightDiff);
             // 填方锥体体积 = a^2 * h^3 / (6 * (h + h相邻1) * (h + h相邻2))
             if (fillHeight + nextHeight == 0 || fillHeight + prevHeight == 0)
             {
@@ -639,10 +639,10 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             CornerPoint prevPoint = CornerPoints[prevIndex];
             CornerPoint diagonalPoint = CornerPoints[diagonalIndex];
 
-            double cutHeight = cutPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(cutPoint.HeightDiff);
-            double nextHeight = nextPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(nextPoint.HeightDiff);
-            double prevHeight = prevPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(prevPoint.HeightDiff);
-            double diagonalHeight = diagonalPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(diagonalPoint.HeightDiff);
+            double cutHeight = cutPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(cutPoint.HeightDiff);
+            double nextHeight = nextPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(nextPoint.HeightDiff);
+            double prevHeight = prevPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(prevPoint.HeightDiff);
+            double diagonalHeight = diagonalPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(diagonalPoint.HeightDiff);
 
             if (cutHeight + nextHeight == 0 || cutHeight + prevHeight == 0)
             {
@@ -686,11 +686,11 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             {
                 // Signed heights: fill and cut cancel, and only the sign of the sum picks which
                 // volume is set; the other stays 0.
-                heightSum += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : tempCornerPoint.HeightDiff;
+                heightSum += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : tempCornerPoint.HeightDiff;
             }
             foreach (var tempCornerPoint in cutPoints)
             {
-                heightSum += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : tempCornerPoint.HeightDiff;
+                heightSum += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : tempCornerPoint.HeightDiff;
             }
 
             // Divides by 4 even when corners are Disjoint and counted as 0.
@@ -716,11 +716,11 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             double heightSum = 0;
             foreach (var tempCornerPoint in fillPoints)
             {
-                heightSum += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
+                heightSum += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
             }
             foreach (var tempCornerPoint in cutPoints)
             {
-                heightSum += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Disjoint ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
+                heightSum += tempCornerPoint.enumStatus == EnumGeometrySpatialStatus.Outside ? 0 : Math.Abs(tempCornerPoint.HeightDiff);
             }
             double height = heightSum / 4;
             if (fillPoints.Count == 4)
@@ -768,13 +768,13 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                     PointGeometry pnt = new PointGeometry();
                     pnt.Position = geoPoint;
                     EnumGeometrySpatialStatus status = GeometryUtility.CheckSpatialRelation2D(pnt, boundary);
-                    if (status == EnumGeometrySpatialStatus.Intersect || status == EnumGeometrySpatialStatus.Contains)
+                    if (status == EnumGeometrySpatialStatus.Intersect || status == EnumGeometrySpatialStatus.Inside)
                     {
-                        status = EnumGeometrySpatialStatus.Contains; // 在区域内（包含边界上）
+                        status = EnumGeometrySpatialStatus.Inside; // 在区域内（包含边界上）
                     }
                     else
                     {
-                        status = EnumGeometrySpatialStatus.Disjoint; // 不在区域内（区域外）
+                        status = EnumGeometrySpatialStatus.Outside; // 不在区域内（区域外）
                     }
                     point.enumStatus = status;
                     point.pntPoint = pnt3d;

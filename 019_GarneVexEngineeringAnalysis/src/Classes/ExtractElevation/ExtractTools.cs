@@ -1,20 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DalnoLin.DataProcessingBuilder.Class.Analysis.SurfaceModel;
 using DalnoLin.Data;
 using DalnoLin.Utility;
 using DalnoLin.Scene;
 using GarneVex.CommonTools;
-using GarneVex.Controls.TuScaleBar;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Interface.Plugin.Function.Special;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core;
 using System.Drawing;
 using GarneVex.EngineeringAnalysis.Classes.EarthWork;
-using GarneVex.ExcelHandle;
 using DevExpress.XtraEditors;
+using static GarneVex.Core.Classes.SceneTool;
 
 namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
 {
@@ -26,22 +23,22 @@ namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
         /// </summary>
         public static TxPolygonStyle firstPolygonStyle = new TxPolygonStyle(Color.FromArgb(100, 255, 225, 26), Color.FromArgb(255, 115, 54))
         {
-            HeightReference = HeightReference.CLAMP_TO_GROUND
+            HeightReference = HeightReference.ClampToGround
         };
         public static TxPolygonStyle secPolygonStyle = new TxPolygonStyle(Color.FromArgb(101, 115, 104, 255), Color.FromArgb(241, 126, 255))
         {
-            HeightReference = HeightReference.CLAMP_TO_GROUND
+            HeightReference = HeightReference.ClampToGround
         };
         public static TxPolygonStyle thirdPolygonStyle = new TxPolygonStyle(Color.FromArgb(101, 70, 144, 255), Color.FromArgb(69, 208, 248))
         {
-            HeightReference = HeightReference.CLAMP_TO_GROUND
+            HeightReference = HeightReference.ClampToGround
         };
         /// <summary>
         /// Transparent fill draws only the outline; used as entry 0 of GetPolygonStyleList.
         /// </summary>
         public static TxPolygonStyle outlinePolygonStyle = new TxPolygonStyle(Color.Transparent, Color.FromArgb(54, 241, 54))
         {
-            HeightReference = HeightReference.CLAMP_TO_GROUND
+            HeightReference = HeightReference.ClampToGround
         };
 
 
@@ -53,8 +50,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
         {
             LabelSymbol = new DalnoLin.Data.LabelSymbol
             {
-                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.LEFT,
-                VerticalOrigin = VerticalOrigin.TOP,
+                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.Left,
+                VerticalOrigin = VerticalOrigin.Top,
                 FontSize = 18,
                 FontName = "黑体",
                 FillColor = Color.White,
@@ -70,12 +67,12 @@ namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
             BillboardSymbol = new DalnoLin.Data.BillboardSymbol
             {
                 Enabled = true,
-                VerticalOrigin = VerticalOrigin.CENTER,
-                HorizontalOrigin = HorizontalOrigin.LEFT,
+                VerticalOrigin = VerticalOrigin.Center,
+                HorizontalOrigin = HorizontalOrigin.Left,
                 Image = GarneVex.EngineeringAnalysis.Properties.Resources.ElevationPnts,
                 Scale = 1
             },
-            HeightReference = HeightReference.CLAMP_TO_GROUND
+            HeightReference = HeightReference.ClampToGround
         };
 
         /// <summary>
@@ -86,8 +83,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
         {
             LabelSymbol = new DalnoLin.Data.LabelSymbol
             {
-                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.LEFT,
-                VerticalOrigin = VerticalOrigin.TOP,
+                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.Left,
+                VerticalOrigin = VerticalOrigin.Top,
                 FontSize = 18,
                 FontName = "黑体",
                 FillColor = Color.White,
@@ -103,11 +100,11 @@ namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
             BillboardSymbol = new DalnoLin.Data.BillboardSymbol
             {
                 Enabled = true,
-                VerticalOrigin = VerticalOrigin.CENTER,
-                HorizontalOrigin = HorizontalOrigin.LEFT,
+                VerticalOrigin = VerticalOrigin.Center,
+                HorizontalOrigin = HorizontalOrigin.Left,
                 Scale = 1
             },
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
 
         /// <summary>
@@ -118,8 +115,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
         {
             LabelSymbol = new DalnoLin.Data.LabelSymbol
             {
-                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.LEFT,
-                VerticalOrigin = VerticalOrigin.TOP,
+                HorizontalOrigin = DalnoLin.Data.HorizontalOrigin.Left,
+                VerticalOrigin = VerticalOrigin.Top,
                 FontSize = 18,
                 FontName = "黑体",
                 FillColor = Color.White,
@@ -135,12 +132,12 @@ namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
             BillboardSymbol = new DalnoLin.Data.BillboardSymbol
             {
                 Enabled = true,
-                VerticalOrigin = VerticalOrigin.CENTER,
-                HorizontalOrigin = HorizontalOrigin.LEFT,
+                VerticalOrigin = VerticalOrigin.Center,
+                HorizontalOrigin = HorizontalOrigin.Left,
                 Image = GarneVex.EngineeringAnalysis.Properties.Resources.ElevationPnts,
                 Scale = 1
             },
-            HeightReference = HeightReference.CLAMP_TO_GROUND
+            HeightReference = HeightReference.ClampToGround
         };
 
         /// <summary>
@@ -181,12 +178,12 @@ namespace GarneVex.EngineeringAnalysis.Classes.ExtractElevation
         /// </summary>
         public static TxPolygonStyle defaultPolygonSymbol = new TxPolygonStyle(Color.Transparent, Color.FromArgb(255, 235, 17))
         {
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
 
         public static TxPolygonStyle earthworkPolygonSymbol = new TxPolygonStyle(Color.FromArgb(82, 197, 142, 248), Color.FromArgb(51, 236, 229))
         {
-            HeightReference = HeightReference.RELATIVE_TO_GROUND
+            HeightReference = HeightReference.RelativeToGround
         };
 
         /// <summary>

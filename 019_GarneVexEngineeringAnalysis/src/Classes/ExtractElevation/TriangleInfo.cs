@@ -1,5 +1,5 @@
 using System;
-using DalnoLin.DataProcessingBuilder.Class.Analysis.TinGenerator;
+using static DalnoLin.DataProcessingBuilder.Class.Analysis.TinGenerator;
 using DalnoLin.Data;
 using DalnoLin.Utility;
 using DalnoLin.Scene;

@@ -5,6 +5,6 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class ImageListBoxItemImageOptions : ImageOptions
     {
-        internal int ImageIndex { get; set; } = -1;
+        public int ImageIndex { get; set; } = -1;
     }
 }

@@ -21,6 +21,7 @@ using GarneVex.Features.Forms.LayerAttributeEdit;
 using Feature = OSGeo.OGR.Feature;
 using Geometry = OSGeo.OGR.Geometry;
 using Layer = OSGeo.OGR.Layer;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
 {
@@ -741,9 +742,9 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
             switch (ogrType)
             {
                 case FieldType.OFTInteger:
-                    return AttributeType.Int32;
+                    return AttributeType.Int;
                 case FieldType.OFTInteger64:
-                    return AttributeType.Int64;
+                    return AttributeType.INT64;
                 case FieldType.OFTReal:
                     return AttributeType.Double;
                 default:
@@ -765,10 +766,10 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
                 {
                     switch (map.AttrType)
                     {
-                        case AttributeType.Int32:
+                        case AttributeType.Int:
                             feature.SetAttribute(map.FieldName, ogrFt.GetFieldAsInteger(map.OgrIndex));
                             break;
-                        case AttributeType.Int64:
+                        case AttributeType.INT64:
                             feature.SetAttribute(map.FieldName, ogrFt.GetFieldAsInteger64(map.OgrIndex));
                             break;
                         case AttributeType.Double:
@@ -953,12 +954,12 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
             // most one of them is non-null.
             if (coordInfo != null)
             {
-                if (CoordinateHelper.Prj2LatLong(coordInfo, new DalnoLin.Data.Point3d(x, y, z), ref ll))
+                if (CoordinateHelper.Prj2LatLong(coordInfo, new DalnoLin.Data.Point3d(x, y, z), out ll))
                     return ll;
             }
             else if (!string.IsNullOrWhiteSpace(proj4))
             {
-                if (CoordinateHelper.Prj2LatLong(proj4, new DalnoLin.Data.Point3d(x, y, z), ref ll))
+                if (CoordinateHelper.Prj2LatLong(proj4, new DalnoLin.Data.Point3d(x, y, z), out ll))
                     return ll;
             }
 
@@ -972,18 +973,18 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
             switch (type)
             {
                 case GeometryType.Point:
-                case GeometryType.PointMultiGeometry:
+                case GeometryType.MultiPoint:
                     var mark = new TxMarkStyle();
                     mark.BillboardSymbol.Image = Resources.shpPoint;
                     feature.Style = mark;
                     // Points are placed relative to the ground; line and polygon styles keep their
                     // own defaults.
                     if (feature.Style != null)
-                        feature.Style.HeightReference = HeightReference.RELATIVE_TO_GROUND;
+                        feature.Style.HeightReference = HeightReference.RelativeToGround;
                     break;
 
-                case GeometryType.PolyLine:
-                case GeometryType.PolyLineMultiGeometry:
+                case GeometryType.Polyline:
+                case GeometryType.MultiPolyline:
                     var polyline = new TxPolyLineStyle();
                     // Fully opaque outline, 3 pixels wide, the same colour used for polygon
                     // outlines.
@@ -993,7 +994,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
                     break;
 
                 case GeometryType.Polygon:
-                case GeometryType.PolygonMultiGeometry:
+                case GeometryType.MultiPolygon:
                     var polygon = new TxPolygonStyle();
                     // Alpha 38 of 255 gives about 15% fill opacity, so the ground shows through
                     // the polygon.

@@ -269,7 +269,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gpx
                 ptSymbol.BillboardSymbol.Image = DefaultPointIcon;
             // With no elevation the height of 0 is only meaningful relative to the terrain, so an
             // absolute reference would put the marker at sea level.
-            ptSymbol.HeightReference = pt.Elevation.HasValue ? HeightReference.Absolute : HeightReference.Relative;
+            ptSymbol.HeightReference = pt.Elevation.HasValue ? HeightReference.None : HeightReference.RelativeToGround;
             feature.Style = ptSymbol;
             feature.Geometry = new PointGeometry
             {
@@ -300,7 +300,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gpx
             // A single point with elevation makes the whole line absolute, and points without it
             // are then placed at height 0.
             bool hasEle = seg.Points.Exists(p => p.Elevation.HasValue);
-            style.HeightReference = hasEle ? HeightReference.Absolute : HeightReference.Relative;
+            style.HeightReference = hasEle ? HeightReference.None : HeightReference.RelativeToGround;
             feature.Style = style;
 
             feature.Geometry = new PolylineGeometry { Positions = positions.ToArray() };
@@ -332,7 +332,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gpx
             style.LineSymbol.Material = new ColorMaterial { Color = RouteLineColor };
             style.LineSymbol.Width = 3.0f;
             bool hasEle = rte.Points.Exists(p => p.Elevation.HasValue);
-            style.HeightReference = hasEle ? HeightReference.Absolute : HeightReference.Relative;
+            style.HeightReference = hasEle ? HeightReference.None : HeightReference.RelativeToGround;
             feature.Style = style;
 
             feature.Geometry = new PolylineGeometry { Positions = positions.ToArray() };

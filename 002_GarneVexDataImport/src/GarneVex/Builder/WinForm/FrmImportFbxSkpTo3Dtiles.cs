@@ -20,7 +20,7 @@ using GarneVex.Core.Scene;
 using GarneVex.DataProcessingBuilder;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.PluginCommon.Forms.Coordinate;
-using static GarneVex.Builder.WinForm.FrmImportXML;
+using Path = System.IO.Path;
 #endregion
 
 namespace GarneVex.Builder.WinForm
@@ -270,7 +270,7 @@ namespace GarneVex.Builder.WinForm
                 // Without a project system, a new LLH coordinate info is centred on the current
                 // focal point.
                 coordinateSys = new CoordinateInfo();
-                coordinateSys.CoordType = EnumCoordType.LLH;
+                coordinateSys.CoordType = EnumCoordType.LonLat;
                 //坐标系设定
                 coordinateSys.CenterPnt = VelviVio.Instance.MainForm.GlobeControl.GlobeManipulator.Viewpoint.FocalPoint;
 

@@ -15,11 +15,11 @@ namespace GarneVex.Features.Class
         {
             switch (extrudeType)
             {
-                case ExtrusionHeightReference.Fixed:
+                case ExtrusionHeightReference.MeanSeaLevel:
                     return "拉伸到固定高度";
                 // RelativeToGround and any unknown value share one label, so parsing it back
                 // always yields RelativeToGround.
-                case ExtrusionHeightReference.RelativeToGround:
+                case ExtrusionHeightReference.Foot:
                 default:
                     return "拉伸多少米";
             }
@@ -34,11 +34,11 @@ namespace GarneVex.Features.Class
             switch (value)
             {
                 case "拉伸多少米":
-                    return ExtrusionHeightReference.RelativeToGround;
+                    return ExtrusionHeightReference.Foot;
                 case "拉伸到固定高度":
-                    return ExtrusionHeightReference.Fixed;
+                    return ExtrusionHeightReference.MeanSeaLevel;
                 default:
-                    return ExtrusionHeightReference.RelativeToGround;
+                    return ExtrusionHeightReference.Foot;
             }
         }
 
@@ -122,7 +122,7 @@ namespace GarneVex.Features.Class
                     return "相对地表";
                 case HeightReference.ClampToGround:
                     return "紧贴地表";
-                case HeightReference.ClampToModel:
+                case HeightReference.ClampTo3DTile:
                     return "依附模型";
                 default:
                     return "海拔高度";
@@ -140,7 +140,7 @@ namespace GarneVex.Features.Class
                 case "紧贴地表":
                     return HeightReference.ClampToGround;
                 case "依附模型":
-                    return HeightReference.ClampToModel;
+                    return HeightReference.ClampTo3DTile;
                 default:
                     return HeightReference.None;
             }
@@ -157,17 +157,17 @@ namespace GarneVex.Features.Class
                 case "点":
                     return TxFeatureType.Point;
                 case "线":
-                    return TxFeatureType.Polyline;
+                    return TxFeatureType.Line;
                 case "动态线":
-                    return TxFeatureType.DynLine;
+                    return TxFeatureType.DyLine;
                 case "面":
                     return TxFeatureType.Polygon;
                 case "体":
-                    return TxFeatureType.Volume;
+                    return TxFeatureType.StretchPolygon;
                 case "标签":
-                    return TxFeatureType.FreeText;
+                    return TxFeatureType.Label;
                 case "立面":
-                    return TxFeatureType.WallPolygon;
+                    return TxFeatureType.StretchLine;
                 default:
                     break;
             }

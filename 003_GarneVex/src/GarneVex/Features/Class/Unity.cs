@@ -45,7 +45,7 @@ namespace GarneVex.Features.Class
             if (feature == null || feature.Geometry == null) return;
 
             // 拿到图层对象
-            ITxLayer layer = VelviVio.Instance.MainForm.TreeView.Favorites.TxLayer;
+            var layer = VelviVio.Instance.MainForm.TreeView.Favorites.TxLayer;
             if (layer != null)
             {
                 ITxNode node = null;
@@ -55,18 +55,18 @@ namespace GarneVex.Features.Class
                 // destination node stays null.
                 if (tempNode is TxFeatureLayer)
                 {
-                    node = (tempNode as TxFeatureLayer)?.AddFeature(feature, isOverWriteName: false, triggerChanged: true);
+                    node = (tempNode as TxFeatureLayer)?.AddFeature(feature, isOverWriteName: false);
                 }
                 else if (tempNode is TxFeatureGroup)
                 {
-                    node = (tempNode as TxFeatureGroup)?.AddFeature(feature, isOverWriteName: false, triggerChanged: true);
+                    node = (tempNode as TxFeatureGroup)?.AddFeature(feature, isOverWriteName: false);
                 }
 
                 // When the destination is neither a layer nor a group, node is null and this cast
                 // throws.
                 if (isModel == true)
                 {
-                    (node as TxFeature).FeatureType = TxFeatureType.TxFeatureModel;
+                    (node as TxFeature).FeatureType = TxFeatureType.Model;
                 }
 
                 (layer as FeatureLayer).Save();
@@ -81,12 +81,12 @@ namespace GarneVex.Features.Class
             if (tempNode is TxFeatureLayer)
             {
                 var fl = tempNode as TxFeatureLayer;
-                node = fl.AddFeature(feature, isOverWriteName: isOverWriteName, triggerChanged: true) as TxFeature;
+                node = fl.AddFeature(feature, isOverWriteName: isOverWriteName) as TxFeature;
             }
             else if (tempNode is TxFeatureGroup)
             {
                 var fg = tempNode as TxFeatureGroup;
-                node = fg.AddFeature(feature, isOverWriteName: isOverWriteName, triggerChanged: true) as TxFeature;
+                node = fg.AddFeature(feature, isOverWriteName: isOverWriteName) as TxFeature;
             }
 
             BindFeatureType(node, feature);
@@ -120,7 +120,7 @@ namespace GarneVex.Features.Class
                 );
                 // 关键：一定要订阅 FormClosed
                 featureEdit.FormClosed += FeatureEdit_FormClosed;
-                featureEdit.FrmShow(globeControl, EnumLocation.LeftBottom);
+                featureEdit.FrmShow(globeControl, EnumLocation.ButtomLeft);
             }
             else
             {
@@ -181,28 +181,28 @@ namespace GarneVex.Features.Class
             switch (featureType)
             {
                 case "点":
-                    node.FeatureType = TxFeatureType.TxFeatureDot;
+                    node.FeatureType = TxFeatureType.Point;
                     break;
                 case "线":
-                    node.FeatureType = TxFeatureType.TxFeatureLine;
+                    node.FeatureType = TxFeatureType.Line;
                     break;
                 case "面":
-                    node.FeatureType = TxFeatureType.TxFeatureSurface;
+                    node.FeatureType = TxFeatureType.Polygon;
                     break;
                 case "动态线":
-                    node.FeatureType = TxFeatureType.TxFeatureDynamicLine;
+                    node.FeatureType = TxFeatureType.DyLine;
                     break;
                 case "体":
-                    node.FeatureType = TxFeatureType.TxFeatureCube;
+                    node.FeatureType = TxFeatureType.StretchPolygon;
                     break;
                 case "标签":
-                    node.FeatureType = TxFeatureType.TxFeatureLabel;
+                    node.FeatureType = TxFeatureType.Label;
                     break;
                 case "矩形":
-                    node.FeatureType = TxFeatureType.TxRect;
+                    node.FeatureType = TxFeatureType.Rectangle;
                     break;
                 case "立面":
-                    node.FeatureType = TxFeatureType.TxFeatureWall;
+                    node.FeatureType = TxFeatureType.StretchLine;
                     break;
                 default:
                     break;
@@ -248,7 +248,7 @@ namespace GarneVex.Features.Class
                     Feature tempFeature = features[i];
                     if (tempFeature == null || tempFeature.Geometry == null) continue;
 
-                    if (tempFeature.Type == FeatureType.VECTOR && tempFeature.Equals(destFeature) == false)
+                    if (tempFeature.Type == FeatureType.Feature && tempFeature.Equals(destFeature) == false)
                     {
                         if (tempFeature.Geometry.Type == destFeature.Geometry.Type)        // 矢量类型相同
                         {
@@ -542,7 +542,7 @@ namespace GarneVex.Features.Class
                 var tempNode = destNode.AddFeature(feature);
                 if (isModel == true)
                 {
-                    (tempNode as TxFeature).FeatureType = TxFeatureType.TxFeatureModel;
+                    (tempNode as TxFeature).FeatureType = TxFeatureType.Model;
                 }
             }
 
@@ -612,7 +612,7 @@ namespace GarneVex.Features.Class
             var distanceTool = new DistanceMeasure();
             // This is the geodesic length of the straight camera-to-centre segment, not the
             // viewpoint range.
-            var range = distanceTool.CalculatePolylineLength(line, MeasureMode.GEODESY);
+            var range = distanceTool.CalculatePolylineLength(line, MeasureMode.Sphere);
             return range;
 
         }

@@ -15,6 +15,7 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms.LayerAttributeEdit;
 using DalnoLin.Data;
 using DalnoLin.Scene;
+using GarneVex.Features.Forms;
 
 namespace GarneVex.Features.CtrlActions
 {
@@ -216,16 +217,16 @@ namespace GarneVex.Features.CtrlActions
                 switch ((node as GarneVex.Core.Scene.TxLayer.TxTxe3DTilesLayer).TilesType)
                 {
 
-                    case DalnoLin.Scene.Txe3DTileDataType.e3DTile_bim:
-                    case DalnoLin.Scene.Txe3DTileDataType.e3DTile_index:
+                    case DalnoLin.Scene.Txe3DTileDataType.Normalmodel:
+                    case DalnoLin.Scene.Txe3DTileDataType.Glbmodel:
                         break;
-                    case DalnoLin.Scene.Txe3DTileDataType.e3DTile_ply:
+                    case DalnoLin.Scene.Txe3DTileDataType.PointCloud:
                         frm.Text = "点云数据编辑";
                         break;
-                    case DalnoLin.Scene.Txe3DTileDataType.e3DTile_osgb:
+                    case DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography:
                         frm.Text = "倾斜模型编辑";
                         break;
-                    case DalnoLin.Scene.Txe3DTileDataType.e3DTile_spz:
+                    case DalnoLin.Scene.Txe3DTileDataType.GaussianSplat:
                         frm.Text = "3D高斯数据编辑";
                         break;
                     default:

@@ -43,7 +43,7 @@ namespace GarneVex.Features.CtrlActions
                 var node = Globe.AddModel(dlg.FileName, pos, null) as TxFeature;
                 // Marked as an originally drawn feature so it is distinguished from route-driven
                 // ones.
-                node.FeatureType = UserDefine.TxFeatureType.OriginalDraw;
+                node.FeatureType = Core.Scene.FeatureAnalysis.UserDefine.TxFeatureType.Model;
                 node?.Location();
                 if (node != null)
                 {
@@ -55,7 +55,7 @@ namespace GarneVex.Features.CtrlActions
                     {
                         (node.TxLayer as FeatureLayer).Save();
                     };
-                    frm.FrmShow(Globe, Controls.FormBase.EnumLocation.CenterScreen);
+                    frm.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
                 }
             }
         }

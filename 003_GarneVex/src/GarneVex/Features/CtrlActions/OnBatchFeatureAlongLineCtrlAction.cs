@@ -10,6 +10,7 @@ using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.CtrlActions
 {
@@ -55,7 +56,7 @@ namespace GarneVex.Features.CtrlActions
                         FeatureGroup group = null;
                         // Layer-type nodes take all features from the layer root; a group node
                         // takes only its own features.
-                        if (node.TxNodeType == NodeType.FeatureLayer || node.TxNodeType == NodeType.GeoModel || node.TxNodeType == NodeType.TInModel)
+                        if (node.TxNodeType == NodeType.FeatureLayer || node.TxNodeType == NodeType.Txe3DTilesLayer || node.TxNodeType == NodeType.TxTxe3DTilesLayer)
                         {
                             group = (node.TxLayer as FeatureLayer)?.Root;
                         }
@@ -77,10 +78,10 @@ namespace GarneVex.Features.CtrlActions
                     Main.InvokeTask(() =>
                     {
                         FrmBatchAlongLineMotion f = new FrmBatchAlongLineMotion(geometry, features, layer);
-                        f.FrmShow(Globe, EnumLocation.CenterScreen);
+                        f.FrmShow(Globe, EnumLocation.Center);
                     });
                 });
-                frm.FrmShow(Globe, EnumLocation.CenterScreen);
+                frm.FrmShow(Globe, EnumLocation.Center);
             }
         }
 
@@ -122,11 +123,11 @@ namespace GarneVex.Features.CtrlActions
 
                     return false;
                 }
-                else if (node.TxNodeType == NodeType.FeatureLayer || node.TxNodeType == NodeType.GeoModel || node.TxNodeType == NodeType.TInModel)
+                else if (node.TxNodeType == NodeType.FeatureLayer || node.TxNodeType == NodeType.Txe3DTilesLayer || node.TxNodeType == NodeType.TxTxe3DTilesLayer)
                 {
                     return true;
                 }
-                else if (node is TxLayerBase && (node as TxLayerBase).TxNodeType == NodeType.MentTInModel)
+                else if (node is TxLayerBase && (node as TxLayerBase).TxNodeType == NodeType.TxTxe3DTilesLayer)
                 {
                     return false;
                 }

@@ -12,6 +12,7 @@ using GarneVex.Features.UserControl.AdvanceStyle;
 using System.Collections;
 using System.IO;
 using DalnoLin.Scene;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.CtrlActions
 {
@@ -53,7 +54,7 @@ namespace GarneVex.Features.CtrlActions
                     AddPages(frm, nodelist);
                     // The window only opens when at least one style page was built.
                     if (frm.featuresUcs.Count > 0)
-                        frm.FrmShow(Globe, FormBase.EnumLocation.MouseCenter);
+                        frm.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
                 }
 
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
@@ -103,9 +104,9 @@ namespace GarneVex.Features.CtrlActions
                     // handle, are only logged and left out.
                     if (feature.Geometry != null)
                     {
-                        if (feature.Geometry.Type == GeometryType.Point || feature.Geometry.Type == GeometryType.Multipoint ||
+                        if (feature.Geometry.Type == GeometryType.Point || feature.Geometry.Type == GeometryType.MultiPoint ||
                             feature.Geometry.Type == GeometryType.Polyline || feature.Geometry.Type == GeometryType.MultiPolyline ||
-                            feature.Geometry.Type == GeometryType.Polygon || feature.Geometry.Type == GeometryType.Multipolygon)
+                            feature.Geometry.Type == GeometryType.Polygon || feature.Geometry.Type == GeometryType.MultiPolygon)
                         {
                             FeatureInfo feainfo = new FeatureInfo(feature);
                             feainfo.FeatureNode = item as TxFeature;
@@ -166,8 +167,8 @@ namespace GarneVex.Features.CtrlActions
                     return false;
                 }
             }
-            else if (node1.TxNodeType == NodeType.FeatureFolder || node1.TxNodeType == NodeType.FeatureLayer|| node1.TxNodeType==NodeType.FeatureRootLayer) return true;
-            else if (node1 is TxLayerBase && (node1 as TxLayerBase).TxNodeType == NodeType.SpecialLayer)
+            else if (node1.TxNodeType == NodeType.FeatureGroup || node1.TxNodeType == NodeType.FeatureLayer|| node1.TxNodeType==NodeType.BuiltInFeatureLayer) return true;
+            else if (node1 is TxLayerBase && (node1 as TxLayerBase).TxNodeType == NodeType.BuiltInFeatureLayer)
             {
                 return false;
             }
@@ -228,11 +229,11 @@ namespace GarneVex.Features.CtrlActions
         private bool IsBatchStyleGeometry(GeometryType type)
         {
             return type == GeometryType.Point
-                || type == GeometryType.Multipoint
+                || type == GeometryType.MultiPoint
                 || type == GeometryType.Polyline
                 || type == GeometryType.MultiPolyline
                 || type == GeometryType.Polygon
-                || type == GeometryType.Multipolygon;
+                || type == GeometryType.MultiPolygon;
         }
     }
 }

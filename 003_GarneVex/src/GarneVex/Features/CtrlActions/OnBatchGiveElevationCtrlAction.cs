@@ -49,7 +49,7 @@ namespace GarneVex.Features.CtrlActions
                     if (node1 is null) return;
                     // Layer, root-layer and folder nodes all expand to the whole layer root, so a
                     // folder node brings in every top-level feature of its layer.
-                    if(node1.TxNodeType==NodeType.FeatureFolder||node1.TxNodeType ==NodeType.FeatureRootLayer||node1.TxNodeType == NodeType.FeatureLayer) featuregroup = (node1.TxLayer as FeatureLayer)?.Root;
+                    if(node1.TxNodeType==NodeType.FeatureGroup||node1.TxNodeType ==NodeType.BuiltInFeatureLayer||node1.TxNodeType == NodeType.FeatureLayer) featuregroup = (node1.TxLayer as FeatureLayer)?.Root;
                     else if (node1.TxNodeType == NodeType.FeatureGroup) featuregroup = (node1 as TxFeatureGroup)?.Group;
                     if (featuregroup is not null)
                     {
@@ -89,7 +89,7 @@ namespace GarneVex.Features.CtrlActions
                 return true;
             }
             if (ControlCall?.data is not ITxNode node1) return false;
-            else if (node1.TxNodeType == NodeType.FeatureFolder || node1.TxNodeType == NodeType.FeatureRootLayer ||node1.TxNodeType==NodeType.FeatureLayer) return true;
+            else if (node1.TxNodeType == NodeType.FeatureGroup || node1.TxNodeType == NodeType.BuiltInFeatureLayer ||node1.TxNodeType==NodeType.FeatureLayer) return true;
             else if(node1.TxNodeType ==NodeType.FeatureGroup) return true;
             return false;
         }
@@ -112,7 +112,7 @@ namespace GarneVex.Features.CtrlActions
                 return CollectExtractElevationFeatures(features).Count > 0;
             }
             if (ControlCall?.data is not ITxNode node1) return false;
-            if (node1.TxNodeType == NodeType.FeatureFolder || node1.TxNodeType == NodeType.FeatureRootLayer ||node1.TxNodeType==NodeType.FeatureLayer)
+            if (node1.TxNodeType == NodeType.FeatureGroup || node1.TxNodeType == NodeType.BuiltInFeatureLayer ||node1.TxNodeType==NodeType.FeatureLayer)
             {
                 FeatureGroup featuregroup = (node1.TxLayer as FeatureLayer)?.Root;
                 return HasExtractElevationFeature(featuregroup);
@@ -159,9 +159,9 @@ namespace GarneVex.Features.CtrlActions
             return type == GeometryType.Point
                 || type == GeometryType.Polyline
                 || type == GeometryType.Polygon
-                || type == GeometryType.Multipoint
+                || type == GeometryType.MultiPoint
                 || type == GeometryType.MultiPolyline
-                || type == GeometryType.Multipolygon;
+                || type == GeometryType.MultiPolygon;
         }
     }
 }

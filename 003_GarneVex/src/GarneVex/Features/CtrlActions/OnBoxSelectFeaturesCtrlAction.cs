@@ -13,7 +13,7 @@ namespace GarneVex.Features.CtrlActions
     {
         public override void Run(params object[] data)
         {
-            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.BoxSelect,
+            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.SelectRectangleObject,
                   GetSelectFeatures, "按ESC退出", null, false);
 
 
@@ -29,12 +29,12 @@ namespace GarneVex.Features.CtrlActions
             {
                 // An item whose Geometry is null would throw here, since only the feature itself
                 // is null-checked.
-                var features = args.Features.Where(o => o != null && (o.Geometry.Type == EnumGeometryType.Point ||
-                    o.Geometry.Type == EnumGeometryType.MultiPoint ||
-                    o.Geometry.Type == EnumGeometryType.Line ||
-                    o.Geometry.Type == EnumGeometryType.MultiLine ||
-                    o.Geometry.Type == EnumGeometryType.Polygon ||
-                    o.Geometry.Type == EnumGeometryType.MultiPolygon))?.ToList();
+                var features = args.Features.Where(o => o != null && (o.Geometry.Type == GeometryType.Point ||
+                    o.Geometry.Type == GeometryType.MultiPoint ||
+                    o.Geometry.Type == GeometryType.Polyline ||
+                    o.Geometry.Type == GeometryType.MultiPolyline ||
+                    o.Geometry.Type == GeometryType.Polygon ||
+                    o.Geometry.Type == GeometryType.MultiPolygon))?.ToList();
                 if (features.Count > 0)
                 {
                     Globe.SetBoxSelectedFeatures(features);

@@ -36,7 +36,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void OnSwitch(params object[] data)
         {
-            Globe.SetAction(EnumMouseAction.SelectFeature, Select3DtilesFeature, "查看BIM属性，ESC取消", OverAction);
+            Globe.SetAction(EnumMouseAction.SelectObject, Select3DtilesFeature, "查看BIM属性，ESC取消", OverAction);
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace GarneVex.Features.CtrlActions
                 if (!string.IsNullOrWhiteSpace(strDBID))
                 {
                     Layer layer = currentSelectFeature.GetLayer();
-                    if (layer == null || layer.Type != LayerType.Txe3DTilesLayer)
+                    if (layer == null || layer.Type != LayerType.Txe3DTiles)
                     {
                         return false;
                     }
@@ -192,7 +192,7 @@ namespace GarneVex.Features.CtrlActions
                                 // Any download error is logged and shown to the user as a network
                                 // problem.
                                 VelviVio.Instance.LogManager.Logger.Error(ex);
-                                VelviVio.Instance.MainForm.Output("请检查当前设备网络！", InfoType.Fault);
+                                VelviVio.Instance.MainForm.Output("请检查当前设备网络！", InfoType.Error);
                                 return false;
                             }
                         }
@@ -263,13 +263,13 @@ namespace GarneVex.Features.CtrlActions
                 }
                 else
                 {
-                    VelviVio.Instance.MainForm.Output("请检查当前设备网络！", InfoType.Fault);
+                    VelviVio.Instance.MainForm.Output("请检查当前设备网络！", InfoType.Error);
                     return false;
                 }
             }
             else
             {
-                VelviVio.Instance.MainForm.Output("请检查当前设备网络！", InfoType.Fault);
+                VelviVio.Instance.MainForm.Output("请检查当前设备网络！", InfoType.Error);
                 return false;
             }
         }

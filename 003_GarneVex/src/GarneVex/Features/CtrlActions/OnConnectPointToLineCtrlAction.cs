@@ -25,11 +25,11 @@ namespace GarneVex.Features.CtrlActions
             bool allNonZero = points.All(p => Math.Abs(p.Height) >= 1e-9);
             if (allNonZero)
             {
-                style.HeightReference = HeightReference.NONE;
+                style.HeightReference = HeightReference.None;
             }
             else
             {
-                style.HeightReference = HeightReference.CLAMP_TO_GROUND;
+                style.HeightReference = HeightReference.ClampToGround;
                 if (!allZero)
                 {
                     for (int i = 0; i < points.Count; i++)
@@ -45,23 +45,23 @@ namespace GarneVex.Features.CtrlActions
         {
             // Points are gathered in tree order; other node types in the selection are skipped.
             arr = arr.OrderBy(o => o.NodeIndex).ToList();
-            var list = arr.Where(o => o.TxNodeType == NodeType.POINT || o.TxNodeType == NodeType.COMMON_GROUP).ToList();
+            var list = arr.Where(o => o.TxNodeType == NodeType.Feature || o.TxNodeType == NodeType.FeatureGroup).ToList();
             if (list.Count > 0)
             {
                 foreach (var v in list)
                 {
-                    if (v.TxNodeType == NodeType.POINT)
+                    if (v.TxNodeType == NodeType.Feature)
                     {
                         var node = v as TxFeature;
                         if (node != null)
                         {
-                            if (node.Fture?.Geometry?.Type == GeometryType.POINT)
+                            if (node.Fture?.Geometry?.Type == GeometryType.Point)
                             {
                                 features.Add(node.Fture);
                             }
                         }
                     }
-                    else if (v.TxNodeType == NodeType.COMMON_GROUP)
+                    else if (v.TxNodeType == NodeType.FeatureGroup)
                     {
                         var group = v as TxFeatureGroup;
                         // A group is searched recursively, including nested groups.
@@ -73,18 +73,18 @@ namespace GarneVex.Features.CtrlActions
 
         private void GetPointFromSingleNode(ITxNode node, List<Feature> features)
         {
-            if (node.TxNodeType == NodeType.FAVORITES_LAYER || node.TxNodeType == NodeType.NEW_CREATE_LAYER || node.TxNodeType == NodeType.COMMON_LAYER)
+            if (node.TxNodeType == NodeType.Favorites || node.TxNodeType == NodeType.BuiltInFeatureLayer || node.TxNodeType == NodeType.FeatureLayer)
             {
                 TxFeatureLayer layer = null;
                 switch (node.TxNodeType)
                 {
-                    case NodeType.FAVORITES_LAYER:
+                    case NodeType.Favorites:
                         layer = node as TxFavoritesLayer;
                         break;
-                    case NodeType.COMMON_LAYER:
+                    case NodeType.FeatureLayer:
                         layer = node as TxFeatureLayer;
                         break;
-                    case NodeType.NEW_CREATE_LAYER:
+                    case NodeType.BuiltInFeatureLayer:
                         layer = node as TxBuiltInFeatureLayer;
                         break;
                 }
@@ -92,7 +92,7 @@ namespace GarneVex.Features.CtrlActions
                 // FteLayer.Root holds all of the layer's features.
                 GetPointCountInFeatureGroup(layer.FteLayer.Root, features);
             }
-            else if (node.TxNodeType == NodeType.COMMON_GROUP)
+            else if (node.TxNodeType == NodeType.FeatureGroup)
             {
                 var group = node as TxFeatureGroup;
                 GetPointCountInFeatureGroup(group.Group, features);
@@ -104,20 +104,20 @@ namespace GarneVex.Features.CtrlActions
             // Walks nested groups at any depth and keeps only simple features with point geometry.
             foreach (Feature fture in featureGroup)
             {
-                if (fture.Type == FeatureType.GROUP)
+                if (fture.Type == DalnoLin.Data.FeatureType.Group)
                 {
                     GetPointCountInFeatureGroup(fture as FeatureGroup, features);
                 }
                 else
                 {
-                    if (fture.Type == FeatureType.SIMPLE)
+                    if (fture.Type == DalnoLin.Data.FeatureType.Feature)
                     {
                         Feature feature = fture;
                         if (feature != null)
                         {
                             if (feature.Geometry != null)
                             {
-                                if (feature.Geometry.Type == GeometryType.POINT)
+                                if (feature.Geometry.Type == GeometryType.Point)
                                 {
                                     features.Add(feature);
                                 }

@@ -24,11 +24,11 @@ namespace GarneVex.Features.CtrlActions
         public override void Run(params object[] data)
         {
             // Each click on the globe places a centre point and passes it to DrawEnd.
-            Globe.SetAction(EnumMouseAction.DrawMarker, DrawEnd, "请选择圆心位置（ESC退出）", OverAction);
+            Globe.SetAction(EnumMouseAction.DrawCircleCenter, DrawEnd, "请选择圆心位置（ESC退出）", OverAction);
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
                 // 记录用户操作埋点 - 绘制圆功能
-                VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5192);
+                VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5192, true);
             });
         }
 
@@ -58,7 +58,7 @@ namespace GarneVex.Features.CtrlActions
                     // the right of the mouse.
                     _settingForm = new FormCircleSetting(center, clickScreen);
                     _settingForm.FormClosed += SettingForm_FormClosed;
-                    _settingForm.FrmShow(Globe, EnumLocation.MouseRight);
+                    _settingForm.FrmShow(Globe, EnumLocation.TopRight);
                     Globe.SetDefaultCur();
                 });
         }
@@ -79,7 +79,7 @@ namespace GarneVex.Features.CtrlActions
             }
 
             // Drawing restarts after OK, so the next circle can be placed at once.
-            Globe.SetAction(EnumMouseAction.DrawMarker, DrawEnd, "请选择圆心位置（ESC退出）", OverAction);
+            Globe.SetAction(EnumMouseAction.DrawCircleCenter, DrawEnd, "请选择圆心位置（ESC退出）", OverAction);
             // The circle and its centre are taken before ReleaseFeatures is called on the form.
             var newCircle = settingForm.CircleFeature.Clone();
             newCircle.Show = true;
@@ -169,7 +169,7 @@ namespace GarneVex.Features.CtrlActions
         {
             var pStyle = new TxPointStyle(Resources.placemark_circle);
             // A bottom vertical origin puts the marker's base on the centre position.
-            pStyle.BillboardSymbol.VerticalOrigin = VerticalOrigin.BOTTOM;
+            pStyle.BillboardSymbol.VerticalOrigin = VerticalOrigin.Bottom;
             var centerFeature = new Feature();
             centerFeature.Name = "圆心";
             centerFeature.Geometry = new PointGeometry() { Position = center };

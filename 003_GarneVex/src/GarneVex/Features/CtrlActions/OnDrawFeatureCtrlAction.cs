@@ -149,7 +149,7 @@ namespace GarneVex.Features.CtrlActions
             FrmFeatureEdit frmFE = new FrmFeatureEdit(node as TxFeature, node.Fture.Layer as FeatureLayer);
             // Page index 2 is the coordinate tab.
             frmFE.SetSelectedPage(2);
-            frmFE.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.No);
+            frmFE.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.None);
 
         }
 
@@ -255,9 +255,7 @@ namespace GarneVex.Features.CtrlActions
                 case GeometryType.Polygon:
                     (geometry as PolygonGeometry).Hierarchy = new PolygonHierarchy { Positions = elevatedPoints.ToArray() };
                     break;
-                case GeometryType.Corridor:
                 case GeometryType.Rectangle:
-                case GeometryType.Circle:
                     {
                         // Corridor, rectangle and circle are handled only when they are
                         // MultiGeometry containers. Each child takes the next consecutive slice of
@@ -315,9 +313,7 @@ namespace GarneVex.Features.CtrlActions
             return type == GeometryType.Point
                 || type == GeometryType.Polyline
                 || type == GeometryType.Polygon
-                || type == GeometryType.Corridor
-                || type == GeometryType.Rectangle
-                || type == GeometryType.Circle;
+                || type == GeometryType.Rectangle;
         }
     }
 
@@ -350,7 +346,7 @@ namespace GarneVex.Features.CtrlActions
             if (curFeature == null) return;
             // The state is kept in fields because DrawMotionLine runs later, when the drawn line
             // completes.
-            Globe.SetAction(EnumMouseAction.DrawingLine, this.DrawMotionLine, "点击地图绘制，双击结束，Ctrl切换选择轨迹线");
+            Globe.SetAction(EnumMouseAction.DrawPolyline, this.DrawMotionLine, "点击地图绘制，双击结束，Ctrl切换选择轨迹线");
         }
 
         private void DrawMotionLine(MouseActionEventArgs args)

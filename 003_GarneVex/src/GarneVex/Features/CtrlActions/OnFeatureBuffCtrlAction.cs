@@ -24,7 +24,7 @@ namespace GarneVex.Features.CtrlActions
                 node = TreeView.FocuseNode as TxFeature;
             if (node != null)
             {
-                var frm = new FrmFeatureBuff(node);
+                var frm = new FrmBatchFeatureBuff(new List<TxFeature> { node }, Globe);
                 frm.FrmShow(Globe);
             }
             // Logged even when no feature node was resolved; the kind is then an empty string.
@@ -88,7 +88,7 @@ namespace GarneVex.Features.CtrlActions
                 if (nodes.Count < 2) return false;
                 foreach (var n in nodes)
                 {
-                    if (n.TxNodeType != NodeType.Feature && n.TxNodeType != NodeType.Group)
+                    if (n.TxNodeType != NodeType.Feature && n.TxNodeType != NodeType.FeatureGroup)
                         return false;
                 }
                 return true;
@@ -105,9 +105,9 @@ namespace GarneVex.Features.CtrlActions
                 // path.
                 return System.IO.Path.GetExtension(featureGroupLayer.Url).ToLower().Equals(".tpkg");
             }
-            if (singleNode.TxNodeType == NodeType.Layer
-                || singleNode.TxNodeType == NodeType.Folder
-                || singleNode.TxNodeType == NodeType.Root)
+            if (singleNode.TxNodeType == NodeType.FeatureLayer
+                || singleNode.TxNodeType == NodeType.LayerFolder
+                || singleNode.TxNodeType == NodeType.RootGroup)
                 return true;
             return false;
         }
@@ -157,7 +157,7 @@ namespace GarneVex.Features.CtrlActions
                 case NodeType.Feature:
                     TryAddBuffFeature(node as TxFeature, result, ids);
                     break;
-                case NodeType.Group:
+                case NodeType.FeatureGroup:
                     // Only TxFeatureGroup children are walked; other Group nodes contribute
                     // nothing.
                     if (node is TxFeatureGroup featureGroup)
@@ -166,9 +166,9 @@ namespace GarneVex.Features.CtrlActions
                             CollectFromNode(child, result, ids);
                     }
                     break;
-                case NodeType.Layer:
-                case NodeType.Folder:
-                case NodeType.Root:
+                case NodeType.FeatureLayer:
+                case NodeType.LayerFolder:
+                case NodeType.RootGroup:
                     foreach (var child in node.TxNodes)
                         CollectFromNode(child, result, ids);
                     break;

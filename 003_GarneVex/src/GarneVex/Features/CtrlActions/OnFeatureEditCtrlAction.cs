@@ -45,7 +45,7 @@ namespace GarneVex.Features.CtrlActions
 
             if (selFeatureNode != null)
             {
-                Globe.SetAction(EnumMouseAction.DrawMeasureLabelAction);
+                Globe.SetAction(EnumMouseAction.NoneMouse);
 
                 var feature = selFeatureNode.Fture;
                 var featureType = selFeatureNode.FeatureType;
@@ -149,7 +149,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.AddFeaturePtAction, DrawEnd, "ESC结束使用", OverAction);
+            Globe.SetAction(EnumMouseAction.DrawPoint, DrawEnd, "ESC结束使用", OverAction);
             //设置编辑框的样式
             this.Globe.PointEditor.Style = new TxLabelStyle(Resources.placemark_circle);
         }
@@ -198,7 +198,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.AddFeaturePtAction, DrawEnd, "ESC结束使用", OverAction);
+            Globe.SetAction(EnumMouseAction.DrawPoint, DrawEnd, "ESC结束使用", OverAction);
             //设置编辑框的样式
             this.Globe.PointEditor.Style = new TxMarkStyle(Resources.point);
         }
@@ -254,7 +254,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.AddFeaturePtAction, DrawEnd, "ESC结束使用", OverAction);
+            Globe.SetAction(EnumMouseAction.DrawPoint, DrawEnd, "ESC结束使用", OverAction);
             //设置编辑框的样式
             this.Globe.PointEditor.Style = new TxMarkStyle(Resources.point);
         }
@@ -330,7 +330,7 @@ namespace GarneVex.Features.CtrlActions
                 {
                     FrmFeatureEdit dlg = new FrmFeatureEdit(node, node.Fture.Layer as DalnoLin.Scene.FeatureLayer, false, null);
                     dlg.SetSelectedPage(2);
-                    dlg.FrmShow(Globe, FormBase.EnumLocation.Center);
+                    dlg.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
                 }
                 else
                 { //绘制路线
@@ -343,7 +343,7 @@ namespace GarneVex.Features.CtrlActions
         {
             // DrawMotionLine runs once the user double-clicks to finish the line. It returns
             // without changes if no feature was produced.
-            Globe.SetAction(EnumMouseAction.AddFeaturePlAction, DrawMotionLine, "点击地图绘制轨迹线，双击结束", null);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawMotionLine, "点击地图绘制轨迹线，双击结束", null);
             Globe.PolylineEditor.Style = new TxPolyLineStyle();
             Globe.PolylineEditor.Style.HeightReference = HeightReference.ClampToGround;
         }
@@ -376,7 +376,7 @@ namespace GarneVex.Features.CtrlActions
             //绑定点的坐标状态
             dlg.SetPointStatusStaticPs(pointPosition);
 
-            dlg.FrmShow(Globe, FormBase.EnumLocation.Center);
+            dlg.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
         }
 
         private void Dlg_FormClosed(object sender, FormClosedEventArgs e)
@@ -433,7 +433,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.AddFeaturePgAction, GetPolygon,
+            Globe.SetAction(EnumMouseAction.DrawPolygon, GetPolygon,
                    "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
             Globe.PolygonEditor.Style = new TxPolygonStyle();
         }
@@ -479,7 +479,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.AddFeaturePgAction, GetPolygon,
+            Globe.SetAction(EnumMouseAction.DrawPolygon, GetPolygon,
                    "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
             Globe.PolygonEditor.Style = new TxStrechPolygonStyle();
         }
@@ -531,7 +531,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.AddFeaturePgAction, GetPolygon,
+            Globe.SetAction(EnumMouseAction.DrawPolygon, GetPolygon,
                    "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
             Globe.PolygonEditor.Style = new TxWaterPolygonStyle();
         }
@@ -624,7 +624,7 @@ namespace GarneVex.Features.CtrlActions
                 // Keep a copy of the polygon geometry before ContinueDrawing starts changing the
                 // live feature; overAction puts it back.
                 oldGeometry = node.Fture.Geometry.Clone() as DalnoLin.Data.PolygonGeometry;
-                Globe.SetAction(EnumMouseAction.ContinueDrawingPolygonAction, DrawEnd,
+                Globe.SetAction(EnumMouseAction.ContinueDrawPolygon, DrawEnd,
                     "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", overAction, true);
                 Globe.PolygonEditor.ContinueDrawing(node.Fture);
 
@@ -671,7 +671,7 @@ namespace GarneVex.Features.CtrlActions
                 args.Feature.Highlight = false;
                 FrmFeatureEdit dlg = new FrmFeatureEdit(FeatureMethEx.GetNode(args.Feature) as TxFeature, args.Feature.Layer as DalnoLin.Scene.FeatureLayer, false, null);
                 dlg.FormClosed += Dlg_FormClosed;
-                dlg.FrmShow(Globe, FormBase.EnumLocation.Center);
+                dlg.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
             }
             // Cleared on every other exit path, including a null or non-polygon result, so ending
             // the action normally keeps the edited shape.
@@ -728,7 +728,7 @@ namespace GarneVex.Features.CtrlActions
             if (node != null)
             {
                 Globe.PolylineEditor.StartEditing(node.Fture);
-                Globe.SetAction(EnumMouseAction.DrawAction, null, "拖动移动要素", null);
+                Globe.SetAction(EnumMouseAction.MoveLine, null, "拖动移动要素", null);
                 // The handler detaches itself on the first mouse-up, so each run moves the line
                 // once and saves its layer once.
                 Globe.MouseUp += Globe_MouseUp;

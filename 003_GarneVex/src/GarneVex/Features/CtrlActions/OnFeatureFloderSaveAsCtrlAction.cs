@@ -11,6 +11,7 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms;
 using DalnoLin.Data;
 using DalnoLin.Scene;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.CtrlActions
 {
@@ -256,10 +257,10 @@ namespace GarneVex.Features.CtrlActions
             ITxNode node = ControlCall.data as ITxNode;
             if (node != null)
             {
-                return node.TxNodeType == NodeType.Folder
-                    || node.TxNodeType == NodeType.RootFolder
-                    || node.TxNodeType == NodeType.SubFolder
-                    || node.TxNodeType == NodeType.CustomFeatureGroup
+                return node.TxNodeType == NodeType.LayerFolder
+                    || node.TxNodeType == NodeType.RootGroup
+                    || node.TxNodeType == NodeType.LayerFolder
+                    || node.TxNodeType == NodeType.FeatureGroup
                     || LcadLayerPathHelper.IsLcadImageryNode(node);
             }
             else

@@ -70,7 +70,7 @@ namespace GarneVex.Features.CtrlActions
             {
                 foreach (var featureSrc in group)
                 {
-                    if (featureSrc.Type == DalnoLin.Data.FeatureType.Default)
+                    if (featureSrc.Type == DalnoLin.Data.FeatureType.Feature)
                         FeatureMethEx.Replay(featureSrc);
                     else if (featureSrc.Type == DalnoLin.Data.FeatureType.Group)
                         SetFeatureReplay(featureSrc as FeatureGroup);
@@ -83,11 +83,11 @@ namespace GarneVex.Features.CtrlActions
             ITxNode node = ControlCall.data as ITxNode;
             if (node != null)
             {
-                return node.TxNodeType == NodeType.Folder
+                return node.TxNodeType == NodeType.LayerFolder
                     || node.TxNodeType == NodeType.Feature
-                    || node.TxNodeType == NodeType.RootFolder
-                    || node.TxNodeType == NodeType.SubFolder
-                    || node.TxNodeType == NodeType.CustomFeatureGroup;
+                    || node.TxNodeType == NodeType.RootGroup
+                    || node.TxNodeType == NodeType.LayerFolder
+                    || node.TxNodeType == NodeType.FeatureGroup;
             }
             else
                 return false;

@@ -103,7 +103,7 @@ namespace GarneVex.Features.CtrlActions
             int moveIndex = Math.Max(0, totalBefore - oldIndex); // MoveFeature index 为非正序下标
 
             // 经树节点统一入口插入，保留与其它操作一致的树/视口同步逻辑。
-            var inserted = parent.InserFeature(clonedFeature, oldIndex, refresh: false, activeNode: true);
+            var inserted = parent.InserFeature(clonedFeature, oldIndex, isOverWriteName: false);
             var insertedFeature = inserted as TxFeature;
             var layer = insertedFeature?.Fture?.Layer as DalnoLin.Scene.FeatureLayer;
             if (layer != null)
@@ -156,11 +156,10 @@ namespace GarneVex.Features.CtrlActions
             int vc = GeometrySimplifyHelper.CountVertices(txFeature.Fture.Geometry);
             switch (txFeature.Fture.Geometry.Type)
             {
-                case GeometryType.Line:
+                case GeometryType.Polyline:
                 case GeometryType.Multi:
                     return vc > 2;
                 case GeometryType.Polygon:
-                case GeometryType.GeoPolygon:
                     return vc > 3;
                 default:
                     return false;
@@ -172,10 +171,9 @@ namespace GarneVex.Features.CtrlActions
             if (geometry == null) return false;
             switch (geometry.Type)
             {
-                case GeometryType.Line:
+                case GeometryType.Polyline:
                 case GeometryType.Polygon:
                 case GeometryType.Multi:
-                case GeometryType.GeoPolygon:
                     return true;
                 default:
                     return false;
@@ -184,7 +182,7 @@ namespace GarneVex.Features.CtrlActions
 
         private static bool IsPolygonLike(GeometryType type)
         {
-            return type == GeometryType.Polygon || type == GeometryType.GeoPolygon;
+            return type == GeometryType.Polygon || type == GeometryType.Polygon;
         }
 
         private static bool TryParseLevel(string args, out GeometrySimplifyHelper.SimplifyLevel level)

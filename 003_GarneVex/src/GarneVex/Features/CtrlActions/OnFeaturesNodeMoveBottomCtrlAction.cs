@@ -71,8 +71,8 @@ namespace GarneVex.Features.CtrlActions
                         if (node != null)
                         {
                             // 仅支持要素和要素文件夹节点
-                            if (node.TxNodeType != Core.Interface.Control.TreeView.NodeType.Node &&
-                                node.TxNodeType != Core.Interface.Control.TreeView.NodeType.NodeGroup)
+                            if (node.TxNodeType != Core.Interface.Control.TreeView.NodeType.Feature &&
+                                node.TxNodeType != Core.Interface.Control.TreeView.NodeType.FeatureGroup)
                             {
                                 return false;
                             }
@@ -96,7 +96,7 @@ namespace GarneVex.Features.CtrlActions
                 Core.Interface.Control.TreeView.ITxNode node = ControlCall.data as Core.Interface.Control.TreeView.ITxNode;
                 // 单选时同样支持要素和要素文件夹节点
                 if (node != null &&
-                    (node.TxNodeType == Core.Interface.Control.TreeView.NodeType.Node || node.TxNodeType == Core.Interface.Control.TreeView.NodeType.NodeGroup))
+                    (node.TxNodeType == Core.Interface.Control.TreeView.NodeType.Feature || node.TxNodeType == Core.Interface.Control.TreeView.NodeType.FeatureGroup))
                 {
                     return true;
                 }

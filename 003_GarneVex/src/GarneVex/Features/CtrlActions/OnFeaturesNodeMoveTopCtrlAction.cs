@@ -91,7 +91,7 @@ namespace GarneVex.Features.CtrlActions
                         if (node != null)
                         {
                             if (node.TxNodeType != NodeType.Feature &&
-                                node.TxNodeType != NodeType.FeatureFolder)
+                                node.TxNodeType != NodeType.FeatureGroup)
                             {
                                 //隐藏
                                 return false;
@@ -121,7 +121,7 @@ namespace GarneVex.Features.CtrlActions
                 ITxNode node = ControlCall.data as ITxNode;
 
                 if (node != null && (node.TxNodeType == NodeType.Feature ||
-                                     node.TxNodeType == NodeType.FeatureFolder))
+                                     node.TxNodeType == NodeType.FeatureGroup))
                 {
                     return true;
                 }

@@ -127,7 +127,7 @@ namespace GarneVex.Features.CtrlActions
                     var gp = Globe.Scene.PickPosition(clientX, clientY, true);
                     if (gp != null)
                     {
-                        geoPoint = gp.Value;
+                        geoPoint = (GeoPoint)gp;
                         picked = true;
                     }
                 }
@@ -144,7 +144,7 @@ namespace GarneVex.Features.CtrlActions
                 }
 
                 var dropForm = new FormGroundOverlay(path, Globe, geoPoint, false);
-                dropForm.FrmShow(Globe, FormBase.EnumLocation.MiddleToLeft);
+                dropForm.FrmShow(Globe, Controls.FormBase.EnumLocation.TopLeft);
                 return;
             }
 
@@ -152,7 +152,7 @@ namespace GarneVex.Features.CtrlActions
             {
                 // A null placement point lets the form choose its own placement.
                 var popupForm = new FormGroundOverlay(path, Globe, null, false);
-                popupForm.FrmShow(Globe, FormBase.EnumLocation.MiddleToLeft);
+                popupForm.FrmShow(Globe, Controls.FormBase.EnumLocation.TopLeft);
             }
         }
 

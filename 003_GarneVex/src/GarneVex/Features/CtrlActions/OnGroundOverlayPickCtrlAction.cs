@@ -80,7 +80,7 @@ namespace GarneVex.Features.CtrlActions
             // The final true opens the form in control-point picking mode, with no placement
             // point.
             var popupForm = new FormGroundOverlay(path, Globe, null, true);
-            popupForm.FrmShow(Globe, FormBase.EnumLocation.MiddleToLeft);
+            popupForm.FrmShow(Globe, Controls.FormBase.EnumLocation.TopLeft);
         }
 
         private bool CanLoadImage(string path)

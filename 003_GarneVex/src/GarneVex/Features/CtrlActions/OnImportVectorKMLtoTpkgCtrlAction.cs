@@ -12,6 +12,7 @@ using GarneVex.Features.Forms;
 using DalnoLin.Data;
 using DalnoLin.Utility;
 using static DalnoLin.Data.Feature;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.CtrlActions
 {
@@ -95,8 +96,7 @@ namespace GarneVex.Features.CtrlActions
                         // the tag is saved onto the feature before analysis.
                         switch (f.Geometry.Type)
                         {
-                            case GeometryType.polyline:
-                            case GeometryType.polyline25D:
+                            case GeometryType.Polyline:
                                 if ((f.Style as PolylineStyle).ExtrusionSymbol != null && (f.Style as PolylineStyle).ExtrusionSymbol.Enabled)
                                 {
                                     UserDefineInfo info = f.GetUserDefineInfo();
@@ -104,8 +104,7 @@ namespace GarneVex.Features.CtrlActions
                                     f.SaveUserDefineInfo(info);
                                 }
                                 break;
-                            case GeometryType.polygon:
-                            case GeometryType.polygon25D:
+                            case GeometryType.Polygon:
                                 if ((f.Style as PolygonStyle)?.ExtrusionSymbol?.Enabled==true)
                                 {
                                     UserDefineInfo info = f.GetUserDefineInfo();
@@ -125,7 +124,7 @@ namespace GarneVex.Features.CtrlActions
                     if (result&&File.Exists(destPath))
                     {
                         Globe.AddData(destPath)?.Location();
-                        VelviVio.Instance.MainForm.Output(extension + "文件已转换成tpkg格式并加载");
+                        VelviVio.Instance.MainForm.Output(extension + "文件已转换成tpkg格式并加载", InfoType.Info);
                     }
                     else
                     {

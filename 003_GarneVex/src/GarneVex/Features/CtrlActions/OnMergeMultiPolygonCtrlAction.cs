@@ -31,7 +31,7 @@ namespace GarneVex.Features.CtrlActions
                     // Every selected node is cast to TxFeature and dereferenced with no null
                     // check, so a non-feature node would throw here; Visible only offers the
                     // action when all nodes share one node type.
-                    var txFeatures = txNodes.Select(o => o as TxFeature).Where(o => o.Fture.Geometry.Type == EnumGeometryType.Polygon).ToList();
+                    var txFeatures = txNodes.Select(o => o as TxFeature).Where(o => o.Fture.Geometry.Type == GeometryType.Polygon).ToList();
                     var firstNode = txFeatures?.FirstOrDefault();
                     // Work on a clone so the source feature stays intact; the merged result is
                     // added as a new feature beside it.
@@ -107,7 +107,7 @@ namespace GarneVex.Features.CtrlActions
                         var btxFeatures = txNodes.Select(o => o as TxFeature).Where(o => o != null).ToList();
                         if (btxFeatures != null)
                         {
-                            var txFeatures = btxFeatures.Where(o => o.Fture.Geometry.Type == EnumGeometryType.Polygon)?.ToList();
+                            var txFeatures = btxFeatures.Where(o => o.Fture.Geometry.Type == GeometryType.Polygon)?.ToList();
                             if (txFeatures != null)
                             {
                                 // At least two polygons are needed for a merge to mean anything.

@@ -30,7 +30,7 @@ namespace GarneVex.Features.CtrlActions
                 {
                     // As with polygons, a non-feature node in the list would throw on the cast
                     // result.
-                    var txFeatures = txNodes.Select(o => o as TxFeature).Where(o => o.Fture.Geometry.Type == EnumGeometryType.Polyline).ToList();
+                    var txFeatures = txNodes.Select(o => o as TxFeature).Where(o => o.Fture.Geometry.Type == GeometryType.Polyline).ToList();
                     var firstNode = txFeatures.FirstOrDefault();
                     var firstFeatureData = firstNode?.Fture?.Clone();
                     // 使用端点最近邻排序后合并
@@ -172,7 +172,7 @@ namespace GarneVex.Features.CtrlActions
                         var btxFeatures = txNodes.Select(o => o as TxFeature).Where(o => o != null).ToList();
                         if (btxFeatures != null)
                         {
-                            var txFeatures = btxFeatures.Where(o => o.Fture.Geometry.Type == EnumGeometryType.Polyline)?.ToList();
+                            var txFeatures = btxFeatures.Where(o => o.Fture.Geometry.Type == GeometryType.Polyline)?.ToList();
                             if (txFeatures != null)
                             {
                                 if (txFeatures.Count > 1)

@@ -73,7 +73,7 @@ namespace GarneVex.Features.CtrlActions
                     FrmFeatureDynamicRoute frmFea = new FrmFeatureDynamicRoute(curFeature, curFeature.Layer as FeatureLayer, false, null);
                     frmFea.Text = "运动轨迹-" + curFeature.Name;
                     frmFea.FormClosing += FrmFeatureInfo_FormClosing;
-                    frmFea.FrmShow(Globe, Controls.FormBase.EnumLocation.CenterScreen);
+                    frmFea.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
                 }
                 else
                 {
@@ -98,7 +98,7 @@ namespace GarneVex.Features.CtrlActions
         {
             if (e.Control)
             {
-                if (Globe.CurrentAction?.MouseAction == EnumMouseAction.DrawLine)
+                if (Globe.CurrentAction?.MouseAction == EnumMouseAction.DrawPolyline)
                 {
                     SetSelectLine();
                 }
@@ -117,11 +117,11 @@ namespace GarneVex.Features.CtrlActions
 
             Globe.MouseClick -= Globe_MouseClick;
             isSelect = false;
-            Globe.SetAction(EnumMouseAction.DrawLine, DrawMotionLine, "点击地图绘制，双击结束，Ctrl切换选择轨迹线", null, false);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawMotionLine, "点击地图绘制，双击结束，Ctrl切换选择轨迹线", null, false);
             Globe.PolylineEditor.Style = new TxPolyLineStyle();
             // The drawn route follows the terrain, so its heights are taken relative to the
             // ground.
-            Globe.PolylineEditor.Style.HeightReference = HeightReference.RELATIVE_TO_TERRAIN;
+            Globe.PolylineEditor.Style.HeightReference = HeightReference.RelativeToTerrain;
         }
 
         private void SetSelectLine()
@@ -132,7 +132,7 @@ namespace GarneVex.Features.CtrlActions
             Globe.MouseClick += Globe_MouseClick;
 
             isSelect = true;
-            Globe.SetAction(EnumMouseAction.PickLine, DrawMotionLine, "选择轨迹线，单击结束，Ctrl切换绘制轨迹线", null, false);
+            Globe.SetAction(EnumMouseAction.SelectObject, DrawMotionLine, "选择轨迹线，单击结束，Ctrl切换绘制轨迹线", null, false);
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace GarneVex.Features.CtrlActions
                 {
                     if (isSelect)
                     {
-                        Main.Output("请选择线要素生成运动轨迹，ESC取消选择", Core.InfoType.Normal);
+                        Main.Output("请选择线要素生成运动轨迹，ESC取消选择", Core.InfoType.NormalMessage);
                         Globe.Focus();
                     }
                     isSelect = false;
@@ -175,7 +175,7 @@ namespace GarneVex.Features.CtrlActions
                 FrmFeatureDynamicRoute frmFea = new FrmFeatureDynamicRoute(curFeature, curFeature.Layer as FeatureLayer, false, null);
                 frmFea.Text = "运动轨迹-" + curFeature.Name;
                 frmFea.FormClosing += FrmFeatureInfo_FormClosing;
-                frmFea.FrmShow(Globe, Controls.FormBase.EnumLocation.CenterScreen);
+                frmFea.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
             }
             catch (Exception ex)
             {
@@ -208,7 +208,7 @@ namespace GarneVex.Features.CtrlActions
             {
                 if (node != null)
                 {
-                    (node as TxFeature).FeatureType = UserDefine.TxFeatureType.RouteCustomize;
+                    (node as TxFeature).FeatureType = Core.Scene.FeatureAnalysis.UserDefine.TxFeatureType.DyModel;
                 }
             }
             isTranslate = false;
@@ -268,7 +268,7 @@ namespace GarneVex.Features.CtrlActions
         /// </summary>
         private void Globe_MouseClick(object sender, MouseEventArgs e)
         {
-            var point = Globe.Scene.PickPosition(e.X, e.Y, true);
+            var point = (GeoPoint)Globe.Scene.PickPosition(e.X, e.Y, true);
             point3d = new DalnoLin.Data.Point3d(point.Longitude, point.Latitude, point.Height);
             if(point3d.Z>10000 || point3d.Z<0)
                 point3d.Z = 0;

@@ -46,7 +46,7 @@ namespace GarneVex.Features.CtrlActions
                         {
                             layer.Save();
                         };
-                        frm.FrmShow(Globe, Controls.FormBase.EnumLocation.CenterScreen);
+                        frm.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
                     }
                 }
             }

@@ -9,6 +9,7 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Forms;
 using DalnoLin.Data;
 using DalnoLin.Scene;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.CtrlActions
 {

@@ -25,7 +25,7 @@ namespace GarneVex.Features.CtrlActions
 
             var vipType = Main?.Authority?.UserLicense?.VipType;
             // A missing license gives a null VipType; that is refused just like a tier below VIP1.
-            if (vipType == null || vipType < Core.Interface.Authority.EnumVipType.VIP1)
+            if (vipType == null || vipType < Core.Interface.Authority.EnumVipType.VipI)
             {
                 Main?.Authority?.FindByKey("ActionAuth")?.ShowFormPurchaseMsg("批量线转面需购买入门版或以上会员", "5206");
                 return;
@@ -73,8 +73,8 @@ namespace GarneVex.Features.CtrlActions
 
             return node1.TxNodeType == NodeType.LayerGroup ||
                    node1.TxNodeType == NodeType.FeatureGroup ||
-                   node1.TxNodeType == NodeType.Root ||
-                   node1.TxNodeType == NodeType.Layer;
+                   node1.TxNodeType == NodeType.RootGroup ||
+                   node1.TxNodeType == NodeType.FeatureLayer;
         }
 
         public override bool Enable()
@@ -144,9 +144,9 @@ namespace GarneVex.Features.CtrlActions
                     }
                 // Layers, layer groups and the root are walked through TxNodes down to the
                 // features; any other node type is ignored.
-                case NodeType.Layer:
+                case NodeType.FeatureLayer:
                 case NodeType.LayerGroup:
-                case NodeType.Root:
+                case NodeType.RootGroup:
                     {
                         foreach (var child in node.TxNodes)
                             CollectFromNode(child, result, ids);
@@ -158,7 +158,7 @@ namespace GarneVex.Features.CtrlActions
         private void TryAddPolyline(TxFeature txFeature, List<TxFeature> result, HashSet<ulong> ids)
         {
             var feature = txFeature?.Fture;
-            if (feature?.Geometry == null || feature.Geometry.Type != EnumGeometryType.Polyline)
+            if (feature?.Geometry == null || feature.Geometry.Type != GeometryType.Polyline)
                 return;
             if (ids.Contains(feature.Id))
                 return;

@@ -43,18 +43,18 @@ namespace GarneVex.Features.CtrlActions
             if (IsGroundOverlayFeature(feature))
             {
                 var form = new FormGroundOverlay(txFeature, Globe);
-                form.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.MouseCenter);
+                form.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.Center);
                 return;
             }
 
             // Overlay features never reach this editor because of the early return above.
             var frm = new FrmFeatureEdit(txFeature, feature.Layer as FeatureLayer);
-            frm.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.MouseCenter);
+            frm.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.Center);
         }
 
         private bool IsGroundOverlayFeature(Feature feature)
         {
-            return feature.Geometry != null && feature.Geometry.Type == GeometryType.Overlay;
+            return feature.Geometry != null && feature.Geometry.Type == GeometryType.Rectangle;
         }
 
         public override bool Visible()
@@ -68,10 +68,10 @@ namespace GarneVex.Features.CtrlActions
             {
                 Geometry geometry = feature.Geometry;
                 // Multipoint and MultiPolyline features do not show this entry.
-                if (geometry.Type == GeometryType.Polyline || geometry.Type == GeometryType.Polygon || geometry.Type == GeometryType.Point || geometry.Type == GeometryType.Multipolygon)
+                if (geometry.Type == GeometryType.Polyline || geometry.Type == GeometryType.Polygon || geometry.Type == GeometryType.Point || geometry.Type == GeometryType.MultiPolygon)
                     return true;
 
-                if (geometry.Type == GeometryType.Overlay)
+                if (geometry.Type == GeometryType.Rectangle)
                     return true;
             }
 

@@ -82,7 +82,7 @@ namespace GarneVex.Features.CtrlActions
                         BodySymbol = polyStyle.ExtrusionSymbol.BodySymbol,
                         TailSymbol = polygonStyle.LineSymbol,
                         Height = polyStyle.ExtrusionSymbol.Height,
-                        HeightReference = ExtrusionHeightReference.Surface,
+                        HeightReference = ExtrusionHeightReference.Foot,
                         Enabled = polyStyle.ExtrusionSymbol.Enabled
                     };
                 }

@@ -51,7 +51,7 @@ namespace GarneVex.Features.CtrlActions
                 {
                     start = new Feature();
                     start.Name = "start";
-                    start.Style = new FeatureStyle.TxPointStyle(Resources.start);
+                    start.Style = new Core.Scene.FeatureStyle.TxPointStyle(Resources.start);
                 }
                 start.Show = true;
                 start.Geometry = new PointGeometry() { Position = _positions.First() };
@@ -60,7 +60,7 @@ namespace GarneVex.Features.CtrlActions
                 {
                     end = new Feature();
                     end.Name = "end";
-                    end.Style = new FeatureStyle.TxPointStyle(Resources.end);
+                    end.Style = new Core.Scene.FeatureStyle.TxPointStyle(Resources.end);
                 }
                 end.Show = true;
                 end.Geometry = new PointGeometry() { Position = _positions.Last() };
@@ -73,7 +73,7 @@ namespace GarneVex.Features.CtrlActions
                     Globe.MeneryLayer.Root.Add(end);
                 // The markers are removed either when the reverse action ends or on the next mouse
                 // press, whichever comes first.
-                Globe.SetAction(MouseAction.EnumMouseAction.StartReverseLine, null, "", OverAction);
+                Globe.SetAction(Core.Scene.MouseAction.EnumMouseAction.Reverse, null, "", OverAction);
                 Globe.MouseDown += Globe_MouseDown;
             }
             GarneVex.Core.VelviVio.Instance.BuriedMgr?.CatchBuriedException(new Action(() =>

@@ -36,7 +36,7 @@ namespace GarneVex.Features.CtrlActions
             {
                 var feature = node.Fture;
                 Globe.PolylineEditor.StartEditing(feature);
-                Globe.SetAction(MouseAction.EnumMouseAction.EndEdit_Line, AddEnd);
+                Globe.SetAction(Core.Scene.MouseAction.EnumMouseAction.SelectEditObject, AddEnd);
             }
             GarneVex.Core.VelviVio.Instance.BuriedMgr?.CatchBuriedException(new Action(() =>
             {
@@ -44,7 +44,7 @@ namespace GarneVex.Features.CtrlActions
             }));
         }
 
-        private void AddEnd(MouseAction.MouseActionEventArgs args)
+        private void AddEnd(Core.Scene.MouseAction.MouseActionEventArgs args)
         {
             if (node == null)
                 return;

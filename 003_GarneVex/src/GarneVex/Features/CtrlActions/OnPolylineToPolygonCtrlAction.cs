@@ -102,7 +102,7 @@ namespace GarneVex.Features.CtrlActions
                         BodySymbol = extrusionSymbol.BodySymbol,
                         TailSymbol = pSymbol,
                         Height = extrusionSymbol.Height,
-                        HeightReference = ExtrusionHeightReference.Surface,
+                        HeightReference = ExtrusionHeightReference.Foot,
                         Enabled = extrusionSymbol.Enabled
                     };
                     userInfo.FeatureKind = "体";

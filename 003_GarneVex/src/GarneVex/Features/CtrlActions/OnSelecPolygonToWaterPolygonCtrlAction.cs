@@ -28,13 +28,13 @@ namespace GarneVex.Features.CtrlActions
         /// 生成水面
         /// </summary>
         /// <param name="data"></param>
-        [ActionAttrAttribute("选择面生成水面", "设置鼠标状态为拾取状态")]
+        [ActionAttr("选择面生成水面", "设置鼠标状态为拾取状态")]
         public override void Run(params object[] data)
         {
 
             // Picking stays active until a polygon is chosen; empty clicks and non-polygon picks
             // return without leaving the mode.
-            Globe.SetAction(EnumMouseAction.PickFeature, getContourByPolygon);
+            Globe.SetAction(EnumMouseAction.SelectObject, getContourByPolygon);
 
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
@@ -54,9 +54,9 @@ namespace GarneVex.Features.CtrlActions
             {
                 return;
             }
-            if (args.Feature.Geometry.Type != TXGEOMETRY_TYPE.TXGEOMETRY_POLYGON)
+            if (args.Feature.Geometry.Type != GeometryType.Polygon)
             {
-                Main.Output("请选择面要素生成水面，ESC取消选择", InfoType.tip);
+                Main.Output("请选择面要素生成水面，ESC取消选择", InfoType.Information);
                 return;
             }
 
@@ -121,7 +121,7 @@ namespace GarneVex.Features.CtrlActions
     /// <summary>
     /// 平移面
     /// </summary>
-    [ActionAttrAttribute("平移面", "平移面")]
+    [ActionAttr("平移面", "平移面")]
     public class OnMovePolygonCtrlAction : _CtrlAction
     {
         public override void Run(params object[] data)
@@ -134,7 +134,7 @@ namespace GarneVex.Features.CtrlActions
             if (featureNode != null)
             {
                 Globe.PolygonEditor.StartEditing(featureNode.Fture);
-                Globe.SetAction(EnumMouseAction.MoveFeature, null, "拖动移动要素");
+                Globe.SetAction(EnumMouseAction.MovePolygon, null, "拖动移动要素");
                 // MouseUp ends the move: the handler unsubscribes itself after one release and
                 // saves the layer.
                 Globe.MouseUp += Globe_MouseUp;
@@ -183,7 +183,7 @@ namespace GarneVex.Features.CtrlActions
         private Feature TempFeature = null;
     }
 
-    [ActionAttrAttribute("选择面生成拉伸体", "设置鼠标状态为拾取状态")]
+    [ActionAttr("选择面生成拉伸体", "设置鼠标状态为拾取状态")]
     public class OnSelectPolygonToSretchPolygonCtrlAction : _CtrlAction
     {
         #region --属性--
@@ -193,7 +193,7 @@ namespace GarneVex.Features.CtrlActions
         public override void Run(params object[] data)
         {
 
-            Globe.SetAction(EnumMouseAction.PickFeature, getContourByPolyline);
+            Globe.SetAction(EnumMouseAction.SelectObject, getContourByPolyline);
         }
 
         /// <summary>
@@ -206,9 +206,9 @@ namespace GarneVex.Features.CtrlActions
             {
                 return;
             }
-            if (args.Feature.Geometry.Type != TXGEOMETRY_TYPE.TXGEOMETRY_POLYGON)
+            if (args.Feature.Geometry.Type != GeometryType.Polygon)
             {
-                Main.Output("请选择面要素生成拉伸体，ESC取消选择", InfoType.tip);
+                Main.Output("请选择面要素生成拉伸体，ESC取消选择", InfoType.Information);
                 return;
             }
 
@@ -246,7 +246,7 @@ namespace GarneVex.Features.CtrlActions
             (feature.Style as PolygonStyle).ExtrusionSymbol = extrusionSymbol;
 
             // Height reference is cleared for the extruded body, whatever the picked polygon used.
-            feature.Style.HeightReference = HeightReference.HEIGHTREFERENCE_NONE;
+            feature.Style.HeightReference = HeightReference.None;
 
             UserDefineInfo userDefineData = new UserDefineInfo();
             userDefineData.FeatureKind = kind;
@@ -261,7 +261,7 @@ namespace GarneVex.Features.CtrlActions
     /// <summary>
     /// 继续绘制线
     /// </summary>
-    [ActionAttrAttribute("继续绘制", "继续绘制线")]
+    [ActionAttr("继续绘制", "继续绘制线")]
     public class OnContinueDrawingPolylineCtrlAction : _CtrlAction
     {
         public override void Run(params object[] data)
@@ -283,7 +283,7 @@ namespace GarneVex.Features.CtrlActions
                 needOver = true;
                 // The trailing flag and overAction let ESC roll the line back; the hint text lists
                 // the keys the drawing mode handles.
-                Globe.SetAction(EnumMouseAction.ContinueDrawFeature, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", overAction, true);
+                Globe.SetAction(EnumMouseAction.ContinueDrawPolyline, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", overAction, true);
                 Globe.PolylineEditor.ContinueDrawing(node.Fture);
 
                 BuriedMgr?.CatchBuriedException(() =>
@@ -307,7 +307,7 @@ namespace GarneVex.Features.CtrlActions
             needOver = false;
             Globe.SetDefaultCur();
             if (args.Feature != null &&
-                args.Feature.Geometry.Type == TXGEOMETRY_TYPE.TXGEOMETRY_POLYLINE)
+                args.Feature.Geometry.Type == GeometryType.Polyline)
             {
                 var list = (args.Feature.Geometry as DalnoLin.Data.PolylineGeometry).Positions;
                 // Positions holds at least 3 entries here while the warning asks for two points;
@@ -315,7 +315,7 @@ namespace GarneVex.Features.CtrlActions
                 // continuing. Below it, the line is put back to its saved geometry.
                 if (list.Length < 3)
                 {
-                    VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.warring);
+                    VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.Warning);
                     needOver = true;
                     overAction();
                     return;
@@ -364,7 +364,7 @@ namespace GarneVex.Features.CtrlActions
     /// <summary>
     /// 绘制动态线
     /// </summary>
-    [ActionAttrAttribute("绘制动态线", "设置鼠标状态为可以绘制动态线的状态")]
+    [ActionAttr("绘制动态线", "设置鼠标状态为可以绘制动态线的状态")]
     public class OnDrawDynamicLineCtrlAction : OnDrawFeatureCtrlAction
     {
         #region --公开方法--
@@ -380,7 +380,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.DrawFeature, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
             Globe.PolylineEditor.Style = new GarneVex.Core.Scene.FeatureStyle.TxDynamicPolyLineStyle(ConfigPathCommon.DefaultArrowImagePath);
         }
 
@@ -399,14 +399,14 @@ namespace GarneVex.Features.CtrlActions
             // the cursor is reset.
             if (list.Length < 2)
             {
-                VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.warring);
+                VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.Warning);
                 Globe.SetDefaultCur();
             }
             else
             {
                 // The type check comes after the length test, so a non-polyline whose geometry
                 // cast fails would already have thrown above.
-                if (args.Feature.Geometry.Type != TXGEOMETRY_TYPE.TXGEOMETRY_POLYLINE)
+                if (args.Feature.Geometry.Type != GeometryType.Polyline)
                 {
                     return;
                 }
@@ -428,7 +428,7 @@ namespace GarneVex.Features.CtrlActions
     /// <summary>
     /// 绘制折线
     /// </summary>
-    [ActionAttrAttribute("绘制折线", "设置鼠标状态为可以绘制折线的状态")]
+    [ActionAttr("绘制折线", "设置鼠标状态为可以绘制折线的状态")]
     public class OnDrawLineCtrlAction : OnDrawFeatureCtrlAction
     {
         #region --公开方法--
@@ -440,7 +440,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.DrawFeature, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
             Globe.PolylineEditor.Style = new GarneVex.Core.Scene.FeatureStyle.TxPolyLineStyle();
         }
 
@@ -465,7 +465,7 @@ namespace GarneVex.Features.CtrlActions
             var list = (args.Feature.Geometry as DalnoLin.Data.PolylineGeometry).Positions;
             if (list.Length < 2)
             {
-                VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.warring);
+                VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.Warning);
                 Globe.SetDefaultCur();
             }
             else
@@ -494,7 +494,7 @@ namespace GarneVex.Features.CtrlActions
     /// <summary>
     /// 绘制立面
     /// </summary>
-    [ActionAttrAttribute("绘制立面", "设置鼠标状态为可以绘制绘制的状态")]
+    [ActionAttr("绘制立面", "设置鼠标状态为可以绘制绘制的状态")]
     public class OnDrawStretchLineCtrlAction : OnDrawFeatureCtrlAction
     {
         #region --公开方法--
@@ -506,7 +506,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.DrawFeature, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
             Globe.PolylineEditor.Style = new GarneVex.Core.Scene.FeatureStyle.TxStrechPolyLineStyle(CommonTools.ImgHelper.FromFileStream(ConfigPathCommon.DefaultArrowPolygonImagePath));
         }
         #endregion
@@ -527,7 +527,7 @@ namespace GarneVex.Features.CtrlActions
             var list = (args.Feature.Geometry as DalnoLin.Data.PolylineGeometry).Positions;
             if (list.Length < 2)
             {
-                VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.warring);
+                VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.Warning);
                 Globe.SetDefaultCur();
             }
             else
@@ -553,7 +553,7 @@ namespace GarneVex.Features.CtrlActions
     /// <summary>
     /// 绘制描边线
     /// </summary>
-    [ActionAttrAttribute("绘制描边线", "设置鼠标状态为可以绘制描边线的状态")]
+    [ActionAttr("绘制描边线", "设置鼠标状态为可以绘制描边线的状态")]
     public class OnDrawStrokeLineCtrlAction : OnDrawFeatureCtrlAction
     {
         #region --公开方法--
@@ -569,7 +569,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void DefaultDraw()
         {
-            Globe.SetAction(EnumMouseAction.DrawFeature, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", OverAction, true);
             Globe.PolylineEditor.Style = new GarneVex.Core.Scene.FeatureStyle.TxStrokePolyLineStyle();
         }
         #endregion
@@ -590,7 +590,7 @@ namespace GarneVex.Features.CtrlActions
             var list = (args.Feature.Geometry as DalnoLin.Data.PolylineGeometry).Positions;
             if (list.Length < 2)
             {
-                VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.warring);
+                VelviVio.Instance.MainForm.Output("请绘制大于或等于两个点！", InfoType.Warning);
                 Globe.SetDefaultCur();
             }
             else
@@ -614,7 +614,7 @@ namespace GarneVex.Features.CtrlActions
 
     }
 
-    [ActionAttrAttribute("选择线生成动态线", "设置鼠标状态为拾取状态")]
+    [ActionAttr("选择线生成动态线", "设置鼠标状态为拾取状态")]
     public class OnSelectLineToDynamicLineCtrlAction : _CtrlAction
     {
         #region --属性--
@@ -623,7 +623,7 @@ namespace GarneVex.Features.CtrlActions
 
         public override void Run(params object[] data)
         {
-            Globe.SetAction(EnumMouseAction.PickFeature, getContourByPolyline);
+            Globe.SetAction(EnumMouseAction.SelectObject, getContourByPolyline);
 
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
@@ -647,7 +647,7 @@ namespace GarneVex.Features.CtrlActions
             var polyline = args.Feature.Geometry as DalnoLin.Data.PolylineGeometry;
             if (polyline == null)
             {
-                Main.Output("请选择线要素生成动态线，ESC取消选择", InfoType.tip);
+                Main.Output("请选择线要素生成动态线，ESC取消选择", InfoType.Information);
                 return;
             }
             Feature feature = args.Feature.Clone();

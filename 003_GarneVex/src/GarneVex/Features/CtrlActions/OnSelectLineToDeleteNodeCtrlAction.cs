@@ -32,16 +32,16 @@ namespace GarneVex.Features.CtrlActions
             {
                 Globe.PolylineEditor.StartEditing(node.Fture);
 
-                Globe.SetAction(Scene.MouseAction.EnumMouseAction.POLYLINE_SRINK_EDIT,test);
+                Globe.SetAction(Core.Scene.MouseAction.EnumMouseAction.LineDeletePoint,test);
             }
         }
 
-        private void test( Scene.MouseAction.MouseActionEventArgs args )
+        private void test( Core.Scene.MouseAction.MouseActionEventArgs args )
         {
         }
 
 
-        private void getContourByPolyline(Scene.MouseAction.MouseActionEventArgs args)
+        private void getContourByPolyline(Core.Scene.MouseAction.MouseActionEventArgs args)
         {
         }
     }

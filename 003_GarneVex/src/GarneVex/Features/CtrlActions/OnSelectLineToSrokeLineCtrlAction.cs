@@ -17,10 +17,10 @@ namespace GarneVex.Features.CtrlActions
     {
         public override void Run(params object[] data)
         {
-            Globe.SetAction(Scene.MouseAction.EnumMouseAction.SELECT_GEOMETRY_LINE_SROKE,getContourByPolyline);
+            Globe.SetAction(Core.Scene.MouseAction.EnumMouseAction.SelectObject,getContourByPolyline);
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
-              VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5051);
+              VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5051, true);
             });
         }
 
@@ -30,7 +30,7 @@ namespace GarneVex.Features.CtrlActions
         /// A null feature (nothing hit) is ignored so picking stays active; a non-line feature
         /// reports an error and also returns before any change.
         /// </summary>
-        private  void getContourByPolyline( Scene.MouseAction.MouseActionEventArgs args )
+        private  void getContourByPolyline( Core.Scene.MouseAction.MouseActionEventArgs args )
         {
             if (args.Feature == null)
             {

@@ -14,12 +14,12 @@ namespace GarneVex.Features.CtrlActions
     {
         public override void Run(params object[] data)
         {
-            Globe.SetAction(Scene.MouseAction.EnumMouseAction.SELECT_GEOMETRY_LINE_SROKE, getContourByPolyline);
+            Globe.SetAction(Core.Scene.MouseAction.EnumMouseAction.SelectObject, getContourByPolyline);
         }
 
         private string kind = "立面";
 
-        private void getContourByPolyline(Scene.MouseAction.MouseActionEventArgs args)
+        private void getContourByPolyline(Core.Scene.MouseAction.MouseActionEventArgs args)
         {
             if (args.Feature == null)
             {
@@ -109,7 +109,7 @@ namespace GarneVex.Features.CtrlActions
             (polyline.Style as PolylineStyle).LineSymbol = tailSym as LineSymbol; 
             (polyline.Style as PolylineStyle).ExtrusionSymbol = extrution;
             // NONE leaves vertex heights as they are rather than clamping to the ground.
-            polyline.Style.HeightReference = HeightReference.NONE;
+            polyline.Style.HeightReference = HeightReference.None;
 
             var define = new UserDefineInfo();
             define.FeatureKind = kind;

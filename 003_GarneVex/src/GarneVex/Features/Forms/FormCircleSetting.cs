@@ -220,7 +220,7 @@ namespace GarneVex.Features.Forms
                 return;
 
             var style = new TxPointStyle(Resources.placemark_circle);
-            style.BillboardSymbol.VerticalOrigin = VerticalOrigin.CENTER;
+            style.BillboardSymbol.VerticalOrigin = VerticalOrigin.Center;
 
             _centerFeature = new Feature
             {

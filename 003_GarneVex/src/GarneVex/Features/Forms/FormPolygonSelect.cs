@@ -95,7 +95,7 @@ namespace GarneVex.Features.Forms
                     else
                     {
                         EnumGeometrySpatialStatus status = GeometryUtility.CheckSpatialRelation2D(geometry, polygon);
-                        if (status == EnumGeometrySpatialStatus.Intersects || status == EnumGeometrySpatialStatus.Contains)
+                        if (status == EnumGeometrySpatialStatus.Intersect || status == EnumGeometrySpatialStatus.Inside)
                         {
                             if (newNode.Nodes == null)
                             {
@@ -142,7 +142,7 @@ namespace GarneVex.Features.Forms
                 FeatureLayer layer = item.TxLayer as FeatureLayer;
                 string layerName = layer.Url;
                 EnumGeometrySpatialStatus status = CheckLayerIsIntersectWithPolygon(layer, polygon);
-                if (status == EnumGeometrySpatialStatus.Intersects || status == EnumGeometrySpatialStatus.Contains)
+                if (status == EnumGeometrySpatialStatus.Intersect || status == EnumGeometrySpatialStatus.Inside)
                 {
                     TxNode layerNode = new TxNode();
                     layerNode.Name = item.NodeCaption;
@@ -152,7 +152,7 @@ namespace GarneVex.Features.Forms
                     layerNode.layer = (item.TxLayer as FeatureLayer);
                     // Contains lets AddIntersectFeature skip the per-feature test; Intersects
                     // makes it test each feature.
-                    bool bDirect = status == EnumGeometrySpatialStatus.Contains ? true : false;
+                    bool bDirect = status == EnumGeometrySpatialStatus.Inside ? true : false;
                     AddIntersectFeature(item, layerNode, bDirect);
                     // Layers whose bounds match but that have no matching feature are left out.
                     if(layerNode.Nodes != null && layerNode.Nodes.Count > 0)
@@ -243,15 +243,15 @@ namespace GarneVex.Features.Forms
                         // it is hidden whatever boxes are ticked.
                         bool bGeoTypeCheck = false;
                         if((int)subNode.feature.Geometry.Type==(int)GeometryType.Point ||
-                            (int)subNode.feature.Geometry.Type == (int)GeometryType.Point3D)
+                            (int)subNode.feature.Geometry.Type == (int)GeometryType.Point)
                         {
                             bGeoTypeCheck = chkPoint.Checked;
                         }else if ((int)subNode.feature.Geometry.Type == (int)GeometryType.Polyline ||
-                            (int)subNode.feature.Geometry.Type == (int)GeometryType.Polyline3D)
+                            (int)subNode.feature.Geometry.Type == (int)GeometryType.Polyline)
                         {
                             bGeoTypeCheck = chkPolyline.Checked;
                         }else if ((int)subNode.feature.Geometry.Type == (int)GeometryType.Polygon ||
-                            (int)subNode.feature.Geometry.Type == (int)GeometryType.Polygon3D)
+                            (int)subNode.feature.Geometry.Type == (int)GeometryType.Polygon)
                         {
                             bGeoTypeCheck = chkPolygon.Checked;
                         }
@@ -361,7 +361,7 @@ namespace GarneVex.Features.Forms
                 // from the worker task.
                 this.Hide();
                 FormSimpleProgress formProgress = new FormSimpleProgress();
-                formProgress.FrmShow(VelviVio.Instance.MainForm as Form, EnumLocation.WindowCenter);
+                formProgress.FrmShow(VelviVio.Instance.MainForm as Form, EnumLocation.Center);
                 // Building and saving run off the UI thread. Every UI update afterwards is
                 // marshalled back with BeginInvoke.
                 Task.Run(() =>

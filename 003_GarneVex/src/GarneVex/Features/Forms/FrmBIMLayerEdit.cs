@@ -13,6 +13,7 @@ using GarneVex.Core;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.MouseAction;
 using static DalnoLin.Controls.SceneControl;
+using Path = System.IO.Path;
 
 
 namespace GarneVex.Features.Forms
@@ -135,7 +136,7 @@ namespace GarneVex.Features.Forms
 
         private void btnselectstart_Click(object sender, EventArgs e)
         {
-            globe.SetAction(EnumMouseAction.SelectFeature_SelectByRect_OnlySinglePickUp, GetStartNormalHitLoc);
+            globe.SetAction(EnumMouseAction.GetNormalHitLoc, GetStartNormalHitLoc);
 
 
 
@@ -157,7 +158,7 @@ namespace GarneVex.Features.Forms
                 if (featureStart == null)
                 {
                     featureStart = obj.Feature;
-                    string iconPointPath = Path.Combine(ConfigPathBase.DllConfigDirPath, "Icon/startpoint.png");
+                    string iconPointPath = Path.Combine(Class.ConfigPathCommon.DllConfigDirPath, "Icon/startpoint.png");
                     PointStyle pointStyle = new PointStyle() { HeightReference = HeightReference.None };
                     pointStyle.BillboardSymbol = new BillboardSymbol()
                     {
@@ -177,7 +178,7 @@ namespace GarneVex.Features.Forms
                 {
                     // After the pick, the mouse goes back to rotate/scale editing, so the next
                     // click does not select again.
-                    globe.SetAction(EnumMouseAction.Edit_Model_Rotate_Scale, null);
+                    globe.SetAction(EnumMouseAction.SelectEditObject, null);
                     GarneVex.Core.VelviVio.Instance.RefreshRibbonChildControlStatus();
                 }));
             }
@@ -185,7 +186,7 @@ namespace GarneVex.Features.Forms
 
         private void btnselectend_Click(object sender, EventArgs e)
         {
-            globe.SetAction(EnumMouseAction.SelectFeature_SelectByRect_OnlySinglePickUp, GetEndNormalHitLoc);
+            globe.SetAction(EnumMouseAction.GetNormalHitLoc, GetEndNormalHitLoc);
         }
         private void GetEndNormalHitLoc(GarneVex.Core.Scene.MouseAction.MouseActionEventArgs obj)
         {
@@ -196,7 +197,7 @@ namespace GarneVex.Features.Forms
                 {
                     endpositiontxt.Text = pointDelta.Longitude.ToFormatDegree() + "," + pointDelta.Latitude.ToFormatDegree();
                     {
-                        globe.SetAction(EnumMouseAction.Edit_Model_Rotate_Scale, null);
+                        globe.SetAction(EnumMouseAction.SelectEditObject, null);
                     }
                 }));
                 endPoint = pointDelta;
@@ -204,7 +205,7 @@ namespace GarneVex.Features.Forms
                 if (featureEnd == null)
                 {
                     featureEnd = obj.Feature;
-                    string iconPointPath = Path.Combine(ConfigPathBase.DllConfigDirPath, "Icon/endpoint.png");
+                    string iconPointPath = Path.Combine(Class.ConfigPathCommon.DllConfigDirPath, "Icon/endpoint.png");
                     PointStyle pointStyle = new PointStyle() { HeightReference = HeightReference.None };
                     pointStyle.BillboardSymbol = new BillboardSymbol()
                     {
@@ -348,7 +349,7 @@ namespace GarneVex.Features.Forms
 
         private void simpleButtonEdit_Click(object sender, EventArgs e)
         {
-            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.Edit_Model_Move, null);
+            VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.SelectEditObject, null);
             VelviVio.Instance.RefreshRibbonChildControlStatus();
         }
 

@@ -167,11 +167,11 @@ namespace GarneVex.Features.Forms
 
             if (height_.Equals(0))
             {
-                item.Style.HeightReference = HeightReference.Default;
+                item.Style.HeightReference = HeightReference.None;
             }
             else
             {
-                item.Style.HeightReference = HeightReference.OnModel;
+                item.Style.HeightReference = HeightReference.ClampTo3DTile;
             }
 
             // Loop and Closed are set after the position object is attached to the point.
@@ -307,7 +307,7 @@ namespace GarneVex.Features.Forms
                 var lat = south + _random.NextDouble() * (north - south);
                 var pt = new Point2d(lon, lat);
                 bool[] inside = null;
-                if (GeometryUtility.IsPointsWithinPolygon(new[] { pt }, polygon, ref inside) && inside != null && inside.Length > 0 && inside[0])
+                if (GeometryUtility.IsPointsWithinPolygon(new[] { pt }, polygon, out inside) && inside != null && inside.Length > 0 && inside[0])
                 {
                     return new GeoPoint(lon, lat, avgHeight);
                 }

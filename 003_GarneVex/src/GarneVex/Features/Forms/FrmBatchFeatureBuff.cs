@@ -196,7 +196,7 @@ namespace GarneVex.Features.Forms
     {
       float width = (float)(decimal)spinEditWidth.EditValue;
       // A missing license or a trial license is refused before anything is changed.
-      if (Main?.Authority?.UserLicense?.VipType == null || Main.Authority.UserLicense.VipType == EnumVipType.试用)
+      if (Main?.Authority?.UserLicense?.VipType == null || Main.Authority.UserLicense.VipType == EnumVipType.Trial)
       {
         Main?.Authority?.FindByKey("ActionAuth")?.ShowFormPurchaseMsg("批量生成缓冲区需购买入门版会员", "5189");
         return;

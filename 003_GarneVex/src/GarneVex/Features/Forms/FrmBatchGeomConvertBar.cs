@@ -307,7 +307,7 @@ namespace GarneVex.Features.Forms
                 polyExt.TailSymbol = polygonSymbol;
                 polyExt.Height = lineExtClone.Height;
                 // The height reference is always absolute, whatever the line's extrusion used.
-                polyExt.HeightReference = ExtrusionHeightReference.AbsoluteHeight;
+                polyExt.HeightReference = ExtrusionHeightReference.MeanSeaLevel;
                 polyExt.Enabled = lineExtClone.Enabled;
                 polyStyle.ExtrusionSymbol = polyExt;
 
@@ -378,7 +378,7 @@ namespace GarneVex.Features.Forms
                 extSymbol.BodySymbol = polyStyle.ExtrusionSymbol.BodySymbol;
                 extSymbol.TailSymbol = lineStyle.LineSymbol;
                 extSymbol.Height = polyStyle.ExtrusionSymbol.Height;
-                extSymbol.HeightReference = ExtrusionHeightReference.AbsoluteHeight;
+                extSymbol.HeightReference = ExtrusionHeightReference.MeanSeaLevel;
                 extSymbol.Enabled = polyStyle.ExtrusionSymbol.Enabled;
                 lineStyle.ExtrusionSymbol = extSymbol;
                 
@@ -412,7 +412,7 @@ namespace GarneVex.Features.Forms
             {
                 // 全部成功：不弹 MessageBox，用 Output 通道告知
                 GarneVex.Core.VelviVio.Instance.MainForm?.Output(
-                    $"{kind}完成，成功 {ok} 个", InfoType.Message);
+                    $"{kind}完成，成功 {ok} 个", InfoType.NormalMessage);
                 return;
             }
 

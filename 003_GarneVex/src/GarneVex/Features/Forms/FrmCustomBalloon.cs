@@ -16,6 +16,7 @@ using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Class;
 using GarneVex.Features.Class.PopupContent;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Forms
 {

@@ -218,7 +218,7 @@ namespace GarneVex.Features.Forms
         private void btnSelectLine_Click(object sender, EventArgs e)
         {
             // The selection action calls DrawMotionLine for each picked feature.
-            SceneGlobe.SetAction(DrawCommond.SELECTFEATURE, DrawMotionLine);
+            SceneGlobe.SetAction(DrawCommond.SelectObject, DrawMotionLine);
         }
 
         private void DrawMotionLine(MouseActionEventArgs args)
@@ -229,7 +229,7 @@ namespace GarneVex.Features.Forms
             {
                 // On a non-line pick the action stays active, and focus returns to the scene so
                 // ESC can end it.
-                VelviVio.Instance.MainForm.Output("请选择线要素生成运动轨迹，ESC取消选择", InfoType.Tip);
+                VelviVio.Instance.MainForm.Output("请选择线要素生成运动轨迹，ESC取消选择", InfoType.Information);
                 SceneGlobe.Focus();
                 return;
             }

@@ -127,15 +127,15 @@ namespace GarneVex.Features.Forms
             // Other types keep an empty title.
             if (string.IsNullOrEmpty(Text))
             {
-                if (_oldFeature.Geometry.Type == GeometryType.GeoPolygon)
+                if (_oldFeature.Geometry.Type == GeometryType.Polygon)
                 {
                     Text = "面";
                 }
-                else if (_oldFeature.Geometry.Type == GeometryType.GeoPoint)
+                else if (_oldFeature.Geometry.Type == GeometryType.Point)
                 {
                     Text = "地标";
                 }
-                else if (_oldFeature.Geometry.Type == GeometryType.GeoPolyline)
+                else if (_oldFeature.Geometry.Type == GeometryType.Polyline)
                 {
                     Text = "线";
                 }
@@ -208,7 +208,7 @@ namespace GarneVex.Features.Forms
             popupBubbleContent = new CtrlFeatureBubbleContent(_manager.TxFtureNode.Fture, this.SceneGlobe, _isCreate ? null : selected,
                 SelectedAction);
             //只有查看才展示标注内容
-            if (_featureNode.Fture.Geometry.Type != GeometryType.GeoRange2D)
+            if (_featureNode.Fture.Geometry.Type != GeometryType.Rectangle)
             {
                 AddNewCtrlPage(popupBubbleContent, "CtrlFeatureBubbleContent", "标注内容");
             }
@@ -216,20 +216,20 @@ namespace GarneVex.Features.Forms
             //控件 添加标注内容
             switch (_featureNode.Fture.Geometry.Type)
             {
-                case GeometryType.GeoPoint:
+                case GeometryType.Point:
                     pointStatus = new PointStatus(_manager);
                     AddNewCtrlPage(pointStatus, "PointStatus", "空间信息");
                     break;
-                case GeometryType.GeoPolyline:
-                case GeometryType.GeoPolygon:
+                case GeometryType.Polyline:
+                case GeometryType.Polygon:
                     AddNewCtrlPage(new CtrlSimpleLineSpaceInfo(_manager), "tabSpaceInfoPolyline", "空间信息");
                     break;
             }
 
             //属性信息控件
-            if (_featureNode.Fture.Geometry.Type != GeometryType.GeoRange2D &&
-                _featureNode.Fture.Geometry.Type != GeometryType.GeoCircle &&
-                _featureNode.Fture.Geometry.Type != GeometryType.GeoCorridor
+            if (_featureNode.Fture.Geometry.Type != GeometryType.Rectangle &&
+                _featureNode.Fture.Geometry.Type != GeometryType.Undefined &&
+                _featureNode.Fture.Geometry.Type != GeometryType.Undefined
                 )
             {
                 // Range, circle and corridor features get no attribute tab.
@@ -239,8 +239,8 @@ namespace GarneVex.Features.Forms
             }
             
             //底部地物信息
-            var isMetric = _featureNode.Fture.Geometry.Type == GeometryType.GeoPolyline ||
-                           _featureNode.Fture.Geometry.Type == GeometryType.GeoPolygon;
+            var isMetric = _featureNode.Fture.Geometry.Type == GeometryType.Polyline ||
+                           _featureNode.Fture.Geometry.Type == GeometryType.Polygon;
             // The length and area panel is shown only for lines and polygons.
             panelControl4.Visible = isMetric;
             if (isMetric)

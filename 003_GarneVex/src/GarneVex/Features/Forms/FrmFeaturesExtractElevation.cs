@@ -37,7 +37,7 @@ namespace GarneVex.Features.Forms
         {
             // Visitor accounts only get the purchase prompt. When Authority is null the comparison
             // is false, so extraction goes ahead.
-            if (VelviVio.Instance.MainForm.Authority?.UserLicense.VipType == EnumVipType.Visitor)
+            if (VelviVio.Instance.MainForm.Authority?.UserLicense.VipType == EnumVipType.Unvip)
             { 
                 VelviVio.Instance.MainForm.Authority.FindByKey("ActionAuth")?.ShowFormPurchaseMsg("赋予高程需购买入门版会员", "5188");
             }

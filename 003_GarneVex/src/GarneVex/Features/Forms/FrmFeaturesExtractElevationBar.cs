@@ -63,10 +63,7 @@ namespace GarneVex.Features.Forms
             progressFeatures.EditValue = processedCount;
             lblFeatures.Text = string.Format("{0}/{1}", processedCount, totalPointCount);
 
-            extractElevationFromFile = new ExtractElevationFromFile();
-            // Binds the sampling layer to the extractor before the worker's first StartExtract
-            // call.
-            SamplingPointTool.SetExtracElevaLayer(_layerObj, extractElevationFromFile);
+            extractElevationFromFile = new ExtractElevationFromFile(_layerObj.GetLayerPath());
             this._isExtracting = true;
 
             //执行
@@ -97,7 +94,7 @@ namespace GarneVex.Features.Forms
                         double[] results = null;
                         // Results are returned through ref. Unless there is exactly one value per
                         // vertex, every vertex of the feature counts as failed.
-                        bool ret = extractElevationFromFile.StartExtract(p2ds, ref results);
+                        bool ret = extractElevationFromFile.StartExtract(p2ds, out results);
                         //停止按钮
                         if (extractTask.RequestStop())
                         {

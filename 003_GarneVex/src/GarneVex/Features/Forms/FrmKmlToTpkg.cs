@@ -18,6 +18,7 @@ using GarneVex.Controls.FormBase;
 using GarneVex.Features.Class.PopupContent;
 using FeatureStyle = GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Features.Class.PopUpContent;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Forms
 {
@@ -188,7 +189,7 @@ namespace GarneVex.Features.Forms
                     if (!string.IsNullOrEmpty(fileName))
                     {
                         string fileDir = GetDir(_layerPath);
-                        string targetfile = PathWrap.GetFullPathName(fileDir, fileName);
+                        string targetfile = CommonTools.PathWrap.GetFullPathName(fileDir, fileName);
                         if (File.Exists(targetfile))
                         {
                             // Every occurrence of the relative name is replaced with the full
@@ -214,7 +215,7 @@ namespace GarneVex.Features.Forms
                         {
                             //目前仅处理非绝对路径加载附件的情形
                             string fileDir = GetDir(_layerPath);
-                            string targetfile = PathWrap.GetFullPathName(fileDir, rFile);//拼接文件全路径
+                            string targetfile = CommonTools.PathWrap.GetFullPathName(fileDir, rFile);//拼接文件全路径
                             if (File.Exists(targetfile))
                             {
                                 content.Description = content.Description.Replace(rFile, targetfile);
@@ -262,17 +263,17 @@ namespace GarneVex.Features.Forms
         {
             switch (feature.Geometry.Type)
             {
-                case GeometryType.POINT:
-                case GeometryType.MULTIPOINT:
-                    feature.Style = new FeatureStyle.TxPointStyle();
+                case GeometryType.Point:
+                case GeometryType.MultiPoint:
+                    feature.Style = new Core.Scene.FeatureStyle.TxPointStyle();
                     break;
-                case GeometryType.POLYGON:
-                case GeometryType.MULTIPOLYGON:
-                    feature.Style = new FeatureStyle.TxPolygonStyle();
+                case GeometryType.Polygon:
+                case GeometryType.MultiPolygon:
+                    feature.Style = new Core.Scene.FeatureStyle.TxPolygonStyle();
                     break;
-                case GeometryType.POLYLINE:
-                case GeometryType.MULTIPOLYLINE:
-                    feature.Style = new FeatureStyle.TxPolyLineStyle();
+                case GeometryType.Polyline:
+                case GeometryType.MultiPolyline:
+                    feature.Style = new Core.Scene.FeatureStyle.TxPolyLineStyle();
                     break;
             }
             // Features keep their elevation relative to the terrain surface.
@@ -296,7 +297,7 @@ namespace GarneVex.Features.Forms
                 ShowBackGround = false,
                 PixelOffset = new System.Drawing.PointF(0, -50),
                 ShowHintLine = true,
-                HintLineMode = HintLineMode.AlwaysVisible,
+                HintLineMode = HintLineMode.GroundPosition,
                 HintLineSymbol = new LineSymbol()
                 {
                     Material = new LineDashMaterial { Color = Color.WhiteSmoke },

@@ -9,6 +9,7 @@ using DalnoLin.DataConvertor;
 using DalnoLin.Data;
 using GarneVex.Core;
 using GarneVex.Controls;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Forms
 {

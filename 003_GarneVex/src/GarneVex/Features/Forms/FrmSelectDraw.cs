@@ -54,7 +54,7 @@ namespace GarneVex.Features.Forms
         {
             // Each button replaces the globe's current mouse action. Pressing another button
             // before finishing switches the mode instead of stacking a second one.
-            txScene.SetAction(EnumMouseAction.SelectTargetByClick,
+            txScene.SetAction(EnumMouseAction.SelectObject,
                 args => SelectMotionLine(args),
                 "选择线，单击结束", null);
         }
@@ -64,7 +64,7 @@ namespace GarneVex.Features.Forms
         /// </summary>
         private void btnDrawLine_Click(object sender, EventArgs e)
         {
-            txScene.SetAction(EnumMouseAction.DrawLine,
+            txScene.SetAction(EnumMouseAction.DrawPolyline,
                 args => DrawMotionLine(args),
                 "点击地图绘制，双击结束", null);
         }
@@ -74,7 +74,7 @@ namespace GarneVex.Features.Forms
         /// </summary>
         private void btnSelectSurface_Click(object sender, EventArgs e)
         {
-            txScene.SetAction(EnumMouseAction.SelectTargetByClick,
+            txScene.SetAction(EnumMouseAction.SelectObject,
                 args => SelectMotionPolygon(args),
                 "选择面，单击结束", null);
         }
@@ -98,7 +98,7 @@ namespace GarneVex.Features.Forms
             // Picking on the map can return no feature or a feature of the wrong type. The window
             // then stays open and the pick action stays armed, so the user can click again or
             // press ESC.
-            if (args.Feature == null || args.Feature.Geometry.Type != DalnoLin.Data.GeoType.GeoTypePolygon)
+            if (args.Feature == null || args.Feature.Geometry.Type != DalnoLin.Data.GeometryType.Polygon)
             {
                 Main.Output("请选择面要素随机生成运动轨迹，ESC取消选择", GarneVex.Core.InfoType.Warning);
                 return;
@@ -126,7 +126,7 @@ namespace GarneVex.Features.Forms
         /// </summary>
         private void SelectMotionLine(MouseActionEventArgs args)
         {
-            if (args.Feature == null || args.Feature.Geometry.Type != DalnoLin.Data.GeoType.GeoTypePolyline)
+            if (args.Feature == null || args.Feature.Geometry.Type != DalnoLin.Data.GeometryType.Polyline)
             {
                 Main.Output("请选择线要素生成运动轨迹，ESC取消选择", GarneVex.Core.InfoType.Warning);
                 return;

@@ -31,7 +31,7 @@ namespace GarneVex.Features.UserControl
         private bool _enableDragBegin = false;
         private bool _dragStarted = false;
         private GroundOverlayImgItem _pressItem = null;
-        private Point _pressPoint;
+        private System.Drawing.Point _pressPoint;
 
         public event EventHandler<GroundOverlayImgSelectedEventArgs> ImageSelected;
         public event EventHandler<GroundOverlayImgSelectedEventArgs> ImageDragBegin;
@@ -327,7 +327,7 @@ namespace GarneVex.Features.UserControl
             _pressItem = null;
         }
 
-        private GroundOverlayImgItem HitImgItem(DevExpress.XtraGrid.Views.WinExplorer.WinExplorerView view, Point location)
+        private GroundOverlayImgItem HitImgItem(DevExpress.XtraGrid.Views.WinExplorer.WinExplorerView view, System.Drawing.Point location)
         {
             WinExplorerViewHitInfo hit = view.CalcHitInfo(location);
             if (hit == null || hit.ItemInfo == null)

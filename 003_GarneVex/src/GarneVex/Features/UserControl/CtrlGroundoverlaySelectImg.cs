@@ -100,7 +100,6 @@ namespace GarneVex.Features.UserControl
             // 埋点
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
-                VelviVio.Instance.BuriedMgr.BuriedInfo((int)A_Buridepoint.地面贴图_库打开);
             });
 
             if (!CanOpenSelectPopup())
@@ -122,7 +121,7 @@ namespace GarneVex.Features.UserControl
             // not be turned into a placement.
             if (globe == null || globe.Scene == null || globe.Scene.Resolution <= 0)
             {
-                mainForm?.Output("当前视角无法自动放置，请将视角拉近至地面后再操作。", InfoType.Tips);
+                mainForm?.Output("当前视角无法自动放置，请将视角拉近至地面后再操作。", InfoType.Information);
                 return false;
             }
             return true;
@@ -265,7 +264,7 @@ namespace GarneVex.Features.UserControl
             {
                 // e.X and e.Y are screen coordinates; OpenDroppedImage receives the point relative
                 // to the globe's client area.
-                Point client = _dragGlobe.PointToClient(new Point(e.X, e.Y));
+                System.Drawing.Point client = _dragGlobe.PointToClient(new System.Drawing.Point(e.X, e.Y));
                 clientX = client.X;
                 clientY = client.Y;
             }
@@ -472,10 +471,10 @@ namespace GarneVex.Features.UserControl
 
             if (w <= 0 || h <= 0) return;
 
-            Point pt = Cursor.Position;
+            System.Drawing.Point pt = Cursor.Position;
             // The thumbnail is centred on the cursor: a 72×36 image sits 36 px left of and 18 px
             // above the pointer.
-            _dragThumbForm.Location = new Point(pt.X - w / 2, pt.Y - h / 2);
+            _dragThumbForm.Location = new System.Drawing.Point(pt.X - w / 2, pt.Y - h / 2);
         }
 
         private void CloseDragThumb()

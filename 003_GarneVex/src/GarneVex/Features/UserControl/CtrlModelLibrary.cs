@@ -28,6 +28,7 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Class;
 using GarneVex.Features.Forms;
 using GarneVex.Frame;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.UserControl
 {
@@ -297,7 +298,7 @@ namespace GarneVex.Features.UserControl
 
         private void GlobeControl_MouseEnter(object sender, EventArgs e)
         {
-            if (isAddModel && barVisible && globeControl.CurrentAction?.MouseAction == EnumMouseAction.Picker)
+            if (isAddModel && barVisible && globeControl.CurrentAction?.MouseAction == EnumMouseAction.DrawPointToAddModel)
             {
                 CreateFeature();
             }
@@ -351,7 +352,7 @@ namespace GarneVex.Features.UserControl
                     curFeature = null;
                 }
                 isAddModel = false;
-                globeControl.SetAction(EnumMouseAction.RubberBandSelect, null, "", null, false);
+                globeControl.SetAction(EnumMouseAction.SelectRectangleObject, null, "", null, false);
                 VelviVio.Instance.RefreshRibbonChildControlStatus();
             }
         }
@@ -359,13 +360,13 @@ namespace GarneVex.Features.UserControl
         {
             try
             {
-                if (curFeature?.Geometry?.Type == EnumGeometryType.Point &&
+                if (curFeature?.Geometry?.Type == GeometryType.Point &&
                 (curFeature.Style as PointStyle).ModelSymbol != null &&
                 isAddModel)
                 {
                     if (Math.Abs(lastPoint.X - e.X) >= 10 || Math.Abs(lastPoint.Y - e.Y) >= 10)
                     {
-                        if (globeControl.CurrentAction?.MouseAction != EnumMouseAction.Picker)
+                        if (globeControl.CurrentAction?.MouseAction != EnumMouseAction.DrawPointToAddModel)
                         {
                             isAddModel = false;
                         }
@@ -574,9 +575,9 @@ namespace GarneVex.Features.UserControl
                     }
                     mode.isDownload = true;
                     JsonHelp.Writejson(localModelLibraty, ConfigPathCommon.LocalModelLibraryInfoFilePath);
-                    globeControl.PointEditor.Style.HeightReference = HeightReference.ClampModel;
+                    globeControl.PointEditor.Style.HeightReference = HeightReference.ClampTo3DTile;
                     currentModelPath = mode.localModelPath;
-                    globeControl.SetAction(EnumMouseAction.Picker, AddModel, "");
+                    globeControl.SetAction(EnumMouseAction.DrawPointToAddModel, AddModel, "");
                     isAddModel = true;
                     this.BtnSetModelAlongLine.Enabled = true;
                     this.BtnSetModelAlongLine.Appearance.BackColor = SkinEditor.SkinSetting?.BtnColor==null? 
@@ -614,7 +615,7 @@ namespace GarneVex.Features.UserControl
                 curFeature.Style = new PointStyle()
                 {
                     ModelSymbol = m,
-                    HeightReference = HeightReference.ClampModel
+                    HeightReference = HeightReference.ClampTo3DTile
                 };
                 curFeature.Geometry = g;
                 curFeature.Name = Path.GetFileNameWithoutExtension(currentModelPath);
@@ -667,12 +668,12 @@ namespace GarneVex.Features.UserControl
                 m.Model = newlModelPath;
                 addFeature.Name = Path.GetFileNameWithoutExtension(newlModelPath);
                 addFeature.Geometry = pointGeometry;
-                addFeature.Style = new PointStyle() { ModelSymbol = m, HeightReference = HeightReference.ClampModel };
+                addFeature.Style = new PointStyle() { ModelSymbol = m, HeightReference = HeightReference.ClampTo3DTile };
                 curFeature.Parent.Remove(curFeature);
                 curFeature = null;
                 Unity.drawEndWithFeatureInfoForm(addFeature, true);
 
-                globeControl.SetAction(EnumMouseAction.RubberBandSelect, null, "");
+                globeControl.SetAction(EnumMouseAction.SelectRectangleObject, null, "");
                 VelviVio.Instance.RefreshRibbonChildControlStatus();
                 globeControl.ModelEditor.StartEditing(addFeature);
             });
@@ -1028,7 +1029,7 @@ namespace GarneVex.Features.UserControl
             if (this.BtnSetModelAlongLine.Text.Equals("绘制沿线摆放"))
             {
                 globeControl.PolylineEditor.Style = new Core.Scene.FeatureStyle.TxPolyLineStyle();
-                globeControl.SetAction(EnumMouseAction.DrawPolyLine, SetModelAlongLine, "绘制模型摆放线路，双击结束", null, false);
+                globeControl.SetAction(EnumMouseAction.DrawPolyline, SetModelAlongLine, "绘制模型摆放线路，双击结束", null, false);
                 // 设置线路样式
                 globeControl.PolylineEditor.Style = new Core.Scene.FeatureStyle.TxPolyLineStyle();
                 globeControl.MouseClick -= Globe_MouseClick;
@@ -1049,7 +1050,7 @@ namespace GarneVex.Features.UserControl
                 return;
             }
 
-            if (globeControl.CurrentAction?.MouseAction == EnumMouseAction.DrawPolyLine)
+            if (globeControl.CurrentAction?.MouseAction == EnumMouseAction.DrawPolyline)
             {
                 isSetDrawAction = true;
             }
@@ -1063,7 +1064,7 @@ namespace GarneVex.Features.UserControl
             {
                 if (!isSetDrawAction)
                 {
-                    VelviVio.Instance.MainForm.Output("请选择线要素进行模型摆放，ESC取消选择");
+                    VelviVio.Instance.MainForm.Output("请选择线要素进行模型摆放，ESC取消选择", InfoType.Info);
                     VelviVio.Instance.MainForm.GlobeControl.Focus();
                 }
             }
@@ -1089,7 +1090,7 @@ namespace GarneVex.Features.UserControl
                 if (length / interval > 200)
                 {
                     // 总个数不能超过200个
-                    VelviVio.Instance.MainForm.Output("模型已超过200个，请重新设置间隔大小或重新绘制线路");
+                    VelviVio.Instance.MainForm.Output("模型已超过200个，请重新设置间隔大小或重新绘制线路", InfoType.Info);
                     lineFeature.Delete();
                     return;
                 }
@@ -1104,7 +1105,7 @@ namespace GarneVex.Features.UserControl
                     }
                 }
                 // 关闭绘制线要素事件，将回调函数制空
-                globeControl.SetAction(EnumMouseAction.Rotation, null, "");
+                globeControl.SetAction(EnumMouseAction.SelectEditObject, null, "");
                 
                 this.BeginInvoke((Action)(() =>
                 {
@@ -1113,13 +1114,13 @@ namespace GarneVex.Features.UserControl
                     {
                         // 设置模型摆放窗体 及线要素id
                         FormSetModelAlongLine frm = new FormSetModelAlongLine(lineFeature, currentModelPath, interval, point3d.Height);
-                        frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Centerdlg);
+                        frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                     }
                     else
                     {
                         // 设置模型摆放窗体 及线要素id
                         FormSetModelAlongLine frm = new FormSetModelAlongLine(lineFeature, currentModelPath, interval, 0);
-                        frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Centerdlg);
+                        frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Center);
                     }
                 }));
 
@@ -1137,13 +1138,13 @@ namespace GarneVex.Features.UserControl
 
             if (item.Caption.Equals("绘制沿线摆放"))
             {
-                globeControl.SetAction(EnumMouseAction.DrawPolyLine, SetModelAlongLine, "绘制模型摆放线路，双击结束", null, false);
+                globeControl.SetAction(EnumMouseAction.DrawPolyline, SetModelAlongLine, "绘制模型摆放线路，双击结束", null, false);
                 globeControl.MouseClick -= Globe_MouseClick;
                 globeControl.MouseClick += Globe_MouseClick;
             }
             else if (item.Caption.Equals("选择沿线摆放"))
             {
-                globeControl.SetAction(EnumMouseAction.ClickSelect, SetModelAlongLine, "请选择模型摆放线路", null, false);
+                globeControl.SetAction(EnumMouseAction.SelectObject, SetModelAlongLine, "请选择模型摆放线路", null, false);
                 globeControl.MouseClick -= Globe_MouseClick;
                 globeControl.MouseClick += Globe_MouseClick;
             }

@@ -19,7 +19,7 @@ namespace GarneVex.Features.UserControl {
             InitializeComponent();
             // For points, the area row is hidden and the group is shrunk to 60% of its height. The
             // length items are relabelled as distances in the same index order.
-            if (manager.TxFtureNode.Fture.Geometry.Type == GeometryType.GT_Point_3D) {
+            if (manager.TxFtureNode.Fture.Geometry.Type == GeometryType.Point) {
                 panelArea.Visible = false;
                 groupControl2.Height = (int)(groupControl2.Height * 0.6);
                 cbxLengthType.Properties.Items.Clear();
@@ -48,10 +48,10 @@ namespace GarneVex.Features.UserControl {
         /// 0, and txtArea is left unchanged.
         /// </summary>
         private void UpdateArea() {
-            if (_manager.TxFtureNode.Fture.Geometry.Type == GeometryType.GT_Polygon_3D) {
+            if (_manager.TxFtureNode.Fture.Geometry.Type == GeometryType.Polygon) {
                 var polygon = _manager.TxFtureNode.Fture.Geometry as PolygonGeometry;
                 var areameasure = new AreaMeasure();
-                MeasureMode mode = cbxAreaType.SelectedIndex == 1 ? MeasureMode.AccurateMode : MeasureMode.FastMode;
+                MeasureMode mode = cbxAreaType.SelectedIndex == 1 ? MeasureMode.Sphere : MeasureMode.Space;
                 darea = areameasure.CalculatePolygonArea(polygon, mode);
                 SetAreahUnit();
             }
@@ -116,7 +116,7 @@ namespace GarneVex.Features.UserControl {
             var measure = new DistanceMeasure();
             // Index 1 (spatial) uses AccurateMode and index 0 (projected) uses FastMode. The
             // constructor's replacement items keep this order.
-            MeasureMode mode = cbxLengthType.SelectedIndex == 1 ? MeasureMode.AccurateMode : MeasureMode.FastMode;
+            MeasureMode mode = cbxLengthType.SelectedIndex == 1 ? MeasureMode.Sphere : MeasureMode.Space;
             dlength = measure.CalculatePolylineLength(polyline, mode);
             SetLengthUnit();
         }

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.TableLayout;
 using DalnoLin.Data;
 using GarneVex.Core;
-using GarneVex.Core.Classes;
 using GarneVex.Core.Scene;
 using GarneVex.CommonTools;
 using GarneVex.Features.Class;
@@ -22,6 +21,7 @@ using GarneVex.Features.Class.FeatureStyleCtrlManager.Polyline;
 using GarneVex.Features.Properties;
 using GarneVex.Features.UserControl;
 using GarneVex.Features.UserControl.FeatureStyleControl;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.UserControls
 {
@@ -51,7 +51,7 @@ namespace GarneVex.Features.UserControls
             }
         }
 
-        ImageTileSizeUnit bodyTextureSizeType = ImageTileSizeUnit.Fill;
+        ImageTileSizeUnit bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
         bool m_isLoaded = false;
         public CtrlDynamicStretchPolylineStylePage(BaseGeometryCtrls _manager)
         {
@@ -470,7 +470,7 @@ namespace GarneVex.Features.UserControls
                 panelBodyRepeatControl.Visible = false;
                 txtBodyHorizentalRepeatCount.Text = "1";
                 txtBodyVerticalRepeatCount.Text = "1";
-                bodyTextureSizeType = ImageTileSizeUnit.Fill;
+                bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
                 txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
             }
@@ -482,7 +482,7 @@ namespace GarneVex.Features.UserControls
 
                 txtBodyHorizentalRepeatCount.Text = "2";
                 txtBodyVerticalRepeatCount.Text = "2";
-                bodyTextureSizeType = ImageTileSizeUnit.Tile;
+                bodyTextureSizeType = ImageTileSizeUnit.Meter;
                 txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "f");
                 txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "f");
             }
@@ -494,7 +494,7 @@ namespace GarneVex.Features.UserControls
 
                 txtBodyHorizentalRepeatCount.Text = "2";
                 txtBodyVerticalRepeatCount.Text = "2";
-                bodyTextureSizeType = ImageTileSizeUnit.Fill;
+                bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
 
                 txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");

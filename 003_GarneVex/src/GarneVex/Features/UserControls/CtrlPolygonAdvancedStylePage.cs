@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using GarneVex.Core;
-using GarneVex.Core.Classes;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.TxLayer;
@@ -16,10 +15,11 @@ using GarneVex.Features.Class.FeatureStyle.Polyline;
 using GarneVex.Features.Properties;
 using GarneVex.Features.UserControl;
 using DalnoLin.Data;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.UserControls
 {
-    public class CtrlPolygonAdvancedStylePage : XtraUserControl, FeatureStyleCtrlManager.IStyleControl,IFeaturesUc
+    public class CtrlPolygonAdvancedStylePage : XtraUserControl, Class.FeatureStyleCtrlManager.IStyleControl,IFeaturesUc
     {
         #region 全局变量 
 
@@ -282,7 +282,7 @@ namespace GarneVex.Features.UserControls
                 txtVerticalRepeatCount.Text = "1";
                 // The single & evaluates both sides; setType only gates the assignment, and
                 // polygonMaterial is not dereferenced here when it is null.
-                if (polygonMaterial != null & setType) polygonMaterial.TextureType = ImageTileSizeUnit.Absolutely;
+                if (polygonMaterial != null & setType) polygonMaterial.TextureType = ImageTileSizeUnit.RepeatTimes;
                 txtHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 txtVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 labelFillUnit.Visible = false;
@@ -305,7 +305,7 @@ namespace GarneVex.Features.UserControls
                 labelFill.Text = "横纵次数";
                 txtHorizentalRepeatCount.Text = "2";
                 txtVerticalRepeatCount.Text = "2";
-                if (polygonMaterial != null & setType) polygonMaterial.TextureType = ImageTileSizeUnit.Absolutely;
+                if (polygonMaterial != null & setType) polygonMaterial.TextureType = ImageTileSizeUnit.RepeatTimes;
                 txtHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 txtVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
             }

@@ -12,6 +12,7 @@ using GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon;
 using GarneVex.Features.Class.FeatureStyleCtrlManager.Polyline;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Classes;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.UserControls
 {
@@ -50,7 +51,7 @@ namespace GarneVex.Features.UserControls
         /// 加载状态
         /// </summary>
         bool m_isLoaded = false;
-        private DalnoLin.Data.ImageTileSizeUnit bodyTextureSizeType = ImageTileSizeUnit.WiDivHiDouble;
+        private DalnoLin.Data.ImageTileSizeUnit bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
         #endregion
         public CtrlPolylineStretchStylePage(
             BaseGeometryCtrls _manager
@@ -459,7 +460,7 @@ namespace GarneVex.Features.UserControls
                 this.panelBodyRepeatControl.Visible = false;
                 this.txtBodyHorizentalRepeatCount.Text = "1";
                 this.txtBodyVerticalRepeatCount.Text = "1";
-                bodyTextureSizeType = ImageTileSizeUnit.WiDivHiDouble;
+                bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
                 this.txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 this.txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
             }
@@ -472,7 +473,7 @@ namespace GarneVex.Features.UserControls
                 // whatever the user had entered.
                 this.txtBodyHorizentalRepeatCount.Text = "2";
                 this.txtBodyVerticalRepeatCount.Text = "2";
-                bodyTextureSizeType = ImageTileSizeUnit.NoDivHei;
+                bodyTextureSizeType = ImageTileSizeUnit.Meter;
                 this.txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "f");
                 this.txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "f");
             }
@@ -485,7 +486,7 @@ namespace GarneVex.Features.UserControls
                 this.txtBodyVerticalRepeatCount.Text = "2";
                 this.txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 this.txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
-                bodyTextureSizeType = ImageTileSizeUnit.WiDivHiDouble;
+                bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
             }
             RefreshStyleSetting();
         }

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using DalnoLin.Data;
 using GarneVex.Core;
-using GarneVex.Core.Classes;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Features.Class;
@@ -13,7 +12,7 @@ using GarneVex.Features.UserControl.FeatureStyleControl.Polygon;
 
 namespace GarneVex.Features.UserControls
 {
-    public partial class CtrlStretchPolygonStylePage : XtraUserControl, FeatureStyleCtrlManager.IStyleControl, IFeaturesUc
+    public partial class CtrlStretchPolygonStylePage : XtraUserControl, Class.FeatureStyleCtrlManager.IStyleControl, IFeaturesUc
     {
         private DalnoLin.Data.Feature curFeature;
         DalnoLin.Data.Geometry m_Geometry;
@@ -32,8 +31,8 @@ namespace GarneVex.Features.UserControls
         public string TabCaption { get; set; } = "样式";
 
         private bool m_isLoaded = false;
-        private ImageTileSizeUnit bodyTextureSizeType = ImageTileSizeUnit.Stretch;
-        private ImageTileSizeUnit tailTextureSizeType = ImageTileSizeUnit.Stretch;
+        private ImageTileSizeUnit bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
+        private ImageTileSizeUnit tailTextureSizeType = ImageTileSizeUnit.RepeatTimes;
         private DalnoLin.Data.PolygonStyle oldstyle = null;
 
         PolygonSpecialEffectsUc effectUc = null;
@@ -557,7 +556,7 @@ namespace GarneVex.Features.UserControls
                 this.txtBodyVerticalRepeatCount.Text = "1";
                 // bodyTextureSizeType follows the mode: Tile only for 平铺, Stretch for both 拉伸 and
                 // 填充.
-                this.bodyTextureSizeType = ImageTileSizeUnit.Stretch;
+                this.bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
 
                 this.txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 this.txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
@@ -569,7 +568,7 @@ namespace GarneVex.Features.UserControls
                 this.labelBodyFill.Text = "贴图长度";
                 this.txtBodyHorizentalRepeatCount.Text = "2";
                 this.txtBodyVerticalRepeatCount.Text = "2";
-                this.bodyTextureSizeType = ImageTileSizeUnit.Tile;
+                this.bodyTextureSizeType = ImageTileSizeUnit.Meter;
 
 
                 this.txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "f");
@@ -582,7 +581,7 @@ namespace GarneVex.Features.UserControls
                 this.labelBodyFill.Text = "横纵次数";
                 this.txtBodyHorizentalRepeatCount.Text = "2";
                 this.txtBodyVerticalRepeatCount.Text = "2";
-                this.bodyTextureSizeType = ImageTileSizeUnit.Stretch;
+                this.bodyTextureSizeType = ImageTileSizeUnit.RepeatTimes;
 
 
                 this.txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
@@ -604,7 +603,7 @@ namespace GarneVex.Features.UserControls
                 this.txtTailHorizentalRepeatCount.Text = "1";
                 this.txtTailVerticalRepeatCount.Text = "1";
 
-                this.tailTextureSizeType = ImageTileSizeUnit.Stretch;
+                this.tailTextureSizeType = ImageTileSizeUnit.RepeatTimes;
                 this.txtTailHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 this.txtTailVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
 
@@ -618,7 +617,7 @@ namespace GarneVex.Features.UserControls
                 this.txtTailHorizentalRepeatCount.Text = "2";
                 this.txtTailVerticalRepeatCount.Text = "2";
 
-                this.tailTextureSizeType = ImageTileSizeUnit.Tile;
+                this.tailTextureSizeType = ImageTileSizeUnit.Meter;
                 //掩码修改
                 this.txtTailHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "f");
                 this.txtTailVerticalRepeatCount.Properties.MaskSettings.Set("mask", "f");
@@ -632,7 +631,7 @@ namespace GarneVex.Features.UserControls
                 this.txtTailVerticalRepeatCount.Text = "2";
 
 
-                this.tailTextureSizeType = ImageTileSizeUnit.Stretch;
+                this.tailTextureSizeType = ImageTileSizeUnit.RepeatTimes;
                 //掩码修改
                 this.txtTailHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 this.txtTailVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GarneVex.CommonTools;
 using GarneVex.Core;
-using GarneVex.Core.Classes;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Features.Class;
@@ -44,7 +43,7 @@ namespace GarneVex.Features.UserControls
 
         private BaseGeometryCtrls manager;
         private PolyglineSpecialEffectsUc effectUc;
-        private DalnoLin.Data.ImageTileSizeUnit bodyTextureSizeType = DalnoLin.Data.ImageTileSizeUnit.TextureRepeatCount;
+        private DalnoLin.Data.ImageTileSizeUnit bodyTextureSizeType = DalnoLin.Data.ImageTileSizeUnit.RepeatTimes;
         /// <summary>
         /// The effects panel is created and wired before InitializeComponent. Every breathing or
         /// growth change re-applies the full style.
@@ -482,7 +481,7 @@ namespace GarneVex.Features.UserControls
                 this.panelBodyRepeatControl.Visible = false;
                 this.txtBodyHorizentalRepeatCount.Text = "1";
                 this.txtBodyVerticalRepeatCount.Text = "1";
-                this.bodyTextureSizeType = DalnoLin.Data.ImageTileSizeUnit.TextureRepeatCount;
+                this.bodyTextureSizeType = DalnoLin.Data.ImageTileSizeUnit.RepeatTimes;
                 txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
             }
@@ -493,7 +492,7 @@ namespace GarneVex.Features.UserControls
                 labelBodyFill.Text = "贴图长度";
                 this.txtBodyHorizentalRepeatCount.Text = "2";
                 this.txtBodyVerticalRepeatCount.Text = "2";
-                this.bodyTextureSizeType = DalnoLin.Data.ImageTileSizeUnit.Metre;
+                this.bodyTextureSizeType = DalnoLin.Data.ImageTileSizeUnit.Meter;
                 txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "f");
                 txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "f");
             }
@@ -504,7 +503,7 @@ namespace GarneVex.Features.UserControls
                 labelBodyFill.Text = "横纵次数";
                 this.txtBodyHorizentalRepeatCount.Text = "2";
                 this.txtBodyVerticalRepeatCount.Text = "2";
-                this.bodyTextureSizeType = DalnoLin.Data.ImageTileSizeUnit.TextureRepeatCount;
+                this.bodyTextureSizeType = DalnoLin.Data.ImageTileSizeUnit.RepeatTimes;
                 txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
             }

@@ -884,6 +884,30 @@ namespace DalnoLin.DataProcessingBuilder.Class
         }
         
         /// <summary>
+        /// Height of the source layer under a point feature (its longitude and latitude); false
+        /// when the feature is not a point or the layer has no height there.
+        /// </summary>
+        public bool ExtractSinglePointHeight(Feature pointFeature, out double height, Layer sourceLayer)
+        {
+            height = 0;
+            var point = pointFeature?.Geometry as PointGeometry;
+            if (point?.Position == null || sourceLayer == null)
+            {
+                return false;
+            }
+            GeoPoint position = point.Position.GetValue();
+            CreateandRefreshExtractTool(sourceLayer);
+            bool extracted = extractElevationFromFile.StartExtract(new[] { new Point2d(position.Longitude, position.Latitude) },
+                out double[] heights);
+            if (!extracted || heights == null || heights.Length == 0 || double.IsNaN(heights[0]))
+            {
+                return false;
+            }
+            height = heights[0];
+            return true;
+        }
+
+        /// <summary>
         /// 进度回调委托
         /// </summary>
         /// <param name="progress"></param>

@@ -53,7 +53,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int DataRowCount { get { return order.Count; } }
 
-        public int GroupCount { get { return 0; } }
+        private int groupCount;
+
+        /// <summary>How many of the first sort columns group the rows (kept as set; 0 when none).</summary>
+        public int GroupCount { get { return groupCount; } set { groupCount = Math.Max(0, value); OnLayoutChanged(); } }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event FocusedRowObjectChangedEventHandler FocusedRowObjectChanged;

@@ -25,34 +25,34 @@ namespace GarneVex.Features.Class.AdvanceStyle
             BaseGeometryCtrls ctrls = null;
             switch (txFeature.FeatureType)
             {
-                case TxFeatureType.Kml:
-                case TxFeatureType.KxPoint:
+                case TxFeatureType.Label:
+                case TxFeatureType.Point:
                     ctrls = new CommonPointStyleCtrls(txFeature);
                     break;
 
-                case TxFeatureType.Circle:
+                case TxFeatureType.Model:
                     ctrls = new CommonPointStyleCtrls(txFeature);
                     break;
 
                 // Ruler and PolygonExtrude use the polyline controls, while Path and Rectangle use
                 // the polygon controls; this mapping follows the case labels, not the type names.
-                case TxFeatureType.Ruler:
+                case TxFeatureType.Line:
                     ctrls = new CommonPolylineStyleCtrls(txFeature);
                     break;
 
-                case TxFeatureType.KxPolyline:
+                case TxFeatureType.StrokeLine:
                     ctrls = new CommonPolylineStyleCtrls(txFeature);
                     break;
 
-                case TxFeatureType.LinePolyline:
+                case TxFeatureType.DyLine:
                     ctrls = new CommonPolylineStyleCtrls(txFeature);
                     break;
 
-                case TxFeatureType.PolygonExtrude:
+                case TxFeatureType.StretchLine:
                     ctrls = new CommonPolylineStyleCtrls(txFeature);
                     break;
 
-                case TxFeatureType.Path:
+                case TxFeatureType.Polygon:
                     ctrls = new CommonPolygonStyleCtrls(txFeature);
                     break;
 
@@ -60,8 +60,8 @@ namespace GarneVex.Features.Class.AdvanceStyle
                     ctrls = new CommonPolygonStyleCtrls(txFeature);
                     break;
 
-                case TxFeatureType.KxPolygon:
-                case TxFeatureType.Droplet:
+                case TxFeatureType.WaterPolygon:
+                case TxFeatureType.StretchPolygon:
                     ctrls = new CommonPolygonStyleCtrls(txFeature);
                     break;
             }

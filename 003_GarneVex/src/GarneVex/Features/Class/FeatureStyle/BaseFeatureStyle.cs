@@ -34,7 +34,7 @@ namespace GarneVex.Features.Class.FeatureStyle
         /// <summary>
         /// 要素类型  鉴定由哪个类实现
         /// </summary>
-        public abstract UserDefine.TxFeatureType FeatureType { get; }
+        public abstract Core.Scene.FeatureAnalysis.UserDefine.TxFeatureType FeatureType { get; }
 
         public virtual ISettingStylePnl QuickEffectPnl { get; }
         public virtual ISettingStylePnl QuickStylePnl { get; }

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using TxLayer = GarneVex.Core.Scene.TxLayer;
 
 
-using TxGJLayer = GarneVex.Core.Scene.TxClientLayer;
 using DalnoLin.Data;
 
 using DevExpress.XtraEditors;

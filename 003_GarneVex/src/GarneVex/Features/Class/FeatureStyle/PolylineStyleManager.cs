@@ -20,7 +20,7 @@ namespace GarneVex.Features.Class.FeatureStyle
         #region 继承属性
 
         private List<IStyleControl> tabList; //公用页面
-        public override TxFeatureType FeatureType { get => TxFeatureType.SHTHREEPOLYLINE; }
+        public override TxFeatureType FeatureType { get => TxFeatureType.Line; }
         public override List<IStyleControl> TabList
         {
             get
@@ -522,7 +522,7 @@ namespace GarneVex.Features.Class.FeatureStyle
 
         private void SetLineWidth(LineSymbol linesy)
         {
-            if (linesy.Material != null && linesy.Material.Type == MaterialType.LINE_OUTLINE)
+            if (linesy.Material != null && linesy.Material.Type == MaterialType.LineOutline)
             {
                 var lom = linesy.Material as LineOutlineMaterial;
                 var outLineWidth = lom.OutlineWidth;
@@ -607,7 +607,7 @@ namespace GarneVex.Features.Class.FeatureStyle
                 // applied to a feature.
                 _width = sy.Width;
                 _material = sy.Material;
-                if (sy.Material != null && sy.Material.Type == MaterialType.LINE_OUTLINE)
+                if (sy.Material != null && sy.Material.Type == MaterialType.LineOutline)
                 {
                     var lom = sy.Material as LineOutlineMaterial;
                     var outLineWidth = lom.OutlineWidth;

@@ -71,21 +71,21 @@ namespace GarneVex.Features.Class.FeatureStyle
             {
                 switch (emitter.Type)
                 {
-                    case EmitterType.Box:
+                    case EmitterType.BOX:
                         BoxEmitter b_emitter = emitter as BoxEmitter;
                         emitter_w = b_emitter.Dimensions.X;
                         emitter_h = b_emitter.Dimensions.Y;
                         emitter_z = b_emitter.Dimensions.Z;
                         break;
-                    case EmitterType.Circle:
+                    case EmitterType.CIRCLE:
                         CircleEmitter c_emitter = emitter as CircleEmitter;
                         emitter_r = c_emitter.Radius;
                         break;
-                    case EmitterType.Sphere:
+                    case EmitterType.SPHERE:
                         SphereEmitter s_emitter = emitter as SphereEmitter;
                         emitter_r = s_emitter.Radius;
                         break;
-                    case EmitterType.Cone:
+                    case EmitterType.CONE:
                         ConeEmitter cone_emitter = emitter as ConeEmitter;
                         // Cone keeps its Angle in the same slot as the other radii, so a sphere
                         // radius of 5 carried to a cone becomes an angle of 5, and back again.
@@ -100,21 +100,21 @@ namespace GarneVex.Features.Class.FeatureStyle
 
             switch (Emitter.Type)
             {
-                case EmitterType.Box:
+                case EmitterType.BOX:
                     BoxEmitter box = Emitter as BoxEmitter;
                     // Dimensions is replaced as a whole. Each axis falls back on its own, so
                     // setting only W keeps the box's own H and Z.
                     box.Dimensions = new Point3d(temp_w ?? box.Dimensions.X, temp_h ?? box.Dimensions.Y, temp_z ?? box.Dimensions.Z);
                     break;
-                case EmitterType.Sphere:
+                case EmitterType.SPHERE:
                     SphereEmitter se = Emitter as SphereEmitter;
                     if (temp_size!=null) se.Radius =(double)temp_size;
                     break;
-                case EmitterType.Circle:
+                case EmitterType.CIRCLE:
                     CircleEmitter circle = Emitter as CircleEmitter;
                     if (temp_size != null) circle.Radius = (double)temp_size;
                     break;
-                case EmitterType.Cone:
+                case EmitterType.CONE:
                     ConeEmitter cone = Emitter as ConeEmitter;
                     if (temp_size != null) cone.Angle = (double)temp_size;
                     break;
@@ -154,15 +154,15 @@ namespace GarneVex.Features.Class.FeatureStyle
             EmitterType eType = emitter.Type;
             switch (eType)
             {
-                case EmitterType.Sphere:
+                case EmitterType.SPHERE:
                     SphereEmitter myEmitter = emitter as SphereEmitter;
                     myEmitter.Radius = EmitterSize.Value;
                     break;
-                case EmitterType.Circle:
+                case EmitterType.CIRCLE:
                     CircleEmitter circleEmitter = emitter as CircleEmitter;
                     circleEmitter.Radius = EmitterSize.Value;
                     break;
-                case EmitterType.Cone:
+                case EmitterType.CONE:
                     ConeEmitter coneMitter = emitter as ConeEmitter;
                     coneMitter.Angle = EmitterSize.Value;
                     break;
@@ -197,7 +197,7 @@ namespace GarneVex.Features.Class.FeatureStyle
         void SetEmitterSizeW(ParticleEmitter emitter)
         {
             EmitterType eType = emitter.Type;
-            if (eType == EmitterType.Box)
+            if (eType == EmitterType.BOX)
             {
                 BoxEmitter boxEmitter = emitter as BoxEmitter;
                 double y = boxEmitter.Dimensions.Y;
@@ -234,7 +234,7 @@ namespace GarneVex.Features.Class.FeatureStyle
         void SetEmitterSizeH(ParticleEmitter emitter)
         {
             EmitterType eType = emitter.Type;
-            if (eType == EmitterType.Box)
+            if (eType == EmitterType.BOX)
             {
                 BoxEmitter boxEmitter = emitter as BoxEmitter;
                 double x = boxEmitter.Dimensions.X;
@@ -271,7 +271,7 @@ namespace GarneVex.Features.Class.FeatureStyle
         void SetEmitterSizeZ(ParticleEmitter emitter)
         {
             EmitterType eType = emitter.Type;
-            if (eType == EmitterType.Box)
+            if (eType == EmitterType.BOX)
             {
                 BoxEmitter boxEmitter = emitter as BoxEmitter;
                 double x = boxEmitter.Dimensions.X;
@@ -631,21 +631,21 @@ namespace GarneVex.Features.Class.FeatureStyle
                     {
                         // A Box fills only W, H and Z, and the other types fill only EmitterSize.
                         // The field of the other kind keeps whatever it held before.
-                        case EmitterType.Box:
+                        case EmitterType.BOX:
                             BoxEmitter b_emitter = _mitter as BoxEmitter;
                             _emitterSizeW = b_emitter.Dimensions.X;
                             _emitterSizeH = b_emitter.Dimensions.Y;
                             _emitterSizeZ = b_emitter.Dimensions.Z;
                             break;
-                        case EmitterType.Circle:
+                        case EmitterType.CIRCLE:
                             CircleEmitter c_emitter = _mitter as CircleEmitter;
                             _emitterSize = c_emitter.Radius;
                             break;
-                        case EmitterType.Sphere:
+                        case EmitterType.SPHERE:
                             SphereEmitter s_emitter = _mitter as SphereEmitter;
                             _emitterSize = s_emitter.Radius;
                             break;
-                        case EmitterType.Cone:
+                        case EmitterType.CONE:
                             ConeEmitter cone_emitter = _mitter as ConeEmitter;
                             // The cone angle is loaded into EmitterSize, matching how
                             // SetEmitterSize writes it back.

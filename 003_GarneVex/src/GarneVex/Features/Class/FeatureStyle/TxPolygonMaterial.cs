@@ -547,15 +547,15 @@ namespace GarneVex.Features.Class.FeatureStyle
             {
                 string typename = null;
                 // This SizeF is built from the point (1,1), so it equals width 1 and height 1.
-                if (_textureSize == new SizeF(new PointF(1, 1)) && _textureType == ImageTileSizeUnit.UVCoordinates)
+                if (_textureSize == new SizeF(new PointF(1, 1)) && _textureType == ImageTileSizeUnit.RepeatTimes)
                 {
                     return "拉伸";
                 }
-                else if (_textureType == ImageTileSizeUnit.UVCoordinates)
+                else if (_textureType == ImageTileSizeUnit.RepeatTimes)
                 {
                     return "填充";
                 }
-                else if (_textureType == ImageTileSizeUnit.Pixel)
+                else if (_textureType == ImageTileSizeUnit.RepeatTimes)
                 {
                     return "平铺";
                 }

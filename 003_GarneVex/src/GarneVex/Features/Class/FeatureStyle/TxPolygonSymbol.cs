@@ -498,7 +498,7 @@ namespace GarneVex.Features.Class.FeatureStyle
                     return "填充";
                 }
 
-                if (_materialTextureType == ImageTileSizeUnit.Pixel)
+                if (_materialTextureType == ImageTileSizeUnit.RepeatTimes)
                 {
                     return "平铺";
                 }

@@ -1,5 +1,6 @@
 using AngleSharp;
 using AngleSharp.Dom;
+using IElement = AngleSharp.Dom.IElement;
 using AngleSharp.Html.Parser;
 using AngleSharp.Html;
 
@@ -27,6 +28,7 @@ using System.IO;
 using System.Net;
 
 using AngleSharp.Html.Dom;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Class.PopupContent
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DalnoLin.Data;
 using GarneVex.CommonTools;
 using GarneVex.Core;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Class.PopupContent
 {

@@ -1,4 +1,5 @@
 using AngleSharp.Dom;
+using IElement = AngleSharp.Dom.IElement;
 using AngleSharp.Html.Parser;
 using DevExpress.XtraEditors;
 using DalnoLin.Data;
@@ -12,6 +13,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Text.RegularExpressions;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Class.PopUpContent
 {

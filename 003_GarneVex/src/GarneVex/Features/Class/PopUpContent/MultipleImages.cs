@@ -1,4 +1,5 @@
 using AngleSharp.Dom;
+using IElement = AngleSharp.Dom.IElement;
 using CefSharp;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -19,6 +20,7 @@ using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Features.Class;
 using GarneVex.Features.UserControl;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Class.PopupContent
 {

@@ -17,6 +17,7 @@ using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.TxLayer;
 using System.IO;
 using System.Net;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Class.PopupContent
 {
@@ -30,12 +31,12 @@ namespace GarneVex.Features.Class.PopupContent
         {
             switch (popupType)
             {
-                case PopupType.PanoramaType:
+                case PopupType.SinglePanoramicView:
                     var sd = data;
                     var k = new SinglePanoramicView(feature);
                     k.PackageDesc(sd);
                     break;
-                case PopupType.PictureType:
+                case PopupType.MultipleImages:
                     var sdd = new List<string>() { data };
                     var wordImage = new MultipleImages(feature);
                     wordImage.PackageDesc(sdd, null);
@@ -178,7 +179,7 @@ namespace GarneVex.Features.Class.PopupContent
                 ShowBackGround = false,
                 PixelOffset = new System.Drawing.PointF(0f, -50),
                 ShowHintLine = true,
-                HintLineMode = DalnoLin.Data.HintLineMode.Auto,
+                HintLineMode = DalnoLin.Data.HintLineMode.PixelOffset,
                 HintLineSymbol = new LineSymbol()
                 {
                     Material = new LineDashMaterial()

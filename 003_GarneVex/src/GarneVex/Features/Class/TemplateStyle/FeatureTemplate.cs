@@ -13,6 +13,7 @@ using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;
 using DalnoLin.Data;
 using DalnoLin.Scene;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Class.TemplateStyle
 {
@@ -248,7 +249,7 @@ namespace GarneVex.Features.Class.TemplateStyle
                     var image = (CurFeature.Style as PointStyle)?.BillboardSymbol?.Image;
                     if (image != null)
                     {
-                        if (image.IsDynamicImg())
+                        if (ImgHelper.IsDynamicImg(image))
                             FtKind = FeatureKind.PointDynamics;
                         else FtKind = FeatureKind.PointStaticState;
                     }
@@ -340,7 +341,7 @@ namespace GarneVex.Features.Class.TemplateStyle
         /// </summary>
         private void DrawLabel()
         {
-            Globe.SetAction(EnumMouseAction.EditPoint, DrawLabelEnd, "ESC结束使用");
+            Globe.SetAction(EnumMouseAction.DrawPoint, DrawLabelEnd, "ESC结束使用");
             // The editor draws with a clone of the template style, so edits made while drawing do
             // not change the template.
             Globe.PointEditor.Style = Style.Clone();
@@ -350,7 +351,7 @@ namespace GarneVex.Features.Class.TemplateStyle
         /// </summary>
         private void DrawDynamicLine()
         {
-            Globe.SetAction(EnumMouseAction.EditPolyline, DrawDynamicLineEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawDynamicLineEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
             Globe.PolylineEditor.Style = Style.Clone();
         }
 
@@ -359,7 +360,7 @@ namespace GarneVex.Features.Class.TemplateStyle
         /// </summary>
         private void DrawPolygon()
         {
-            Globe.SetAction(EnumMouseAction.EditPolygon, DrawPolygonEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
+            Globe.SetAction(EnumMouseAction.DrawPolygon, DrawPolygonEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
             Globe.PolygonEditor.Style = Style.Clone();
         }
 
@@ -368,7 +369,7 @@ namespace GarneVex.Features.Class.TemplateStyle
         /// </summary>
         private void DrawLine()
         {
-            Globe.SetAction(EnumMouseAction.EditPolyline, DrawLineEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawLineEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
             Globe.PolylineEditor.Style = Style.Clone();
         }
 
@@ -377,7 +378,7 @@ namespace GarneVex.Features.Class.TemplateStyle
         /// </summary>
         private void DrawMark()
         {
-            Globe.SetAction(EnumMouseAction.EditPoint, DrawMarkEnd, "ESC结束使用");
+            Globe.SetAction(EnumMouseAction.DrawPoint, DrawMarkEnd, "ESC结束使用");
             Globe.PointEditor.Style = Style.Clone();
         }
 
@@ -386,7 +387,7 @@ namespace GarneVex.Features.Class.TemplateStyle
         /// </summary>
         private void DrawStretchLine()
         {
-            Globe.SetAction(EnumMouseAction.EditPolyline, DrawStretchLineEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, DrawStretchLineEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
             Globe.PolylineEditor.Style = Style.Clone();
         }
 
@@ -395,7 +396,7 @@ namespace GarneVex.Features.Class.TemplateStyle
         /// </summary>
         private void DrawStretchPolygon()
         {
-            Globe.SetAction(EnumMouseAction.EditPolygon, DrawStretchPolygonEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
+            Globe.SetAction(EnumMouseAction.DrawPolygon, DrawStretchPolygonEnd, "Ctrl+Z撤销上一个点\r\n双击结束绘制\r\n按ESC退出绘制", null, true);
             Globe.PolygonEditor.Style = Style.Clone();
         }
 

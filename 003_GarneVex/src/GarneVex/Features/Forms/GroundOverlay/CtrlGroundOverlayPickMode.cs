@@ -293,7 +293,7 @@ namespace GarneVex.Features.Forms.GroundOverlay
 
             if (_pickPhase == PickPhase.Idle)
             {
-                _globe.SetAction(EnumMouseAction.None, null, string.Empty);
+                _globe.SetAction(EnumMouseAction.NoneMouse, null, string.Empty);
                 _globe.SetMouseText(string.Empty);
                 return;
             }
@@ -316,7 +316,7 @@ namespace GarneVex.Features.Forms.GroundOverlay
 
             // When the pick action is already active, it is only reconfigured. This switches
             // between the image and map steps without replacing the action.
-            if (_globe.CurrentAction is GroundOverlayPickMouse gopm && _globe.CurrentAction.MouseAction == EnumMouseAction.GroundOverlayPickScreen)
+            if (_globe.CurrentAction is GroundOverlayPickMouse gopm && _globe.CurrentAction.MouseAction == EnumMouseAction.GroundOverlayPick)
             {
                 gopm.Configure(hitOnSheet, hint, tip);
                 return;
@@ -324,7 +324,7 @@ namespace GarneVex.Features.Forms.GroundOverlay
 
             // OnPickActionOver is passed so the panel returns to Idle when the action ends by Esc
             // or by an error.
-            _globe.SetAction(EnumMouseAction.GroundOverlayPickScreen, OnGroundOverlayPickClick, hint, OnPickActionOver);
+            _globe.SetAction(EnumMouseAction.GroundOverlayPick, OnGroundOverlayPickClick, hint, OnPickActionOver);
             if (_globe.CurrentAction is GroundOverlayPickMouse gopm2)
                 gopm2.Configure(hitOnSheet, hint, tip);
         }
@@ -888,7 +888,7 @@ namespace GarneVex.Features.Forms.GroundOverlay
             if (!(_globe?.CurrentAction is GroundOverlayPickMouse gopm))
                 return false;
 
-            return gopm.PickEarthAt(screenX, screenY, ref point);
+            return gopm.PickEarthAt(screenX, screenY, out point);
         }
 
         /// <summary>屏点拾取地球坐标，再转叠图图像像素。</summary>

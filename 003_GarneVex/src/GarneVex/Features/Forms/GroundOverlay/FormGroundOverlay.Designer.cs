@@ -176,7 +176,7 @@ public partial class FormGroundOverlay
 			((Control)txtName).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			((Control)txtName).Location = new System.Drawing.Point(144, 16);
 			((Control)txtName).Name = "txtName";
-			((BaseEdit)txtName).Properties.MaxLength = 50;
+			((TextEdit)txtName).Properties.MaxLength = 50;
 			((Control)txtName).Size = new System.Drawing.Size(334, 20);
 			((Control)txtName).TabIndex = 2;
 			((Control)lblName).Location = new System.Drawing.Point(102, 21);

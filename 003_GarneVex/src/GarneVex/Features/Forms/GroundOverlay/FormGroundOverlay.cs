@@ -24,6 +24,7 @@ using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Class;
 using GarneVex.Features.Properties;
 using GarneVex.Features.UserControl;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Forms.GroundOverlay;
 
@@ -561,7 +562,7 @@ public partial class FormGroundOverlay : XtraFormBase
 				{
 					Image = image2,
 					Color = Color.FromArgb(CalcOpacityAlpha(((TrackBarControl)trackOpacity).Value), 255, 255, 255),
-					TileSizeUnit = ImageTileSizeUnit.Percent,
+					TileSizeUnit = ImageTileSizeUnit.RepeatTimes,
 					TileSize = new SizeF(1f, 1f)
 				};
 				PolygonStyle style = new PolygonStyle
@@ -772,7 +773,7 @@ public partial class FormGroundOverlay : XtraFormBase
 			if (vipType.HasValue)
 			{
 				EnumVipType? enumVipType = vipType;
-				EnumVipType enumVipType2 = EnumVipType.Premium;
+				EnumVipType enumVipType2 = EnumVipType.Professional;
 				// Buyers below Premium, and users with no licence info, see the purchase prompt
 				// instead of saving; the message and code differ between pick and drag mode.
 				num = ((enumVipType.GetValueOrDefault() < enumVipType2) ? 1 : 0);
@@ -968,7 +969,7 @@ public partial class FormGroundOverlay : XtraFormBase
 	{
 		if (string.IsNullOrWhiteSpace(path) || !File.Exists(path))
 		{
-			base.Main?.Output("无法访问文件：" + path, InfoType.Warm);
+			base.Main?.Output("无法访问文件：" + path, InfoType.Warning);
 			return;
 		}
 		// Files over 50 MB (52428800 bytes) are refused before loading.

@@ -9,6 +9,7 @@ using GarneVex.CommonTools.Coordinate;
 using GarneVex.Core;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using DalnoLin.Data;
+using GarneVex.PluginCommon.Forms.Coordinate;
 
 namespace GarneVex.Features.Forms.LayerAttributeEdit
 {
@@ -651,9 +652,9 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
         {
             // Only decimal degrees are numeric; degree-minute formats are text, so the field is a
             // string.
-            return format == GeographicCoordinateFormat.DecimalDegree
-                ? AttributeType.DOUBLE
-                : AttributeType.STRING;
+            return format == GeographicCoordinateFormat.DecimalDegrees
+                ? AttributeType.Double
+                : AttributeType.String;
         }
 
         public static string FormatGeographicCoordinate(

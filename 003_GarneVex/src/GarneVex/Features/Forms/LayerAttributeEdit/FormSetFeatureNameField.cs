@@ -276,7 +276,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
 
         private static bool IsStringAttributeType(AttributeType type)
         {
-            return type == AttributeType.String || type == AttributeType.Char;
+            return type == AttributeType.String || type == AttributeType.String;
         }
 
         /// <summary>

@@ -19,6 +19,7 @@ using DalnoLin.Data;
 using AttributeField = DalnoLin.Data.AttributeField;
 using ItemCheckEventArgs = DevExpress.XtraEditors.Controls.ItemCheckEventArgs;
 using DalnoLin.Scene;
+using Path = System.IO.Path;
 #pragma warning disable
 
 namespace GarneVex.Features.Forms.LayerAttributeEdit
@@ -617,7 +618,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                 if (child.Type == FeatureType.Feature)
                     return child;
 
-                if (child.Type == FeatureType.FeatureGroup)
+                if (child.Type == FeatureType.Group)
                 {
                     Feature nested = GetFirstFeature(child as FeatureGroup);
                     if (nested != null)

@@ -71,17 +71,16 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                 var type = typeof(string);
                 switch (attrField.type)
                 {
-                    case AttributeType.NullType://空值类型：未设定
-                    case AttributeType.StringType://字符串类型
+                    case AttributeType.Unspecified://空值类型：未设定
+                    case AttributeType.String://字符串类型
                         type = typeof(string);
                         break;
-                    case AttributeType.IntType://整数类型
+                    case AttributeType.Int://整数类型
                     // Unsigned values share the int column type, so values above int.MaxValue do
                     // not fit in that column.
-                    case AttributeType.UintType:
                         type = typeof(int);
                         break;
-                    case AttributeType.DoubleType://浮点类型
+                    case AttributeType.Double://浮点类型
                         type = typeof(double);
                         break;
                     default:
@@ -106,16 +105,16 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     {
                         switch (attrField.type)
                         {
-                            case AttributeType.NullType:
-                            case AttributeType.StringType:
+                            case AttributeType.Unspecified:
+                            case AttributeType.String:
                                 dr[attrField.name] = "";
                                 break;
                             // UintType is not listed here, so a missing unsigned field leaves the
                             // cell at the row's default value.
-                            case AttributeType.IntType:
+                            case AttributeType.Int:
                                 dr[attrField.name] = DBNull.Value;
                                 break;
-                            case AttributeType.DoubleType:
+                            case AttributeType.Double:
                                 dr[attrField.name] = DBNull.Value;
                                 break;
                             default:

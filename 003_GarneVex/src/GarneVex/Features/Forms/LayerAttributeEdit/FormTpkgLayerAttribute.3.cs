@@ -19,6 +19,8 @@ using GarneVex.Core.Interface.Authority;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using DalnoLin.Data;
 using DalnoLin.Scene;
+using GarneVex.BasePlugin.Forms.Tools;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Forms.LayerAttributeEdit
 {
@@ -45,7 +47,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             int initColumn = e.SearchOrder == 0 ? 1 : data.Columns.Count - 1;
             // 搜索起始标记
             if (!((startSearchRow == curRow || curSearchRow == curRow) && lastSearchOrder == e.SearchOrder) ||
-                !(lastCircularSearch == e.CircularSearch))
+                !(lastCircularSearch == !e.SingleSearch))
             {
                 // The focused row handle is used directly as a DataTable row index. This assumes
                 // the grid is unsorted and unfiltered.
@@ -54,7 +56,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             }
             // 更新状态记录
             lastSearchOrder = e.SearchOrder;
-            lastCircularSearch = e.CircularSearch;
+            lastCircularSearch = !e.SingleSearch;
 
             // The start markers above are updated before this null check, so they change even when
             // the tab has no table.
@@ -126,7 +128,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                 }
 
                 // 循环搜索
-                if (e.CircularSearch && !needReplace && searchStart > 0)
+                if (!e.SingleSearch && !needReplace && searchStart > 0)
                 {
                     // The wrap-around covers only rows above the original start row. The start row
                     // itself was already checked in the first pass.
@@ -216,7 +218,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                 }
 
                 // 循环搜索（补全前面内容）
-                if (e.CircularSearch && !needReplace && (searchRowStart > 0 || searchColEnd > 1))
+                if (!e.SingleSearch && !needReplace && (searchRowStart > 0 || searchColEnd > 1))
                 {
                     for (int rowIndex = 0; rowIndex <= searchRowStart; rowIndex++)
                     {
@@ -538,7 +540,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
         {
             // The label dialog receives the layer and all feature groups so it can label every
             // geometry type.
-            FrmLabelSet frm = new FrmLabelSet(featurelayer, featuresDic);
+            FormSetLabeltextField frm = new FormSetLabeltextField(featurelayer, GarneVex.Core.Scene.TxLayer.FeatureLayerMethEx.GetUserDefineInfo(featurelayer));
             frm.FrmShowDialog(this);
         }
 
@@ -548,7 +550,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             // Export is ignored until the attribute data has loaded.
             if (!_attributeDataLoaded) return;
             // 检查用户是否登录，且是vip
-            if (VelviVio.Instance.MainForm.Authority?.UserLicense.VipType == EnumVipType.Commen)
+            if (VelviVio.Instance.MainForm.Authority?.UserLicense.VipType == EnumVipType.Free)
             {
                 VelviVio.Instance.MainForm.Authority.FindByKey("ActionAuth")?.ShowFormPurchaseMsg("导出属性表需购买入门版会员", "5172");
                 return;
@@ -626,7 +628,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             {
                 listFieldName = new List<string>();
             }
-            FormLayerAttributeFiledEdit form = new FormLayerAttributeFiledEdit(listFieldName, "", AttributeType.Unknown, true);
+            FormLayerAttributeFiledEdit form = new FormLayerAttributeFiledEdit(listFieldName, "", AttributeType.Unspecified, true);
             form.StartPosition = FormStartPosition.CenterScreen;
             if (form.ShowDialog(this) == DialogResult.OK)
             {
@@ -641,15 +643,14 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     switch (typeIndex)
                     {
                         case AttributeType.String:
-                        case AttributeType.Unknown:
+                        case AttributeType.Unspecified:
                             columnType = typeof(string);
                             break;
-                        case AttributeType.Integer:
+                        case AttributeType.Int:
                         // IntegerList fields appear in the grid as a single int column.
-                        case AttributeType.IntegerList:
                             columnType = typeof(int);
                             break;
-                        case AttributeType.Real:
+                        case AttributeType.Double:
                             columnType = typeof(double);
                             break;
                     }
@@ -698,7 +699,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             {
                 listFieldName = new List<string>();
             }
-            var form = new FormLayerAttributeFiledEdit(listFieldName, "", AttributeType.Unknown, true);
+            var form = new FormLayerAttributeFiledEdit(listFieldName, "", AttributeType.Unspecified, true);
             form.StartPosition = FormStartPosition.CenterScreen;
             if (form.ShowDialog(this) != DialogResult.OK) return;
             string fieldName = form.fieldName;
@@ -708,14 +709,13 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             switch (typeIndex)
             {
                 case AttributeType.String:
-                case AttributeType.Unknown:
+                case AttributeType.Unspecified:
                     columnType = typeof(string);
                     break;
-                case AttributeType.Integer:
-                case AttributeType.IntegerList:
+                case AttributeType.Int:
                     columnType = typeof(int);
                     break;
-                case AttributeType.Real:
+                case AttributeType.Double:
                     columnType = typeof(double);
                     break;
             }
@@ -862,7 +862,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             {
                 return;
             }
-            var settings = coordinateForm.GeometryAttributeSettings;
+            var settings = coordinateForm.ToApplySettings();
             if (settings == null)
             {
                 return;
@@ -891,8 +891,8 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             }
             else
             {
-                lonType = AttributeType.Real;
-                latType = AttributeType.Real;
+                lonType = AttributeType.Double;
+                latType = AttributeType.Double;
             }
 
             if (!TryResolveGeometryFieldColumn(

@@ -32,7 +32,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
         {
             if (featurelayer.AttributeSchema.Any(a => a.name == fieldName)) return;
             featurelayer.AddAttributeField(fieldName, fieldType);
-            var clrType = fieldType == AttributeType.kDouble ? typeof(double) : typeof(string);
+            var clrType = fieldType == AttributeType.Double ? typeof(double) : typeof(string);
             foreach (var kv in gridDatasource)
             {
                 if (!kv.Value.Columns.Contains(fieldName))
@@ -74,8 +74,8 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
 
             // The field type picks the boxed CLR type written into the attribute: double for
             // kDouble, decimal otherwise.
-            var writeLonAsDouble = lonFieldType == DalnoLin.Data.AttributeType.kDouble;
-            var writeLatAsDouble = latFieldType == DalnoLin.Data.AttributeType.kDouble;
+            var writeLonAsDouble = lonFieldType == DalnoLin.Data.AttributeType.Double;
+            var writeLatAsDouble = latFieldType == DalnoLin.Data.AttributeType.Double;
             var total = pointFeatures.Count;
             await RunGeometryFieldApplyAsync(
                 rollbackSession,
@@ -178,7 +178,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
 
                     // TryResolveGeometryFieldColumn gives the final field name and how an existing
                     // column is handled; false means the user has to choose again.
-                    if (!TryResolveGeometryFieldColumn(frm.ColumnName, DalnoLin.Data.AttributeType.kDouble, out var resolvedName, out var applyMode))
+                    if (!TryResolveGeometryFieldColumn(frm.ColumnName, DalnoLin.Data.AttributeType.Double, out var resolvedName, out var applyMode))
                     {
                         retryConfig = true;
                         continue;
@@ -205,10 +205,10 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             {
                 TabKey = "点",
                 Features = pointFeatures,
-                Fields = new List<GeometryFieldRollbackEntry> { BuildGeometryFieldRollbackEntry(fieldName, DalnoLin.Data.AttributeType.kDouble, applyMode, pointFeatures) }
+                Fields = new List<GeometryFieldRollbackEntry> { BuildGeometryFieldRollbackEntry(fieldName, DalnoLin.Data.AttributeType.Double, applyMode, pointFeatures) }
             };
 
-            ApplyGeometryFieldColumnPrepare(fieldName, DalnoLin.Data.AttributeType.kDouble, applyMode);
+            ApplyGeometryFieldColumnPrepare(fieldName, DalnoLin.Data.AttributeType.Double, applyMode);
 
             var total = pointFeatures.Count;
             await RunGeometryFieldApplyAsync(
@@ -267,7 +267,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     if (frm.ShowDialog(this) != DialogResult.OK)
                         break;
 
-                    if (!TryResolveGeometryFieldColumn(frm.ColumnName, DalnoLin.Data.AttributeType.kDouble, out var resolvedName, out var applyMode))
+                    if (!TryResolveGeometryFieldColumn(frm.ColumnName, DalnoLin.Data.AttributeType.Double, out var resolvedName, out var applyMode))
                     {
                         retryConfig = true;
                         continue;
@@ -312,10 +312,10 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             {
                 TabKey = "线",
                 Features = lineFeatures,
-                Fields = new List<GeometryFieldRollbackEntry> { BuildGeometryFieldRollbackEntry(fieldName, DalnoLin.Data.AttributeType.kDouble, applyMode, lineFeatures) }
+                Fields = new List<GeometryFieldRollbackEntry> { BuildGeometryFieldRollbackEntry(fieldName, DalnoLin.Data.AttributeType.Double, applyMode, lineFeatures) }
             };
 
-            ApplyGeometryFieldColumnPrepare(fieldName, DalnoLin.Data.AttributeType.kDouble, applyMode);
+            ApplyGeometryFieldColumnPrepare(fieldName, DalnoLin.Data.AttributeType.Double, applyMode);
 
             var total = lineFeatures.Count;
             await RunGeometryFieldApplyAsync(
@@ -370,7 +370,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     if (frm.ShowDialog(this) != DialogResult.OK)
                         break;
 
-                    if (!TryResolveGeometryFieldColumn(frm.ColumnName, DalnoLin.Data.AttributeType.kDouble, out var resolvedName, out var applyMode))
+                    if (!TryResolveGeometryFieldColumn(frm.ColumnName, DalnoLin.Data.AttributeType.Double, out var resolvedName, out var applyMode))
                     {
                         retryConfig = true;
                         continue;
@@ -390,13 +390,13 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             if (geometry == null) return false;
             switch (geometry.Type)
             {
-                case GeometryType.kPolyline:
+                case GeometryType.Polyline:
                     if (!(geometry is PolylineGeometry polyline))
                         return false;
                     // Ellipsoidal mode measures along the ellipsoid and gives meters.
-                    lengthMeters = _distanceMeasure.CalculatePolylineLength(polyline, MeasureMode.kEllipsoidal);
+                    lengthMeters = _distanceMeasure.CalculatePolylineLength(polyline, MeasureMode.Sphere);
                     return true;
-                case GeometryType.kMultiPolyline:
+                case GeometryType.MultiPolyline:
                     // A multi-line counts as measured only if at least one child is a polyline;
                     // other children add nothing.
                     if (!(geometry is MultiGeometry multi) || multi.Count == 0)
@@ -406,7 +406,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     {
                         if (!(multi[i] is PolylineGeometry child))
                             continue;
-                        lengthMeters += _distanceMeasure.CalculatePolylineLength(child, MeasureMode.kEllipsoidal);
+                        lengthMeters += _distanceMeasure.CalculatePolylineLength(child, MeasureMode.Sphere);
                         any = true;
                     }
                     return any;
@@ -437,7 +437,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             perimeterMeters = 0;
             var polyline = CreatePerimeterPolylineFromPolygon(polygon);
             if (polyline == null) return false;
-            perimeterMeters = _distanceMeasure.CalculatePolylineLength(polyline, MeasureMode.kEllipsoidal);
+            perimeterMeters = _distanceMeasure.CalculatePolylineLength(polyline, MeasureMode.Sphere);
             return true;
         }
 
@@ -448,11 +448,11 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             if (geometry == null) return false;
             switch (geometry.Type)
             {
-                case GeometryType.kPolygon:
+                case GeometryType.Polygon:
                     // A geometry of type kPolygon that is not a PolygonGeometry becomes null here
                     // and gives false further down.
                     return GetPerimeterMetersFromPolygon(geometry as PolygonGeometry, out perimeterMeters);
-                case GeometryType.kMultiPolygon:
+                case GeometryType.MultiPolygon:
                     if (!(geometry is MultiGeometry multi) || multi.Count == 0)
                         return false;
                     var any = false;
@@ -478,12 +478,12 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             if (geometry == null) return false;
             switch (geometry.Type)
             {
-                case GeometryType.kPolygon:
+                case GeometryType.Polygon:
                     if (!(geometry is PolygonGeometry polygon))
                         return false;
-                    areaSquareMeters = _areaMeasure.CalculatePolygonArea(polygon, MeasureMode.kEllipsoidal);
+                    areaSquareMeters = _areaMeasure.CalculatePolygonArea(polygon, MeasureMode.Sphere);
                     return true;
-                case GeometryType.kMultiPolygon:
+                case GeometryType.MultiPolygon:
                     if (!(geometry is MultiGeometry multi) || multi.Count == 0)
                         return false;
                     var any = false;
@@ -493,7 +493,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                             continue;
                         // Part areas are summed; shared or overlapping parts are not checked, so
                         // overlaps count twice.
-                        areaSquareMeters += _areaMeasure.CalculatePolygonArea(child, MeasureMode.kEllipsoidal);
+                        areaSquareMeters += _areaMeasure.CalculatePolygonArea(child, MeasureMode.Sphere);
                         any = true;
                     }
                     return any;
@@ -515,10 +515,10 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             {
                 TabKey = "面",
                 Features = polygonFeatures,
-                Fields = new List<GeometryFieldRollbackEntry> { BuildGeometryFieldRollbackEntry(fieldName, DalnoLin.Data.AttributeType.kDouble, applyMode, polygonFeatures) }
+                Fields = new List<GeometryFieldRollbackEntry> { BuildGeometryFieldRollbackEntry(fieldName, DalnoLin.Data.AttributeType.Double, applyMode, polygonFeatures) }
             };
 
-            ApplyGeometryFieldColumnPrepare(fieldName, DalnoLin.Data.AttributeType.kDouble, applyMode);
+            ApplyGeometryFieldColumnPrepare(fieldName, DalnoLin.Data.AttributeType.Double, applyMode);
 
             var total = polygonFeatures.Count;
             await RunGeometryFieldApplyAsync(
@@ -570,7 +570,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     if (frm.ShowDialog(this) != DialogResult.OK)
                         break;
 
-                    if (!TryResolveGeometryFieldColumn(frm.ColumnName, DalnoLin.Data.AttributeType.kDouble, out var resolvedName, out var applyMode))
+                    if (!TryResolveGeometryFieldColumn(frm.ColumnName, DalnoLin.Data.AttributeType.Double, out var resolvedName, out var applyMode))
                     {
                         retryConfig = true;
                         continue;
@@ -596,10 +596,10 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             {
                 TabKey = "面",
                 Features = polygonFeatures,
-                Fields = new List<GeometryFieldRollbackEntry> { BuildGeometryFieldRollbackEntry(fieldName, DalnoLin.Data.AttributeType.kDouble, applyMode, polygonFeatures) }
+                Fields = new List<GeometryFieldRollbackEntry> { BuildGeometryFieldRollbackEntry(fieldName, DalnoLin.Data.AttributeType.Double, applyMode, polygonFeatures) }
             };
 
-            ApplyGeometryFieldColumnPrepare(fieldName, DalnoLin.Data.AttributeType.kDouble, applyMode);
+            ApplyGeometryFieldColumnPrepare(fieldName, DalnoLin.Data.AttributeType.Double, applyMode);
 
             var total = polygonFeatures.Count;
             await RunGeometryFieldApplyAsync(

@@ -25,6 +25,7 @@ using Newtonsoft.Json;
 using DevExpress.XtraTreeList.Columns;
 using System.Runtime.InteropServices.ComTypes;
 using System.Data.SqlClient;
+using GarneVex.BasePlugin.Forms.Tools;
 
 namespace GarneVex.Features.Forms.LayerAttributeEdit
 {
@@ -42,8 +43,6 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
         private volatile bool _loadCancelled;
         private volatile bool _geometryFieldApplyInProgress;
         private System.Threading.CancellationTokenSource _geometryApplyCts;
-        private const string AttributeLoadCaption = "正在加载属性表...";
-        private const string NameFieldApplyCaption = "设置中，请稍后...";
         private FormAddGeometryCoordinate _addGeometryCoordinateForm;
         private double _coordinateConfigMinLongitude;
         private double _coordinateConfigMaxLongitude;
@@ -55,32 +54,6 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
 
         private EventHandler _attributeGridIdleBestFitHandler;
 
-        private DevExpress.XtraEditors.PanelControl panelAttributeHost;
-        private XtraTabControl xtraTabLayerAttribute;
-        private DevExpress.XtraWaitForm.ProgressPanel progressPanelNameFieldApply;
-        private DevExpress.XtraWaitForm.ProgressPanel progressPanelAttributeLoad;
-        private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl1;
-        private BarButtonItem barBtnSearch;
-        private BarButtonItem barBtnAddField;
-        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage1;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup1;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup2;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup3;
-        private BarButtonItem barBtnCoord;
-        private BarButtonItem barBtnHeight;
-        private BarButtonItem barBtnLineLength;
-        private BarButtonItem barBtnPerimeter;
-        private BarButtonItem barButtonArea;
-        private BarButtonItem barButtonSetNameField;
-        private BarButtonItem barBtnSetLabelText;
-        private BarButtonItem barBtnExportExcel;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup4;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup5;
-        private BarButtonItem barBtnItemSort;
-        private PopupMenu popupMenu1;
-        private BarButtonItem barBtnAscendingOrder;
-        private BarButtonItem barBtnDescendingOrder;
-        private BarButtonItem barBtnCancelSort;
 
         /// <summary>
         /// 图层要素
@@ -146,7 +119,6 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
         private int lastSearchOrder = 0;
         private bool lastCircularSearch = false;
 
-        private System.ComponentModel.IContainer components = null;
 
         public FormTpkgLayerAttribute(FeatureLayer _featureLayer, DalnoLin.Data.Feature _selectFeature = null)
         {
@@ -160,11 +132,10 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             this.FormClosing += FormTpkgLayerAttribute_FormClosing;
             Shown += FormTpkgLayerAttribute_Shown;
 
-            GarneVex.Core.VelviVio.Instance.MainForm.GlobeControl.SetAction(MouseAction.EnumMouseAction.Select, SelectAction);
+            GarneVex.Core.VelviVio.Instance.MainForm.GlobeControl.SetAction(Core.Scene.MouseAction.EnumMouseAction.SelectObject, SelectAction);
 
             GarneVex.Core.VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
-                GarneVex.Core.VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(GarneVex.Core.Enums.PluginFunctionID.属性表查看);
 
             });
         }
@@ -372,7 +343,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             RollbackGeometryFieldApply(rollbackSession);
             if (!IsDisposed)
             {
-                VelviVio.Instance.MainForm.Output("已取消添加几何属性。");
+                VelviVio.Instance.MainForm.Output("已取消添加几何属性。", InfoType.Info);
             }
         }
 
@@ -620,7 +591,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                 ((GridView)((GridControl)xtraTabLayerAttribute.TabPages[0].Controls[0]).MainView).FocusRectStyle = DrawFocusRectStyle.RowFocus;
                 // The select action is registered again once the data exists. SelectAction can
                 // only focus rows after _attributeDataLoaded is set just below.
-                GarneVex.Core.VelviVio.Instance.MainForm.GlobeControl.SetAction(MouseAction.EnumMouseAction.Select, SelectAction);
+                GarneVex.Core.VelviVio.Instance.MainForm.GlobeControl.SetAction(Core.Scene.MouseAction.EnumMouseAction.SelectObject, SelectAction);
 
                 _attributeDataLoaded = true;
 

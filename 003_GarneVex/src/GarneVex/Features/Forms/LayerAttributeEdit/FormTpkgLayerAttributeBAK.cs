@@ -31,6 +31,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
+using GarneVex.BasePlugin.Forms.Tools;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.Forms.LayerAttributeEdit;
 
@@ -79,11 +81,11 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
         this.xtraTabLayerAttribute.TabPages.Clear();
         curSelectFeature = _selectFeature;
         this.FormClosing += FormTpkgLayerAttribute_FormClosing;
-        VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.不响应, SelectAction);
+        VelviVio.Instance.MainForm.GlobeControl.SetAction(EnumMouseAction.NoneMouse, SelectAction);
 
         VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
         {
-            VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5048);
+            VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5048, true);
         }
         );
     }
@@ -149,7 +151,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
         {
             // A layer with no fields gets a Name field, filled from each feature's name so the
             // table is not empty of columns.
-            featurelayer.AddAttributeField("Name", AttributeType.STRING);
+            featurelayer.AddAttributeField("Name", AttributeType.String);
             needAddName = true;
         }
         // needAddName is only passed to this top-level call, not to the recursive calls for nested
@@ -322,15 +324,13 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
             Type type = typeof(string);
             switch (att.type)
             {
-                case AttributeType.STRING:
-                case AttributeType.LOCALIZED_STRING:
+                case AttributeType.String:
                     type = typeof(string);
                     break;
-                case AttributeType.INT16:
-                case AttributeType.INT32:
+                case AttributeType.Int:
                     type = typeof(int);
                     break;
-                case AttributeType.FLOAT64:
+                case AttributeType.Double:
                     type = typeof(double);
                     break;
             }
@@ -353,14 +353,13 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
                     // INT32 has no case here, so it keeps the DBNull a new row already has.
                     switch (att.type)
                     {
-                        case AttributeType.STRING:
-                        case AttributeType.LOCALIZED_STRING:
+                        case AttributeType.String:
                             dr[att.name] = "";
                             break;
-                        case AttributeType.INT16:
+                        case AttributeType.Int:
                             dr[att.name] = DBNull.Value;
                             break;
-                        case AttributeType.FLOAT64:
+                        case AttributeType.Double:
                             dr[att.name] = DBNull.Value;
                             break;
                     }
@@ -1411,7 +1410,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 
     private void btnLabel_Click(object sender, EventArgs e)
     {
-        FrmLabelSet frm = new FrmLabelSet(featurelayer, featuresDic);
+        FormSetLabeltextField frm = new FormSetLabeltextField(featurelayer, featurelayer.GetUserDefineInfo());
         // The label form receives every kind's feature list, so labels apply across all tabs.
         frm.FrmShowDialog(this);
     }
@@ -1480,7 +1479,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
            .Where(a => !string.IsNullOrEmpty(a.name))
            .Select(a => a.name)
            .ToList() ?? new List<string>();
-        var form = new FormLayerAttributeFiledEdit(names, "", DalnoLin.Data.AttributeType.STRING, true);
+        var form = new FormLayerAttributeFiledEdit(names, "", DalnoLin.Data.AttributeType.String, true);
         form.StartPosition = FormStartPosition.CenterScreen;
         if (form.ShowDialog(this) == DialogResult.OK)
         {
@@ -1495,15 +1494,13 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
                 Type type = typeof(string);
                 switch (valueType)
                 {
-                    case DalnoLin.Data.AttributeType.STRING:
-                    case DalnoLin.Data.AttributeType.LOCALIZED_STRING:
+                    case DalnoLin.Data.AttributeType.String:
                         type = typeof(string);
                         break;
-                    case DalnoLin.Data.AttributeType.INT16:
-                    case DalnoLin.Data.AttributeType.INT32:
+                    case DalnoLin.Data.AttributeType.Int:
                         type = typeof(int);
                         break;
-                    case DalnoLin.Data.AttributeType.FLOAT64:
+                    case DalnoLin.Data.AttributeType.Double:
                         type = typeof(double);
                         break;
                 }

@@ -17,6 +17,7 @@ using DalnoLin.Data;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Scene.TxLayer;
+using GarneVex.BasePlugin.Forms.Tools;
 
 namespace GarneVex.Features.Forms.LayerAttributeEdit
 {
@@ -648,7 +649,7 @@ string caption, Image image, EventHandler itemClick, bool beginGroup)
             // continues from where the previous one stopped.
             if (startSearchRow != startRow ||
                 lastSearchOrder != e.SearchOrder ||
-                lastCircularSearch != e.CircularSearch)
+                lastCircularSearch != !e.SingleSearch)
             {
                 startSearchRow = startRow;
                 startSearchColumn = startCol;
@@ -668,12 +669,12 @@ string caption, Image image, EventHandler itemClick, bool beginGroup)
                     {
                         if (replaceDataList.Count == 0)
                         {
-                            XtraMessageBox.Show(MessageArgs.GetOk(this, "提示", "已经搜索到文件的结尾，并且没有发现替换内容"));
+                            XtraMessageBox.Show(this, "已经搜索到文件的结尾，并且没有发现替换内容", "提示");
                         }
                         else
                         {
                             curGridcontrol.RefreshDataSource();
-                            XtraMessageBox.Show(MessageArgs.GetOk(this, "提示", "替换全部完成"));
+                            XtraMessageBox.Show(this, "替换全部完成", "提示");
 
                         }
                         gridview.BeginDataUpdate();
@@ -703,7 +704,7 @@ string caption, Image image, EventHandler itemClick, bool beginGroup)
                 // Only single replace records the order and circular flags, so a replace-all does
                 // not reset the position of a following single replace.
                 lastSearchOrder = e.SearchOrder;
-                lastCircularSearch = e.CircularSearch;
+                lastCircularSearch = !e.SingleSearch;
                 if (gridDatasource != null)
                 {
                     if (e.SearchRange.Equals("全局"))

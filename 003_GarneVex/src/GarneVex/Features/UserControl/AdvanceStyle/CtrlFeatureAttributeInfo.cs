@@ -284,7 +284,7 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
             switch (curFeature.GetUserDefineNodeType())
             {
                 case TxFeatureType.Point:
-                case TxFeatureType.MultiPoint:
+                case TxFeatureType.Multi:
                     return;
                 default:
                     if (curFeature.Style == null) return;
@@ -313,13 +313,13 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
             FeatureAttr curFattr = gridView.FocusedRowObject as FeatureAttr;
             switch (curFattr.AttriType)
             { 
-                case AttributeType.Integer:
-                case AttributeType.Int64:
+                case AttributeType.Int:
+                case AttributeType.INT64:
                 case AttributeType.Double:
                     double out1;
                     if (double.TryParse(e.Value.ToString(), out out1))
                     { 
-                        if (curFattr.AttriType == AttributeType.Integer || curFattr.AttriType == AttributeType.Int64)
+                        if (curFattr.AttriType == AttributeType.Int || curFattr.AttriType == AttributeType.INT64)
                         {
                             if (e.Value.ToString().Contains('.'))
                             { 
@@ -327,7 +327,7 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
                                 e.Valid = false;
                                 break;
                             }
-                            if (curFattr.AttriType == AttributeType.Integer)
+                            if (curFattr.AttriType == AttributeType.Int)
                             {
                                 // An Int64 value is not range-checked here, so any double-parsable
                                 // number without a '.' passes.
@@ -355,7 +355,7 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
                     break;
                 case AttributeType.String:
                     break;
-                case AttributeType.GPSTime:
+                case AttributeType.Timestamp:
                     break;
                 default:
                     break;

@@ -29,8 +29,8 @@ namespace GarneVex.Features.UserControl.Point
 
         LabelSymbol defaultDynamicRouteLabelStyle = new LabelSymbol()
         {
-            HorizontalOrigin = HorizontalOrigin.CENTER,
-            VerticalOrigin = VerticalOrigin.BOTTOM,
+            HorizontalOrigin = HorizontalOrigin.Center,
+            VerticalOrigin = VerticalOrigin.Bottom,
             FontSize = 15,
             FontName = "黑体",
             FillColor = System.Drawing.Color.White,
@@ -219,7 +219,7 @@ namespace GarneVex.Features.UserControl.Point
                     Style = new PolylineStyle
                     {
                         LineSymbol = new LineSymbol { Material = new ColorMaterial { Color = System.Drawing.Color.FromArgb(255, 250, 220, 25) }, Width = 1 },
-                        HeightReference = HeightReference.NONE,
+                        HeightReference = HeightReference.None,
 
                     }
                 };

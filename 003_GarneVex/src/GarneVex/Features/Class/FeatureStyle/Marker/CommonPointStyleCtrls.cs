@@ -33,7 +33,7 @@ namespace GarneVex.Features.Class.FeatureStyle.Marker
                 if (tabList.Count == 0)
                 {
                     tabList.Add(new CtrlPoint3DStyle(this));
-                    tabList.Add(new LabelSet(this));
+                    tabList.Add(new CtrlLabelSet(this));
                     tabList.Add(new PointModel(this));
                 }
                 return tabList;

@@ -451,11 +451,11 @@ namespace GarneVex.Features.Class.FeatureStyle.Polygon
         {
             get
             {
-                if (_textureSize == new SizeF(new PointF(1, 1)) && _textureType == ImageTileSizeUnit.Pixel)
+                if (_textureSize == new SizeF(new PointF(1, 1)) && _textureType == ImageTileSizeUnit.RepeatTimes)
                 {
                     return "拉伸";
                 }
-                else if (_textureType == ImageTileSizeUnit.Pixel)
+                else if (_textureType == ImageTileSizeUnit.RepeatTimes)
                 {
                     return "填充";
                 }

@@ -4,6 +4,7 @@ using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.UserControl.AdvancedStyle;
 using GarneVex.Features.UserControl.FeatureStyleControl.Label;
 using GarneVex.Features.UserControl.FeatureStyleControl.Polygon;
+using GarneVex.Features.UserControls;
 
 namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon
 {
@@ -33,9 +34,9 @@ namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon
                 // An empty list triggers a rebuild; the order here is the tab order.
                 if (tabList.Count == 0)
                 {
-                    tabList.Add(new PolygonAdvancedStyle(this));
-                    tabList.Add(new LabelSet(this));
-                    tabList.Add(new PolygonStrech(this));
+                    tabList.Add(new CtrlPolygonAdvancedStylePage(this));
+                    tabList.Add(new CtrlLabelSet(this));
+                    tabList.Add(new CtrlStretchPolygonStylePage(this));
                     tabList.Add(new PolygonSpecialEffectsUc(this));                    
                 }
                 return tabList;

@@ -120,13 +120,13 @@ namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon
                     ImgData = tx.Image;
                     // A 1 x 1 tile in texture units is read as the stretch mode. Any other
                     // texture-unit size is the fill mode, and meter units are the tile mode.
-                    if (tx.TileSize == new SizeF(new PointF(1f, 1f)) && tx.TileSizeUnit == ImageTileSizeUnit.TextureSize)
+                    if (tx.TileSize == new SizeF(new PointF(1f, 1f)) && tx.TileSizeUnit == ImageTileSizeUnit.RepeatTimes)
                     {
                         TextureTypeName = "拉伸";
                         TextureYsize = 1f;
                         TextureXsize = 1f;
                     }
-                    else if (tx.TileSizeUnit == ImageTileSizeUnit.TextureSize)
+                    else if (tx.TileSizeUnit == ImageTileSizeUnit.RepeatTimes)
                     {
                         TextureTypeName = "填充";
                         // In texture units the size acts as a repeat factor. For example, 2 x 3
@@ -134,7 +134,7 @@ namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon
                         TextureXsize = (tx.TileSize.ToPointF()).X;
                         TextureYsize = (tx.TileSize.ToPointF()).Y;
                     }
-                    else if (tx.TileSizeUnit == ImageTileSizeUnit.MeterSize)
+                    else if (tx.TileSizeUnit == ImageTileSizeUnit.Meter)
                     {
                         TextureTypeName = "平铺";
                         TextureXsize = (tx.TileSize).Width;
@@ -148,19 +148,19 @@ namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon
                 case ImageMaterial tx:
                     UsingImg = true;
                     ImgData = tx.Image;
-                    if (tx.TileSize == new SizeF(new PointF(1f, 1f)) && tx.TileSizeUnit == ImageTileSizeUnit.TextureSize)
+                    if (tx.TileSize == new SizeF(new PointF(1f, 1f)) && tx.TileSizeUnit == ImageTileSizeUnit.RepeatTimes)
                     {
                         TextureTypeName = "拉伸";
                         TextureYsize = 1f;
                         TextureXsize = 1f;
                     }
-                    else if (tx.TileSizeUnit == ImageTileSizeUnit.TextureSize)
+                    else if (tx.TileSizeUnit == ImageTileSizeUnit.RepeatTimes)
                     {
                         TextureTypeName = "填充";
                         TextureXsize = (tx.TileSize.ToPointF()).X;
                         TextureYsize = (tx.TileSize.ToPointF()).Y;
                     }
-                    else if (tx.TileSizeUnit == ImageTileSizeUnit.MeterSize)
+                    else if (tx.TileSizeUnit == ImageTileSizeUnit.Meter)
                     {
                         TextureTypeName = "平铺";
                         TextureXsize = (tx.TileSize).Width;
@@ -248,15 +248,15 @@ namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon
                     switch (TextureTypeName)
                     {
                         case "拉伸":
-                            m.TileSizeUnit = ImageTileSizeUnit.TextureSize;
+                            m.TileSizeUnit = ImageTileSizeUnit.RepeatTimes;
                             m.TileSize = new SizeF(new PointF(1.0f, 1.0f));
                             break;
                         case "填充":
-                            m.TileSizeUnit = ImageTileSizeUnit.TextureSize;
+                            m.TileSizeUnit = ImageTileSizeUnit.RepeatTimes;
                             m.TileSize = new SizeF(new PointF(this.TextureXsize, this.TextureYsize));
                             break;
                         case "平铺":
-                            m.TileSizeUnit = ImageTileSizeUnit.MeterSize;
+                            m.TileSizeUnit = ImageTileSizeUnit.Meter;
                             m.TileSize = new SizeF(this.TextureXsize, this.TextureYsize);
                             break;
                     }
@@ -281,15 +281,15 @@ namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon
                     switch (TextureTypeName)
                     {
                         case "拉伸":
-                            m.TileSizeUnit = ImageTileSizeUnit.TextureSize;
+                            m.TileSizeUnit = ImageTileSizeUnit.RepeatTimes;
                             m.TileSize = new SizeF(new PointF(1.0f, 1.0f));
                             break;
                         case "填充":
-                            m.TileSizeUnit = ImageTileSizeUnit.TextureSize;
+                            m.TileSizeUnit = ImageTileSizeUnit.RepeatTimes;
                             m.TileSize = new SizeF(new PointF(this.TextureXsize, this.TextureYsize));
                             break;
                         case "平铺":
-                            m.TileSizeUnit = ImageTileSizeUnit.MeterSize;
+                            m.TileSizeUnit = ImageTileSizeUnit.Meter;
                             m.TileSize = new SizeF(this.TextureXsize, this.TextureYsize);
                             break;
                     }

@@ -5,6 +5,7 @@ using GarneVex.Features.UserControl.AdvancedStyle;
 using GarneVex.Features.UserControl.FeatureStyleControl.Label;
 using GarneVex.Features.UserControl.FeatureStyleControl.Polyline;
 using GarneVex.Features.UserControls;
+using GarneVex.Features.UserControl.FeatureStyleControl.Polyline.StrokePolyline;
 
 namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polyline
 {
@@ -34,8 +35,8 @@ namespace GarneVex.Features.Class.FeatureStyleCtrlManager.Polyline
                 // tab order.
                 if (tabList.Count == 0)
                 {
-                    tabList.Add(new CtrlPolylineAdvancedStylePage(this));
-                    tabList.Add(new LabelSet(this));
+                    tabList.Add(new CtrlStrokePolylineStylePage(this));
+                    tabList.Add(new CtrlLabelSet(this));
                     tabList.Add(new PolylineStrectch(this));
                     tabList.Add(new PolyglineSpecialEffectsUc(this));
                 }

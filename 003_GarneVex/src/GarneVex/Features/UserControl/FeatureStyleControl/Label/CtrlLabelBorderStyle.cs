@@ -232,7 +232,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Label
 		private void InitializeComponent() {
             this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
-            this.colorTracklinePickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Label.CustomColorPickControl();
+            this.colorTracklinePickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.spinTiltAngle = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
             this.spinTrackLineHeight = new DevExpress.XtraEditors.SpinEdit();

@@ -14,8 +14,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Label
     /// <summary>
     /// 标签样式
     /// </summary>
-    public partial class CtrlLabelSet : XtraUserControl
+    public partial class CtrlLabelSet : XtraUserControl, Class.FeatureStyleCtrlManager.IStyleControl
     {
+        public string TabCaption { get; set; } = "标注";
+        public Core.Scene.FeatureAnalysis.UserDefine.TxFeatureType FeatureType { get; set; } = Core.Scene.FeatureAnalysis.UserDefine.TxFeatureType.Label;
         private DalnoLin.Data.Style markerStyle;
         private BaseGeometryCtrls _manager;
 
@@ -306,7 +308,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Label
                 // is accepted.
                 if (img.Width > 256 || img.Height > 256)
                 {
-                    VelviVio.Instance.MainForm.Output("提示：图片尺寸太大，请选256*256以内尺寸的图片！", InfoType.Alert);
+                    VelviVio.Instance.MainForm.Output("提示：图片尺寸太大，请选256*256以内尺寸的图片！", InfoType.Warning);
                     return;
                 }
                 picEditBackImg.Image = img;

@@ -15,6 +15,7 @@ using GarneVex.CommonTools.Xml;
 using GarneVex.Core;
 using GarneVex.Features.Class;
 using GarneVex.Features.Forms.AdvanceStyle;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
 {
@@ -569,7 +570,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
                     // rest of the selection is still processed.
                     if (f.Length > 1024 * 500)
                     {
-                        VelviVio.Instance.MainForm.Output("提示:图标体积太大\r\n请选择500k以以内的图片!", Core.InfoType.Caution);
+                        VelviVio.Instance.MainForm.Output("提示:图标体积太大\r\n请选择500k以以内的图片!", Core.InfoType.Warning);
                         continue;
                     }
                     // Copies get a GUID file name and keep the source extension, so picking the

@@ -7,6 +7,7 @@ using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using DalnoLin.Data;
 using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
+using Path = System.IO.Path;
 
 namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
 {
@@ -17,7 +18,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
         private ParticleSystemSymbol particleStyle;
 
         public TxFeatureType FeatureType { get; set; } =
-            TxFeatureType.FeatureType_Point_Model_StyleControl;
+            TxFeatureType.Model;
 
         public string TabCaption { get; set; } = "模型";
 
@@ -127,21 +128,21 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             // other type ignores these edits.
             switch (particleStyle.Emitter.Type)
             {
-                case EmitterType.Box:
+                case EmitterType.BOX:
                     var boxEmitter = particleStyle.Emitter as BoxEmitter;
                     // The order is width, height, then the third size from spinEmitterZ. Each must
                     // be at least 0.1.
                     boxEmitter.Dimensions = new DalnoLin.Data.Point3d((double)spinEmitterW.Value, (double)spinEmitterH.Value, (double)spinEmitterZ.Value);
                     break;
-                case EmitterType.Sphere:
+                case EmitterType.SPHERE:
                     var sphereEmitter = particleStyle.Emitter as SphereEmitter;
                     sphereEmitter.Radius = (double)spinEmtter.Value;
                     break;
-                case EmitterType.Circle:
+                case EmitterType.CIRCLE:
                     var circleEmitter = particleStyle.Emitter as CircleEmitter;
                     circleEmitter.Radius = (double)spinEmtter.Value;
                     break;
-                case EmitterType.Cone:
+                case EmitterType.CONE:
                     var coneEmitter = particleStyle.Emitter as ConeEmitter;
                     coneEmitter.Angle = (double)spinEmtter.Value;
                     break;

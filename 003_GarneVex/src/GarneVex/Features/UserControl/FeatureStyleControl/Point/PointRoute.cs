@@ -152,7 +152,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
         private void btnSelectLine_Click(object sender, EventArgs e)
         {
             SceneGlobe.AllowPicking = true;
-            SceneGlobe.SetAction(EnumMouseAction.SelectFeature, SelectMotionLine, "选择轨迹线", OverAction);
+            SceneGlobe.SetAction(EnumMouseAction.SelectObject, SelectMotionLine, "选择轨迹线", OverAction);
         }
         void OverAction()
         {
@@ -166,7 +166,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             // prints a hint. The select action stays active until ESC.
             if (args.Feature == null || args.Feature.Geometry.Type != GeometryType.Polyline)
             {
-                main.Output("请选择线要素生成运动轨迹，ESC取消选择");
+                main.Output("请选择线要素生成运动轨迹，ESC取消选择", InfoType.Info);
                 return;
             }
             DrawMotionLine(args);

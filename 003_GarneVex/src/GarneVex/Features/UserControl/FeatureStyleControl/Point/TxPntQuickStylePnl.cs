@@ -157,9 +157,9 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             this.chkImageVisible = new DevExpress.XtraEditors.CheckEdit();
             this.panelIconControl = new DevExpress.XtraEditors.PanelControl();
             this.numFontsize = new DevExpress.XtraEditors.SpinEdit();
-            this.colorBackPickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.CustomColorPickEdit();
+            this.colorBackPickEdit = new GarneVex.Features.UserControl.CustomColorPickEdit();
             this.chklabelvisible = new DevExpress.XtraEditors.CheckEdit();
-            this.colorIconPickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.CustomColorPickEdit();
+            this.colorIconPickEdit = new GarneVex.Features.UserControl.CustomColorPickEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.chkImageVisible.Properties)).BeginInit();

@@ -49,7 +49,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             this.cbount = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl16 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl31 = new DevExpress.XtraEditors.LabelControl();
-            this.colorEndColor = new GarneVex.Features.UserControl.FeatureStyleControl.Point.CustomColorPickControl();
+            this.colorEndColor = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.labelControl18 = new DevExpress.XtraEditors.LabelControl();
             this.spinMaximumImageSizeW = new DevExpress.XtraEditors.SpinEdit();
             this.spinMaximumImageSizeH = new DevExpress.XtraEditors.SpinEdit();
@@ -61,7 +61,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             this.labelControl19 = new DevExpress.XtraEditors.LabelControl();
             this.spinMinimumImageSizeH = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            this.colorStartColor = new GarneVex.Features.UserControl.FeatureStyleControl.Point.CustomColorPickControl();
+            this.colorStartColor = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl39 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl42 = new DevExpress.XtraEditors.LabelControl();

@@ -17,6 +17,7 @@ using GarneVex.Features.Class.AdvanceStyle;
 using GarneVex.Features.Class.FeatureStyle;
 using GarneVex.Features.Class.FeatureStyleCtrlManager;
 using GarneVex.Features.UserControl.FeatureStyleControl.TxFeature;
+using Path = System.IO.Path;
 
 #endregion
 
@@ -224,7 +225,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
         /// </summary>
         private void SetVisible(EmitterType txEmitterType)
         {
-            var vsB = txEmitterType == EmitterType.Box;
+            var vsB = txEmitterType == EmitterType.BOX;
             spinEmtter.Visible = !vsB;
             labelEmW.Visible = spinEmitterW.Visible = vsB;
             labelEmH.Visible = spinEmitterH.Visible = vsB;

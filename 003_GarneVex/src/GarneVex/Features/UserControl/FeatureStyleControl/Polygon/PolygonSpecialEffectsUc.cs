@@ -27,7 +27,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon
         /// <summary>
         /// 要素类型
         /// </summary>
-        public TxFeatureType FeatureType { get; set; } = TxFeatureType.TxFt_Analysis;
+        public TxFeatureType FeatureType { get; set; } = TxFeatureType.Polygon;
         /// <summary>
         /// 闪烁
         /// </summary>

@@ -45,7 +45,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.checkUseTexturebody = new DevExpress.XtraEditors.CheckEdit();
             this.panelControlBody = new DevExpress.XtraEditors.PanelControl();
-            this.colorFillPickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Polyline.CustomColorPickControl();
+            this.colorFillPickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.checkUseBodyTexture = new DevExpress.XtraEditors.CheckEdit();
             this.groupOutlineStyle = new DevExpress.XtraEditors.GroupControl();
             this.panelTopControl = new DevExpress.XtraEditors.PanelControl();

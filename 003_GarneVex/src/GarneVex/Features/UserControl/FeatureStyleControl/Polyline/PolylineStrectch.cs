@@ -29,7 +29,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline
             set;
         } = "拉伸";
 
-        public TxFeatureType FeatureType { get; set; } = TxFeatureType.LineExtrusion;
+        public TxFeatureType FeatureType { get; set; } = TxFeatureType.StretchLine;
 
         private Feature m_feature = null;
 

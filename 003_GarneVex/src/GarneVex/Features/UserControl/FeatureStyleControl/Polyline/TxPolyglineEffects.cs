@@ -27,7 +27,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline
 
         public string TabCaption { get; set; } = "特效";
 
-        public TxFeatureType FeatureType { get; set; } = TxFeatureType.Undefined;
+        public TxFeatureType FeatureType { get; set; } = TxFeatureType.None;
 
         /// <summary>
         /// 加载设置

@@ -21,7 +21,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline
     {
         public string TabCaption { get; set; } = "拉伸";
 
-        public TxFeatureType FeatureType { get; set; } = TxFeatureType.PolygonsBillboard;
+        public TxFeatureType FeatureType { get; set; } = TxFeatureType.StretchLine;
 
         private PolylineStyleManager _polylineStyle;
         private TxPolygonMaterial bodypm = null;
@@ -76,7 +76,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline
             // sub-control and bodymaterialCtrl becomes null.
             if (bodypm.UsingMaterial)
                 cmbMaterialTypebody.EditValue =
-                    PolygonMaterialTypeToCombo.ToTextureTypeComboEditValue(bodypm.MaterialType);
+                    PolygonMaterialTypeToCombo.ToTextureTypeComboEditValue(bodypm.MaterialType, false);
             else
                 cmbMaterialTypebody.EditValue = null;
             // The sub-control must exist before its LoadData is called, so SetBodySelected comes

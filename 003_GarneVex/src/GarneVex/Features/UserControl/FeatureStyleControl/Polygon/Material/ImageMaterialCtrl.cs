@@ -190,7 +190,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
                 this.panelRepeatControl.Visible = false;
                 this.txtHorizentalRepeatCount.Text = "1";
                 this.txtVerticalRepeatCount.Text = "1";
-                if (polygonMaterial != null & setType) polygonMaterial.TextureType = ImageTileSizeUnit.Percent;
+                if (polygonMaterial != null & setType) polygonMaterial.TextureType = ImageTileSizeUnit.RepeatTimes;
                 this.txtHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 this.txtVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 this.labelFillUnit.Visible = false;
@@ -216,7 +216,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
                 this.labelFill.Text = "横纵次数：";
                 this.txtHorizentalRepeatCount.Text = "2";
                 this.txtVerticalRepeatCount.Text = "2";
-                if (polygonMaterial != null & setType) polygonMaterial.TextureType = ImageTileSizeUnit.Percent;
+                if (polygonMaterial != null & setType) polygonMaterial.TextureType = ImageTileSizeUnit.RepeatTimes;
                 this.txtHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 this.txtVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
             }

@@ -255,7 +255,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
                 // With setType false (the load path) only the UI changes and the stored
                 // TextureType is kept. The single & evaluates both sides; the result is the same
                 // as && here.
-                if (_polygonMaterial != null & setType) _polygonMaterial.TextureType = DalnoLin.Data.ImageTileSizeUnit.Square;
+                if (_polygonMaterial != null & setType) _polygonMaterial.TextureType = DalnoLin.Data.ImageTileSizeUnit.RepeatTimes;
                 txtHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 txtVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 labelFillUnit.Visible = false;
@@ -280,7 +280,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
                 labelFill.Text = "横纵次数：";
                 txtHorizentalRepeatCount.Text = "2";
                 txtVerticalRepeatCount.Text = "2";
-                if (_polygonMaterial != null & setType) _polygonMaterial.TextureType = DalnoLin.Data.ImageTileSizeUnit.Square;
+                if (_polygonMaterial != null & setType) _polygonMaterial.TextureType = DalnoLin.Data.ImageTileSizeUnit.RepeatTimes;
                 txtHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "d");
                 txtVerticalRepeatCount.Properties.MaskSettings.Set("mask", "d");
             }
@@ -348,7 +348,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelControl2
             // 
-            labelControl2.Location = new Point(229, 69);
+            labelControl2.Location = new System.Drawing.Point(229, 69);
             labelControl2.Name = "labelControl2";
             labelControl2.Size = new Size(6, 14);
             labelControl2.TabIndex = 105;
@@ -357,7 +357,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // spinMoveAngle
             // 
             spinMoveAngle.EditValue = new decimal(new int[] { 0, 0, 0, 0 });
-            spinMoveAngle.Location = new Point(154, 66);
+            spinMoveAngle.Location = new System.Drawing.Point(154, 66);
             spinMoveAngle.Name = "spinMoveAngle";
             spinMoveAngle.Properties.Appearance.Options.UseTextOptions = true;
             spinMoveAngle.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
@@ -373,7 +373,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelControl13
             // 
-            labelControl13.Location = new Point(115, 68);
+            labelControl13.Location = new System.Drawing.Point(115, 68);
             labelControl13.Name = "labelControl13";
             labelControl13.Size = new Size(36, 14);
             labelControl13.TabIndex = 103;
@@ -381,7 +381,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelControl10
             // 
-            labelControl10.Location = new Point(261, 71);
+            labelControl10.Location = new System.Drawing.Point(261, 71);
             labelControl10.Name = "labelControl10";
             labelControl10.Size = new Size(60, 14);
             labelControl10.TabIndex = 99;
@@ -389,7 +389,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // chkMoving
             // 
-            chkMoving.Location = new Point(11, 66);
+            chkMoving.Location = new System.Drawing.Point(11, 66);
             chkMoving.Name = "chkMoving";
             chkMoving.Properties.Caption = "启用流动效果";
             chkMoving.Size = new Size(97, 20);
@@ -403,7 +403,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             panelRepeatControl.Controls.Add(labelControl5);
             panelRepeatControl.Controls.Add(labelFill);
             panelRepeatControl.Controls.Add(txtVerticalRepeatCount);
-            panelRepeatControl.Location = new Point(17, 31);
+            panelRepeatControl.Location = new System.Drawing.Point(17, 31);
             panelRepeatControl.Name = "panelRepeatControl";
             panelRepeatControl.Size = new Size(232, 31);
             panelRepeatControl.TabIndex = 97;
@@ -411,7 +411,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelFillUnit
             // 
-            labelFillUnit.Location = new Point(211, 8);
+            labelFillUnit.Location = new System.Drawing.Point(211, 8);
             labelFillUnit.Name = "labelFillUnit";
             labelFillUnit.Size = new Size(12, 14);
             labelFillUnit.TabIndex = 76;
@@ -420,7 +420,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // txtHorizentalRepeatCount
             // 
             txtHorizentalRepeatCount.EditValue = "1";
-            txtHorizentalRepeatCount.Location = new Point(70, 6);
+            txtHorizentalRepeatCount.Location = new System.Drawing.Point(70, 6);
             txtHorizentalRepeatCount.Name = "txtHorizentalRepeatCount";
             txtHorizentalRepeatCount.Properties.EditFormat.FormatString = "d";
             txtHorizentalRepeatCount.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
@@ -431,7 +431,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelControl5
             // 
-            labelControl5.Location = new Point(134, 11);
+            labelControl5.Location = new System.Drawing.Point(134, 11);
             labelControl5.Name = "labelControl5";
             labelControl5.Size = new Size(7, 14);
             labelControl5.TabIndex = 66;
@@ -439,7 +439,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelFill
             // 
-            labelFill.Location = new Point(7, 8);
+            labelFill.Location = new System.Drawing.Point(7, 8);
             labelFill.Name = "labelFill";
             labelFill.Size = new Size(60, 14);
             labelFill.TabIndex = 63;
@@ -448,7 +448,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // txtVerticalRepeatCount
             // 
             txtVerticalRepeatCount.EditValue = "1";
-            txtVerticalRepeatCount.Location = new Point(151, 6);
+            txtVerticalRepeatCount.Location = new System.Drawing.Point(151, 6);
             txtVerticalRepeatCount.Name = "txtVerticalRepeatCount";
             txtVerticalRepeatCount.Properties.EditFormat.FormatString = "f";
             txtVerticalRepeatCount.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
@@ -460,7 +460,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // pictureFillImgEdit
             // 
             pictureFillImgEdit.EditValue = Resources.PolygonDefault;
-            pictureFillImgEdit.Location = new Point(325, 10);
+            pictureFillImgEdit.Location = new System.Drawing.Point(325, 10);
             pictureFillImgEdit.Name = "pictureFillImgEdit";
             pictureFillImgEdit.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
             pictureFillImgEdit.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Stretch;
@@ -470,7 +470,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // cbxFillMode
             // 
             cbxFillMode.EditValue = "拉伸";
-            cbxFillMode.Location = new Point(87, 7);
+            cbxFillMode.Location = new System.Drawing.Point(87, 7);
             cbxFillMode.Name = "cbxFillMode";
             cbxFillMode.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                 new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
@@ -481,7 +481,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelControl14
             // 
-            labelControl14.Location = new Point(261, 10);
+            labelControl14.Location = new System.Drawing.Point(261, 10);
             labelControl14.Name = "labelControl14";
             labelControl14.Size = new Size(60, 14);
             labelControl14.TabIndex = 94;
@@ -489,7 +489,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelControl15
             // 
-            labelControl15.Location = new Point(23, 9);
+            labelControl15.Location = new System.Drawing.Point(23, 9);
             labelControl15.Name = "labelControl15";
             labelControl15.Size = new Size(60, 14);
             labelControl15.TabIndex = 93;
@@ -498,7 +498,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // spinMovRate
             // 
             spinMovRate.EditValue = new decimal(new int[] { 1, 0, 0, 65536 });
-            spinMovRate.Location = new Point(327, 68);
+            spinMovRate.Location = new System.Drawing.Point(327, 68);
             spinMovRate.Name = "spinMovRate";
             spinMovRate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                 new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
@@ -510,7 +510,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             // 
             // labelControl1
             // 
-            labelControl1.Location = new Point(467, 71);
+            labelControl1.Location = new System.Drawing.Point(467, 71);
             labelControl1.Name = "labelControl1";
             labelControl1.Size = new Size(12, 14);
             labelControl1.TabIndex = 107;

@@ -35,7 +35,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.spinGlowPower = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.colorLinePickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Polyline.CustomColorPickControl();
+            this.colorLinePickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.spinLIneWidthEdit.Properties)).BeginInit();
@@ -210,7 +210,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
         private DevExpress.XtraEditors.SpinEdit spinLIneWidthEdit;
         private DevExpress.XtraEditors.LabelControl labelControl7;
         private DevExpress.XtraEditors.LabelControl labelControl4;
-        private Polyline.CustomColorPickControl colorLinePickEdit;
+        private GarneVex.Features.UserControl.CustomColorPickControl colorLinePickEdit;
         private DevExpress.XtraEditors.SpinEdit spinTaperPower;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.SpinEdit spinGlowPower;

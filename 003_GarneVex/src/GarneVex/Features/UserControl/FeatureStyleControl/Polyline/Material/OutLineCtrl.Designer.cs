@@ -28,10 +28,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
         /// </summary>
         private void InitializeComponent()
         {
-            this.colorOutLinePickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Polyline.CustomColorPickControl();
+            this.colorOutLinePickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.txtOutlineW = new DevExpress.XtraEditors.SpinEdit();
-            this.colorLinePickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Polyline.CustomColorPickControl();
+            this.colorLinePickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.spinLIneWidthEdit = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
@@ -167,10 +167,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
 
         #endregion
 
-        private Polyline.CustomColorPickControl colorOutLinePickEdit;
+        private GarneVex.Features.UserControl.CustomColorPickControl colorOutLinePickEdit;
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.SpinEdit txtOutlineW;
-        private Polyline.CustomColorPickControl colorLinePickEdit;
+        private GarneVex.Features.UserControl.CustomColorPickControl colorLinePickEdit;
         private DevExpress.XtraEditors.LabelControl labelControl2;
         private DevExpress.XtraEditors.SpinEdit spinLIneWidthEdit;
         private DevExpress.XtraEditors.LabelControl labelControl7;

@@ -33,7 +33,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
             DevExpress.XtraEditors.TableLayout.TableColumnDefinition tableColumnDefinition1 = new DevExpress.XtraEditors.TableLayout.TableColumnDefinition();
             DevExpress.XtraEditors.TableLayout.TemplatedItemElement templatedItemElement1 = new DevExpress.XtraEditors.TableLayout.TemplatedItemElement();
             DevExpress.XtraEditors.TableLayout.TableRowDefinition tableRowDefinition1 = new DevExpress.XtraEditors.TableLayout.TableRowDefinition();
-            this.colorLinePickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Polyline.CustomColorPickControl();
+            this.colorLinePickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.spinLIneWidthEdit = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();

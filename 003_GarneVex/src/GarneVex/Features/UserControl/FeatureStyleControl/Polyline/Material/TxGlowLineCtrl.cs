@@ -20,7 +20,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
     {
         private GarneVex.Features.Class.FeatureStyle.TxLineMaterial _lineMaterial;
         private GarneVex.Features.Class.FeatureStyle.TxLineSymbol _lineSymbol;
-        private GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material.CustomColorPickControl colorLinePickEdit;
+        private GarneVex.Features.UserControl.CustomColorPickControl colorLinePickEdit;
         private DevExpress.XtraEditors.SpinEdit spinLIneWidthEdit;
         private DevExpress.XtraEditors.LabelControl labelControl7;
         private DevExpress.XtraEditors.LabelControl labelControl4;
@@ -178,7 +178,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.spinGlowPower = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.colorLinePickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material.CustomColorPickControl();
+            this.colorLinePickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.spinLIneWidthEdit.Properties)).BeginInit();

@@ -15,10 +15,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
     {
         private GarneVex.Features.Class.FeatureStyle.TxLineMaterial _lineMaterial;
         private GarneVex.Features.Class.FeatureStyle.TxLineSymbol _lineSymbol;
-        private GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material.CustomColorPickControl colorOutLinePickEdit;
+        private GarneVex.Features.UserControl.CustomColorPickControl colorOutLinePickEdit;
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.SpinEdit txtOutlineW;
-        private GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material.CustomColorPickControl colorLinePickEdit;
+        private GarneVex.Features.UserControl.CustomColorPickControl colorLinePickEdit;
         private DevExpress.XtraEditors.LabelControl labelControl2;
         private DevExpress.XtraEditors.SpinEdit spinLIneWidthEdit;
         private DevExpress.XtraEditors.LabelControl labelControl7;
@@ -161,10 +161,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
         /// </summary>
         private void InitializeComponent()
         {
-            this.colorOutLinePickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material.CustomColorPickControl();
+            this.colorOutLinePickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.txtOutlineW = new DevExpress.XtraEditors.SpinEdit();
-            this.colorLinePickEdit = new GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material.CustomColorPickControl();
+            this.colorLinePickEdit = new GarneVex.Features.UserControl.CustomColorPickControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.spinLIneWidthEdit = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();

@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using DalnoLin.Data;
+using GarneVex.DataImport.Classes.DataBuilder.Gdb;
+using GarneVex.DataImport.Classes.DataBuilder.Gpx;
+using GarneVex.EngineeringAnalysis.Classes.EarthWork;
+using Xunit;
+using Path = System.IO.Path;
+
+namespace PluginsG2.Tests
+{
+    public class DataImportTests
+    {
+        /// <summary>
+        /// The GDB import lists the vector layers of a geodatabase with their geometry kind,
+        /// feature count, fields, coordinate system and the field that names the features.
+        /// </summary>
+        [Fact]
+        public void GdbImportListsLayersWithNameFieldAndCrs()
+        {
+            string gdb = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "points.gdb");
+
+            var layers = new GdbToTpkgConverter().ListVectorLayers(gdb);
+
+            Assert.Equal(new[] { "测试点", "typed" }, layers.Select(l => l.LayerName).ToArray());
+            var points = layers[0];
+            Assert.Equal("点", points.GeomTypeText);
+            Assert.Equal(3, points.FeatureCount);
+            Assert.Equal(new[] { "NAME", "CODE", "BIG", "VAL", "DAY" }, points.FieldNames.ToArray());
+            Assert.Equal("NAME", points.NameField);
+            Assert.True(points.HasLayerCrs);
+            Assert.False(points.IsGeographic);
+            var polygons = layers[1];
+            Assert.Equal("面", polygons.GeomTypeText);
+            Assert.Equal("名称", polygons.NameField);
+        }
+
+        /// <summary>
+        /// The GPX import reads waypoints, track segments and routes; a point without a valid
+        /// latitude is dropped, and a missing elevation stays empty.
+        /// </summary>
+        [Fact]
+        public void GpxImportReadsWaypointsTracksAndRoutes()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plugg2_" + Guid.NewGuid().ToString("N") + ".gpx");
+            File.WriteAllText(path,
+                "<?xml version=\"1.0\"?>\n" +
+                "<gpx version=\"1.1\" creator=\"test\" xmlns=\"http://www.topografix.com/GPX/1/1\">\n" +
+                "  <wpt lat=\"31.5\" lon=\"121.25\"><ele>12.5</ele><name>起点</name><time>2024-03-01T08:00:00Z</time></wpt>\n" +
+                "  <wpt lat=\"x\" lon=\"121.0\"><name>坏点</name></wpt>\n" +
+                "  <trk><name>路线1</name><trkseg>\n" +
+                "    <trkpt lat=\"31.50\" lon=\"121.25\"><ele>10</ele></trkpt>\n" +
+                "    <trkpt lat=\"31.51\" lon=\"121.26\"/>\n" +
+                "    <trkpt lat=\"31.52\" lon=\"121.27\"><ele>14</ele></trkpt>\n" +
+                "  </trkseg></trk>\n" +
+                "  <rte><name>R</name><rtept lat=\"30\" lon=\"120\"/><rtept lat=\"30.1\" lon=\"120.1\"/></rte>\n" +
+                "</gpx>\n");
+            try
+            {
+                var gpx = new GpxReader().ReadFile(path);
+
+                Assert.Equal("1.1", gpx.Version);
+                var wpt = Assert.Single(gpx.Waypoints);
+                Assert.Equal(31.5, wpt.Latitude);
+                Assert.Equal(121.25, wpt.Longitude);
+                Assert.Equal(12.5, wpt.Elevation);
+                Assert.Equal("起点", wpt.Name);
+                Assert.Equal(new DateTime(2024, 3, 1, 8, 0, 0, DateTimeKind.Utc), wpt.Time);
+                var segment = Assert.Single(Assert.Single(gpx.Tracks).Segments);
+                Assert.Equal(3, segment.Points.Count);
+                Assert.Null(segment.Points[1].Elevation);
+                Assert.Equal(2, Assert.Single(gpx.Routes).Points.Count);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+
+    public class EngineeringAnalysisTests
+    {
+        /// <summary>
+        /// Grid earthwork against a design height of 10 m on 10 m cells: a cell whose ground lies
+        /// 2 m above the design everywhere is all cut, 10 × 10 × 2 = 200 m³; a cell with two
+        /// corners 2 m above and two 2 m below is split by the zero line, a²/4 × (Σh)² / Σ|h| =
+        /// 100/4 × 16/8 = 50 m³ of fill and 50 m³ of cut.
+        /// </summary>
+        [Fact]
+        public void EarthworkVolumesMatchTheGridFormulas()
+        {
+            // About 10 m apart near 114° E, 30° N; rows run north, columns east.
+            const double dLat = 10 / 110900.0;
+            const double dLon = 10 / 96490.0;
+            double[,] heights = { { 12, 12, 8 }, { 12, 12, 8 } };
+            var points = new GeoPoint[2, 3];
+            for (int r = 0; r < 2; r++)
+                for (int c = 0; c < 3; c++)
+                    points[r, c] = new GeoPoint(114 + c * dLon, 30 + r * dLat, heights[r, c]);
+            var boundary = new PolygonGeometry(new PolygonHierarchy
+            {
+                Positions = new[]
+                {
+                    new GeoPoint(114 - dLon, 30 - dLat, 0), new GeoPoint(114 + 3 * dLon, 30 - dLat, 0),
+                    new GeoPoint(114 + 3 * dLon, 30 + 2 * dLat, 0), new GeoPoint(114 - dLon, 30 + 2 * dLat, 0)
+                }
+            });
+
+            var calculator = new EarthWorkCalculator { GridSize = 10, DesignZ = 10, BoundaryPolygon = boundary };
+            calculator.CreateGrid(points);
+            calculator.CalculateAllVolumes();
+
+            Assert.Equal(2, calculator.GridCells.Count);
+            Assert.Equal(200, calculator.GridCells[0].CutVolume, 6);
+            Assert.Equal(0, calculator.GridCells[0].FillVolume, 6);
+            Assert.Equal(50, calculator.GridCells[1].CutVolume, 6);
+            Assert.Equal(50, calculator.GridCells[1].FillVolume, 6);
+        }
+    }
+}
