@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace DalnoLin.Scene
 {
     /// <summary>Pit</summary>
-    public class Pit
+    public partial class Pit
     {
         /// <summary>
         /// The first eight bytes of the block hold the native handle used by every member.
@@ -35,6 +35,7 @@ namespace DalnoLin.Scene
             // The native string is converted to a managed string before KeepAlive releases this
             // wrapper.
             get { var ___result = Utility.TypeConverter.ToString(Module1.hnm((*(long*)_implPit))); GC.KeepAlive(this); return ___result; }
+            set { NativeModule.PitSetName(*(long*)_implPit, value); }
         }
         /// <summary>Pit唯一编号 </summary>
         public unsafe ulong Id//[get]
