@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DalnoLin.Data;
+using GarneVex.Core.Scene.FeatureStyle;
+using GarneVex.Core.Scene.TxLayer;
+using GarneVex.Features.Class;
+using GarneVex.Features.Class.FeatureStyle;
+using GarneVex.Features.Class.TemplateStyle;
+using GarneVex.Features.Forms;
+using GarneVex.Features.Forms.LayerAttributeEdit;
+using GarneVex.Features.UserControls;
+using Xunit;
+using Path = System.IO.Path;
+
+namespace FeaturesG.Tests
+{
+    public class StyleManagerTests
+    {
+        [Fact]
+        public void PolygonColourSetThroughTheBatchManagerReachesEveryFeature()
+        {
+            var features = new List<Feature>
+            {
+                new Feature { Geometry = new PolygonGeometry(), Style = new TxPolygonStyle() },
+                new Feature { Geometry = new PolygonGeometry(), Style = new TxPolygonStyle() },
+            };
+            var manager = new PolygonStyleManager(features);
+            manager.PolygonSymbol.MaterialColor = Color.FromArgb(200, 255, 0, 0);
+            manager.SetStyle();
+            foreach (var feature in features)
+            {
+                var material = ((PolygonStyle)feature.Style).PolygonSymbol.Material as ColorMaterial;
+                Assert.NotNull(material);
+                Assert.Equal(Color.FromArgb(200, 255, 0, 0).ToArgb(), material.Color.ToArgb());
+            }
+        }
+    }
+
+    public class LineVertexEditTests
+    {
+        [Fact]
+        public void EditedVertexHeightMovesTheFeatureAndIsReported()
+        {
+            var feature = new Feature
+            {
+                Geometry = new PolylineGeometry(new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.01, 30, 0), new GeoPoint(120.02, 30, 0) }),
+            };
+            Feature reported = null;
+            var page = new CtrlSimpleLineSpaceInfo(feature, f => reported = f);
+            page.Selected();
+            var table = (DataTable)page.Controls.OfType<DataGridView>().Single().DataSource;
+            table.Rows[1]["高度"] = 50.0;
+            Assert.Equal(50.0, ((PolylineGeometry)feature.Geometry).Positions[1].Height, 6);
+            Assert.Same(feature, reported);
+        }
+    }
+
+    public class FieldNameTests
+    {
+        [Fact]
+        public void FieldNamesAreCheckedForReservedCharactersLengthAndDuplicates()
+        {
+            Assert.True(AttributeFieldNameValidator.TryValidate("经度(X)", out _));
+            Assert.False(AttributeFieldNameValidator.TryValidate("a.b", out _));
+            Assert.False(AttributeFieldNameValidator.TryValidate(" name", out _));
+            Assert.True(AttributeFieldNameValidator.ExceedsUtf8Limit(new string('面', 22)));
+            Assert.False(AttributeFieldNameValidator.ExceedsUtf8Limit(new string('面', 21)));
+            var form = new FormLayerAttributeFiledEdit(new List<string> { "Name" }, "", AttributeType.Unspecified, true);
+            Assert.NotNull(form.CheckName("name"));
+            Assert.Null(form.CheckName("Height"));
+        }
+    }
+
+    public class GeometryFieldTests
+    {
+        [Fact]
+        public void MeasuredValuesAreConvertedToTheChosenUnit()
+        {
+            Assert.Equal(10.0, FormAddGeometryArea.ConvertSquareMetersToUnit(20000.0 / 3, GeometryAreaUnit.Mu), 6);
+            Assert.Equal(2.5, FormAddGeometryArea.ConvertSquareMetersToUnit(25000, GeometryAreaUnit.Hectare), 6);
+            Assert.Equal(1.0, FormAddGeometryLineLength.ConvertMetersToUnit(1852, LineLengthUnit.NauticalMile), 6);
+            Assert.Equal(150.0, FormAddGeometryElevation.ConvertMetersToUnit(1.5, GeometryElevationUnit.Centimeter), 6);
+        }
+
+        [Fact]
+        public void GeographicCoordinateIsRoundedToTheChosenDecimals()
+        {
+            var settings = new CoordinateGeometryAttributeSettings { IsGeographicMode = true, DecimalPlaces = 6 };
+            var position = new ConstantPositionProperty(new GeoPoint(120.1234565, 30.9999999, 0));
+            Assert.Equal(120.123457, settings.CalculateCoordinateValue(position), 9);
+            Assert.Equal(31.0, settings.CalculateCoordinateValue(position, false), 9);
+        }
+    }
+
+    public class ModelAlongLineTests
+    {
+        [Fact]
+        public void ModelsArePlacedEveryIntervalAndAtTheEnd()
+        {
+            var start = new GeoPoint(0, 0, 10);
+            var line = new PolylineGeometry(new[] { start, new GeoPoint(0.001, 0, 10) });
+            double length = line.GetSpaceLength();
+            var positions = FormSetModelAlongLine.GetPlacePositions(line, 30, 2);
+            int expected = (int)(length / 30) + 1 + (length % 30 > 1e-6 ? 1 : 0);
+            Assert.Equal(expected, positions.Count);
+            Assert.Equal(12.0, positions[0].Height, 6);
+            Assert.Equal(0.001, positions.Last().Longitude, 9);
+        }
+    }
+
+    public class TemplateTests
+    {
+        [Fact]
+        public void NewTemplateFeatureOfAKindHasThatKindAndItsDefaultStyle()
+        {
+            var feature = FeatureTemplateManager.GetFeatureByKind("体", "仓库");
+            Assert.IsType<PolygonGeometry>(feature.Geometry);
+            Assert.IsType<TxStrechPolygonStyle>(feature.Style);
+            Assert.Equal("体", feature.GetUserDefineInfo().FeatureKind);
+            Assert.Equal("仓库", feature.Name);
+        }
+
+        [Fact]
+        public void IconFilesAreOrderedByTheirNumbers()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p003g_icons_" + System.Guid.NewGuid().ToString("N")));
+            foreach (var name in new[] { "icon10.png", "icon2.png", "Icon1.png" })
+                File.WriteAllText(Path.Combine(dir.FullName, name), "");
+            var files = dir.GetFiles();
+            System.Array.Sort(files, new FileNamesort());
+            Assert.Equal(new[] { "Icon1.png", "icon2.png", "icon10.png" }, files.Select(f => f.Name).ToArray());
+            dir.Delete(true);
+        }
+    }
+
+    public class BimPropertiesTests
+    {
+        [Fact]
+        public void PropertiesOfTheComponentAreFoundAndFlattened()
+        {
+            string json = "{\"1233\":{\"名称\":\"墙\"},\"1234\":{\"名称\":\"门\",\"尺寸\":{\"宽\":0.9,\"高\":2.1}}}";
+            var properties = FormBIMProperties.ParseProperties(json, "1234");
+            Assert.Contains(new KeyValuePair<string, string>("名称", "门"), properties);
+            Assert.Contains(new KeyValuePair<string, string>("尺寸.高", "2.1"), properties);
+            Assert.DoesNotContain(properties, p => p.Value == "墙");
+        }
+    }
+}
