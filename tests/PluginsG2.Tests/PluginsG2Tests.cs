@@ -34,6 +34,22 @@ namespace PluginsG2.Tests
             var polygons = layers[1];
             Assert.Equal("面", polygons.GeomTypeText);
             Assert.Equal("名称", polygons.NameField);
+
+            // Converted to a .tpkg, the polygon layer reopens with its named feature and fields.
+            string tpkg = Path.Combine(Path.GetTempPath(), "plugg2_" + Guid.NewGuid().ToString("N") + ".tpkg");
+            try
+            {
+                Assert.True(new GdbToTpkgConverter().ConvertLayer(gdb, polygons, tpkg, null, out string error), error);
+                var saved = new DalnoLin.Scene.FeatureLayer(tpkg);
+                Feature feature = Assert.Single(saved.Root);
+                Assert.Equal("北京", feature.Name);
+                Assert.IsType<PolygonGeometry>(feature.Geometry);
+                Assert.Contains(saved.AttributeSchema, f => f.name == "名称");
+            }
+            finally
+            {
+                File.Delete(tpkg);
+            }
         }
 
         /// <summary>

@@ -74,6 +74,17 @@ namespace DalnoLin.Data
             _layer = layer;
         }
 
+        /// <summary>Gives a feature read from a layer file its saved id; ids handed out later stay above it.</summary>
+        internal void RestoreId(ulong id)
+        {
+            Id = id;
+            long current;
+            while ((ulong)(current = System.Threading.Interlocked.Read(ref _nextId)) < id
+                   && System.Threading.Interlocked.CompareExchange(ref _nextId, (long)id, current) != current)
+            {
+            }
+        }
+
         public FeatureAttributeMap Attributes => _attributeMap;
 
         internal string[] AttributeNames => _attributeOrder.ToArray();

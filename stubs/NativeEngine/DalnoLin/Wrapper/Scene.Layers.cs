@@ -1,6 +1,7 @@
 // Stand-in for the globe engine's layers (DalnoLin.Scene.Layer and its kinds): managed objects that
-// keep their source path, visibility and (for feature layers) their feature tree; no data file is
-// parsed and nothing is drawn.
+// keep their source path, visibility and (for feature layers) their feature tree; a feature layer is
+// saved to and reopened from the stand-in's own JSON file (FeatureLayerFile), no other data file is
+// parsed, and nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -68,6 +69,7 @@ namespace DalnoLin.Scene
             _root = new FeatureGroup { Name = Name };
             _root.AttachToLayer(this);
             Editable = true;
+            FeatureLayerFile.Read(this, url);
         }
 
         public override LayerType Type => LayerType.Feature;
@@ -145,22 +147,27 @@ namespace DalnoLin.Scene
             parent.Insert(index, feature);
         }
 
-        /// <summary>The stand-in has no writer for the engine's layer files, so nothing is saved.</summary>
+        /// <summary>Writes the layer to its file in the stand-in's own JSON (see FeatureLayerFile); false for a layer with no file.</summary>
         public bool Save()
         {
-            return false;
+            return FeatureLayerFile.Write(this, Url);
         }
 
-        /// <summary>The stand-in has no writer for the engine's layer files, so nothing is saved.</summary>
+        /// <summary>Writes the layer to the path, which becomes the layer's file for later saves.</summary>
         public bool SaveAs(string path)
         {
-            return false;
+            if (!FeatureLayerFile.Write(this, path))
+            {
+                return false;
+            }
+            Url = path;
+            return true;
         }
 
-        /// <summary>The stand-in has no writer for the engine's layer files, so nothing is exported.</summary>
+        /// <summary>Writes one feature (a group with what it holds) and the layer's fields to a layer file; the stand-in has no KML writer, so .kml/.kmz gives false.</summary>
         public bool ExportFeature(Feature feature, string path)
         {
-            return false;
+            return feature != null && FeatureLayerFile.Write(this, path, new[] { feature });
         }
 
         public override BoundingRegion BoundingRegion
