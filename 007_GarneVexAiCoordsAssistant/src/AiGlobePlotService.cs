@@ -8,6 +8,7 @@ using GarneVex.Core;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.AiCoordsAssistant.Workbench;
+using GarneVex.AiCoordsAssistant.Models;
 
 namespace GarneVex.AiCoordsAssistant
 {

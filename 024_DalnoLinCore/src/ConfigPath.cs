@@ -61,6 +61,17 @@ namespace DalnoLin.Core
         }
 
         /// <summary>
+        /// 当前程序的配置文件夹: BIN/ConfigSet/, ending with a separator (program G's ConfigPath has the same).
+        /// </summary>
+        public static string CurrentConfigDirPath
+        {
+            get
+            {
+                return CurrentPath + "/ConfigSet/";
+            }
+        }
+
+        /// <summary>
         /// 图标库路径
         /// </summary>
         public static string ICONDBPath

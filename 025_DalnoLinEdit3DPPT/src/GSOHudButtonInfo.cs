@@ -4,7 +4,7 @@ using GeoScene.Globe;
 using System;
 using System.Drawing;
 
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Edit3DPPT
 {

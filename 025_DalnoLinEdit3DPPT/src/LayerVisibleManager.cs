@@ -3,10 +3,8 @@ using GeoScene.Globe;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DalnoLin.BasePlugin.Methods;
 using DalnoLin.Core;
-using DalnoLin.Core.Models.Layer;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using System.IO;
 using DalnoLin.Edit3DPPT.Classes;
 

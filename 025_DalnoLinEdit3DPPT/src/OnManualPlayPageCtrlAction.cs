@@ -5,7 +5,6 @@ using System.Diagnostics;
 using DalnoLin.Core;
 using GeoScene.Data;
 using System.Collections.Generic;
-using DalnoLin.BasePlugin.Methods;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;

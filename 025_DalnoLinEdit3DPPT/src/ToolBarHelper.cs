@@ -6,14 +6,11 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Edit3DPPT;
-using DalnoLin.Feature.CtrlActions;
 using DalnoLin.Frame.Entity;
 using DalnoLin.Frame.Entity.Control.HudQuickBar;
-using DalnoLin.Layer;
-using DalnoLin.Layer.Layers;
 
 namespace DalnoLin.Edit3DPPT
 {
@@ -130,7 +127,7 @@ namespace DalnoLin.Edit3DPPT
             }
             // The scale is truncated to an int, so a 1.5 scale gives 1 and the offset stays at
             // -25.
-            int scale = (int)DalnoLin.CommonTools.WinFormCommonHelper.GetComputerScreenScale();
+            int scale = (int)WinFormCommonHelper.GetComputerScreenScale();
             hudbutton.TextAlign = EnumAlign.Top;
             // The label sits above the button, and the offset scales with the screen scale: at
             // scale 2 it is -50 rather than -25.

@@ -2,7 +2,7 @@ using GeoScene.Globe;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Edit3DPPT
 {

@@ -9,8 +9,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Timers;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Controls;
 using DalnoLin.Core;
 using DalnoLin.Core.Entity.EventArgs;
@@ -411,12 +411,12 @@ namespace DalnoLin.Edit3DPPT
                 }
                 // F5 steps to the next page and Shift+F5 plays pages in a loop, only when the page
                 // manager panel is the active dock bar.
-                if (e.KeyCode == Keys.F5 && !e.Shift && this.Main.ActiveDockbar?.CurrentDockbar?.Control is PagesManagerControl)
+                if (e.KeyCode == Keys.F5 && !e.Shift && (Main.DockBarManager[typeof(PagesManagerControl)] as _Dockbar)?.Visibility == DockVisibility.Visible)
                 {// 下一页轮播
                     OnManualPlayPageCtrlAction action = new OnManualPlayPageCtrlAction();
                     action.Run();
                 }
-                else if (e.KeyCode == Keys.F5 && e.Shift && this.Main.ActiveDockbar?.CurrentDockbar?.Control is PagesManagerControl)
+                else if (e.KeyCode == Keys.F5 && e.Shift && (Main.DockBarManager[typeof(PagesManagerControl)] as _Dockbar)?.Visibility == DockVisibility.Visible)
                 {//循环播放
                     OnKeepPlayPageCtrlAction keepPlayAction = new OnKeepPlayPageCtrlAction();
                     keepPlayAction.Run();

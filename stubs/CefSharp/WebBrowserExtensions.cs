@@ -8,6 +8,9 @@ namespace CefSharp
     {
         public static IFrame GetMainFrame(this IWebBrowser browser) => browser.GetBrowser()?.MainFrame;
 
+        /// <summary>Shows html as the page of url: the browser loads url (the stand-in renders nothing).</summary>
+        public static void LoadHtml(this IWebBrowser browser, string html, string url) => browser.Load(url);
+
         public static IBrowserHost GetBrowserHost(this IWebBrowser browser) => browser.GetBrowser()?.GetHost();
 
         public static void ExecuteScriptAsync(this IWebBrowser browser, string script) => browser.GetMainFrame()?.ExecuteJavaScriptAsync(script);

@@ -1,6 +1,6 @@
 using System;
 using GarneVex.Core;
-using GarneVex.DataImport.Classes.DataBuilder.DataConvert;
+using GarneVex.BasePlugin.Classes.DataBuilder.DataConvert;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.PluginCommon.UserControl.CoordinateControl;
 

@@ -9,21 +9,10 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using Newtonsoft.Json.Linq;
-using DalnoLin.Controls.Dialog;
 using DalnoLin.DataProcessingBuilder;
-using DalnoLin.Feature;
-using DalnoLin.Workspace;
 using GarneVex.Core;
-using GarneVex.Core.Plugin;
-using GarneVex.Core.Forms;
+using GarneVex.AiCoordsAssistant.Services;
 using DalnoLin.CommonTools;
-using DalnoLinCLR.DataSource;
-using DalnoLinCLR.DataSource.Schema;
-using DalnoLinCLR.Field;
-using DalnoLinCLR.Symbol;
-using DalnoLinCLR.Symbol.PointSymbol;
-using DalnoLinCLR.Symbol.LineSymbol;
-using DalnoLinCLR.Symbol.AreaSymbol;
 using GarneVex.Core.Scene;
 using GarneVex.SurveyTextCoords;
 using GarneVex.AiCoordsAssistant;
@@ -646,7 +635,7 @@ namespace GarneVex.AiCoordsAssistant.Workbench
                     return ResultUiGlyphs.RowSignal.Fail;
                 if (!r.success)
                     return ResultUiGlyphs.RowSignal.Warn;
-                return tier == RecognitionTier.Success ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
+                return tier == RecognitionTier.Reliable ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
             }
             // For the fixed survey layout and locked CGCS plane columns, the longitude row checks
             // the east column and the latitude row checks the north column. In the general case,
@@ -657,13 +646,13 @@ namespace GarneVex.AiCoordsAssistant.Workbench
                     return ResultUiGlyphs.RowSignal.Fail;
                 if (!r.success)
                     return ResultUiGlyphs.RowSignal.Warn;
-                return tier == RecognitionTier.Success ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
+                return tier == RecognitionTier.Reliable ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
             }
             // In the general case, a failed parse or a missing column is a hard fail. The special
             // layouts above downgrade a failed parse to a warning while their columns are bound.
             if (!r.success || !r.northOrLonCol.HasValue)
                 return ResultUiGlyphs.RowSignal.Fail;
-            return tier == RecognitionTier.Success ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
+            return tier == RecognitionTier.Reliable ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
         }
 
         private static ResultUiGlyphs.RowSignal LatRowSignal(AiTextCoordsParsePreviewResult r, RecognitionTier tier)
@@ -675,7 +664,7 @@ namespace GarneVex.AiCoordsAssistant.Workbench
                     return ResultUiGlyphs.RowSignal.Fail;
                 if (!r.success)
                     return ResultUiGlyphs.RowSignal.Warn;
-                return tier == RecognitionTier.Success ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
+                return tier == RecognitionTier.Reliable ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
             }
             if (HasLockedCgcsPlaneBindings(r))
             {
@@ -683,11 +672,11 @@ namespace GarneVex.AiCoordsAssistant.Workbench
                     return ResultUiGlyphs.RowSignal.Fail;
                 if (!r.success)
                     return ResultUiGlyphs.RowSignal.Warn;
-                return tier == RecognitionTier.Success ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
+                return tier == RecognitionTier.Reliable ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
             }
             if (!r.success || !r.eastOrLatCol.HasValue)
                 return ResultUiGlyphs.RowSignal.Fail;
-            return tier == RecognitionTier.Success ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
+            return tier == RecognitionTier.Reliable ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
         }
 
         /// <summary>结果行「高程 Z」：多数测绘列表无显式高程列时 Z=0，不视为失败；有高程列则正常显示列号。</summary>
@@ -727,7 +716,7 @@ namespace GarneVex.AiCoordsAssistant.Workbench
             if (HasLockedCgcsPlaneBindings(r) && !r.success)
                 return ResultUiGlyphs.RowSignal.Warn;
             if (!r.success) return ResultUiGlyphs.RowSignal.Fail;
-            return tier == RecognitionTier.Success ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
+            return tier == RecognitionTier.Reliable ? ResultUiGlyphs.RowSignal.Ok : ResultUiGlyphs.RowSignal.Warn;
         }
 
         /// <summary>第一行：左侧标题（东坐标列/平面X 或 经度(X)列）；右侧为列头（无列头时「列N」）加括号内首行单元格。</summary>

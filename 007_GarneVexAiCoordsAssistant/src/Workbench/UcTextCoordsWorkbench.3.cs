@@ -302,6 +302,7 @@ namespace GarneVex.AiCoordsAssistant.Workbench
                     cb.SetBounds(comboLeft, comboRowTop, comboW, comboH);
                     if (val != null && val.Visible)
                         val.Visible = false;
+                    comboRowTop += comboH + LM(6);
                 }
 
                 PositionPickCombo(cmbPickElev, lblRowElev, lblRowElevVal);

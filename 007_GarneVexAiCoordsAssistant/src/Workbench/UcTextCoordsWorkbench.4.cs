@@ -9,24 +9,11 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DalnoLin.BasePlugin;
+using GarneVex.AiCoordsAssistant.Models;
 using GarneVex.BasePlugin.Classes;
-using GarneVex.BasePlugin.GeoExtensions.MapDrawing;
 using GarneVex.Controls;
-using GarneVex.Controls.Controls;
-using DalnoLin.DataProcessingBuilder.Controls;
-using DalnoLin.DataProcessingBuilder.Forms;
 using GarneVex.Core;
-using GarneVex.Core.Commands;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Scene.FileFormat;
-using GarneVex.Core.Scene.SceneRestore;
-using GarneVex.Core.Settings;
-using GarneVex.Core.Settings.FileIO;
-using GarneVex.DataImport;
-using GarneVex.DataImport.Classes;
-using GarneVex.DataImport.Forms;
-using GarneVex.DataImport.Forms.DataBuilder;
 using GarneVex.Frame;
 
 namespace GarneVex.AiCoordsAssistant.Workbench
@@ -222,7 +209,7 @@ namespace GarneVex.AiCoordsAssistant.Workbench
                     db.Close();
             }
             TxSceneControl globe = frmMain?.GlobeControl;
-            new FrmConvertDataToTpkg(path, launchContext).FrmShow(globe, GarneVex.Controls.FormBase.EnumLocation.CenterView);
+            new FrmConvertDataToTpkg(path, launchContext).FrmShow(globe, GarneVex.Controls.FormBase.EnumLocation.Center);
         }
         private void OpenAdvancedPickFile()
         {

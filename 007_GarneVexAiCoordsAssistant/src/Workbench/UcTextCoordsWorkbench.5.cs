@@ -7,11 +7,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using GarneVex.Controls;
 using GarneVex.Core;
-using GarneVex.Core.Tool;
-using GarneVex.ExerciseParser;
-using DalnoLin.PluginCommon.Enums;
-using DalnoLin.ApiInterface;
-using DalnoLin.BasePlugin;
+using GarneVex.AiCoordsAssistant.Services;
 using DalnoLin.CommonTools;
 
 namespace GarneVex.AiCoordsAssistant.Workbench
@@ -195,7 +191,7 @@ namespace GarneVex.AiCoordsAssistant.Workbench
             {
                 // On cancel the user returns to the previous result if one exists, otherwise to
                 // file selection.
-                ShowStep(_lastPreview != null ? WizardStep.Result : WizardStep.SelectFile);
+                ShowStep(_lastPreview != null ? WizardStep.Result : WizardStep.Welcome);
                 return;
             }
 

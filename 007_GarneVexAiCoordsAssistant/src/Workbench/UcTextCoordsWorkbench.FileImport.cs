@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GarneVex.BasePlugin.Classes;
-using GarneVex.BasePlugin.LandSurveyHelper;
+using GarneVex.AiCoordsAssistant.Services;
 using GarneVex.Controls;
 using GarneVex.Core;
 

@@ -5,9 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using DevExpress.XtraEditors;
-using DalnoLin.PluginCommon;
 using DalnoLin.CommonTools;
-using DalnoLin.DataProcessingBuilder.FrmAdmins;
 using GarneVex.AiCoordsAssistant.Services;
 using GarneVex.AiCoordsAssistant.Workbench;
 

@@ -56,6 +56,23 @@ namespace DalnoLin.Frame
             return this;
         }
 
+        /// <summary>
+        /// Composes the plug-ins of the given assembly files only (third-party plug-ins the base plug-in installs or
+        /// finds in its debug folder), with the same one-_Plugin check as the start-up composition.
+        /// </summary>
+        public IPluginManager ComposePartThirdPlugin(IList<string> assemblys)
+        {
+            try
+            {
+                LoadPlugins(assemblys);
+            }
+            catch (Exception ex)
+            {
+                logger.Error("插件组配异常", ex);
+            }
+            return this;
+        }
+
         public void LoadPlugins(IList<string> assemblys)
         {
             var catalog = new AggregateCatalog();

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Edit3DPPT.Classes;
 
@@ -106,14 +106,14 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                                 {
 
                                     string sourcesSrc222 = string.Empty;
-                                    sourcesSrc222 = CommonTools.PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.sourcesSrc);
+                                    sourcesSrc222 = PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.sourcesSrc);
                                     if (File.Exists(sourcesSrc222))
                                     {
                                         dict.Add(sourcesSrc222);
 
                                     }
                                     string posterRelativePath = string.Empty;
-                                    posterRelativePath = CommonTools.PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.posterRelativePath);
+                                    posterRelativePath = PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.posterRelativePath);
                                     // Only existing files are kept, so a broken reference adds
                                     // nothing.
                                     if (!string.IsNullOrEmpty(posterRelativePath))
@@ -135,7 +135,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                                     string relativePath = string.Empty;
 
 
-                                    relativePath = CommonTools.PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.relativePath);
+                                    relativePath = PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.relativePath);
 
                                     if (File.Exists(relativePath))
                                     {
@@ -150,7 +150,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                                 if (item1.component.compConfigData != null)
                                 {
                                      string imageRelativePath= string.Empty;
-                                    imageRelativePath = CommonTools.PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.imageRelativePath);
+                                    imageRelativePath = PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.imageRelativePath);
 
                                     if (File.Exists(imageRelativePath))
                                     {

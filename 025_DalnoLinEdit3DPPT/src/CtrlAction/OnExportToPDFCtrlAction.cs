@@ -10,7 +10,7 @@ using DalnoLin.Core;
 using DalnoLin.Controls;
 using DalnoLin.Edit3DPPT.WinForm;
 using DalnoLin.Edit3DPPT.Classes;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Edit3DPPT.CtrlAction
 {

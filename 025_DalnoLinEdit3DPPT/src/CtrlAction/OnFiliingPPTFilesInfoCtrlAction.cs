@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
-using DalnoLin.Core.Map;
 using DalnoLin.Core.WorkSpace;
 
 namespace DalnoLin.Edit3DPPT.CtrlAction
@@ -59,7 +58,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
 
                 // Writes to <TpzPath>\<workspace name>\PagesCol.js; any failure here is caught and
                 // returns false.
-                CommonTools.JsonHelp.Writejson(filingPageInfos, System.IO.Path.Combine(saveTpzPath, System.IO.Path.GetFileNameWithoutExtension(this.Main.WorkSpaceMgr.RealWorkPath), "PagesCol.js"));
+                JsonHelp.Writejson(filingPageInfos, System.IO.Path.Combine(saveTpzPath, System.IO.Path.GetFileNameWithoutExtension(this.Main.WorkSpaceMgr.RealWorkPath), "PagesCol.js"));
             }
             catch (Exception ex)
             {

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Edit3DPPT.Classes;
 
@@ -111,16 +111,16 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
             List<_FileInfo> _FileInfos = new List<_FileInfo>();
 
             #region 配置文件
-            _FileInfos.Add(new _FileInfo() { FullPath = PageDataHandle.PagesAttrPath, WritePath = Path.GetFileName(PageDataHandle.PagesAttrPath), FileType = DalnoLin.CommonTools.FileType.FILE });
+            _FileInfos.Add(new _FileInfo() { FullPath = PageDataHandle.PagesAttrPath, WritePath = Path.GetFileName(PageDataHandle.PagesAttrPath), FileType = FileType.File });
             //列表模式缩略图文件夹
             if (Directory.Exists(Path.Combine(PageDataHandle.CurWorkPathDir, "thumbnailsImg")))
             {
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "thumbnailsImg"), FileType = DalnoLin.CommonTools.FileType.DIRECTORY });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "thumbnailsImg"), FileType = FileType.Dir });
             }
             //矢量缩略图文件夹
             if (Directory.Exists(Path.Combine(PageDataHandle.CurWorkPathDir, "baseImg")))
             {
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "baseImg"), FileType = DalnoLin.CommonTools.FileType.DIRECTORY });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "baseImg"), FileType = FileType.Dir });
             }
 
             //PPT-IMG
@@ -128,40 +128,40 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
             {
                 // Folders under ppt are written under "ppt" in the archive so the web player keeps
                 // its layout.
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "img"), WritePath = "ppt", FileType = DalnoLin.CommonTools.FileType.DIRECTORY });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "img"), WritePath = "ppt", FileType = FileType.Dir });
             }
 
             //PPT-音频
             if (Directory.Exists(Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "mp3")))
             {
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "mp3"), WritePath = "ppt", FileType = DalnoLin.CommonTools.FileType.DIRECTORY });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "mp3"), WritePath = "ppt", FileType = FileType.Dir });
             }
 
             //PPT-视频
             if (Directory.Exists(Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "static")))
             {
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "static"), WritePath = "ppt", FileType = DalnoLin.CommonTools.FileType.DIRECTORY });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "static"), WritePath = "ppt", FileType = FileType.Dir });
             }
 
             //PPT-Web
             if (Directory.Exists(Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "WEB-INF")))
             {
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "WEB-INF"), WritePath = "ppt", FileType = DalnoLin.CommonTools.FileType.DIRECTORY });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "WEB-INF"), WritePath = "ppt", FileType = FileType.Dir });
             }
             //PPT-favicon.ico
             if (File.Exists(Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "favicon.ico")))
             {
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "favicon.ico"), WritePath = "ppt\\favicon.ico", FileType = DalnoLin.CommonTools.FileType.FILE });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "favicon.ico"), WritePath = "ppt\\favicon.ico", FileType = FileType.File });
             }
             //PPT-index.html
             if (File.Exists(Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "index.html")))
             {
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "index.html"), WritePath = "ppt\\index.html", FileType = DalnoLin.CommonTools.FileType.FILE });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "index.html"), WritePath = "ppt\\index.html", FileType = FileType.File });
             }
             //PPT-pptversion.txt
             if (File.Exists(Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "pptversion.txt")))
             {
-                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "pptversion.txt"), WritePath = "ppt\\pptversion.txt", FileType = DalnoLin.CommonTools.FileType.FILE });
+                _FileInfos.Add(new _FileInfo() { FullPath = Path.Combine(PageDataHandle.CurWorkPathDir, "ppt", "pptversion.txt"), WritePath = "ppt\\pptversion.txt", FileType = FileType.File });
             }
 
             // Wait blocks until zipping ends; the entry is added only if the zip file really

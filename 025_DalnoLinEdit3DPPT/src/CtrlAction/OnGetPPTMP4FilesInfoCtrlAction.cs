@@ -2,7 +2,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Edit3DPPT.Classes;
 
@@ -66,7 +66,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
 
                                     // Video sources are resolved against the workspace's ppt
                                     // folder.
-                                    sourcesSrc222 = CommonTools.PathWrap.GetFullPathName(pptPath222, item1.component.compConfigData.sourcesSrc);
+                                    sourcesSrc222 = PathWrap.GetFullPathName(pptPath222, item1.component.compConfigData.sourcesSrc);
 
                                     if (File.Exists(sourcesSrc222))
                                     {

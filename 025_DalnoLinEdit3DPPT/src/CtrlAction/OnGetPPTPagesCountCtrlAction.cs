@@ -1,5 +1,5 @@
 using System;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Edit3DPPT.Classes;
 

@@ -151,7 +151,7 @@ namespace DalnoLin.ProjectArchive.Classes
                 //打包数据
                 this.current++;
                 // The target path mirrors the layer's data path under targetPath.
-                string tarPath = DalnoLin.CommonTools.PathWrap.GetFullPathName(targetPath, item.GlobeLayer.DataPath);
+                string tarPath = global::GarneVex.CommonTools.PathWrap.GetFullPathName(targetPath, item.GlobeLayer.DataPath);
                 string tarDir = Path.GetDirectoryName(tarPath);
                 item.DoArchive(tarDir, "");
                 // Stop is only noticed after the current layer's DoArchive returns.

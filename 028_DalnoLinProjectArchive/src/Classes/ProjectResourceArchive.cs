@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Core;
 using DalnoLin.Core.WorkSpace;
 
@@ -129,7 +129,7 @@ namespace DalnoLin.ProjectArchive.Classes
                 xmlConfigNodeMgr.Version = "1.0";
                 xmlConfigNodeMgr.Encoding = "GB18030";
                 xmlConfigNodeMgr.Path = this.WorkSpace.RealWorkPath;
-                xmlConfigNodeMgr.Open();
+                xmlConfigNodeMgr.Open(0);
                 var globeLayersR = xmlConfigNodeMgr.GetXmlConfig<GlobeLayers>("GlobeLayers");
                 // If the GlobeLayers node is missing, no workspace file is written, yet the method
                 // still returns true.

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
@@ -149,7 +149,7 @@ namespace DalnoLin.ProjectArchive.Forms
             // the task below rewrites them to archive-relative ones.
             var layers = GetGlobeLayers(layersConfig.LayerFolder);
             FrmArchiveCheck frmArchiveCheck = new FrmArchiveCheck(FilesSizeAction, layers, txtProjectArchive.Text, new BaseArchive[] { layerArchive, pPTArchive, projectResourceArchive });
-            DialogResult ret = frmArchiveCheck.FrmShowDialog(Main as Form, EnumLocation.Center);
+            DialogResult ret = frmArchiveCheck.FrmShowDialog(Main as Form, EnumLocation.Centre);
             // Nothing is written to the target location until the check form returns OK.
             if (ret == DialogResult.OK)
             {

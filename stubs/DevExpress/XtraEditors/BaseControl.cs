@@ -22,6 +22,30 @@ namespace DevExpress.XtraEditors
 
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
 
+        private static int screenDpi;
+
+        /// <summary>DPI of the display, 96 when it cannot be read (shared by the stand-ins that hide Control.DeviceDpi).</summary>
+        internal static int ScreenDpi
+        {
+            get
+            {
+                if (screenDpi > 0) return screenDpi;
+                try
+                {
+                    using (var g = Graphics.FromHwnd(IntPtr.Zero))
+                        screenDpi = g.DpiX > 0 ? (int)Math.Round(g.DpiX) : 96;
+                }
+                catch (Exception)
+                {
+                    screenDpi = 96;
+                }
+                return screenDpi;
+            }
+        }
+
+        /// <summary>Control.DeviceDpi, which Mono's Windows Forms does not have: the display's DPI.</summary>
+        public new int DeviceDpi { get { return ScreenDpi; } }
+
         public string ToolTip
         {
             get { return toolTip; }

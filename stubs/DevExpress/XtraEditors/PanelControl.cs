@@ -27,6 +27,9 @@ namespace DevExpress.XtraEditors
 
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
 
+        /// <summary>Control.DeviceDpi, which Mono's Windows Forms does not have: the display's DPI.</summary>
+        public new int DeviceDpi { get { return BaseControl.ScreenDpi; } }
+
         public new BorderStyles BorderStyle
         {
             get { return borderStyle; }

@@ -18,5 +18,8 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get { return appearance; } }
 
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+
+        /// <summary>Control.DeviceDpi, which Mono's Windows Forms does not have: the display's DPI.</summary>
+        public new int DeviceDpi { get { return BaseControl.ScreenDpi; } }
     }
 }

@@ -55,5 +55,10 @@ namespace GeoScene.Engine
         public void SaveAs(string path)
         {
         }
+
+        /// <summary>Writing to another file in the given projection is the engine's work; the features stay in memory.</summary>
+        public void SaveAs(string path, string projection, int flags)
+        {
+        }
     }
 }

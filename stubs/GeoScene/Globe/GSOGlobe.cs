@@ -60,7 +60,30 @@ namespace GeoScene.Globe
 
         public GSOStyle DefaultLineStyle3D { get; } = new GSOSimpleLineStyle3D();
 
+        public GSOStyle DefaultPolygonStyle3D { get; } = new GSOSimplePolygonStyle3D();
+
         public GSOSimpleLineStyle3D Skyline { get; } = new GSOSimpleLineStyle3D();
+
+        /// <summary>Contour lines over the terrain: shown or not, the height step between lines, and colour and width per line kind.</summary>
+        public bool ContourVisible { get; set; }
+
+        public int ContourInterval { get; set; }
+
+        public Color IndexContourColor { get; set; }
+
+        public float IndexContourWidth { get; set; }
+
+        public Color IntermediateContourColor { get; set; }
+
+        public float IntermediateContourWidth { get; set; }
+
+        public Color HalfIntervalContourColor { get; set; }
+
+        public float HalfIntervalContourWidth { get; set; }
+
+        public Color ExtraContourColor { get; set; }
+
+        public float ExtraContourWidth { get; set; }
 
         public GSOTrackTool TrackRectTool { get; } = new GSOTrackTool();
 

@@ -3,17 +3,12 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using GarneVex.Core.Basic;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Common;
-using GarneVex.Core.DataBase;
 using DalnoLin.Scene;
 using GarneVex.BasePlugin.Classes.Dig;
 using GarneVex.BasePlugin.Classes;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Classes.VisualAnalysis;
-using GarneVex.BasePlugin.Forms.VisualAnalysis;
 using GarneVex.Core.Interface;
 using GarneVex.Controls;
 

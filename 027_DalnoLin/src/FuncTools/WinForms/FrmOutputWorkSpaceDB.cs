@@ -15,15 +15,13 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.ZipTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.Core.Scene.Layer;
 using DalnoLin.Frame;
 using DalnoLin.OutputWorkSpaceDB.Classes;
-using LayerInfo = DalnoLin.Core.WorkSpace.LayerInfo;
 using LayerFolder = DalnoLin.Core.WorkSpace.LayerFolder;
 
 namespace DalnoLin.FuncTools.WinForms
@@ -573,7 +571,7 @@ namespace DalnoLin.FuncTools.WinForms
                     infosInfo.Add(new _FileInfo(null)
                     {
                         FullPath = filesDirPath,
-                        FileType = FileType.Directory
+                        FileType = FileType.Dir
                     });
                     infosInfo.Add(new _FileInfo(null)
                     {
@@ -864,7 +862,7 @@ namespace DalnoLin.FuncTools.WinForms
                                         infosInfo.Add(new _FileInfo(null)
                                         {
                                             FullPath = resourceDirPath,
-                                            FileType = FileType.Directory,
+                                            FileType = FileType.Dir,
                                             IsHoldDirectory = false
                                         });
                                         myZip.ZipFile(infosInfo, resourceDirPath + ".zip", "").Wait();

@@ -36,7 +36,7 @@ namespace DalnoLin.OutputWorkSpaceDB.CtrlActions
             {
                 from.Text = ControlCall.itemCaption;
             }
-            from.FrmShowDialog(FormBase.EnumLocation.CenterScreen);
+            from.FrmShowDialog(EnumLocation.Centre);
         }
     }
 }

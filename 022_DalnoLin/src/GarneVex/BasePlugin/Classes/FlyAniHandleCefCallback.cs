@@ -161,7 +161,7 @@ namespace GarneVex.BasePlugin.Classes
                     // opens.
                     StopAni();
                     Forms.FrmVideoRecording frm = new Forms.FrmVideoRecording(mainForm, item);
-                    frm.FrmShowDialog(mainForm as Form, EnumLocation.中心屏幕显示);
+                    frm.FrmShowDialog(mainForm as Form, EnumLocation.Center);
                 }
             });
         }
@@ -194,7 +194,7 @@ namespace GarneVex.BasePlugin.Classes
             {
                 VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5113,true,null);
             });
-            this.mainForm.GlobeControl.SetAction(EnumMouseAction.选择, SelectOrDrawLineEnd);
+            this.mainForm.GlobeControl.SetAction(EnumMouseAction.SelectObject, SelectOrDrawLineEnd);
         }
 
         public void drawLineToFly()
@@ -204,7 +204,7 @@ namespace GarneVex.BasePlugin.Classes
                 VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5113, true, null);
             });
             ((SceneControl)mainForm.GlobeControl).PolylineEditor.Style = new TxPolyLineStyle();
-            this.mainForm.GlobeControl.SetAction(EnumMouseAction.绘制多线段, SelectOrDrawLineEnd);
+            this.mainForm.GlobeControl.SetAction(EnumMouseAction.DrawPolyline, SelectOrDrawLineEnd);
         }
 
         private void SelectOrDrawLineEnd(MouseActionEventArgs args)
@@ -234,7 +234,7 @@ namespace GarneVex.BasePlugin.Classes
                         // The route is created only in the closed handler, and only when the form
                         // returns OK.
                         frm.FormClosed += FormFlyAlongLineParams_FormClosed;
-                        frm.FrmShow(mainForm.GlobeControl, EnumLocation.鼠标位置);
+                        frm.FrmShow(mainForm.GlobeControl, EnumLocation.Center);
                     }
                 }
                 catch (Exception ex)
@@ -276,7 +276,7 @@ namespace GarneVex.BasePlugin.Classes
                 {
                     FormFlyAlongLineParams frm = new FormFlyAlongLineParams(item);
                     frm.FormClosed += FormFlyAlongLineParams_FormClosed2;
-                    frm.FrmShow(mainForm.GlobeControl, EnumLocation.鼠标位置);
+                    frm.FrmShow(mainForm.GlobeControl, EnumLocation.Center);
                 }
             });
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using DalnoLin.Scene;
 using GarneVex.CommonTools;
 using GarneVex.Core;
-using GarneVex.Core.Object;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 

@@ -5,7 +5,6 @@ using DalnoLin.Scene;
 using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Object;
 using GarneVex.Core.Scene;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 

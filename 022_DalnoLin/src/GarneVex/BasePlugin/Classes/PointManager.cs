@@ -8,7 +8,6 @@ using DalnoLin.Scene;
 using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Object;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.FeatureStyle;

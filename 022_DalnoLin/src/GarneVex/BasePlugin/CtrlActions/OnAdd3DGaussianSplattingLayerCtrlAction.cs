@@ -8,6 +8,7 @@ using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
+using GarneVex.DataImport.Forms.DataBuilder;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -63,7 +64,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         /// -&gt; a/b/s.json. Otherwise it is named after the folder, e.g. a/p/x.xml -&gt;
         /// a/p/p.json.
         /// </summary>
-        [ExcuteDescription("3D高斯", "加载3D高斯", EnuExcute.工程加载)]
+        [ExcuteDescription("3D高斯", "加载3D高斯", EnuExcute.THDGS)]
         private void Excute(string filePath, ITxNode parentNode)
         {
             string jsonPath = Path.ChangeExtension(filePath, ".json");

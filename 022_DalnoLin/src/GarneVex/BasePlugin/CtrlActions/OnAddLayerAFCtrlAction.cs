@@ -2,13 +2,11 @@ using DevExpress.XtraEditors;
 using System;
 using System.IO;
 using System.Windows.Forms;
-using DalnoLin.CommonTools.Helper;
 using GarneVex.BasePlugin.Forms.DataBuilder;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Scene.TxVector;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -116,10 +114,10 @@ namespace GarneVex.BasePlugin.CtrlActions
                     // Point-cloud and BIM tiles get Fuse and an override layer. Any TILES node is
                     // expected to be a TxTxe3DTilesLayer.
                     if (node != null &&
-                        node.TxNodeType == NodeType.TILES)
+                        node.TxNodeType == NodeType.Txe3DTilesLayer)
                     {
-                        if ((node as TxTxe3DTilesLayer).TxTilesType == Txe3DTileDataType.PointCloud ||
-                            (node as TxTxe3DTilesLayer).TxTilesType == Txe3DTileDataType.BIM)
+                        if ((node as TxTxe3DTilesLayer).TilesType == DalnoLin.Scene.Txe3DTileDataType.PointCloud ||
+                            (node as TxTxe3DTilesLayer).TilesType == DalnoLin.Scene.Txe3DTileDataType.Normalmodel)
                         {
                             (node as TxTxe3DTilesLayer).Fuse = true;
                             (node as TxTxe3DTilesLayer).SetOverrideLayer();

@@ -1,6 +1,7 @@
 using GarneVex.BasePlugin.Forms;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
+using GarneVex.DataImport.Forms;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

@@ -2,17 +2,14 @@ using System.IO;
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Interface.Scene;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataProcessingBuilder;
 using DevExpress.XtraBars.Docking;
-using GarneVex.Core.Language;
+using GarneVex.DataImport.Forms;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -51,7 +48,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             }
         }
 
-        [ExcuteDescription("倾斜/实景", "加载倾斜模型", EnuExcute.导入导出)]
+        [ExcuteDescription("倾斜/实景", "加载倾斜模型", EnuExcute.OSGB)]
         public void Excute(string filePath, ITxNode parentNode)
         {
             // The comparison is case-sensitive, so a path ending in ".JSON" takes the metadata

@@ -8,7 +8,6 @@ using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Controls;
 using DalnoLin.Scene;
-using GarneVex.Core.Base;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

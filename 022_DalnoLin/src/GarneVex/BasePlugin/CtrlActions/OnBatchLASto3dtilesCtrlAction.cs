@@ -1,13 +1,11 @@
 using System.Windows.Forms;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
 using GarneVex.Controls;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Language;
 using GarneVex.Core.Scene;
+using GarneVex.DataImport.Forms;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

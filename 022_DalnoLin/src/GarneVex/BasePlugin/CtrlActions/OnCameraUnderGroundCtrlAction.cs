@@ -1,4 +1,3 @@
-using DalnoLin.Runtime;
 using GarneVex.Core;
 using GarneVex.Frame;
 

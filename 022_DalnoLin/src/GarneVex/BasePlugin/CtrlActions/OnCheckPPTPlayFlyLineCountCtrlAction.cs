@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using DalnoLin.Data;
-using DalnoLin.Renderer;
 using DalnoLin.Scene;
 using GarneVex.BasePlugin.Classes;
 using GarneVex.CommonTools;
 using GarneVex.Core;
-using GarneVex.Core.Interface.Model;
-using GarneVex.Core.Interface.Plugin;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Frame;
+using Path = System.IO.Path;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

@@ -5,12 +5,7 @@ using GarneVex.Controls;
 using GarneVex.Controls.Entity;
 using GarneVex.Core;
 using GarneVex.Core.Entity;
-using GarneVex.Core.Entity.WorkSpace;
 using GarneVex.Core.Interface.WorkSpace;
-using GarneVex.Core.Ribbons;
-using GarneVex.DataSources;
-using GarneVex.GlobeEngineExtension.Core;
-using WorkSpace = GarneVex.Core.Entity.WorkSpace;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -29,7 +24,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             IWorkSpace workSpaceMgr = Main.WorkSpaceMgr;
             try
             {
-                if (workSpaceMgr.Status == WorKSpaceStatus.Opened)
+                if (workSpaceMgr.Status == WorKSpaceStatus.Default)
                 {
                     XtraMessageBoxArgs boxArgs = MessageArgs.GetYesNoCancel(Main as Form,
                         "提示",
@@ -82,7 +77,7 @@ namespace GarneVex.BasePlugin.CtrlActions
 
         public override bool Enable()
         {
-            if (Main.WorkSpaceMgr.Status == WorKSpaceStatus.NoOpen)
+            if (Main.WorkSpaceMgr.Status == WorKSpaceStatus.No)
             {
                 return false;
             }

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using GarneVex.Controls.Entity.SystemSettings;
 using GarneVex.Core;
-using GarneVex.Core.Ribbons;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

@@ -2,13 +2,10 @@ using System.IO;
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms.DataBuilder;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
 using GarneVex.Controls;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Language;
 using GarneVex.Core.Scene;
 
 namespace GarneVex.BasePlugin.CtrlActions

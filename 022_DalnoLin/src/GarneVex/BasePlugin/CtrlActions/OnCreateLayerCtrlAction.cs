@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.Scene;
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 

@@ -103,7 +103,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             catch (Exception e)
             {
                 // Errors go to the output panel instead of being thrown.
-                this.Main.Output(e.ToString(), InfoType.Failure);
+                this.Main.Output(e.ToString(), InfoType.Failed);
             }
         }
 
@@ -228,7 +228,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                         backcolor = Color.FromArgb(0x3d, 0x34, 0x2b);
                         forecolor = Color.FromArgb(0xff, 0xb6, 0x67);
                     }
-                    else if (user?.Online.VipType == EnumVipType.Basic_2D)
+                    else if (user?.Online.VipType == EnumVipType.IntroductionVip)
                     {
                         control.itemImage = Properties.Resources.入门小;
                         control.itemCaption = $"入门版";
@@ -434,7 +434,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                         control.itemImage = Properties.Resources.vip大;
                         (control as BarButtonItem).ItemAppearance.Normal.ForeColor = Color.Yellow;
                     }
-                    else if (user?.VipType == EnumVipType.Basic_2D)
+                    else if (user?.VipType == EnumVipType.IntroductionVip)
                     {
                         control.itemImage = Properties.Resources.入门小;
                     }

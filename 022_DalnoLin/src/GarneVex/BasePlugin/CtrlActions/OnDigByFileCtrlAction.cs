@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
 using GarneVex.BasePlugin.Classes.Dig;
-using GarneVex.BasePlugin.UserControl.Dig;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.Ribbon;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Frame;
-using GarneVex.Theme;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -213,13 +211,13 @@ namespace GarneVex.BasePlugin.CtrlActions
                 // Only oblique tiles qualify, or non-oblique tiles whose URL Get3DTilesIsDJITerra
                 // accepts. Other layers are left unchanged. This condition must stay the same as
                 // the one in Visible.
-                if (tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Oblique ||
-                                (tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_NoOblique && DalnoLin.Utility.Toolkit.Get3DTilesIsDJITerra(tx3d.TxLayer.Url)))
+                if (tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography ||
+                                (tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.Undefined && DalnoLin.Utility.Toolkit.Get3DTilesIsDJITerra(tx3d.TxLayer.Url)))
                 {
                     tx3d.Digable = !tx3d.Digable;
                     tx3d.SetObliquePhotographyDig();
                     // Flags the workspace as changed, because Digable is layer state.
-                    Main.WorkSpaceMgr.Status = Core.Interface.WorkSpace.WorKSpaceStatus.WorkSpaceChanged;
+                    Main.WorkSpaceMgr.Status = Core.Interface.WorkSpace.WorKSpaceStatus.Edit;
                 }
             }
         }
@@ -244,8 +242,8 @@ namespace GarneVex.BasePlugin.CtrlActions
             Core.Scene.TxLayer.TxTxe3DTilesLayer tx3d = TreeView.FocuseNode as Core.Scene.TxLayer.TxTxe3DTilesLayer;
             if (tx3d != null)
             {
-                return tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Oblique ||
-                                (tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_NoOblique && DalnoLin.Utility.Toolkit.Get3DTilesIsDJITerra(tx3d.TxLayer.Url));
+                return tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography ||
+                                (tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.Undefined && DalnoLin.Utility.Toolkit.Get3DTilesIsDJITerra(tx3d.TxLayer.Url));
             }
             return false;
         }
@@ -271,7 +269,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             {
                 layer.Fuse = !layer.Fuse;
                 layer.SetOverrideLayer();
-                Main.WorkSpaceMgr.Status = Core.Interface.WorkSpace.WorKSpaceStatus.WorkSpaceChanged;
+                Main.WorkSpaceMgr.Status = Core.Interface.WorkSpace.WorKSpaceStatus.Edit;
             }
         }
 
@@ -291,7 +289,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             Core.Scene.TxLayer.TxTxe3DTilesLayer layer = TreeView.FocuseNode as Core.Scene.TxLayer.TxTxe3DTilesLayer;
             if (layer != null)
             {
-                if (layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Better_Quality || layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Oblique || layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_NoOblique)
+                if (layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Better_Quality || layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography || layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Undefined)
                 {
                     return true;
                 }
@@ -322,7 +320,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 txTxe3DTiles = layer;
                 // DrawPolygonEnd receives the drawn polygon, and OverAction stops the polygon
                 // editor.
-                Globe.SetAction(Core.Scene.MouseAction.EnumMouseAction.WatchShp, DrawPolygonEnd, "单击左键绘制，双击结束", OverAction);
+                Globe.SetAction(Core.Scene.MouseAction.EnumMouseAction.DrawPolygon, DrawPolygonEnd, "单击左键绘制，双击结束", OverAction);
                 Globe.PolygonEditor.Style = new GarneVex.Core.Scene.FeatureStyle.TxPolygonStyle();
                 // The style is replaced first, so this setting applies to the new style object.
                 Globe.PolygonEditor.Style.HeightReference = DalnoLin.Data.HeightReference.None;
@@ -340,7 +338,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 if (point.Length <= 2)
                 {
                     Globe.SetDefaultCur();
-                    VelviVio.Instance.MainForm.Output(("请绘制面要素进行开挖，ESC取消绘制"), InfoType.Infomation);
+                    VelviVio.Instance.MainForm.Output(("请绘制面要素进行开挖，ESC取消绘制"), InfoType.Information);
                     return;
                 }
                 // Cloned so the flatten keeps its own copy of the drawn feature.
@@ -395,11 +393,11 @@ namespace GarneVex.BasePlugin.CtrlActions
             // Visible and Enable read ControlCall.data, while Run uses data[0] or the focused
             // node.
             GarneVex.Core.Interface.Control.TreeView.ITxNode node = ControlCall.data as GarneVex.Core.Interface.Control.TreeView.ITxNode;
-            if (node != null && node.TxNodeType == Core.Interface.Control.TreeView.NodeType.Tx3DLayer)
+            if (node != null && node.TxNodeType == Core.Interface.Control.TreeView.NodeType.Txe3DTilesLayer)
             {
                 Core.Scene.TxLayer.TxTxe3DTilesLayer tx3d = node as Core.Scene.TxLayer.TxTxe3DTilesLayer;
                 // Flattening is offered only for oblique tiles.
-                if(tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Oblique) return true;
+                if(tx3d.TilesType == DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography) return true;
             }
             return false;
         }
@@ -491,13 +489,13 @@ namespace GarneVex.BasePlugin.CtrlActions
                 // keep the form's existing title.
                 switch ((node as GarneVex.Core.Scene.TxLayer.TxTxe3DTilesLayer).TilesType)
                 {
-                    case DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_PointCloud:
+                    case DalnoLin.Scene.Txe3DTileDataType.PointCloud:
                         o.Text = "点云数据编辑";
                         break;
-                    case DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Oblique:
+                    case DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography:
                         o.Text = "倾斜模型编辑";
                         break;
-                    case DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Gaussian:
+                    case DalnoLin.Scene.Txe3DTileDataType.GaussianSplat:
                         o.Text = "3D高斯数据编辑";
                         break;
                     default:

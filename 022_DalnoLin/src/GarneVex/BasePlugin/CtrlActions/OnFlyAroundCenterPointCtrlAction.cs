@@ -1,5 +1,5 @@
 using DalnoLin.Controls;
-using DalnoLin.Controls.GlobeManipulator;
+using static DalnoLin.Controls.GlobeManipulator;
 using DalnoLin.Data;
 using GarneVex.Core;
 using GarneVex.Frame;

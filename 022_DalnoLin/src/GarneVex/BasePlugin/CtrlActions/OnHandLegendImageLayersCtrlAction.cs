@@ -44,7 +44,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (e?.Node == null)
                 return;
-            if (e.Node.TxNodeType == NodeType.ImageryNode)
+            if (e.Node.TxNodeType == NodeType.ImageryLayer)
             {
                 // Hides the legend only when the removed layer's legend is the one currently
                 // shown.
@@ -69,7 +69,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (e?.Node == null)
                 return;
-            if (e.Node.TxLayer != null && e.Node.TxNodeType == NodeType.ImageryNode)
+            if (e.Node.TxLayer != null && e.Node.TxNodeType == NodeType.ImageryLayer)
             {
                 TxImageryLayer imageryLayer = e.Node as TxImageryLayer;
 
@@ -111,7 +111,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (e?.Node == null)
                 return;
-            if (e.Node.TxLayer != null && e.Node.TxNodeType == NodeType.ImageryNode)
+            if (e.Node.TxLayer != null && e.Node.TxNodeType == NodeType.ImageryLayer)
             {
                 TxImageryLayer imageryLayer = e.Node as TxImageryLayer;
                 if (!string.IsNullOrEmpty(imageryLayer.LegendImageName))
@@ -138,7 +138,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             try
             {
                 float dpi = WinFormCommonHelper.GetComputerScreenScaleByDpi();
-                System.Drawing.Image imgsrc = ImgHelper.FromFile(legendImagPath);
+                System.Drawing.Image imgsrc = ImgHelper.FromFile(legendImagePath);
                 //图片自适应屏幕缩放
                 System.Drawing.Bitmap ScaleImage = ImgHelper.GetImageByScale(imgsrc as System.Drawing.Bitmap, dpi);
 

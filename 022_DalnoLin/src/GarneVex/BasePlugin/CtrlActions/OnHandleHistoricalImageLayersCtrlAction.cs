@@ -12,7 +12,6 @@ using GarneVex.CommonTools.Http;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Models;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 
@@ -70,7 +69,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (e?.Node == null)
                 return;
-            if (e.Node.TxNodeType == NodeType.ImageryNode && e.Node.TxLayer != null)
+            if (e.Node.TxNodeType == NodeType.ImageryLayer && e.Node.TxLayer != null)
             {
                 TxImageryLayer imageryLayer = e.Node as TxImageryLayer;
                 //如果是历史影像，则显示历史影像管理工具
@@ -133,7 +132,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (e?.Node == null)
                 return;
-            if (e.Node.TxNodeType == NodeType.ImageryNode && e.Node.TxLayer != null)
+            if (e.Node.TxNodeType == NodeType.ImageryLayer && e.Node.TxLayer != null)
             {
                 TxImageryLayer imageryLayer = e.Node as TxImageryLayer;
                 //如果是历史影像，则显示历史影像管理工具
@@ -155,7 +154,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (e?.Node == null)
                 return;
-            if (e.Node.TxNodeType == NodeType.ImageryNode)
+            if (e.Node.TxNodeType == NodeType.ImageryLayer)
             {
                 TxImageryLayer imageryLayer = e.Node as TxImageryLayer;
                 //如果是历史影像，则显示历史影像管理工具
@@ -278,7 +277,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         /// 检查是否缺少图层数据
         /// </summary>
         /// <param name="cityData"></param>
-        private void CheckMissYearsData(List<HistoricalMap.HistoticalYearDataItem> cityData)
+        private void CheckMissYearsData(List<Classes.HistoricalMap.HistoticalYearDataItem> cityData)
         {
             // 提取并排序年份集合
             List<int> years = cityData
@@ -301,7 +300,7 @@ namespace GarneVex.BasePlugin.CtrlActions
 
             foreach (int missingYear in missingYears)
             {
-                HistoricalMap.HistoticalYearDataItem item = new HistoricalMap.HistoticalYearDataItem() { year = missingYear.ToString() };
+                Classes.HistoricalMap.HistoticalYearDataItem item = new Classes.HistoricalMap.HistoticalYearDataItem() { year = missingYear.ToString() };
                 // Inserts the placeholder before the first later year. -1 means no later year
                 // exists, so it is appended.
                 var insertIndex = cityData.FindIndex(x => int.Parse(x.year) > missingYear);
@@ -351,7 +350,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                     //用于访问的url
                     string url2 = string.Format(url, CityInfoList.citySpellName);
                     // One blocking GET per city, run one after another.
-                    string metadataStr = httpHelp.HttpGet(url2, null, "application/json");
+                    string metadataStr = httpHelp.HttpGet(VelviVio.Instance.MainForm.ProxyInfo, url2, null, "application/json");
                     
                     // If the response is empty, the city keeps the years it already had in the
                     // config file.
@@ -362,7 +361,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                         // If the city's name is missing from the response, tagObj is null and the
                         // city's years stay unchanged.
                         var tagObj = jsonObj[CityInfoList.citySpellName];
-                        var cityData = tagObj?.ToObject<List<HistoricalMap.HistoticalYearDataItem>>().OrderBy(a => a.year).ToList();
+                        var cityData = tagObj?.ToObject<List<Classes.HistoricalMap.HistoticalYearDataItem>>().OrderBy(a => a.year).ToList();
                         if (cityData != null)
                         {
                             //先检查一遍是否缺少图层数据

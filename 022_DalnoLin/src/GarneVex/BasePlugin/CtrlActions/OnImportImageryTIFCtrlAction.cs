@@ -4,18 +4,14 @@ using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
 using GarneVex.Controls;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Language;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using System;
-using GarneVex.BasePlugin.Forms.Builder;
-using GarneVex.Builder.WinForm.Common;
+using GarneVex.DataImport.Forms.Builder;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -59,7 +55,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 {
                     // GeoTIFFs go through the raster import form with no parent node, and isTrans
                     // becomes 1 for the statistics.
-                    BasePlugin.Forms.Builder.FormRasterImport frm = new FormRasterImport(null);
+                    DataImport.Forms.Builder.FormRasterImport frm = new FormRasterImport(null);
                     frm.FilePath = new List<string>() { openFileDialog.FileName };
                     frm.FrmShow(Globe);
                     isTrans = 1;
@@ -111,14 +107,14 @@ namespace GarneVex.BasePlugin.CtrlActions
                 // nothing, but the usage record below is still written.
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    BasePlugin.Forms.Builder.FormRasterImport frm = new FormRasterImport(parentNode);
+                    DataImport.Forms.Builder.FormRasterImport frm = new FormRasterImport(parentNode);
                     frm.FilePath = new List<string>() { filePath };
                     frm.FrmShow(Globe);
 
                 }
                 else if (result == System.Windows.Forms.DialogResult.No)
                 {
-                    BasePlugin.Forms.Builder.FormTerrainImport frm = new FormTerrainImport(parentNode);
+                    DataImport.Forms.Builder.FormTerrainImport frm = new FormTerrainImport(parentNode);
                     frm.FilePath = new List<string>() { filePath };
                     frm.FrmShow(Globe);
                     isTrans = 1;
@@ -126,7 +122,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             }
             else 
             {
-                BasePlugin.Forms.Builder.FormRasterImport frm = new FormRasterImport(parentNode);
+                DataImport.Forms.Builder.FormRasterImport frm = new FormRasterImport(parentNode);
                 frm.FilePath = new List<string>() { filePath };
                 frm.FrmShow(Globe);
             }

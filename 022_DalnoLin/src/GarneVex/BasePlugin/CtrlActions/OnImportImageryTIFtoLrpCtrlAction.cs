@@ -1,13 +1,10 @@
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Forms.Builder;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
+using GarneVex.DataImport.Forms.Builder;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Language;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -20,7 +17,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             // The raster import form is opened with no parent node and no preset FilePath, unlike
             // the single-file paths.
-            BasePlugin.Forms.Builder.FormRasterImport frm = new FormRasterImport(null);
+            DataImport.Forms.Builder.FormRasterImport frm = new FormRasterImport(null);
             frm.FrmShow(Main.GlobeControl);
         }
     }

@@ -2,13 +2,10 @@ using System.IO;
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
 using GarneVex.Controls.FormBase;
 using GarneVex.Builder.WinForm;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Language;
 using GarneVex.Core.Scene;
 using GarneVex.Controls;
 

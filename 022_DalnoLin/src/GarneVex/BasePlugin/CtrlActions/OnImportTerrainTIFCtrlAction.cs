@@ -4,14 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Forms.Builder;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
+using GarneVex.DataImport.Forms.Builder;
 using GarneVex.Controls;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Language;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 
@@ -46,7 +43,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 }
                 else if (extension.Equals(".tif") || extension.Equals(".tiff") || extension.Equals(".img"))
                 {
-                    BasePlugin.Forms.Builder.FormTerrainImport frm = new FormTerrainImport(null);
+                    DataImport.Forms.Builder.FormTerrainImport frm = new FormTerrainImport(null);
                     frm.FilePath = new List<string>() { openFileDialog.FileName };
                     frm.FrmShow(Globe);
                 }

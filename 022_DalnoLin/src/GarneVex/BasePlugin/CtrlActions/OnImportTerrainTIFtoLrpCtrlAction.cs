@@ -1,13 +1,10 @@
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Forms.Builder;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
+using GarneVex.DataImport.Forms.Builder;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Language;
 using System.Collections.Generic;
 
 namespace GarneVex.BasePlugin.CtrlActions
@@ -24,7 +21,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             // The tree's layer group is passed as the parent node, where the other import actions
             // pass null.
-            BasePlugin.Forms.Builder.FormTerrainImport frm = new FormTerrainImport(Main.TreeView.LayerGroup);
+            DataImport.Forms.Builder.FormTerrainImport frm = new FormTerrainImport(Main.TreeView.LayerGroup);
             frm.FrmShow(Main.GlobeControl);
         }
     }

@@ -3,15 +3,11 @@ using System.IO;
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Forms.Builder;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
+using GarneVex.DataImport.Forms.Builder;
 using GarneVex.Controls;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Interface.Scene;
-using GarneVex.Core.Language;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 

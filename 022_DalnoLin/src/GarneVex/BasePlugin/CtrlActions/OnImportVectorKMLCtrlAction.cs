@@ -2,7 +2,7 @@ using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GarneVex.BasePlugin.Forms.Builder;
+using GarneVex.DataImport.Forms.Builder;
 using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;

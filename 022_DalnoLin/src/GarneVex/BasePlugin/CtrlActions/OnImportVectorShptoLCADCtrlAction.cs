@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using GarneVex.BasePlugin.Forms.Builder;
+using GarneVex.DataImport.Forms.Builder;
 using GarneVex.Controls.Classes;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;

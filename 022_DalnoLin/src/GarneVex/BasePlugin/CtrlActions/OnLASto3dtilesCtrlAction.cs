@@ -5,6 +5,7 @@ using GarneVex.Controls;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Frame;
+using GarneVex.DataImport.Forms;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

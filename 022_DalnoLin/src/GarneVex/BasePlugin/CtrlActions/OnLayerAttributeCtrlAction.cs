@@ -1,5 +1,5 @@
 using System;
-using GarneVex.BasePlugin.Forms.LayerAttributeEdit;
+using GarneVex.Features.Forms;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Scene.TxLayer;
@@ -28,7 +28,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 if (txNode != null)
                 {
                     FrmLayerAttribute frm = new FrmLayerAttribute(txNode, txNode.TxLayer, Globe);
-                    frm.FrmShow(Globe, EnumLocation.MouePiont);
+                    frm.FrmShow(Globe, EnumLocation.Center);
                 }
             }
             catch (Exception)

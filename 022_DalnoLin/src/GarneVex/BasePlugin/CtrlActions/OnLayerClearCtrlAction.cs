@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Controls;
@@ -39,9 +38,9 @@ namespace GarneVex.BasePlugin.CtrlActions
                 {
                     (node as TxFeatureGroup).RemoveAll();
                 }
-                else if (node.TxNodeType == NodeType.Layer2D ||
-                    node.TxNodeType == NodeType.Layer3D
-                    || node.TxNodeType == NodeType.LayerSHP)
+                else if (node.TxNodeType == NodeType.FeatureLayer ||
+                    node.TxNodeType == NodeType.BuiltInFeatureLayer
+                    || node.TxNodeType == NodeType.Favorites)
                 {
                     (node as TxFeatureLayer)?.RemoveAll();
                 }
@@ -59,10 +58,10 @@ namespace GarneVex.BasePlugin.CtrlActions
             ITxNode txnode = ControlCall.data as ITxNode;
             if (txnode != null)
             {
-                return txnode.TxNodeType == NodeType.Layer3D ||
-                        txnode.TxNodeType == NodeType.Layer2D ||
+                return txnode.TxNodeType == NodeType.BuiltInFeatureLayer ||
+                        txnode.TxNodeType == NodeType.FeatureLayer ||
                         txnode.TxNodeType == NodeType.FeatureGroup ||
-                        txnode.TxNodeType == NodeType.LayerSHP;
+                        txnode.TxNodeType == NodeType.Favorites;
             }
 
             return false;

@@ -1,5 +1,4 @@
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using GarneVex.Core.Interface.Control.TreeView;
 
 namespace GarneVex.BasePlugin.CtrlActions
@@ -35,9 +34,9 @@ namespace GarneVex.BasePlugin.CtrlActions
             ITxNode txnode = ControlCall.data as ITxNode;
             if (txnode != null)
             {
-                return txnode.TxNodeType == NodeType.Layer3D ||
-                        txnode.TxNodeType == NodeType.Layer2D ||
-                        txnode.TxNodeType == NodeType.LayerSHP;
+                return txnode.TxNodeType == NodeType.BuiltInFeatureLayer ||
+                        txnode.TxNodeType == NodeType.FeatureLayer ||
+                        txnode.TxNodeType == NodeType.Favorites;
             }
             return false;
         }

@@ -1,11 +1,10 @@
 using DalnoLin.Scene;
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using DalnoLin.Data;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Forms.Builder;
+using GarneVex.DataImport.Forms.Builder;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -30,9 +29,9 @@ namespace GarneVex.BasePlugin.CtrlActions
             {
                 switch (node.TxNodeType)
                 {
-                    case NodeType.Layer2D:
-                    case NodeType.Layer3D:
-                    case NodeType.LayerSHP:
+                    case NodeType.FeatureLayer:
+                    case NodeType.BuiltInFeatureLayer:
+                    case NodeType.Favorites:
 
                         FeatureLayer featureLayer = (node as TxFeatureLayer).FteLayer;
                         if (featureLayer != null)
@@ -40,7 +39,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                             // The third argument is the source layer's Url, passed through to the
                             // form.
                             FrmTpkgSaveAsCAD frm = new FrmTpkgSaveAsCAD(featureLayer, null, featureLayer.Url);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.MouePiont);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.Center);
                         }
                         break;
                     case NodeType.FeatureGroup:
@@ -49,7 +48,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                         {
                             // featureGroup.Layer must be non-null, because its Url is read here.
                             FrmTpkgSaveAsCAD frm = new FrmTpkgSaveAsCAD(featureGroup.Layer as FeatureLayer, featureGroup, featureGroup.Layer.Url);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.MouePiont);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.Center);
                         }
                         break;
                     case NodeType.Feature:
@@ -63,7 +62,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                             featureGroup2.Add(feature.Clone());
                             // feature.Layer must be non-null, because its Url is read.
                             FrmTpkgSaveAsCAD frm = new FrmTpkgSaveAsCAD(feature.Layer as FeatureLayer, featureGroup2, feature.Layer.Url);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.MouePiont);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.Center);
                         }
                         break;
                 }
@@ -79,11 +78,11 @@ namespace GarneVex.BasePlugin.CtrlActions
             if (txnode != null)
             {
                 //暂时只支持图层、组、对象另存为
-                return txnode.TxNodeType == NodeType.Layer3D ||
-                        txnode.TxNodeType == NodeType.Layer2D ||
+                return txnode.TxNodeType == NodeType.BuiltInFeatureLayer ||
+                        txnode.TxNodeType == NodeType.FeatureLayer ||
                         txnode.TxNodeType == NodeType.Feature ||
                         txnode.TxNodeType == NodeType.FeatureGroup ||
-                        txnode.TxNodeType == NodeType.LayerSHP;
+                        txnode.TxNodeType == NodeType.Favorites;
             }
             return false;
         }

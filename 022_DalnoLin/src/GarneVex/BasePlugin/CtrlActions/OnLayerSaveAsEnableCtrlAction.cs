@@ -1,7 +1,6 @@
 using DalnoLin.Data;
 using DalnoLin.Scene;
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 
@@ -31,10 +30,10 @@ namespace GarneVex.BasePlugin.CtrlActions
             if (txNode != null)
             {
 
-                if (txNode.TxNodeType == NodeType.Layer2D ||
-                    txNode.TxNodeType == NodeType.Layer3D ||
+                if (txNode.TxNodeType == NodeType.FeatureLayer ||
+                    txNode.TxNodeType == NodeType.BuiltInFeatureLayer ||
                     txNode.TxNodeType == NodeType.FeatureGroup ||
-                    txNode.TxNodeType == NodeType.LayerSHP)
+                    txNode.TxNodeType == NodeType.Favorites)
                 {
 
 

@@ -1,10 +1,10 @@
 using DalnoLin.Scene;
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using DalnoLin.Data;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.BasePlugin.Forms;
+using GarneVex.DataImport.Forms;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -35,15 +35,15 @@ namespace GarneVex.BasePlugin.CtrlActions
                 // Node types not listed here do nothing after the usage record.
                 switch (node.TxNodeType)
                 {
-                    case NodeType.Layer2D:
-                    case NodeType.Layer3D:
-                    case NodeType.LayerSHP:
+                    case NodeType.FeatureLayer:
+                    case NodeType.BuiltInFeatureLayer:
+                    case NodeType.Favorites:
                         FeatureLayer featureLayer = (node as TxFeatureLayer).FteLayer;
                         if (featureLayer != null)
                         {
                             // A null group means the whole layer is exported.
                             FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp(featureLayer, null);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.MouePiont);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.Center);
                         }
                         break;
                     case NodeType.FeatureGroup:
@@ -53,7 +53,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                             // Passes the owning layer together with the group that limits the
                             // export.
                             FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp(featureGroup.Layer as FeatureLayer, featureGroup);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.MouePiont);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.Center);
                         }
                         break;
                     case NodeType.Feature:
@@ -66,7 +66,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                             featureGroup2.Name = feature.Name;
                             featureGroup2.Add(feature.Clone());
                             FrmTpkgSaveAsShp frm = new FrmTpkgSaveAsShp(feature.Layer as FeatureLayer, featureGroup2);
-                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.MouePiont);
+                            frm.FrmShow(VelviVio.Instance.MainForm.GlobeControl, GarneVex.Controls.FormBase.EnumLocation.Center);
                         }
                         break;
                 }
@@ -83,11 +83,11 @@ namespace GarneVex.BasePlugin.CtrlActions
             if (txnode != null)
             {
                 //暂时只支持图层、组、对象另存为
-                return txnode.TxNodeType == NodeType.Layer3D ||
-                        txnode.TxNodeType == NodeType.Layer2D ||
+                return txnode.TxNodeType == NodeType.BuiltInFeatureLayer ||
+                        txnode.TxNodeType == NodeType.FeatureLayer ||
                         txnode.TxNodeType == NodeType.Feature ||
                         txnode.TxNodeType == NodeType.FeatureGroup ||
-                        txnode.TxNodeType == NodeType.LayerSHP;
+                        txnode.TxNodeType == NodeType.Favorites;
             }
             return false;
         }

@@ -1,5 +1,4 @@
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using GarneVex.Core.Interface.Control.TreeView;
 
 namespace GarneVex.BasePlugin.CtrlActions

@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using GarneVex.Controls;
 using GarneVex.Core;
-using GarneVex.Core.Entity.MyPribevik;
-using GarneVex.DataSources;
 using DevExpress.XtraTreeList.Nodes;
-using GarneVex.Core.Entity.Account;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.Core.Vip;
 using DevExpress.XtraBars;
 
 namespace GarneVex.BasePlugin.CtrlActions

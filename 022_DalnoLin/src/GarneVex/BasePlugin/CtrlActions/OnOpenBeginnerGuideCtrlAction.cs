@@ -16,6 +16,11 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             // A new guide window is created on every run and centred over the main form.
             var frm = new FormGuideBeginner();
+            // On the first start the main window passes the rest of its start-up, which goes on once the guide is closed.
+            if (data != null && data.Length > 0 && data[0] is System.Action then)
+            {
+                frm.FormClosed += (s, e) => then();
+            }
             frm.FrmShow(Main as Form, EnumLocation.Center);
         }
     }

@@ -2,10 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Project;
 using DalnoLin.Scene;
 
 namespace GarneVex.BasePlugin.CtrlActions

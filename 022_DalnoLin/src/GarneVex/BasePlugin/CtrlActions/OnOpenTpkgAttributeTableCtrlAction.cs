@@ -1,8 +1,7 @@
 using System.Windows.Forms;
 using DalnoLin.Scene;
-using GarneVex.BasePlugin.Forms.LayerAttributeEdit;
+using GarneVex.Features.Forms.LayerAttributeEdit;
 using GarneVex.Core;
-using GarneVex.Core.Base;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.TxLayer;
 
@@ -28,7 +27,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 if (layer != null&&layer is FeatureLayer)
                 {                    
                     FormTpkgLayerAttribute frm = new FormTpkgLayerAttribute(layer as FeatureLayer);
-                    frm.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.MouePiont);
+                    frm.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.Center);
                 }
             }
         }
@@ -66,7 +65,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 // turns it off again.
                 VelviVio.Instance.MainForm.GlobeControl.AllowPicking = true;
                 frm.FormClosing += FormTpkgLayerAttribute_FormClosing;
-                frm.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.MouePiont);
+                frm.FrmShow(Globe, GarneVex.Controls.FormBase.EnumLocation.Center);
             }
             return true;
         }

@@ -22,9 +22,9 @@ namespace GarneVex.BasePlugin.CtrlActions
             // Usage is recorded under code 5025. The call is skipped when BuriedMgr is null.
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
-                VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5025);
+                VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5025, true);
             });
-            frm.FrmShowDialog(Globe, EnumLocation.CenterScreen);
+            frm.FrmShowDialog(Globe, EnumLocation.Center);
         }
     }
 }

@@ -12,6 +12,7 @@ using GarneVex.Core;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Frame;
+using Path = System.IO.Path;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

@@ -1,6 +1,5 @@
 using GarneVex.BasePlugin.Forms;
 using GarneVex.Core;
-using GarneVex.GlobeEngineExtension.Core;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GarneVex.Core;
-using GarneVex.Core.Entity.WorkSpace;
 using GarneVex.Core.Interface.WorkSpace;
 
 namespace GarneVex.BasePlugin.CtrlActions
@@ -30,7 +29,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 {
                     // A project that already has its own file is saved in place first, then saved
                     // again to the chosen path.
-                    if (workSpaceMgr.Status == WorKSpaceStatus.Opened && !workSpaceMgr.IsCache)
+                    if (workSpaceMgr.Status == WorKSpaceStatus.Default && !workSpaceMgr.IsCache)
                         workSpaceMgr.Save();
 
                     string path = saveFileDialog.FileName;
@@ -51,7 +50,7 @@ namespace GarneVex.BasePlugin.CtrlActions
 
         public override bool Enable()
         {
-            if (Main.WorkSpaceMgr.Status == WorKSpaceStatus.NoOpen)
+            if (Main.WorkSpaceMgr.Status == WorKSpaceStatus.No)
             {
                 return false;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GarneVex.Controls;
 using GarneVex.Core;
-using GarneVex.Core.Entity.WorkSpace;
 using GarneVex.Core.Interface.WorkSpace;
 
 namespace GarneVex.BasePlugin.CtrlActions
@@ -63,7 +62,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         /// </summary>
         public override bool Enable()
         {
-            if (Main.WorkSpaceMgr.Status == WorKSpaceStatus.NoOpen)
+            if (Main.WorkSpaceMgr.Status == WorKSpaceStatus.No)
             {
                 return false;
             }

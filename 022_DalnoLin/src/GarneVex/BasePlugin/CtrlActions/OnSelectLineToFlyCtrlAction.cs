@@ -74,7 +74,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 // route added to its list.
                 VelviVio.Instance.RunAction(null, "GarneVex.BasePlugin.CtrlActions.OnOpenFlyAniCtrlAction", form.flyAniListItem);
 
-                Main.Output("漫游路径创建成功！", InfoType.Suc);
+                Main.Output("漫游路径创建成功！", InfoType.Success);
 
                
             }
@@ -89,7 +89,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             TxFeature txFeature = this.ControlCall.data as TxFeature;
             if (txFeature != null)
             {
-                if (txFeature.Fture.Geometry.Type == DalnoLin.Data.GeometryType.PolylineGeometry)
+                if (txFeature.Fture.Geometry.Type == DalnoLin.Data.GeometryType.Polyline)
                 {
                     return true;
                 }

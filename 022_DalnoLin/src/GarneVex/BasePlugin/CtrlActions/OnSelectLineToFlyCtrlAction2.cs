@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DalnoLin.Controls.Ctrl3D;
 using DalnoLin.Data;
-using DalnoLin.Data.DalnoLinExTools.Extension;
-using DalnoLin.Picker;
 using DalnoLin.Utility;
 using DalnoLin.DataProcessingBuilder.Class.Analysis;
 using GarneVex.BasePlugin.Classes;
@@ -74,7 +71,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
 
 
-            Globe.SetAction(EnumMouseAction.卷曲线, GetContourByPolyline, "", null);
+            Globe.SetAction(EnumMouseAction.DrawPolyline, GetContourByPolyline, "", null);
         }
         /// <summary>
         /// 插入延伸点
@@ -174,7 +171,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             // again or press ESC.
             if (!(args.Feature.Geometry as PolylineGeometry is PolylineGeometry polyline))
             {
-                Main.Output("请选择线要素生成立面，ESC取消选择");
+                Main.Output("请选择线要素生成立面，ESC取消选择", InfoType.Warning);
                 return;
             }
             Globe.SetDefaultCur();
@@ -188,7 +185,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             List<GeoPoint> lstPonits = new List<GeoPoint>();
             // The smoothed line, not the raw vertices, drives both the drawn red line and every
             // keyframe.
-            lstPonits = AngleBasedLineCornerSmoother.SmoothByAngleFixed(postions, minAngle,maxAngle,smoothIntensity,segments,baseDistance).ToList();
+            lstPonits = AngleBasedLineCornerSmoother.SmoothByAngleFixed(postions, minAngle,maxAngle,smoothIntensity,segments,baseDistance, 0).ToList();
 
             var lstLine = new DalnoLin.Data.Feature
             {
@@ -247,7 +244,7 @@ namespace GarneVex.BasePlugin.CtrlActions
 
         private void AddMarker(GeoPoint point)
         {
-            var feature = new Data.Feature
+            var feature = new DalnoLin.Data.Feature
             {
                 Geometry = new PointGeometry { Position = point },
                 Style = new TxLabelStyle(null),

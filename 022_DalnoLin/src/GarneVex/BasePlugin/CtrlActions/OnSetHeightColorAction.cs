@@ -6,7 +6,6 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Utility;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -24,7 +23,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             if (txeTilesLayer != null && txeTilesLayer.TilesType == Txe3DTileDataType.PointCloud)
             {
                 var layer = txeTilesLayer.Tx3dLayer;
-                state = (layer.PointCloudShadingType == PointCloudShadingType.HeightRGB) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
+                state = (layer.PointCloudShadingType == PointCloudShadingType.Height) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
             }
             return state;
         }
@@ -47,12 +46,12 @@ namespace GarneVex.BasePlugin.CtrlActions
                 var layer = txeTilesLayer.Tx3dLayer;
                 // Choosing the mode that is already active returns early, so the workspace status
                 // is set only when the shading actually changes.
-                if (layer.PointCloudShadingType == PointCloudShadingType.HeightRGB)
+                if (layer.PointCloudShadingType == PointCloudShadingType.Height)
                 {
                     return;
                 }
-                layer.PointCloudShadingType = PointCloudShadingType.HeightRGB;
-                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Move;
+                layer.PointCloudShadingType = PointCloudShadingType.Height;
+                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Edit;
             }
         }
     }

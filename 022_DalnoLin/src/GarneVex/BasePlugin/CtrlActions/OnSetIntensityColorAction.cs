@@ -6,7 +6,6 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Utility;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -24,7 +23,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             if (txeTilesLayer != null && txeTilesLayer.TilesType == Txe3DTileDataType.PointCloud)
             {
                 var layer = txeTilesLayer.Tx3dLayer;
-                state = (layer.PointCloudShadingType == PointCloudShadingType.IntensityRGB) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
+                state = (layer.PointCloudShadingType == PointCloudShadingType.Intensity) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
             }
             return state;
         }
@@ -48,12 +47,12 @@ namespace GarneVex.BasePlugin.CtrlActions
             {
                 var layer = txeTilesLayer.Tx3dLayer;
                 // Choosing the active mode again returns before the workspace status is touched.
-                if (layer.PointCloudShadingType == PointCloudShadingType.IntensityRGB)
+                if (layer.PointCloudShadingType == PointCloudShadingType.Intensity)
                 {
                     return;
                 }
-                layer.PointCloudShadingType = PointCloudShadingType.IntensityRGB;
-                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Move;
+                layer.PointCloudShadingType = PointCloudShadingType.Intensity;
+                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Edit;
             }
         }
     }

@@ -6,7 +6,6 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Utility;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -74,7 +73,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                 shading.Attenuation = true;
                 shading.GeometricErrorScale = 1;
                 layer.SetPointCloudShading(shading);
-                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Move;
+                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Edit;
             }
         }
     }

@@ -6,12 +6,11 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Utility;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
     /// <summary>
-    /// True-colour mode corresponds to PointCloudShadingType.NONE. It is offered only for point
+    /// True-colour mode corresponds to PointCloudShadingType.Color. It is offered only for point
     /// clouds that report RGB values.
     /// </summary>
     [ActionAttr("真彩色模式", "真彩色模式")]
@@ -24,7 +23,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             if (txeTilesLayer != null && txeTilesLayer.TilesType == Txe3DTileDataType.PointCloud)
             {
                 var layer = txeTilesLayer.Tx3dLayer;
-                state = (layer.PointCloudShadingType == PointCloudShadingType.NONE) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
+                state = (layer.PointCloudShadingType == PointCloudShadingType.Color) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
             }
             return state;
         }
@@ -48,12 +47,12 @@ namespace GarneVex.BasePlugin.CtrlActions
             {
                 var layer = txeTilesLayer.Tx3dLayer;
                 // Choosing the active mode again returns before the workspace status is set.
-                if (layer.PointCloudShadingType == PointCloudShadingType.NONE)
+                if (layer.PointCloudShadingType == PointCloudShadingType.Color)
                 {
                     return;
                 }
-                layer.PointCloudShadingType = PointCloudShadingType.NONE;
-                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Move;
+                layer.PointCloudShadingType = PointCloudShadingType.Color;
+                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Edit;
             }
         }
     }

@@ -6,12 +6,11 @@ using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Utility;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
     /// <summary>
-    /// Return-number mode corresponds to PointCloudShadingType.NumRGB. It is offered only when the
+    /// Return-number mode corresponds to PointCloudShadingType.Echo. It is offered only when the
     /// point cloud reports return numbers.
     /// </summary>
     [ActionAttr("回波色模式", "回波色模式")]
@@ -24,7 +23,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             if (txeTilesLayer != null && txeTilesLayer.TilesType == Txe3DTileDataType.PointCloud)
             {
                 var layer = txeTilesLayer.Tx3dLayer;
-                state = (layer.PointCloudShadingType == PointCloudShadingType.NumRGB) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
+                state = (layer.PointCloudShadingType == PointCloudShadingType.Echo) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
             }
             return state;
         }
@@ -48,12 +47,12 @@ namespace GarneVex.BasePlugin.CtrlActions
             {
                 var layer = txeTilesLayer.Tx3dLayer;
                 // Choosing the active mode again returns before the workspace status is set.
-                if (layer.PointCloudShadingType == PointCloudShadingType.NumRGB)
+                if (layer.PointCloudShadingType == PointCloudShadingType.Echo)
                 {
                     return;
                 }
-                layer.PointCloudShadingType = PointCloudShadingType.NumRGB;
-                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Move;
+                layer.PointCloudShadingType = PointCloudShadingType.Echo;
+                Main.WorkSpaceMgr.Status = WorKSpaceStatus.Edit;
             }
         }
     }

@@ -1,7 +1,6 @@
 using System;
-using GarneVex.BasePlugin.Forms.Builder;
+using GarneVex.PluginCommon.Forms.Coordinate;
 using GarneVex.Core;
-using GarneVex.GlobeEngineExtension.Core;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {

@@ -2,15 +2,11 @@ using System.IO;
 using System.Windows.Forms;
 using DalnoLin.Utility;
 using GarneVex.BasePlugin.Forms;
-using GarneVex.BasePlugin.Language;
-using GarneVex.BasePlugin.Manager;
 using GarneVex.Controls;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Interface.Scene;
-using GarneVex.Core.Language;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 

@@ -26,7 +26,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             Bitmap image = LayerImageManager.GetBitmap("图层搜索");
             btn = new HeaderButton()
             {
-                 UseCaption=false, Style=BtnStyle.BUTTON, ToolTip="图层内查找与替换", Image=image, Index=0,
+                 UseCaption=false, Style=BtnStyle.PushButton, ToolTip="图层内查找与替换", Image=image, Index=0,
             };
             btn.Click += Btn_Click;
             btn.UnChecked +=Btn_UnChecked;

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using GarneVex.Core;
-using GarneVex.Core.Interface.Control.RightClick;
 using GarneVex.Frame;
 
 namespace GarneVex.BasePlugin.CtrlActions

@@ -7,9 +7,6 @@ using GarneVex.Controls;
 using GarneVex.Controls.Entity.WorkSpace;
 using GarneVex.Core;
 using GarneVex.Core.Interface.WorkSpace;
-using GarneVex.Core.Ribbons;
-using GarneVex.GlobeEngineExtension.Core;
-using static GarneVex.Core.Ribbons.RibbonTreeView;
 
 namespace GarneVex.BasePlugin.CtrlActions
 {
@@ -66,7 +63,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         /// </summary>
         public override bool Enable()
         {
-            if (Main.WorkSpaceMgr.Status != WorKSpaceStatus.NoOpen)
+            if (Main.WorkSpaceMgr.Status != WorKSpaceStatus.No)
             {
                 return true;
             }

@@ -5,26 +5,25 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
+using GarneVex.PluginCommon.Forms.Coordinate;
 using DevExpress.XtraEditors;
 
 using DalnoLin.Controls;
 using DalnoLin.Data;
 using DalnoLin.Scene;
 
-using GarneVex.BasePlugin.Forms.Builder;
 using GarneVex.Controls.FormBase;
 using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
-using GarneVex.Core.Logger;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;
-using GarneVex.Core.Scene.TxSymbol;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.Controls.UserControl;
+using Path = System.IO.Path;
 
 namespace GarneVex.BasePlugin.Forms {
     public partial class FormCoordinateQuery : XtraFormBase {
@@ -72,9 +71,9 @@ namespace GarneVex.BasePlugin.Forms {
         }
 
         private void FormCoordinateQuery_Load(object sender, EventArgs e) {
-            txtLatitude.BoxType = LonTextBoxType.Decimal;
-            txtLongtitude.BoxType = LonTextBoxType.Decimal;
-            sceneControl.SetAction(EnumMouseAction.GetPointCoord,GetPointCoord);
+            txtLatitude.BoxType = LonTextBoxType.SmallNumber;
+            txtLongtitude.BoxType = LonTextBoxType.SmallNumber;
+            sceneControl.SetAction(EnumMouseAction.GetNormalHitLoc,GetPointCoord);
             // Copies the workspace coordinate system only when the cache has no projection. A
             // system chosen in the settings dialog therefore survives reopening this window until
             // the project closes.
@@ -112,8 +111,8 @@ namespace GarneVex.BasePlugin.Forms {
                 var image = ImgHelper.FromFileStream(imgPath);
                 style.BillboardSymbol.Image = image;
                 style.BillboardSymbol.Scale = 0.4f;
-                style.BillboardSymbol.HorizontalOrigin = HorizontalOrigin.LEFT;
-                style.BillboardSymbol.VerticalOrigin = VerticalOrigin.BOTTOM;
+                style.BillboardSymbol.HorizontalOrigin = HorizontalOrigin.Left;
+                style.BillboardSymbol.VerticalOrigin = VerticalOrigin.Bottom;
                 style.BillboardSymbol.PixelOffset = new PointF(1, 0);
                 style.LabelSymbol.PixelOffset = new PointF(50, -27);
                 feature.Style = style;
@@ -138,16 +137,16 @@ namespace GarneVex.BasePlugin.Forms {
             txtLongtitude.CurrentCoordinateInfo = null;
             switch (cbxFormatEdit.SelectedItem) {
                 case "小数格式":
-                    txtLatitude.BoxType = LonTextBoxType.Decimal;
-                    txtLongtitude.BoxType = LonTextBoxType.Decimal;
+                    txtLatitude.BoxType = LonTextBoxType.SmallNumber;
+                    txtLongtitude.BoxType = LonTextBoxType.SmallNumber;
                     break;
                 case "度分秒格式":
-                    txtLatitude.BoxType = LonTextBoxType.DFS;
-                    txtLongtitude.BoxType = LonTextBoxType.DFS;
+                    txtLatitude.BoxType = LonTextBoxType.DuFenMiao;
+                    txtLongtitude.BoxType = LonTextBoxType.DuFenMiao;
                     break;
                 case "度分格式":
-                    txtLatitude.BoxType = LonTextBoxType.DFM;
-                    txtLongtitude.BoxType = LonTextBoxType.DFM;
+                    txtLatitude.BoxType = LonTextBoxType.DuFen;
+                    txtLongtitude.BoxType = LonTextBoxType.DuFen;
                     break;
             }
             // Rounds to three decimals of a metre, so 12.34567 is shown as "12.346". The projected
@@ -163,7 +162,7 @@ namespace GarneVex.BasePlugin.Forms {
             RemoveEvent();
             Point3d prjCoordPoint = default;
             if (coordinateEntity?.Project != null) {
-                if (CoordinateHelper.LatLong2Prj(coordinateEntity, geoPoint, ref prjCoordPoint)) {
+                if (CoordinateHelper.LatLong2Prj(coordinateEntity, geoPoint, out prjCoordPoint)) {
                     //设置表单中的工程坐标
                     this.txtXCoord.Text = Math.Round(prjCoordPoint.X,3).ToString();
                     this.txtYCoord.Text = Math.Round(prjCoordPoint.Y,3).ToString();
@@ -208,7 +207,7 @@ namespace GarneVex.BasePlugin.Forms {
                 // Projected input is converted only after the marker feature exists, which happens
                 // on a globe pick or a fly-to.
                 if (coordinateEntity != null && feature != null) {
-                    if (CoordinateHelper.Prj2LatLong(coordinateEntity, point3D, ref geoPoint)) {
+                    if (CoordinateHelper.Prj2LatLong(coordinateEntity, point3D, out geoPoint)) {
                         SetLatLon();
                     }
                 }
@@ -296,7 +295,7 @@ namespace GarneVex.BasePlugin.Forms {
             }
             formCoordinateSetting.FormClosed += FormCoordinateSetting_FormClosed;
             formCoordinateSetting.HideUserCoordBtn = false;
-            formCoordinateSetting.FrmShow(VelviVio.Instance.MainForm.GlobeControl,EnumLocation.LEFT_BOTTOM);
+            formCoordinateSetting.FrmShow(VelviVio.Instance.MainForm.GlobeControl,EnumLocation.ButtomLeft);
         }
 
         private void FormCoordinateSetting_FormClosed(object sender, FormClosedEventArgs e) {
@@ -310,7 +309,7 @@ namespace GarneVex.BasePlugin.Forms {
             }
             txtXCoord.ReadOnly = txtYCoord.ReadOnly = txtZCoord.ReadOnly = coordinateEntity?.Project == null;
             formCoordinateSetting = null;
-            sceneControl.SetAction(EnumMouseAction.GetPointCoord,GetPointCoord);
+            sceneControl.SetAction(EnumMouseAction.GetNormalHitLoc,GetPointCoord);
         }
 
         private void cbxFormatEdit_SelectedIndexChanged(object sender, EventArgs e) {
@@ -322,16 +321,16 @@ namespace GarneVex.BasePlugin.Forms {
             try {
                 switch (cbxFormatEdit.SelectedItem) {
                     case "小数格式":
-                        txtLatitude.BoxType = LonTextBoxType.Decimal;
-                        txtLongtitude.BoxType = LonTextBoxType.Decimal;
+                        txtLatitude.BoxType = LonTextBoxType.SmallNumber;
+                        txtLongtitude.BoxType = LonTextBoxType.SmallNumber;
                         break;
                     case "度分秒格式":
-                        txtLatitude.BoxType = LonTextBoxType.DFS;
-                        txtLongtitude.BoxType = LonTextBoxType.DFS;
+                        txtLatitude.BoxType = LonTextBoxType.DuFenMiao;
+                        txtLongtitude.BoxType = LonTextBoxType.DuFenMiao;
                         break;
                     case "度分格式":
-                        txtLatitude.BoxType = LonTextBoxType.DFM;
-                        txtLongtitude.BoxType = LonTextBoxType.DFM;
+                        txtLatitude.BoxType = LonTextBoxType.DuFen;
+                        txtLongtitude.BoxType = LonTextBoxType.DuFen;
                         break;
                 }
                 coordFormat = cbxFormatEdit.EditValue.ToString();

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DalnoLin.Data;
 using DalnoLin.Scene;
 using GarneVex.Controls;
-using GarneVex.Controls.Docking2010;
 using GarneVex.Controls.Entity.Control.TreeView;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
@@ -27,9 +26,9 @@ namespace GarneVex.BasePlugin.Forms
         private int replaceCount = 0;
         private List<int> validNodeIndices = new List<int>();//合法数据索引
         /// <summary>
-        /// NodeType.Layer nodes are handled as TxLayerGroup when renamed.
+        /// NodeType.FeatureLayer nodes are handled as TxLayerGroup when renamed.
         /// </summary>
-        private List<NodeType> validNodeTypes = new List<NodeType>() { NodeType.Feature, NodeType.FeatureGroup, NodeType.Layer };
+        private List<NodeType> validNodeTypes = new List<NodeType>() { NodeType.Feature, NodeType.FeatureGroup, NodeType.FeatureLayer };
         private int featureCount = 0;
         private int index = 0;
         private DevExpress.XtraEditors.LabelControl labelControl1;
@@ -130,7 +129,7 @@ namespace GarneVex.BasePlugin.Forms
             // layer. Layers that are not FeatureLayer give null from the cast and are skipped.
             foreach (var item in this.filteredNodes)
             {
-                if (item.TxNodeType == NodeType.Feature || item.TxNodeType == NodeType.FeatureGroup || item.TxNodeType == NodeType.Layer)
+                if (item.TxNodeType == NodeType.Feature || item.TxNodeType == NodeType.FeatureGroup || item.TxNodeType == NodeType.FeatureLayer)
                 {
                     if (!urls.Contains(item.TxLayer.Url))
                     {
@@ -224,7 +223,7 @@ namespace GarneVex.BasePlugin.Forms
 
                     // featureCount counts only renameable matches in the subtrees. It grows on
                     // every call, so the list must be built only once per dialog.
-                    if (node.NodeCaption.Contains(searchContent) && (node.TxNodeType == NodeType.Feature || node.TxNodeType == NodeType.FeatureGroup || node.TxNodeType == NodeType.Layer))
+                    if (node.NodeCaption.Contains(searchContent) && (node.TxNodeType == NodeType.Feature || node.TxNodeType == NodeType.FeatureGroup || node.TxNodeType == NodeType.FeatureLayer))
                     {
                         featureCount++;
                     }
@@ -247,7 +246,7 @@ namespace GarneVex.BasePlugin.Forms
             int unchangeCount = 0;
             foreach (var item in this.filteredNodes)
             {
-                if ((item.TxNodeType == NodeType.Feature || item.TxNodeType == NodeType.FeatureGroup || item.TxNodeType == NodeType.Layer) && item.NodeCaption.Contains(searchContent))
+                if ((item.TxNodeType == NodeType.Feature || item.TxNodeType == NodeType.FeatureGroup || item.TxNodeType == NodeType.FeatureLayer) && item.NodeCaption.Contains(searchContent))
                 {
                     // String.Replace changes every occurrence. For example, "AB-AB" with search
                     // "AB" and replacement "XYZ" becomes "XYZ-XYZ" (7 chars). Names of exactly 30
@@ -265,7 +264,7 @@ namespace GarneVex.BasePlugin.Forms
             }
             if (filteredNodes.Count == 0 || (replaceCount == 0 && unchangeCount == 0))
             {
-                VelviVio.Instance.MainForm.Output("找不到任何要替换的名称", InfoType.Alert);
+                VelviVio.Instance.MainForm.Output("找不到任何要替换的名称", InfoType.Warning);
                 return;
             }
             // The count shown covers only nodes that will change; the ones skipped for length are
@@ -291,7 +290,7 @@ namespace GarneVex.BasePlugin.Forms
                         (node as TxFeatureGroup).Caption = replaceName;
                         (node as TxFeatureGroup).Group.Name = replaceName;
                         break;
-                    case NodeType.Layer:
+                    case NodeType.FeatureLayer:
                         (node as TxLayerGroup).Caption = replaceName;
                         break;
                 }
@@ -309,11 +308,11 @@ namespace GarneVex.BasePlugin.Forms
 
             if (unchangeCount == 0)
             {
-                VelviVio.Instance.MainForm.Output($"已替换{replaceCount}个名称", InfoType.OK);
+                VelviVio.Instance.MainForm.Output($"已替换{replaceCount}个名称", InfoType.Success);
             }
             else
             {
-                VelviVio.Instance.MainForm.Output($"已替换{replaceCount}个名称，{unchangeCount}个因新名称字符超30个字符未修改。", InfoType.Alert);
+                VelviVio.Instance.MainForm.Output($"已替换{replaceCount}个名称，{unchangeCount}个因新名称字符超30个字符未修改。", InfoType.Warning);
             }
             UpdateVaildNodes();
         }
@@ -397,7 +396,7 @@ namespace GarneVex.BasePlugin.Forms
                 // and nothing is renamed.
                 if (replaceName.Length > 30)
                 {
-                    VelviVio.Instance.MainForm.Output($"新名称包含 {replaceName.Length}个字符，超过系统规定的30个字符限制。请缩短名称后再进行替换。", InfoType.Alert);
+                    VelviVio.Instance.MainForm.Output($"新名称包含 {replaceName.Length}个字符，超过系统规定的30个字符限制。请缩短名称后再进行替换。", InfoType.Warning);
                     return;
                 }
                 VelviVio.Instance.MainForm.TreeView.FocuseNode.NodeCaption = replaceName;
@@ -411,7 +410,7 @@ namespace GarneVex.BasePlugin.Forms
                         (VelviVio.Instance.MainForm.TreeView.FocuseNode as TxFeatureGroup).Caption = replaceName;
                         (VelviVio.Instance.MainForm.TreeView.FocuseNode as TxFeatureGroup).Group.Name = replaceName;
                         break;
-                    case NodeType.Layer:
+                    case NodeType.FeatureLayer:
                         (VelviVio.Instance.MainForm.TreeView.FocuseNode as TxLayerGroup).Caption = replaceName;
                         break;
                 }

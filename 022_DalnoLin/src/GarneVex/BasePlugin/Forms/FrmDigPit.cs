@@ -9,10 +9,9 @@ using GarneVex.BasePlugin.Classes.Dig;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.MouseAction;
-using GarneVex.Core.Utility;
-using GarneVex.Utility;
 using DalnoLin.Controls;
 using DalnoLin.Data;
+using Path = System.IO.Path;
 
 
 
@@ -55,7 +54,7 @@ namespace GarneVex.BasePlugin.Forms
 
         private void SetFeatureEdit()
         {
-            _globeCtl.SetAction(EnumMouseAction.PolygonEdit, null, "", null);
+            _globeCtl.SetAction(EnumMouseAction.SelectEditObject, null, "", null);
             dig.PitFeature.Highlight = true;
             _globeCtl.PolygonEditor.StartEditing(dig.PitFeature);
             // Remove before adding, so calling this again never leaves two handlers attached and
@@ -75,7 +74,7 @@ namespace GarneVex.BasePlugin.Forms
 
         private void UpdatePit(Geometry geometry)
         {
-            if (geometry.Type == GeometryType.eGeometryTypePolygon)
+            if (geometry.Type == GeometryType.Polygon)
             {
                 var polygonGeometry = geometry as PolygonGeometry;
                 // The new outline goes onto the pit at once, not on confirm; other geometry types
@@ -119,7 +118,7 @@ namespace GarneVex.BasePlugin.Forms
             // that is closing.
             _globeCtl.PolygonEditor.GeometryChangedEvent -= PolygonEditor_GeometryChangedEvent;
             _globeCtl.PolygonEditor.StopEditing(false);
-            _globeCtl.SetAction(EnumMouseAction.None, null, "", null);
+            _globeCtl.SetAction(EnumMouseAction.NoneMouse, null, "", null);
         }
 
         private void textEdit_EditValueChanged(object sender, EventArgs e)

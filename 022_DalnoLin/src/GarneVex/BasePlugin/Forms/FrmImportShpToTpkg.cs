@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.DataConvertor;
-using GarneVex.BasePlugin.Forms.Builder;
+using GarneVex.PluginCommon.Forms.Coordinate;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
@@ -19,6 +19,7 @@ using GarneVex.BasePlugin.Properties;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.FeatureAnalysis;
+using Path = System.IO.Path;
 
 namespace GarneVex.BasePlugin.Forms
 {
@@ -375,7 +376,7 @@ namespace GarneVex.BasePlugin.Forms
                             }
                             userDefinfo.FeatureKind = "点";
                             break;
-                        case GeometryType.LineString:
+                        case GeometryType.Polyline:
                             if (isNeedRefreshStyle)
                             {
                                 TxPolyLineStyle polyLineStyle = new TxPolyLineStyle()

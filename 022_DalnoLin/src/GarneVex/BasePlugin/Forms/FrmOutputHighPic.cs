@@ -15,6 +15,8 @@ using GarneVex.Core;
 using GarneVex.Core.Interface.Authority;
 using GarneVex.Core.Scene;
 using GarneVex.GlobeEngineExtension;
+using Path = System.IO.Path;
+using MessageArgs = GarneVex.Controls.MessageArgs;
 
 namespace GarneVex.BasePlugin.Forms
 {
@@ -87,8 +89,8 @@ namespace GarneVex.BasePlugin.Forms
 
             float computerScreenScaleByDpi = GarneVex.CommonTools.WinFormCommonHelper.GetComputerScreenScaleByDpi();
 
-            Bitmap bitmap = BasePlugin.Properties.Resources.vip简单2.GetImageByScale(computerScreenScaleByDpi);  //调整图标大小
-            Bitmap bitmap2 = BasePlugin.Properties.Resources.svip2.GetImageByScale(computerScreenScaleByDpi);  //调整图标大小
+            Bitmap bitmap = ImgHelper.GetImageByScale(BasePlugin.Properties.Resources.vip简单2, computerScreenScaleByDpi);  //调整图标大小
+            Bitmap bitmap2 = ImgHelper.GetImageByScale(BasePlugin.Properties.Resources.svip2, computerScreenScaleByDpi);  //调整图标大小
 
             // Add order sets the image indexes: items 6-10 show image 0 and items 11-20 show image
             // 1.

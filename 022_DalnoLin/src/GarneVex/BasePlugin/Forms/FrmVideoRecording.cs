@@ -13,8 +13,7 @@ using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Authority;
 using GarneVex.Core.Scene;
-using GarneVex.Core.UI;
-using DalnoLinCLR;
+using MessageArgs = GarneVex.Controls.MessageArgs;
 
 namespace GarneVex.BasePlugin.Forms
 {
@@ -60,7 +59,7 @@ namespace GarneVex.BasePlugin.Forms
             // form closes.
             if (_mainForm.MainFormType == MainFormType.FullScreen)
             {
-                _mainForm.MainFormType = MainFormType.MainForm;
+                _mainForm.MainFormType = MainFormType.Default;
                 _mainForm.FormFullScreen.Enabled = true;
             }
         }
@@ -178,7 +177,7 @@ namespace GarneVex.BasePlugin.Forms
             }
             else
             {
-                _mainForm.MainFormType = MainFormType.MainForm;
+                _mainForm.MainFormType = MainFormType.Default;
                 if(_mainForm.FormFullScreen!=null)
                 _mainForm.FormFullScreen.Enabled = true;
                 this.BringToFront();

@@ -11,10 +11,9 @@ using GarneVex.Controls.Entity.WorkSpace;
 using GarneVex.Core;
 using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Forms;
-using GarneVex.Core.Interface.BuriedSpot;
 using GarneVex.Controls.Forms;
 using GarneVex.Core.Interface.Authority;
+using Path = System.IO.Path;
 
 namespace GarneVex.BasePlugin.Forms
 {
@@ -27,7 +26,7 @@ namespace GarneVex.BasePlugin.Forms
         /// Re-read on every access, so it follows whatever workspace the main form holds now.
         /// </summary>
         private WorkSpace workSpace => VelviVio.Instance.MainForm.WorkSpaceMgr as WorkSpace;
-        private ProjectSetting projectSetting => workSpace.ProjectSet;
+        private ProjectSetting projectSetting => workSpace.ProjectMgr.GetXmlConfig<ProjectSetting>(typeof(ProjectSetting).Name);
 
         private TxSceneControl globe = VelviVio.Instance.MainForm.GlobeControl;
 
@@ -266,7 +265,7 @@ namespace GarneVex.BasePlugin.Forms
                 globe.SetSceneImage(projectSetting.SceneImage);
 
                 // Only marks the workspace as changed. Nothing is written to disk here.
-                workSpace.Status = WorKSpaceStatus.Dirty;
+                workSpace.Status = WorKSpaceStatus.Edit;
 
                 XtraMessageBox.Show(this,"保存成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 

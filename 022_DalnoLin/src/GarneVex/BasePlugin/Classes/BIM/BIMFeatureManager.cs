@@ -41,15 +41,15 @@ namespace GarneVex.BasePlugin.Classes.BIM
             {
                 // Only tile layers of type CmpTileData or TileData count; folders are searched
                 // recursively, other nodes are skipped.
-                if (child.TxNodeType == NodeType.Txe3DTile)
+                if (child.TxNodeType == NodeType.Txe3DTilesLayer)
                 {
                     var txTxe3DTilesLayer = child as GarneVex.Core.Scene.TxLayer.TxTxe3DTilesLayer;
-                    if (txTxe3DTilesLayer.TilesType == Txe3DTileDataType.CmpTileData|| txTxe3DTilesLayer.TilesType == Txe3DTileDataType.TileData)
+                    if (txTxe3DTilesLayer.TilesType == Txe3DTileDataType.Glbmodel|| txTxe3DTilesLayer.TilesType == Txe3DTileDataType.Normalmodel)
                     {
                         txTxe3DTiles.Add(txTxe3DTilesLayer);
                     }
                 }
-               else if (child.TxNodeType == NodeType.Folder)
+               else if (child.TxNodeType == NodeType.LayerFolder)
                 {
                     FindBIMLayers(child.TxNodes, txTxe3DTiles);
                 }

@@ -12,6 +12,7 @@ using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.DataProcessingBuilder;
 using CoordinateHelper = GarneVex.DataProcessingBuilder.CoordinateSystem.CoordinateHelper;
 using DalnoLin.DataProcessingBuilder.Class.TxDataProcessing;
+using Path = System.IO.Path;
 
 namespace GarneVex.BasePlugin.Classes.DataBuilder
 {
@@ -170,7 +171,7 @@ namespace GarneVex.BasePlugin.Classes.DataBuilder
                 {
                     str = $"未读取到模型的坐标信息；\r\n若数据采用工程坐标系生成，请勾选\"工程坐标系转换\"后进行配置；\r\n未勾选，按照当前屏幕中心点经纬度加载模型。\r\n经度：{this.CenterPoint.Longitude}\r\n纬度：{this.CenterPoint.Latitude}\r\n高度：{this.CenterPoint.Height}";
                 }
-                else if (this.IsOrginCenterPoint && this.OrginCenterPointType == EnumCoordType.Geographic)
+                else if (this.IsOrginCenterPoint && this.OrginCenterPointType == EnumCoordType.LonLat)
                 {
                     str = $"经度：{this.OrginCenterPoint.X}\r\n纬度：{this.OrginCenterPoint.Y}\r\n高度：{this.OrginCenterPoint.Z}";
                 }
@@ -248,7 +249,7 @@ namespace GarneVex.BasePlugin.Classes.DataBuilder
                 {
                     // With an embedded EPSG, the embedded origin is taken as projected. A Zero or
                     // Empty origin means none, and IsOrginCenterPoint stays false.
-                    this.OrginCenterPointType = EnumCoordType.Projection;
+                    this.OrginCenterPointType = EnumCoordType.Project;
                     TXBPoint3d txbPoint = this.PribeVikPly.GetOrigin();
                     if (txbPoint != TXBPoint3d.Zero && txbPoint != TXBPoint3d.Empty)
                     {
@@ -333,7 +334,7 @@ namespace GarneVex.BasePlugin.Classes.DataBuilder
                     this.OrginCenterPoint = point;
                 }
                 // Geographic is set here whether or not a point was accepted.
-                this.OrginCenterPointType = EnumCoordType.Geographic;
+                this.OrginCenterPointType = EnumCoordType.LonLat;
             }
             else if (metaData != null && metaData.Project.Type == "prjfile")
             {
@@ -351,7 +352,7 @@ namespace GarneVex.BasePlugin.Classes.DataBuilder
                 {
                     this.IsOrginCenterPoint = true;
                     this.OrginCenterPoint = point;
-                    this.OrginCenterPointType = EnumCoordType.Geographic;
+                    this.OrginCenterPointType = EnumCoordType.LonLat;
                 }
             }
             else
@@ -360,7 +361,7 @@ namespace GarneVex.BasePlugin.Classes.DataBuilder
                 {
                     this.IsOrginCenterPoint = true;
                     this.OrginCenterPoint = point;
-                    this.OrginCenterPointType = EnumCoordType.Projection;
+                    this.OrginCenterPointType = EnumCoordType.Project;
                 }
             }
         }

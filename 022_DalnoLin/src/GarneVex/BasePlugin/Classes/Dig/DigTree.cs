@@ -76,22 +76,22 @@ namespace GarneVex.BasePlugin.Classes.Dig
             // shows as checked.
             if (node != null)
             {
-                NodeCheckState state = NodeCheckState.Uncheck;
+                NodeCheckState state = NodeCheckState.Unchecked;
                 if (node.TxNodes.Count > 0)
                 {
-                    bool check = node.TxNodes.Where(n => n.TxCheckState == NodeCheckState.Check).Any();
-                    bool uncheck = node.TxNodes.Where(n => n.TxCheckState == NodeCheckState.Uncheck).Any();
-                    bool unshow = node.TxNodes.Where(n => n.TxCheckState == NodeCheckState.Unshow).Any();
+                    bool check = node.TxNodes.Where(n => n.TxCheckState == NodeCheckState.Checked).Any();
+                    bool uncheck = node.TxNodes.Where(n => n.TxCheckState == NodeCheckState.Unchecked).Any();
+                    bool unshow = node.TxNodes.Where(n => n.TxCheckState == NodeCheckState.Indeterminate).Any();
                     bool horizontalunchecl = check & uncheck;
 
                     if (horizontalunchecl || unshow)
-                        state = NodeCheckState.Unshow;
+                        state = NodeCheckState.Indeterminate;
                     else
-                        state = check ? NodeCheckState.Check : NodeCheckState.Uncheck;
+                        state = check ? NodeCheckState.Checked : NodeCheckState.Unchecked;
                 }
                 else
                 {
-                    state = NodeCheckState.Check;
+                    state = NodeCheckState.Checked;
                 }
                 node.SetCheckState(state);
                 // The data node is updated first, then the matching tree row, if there is one, is
@@ -773,7 +773,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
             {
                 // The target case is held in operationCase until the mouse action ends. The end
                 // callbacks add pits to it and OverAction clears it.
-                _globeCtl.SetAction(EnumMouseAction.SELECT_POLYGON, SelectPolygonEnd, "选择一个面进行开挖", OverAction);
+                _globeCtl.SetAction(EnumMouseAction.SelectObject, SelectPolygonEnd, "选择一个面进行开挖", OverAction);
                 operationCase = node;
             }
         }
@@ -817,7 +817,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
             TxDigCase node = e.Data as TxDigCase;
             if (node != null)
             {
-                _globeCtl.SetAction(EnumMouseAction.DRAW_POLYGON, DrawPolygonEnd, "单击左键绘制，双击结束", OverAction);
+                _globeCtl.SetAction(EnumMouseAction.DrawPolygon, DrawPolygonEnd, "单击左键绘制，双击结束", OverAction);
                 operationCase = node;
             }
         }
@@ -873,18 +873,18 @@ namespace GarneVex.BasePlugin.Classes.Dig
             // Same idea for a list: null or empty gives Check, a mix of Check and Uncheck gives
             // Unshow, no Uncheck gives Check, and no Check gives Uncheck. Unshow children count as
             // neither, so {Unshow, Unshow} gives Check.
-            if (txNodes == null || txNodes.Count == 0) return NodeCheckState.Check;
+            if (txNodes == null || txNodes.Count == 0) return NodeCheckState.Checked;
 
-            if (txNodes.Any(o => o.TxCheckState == NodeCheckState.Uncheck) && txNodes.Any(o => o.TxCheckState == NodeCheckState.Check))
-                return NodeCheckState.Unshow;
+            if (txNodes.Any(o => o.TxCheckState == NodeCheckState.Unchecked) && txNodes.Any(o => o.TxCheckState == NodeCheckState.Checked))
+                return NodeCheckState.Indeterminate;
 
-            if (!txNodes.Any(o => o.TxCheckState == NodeCheckState.Uncheck))
-                return NodeCheckState.Check;
+            if (!txNodes.Any(o => o.TxCheckState == NodeCheckState.Unchecked))
+                return NodeCheckState.Checked;
 
-            if (!txNodes.Any(o => o.TxCheckState == NodeCheckState.Check))
-                return NodeCheckState.Uncheck;
+            if (!txNodes.Any(o => o.TxCheckState == NodeCheckState.Checked))
+                return NodeCheckState.Unchecked;
 
-            return NodeCheckState.Check;
+            return NodeCheckState.Checked;
         }
         #endregion
     }

@@ -10,12 +10,9 @@ using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Scene.Analysis;
-using GarneVex.Core.Scene.GlobeMap;
 using GarneVex.Core.Scene.TxLayer;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using DalnoLin.Scene.Serializable;
 
 namespace GarneVex.BasePlugin.Classes.Dig
 {
@@ -35,7 +32,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         /// object, fresh settings with a new Id are created and written back at once, so the folder
         /// carries them on the next layer save.
         /// </summary>
-        public TxDigCase(Data.FeatureGroup featureFolder)
+        public TxDigCase(DalnoLin.Data.FeatureGroup featureFolder)
         {
             FeatureFolder = featureFolder;
             // NodeId is regenerated on every construction. Only DigCaseSet.Id is kept in the saved
@@ -58,7 +55,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         /// <summary>
         /// 方案关联参数
         /// </summary>
-        public Data.FeatureGroup FeatureFolder { get; private set; }
+        public DalnoLin.Data.FeatureGroup FeatureFolder { get; private set; }
         /// <summary>
         /// The setter writes the JSON straight to Description. The getter's fallback object is not
         /// written until UpdateDesc runs.
@@ -115,7 +112,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         /// <summary>
         /// 加入开挖
         /// </summary>
-        public TxDigPit AddDigPit(Data.Feature ft, bool isOverWriteName = true)
+        public TxDigPit AddDigPit(DalnoLin.Data.Feature ft, bool isOverWriteName = true)
         {
             // Picks the next free "坑N" among sibling captions, e.g. "坑1", "坑3" gives "坑4".
             if (isOverWriteName)
@@ -184,7 +181,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         {
             get
             {
-                return NodeType.PlanNode;
+                return NodeType.None;
             }
         }
 
@@ -363,6 +360,24 @@ namespace GarneVex.BasePlugin.Classes.Dig
         {
         }
 
+        public void MoveUpTo(int index)
+        {
+        }
+
+        public void MoveDownTo(int index)
+        {
+        }
+
+        public ITxNode InsertGroup(string name, int insertIndex, bool isShow = true)
+        {
+            return null;
+        }
+
+        public ITxNode InserFeature(DalnoLin.Data.Feature feature, int insertIndex, bool isOverWriteName, bool isAddtoLayer = true)
+        {
+            return null;
+        }
+
         public void MoveDown()
         {
         }
@@ -379,7 +394,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         {
         }
 
-        public ITxNode AddFeature(Data.Feature feature)
+        public ITxNode AddFeature(DalnoLin.Data.Feature feature)
         {
             return null;
         }
@@ -419,7 +434,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
             
         }
 
-        public ITxNode AddFeature(Data.Feature feature, bool isOverWriteName, bool isAddtoLayer = true)
+        public ITxNode AddFeature(DalnoLin.Data.Feature feature, bool isOverWriteName, bool isAddtoLayer = true)
         {
             return null;
         }

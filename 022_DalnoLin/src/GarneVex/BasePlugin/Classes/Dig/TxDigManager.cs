@@ -8,12 +8,12 @@ using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Scene.Analysis;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.TxLayer;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using DalnoLin.Scene.Analysis;
+using Path = System.IO.Path;
+using FeatureType = DalnoLin.Data.FeatureType;
 
 namespace GarneVex.BasePlugin.Classes.Dig
 {
@@ -102,7 +102,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         {
             if (string.IsNullOrEmpty(caseName))
                 caseName = GetName(CaseName, DigCases.Select(o => o.NodeCaption).ToList());
-            Data.FeatureGroup folder = new Data.FeatureGroup() { Name = caseName };
+            DalnoLin.Data.FeatureGroup folder = new DalnoLin.Data.FeatureGroup() { Name = caseName };
             // The folder joins the layer before the node is built, and the layer is saved so the
             // new plan persists immediately.
             DigLayer.Root.Add(folder);
@@ -119,7 +119,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         {
             // The new plan is named after the source file name without its extension.
             TxDigCase planNode = AddCase(digTree, System.IO.Path.GetFileNameWithoutExtension(featureLayer.Url)); 
-            Data.FeatureGroup root = featureLayer?.Root; 
+            DalnoLin.Data.FeatureGroup root = featureLayer?.Root; 
             AddTxDigPits(root, planNode);
             return planNode;
         }
@@ -129,9 +129,9 @@ namespace GarneVex.BasePlugin.Classes.Dig
         /// are cloned so the source layer is left unchanged. Each AddDigPit inserts at the top, so
         /// the final order is the reverse of the source order.
         /// </summary>
-        public static void AddTxDigPits(Data.FeatureGroup group, TxDigCase digCase)
+        public static void AddTxDigPits(DalnoLin.Data.FeatureGroup group, TxDigCase digCase)
         {
-            Data.FeatureGroup fg = group;
+            DalnoLin.Data.FeatureGroup fg = group;
             int index = 1;
             int length = fg.Length;
             foreach (var item in fg)
@@ -174,7 +174,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
             DigLayer.Root.Show = true;
             if (!isFileExist)
             {
-                Data.FeatureGroup caseGroup = new Data.FeatureGroup() { Name = "方案1" };
+                DalnoLin.Data.FeatureGroup caseGroup = new DalnoLin.Data.FeatureGroup() { Name = "方案1" };
                 DigLayer.Root.Add(caseGroup);
                 if (!DigLayer.Save())
                 {
@@ -182,7 +182,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
                 }
             }
             _globeCtl.Scene.Layers.Add(DigLayer);
-            Data.FeatureGroup root = DigLayer?.Root;
+            DalnoLin.Data.FeatureGroup root = DigLayer?.Root;
             if (root == null)
                 return;
             foreach (var item in root)

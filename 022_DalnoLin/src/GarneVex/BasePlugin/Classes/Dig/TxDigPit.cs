@@ -6,12 +6,10 @@ using GarneVex.CommonTools;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
-using GarneVex.Core.Scene.Analysis;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.TxLayer;
 using DalnoLin.Data;
 using DalnoLin.Scene;
-using DalnoLin.Scene.Serializable;
 
 namespace GarneVex.BasePlugin.Classes.Dig
 {
@@ -28,7 +26,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         /// <summary>
         /// pitFeature must carry PolygonGeometry, because the base constructor reads its Hierarchy.
         /// </summary>
-        public TxDigPit(Data.Feature pitFeature, TxDigCase digCase) : base((pitFeature.Geometry as PolygonGeometry).Hierarchy)
+        public TxDigPit(DalnoLin.Data.Feature pitFeature, TxDigCase digCase) : base((pitFeature.Geometry as PolygonGeometry).Hierarchy)
         {
             Name = Guid.NewGuid().ToString();
             PitFeature = pitFeature;//Feature关联
@@ -106,7 +104,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         /// <summary>
         /// 挖坑Feature
         /// </summary>
-        public Data.Feature PitFeature { get; private set; }
+        public DalnoLin.Data.Feature PitFeature { get; private set; }
 
         public TxDigCase DigCase { get; private set; }
         /// <summary>
@@ -198,7 +196,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         {
             get
             {
-                return NodeType.PitNode;
+                return NodeType.None;
             }
         }
 
@@ -324,6 +322,24 @@ namespace GarneVex.BasePlugin.Classes.Dig
         {
         }
 
+        public void MoveUpTo(int index)
+        {
+        }
+
+        public void MoveDownTo(int index)
+        {
+        }
+
+        public ITxNode InsertGroup(string name, int insertIndex, bool isShow = true)
+        {
+            return null;
+        }
+
+        public ITxNode InserFeature(DalnoLin.Data.Feature feature, int insertIndex, bool isOverWriteName, bool isAddtoLayer = true)
+        {
+            return null;
+        }
+
         public void MoveDown()
         {
         }
@@ -342,7 +358,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
             PitFeature.Show = false;
         }
 
-        public ITxNode AddFeature(Data.Feature feature)
+        public ITxNode AddFeature(DalnoLin.Data.Feature feature)
         {
             return null;
         }
@@ -375,7 +391,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
 
         }
 
-        public ITxNode AddFeature(Data.Feature feature, bool isOverWriteName, bool isAddtoLayer = true)
+        public ITxNode AddFeature(DalnoLin.Data.Feature feature, bool isOverWriteName, bool isAddtoLayer = true)
         {
             return null;
         }

@@ -27,7 +27,7 @@ namespace GarneVex.BasePlugin.Classes.Flatten
         /// </summary>
         public TxSceneControl SceneCtl { get; set; } = VelviVio.Instance.MainForm.GlobeControl;
 
-        public Core.Interface.Control.TreeView.NodeType TxNodeType { get; set; } = Core.Interface.Control.TreeView.NodeType.DATASET;
+        public Core.Interface.Control.TreeView.NodeType TxNodeType { get; set; } = Core.Interface.Control.TreeView.NodeType.None;
 
         public FlattenObliquePhotography(FlattenManager flattManager)
         {
@@ -217,6 +217,26 @@ namespace GarneVex.BasePlugin.Classes.Flatten
         }
 
         public void RefreshNode()
+        {
+            throw new NotSupportedException();
+        }
+
+        public ITxNode InsertGroup(string name, int insertIndex, bool isShow = true)
+        {
+            throw new NotSupportedException();
+        }
+
+        public ITxNode InserFeature(Feature feature, int insertIndex, bool isOverWriteName, bool isAddtoLayer = true)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MoveUpTo(int index)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MoveDownTo(int index)
         {
             throw new NotSupportedException();
         }

@@ -66,7 +66,7 @@ namespace GarneVex.BasePlugin.Classes.Flatten
         {
             get
             {
-                return NodeType.USER_FOLDER;
+                return NodeType.LayerFolder;
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using GarneVex.BasePlugin.Forms.Flatten;
 using GarneVex.Core;
 using GarneVex.Core.Classes.Flatten;
 using GarneVex.Core.Interface.Control.TreeView;
@@ -66,7 +65,7 @@ namespace GarneVex.BasePlugin.Classes.Flatten
         public NodeCheckState TxCheckState { get; set; }
         public NodeType TxNodeType
         {
-            get { return NodeType.SYMBOL_LAYER; }
+            get { return NodeType.Flatten; }
         }
 
         public Layer TxLayer { get; set; }

@@ -13,6 +13,7 @@ using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
+using MessageArgs = GarneVex.Controls.MessageArgs;
 
 
 namespace GarneVex.BasePlugin.Classes.OnlineMap
@@ -201,7 +202,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
                 // box is shown and the second panel stays closed.
                 Main.BeginInvokeTask(() =>
                 {
-                    bool hasNet = InternetChecker.HasInternet();
+                    bool hasNet = InternetChecker.HasInternet(VelviVio.Instance.MainForm.ProxyInfo);
                     if (!hasNet)
                     {
                         var arg = MessageArgs.GetYes(Globe, "网络连接不可用", "“在线图源“  需要连接互联网才能加载地图数据。\r\n请检查您的设备网络设置后重试。", MessageBoxIcon.Information, "知道了");
@@ -217,7 +218,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
 
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
                 {
-                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL((int)BuriedPointUiID.UI_FloatTool_OnlineMapResource);
+                    VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL((int)BuriedPointUiID.UI_FloatTool_OnlineMapResource, true);
                 });
 
 

@@ -6,9 +6,7 @@ using System.Linq;
 using System.Security.Policy;
 using CefSharp;
 using CefSharp.WinForms;
-using GarneVex.BasePlugin.CustomControl;
 using GarneVex.BasePlugin.Forms.OnlineLayer;
-using GarneVex.BasePlugin.Forms.PrjManager;
 using GarneVex.CommonTools;
 using GarneVex.CommonTools.Http;
 using GarneVex.Core;
@@ -76,7 +74,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
         private void Authority_LoginStateChanged(object sender, EventArgs e)
         {
             // Trial licences count as non-members, so the page shows the payment tier (0) to them.
-            if (authority.UserLicense.VipType != EnumVipType.Invalid && !authority.UserLicense.Trial)
+            if (authority.UserLicense.VipType != EnumVipType.NonValidAuthorization && !authority.UserLicense.Trial)
             {
                 //是会员
                 webBrowser?.GetBrowser().MainFrame.ExecuteJavaScriptAsync(string.Format("updateUserVipType(1)"));
@@ -106,7 +104,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
             formMain?.BeginInvokeTask(() =>
             {
                 VelviVio.Instance.BuriedMgr.BuriedInfo(5127);
-                authority.OpenBrowserBuySimpleVip(BuyType.OnlineResource, formOnline);
+                authority.OpenBrowserBuySimpleVip(BuyType.None, formOnline);
             });
         }
 
@@ -355,17 +353,17 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
                                 var lt = Toolkit.GetLayerType(filePath);
                                 switch (lt)
                                 {
-                                    case LayerType.ImageryLayer:
+                                    case LayerType.Imagery:
                                         {
                                             layer = new ImageryLayer(filePath);
                                             break;
                                         }
-                                    case LayerType.TerrainLayer:
+                                    case LayerType.Terrain:
                                         {
                                             layer = new TerrainLayer(filePath);
                                             break;
                                         }
-                                    case LayerType.GridLayer:
+                                    case LayerType.Feature:
                                         {
                                             layer = new FeatureLayer(filePath);
                                             break;

@@ -112,7 +112,7 @@ namespace GarneVex.BasePlugin.Classes.Project
             try
             {
                 HttpHelp httpHelp = new HttpHelp();
-                var jsonConfig = httpHelp.HttpGet(ApiConfig.RecomendCaseConfigFileUrl+"?t="+DateTime.Now.Ticks.ToString());
+                var jsonConfig = httpHelp.HttpGet(VelviVio.Instance.MainForm.ProxyInfo, ApiConfig.RecomendCaseConfigFileUrl+"?t="+DateTime.Now.Ticks.ToString());
                 if (!string.IsNullOrEmpty(jsonConfig))
                 {
                     RecommendCases recommendCases = JsonHelp.JsonToObject<RecommendCases>(jsonConfig);

@@ -8,7 +8,6 @@ using System.IO;
 using GarneVex.CommonTools.Http;
 using DalnoLin.Controls;
 using DevExpress.XtraEditors;
-using GarneVex.BasePlugin.Classes.Msg;
 
 namespace GarneVex.BasePlugin.CtrlActions.OnlineMap
 {

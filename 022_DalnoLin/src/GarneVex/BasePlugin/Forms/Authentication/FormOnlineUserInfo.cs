@@ -160,13 +160,13 @@ namespace GarneVex.BasePlugin.Forms.Authentication
             // 会员标题，标签颜色，标签背景颜色，背景图片，会员描述，开通会员按钮文字，升级会员按钮文字
             switch (userLic!.Online!.VipType)
             {
-                case EnumVipType.免费版:
+                case EnumVipType.None:
                     curStyle = new MemberStyleConfig("图新地球5 会员", Color.FromArgb(51, 51, 51), Color.FromArgb(102, 102, 102), Resources.免费账号, "开通会员即可畅享", "立即开通", "");
                     break;
-                case EnumVipType.入门版:
+                case EnumVipType.IntroductionVip:
                     curStyle = new MemberStyleConfig("图新地球5 会员·入门版", Color.FromArgb(0, 36, 80), Color.FromArgb(74, 101, 132), Resources.入门会员, "会员畅享", "立即续费", "升级会员");
                     break;
-                case EnumVipType.基础版:
+                case EnumVipType.SimpleVip:
                     if (userLic.Online.Trial)
                     {
                         curStyle = new MemberStyleConfig("图新地球5 会员·基础版(试用)", Color.FromArgb(107, 49, 0), Color.FromArgb(143, 89, 44), Resources.基础会员, "开通会员立享", "立即开通", "");
@@ -176,7 +176,7 @@ namespace GarneVex.BasePlugin.Forms.Authentication
                         curStyle = new MemberStyleConfig("图新地球5 会员·基础版", Color.FromArgb(107, 49, 0), Color.FromArgb(143, 89, 44), Resources.基础会员, "会员畅享", "立即续费", "升级专业版");
                     }
                     break;
-                case EnumVipType.专业版:
+                case EnumVipType.SuperVip:
                     if (userLic.Online.Trial)
                     {
                         curStyle = new MemberStyleConfig("图新地球5 会员·专业版(试用)", Color.FromArgb(255, 213, 140), Color.FromArgb(202, 174, 125), Resources.专业会员, "开通会员立享", "立即开通", "");
@@ -209,7 +209,7 @@ namespace GarneVex.BasePlugin.Forms.Authentication
             labelUserName.Text = userName;
 
             // 区分是否过期
-            if (userLic?.Online.VipType == EnumVipType.免费版)
+            if (userLic?.Online.VipType == EnumVipType.None)
             {
                 labelExpirationTime.Text = "尚未开通";
             }
@@ -227,7 +227,7 @@ namespace GarneVex.BasePlugin.Forms.Authentication
 
             float scale = WinFormCommonHelper.GetComputerScreenScale();
             // 是试用显示查询全部权益
-            if (userLic.Online.Trial && userLic.Online.VipType != EnumVipType.免费版)
+            if (userLic.Online.Trial && userLic.Online.VipType != EnumVipType.None)
             {
                 labelCheckRights.Text = "查看全部权益 >";
                 // The longer trial caption starts further left. The designer X of 290 is
@@ -256,7 +256,7 @@ namespace GarneVex.BasePlugin.Forms.Authentication
             btnBuyVip.Text = curStyle.VipBtnText;
 
             // 只有入门会员和基础会员需要显示升级会员，其它情况（专业会员，专业会员试用，基础会员试用）只显示购买会员（立即开通/立即续费）
-            if ((userLic.Online.VipType == EnumVipType.基础版 || userLic.Online.VipType == EnumVipType.入门版) && !userLic.Online.Trial)
+            if ((userLic.Online.VipType == EnumVipType.SimpleVip || userLic.Online.VipType == EnumVipType.IntroductionVip) && !userLic.Online.Trial)
             {
                 // Undocked, the buy button returns to its designer spot at X 190, so the upgrade
                 // button fits beside it at X 0.
@@ -292,7 +292,7 @@ namespace GarneVex.BasePlugin.Forms.Authentication
             picExport.SetImage(Resources.成果导出);
             picExport.SetLabelText("成果导出");
 
-            if (userLic.Online.VipType == EnumVipType.入门版)
+            if (userLic.Online.VipType == EnumVipType.IntroductionVip)
             {
                 // 成果导出入门版本没有
                 picExport.Visible = false;
@@ -363,7 +363,7 @@ namespace GarneVex.BasePlugin.Forms.Authentication
             // same usage record as the free tier.
             if (userLic!.Online.Trial)
             {
-                authority?.OpenBrowserBuySimpleVip(BuyType.NewUser, null);
+                authority?.OpenBrowserBuySimpleVip(BuyType.None, null);
                 VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
                 {
                     VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5121, true);
@@ -373,18 +373,18 @@ namespace GarneVex.BasePlugin.Forms.Authentication
             {
                 switch (userLic.Online.VipType)
                 {
-                    case EnumVipType.免费版:
-                        authority?.OpenBrowserBuySimpleVip(BuyType.NewUser, null);
+                    case EnumVipType.None:
+                        authority?.OpenBrowserBuySimpleVip(BuyType.None, null);
                         VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
                         {
                             VelviVio.Instance.BuriedMgr.AddProgramRunningDataToSQL(5121, true);
                         });
                         break;
-                    case EnumVipType.入门版:
-                    case EnumVipType.基础版:
-                    case EnumVipType.专业版:
+                    case EnumVipType.IntroductionVip:
+                    case EnumVipType.SimpleVip:
+                    case EnumVipType.SuperVip:
                         // Paid tiers renew, while only the upgrade button uses BuyType.Upgrade.
-                        authority?.OpenBrowserBuySimpleVip(BuyType.Continue, null);
+                        authority?.OpenBrowserBuySimpleVip(BuyType.Renew, null);
                         break;
                     default:
                         break;

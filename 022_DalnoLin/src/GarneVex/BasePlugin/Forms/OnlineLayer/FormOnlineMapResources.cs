@@ -9,7 +9,6 @@ using GarneVex.BasePlugin.Classes.OnlineMap;
 using GarneVex.CommonTools;
 using GarneVex.CommonTools.Http;
 using GarneVex.Controls.FormBase;
-using GarneVex.Controls.LeftBottomInfo;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Authority;
 

@@ -20,10 +20,12 @@ using GarneVex.Controls.Entity.WorkSpace;
 using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
+using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.Core.Interface.WorkSpace.Tpz;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
+using ProjectSetting = GarneVex.Controls.Entity.WorkSpace.ProjectSetting;
 namespace GarneVex.BasePlugin.Forms.Project
 {
     public partial class FrmTpzConvert : XtraFormBase
@@ -382,12 +384,12 @@ namespace GarneVex.BasePlugin.Forms.Project
             parentGroup.Children.Add(txNode);
             switch ((txNode as ITxNode).TxNodeType)
             {
-                case Core.Interface.Control.TreeView.NodeType.Imagery:
+                case Core.Interface.Control.TreeView.NodeType.ImageryLayer:
                     var imagery = txNode as TxImageryLayer;
                     // Old transparency is a percentage and the new one a fraction: 40 becomes 0.4.
                     imagery.Transparency = item.Transparency / 100d;
                     break;
-                case Core.Interface.Control.TreeView.NodeType.Tx3DTilesLayer:
+                case Core.Interface.Control.TreeView.NodeType.Txe3DTilesLayer:
                     var tx3DTilesLayer = txNode as TxTxe3DTilesLayer;
                     tx3DTilesLayer.Transparency = item.Transparency / 100d;
                     tx3DTilesLayer.PointCloudSize = item.PointCloudSize;
@@ -490,7 +492,7 @@ namespace GarneVex.BasePlugin.Forms.Project
         {
 
             //如果工程是打开的则关闭
-            if (workMgr.Status != WorkSpaceLoadState.Close) workMgr.Close();
+            if (workMgr.Status != WorKSpaceStatus.No) workMgr.Close();
 
             this.btnConvert.Enabled = false;
             this.btnClose.Enabled = false;

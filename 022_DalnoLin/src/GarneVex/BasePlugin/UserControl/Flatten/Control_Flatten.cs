@@ -10,9 +10,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using GarneVex.BasePlugin.Classes.Dig;
 using GarneVex.BasePlugin.Classes.Flatten;
-using GarneVex.BasePlugin.Forms.Dig;
 using GarneVex.BasePlugin.Forms.Flatten;
-using GarneVex.BasePlugin.UserControl.Dig;
 using GarneVex.Core;
 using GarneVex.Core.Classes.Flatten;
 using GarneVex.Core.Interface.Control.TreeView;
@@ -22,6 +20,7 @@ using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;
 using DalnoLin.Data;
 using DalnoLin.Scene;
+using GarneVex.Controls.FormBase;
 
 namespace GarneVex.BasePlugin.UserControl.Flatten
 {
@@ -108,12 +107,12 @@ namespace GarneVex.BasePlugin.UserControl.Flatten
             List<FlattenObliquePhotography> list = new List<FlattenObliquePhotography>();
             foreach (var node in group.TxNodes)
             {
-                if (node.TxNodeType == NodeType.LayerNode)
+                if (node.TxNodeType == NodeType.Txe3DTilesLayer)
                 {
                     TxTxe3DTilesLayer txTxe3DTilesLayer = node as TxTxe3DTilesLayer;
                     // Only oblique-photography tilesets are kept. Groups are walked recursively,
                     // so the result is flat regardless of nesting depth.
-                    if (txTxe3DTilesLayer.TilesType == DalnoLin.Scene.Txe3DTileDataType.OblimaticPhotogram)
+                    if (txTxe3DTilesLayer.TilesType == DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography)
                     {
                         // Built from the layer's FlattenManager. Caption, icon key and node type
                         // are copied for display.
@@ -126,7 +125,7 @@ namespace GarneVex.BasePlugin.UserControl.Flatten
                         list.Add(fbp);
                     }
                 }
-                else if (node.TxNodeType == NodeType.GroupNode)
+                else if (node.TxNodeType == NodeType.LayerGroup)
                 {
                     var digList = GetObliquePhotography(node);
                     list.AddRange(digList);
@@ -140,7 +139,7 @@ namespace GarneVex.BasePlugin.UserControl.Flatten
             _globeCtl.SetAction(EnumMouseAction.DrawPolygon, DrawPolygonEnd, "单击左键绘制，双击结束", OverAction);
             _globeCtl.PolygonEditor.Style = new TxPolygonStyle();
             // The drawn polygon is clamped to the ground.
-            _globeCtl.PolygonEditor.Style.HeightReference = HeightReference.CLAMP_TO_GROUND;
+            _globeCtl.PolygonEditor.Style.HeightReference = HeightReference.ClampToGround;
             var itr = flattenTree.GetDataRecordByNode(flattenTree.FocusedNode);
             // The target model is captured at click time, so changing focus while drawing does not
             // change which model receives the polygon.

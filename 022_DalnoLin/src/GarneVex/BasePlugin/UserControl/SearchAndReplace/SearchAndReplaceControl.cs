@@ -169,7 +169,7 @@ namespace GarneVex.BasePlugin.UserControl.SearchAndReplace
             Enabled = false;
             formReplace.FormClosed += FormReplaceFeaturesName_FormClosed;
 
-            formReplace.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.Right);
+            formReplace.FrmShow(VelviVio.Instance.MainForm.GlobeControl, EnumLocation.TopRight);
             formReplace.SetTreeEnabled(true);
 
         }

@@ -7,6 +7,7 @@ using DalnoLin.Data;
 using DalnoLin.Scene;
 using DalnoLin.Utility;
 using System.IO;
+using Path = System.IO.Path;
 
 
 namespace GarneVex.BasePlugin.Classes.Project.Tpz

@@ -6,6 +6,7 @@ using GarneVex.DataProcessingBuilder;
 using DalnoLin.DataConvertor;
 using DalnoLin.Data;
 using DalnoLin.Utility;
+using Path = System.IO.Path;
 
 
 namespace GarneVex.BasePlugin.Classes.Project.Tpz

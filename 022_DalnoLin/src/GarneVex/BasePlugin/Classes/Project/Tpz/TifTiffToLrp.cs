@@ -11,7 +11,7 @@ namespace GarneVex.BasePlugin.Classes.Project.Tpz
         public TifTiffToLrp(string sourceFilePath, GarneVex.Core.Interface.WorkSpace.Tpz.ITpz tpzinfo) : base(sourceFilePath, tpzinfo) 
         {
             ImportParam = new RasterImportParam();
-            ImportParam.ImportType = Enum_ImportType.Terrian;
+            ImportParam.ImportType = Enum_ImportType.IT_Terrain;
             ImportParam.ThresholdValue = 0;
             ImportParam.IsUseValueFilter = false;
             ImportParam.IsUseCoordInfo = false;

@@ -9,7 +9,7 @@ namespace GarneVex.BasePlugin.Classes.Project.Tpz
         { 
 
 
-            ImportParam.ImportType =Enum_ImportType.Image;
+            ImportParam.ImportType =Enum_ImportType.IT_Image;
            
         }
 
