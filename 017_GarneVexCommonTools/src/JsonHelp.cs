@@ -80,9 +80,9 @@ namespace GarneVex.CommonTools
                     // no file at all.
                     File.Delete(jsonfile);
                 }
-                // Takes everything up to the last backslash; Replace removes every occurrence of
+                // Takes everything up to the last separator; Replace removes every occurrence of
                 // the file name, not only the trailing one.
-                string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOf('\\') + 1), "");
+                string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOfAny(new[] { '\\', '/' }) + 1), "");
                 if (!Directory.Exists(filepath))
                 {
                     Directory.CreateDirectory(filepath);
@@ -112,7 +112,7 @@ namespace GarneVex.CommonTools
                 {
                     File.Delete(jsonfile);
                 }
-                string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOf('\\') + 1), "");
+                string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOfAny(new[] { '\\', '/' }) + 1), "");
                 if (!Directory.Exists(filepath))
                 {
                     Directory.CreateDirectory(filepath);

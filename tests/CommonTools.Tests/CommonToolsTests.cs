@@ -43,8 +43,8 @@ namespace CommonTools.Tests
         [Fact]
         public void JsonWrittenIsReadBack_AndMissingFileGivesDefault()
         {
-            // Writejson cuts the folder at the last backslash, as the program's paths have it.
-            string file = dir + "\\sub\\setting.json";
+            // Writejson makes the folder it cuts from the path, whichever separator the path has.
+            string file = Path.Combine(dir, "sub", "setting.json");
             Assert.True(JsonHelp.Writejson(new Setting { Name = "a", Count = 3 }, file));
             Setting read = JsonHelp.Readjson<Setting>(file);
             Assert.Equal("a", read.Name);

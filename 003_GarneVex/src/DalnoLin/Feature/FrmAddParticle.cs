@@ -63,7 +63,7 @@ namespace DalnoLin.Feature
             // Cleanup runs when the control is disposed, because this control has no closing event
             // of its own.
             this.Disposed += FrmAddParticle_FormClosing;
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddParticle, AddParticleFeature);
+            MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, AddParticleFeature);
             table = new DataTable();
             //查询文件夹是否存在
             DirectoryInfo dTemp = new DirectoryInfo(DirPath);
@@ -369,7 +369,7 @@ namespace DalnoLin.Feature
                     feature = globe.Globe.MemoryLayer.AddFeature(ft);
                     // The click action is registered again so that placing works after the actions
                     // were cleared.
-                    MouseActionType.ActionType.AddAction(EnumMouseAction.AddParticle, AddParticleFeature);
+                    MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, AddParticleFeature);
                     globe.Refresh();
                 }
             }

@@ -79,7 +79,7 @@ namespace DalnoLin.Feature
             }
             else
             {
-                frm.FrmShow(globe, Controls.FormBase.EnumLocation.CenterParent);
+                frm.FrmShow(globe, DalnoLin.Controls.FormBase.EnumLocation.Centre);
                 this.Close();
             }
         }

@@ -259,7 +259,7 @@ namespace DalnoLin.Feature
         private void pictureBoxIconPath_Click(object sender, EventArgs e)
         {
             FrmIconSelect frmIconSelect = new FrmIconSelect(this.textEditIconPath.Text);
-            if (frmIconSelect.FrmShowDialog(this.globe, EnumLocation.CenterParrent) == DialogResult.OK)
+            if (frmIconSelect.FrmShowDialog(this.globe, EnumLocation.Centre) == DialogResult.OK)
             {
                 try
                 {

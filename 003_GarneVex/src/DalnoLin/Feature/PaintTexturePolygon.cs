@@ -2,10 +2,8 @@ using GeoScene.Data;
 using GeoScene.Globe;
 using System.Drawing;
 using System.Windows.Forms;
-using DalnoLin.Controls.Interface;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class;
-using static DalnoLin.Core.LogHelper;
 
 namespace DalnoLin.Feature
 {

@@ -44,7 +44,7 @@ namespace DalnoLin.CommonTools
                     File.Delete(jsonfile);
                 }
 
-                string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOf('\\') + 1), "");
+                string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOfAny(new[] { '\\', '/' }) + 1), "");
                 if (!Directory.Exists(filepath))
                 {
                     Directory.CreateDirectory(filepath);

@@ -14,7 +14,7 @@ namespace DalnoLin.BasePlugin.Class
         public bool AutoTransfer = true;
         public override DataHandLevel HandLevel
         {
-            get { return DataHandLevel.L2; }
+            get { return DataHandLevel.Two; }
         }
 
         public override string SupportDataExt
@@ -27,7 +27,7 @@ namespace DalnoLin.BasePlugin.Class
 
         public override bool Excute()
         {
-            FeatureHandle fh = GlobeControl.AddModel(FilePath) as FeatureHandle;
+            FeatureHandle fh = GlobeControl.AddModel(FilePath, ParentNode, FlyTo) as FeatureHandle;
             // A null handle returns true and no editor opens; a placed model returns false.
             if (fh == null)
                 return true;

@@ -2,7 +2,6 @@ using GeoScene.Data;
 using GeoScene.Globe;
 using System;
 using System.Windows.Forms;
-using DalnoLin.Controls.Cef;
 using DalnoLin.Core;
 using DalnoLin.Feature.CtrlActions;
 using DalnoLin.Feature.Forms;
@@ -111,7 +110,7 @@ namespace DalnoLin.Feature.Class
                 if (dlg == null || dlg.IsDisposed)
                 {
                     dlg = new FrmFeatureSettings(feature, feature.Layer,false);
-                    dlg.FrmShow(_globe, Controls.FormBase.EnumLocation.Center);
+                    dlg.FrmShow(_globe, Controls.FormBase.EnumLocation.Centre);
                 }
                 else
                 {
@@ -121,12 +120,12 @@ namespace DalnoLin.Feature.Class
             else if (feature.Geometry != null && feature.Geometry.Type == EnumGeoType.GSO_MODEL)
             {
                 FrmModelEdit dlg = FrmModelEdit.GetFrmModelEdit(feature, feature.Layer, _globe);
-                dlg.FrmShow(_globe, Controls.FormBase.EnumLocation.Center);
+                dlg.FrmShow(_globe, Controls.FormBase.EnumLocation.Centre);
             }
             else if (feature.Geometry != null && feature.Geometry.Type == EnumGeoType.GSO_GROUNDOVERLAY)
             {
                 FrmFeatureGroundOverlayEdit dlg = FrmFeatureGroundOverlayEdit.GetFrmModelEdit(feature, feature.Layer, _globe);
-                dlg.FrmShow(_globe, Controls.FormBase.EnumLocation.Center);
+                dlg.FrmShow(_globe, Controls.FormBase.EnumLocation.Centre);
             }
         }
 

@@ -179,13 +179,13 @@ namespace DalnoLin.Feature.Class
 
                                 // The path is stored relative to the KMZ temp root, e.g.
                                 // "files/a.png".
-                                list[i] = CommonTools.PathWrap.GetRelativePath(Path.GetDirectoryName(dirname), rs);
+                                list[i] = global::GarneVex.CommonTools.PathWrap.GetRelativePath(Path.GetDirectoryName(dirname), rs);
                             }
                         }
                         else
                         {
 
-                            list[i] = CommonTools.PathWrap.GetRelativePath(Path.GetDirectoryName(destLayerPath), list[i]);
+                            list[i] = global::GarneVex.CommonTools.PathWrap.GetRelativePath(Path.GetDirectoryName(destLayerPath), list[i]);
                         }
                     }
 

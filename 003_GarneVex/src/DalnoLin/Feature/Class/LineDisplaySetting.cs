@@ -1,7 +1,7 @@
 using GeoScene.Globe;
 using System.IO;
 using System.Xml.Serialization;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Core;
 
 namespace DalnoLin.Feature.Class

@@ -5,8 +5,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using GeoScene.Data;
-using DalnoLin.CommonTools;
-using DalnoLin.Controls.Class;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 
 namespace DalnoLin.Feature.Class

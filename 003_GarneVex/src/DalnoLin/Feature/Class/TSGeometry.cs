@@ -1,6 +1,6 @@
 using GeoScene.Data;
 using System;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 
 namespace DalnoLin.Feature.Class

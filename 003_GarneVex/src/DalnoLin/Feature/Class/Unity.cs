@@ -7,13 +7,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using DalnoLin.Controls;
-using DalnoLin.Controls.Gts;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class.TemplateStyle;
 using DalnoLin.Feature.Forms;
-using DalnoLin.Layout;
-using DalnoLin.Plugin.ImageSuperResolution;
-using static DalnoLin.Controls.Gts.Theme;
 using static DalnoLin.Core.SceneControlUtility;
 
 namespace DalnoLin.Feature.Class
@@ -288,12 +284,12 @@ namespace DalnoLin.Feature.Class
                 if (feature.Geometry.Type == EnumGeometryType.ModelMarker)
                 {
                     var modelEditDlg = FrmModelEdit.GetFrmModelEdit(feature, layer, GarneVex.Instance.MainForm.GlobeControl);
-                    modelEditDlg.FrmShow(GarneVex.Instance.MainForm.GlobeControl, FormBase.EnumLocation.Center);
+                    modelEditDlg.FrmShow(GarneVex.Instance.MainForm.GlobeControl, Controls.FormBase.EnumLocation.Centre);
                 }
                 else if (feature.Geometry.Type == EnumGeometryType.GroundOverlay)
                 {
                     var modelEditDlg = FrmFeatureGroundOverlayEdit.GetFrmModelEdit(feature, layer, GarneVex.Instance.MainForm.GlobeControl);
-                    modelEditDlg.FrmShow(GarneVex.Instance.MainForm.GlobeControl, FormBase.EnumLocation.Center);
+                    modelEditDlg.FrmShow(GarneVex.Instance.MainForm.GlobeControl, Controls.FormBase.EnumLocation.Centre);
                 }
                 else
                 {
@@ -309,7 +305,7 @@ namespace DalnoLin.Feature.Class
                                 template?.SaveRecentlyStyleList();
                             }
                         });
-                        dlg.FrmShow(GarneVex.Instance.MainForm.GlobeControl, FormBase.EnumLocation.Center);
+                        dlg.FrmShow(GarneVex.Instance.MainForm.GlobeControl, Controls.FormBase.EnumLocation.Centre);
                         if (template != null)
                         {
                             // A template opens the dialog on its second page.

@@ -3,8 +3,7 @@ using System.Xml.Serialization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.Geometry;
+using GarneVex.CommonTools;
 using DalnoLin.Controls;
 
 namespace DalnoLin.Feature.Class

@@ -34,7 +34,7 @@ namespace DalnoLin.Feature.CtrlActions
                 yInterval = frm.yInterval;
                 DestNode = frm.Tag;
                 Core.MouseActionType.ActionType.SetMouseText("绘制一个区域，用以添加小品模型");
-                Core.MouseActionType.ActionType.AddAction(Core.EnumMouseAction.POLYGON_END, Globe_PolygonEnd, null, "");
+                Core.MouseActionType.ActionType.AddAction(Core.EnumMouseAction.DrawPolygon, Globe_PolygonEnd, null, "");
                 this.Globe.Refresh();
             }
             else if(r == DialogResult.Yes)
@@ -44,7 +44,7 @@ namespace DalnoLin.Feature.CtrlActions
                 yInterval = frm.yInterval;
                 DestNode = frm.Tag;
                 Core.MouseActionType.ActionType.SetMouseText("选择一个区域，用以添加模型");
-                Core.MouseActionType.ActionType.AddAction(Core.EnumMouseAction.SELECTPOLYGON_END, Globe_PolygonEnd, null, "");
+                Core.MouseActionType.ActionType.AddAction(Core.EnumMouseAction.SelectObject, Globe_PolygonEnd, null, "");
                 this.Globe.Refresh();
             }
         }

@@ -50,7 +50,7 @@ namespace DalnoLin.Feature.CtrlActions
                     }
                 }
 
-                Core.MouseActionType.ActionType.AddAction(Core.EnumMouseAction.POLYLINE_END, Globe_DrawPolylineEnd, null, "绘制一条线，用以沿线添加模型");
+                Core.MouseActionType.ActionType.AddAction(Core.EnumMouseAction.DrawPolyline, Globe_DrawPolylineEnd, null, "绘制一条线，用以沿线添加模型");
                 this.Globe.Refresh();
             }
         }

@@ -26,7 +26,7 @@ namespace DalnoLin.Feature.CtrlActions
             {
                 modelPath = openfiledlg.FileName;
 
-                GSOPoint3d position;
+                GSOPoint3d position = new GSOPoint3d();
                 position.X = Globe.Globe.CameraState.Longitude;
                 position.Y = Globe.Globe.CameraState.Latitude;
                 // Ground height under the camera; negative values are clamped to 0 so the model is

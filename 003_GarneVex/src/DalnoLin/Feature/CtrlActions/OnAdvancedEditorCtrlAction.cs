@@ -11,7 +11,7 @@ namespace DalnoLin.Feature.CtrlActions
         public override void Run(params object[] data)
         {
             FrmAdvancedEditor f = new FrmAdvancedEditor(base.Globe);
-            f.FrmShow(this.Globe, EnumLocation.mouse);
+            f.FrmShow(this.Globe, EnumLocation.None);
         }
     }
 }

@@ -19,13 +19,13 @@ namespace DalnoLin.Feature.CtrlActions
             {
                 GSOLayer layer = base.Main.TreeView.FocusNode.LayerHandle.Data as GSOLayer;
                 FrmBatchUpdateStyle f = new FrmBatchUpdateStyle(Globe as GSOGlobeControl, layer);
-                f.FrmShow(Globe, EnumLocation.mouse);
+                f.FrmShow(Globe, EnumLocation.None);
             }
             else if (base.Main.TreeView.FocusNode.LayerHandle.Data is GSOFeatureFolder)
             {
                 GSOFeatureFolder folder = base.Main.TreeView.FocusNode.LayerHandle.Data as GSOFeatureFolder;
                 FrmBatchUpdateStyle f = new FrmBatchUpdateStyle(Globe as GSOGlobeControl, folder);
-                f.FrmShow(Globe, EnumLocation.mouse);
+                f.FrmShow(Globe, EnumLocation.None);
             }
         }
 

@@ -259,7 +259,7 @@ namespace DalnoLin.Feature.CtrlActions
                                         jsonContent = Encoding.UTF8.GetString(buffer);
                                         if (string.IsNullOrEmpty(jsonContent))
                                         {
-                                            GarneVex.Instance.MainForm.Output("该模型没有属性信息!", InfoType.Warn);
+                                            GarneVex.Instance.MainForm.Output("该模型没有属性信息!", InfoType.Warning);
                                             return false;
                                         }
                                     }
@@ -286,7 +286,7 @@ namespace DalnoLin.Feature.CtrlActions
                             if (!bFlag)
                             {
 
-                                GarneVex.Instance.MainForm.Output("该模型没有属性信息", InfoType.Warn);
+                                GarneVex.Instance.MainForm.Output("该模型没有属性信息", InfoType.Warning);
                                 return false;
                             }
                         }
@@ -299,13 +299,13 @@ namespace DalnoLin.Feature.CtrlActions
                 }
                 else
                 {
-                    GarneVex.Instance.MainForm.Output("该模型没有属性信息", InfoType.Warn);
+                    GarneVex.Instance.MainForm.Output("该模型没有属性信息", InfoType.Warning);
                     return false;
                 }
             }
             else
             {
-                GarneVex.Instance.MainForm.Output("该模型没有属性信息", InfoType.Warn);
+                GarneVex.Instance.MainForm.Output("该模型没有属性信息", InfoType.Warning);
                 return false;
             }
 
@@ -348,7 +348,7 @@ namespace DalnoLin.Feature.CtrlActions
                 {
                     if (response.StatusCode == HttpStatusCode.NotFound)
                     {
-                        GarneVex.Instance.MainForm.Output("该模型没有属性信息!", InfoType.Warn);
+                        GarneVex.Instance.MainForm.Output("该模型没有属性信息!", InfoType.Warning);
                         return false;
                     }
                     else
@@ -393,7 +393,7 @@ namespace DalnoLin.Feature.CtrlActions
         private void AfterClearAction(object sender, EventArgs e)
         {
             GarneVex.Instance.RefreshRibbonChildControlStatus();
-            MouseActionType.ActionType.SetMouseText(prefix: "");
+            MouseActionType.ActionType.SetMouseText("");
             MouseActionType.ActionType.SetMouseText(Path.Combine(ConfigPath.CurrentResourcesDirPath, @"Icon\mouseAction\selectPoint48.png"));
         }
 

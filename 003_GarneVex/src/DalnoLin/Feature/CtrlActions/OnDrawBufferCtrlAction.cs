@@ -12,7 +12,7 @@ namespace DalnoLin.Feature.CtrlActions
         public override void Run(params object[] data)
         {
             // The shown message prompts the user; the feature arrives in GetFeature once picked.
-            MouseActionType.ActionType.AddAction(EnumMouseAction.FeatureCollection, GetFeature, null, "请选择一个点、线、面对象");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject, GetFeature, null, "请选择一个点、线、面对象");
             base.Globe.Refresh();
         }
 

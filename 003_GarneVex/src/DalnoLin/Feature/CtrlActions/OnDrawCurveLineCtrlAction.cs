@@ -9,7 +9,7 @@ namespace DalnoLin.Feature.CtrlActions
     {
         public override void Run(params object[] data)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.Line, getContourByPolyline, null, "");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolyline, getContourByPolyline, null, "");
         }
 
         private void getContourByPolyline(MouseActionEventArgs args)

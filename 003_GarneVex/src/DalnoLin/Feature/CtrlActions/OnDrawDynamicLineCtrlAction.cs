@@ -13,7 +13,7 @@ namespace DalnoLin.Feature.CtrlActions
         public override void Run(params object[] data)
         {         
             // The text shown by the cursor lists undo, finish and exit keys.
-            MouseActionType.ActionType.AddAction(EnumMouseAction.Line, getContourByPolyline,null, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolyline, getContourByPolyline,null, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
 
             // Usage logging is skipped when no buried-data manager exists; errors are caught by
             // that manager.

@@ -18,7 +18,7 @@ namespace DalnoLin.Feature.CtrlActions
         string kind = "标签";
         public override void Run(params object[] data)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddPoint, drawEnd, null, "ESC结束使用");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPoint, drawEnd, null, "ESC结束使用");
         }
 
         private void drawEnd(MouseActionEventArgs args)

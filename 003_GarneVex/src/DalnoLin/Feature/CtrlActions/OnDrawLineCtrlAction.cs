@@ -17,7 +17,7 @@ namespace DalnoLin.Feature.CtrlActions
 
         public override void Run(params object[] data)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddLine, getContourByPolyline, null, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolyline, getContourByPolyline, null, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
         }
 
         private void getContourByPolyline(MouseActionEventArgs args)

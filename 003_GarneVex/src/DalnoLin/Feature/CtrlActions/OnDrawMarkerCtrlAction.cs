@@ -3,7 +3,6 @@ using DalnoLin.Core;
 using DalnoLin.Feature.Class;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
-using DalnoLin.Core.Scene.Symobol.Marker;
 using DalnoLin.Feature.UserControls;
 
 namespace DalnoLin.Feature.CtrlActions
@@ -18,7 +17,7 @@ namespace DalnoLin.Feature.CtrlActions
 
         public override void Run(params object[] data)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddPoint, drawMarkerByPoint, null, "ESC结束使用");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPoint, drawMarkerByPoint, null, "ESC结束使用");
             // Panorama mode is switched off so a new marker starts without it.
             CtrlFeatureAttribute.isBtnPanorama = false;
             //必须显式标注为 false，因为在对话框点击按钮的时候显示为 true。如果执行本方法是 true，则犯罪现场地标会直接弹出样式编辑框，这是不期望的显示结果

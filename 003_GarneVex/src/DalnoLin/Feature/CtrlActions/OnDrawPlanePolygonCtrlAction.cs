@@ -17,7 +17,7 @@ namespace DalnoLin.Feature.CtrlActions
         {
             // Opens the plane style window; the drawing itself is handled there.
             FormPlaneStyleSetting f = new FormPlaneStyleSetting();
-            f.FrmShow(Globe, EnumLocation.右下角);
+            f.FrmShow(Globe, EnumLocation.ButtomRight);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace DalnoLin.Feature.CtrlActions
         string kind = "面";
         public override void Run(params object[] data)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddPolygon, getContourByPolygon, null, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolygon, getContourByPolygon, null, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
         }
 
         private void getContourByPolygon(MouseActionEventArgs args)

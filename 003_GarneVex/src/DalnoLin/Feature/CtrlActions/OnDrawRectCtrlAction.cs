@@ -15,7 +15,7 @@ namespace DalnoLin.Feature.CtrlActions
     {
         public override void Run(params object[] data)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddRectangle, getContourByPolygon, null, "");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawRect, getContourByPolygon, null, "");
         }
 
         private void getContourByPolygon(MouseActionEventArgs args)

@@ -3,8 +3,7 @@ using GeoScene.Engine;
 using GeoScene.Globe;
 using System;
 using DalnoLin.Core;
-using DalnoLin.Core.CommonTools;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.Core.Scene;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
 using DalnoLin.Feature.Class;
@@ -60,7 +59,7 @@ namespace DalnoLin.Feature.CtrlActions
             newFeature.Name = "立面";
             newFeature.Geometry.Style = GlobalParameters.DefaultStretchPolylineStyle;
             FeatureUserDefine ud = new FeatureUserDefine(newFeature);
-            ud.SetValue(FeatureUserDefine.Name_Template, new DalnoLin.Core.Scene.FeatureAnalysis.UserDefine.TemplateInfo() { FeatureKind = kind });
+            ud.SetValue(TemplateInfo.TemplateKey, new DalnoLin.Core.Scene.FeatureAnalysis.UserDefine.TemplateInfo() { FeatureKind = kind });
             Unity.createNodeByFeature(newFeature, true);
             Unity.feature_drawAdd = newFeature;
             Unity.drawEnd(newFeature);

@@ -17,7 +17,7 @@ namespace DalnoLin.Feature.CtrlActions
             // opens the motion settings.
             FrmAddOrSelect frm = new FrmAddOrSelect(Globe);
             frm.DrawOrSelectOver += FrmOnDrawOrSelectOver;
-            frm.FrmShow(Globe, EnumLocation.右下角);
+            frm.FrmShow(Globe, EnumLocation.ButtomRight);
         }
 
         private void FrmOnDrawOrSelectOver(object sender, DrawOrSelectOverEventArgs e)
@@ -25,7 +25,7 @@ namespace DalnoLin.Feature.CtrlActions
             // The feature and type picked in the first window are passed to the motion window.
             FrmDynamicRouteObj frm = new FrmDynamicRouteObj(Globe, e.Feature, e.GetType);
 
-            frm.FrmShow(Globe, EnumLocation.右下角);
+            frm.FrmShow(Globe, EnumLocation.ButtomRight);
         }
     }
 }

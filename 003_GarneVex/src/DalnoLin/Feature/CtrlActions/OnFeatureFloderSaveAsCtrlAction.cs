@@ -10,7 +10,7 @@ using DalnoLin.Core;
 using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.Core.Scene.Layer;
 using DalnoLin.Feature.Forms;
-using DalnoLin.Feature.WinFormDev;
+using DalnoLin.BasePlugin.Forms;
 
 namespace DalnoLin.Feature.CtrlActions
 {
@@ -103,22 +103,22 @@ namespace DalnoLin.Feature.CtrlActions
         /// </summary>
         private void SavrPro(ArchiveFeature args)
         {
-            if (args.Status == ProcessStatus.OnBeginSave)
+            if (args.Status == ProcessStatus.Start)
             {
                 Main.BeginInvoleTask(new Action(() =>
                 {
                     formKmlSaveAsProgress?.Dispose();
-                    formKmlSaveAsProgress = new Forms.FormKmlSaveAsProgress(args.TotalCount);
+                    formKmlSaveAsProgress = new FormKmlSaveAsProgress(args.TotalCount);
                     // ShowDialog blocks inside this queued action, so the later progress updates
                     // must arrive as separate invokes while the modal loop runs.
                     formKmlSaveAsProgress.ShowDialog(Main as Form);
                 }));
             }
-            else if (args.Status == ProcessStatus.OnSaveProgress)
+            else if (args.Status == ProcessStatus.Step)
             {
                 Main.BeginInvoleTask(new Action(() => { formKmlSaveAsProgress?.MoveForward(args.CurrentCount); }));
             }
-            else if (args.Status == ProcessStatus.OnSaveEnd)
+            else if (args.Status == ProcessStatus.End)
             {
                 // For kml the save end finishes the job. For kmz the finish waits for OpenEnd, and
                 // the Open events drive a second phase in the same window.
@@ -127,15 +127,15 @@ namespace DalnoLin.Feature.CtrlActions
                     LoadEnd();
                 }
             }
-            else if (args.Status == ProcessStatus.OpenBegin)
+            else if (args.Status == ProcessStatus.ZipStart)
             {
                 Main.BeginInvoleTask(new Action(() => { formKmlSaveAsProgress?.Init(args.TotalCount); }));
             }
-            else if (args.Status == ProcessStatus.OpenProgress)
+            else if (args.Status == ProcessStatus.ZipStep)
             {
                 Main.BeginInvoleTask(new Action(() => { formKmlSaveAsProgress?.MoveForward(args.CurrentCount); }));
             }
-            else if (args.Status == ProcessStatus.OpenEnd)
+            else if (args.Status == ProcessStatus.ZipEnd)
             {
                 LoadEnd();
             }

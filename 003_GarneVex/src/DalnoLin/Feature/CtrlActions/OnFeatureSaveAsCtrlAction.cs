@@ -11,7 +11,7 @@ using DalnoLin.Core.Scene.Layer;
 using DalnoLin.Feature;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Forms;
-using DalnoLin.Feature.WinFormDev;
+using DalnoLin.BasePlugin.Forms;
 
 namespace DalnoLin.Feature.CtrlActions
 {
@@ -140,7 +140,7 @@ namespace DalnoLin.Feature.CtrlActions
                     formKmlSaveAsProgress.ShowDialog(Main as Form);
                 });
             }
-            else if (args.Status == ProcessStatus.Processing)
+            else if (args.Status == ProcessStatus.Step)
             {
                 Main.BeginInvoleTask(() =>
                 {
@@ -170,7 +170,7 @@ namespace DalnoLin.Feature.CtrlActions
                     formKmlSaveAsProgress?.Init(args.TotalCount);
                 });
             }
-            else if (args.Status == ProcessStatus.ZipProcessing)
+            else if (args.Status == ProcessStatus.ZipStep)
             {
                 Main.BeginInvoleTask(() =>
                 {

@@ -85,7 +85,7 @@ namespace DalnoLin.Feature.CtrlActions
         {
             Globe.MouseClick -= Globe_MouseClick;
             Globe.MouseClick += Globe_MouseClick;
-            selectLineKey = MouseActionType.ActionType.AddAction(EnumMouseAction.HitFeature, (a) => DrawMotionLine(a));
+            selectLineKey = MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject, (a) => DrawMotionLine(a));
             MouseActionType.ActionType.SetMouseText("选择轨迹线，单击结束，Ctrl切换绘制轨迹线");
             Globe.RefreshMouse();
         }
@@ -121,7 +121,7 @@ namespace DalnoLin.Feature.CtrlActions
                 {
                     if (MouseActionType.ActionType.CurrentKey.Equals(selectLineKey))
                     {
-                        Main.Output("请选择线要素生成运动轨迹，ESC取消选择", InfoType.Warn);
+                        Main.Output("请选择线要素生成运动轨迹，ESC取消选择", InfoType.Warning);
                         (Globe as GSOGlobeControl).Globe.ClearSelection();
                         (Globe as GSOGlobeControl).Focus();
                     }

@@ -85,7 +85,7 @@ namespace DalnoLin.Feature.CtrlActions
             }
             else
             {
-                DalnoLin.Core.MouseActionType.MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolygon, drawPolygonEnd);
+                DalnoLin.Core.MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolygon, drawPolygonEnd);
             }
         }
 

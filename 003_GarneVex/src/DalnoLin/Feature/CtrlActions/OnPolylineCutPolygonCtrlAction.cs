@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
 using DalnoLin.Feature.Class;
 
@@ -62,7 +62,7 @@ namespace DalnoLin.Feature.CtrlActions
             }
             else
             {
-                DalnoLin.Core.MouseActionType.MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolyline, drawPolygonEnd);
+                DalnoLin.Core.MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolyline, drawPolygonEnd);
             }
         }
 

@@ -4,7 +4,7 @@ using GeoScene.Engine;
 using GeoScene.Globe;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
 using DalnoLin.Feature.Class;
 
@@ -26,7 +26,7 @@ namespace DalnoLin.Feature.CtrlActions
 
         public override void Run(params object[] data)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.Pick, getContourByPolyline);
+            MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject, getContourByPolyline);
 
             // Removing the handler before adding it keeps repeated runs from attaching it more
             // than once.
@@ -104,7 +104,7 @@ namespace DalnoLin.Feature.CtrlActions
             newFeature.Geometry.AltitudeMode = EnumAltitudeMode.ClampToGround;
             newFeature.Description = "";
             FeatureUserDefine ud = new FeatureUserDefine(newFeature);
-            ud.SetValue(FeatureUserDefine.Name_Template, new TemplateInfo() { FeatureKind = kind});
+            ud.SetValue(TemplateInfo.TemplateKey, new TemplateInfo() { FeatureKind = kind});
             Unity.createNodeByFeature(newFeature, false);
             Unity.feature_drawAdd = newFeature;
             Unity.drawEnd(newFeature);

@@ -16,7 +16,7 @@ using DevExpress.XtraEditors;
 using Image = System.Drawing.Image;
 using Newtonsoft.Json;
 using DevExpress.XtraEditors.Controls;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Feature.CtrlActions
 {
@@ -38,7 +38,7 @@ namespace DalnoLin.Feature.CtrlActions
         public override void Run(params object[] data)
         {
             // 选择要素
-            MouseActionType.ActionType.AddAction(EnumMouseAction.SelectFeature,
+            MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject,
                  getContourByPolyline, null, "");
             Globe.MouseClick -= Globe_MouseClick;
             Globe.MouseClick += Globe_MouseClick;
@@ -78,7 +78,7 @@ namespace DalnoLin.Feature.CtrlActions
             GSOGeoPolyline3D line = args.Feature.Geometry as GSOGeoPolyline3D;
             if (line == null)
             {
-                Main.Output("请选择线要素生成立面，ESC取消选择", InfoType.Warn);
+                Main.Output("请选择线要素生成立面，ESC取消选择", InfoType.Warning);
                 Globe.Globe.ClearSelection();
                 Globe.Focus();
                 return;

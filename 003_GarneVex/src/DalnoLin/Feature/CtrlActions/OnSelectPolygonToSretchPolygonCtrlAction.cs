@@ -4,8 +4,7 @@ using GeoScene.Globe;
 using System;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.CommonTools;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.Core.Scene;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
 using DalnoLin.Feature.Class;
@@ -21,7 +20,7 @@ namespace DalnoLin.Feature.CtrlActions
         string kind = "体";
         public override void Run(params object[] data)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.Pick, getContourByPolyline);
+            MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject, getContourByPolyline);
         }
         private void getContourByPolyline(MouseActionEventArgs args)
         {
@@ -57,7 +56,7 @@ namespace DalnoLin.Feature.CtrlActions
             newFeature.Geometry.ExtrudeStyle.ExtrudeType = EnumExtrudeType.HeightValue;
             newFeature.Description = "";
             FeatureUserDefine ud = new FeatureUserDefine(newFeature);
-            ud.SetValue(FeatureUserDefine.Name_Template, new DalnoLin.Core.Scene.FeatureAnalysis.UserDefine.TemplateInfo() { FeatureKind = kind });
+            ud.SetValue(TemplateInfo.TemplateKey, new DalnoLin.Core.Scene.FeatureAnalysis.UserDefine.TemplateInfo() { FeatureKind = kind });
             Unity.createNodeByFeature(newFeature, false);
             Unity.feature_drawAdd = newFeature;
             Unity.drawEnd(newFeature);

@@ -4,7 +4,7 @@ using GeoScene.Engine;
 using GeoScene.Globe;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Forms;
@@ -23,7 +23,7 @@ namespace DalnoLin.Feature.CtrlActions
         public override void Run(params object[] data)
         {
             FormSpatialBodyStyleSetting frm = new FormSpatialBodyStyleSetting();
-            frm.FrmShow(this.Globe, Controls.FormBase.EnumLocation.CenterScreen);
+            frm.FrmShow(this.Globe, Controls.FormBase.EnumLocation.Centre);
         }
     }
 }

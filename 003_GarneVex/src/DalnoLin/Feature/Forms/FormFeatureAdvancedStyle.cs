@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Class.AdvanceStyle;

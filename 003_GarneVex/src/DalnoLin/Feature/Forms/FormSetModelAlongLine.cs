@@ -1,4 +1,4 @@
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.Feature.CheckMethods;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.CtrlActions;
 

@@ -30,7 +30,7 @@ namespace DalnoLin.Feature.Forms
 		private GeoScene.Globe.GSOGlobeControl globe;
         private GeoScene.Data.GSOGeoPolyline3D featureLine;
         private GeoScene.Data.GSOFeature feature;
-		private DalnoLin.Feature.Class.GetObjectType m_type;
+		private GetObjectType m_type;
 		private LabelControl label3;
 		private TextEdit textBoxModelPath;
 		private SimpleButton buttonModelPath;
@@ -65,7 +65,7 @@ namespace DalnoLin.Feature.Forms
         /// line.Geometry must be a GSOGeoPolyline3D. Otherwise featureLine is null and
         /// buttonOk_Click fails when it reads the route points.
         /// </summary>
-        public FrmDynamicRouteObj(GeoScene.Globe.GSOGlobeControl globe, GeoScene.Data.GSOFeature line, Class.GetObjectType type)
+        public FrmDynamicRouteObj(GeoScene.Globe.GSOGlobeControl globe, GeoScene.Data.GSOFeature line, GetObjectType type)
 		{
 			InitializeComponent();
 
@@ -331,7 +331,7 @@ namespace DalnoLin.Feature.Forms
 		{
 			// On every close, including after OK, a line made in Draw mode is deleted. By then
 			// buttonOk_Click has already copied its points into the route.
-			if (m_type == DalnoLin.Feature.Class.GetObjectType.Draw)
+			if (m_type == GetObjectType.Draw)
 			{
                 this.feature.Delete();
 			}

@@ -13,29 +13,16 @@ using GeoScene.Globe;
 using DalnoLin.Core;
 using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.Controls.FormBase;
-using DalnoLin.CommonTools.FormBase;
-using DalnoLin.Feature.Analysis.FeatureStatisticsExtension;
 using DalnoLin.Feature.Class;
-using DalnoLin.Feature.Controls;
 using DalnoLin.Feature.UserControl.Point;
-using DalnoLin.Feature.UserControl.Polygon;
 using DalnoLin.Feature.UserControls;
 using System;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DalnoLin.Core.MouseActionType;
-using DalnoLin.Feature.UserControls.ModelAct;
+using static DalnoLin.Core.MouseActionType;
 using System.Reflection;
-using DalnoLin.Feature.Controls.MeasureExtension;
-using static DalnoLin.Controls.ParamsGrid;
-using DalnoLin.Feature.Controls.SlopePartitionNameExtension;
 using System.Xml.Linq;
-using DalnoLin.Core.Map;
-using DalnoLin.Core.Layers;
-using DalnoLin.Core.Controls;
-using DalnoLin.Feature.SrcDataUtils;
-using DalnoLin.Feature.UserControls.VisualConeExtension;
 
 namespace DalnoLin.Feature.Forms
 {
@@ -152,7 +139,7 @@ namespace DalnoLin.Feature.Forms
             Action<MouseActionEventArgs> drawMotionLine = DrawMotionLine;
             // Registers DrawMotionLine for object selection. FormClosed clears every registered
             // key and action.
-            var key = MouseActionType.ActionType.AddAction(EnumMouseAction.SELECTOBJECT, drawMotionLine);
+            var key = MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject, drawMotionLine);
 
             // The memory layer must be editable and selectable, or the helper line cannot be
             // picked and its vertices cannot be moved.
@@ -234,7 +221,7 @@ namespace DalnoLin.Feature.Forms
         private void btnSelectLine_Click(object sender, EventArgs e)
         {
             Action<MouseActionEventArgs> act = DrawMotionLine;
-            var key = DalnoLin.Core.MouseActionType.ActionType.AddAction(EnumMouseAction.SELECTOBJECT, act);
+            var key = DalnoLin.Core.MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject, act);
 
         }
         /// <summary>

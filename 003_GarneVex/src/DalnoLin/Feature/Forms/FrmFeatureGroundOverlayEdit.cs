@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
@@ -18,7 +18,7 @@ namespace DalnoLin.Feature.Forms
     {
         private GSOFeature _feature;
         private GSOLayer _layer;
-        private SceneControl _globe;
+        private Core.SceneControl _globe;
 
         private bool isLoaded = false;
         private GSOLayer layerTemp = null;
@@ -44,7 +44,7 @@ namespace DalnoLin.Feature.Forms
         /// <param name="feature">图元</param>
         /// <param name="layer">图层</param>
         /// <param name="globe">视图</param>
-        public static FrmFeatureGroundOverlayEdit GetFrmModelEdit(GSOFeature feature, GSOLayer layer, SceneControl globe)
+        public static FrmFeatureGroundOverlayEdit GetFrmModelEdit(GSOFeature feature, GSOLayer layer, Core.SceneControl globe)
         {
             lock (obj)
             {
@@ -63,7 +63,7 @@ namespace DalnoLin.Feature.Forms
             }
         }
 
-        public void Init(GSOFeature feature, GSOLayer layer, SceneControl globe)
+        public void Init(GSOFeature feature, GSOLayer layer, Core.SceneControl globe)
         {
             _feature = feature;
             _layer = layer;
@@ -74,7 +74,7 @@ namespace DalnoLin.Feature.Forms
         }
 
 
-        public FrmFeatureGroundOverlayEdit(GSOFeature feature, GSOLayer layer, SceneControl globe)
+        public FrmFeatureGroundOverlayEdit(GSOFeature feature, GSOLayer layer, Core.SceneControl globe)
         {
             InitializeComponent();
             _feature = feature;
@@ -188,7 +188,7 @@ namespace DalnoLin.Feature.Forms
         /// <param name="e"></param>
         private void btnselectstart_Click(object sender, EventArgs e)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.ActionHitView, GetStartNormalHitLoc);
+            MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, GetStartNormalHitLoc);
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace DalnoLin.Feature.Forms
         /// <param name="e"></param>
         private void btnselectend_Click(object sender, EventArgs e)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.ActionHitView, GetEndNormalHitLoc);
+            MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, GetEndNormalHitLoc);
         }
 
         /// <summary>

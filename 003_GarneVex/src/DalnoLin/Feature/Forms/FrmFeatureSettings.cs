@@ -17,7 +17,6 @@ using GeoScene.Globe;
 using DevExpress.XtraEditors;
 using System.Threading.Tasks;
 using System.IO;
-using DalnoLin.Core.Scene.FeatureAnalysis.CustomAnalysis;
 using DalnoLin.Feature.UserControl.PopUpContent;
 
 namespace DalnoLin.Feature.Forms

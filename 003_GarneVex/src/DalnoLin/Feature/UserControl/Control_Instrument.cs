@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.Controls;
 using DalnoLin.Feature.Class;
 
 namespace DalnoLin.Feature.UserControl {
@@ -34,7 +33,7 @@ namespace DalnoLin.Feature.UserControl {
         /// <summary>
         /// Globe定位控件
         /// </summary>
-        private static Point prevLocationPoint;
+        private static System.Drawing.Point prevLocationPoint;
         private GroupControl groupPanel2;
         private PanelControl GlobePanel;
         private GroupControl groupPanel1;
@@ -55,7 +54,7 @@ namespace DalnoLin.Feature.UserControl {
         /// <summary>
         /// 在控件中mousedown时选中的节点
         /// </summary>
-        private Point m_MouseDownPoint = new Point();
+        private System.Drawing.Point m_MouseDownPoint = new System.Drawing.Point();
 
 
         private ContextMenuStrip contextMenuStrip1;
@@ -209,7 +208,7 @@ namespace DalnoLin.Feature.UserControl {
             // The drag starts only with the left button held, after a mouse-down on an item, and
             // once the cursor has moved past the system drag size on both axes.
             if ((e.Button & MouseButtons.Left) != 0
-                && m_MouseDownPoint != Point.Empty
+                && m_MouseDownPoint != System.Drawing.Point.Empty
                 && Math.Abs(e.X - m_MouseDownPoint.X) > SystemInformation.DragSize.Width
                 && Math.Abs(e.Y - m_MouseDownPoint.Y) > SystemInformation.DragSize.Height) {
 
@@ -266,11 +265,11 @@ namespace DalnoLin.Feature.UserControl {
 
         private void listBoxSize_MouseDown(object sender, MouseEventArgs e) {
             int index = this.listBoxSize.IndexFromPoint(e.Location);
-            this.m_MouseDownPoint = new Point(e.X, e.Y);
+            this.m_MouseDownPoint = new System.Drawing.Point(e.X, e.Y);
 
             // A press on empty space clears the point, so a later move cannot start a drag.
             if (index == -1) {
-                this.m_MouseDownPoint = Point.Empty;
+                this.m_MouseDownPoint = System.Drawing.Point.Empty;
             }
         }
         /// <summary>
@@ -367,9 +366,9 @@ namespace DalnoLin.Feature.UserControl {
         private void Globe_DragOver(object sender, DragEventArgs e) {
             if (isDraging && DragFeature != null) {
 
-                Point p = new Point(e.X, e.Y);
+                System.Drawing.Point p = new System.Drawing.Point(e.X, e.Y);
 
-                Point prevPoint = Control_Instrument.prevLocationPoint;
+                System.Drawing.Point prevPoint = Control_Instrument.prevLocationPoint;
 
                 // The last location is kept in a static field shared by every instance. An event
                 // at the same screen point is skipped, so the globe does not hit-test and redraw
@@ -380,7 +379,7 @@ namespace DalnoLin.Feature.UserControl {
                 Control_Instrument.prevLocationPoint = p;
 
                 //绘制模型
-                Point globeControlPoint = globe.PointToClient(p);
+                System.Drawing.Point globeControlPoint = globe.PointToClient(p);
 
                 // The preview is hidden during the hit test, so the pick can land on what lies
                 // under the cursor.

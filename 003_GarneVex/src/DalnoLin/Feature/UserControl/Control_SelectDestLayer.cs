@@ -8,7 +8,6 @@ using DalnoLin.Frame;
 using DevExpress.XtraTreeList.Nodes;
 using GeoScene.Globe;
 using GeoScene.Data;
-using DalnoLin.Core.Class;
 using DevExpress.XtraEditors;
 using DalnoLin.Feature.Class;
 

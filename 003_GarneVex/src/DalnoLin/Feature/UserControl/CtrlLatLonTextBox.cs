@@ -122,7 +122,7 @@ namespace DalnoLin.Feature.UserControl
             ConvertDecimaltoDMS(double.Parse(value), out tempeast, out int tempeastthremin, out double tempeastthresecond);
             textthreeDu.Text = tempeast.ToString();
             textthreeFen.Text = tempeastthremin.ToString();
-            textthreeMiao.Text = CommonTools.StringHelper.ToFormatSecond(tempeastthresecond);
+            textthreeMiao.Text = global::GarneVex.CommonTools.StringHelper.ToFormatSecond(tempeastthresecond);
             // The plane field is only filled when a workspace coordinate system exists; Point3D
             // must have been set through SetPoint3D beforehand, since it is dereferenced
             // dynamically here.
@@ -134,9 +134,9 @@ namespace DalnoLin.Feature.UserControl
                     Point3D.X = double.Parse(value);
                 var planeData = DataProcessingBuilder.CoordinateSystem.CoordinateHelper.LonLat2Local(Point3D, Core.GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo);
                 if (IsLat)
-                    textPlane.Text = CommonTools.StringHelper.ToFormatMetre((double)planeData.Y);
+                    textPlane.Text = global::GarneVex.CommonTools.StringHelper.ToFormatMetre((double)planeData.Y);
                 else
-                    textPlane.Text = CommonTools.StringHelper.ToFormatMetre((double)planeData.X);
+                    textPlane.Text = global::GarneVex.CommonTools.StringHelper.ToFormatMetre((double)planeData.X);
             }
             InitEvent();
         }
@@ -203,7 +203,7 @@ namespace DalnoLin.Feature.UserControl
             ConvertDecimaltoDMS(double.Parse(EditValue), out tempeast, out int tempeastthremin, out double tempeastthresecond);
             textthreeDu.Text = tempeast.ToString();
             textthreeFen.Text = tempeastthremin.ToString();
-            textthreeMiao.Text = CommonTools.StringHelper.ToFormatSecond(tempeastthresecond);
+            textthreeMiao.Text = global::GarneVex.CommonTools.StringHelper.ToFormatSecond(tempeastthresecond);
             InitEvent();
         }
 
@@ -227,7 +227,7 @@ namespace DalnoLin.Feature.UserControl
             // alone.
             double oldtempdu = double.Parse(_editValue);
             double tempodu2 = oldtempdu - Math.Floor(oldtempdu);
-            EditValue = CommonTools.StringHelper.ToFormatDegree(double.Parse(e.NewValue.ToString()) + tempodu2);
+            EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree(double.Parse(e.NewValue.ToString()) + tempodu2);
             UpDateOneThree();
         }
 
@@ -245,7 +245,7 @@ namespace DalnoLin.Feature.UserControl
             // Keeps only the floored whole degrees of the current value; the typed minutes divided
             // by 60 replace the old fraction.
             double tempodu2 = Math.Floor(oldtempdu);
-            EditValue = CommonTools.StringHelper.ToFormatDegree(double.Parse(e.NewValue.ToString()) / 60.0+ tempodu2);
+            EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree(double.Parse(e.NewValue.ToString()) / 60.0+ tempodu2);
             UpDateOneThree();
         }
         /// <summary>
@@ -260,7 +260,7 @@ namespace DalnoLin.Feature.UserControl
             ConvertDecimaltoDMS(double.Parse(EditValue), out int tempeast, out int tempeastthremin, out double tempeastthresecond);
             textthreeDu.Text = tempeast.ToString();
             textthreeFen.Text = tempeastthremin.ToString();
-            textthreeMiao.Text = CommonTools.StringHelper.ToFormatSecond(tempeastthresecond);
+            textthreeMiao.Text = global::GarneVex.CommonTools.StringHelper.ToFormatSecond(tempeastthresecond);
             InitEvent();
         }
         private void textthreeDu_EditValueChanging(object sender, ChangingEventArgs e)
@@ -278,7 +278,7 @@ namespace DalnoLin.Feature.UserControl
             }
             double oldtempdu = double.Parse(_editValue);
             double tempodu2 = oldtempdu - Math.Floor(oldtempdu);
-            EditValue = CommonTools.StringHelper.ToFormatDegree(double.Parse(e.NewValue.ToString()) + tempodu2);
+            EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree(double.Parse(e.NewValue.ToString()) + tempodu2);
             UpDateOneTwo();
         }
 
@@ -300,7 +300,7 @@ namespace DalnoLin.Feature.UserControl
             // + miao)/60 therefore still computes seconds/3600 + minutes/60.
             double fen = double.Parse(textthreeMiao.Text);
             double miao = double.Parse(e.NewValue.ToString());
-            EditValue = CommonTools.StringHelper.ToFormatDegree((fen/60.0+ miao)/60.0 + tempodu2);
+            EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree((fen/60.0+ miao)/60.0 + tempodu2);
             UpDateOneTwo();
         }
 
@@ -317,7 +317,7 @@ namespace DalnoLin.Feature.UserControl
 
             double miao = double.Parse(e.NewValue.ToString());
             double fen = double.Parse(textthreeFen.Text);
-            EditValue = CommonTools.StringHelper.ToFormatDegree((miao/60.0+fen)/60.0 + tempodu2);
+            EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree((miao/60.0+fen)/60.0 + tempodu2);
             UpDateOneTwo();
         }
         /// <summary>
@@ -348,9 +348,9 @@ namespace DalnoLin.Feature.UserControl
                     Point3D.X = plandData;
                 var lonlat = DataProcessingBuilder.CoordinateSystem.CoordinateHelper.LonLat2Local(Point3D, Core.GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo);
                 if (IsLat)
-                    EditValue = CommonTools.StringHelper.ToFormatDegree((double)lonlat.Y);
+                    EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree((double)lonlat.Y);
                 else
-                    EditValue = CommonTools.StringHelper.ToFormatDegree((double)lonlat.X);
+                    EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree((double)lonlat.X);
             }
         }
         #endregion

@@ -5,9 +5,8 @@ using DevExpress.XtraGrid.Columns;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.UserControl.FeatureStyleControl.Point;
 using DalnoLin.Core;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Feature.Class.AdvanceStyle;
-using static DalnoLin.Feature.Geometries.Geometry3DPoint;
 using DalnoLin.Feature.UserControls;
 
 namespace DalnoLin.Feature.UserControl

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class;
 using DevExpress.XtraGrid.Columns;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 
 namespace DalnoLin.Feature.UserControls
 {

@@ -14,7 +14,7 @@ using CefSharp;
 using CefSharp.WinForms;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 
 namespace DalnoLin.Feature.UserControls
 {
@@ -246,7 +246,7 @@ namespace DalnoLin.Feature.UserControls
                         // against the layer's directory.
                         if (!Path.IsPathRooted(textBoxAttribute.Text))
                         {
-                            filepath = DalnoLin.CommonTools.PathWrap.GetFullPathName(Path.GetDirectoryName(m_Feature.Layer.Name), filepath);
+                            filepath = global::GarneVex.CommonTools.PathWrap.GetFullPathName(Path.GetDirectoryName(m_Feature.Layer.Name), filepath);
                         }
                         // Each segment except the first, which is kept as is (for example the
                         // drive "C:"), is URL-encoded. UrlEncode writes a space as '+', so '+' is

@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 using System.Drawing;
 using System.IO;
 using DalnoLin.Core;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using GeoScene.Data;

@@ -13,10 +13,10 @@ using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;
 
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.Coordinate;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.Coordinate;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 using DalnoLin.Feature.Class.AdvanceStyle;
 
@@ -676,7 +676,7 @@ namespace DalnoLin.Feature.UserControls
 				case 2:
 					if (columnIndex == 1 || columnIndex == 2)
 					{
-						result = DuFenMiaoHelper.ConvertDMSToDecimal(cellValue);
+						result = DuFenMiaoHelper.ConvertDMSToDecimal(cellValue) ?? 0;
 					}
 					else
 					{

@@ -8,7 +8,7 @@ using DalnoLin.Feature.Class.AdvanceStyle;
 using GeoScene.Data;
 using GeoScene.Globe;
 using DevExpress.XtraEditors.DXErrorProvider;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using System.Drawing;
 using DalnoLin.Feature.Properties;
 

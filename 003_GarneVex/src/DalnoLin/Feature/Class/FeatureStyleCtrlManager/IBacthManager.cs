@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using DalnoLin.Feature.Class.TemplateStyle;
-using DalnoLin.GlobeCore.Configer;
 
 namespace DalnoLin.Feature.Class.FeatureStyleCtrlManager
 {

@@ -9,7 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.Feature.Class.PopupContent.Class;

@@ -1,4 +1,5 @@
 using AngleSharp.Dom;
+using IElement = AngleSharp.Dom.IElement;
 using AngleSharp.Html.Parser;
 using GeoScene.Engine;
 using GeoScene.Globe;
@@ -9,7 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.Feature.Class.PopupContent;
@@ -381,14 +382,14 @@ namespace DalnoLin.Feature.Class.PopUpContent
 
                             if (!string.IsNullOrEmpty(gsoLayerPath) && !Path.IsPathRooted(src))
                             {
-                                src2 = DalnoLin.CommonTools.PathWrap.GetFullPathName(Path.GetDirectoryName(gsoLayerPath), src);
+                                src2 = global::GarneVex.CommonTools.PathWrap.GetFullPathName(Path.GetDirectoryName(gsoLayerPath), src);
                             }
                         }
                         else
                         {
                             if (!Path.IsPathRooted(src))
                             {
-                                src2 = DalnoLin.CommonTools.PathWrap.GetFullPathName(KmzCatchPath,src);
+                                src2 = global::GarneVex.CommonTools.PathWrap.GetFullPathName(KmzCatchPath,src);
                             }
                         }
                         
@@ -405,8 +406,8 @@ namespace DalnoLin.Feature.Class.PopUpContent
                             // added to the list and only the link is rewritten to it.
                             if (File.Exists(srcPath))
                             {
-                                string md5 = CommonTools.FileHelper.GetMD5HashFromFile(src2);
-                                string md52 = CommonTools.FileHelper.GetMD5HashFromFile(srcPath);
+                                string md5 = global::GarneVex.CommonTools.FileHelper.GetMD5HashFromFile(src2);
+                                string md52 = global::GarneVex.CommonTools.FileHelper.GetMD5HashFromFile(srcPath);
                                 if (md5 != md52)
                                 {
                                     // When the contents differ the copy gets a new name through
@@ -426,7 +427,7 @@ namespace DalnoLin.Feature.Class.PopUpContent
                             {
                                 // The stored path is relative to the layer folder, so the layer
                                 // and its _Resc folder can be moved together.
-                                recordPath = CommonTools.PathWrap.GetRelativePath(Path.GetDirectoryName(layerPath), srcPath);
+                                recordPath = global::GarneVex.CommonTools.PathWrap.GetRelativePath(Path.GetDirectoryName(layerPath), srcPath);
                             }
                             // If the raw src no longer appears in Description, the forward-slash
                             // form is tried, which handles a backslash path stored with "/".
@@ -524,14 +525,14 @@ namespace DalnoLin.Feature.Class.PopUpContent
 
                             if (!string.IsNullOrEmpty(gsoLayerPath) && !Path.IsPathRooted(src))
                             {
-                                src2 = DalnoLin.CommonTools.PathWrap.GetFullPathName(Path.GetDirectoryName(gsoLayerPath), src);
+                                src2 = global::GarneVex.CommonTools.PathWrap.GetFullPathName(Path.GetDirectoryName(gsoLayerPath), src);
                             }
                         }
                         else
                         {
                             if (!Path.IsPathRooted(src))
                             {
-                                src2 = DalnoLin.CommonTools.PathWrap.GetFullPathName(KmzCatchPath, src);
+                                src2 = global::GarneVex.CommonTools.PathWrap.GetFullPathName(KmzCatchPath, src);
                             }
                         }
 
@@ -540,8 +541,8 @@ namespace DalnoLin.Feature.Class.PopUpContent
                             string srcPath = Path.Combine(targetDir, Path.GetFileName(src));
                             if(File.Exists(srcPath))
                             {
-                                string md5 = CommonTools.FileHelper.GetMD5HashFromFile(src2);
-                                string md52 = CommonTools.FileHelper.GetMD5HashFromFile(srcPath);
+                                string md5 = global::GarneVex.CommonTools.FileHelper.GetMD5HashFromFile(src2);
+                                string md52 = global::GarneVex.CommonTools.FileHelper.GetMD5HashFromFile(srcPath);
                                 if (md5 != md52)
                                 {
                                     srcPath = GetReNmae(srcPath, 1);
@@ -558,7 +559,7 @@ namespace DalnoLin.Feature.Class.PopUpContent
                             string recordPath = srcPath;
                             if (!string.IsNullOrEmpty(layerPath))
                             {
-                                recordPath = CommonTools.PathWrap.GetRelativePath(Path.GetDirectoryName(layerPath), srcPath);
+                                recordPath = global::GarneVex.CommonTools.PathWrap.GetRelativePath(Path.GetDirectoryName(layerPath), srcPath);
                             }
                             if (!this.Description.Contains(src))
                             {

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
+using CefSharp;
 using DalnoLin.Feature.Class.PopupContent.Class;
 using GeoScene.Data;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Feature.UserControl.PopUpContent;
 using System.Windows.Forms;
 using System.IO;
@@ -11,13 +12,13 @@ using DevExpress.XtraGrid.Views.WinExplorer.ViewInfo;
 using DevExpress.XtraEditors;
 using AngleSharp;
 using AngleSharp.Dom;
+using IElement = AngleSharp.Dom.IElement;
 using DalnoLin.Core.Scene.FeatureAnalysis;
 using System.Linq;
 using DalnoLin.Core;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using System.Drawing;
-using DalnoLin.Core.Scene.Utils;
 using DalnoLin.Core.Scene;
 
 namespace DalnoLin.Feature.Class.PopupContent

@@ -9,12 +9,11 @@ using DevExpress.XtraTreeList;
 using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls;
 using DalnoLin.Core;
 using DalnoLin.Core.Scene.FeatureAnalysis.Description;
 using DalnoLin.Core.Scene.FeatureAnalysis.UserDefine;
-using DalnoLin.CommonTools.Geometry;
 
 namespace DalnoLin.Feature.Class.TemplateStyle
 {
@@ -31,7 +30,7 @@ namespace DalnoLin.Feature.Class.TemplateStyle
         private GSOFeatureDataset _lgdDataset;
         private string _resourceDir;
         private Image _imageIcon;
-        private SceneControl Globe
+        private Core.SceneControl Globe
         {
             get { return GarneVex.Instance.MainForm.GlobeControl; }
 
@@ -314,17 +313,17 @@ namespace DalnoLin.Feature.Class.TemplateStyle
         }
         private void DrawLabel()
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddMark, DrawLabelEnd, null, "ESC结束使用");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPoint, DrawLabelEnd, null, "ESC结束使用");
         }
 
 
         private void DrawDynamicLine()
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddLine, DrawDynamicLineEnd, null, "ESC结束使用");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolyline, DrawDynamicLineEnd, null, "ESC结束使用");
         }
         private void DrawPolygon()
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddPolyGon, DrawPolygonEnd, OverDrawStretch, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolygon, DrawPolygonEnd, OverDrawStretch, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
             // The same handler is subscribed again on every draw start, and OverDrawStretch
             // removes one subscription of each handler per call.
             Globe.DrawAddFeatureEvent += Globe_DrawAddFeatureEvent2;
@@ -361,17 +360,17 @@ namespace DalnoLin.Feature.Class.TemplateStyle
         }
         private void DrawLine()
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddLine, DrawLineEnd, OverDrawStretch, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolyline, DrawLineEnd, OverDrawStretch, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
             Globe.DrawAddFeatureEvent += Globe_DrawAddFeatureEvent2;
         }
         private void DrawMark()
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddMark, DrawMarkEnd, null, "ESC结束使用");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPoint, DrawMarkEnd, null, "ESC结束使用");
         }
 
         private void DrawStretchLine()
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddLine, DrawStretchLineEnd, OverDrawStretch, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolyline, DrawStretchLineEnd, OverDrawStretch, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
             Globe.DrawAddFeatureEvent += Globe_DrawAddFeatureEvent;
         }
 
@@ -388,7 +387,7 @@ namespace DalnoLin.Feature.Class.TemplateStyle
 
         private void DrawStretchPolygon()
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddPolyGon, DrawStretchPolygonEnd, OverDrawStretch, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolygon, DrawStretchPolygonEnd, OverDrawStretch, "Ctrl+Z撤销上一个点\r\n双击或空格结束绘制\r\n按ESC退出绘制");
             Globe.DrawAddFeatureEvent += Globe_DrawAddFeatureEvent;
         }
         private void DrawMarkEnd(MouseActionEventArgs obj)
@@ -545,13 +544,13 @@ namespace DalnoLin.Feature.Class.TemplateStyle
             List<_FileInfo> _fileInfos = new List<_FileInfo>();
 
             _FileInfo dirinfo = new _FileInfo(null);
-            dirinfo.FileType = FileType.Directory;//目录
+            dirinfo.FileType = FileType.Dir;//目录
             dirinfo.FullPath = dir;
             dirinfo.IsHoldDirectory = false;
             _fileInfos.Add(dirinfo);
 
             _FileInfo dirinfoTp = new _FileInfo(null);
-            dirinfoTp.FileType = FileType.Directory;//目录
+            dirinfoTp.FileType = FileType.Dir;//目录
             dirinfoTp.FullPath = TemplateResourceDir;
             dirinfoTp.IsHoldDirectory = false;
             // The template's resources are written into the package under the template Id.

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Feature.Properties;
 using Message = DalnoLin.Controls.MessageArgs;
 

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class;
@@ -19,7 +19,7 @@ using System.IO;
 
 namespace DalnoLin.Feature.UserControl.AdvanceStyle
 {
-    public partial class CtrlTemplateFeaturesStyle : BaseUserCtl, IBatchFeaturesUc
+    public partial class CtrlTemplateFeaturesStyle : DevExpress.XtraEditors.XtraUserControl, IBatchFeaturesUc
     {
         private GSOFeatureLayer _layer;
         private string _kind;

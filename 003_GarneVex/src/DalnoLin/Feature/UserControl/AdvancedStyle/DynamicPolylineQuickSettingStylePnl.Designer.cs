@@ -29,8 +29,8 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
         private void InitializeComponent()
         {
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.colorLinePickEdit = new DalnoLin.Feature.UserControl.AdvancedStyle.CustomColorPickEdit();
-            this.colorArrowPickEdit = new DalnoLin.Feature.UserControl.AdvancedStyle.CustomColorPickEdit();
+            this.colorLinePickEdit = new DalnoLin.Feature.UserControl.CustomColorPickEdit();
+            this.colorArrowPickEdit = new DalnoLin.Feature.UserControl.CustomColorPickEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.colorLinePickEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.colorArrowPickEdit.Properties)).BeginInit();

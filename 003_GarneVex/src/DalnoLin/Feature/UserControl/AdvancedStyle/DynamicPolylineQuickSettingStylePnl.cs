@@ -3,7 +3,7 @@ using DalnoLin.Feature.Class.FeatureStyleCtrlManager;
 
 namespace DalnoLin.Feature.UserControl.AdvancedStyle
 {
-    public partial class DynamicPolylineQuickSettingStylePnl : DevExpress.XtraEditors.XtraUserControl, FeatureStyleCtrlManager.IQuickSettingStylePnl
+    public partial class DynamicPolylineQuickSettingStylePnl : DevExpress.XtraEditors.XtraUserControl, IQuickSettingStylePnl
     {
         private BaseGeometryStyleManager _manager = null;
         /// <summary>

@@ -30,8 +30,8 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
         {
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.colorOutlinePickEdit = new DalnoLin.Feature.UserControl.AdvancedStyle.CustomColorPickEdit();
-            this.colorFillPickEdit = new DalnoLin.Feature.UserControl.AdvancedStyle.CustomColorPickEdit();
+            this.colorOutlinePickEdit = new DalnoLin.Feature.UserControl.CustomColorPickEdit();
+            this.colorFillPickEdit = new DalnoLin.Feature.UserControl.CustomColorPickEdit();
             ((System.ComponentModel.ISupportInitialize)(this.colorOutlinePickEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.colorFillPickEdit.Properties)).BeginInit();
             this.SuspendLayout();

@@ -33,7 +33,7 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
             this.spinEditLineWidth = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.cbxLineType = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.colorLinePickEdit = new DalnoLin.Feature.UserControl.AdvancedStyle.CustomColorPickEdit();
+            this.colorLinePickEdit = new DalnoLin.Feature.UserControl.CustomColorPickEdit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditLineWidth.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cbxLineType.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.colorLinePickEdit.Properties)).BeginInit();

@@ -4,7 +4,7 @@ using DalnoLin.Feature.Class.FeatureStyleCtrlManager;
 
 namespace DalnoLin.Feature.UserControl.AdvancedStyle
 {
-    public partial class PolylineQuickSettingStylePnl : DevExpress.XtraEditors.XtraUserControl, FeatureStyleCtrlManager.IQuickSettingStylePnl
+    public partial class PolylineQuickSettingStylePnl : DevExpress.XtraEditors.XtraUserControl, IQuickSettingStylePnl
     {
         private BaseGeometryStyleManager _manager = null;
         /// <summary>

@@ -34,7 +34,7 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
             this.spinExtrudeValueEdit = new DevExpress.XtraEditors.SpinEdit();
             this.cbxStretchMode = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl19 = new DevExpress.XtraEditors.LabelControl();
-            this.colorFillPickEdit = new DalnoLin.Feature.UserControl.AdvancedStyle.CustomColorPickEdit();
+            this.colorFillPickEdit = new DalnoLin.Feature.UserControl.CustomColorPickEdit();
             ((System.ComponentModel.ISupportInitialize)(this.spinExtrudeValueEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cbxStretchMode.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.colorFillPickEdit.Properties)).BeginInit();

@@ -37,7 +37,7 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl18 = new DevExpress.XtraEditors.LabelControl();
             this.cbxStretchMode = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.colorFillPickEdit = new DalnoLin.Feature.UserControl.AdvancedStyle.CustomColorPickEdit();
+            this.colorFillPickEdit = new DalnoLin.Feature.UserControl.CustomColorPickEdit();
             ((System.ComponentModel.ISupportInitialize)(this.spinExtrudeValueEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cbxStretchMode.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.colorFillPickEdit.Properties)).BeginInit();

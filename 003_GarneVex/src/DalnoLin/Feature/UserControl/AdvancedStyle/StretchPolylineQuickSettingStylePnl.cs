@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.UserControl.AdvancedStyle.Point;
-using static DalnoLin.Feature.Class.FeatureStyleCtrlManager;
+using DalnoLin.Feature.Class.FeatureStyleCtrlManager;
 
 namespace DalnoLin.Feature.UserControl.AdvancedStyle
 {

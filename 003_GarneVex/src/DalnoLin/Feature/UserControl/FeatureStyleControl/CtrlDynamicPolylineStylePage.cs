@@ -1,15 +1,10 @@
-using DalnoLin.Core.Tuxing.PubEnum;
 using GeoScene.Data;
 using GeoScene.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using DalnoLin.Feature.Class.Feature;
-using DalnoLin.Feature.Class.DataEdit.GeometryEdit;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using DalnoLin.Feature.Class;
-using DalnoLin.Feature.UserControl.LayerControl.AdvancedStyle;
-using DalnoLin.Feature.Class.DataEdit;
 using DalnoLin.Core;
 
 namespace DalnoLin.Feature.UserControl.FeatureStyleControl

@@ -21,7 +21,7 @@ namespace DalnoLin.Feature.UserControl.Point
         //字体名称
         private List<string> fontFileList = new List<string>();
         //当前地球控件
-        public SceneControl globeContol => GarneVex.Instance.MainForm.GlobeControl;
+        public Core.SceneControl globeContol => GarneVex.Instance.MainForm.GlobeControl;
 
         //控制事件的发生
         private bool handle = false;

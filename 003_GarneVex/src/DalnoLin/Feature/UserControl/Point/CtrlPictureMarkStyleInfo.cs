@@ -13,7 +13,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DevExpress.Utils.Drawing;
 using System.IO;
 

@@ -21,7 +21,7 @@ namespace DalnoLin.Feature.UserControl.Point
         /// <summary>
         /// 地球控件
         /// </summary>
-        public SceneControl globeContol { get => GarneVex.Instance.MainForm.GlobeControl; }
+        public Core.SceneControl globeContol { get => GarneVex.Instance.MainForm.GlobeControl; }
 
         /// <summary>
         /// 编辑要素

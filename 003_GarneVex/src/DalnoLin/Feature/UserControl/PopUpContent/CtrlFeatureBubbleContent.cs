@@ -6,12 +6,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.Extensions;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Class.PopupContent;
 using DalnoLin.Feature.Class.PopupContent.Class;
 using DalnoLin.Feature.UserControls;
-using DalnoLin.UI_Controls.DataProcessingBuilder.Class;
 
 namespace DalnoLin.Feature.UserControl.PopUpContent
 {

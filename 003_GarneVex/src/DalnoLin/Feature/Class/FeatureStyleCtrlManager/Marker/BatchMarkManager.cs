@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using DalnoLin.Feature.Class.TemplateStyle;
 using DalnoLin.Feature.UserControl;
-using DalnoLin.GlobeCore.Configer;
 
 namespace DalnoLin.Feature.Class.FeatureStyleCtrlManager.Marker
 {

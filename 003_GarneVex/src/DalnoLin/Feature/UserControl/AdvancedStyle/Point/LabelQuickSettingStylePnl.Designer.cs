@@ -33,7 +33,7 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle.Point
         {
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.colorBackPickEdit = new DalnoLin.Feature.UserControl.AdvancedStyle.CustomColorPickEdit();
+            this.colorBackPickEdit = new DalnoLin.Feature.UserControl.CustomColorPickEdit();
             this.spinFontSizeEdit = new DevExpress.XtraEditors.SpinEdit();
             ((System.ComponentModel.ISupportInitialize)(this.colorBackPickEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinFontSizeEdit.Properties)).BeginInit();

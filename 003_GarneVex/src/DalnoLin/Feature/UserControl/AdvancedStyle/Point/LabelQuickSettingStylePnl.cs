@@ -7,7 +7,7 @@ using DalnoLin.Core;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using DalnoLin.Feature.UserControl.AdvancedStyle;
-using static DalnoLin.Feature.Class.FeatureStyleCtrlManager;
+using DalnoLin.Feature.Class.FeatureStyleCtrlManager;
 
 namespace DalnoLin.Feature.UserControl.AdvancedStyle.Point
 {

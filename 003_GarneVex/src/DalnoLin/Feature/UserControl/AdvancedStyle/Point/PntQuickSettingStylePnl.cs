@@ -4,11 +4,11 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.Data;
 using GeoScene.Data;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Feature.Class.AdvanceStyle;
 using DalnoLin.Feature.UserControl.FeatureStyleControl.Point;
-using static DalnoLin.Feature.Class.FeatureStyleCtrlManager;
+using DalnoLin.Feature.Class.FeatureStyleCtrlManager;
 
 namespace DalnoLin.Feature.UserControl.AdvancedStyle.Point
 {

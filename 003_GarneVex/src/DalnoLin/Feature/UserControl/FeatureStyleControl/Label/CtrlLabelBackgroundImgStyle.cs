@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DalnoLin.Core;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Class.AdvanceStyle;
 
@@ -52,7 +52,7 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl.Label
                 // later SetEditValue can still apply that path.
                 if (img.Width > 256 || img.Height > 256)
                 {
-                    GarneVex.Instance.MainForm.Output("提示：图片尺寸太大，请选256*256以内尺寸的图片！", InfoType.Warn);
+                    GarneVex.Instance.MainForm.Output("提示：图片尺寸太大，请选256*256以内尺寸的图片！", InfoType.Warning);
                     return;
                 }
                 picEditBackImg.Image = img;
@@ -170,7 +170,7 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl.Label
             // Scaling uses the width/height from the text boxes, truncated to int, applied to a
             // clone so the displayed picture keeps its full-size original and later resizes start
             // from it, not from an already shrunk copy.
-            childImg = childImg.ScaleImage((int)imagWidth, (int)imagHeight);
+            childImg = ImgHelper.ScaleImage(childImg, (int)imagWidth, (int)imagHeight);
             if (!Directory.Exists(Path.Combine(ConfigPath.CurrentPath, "TempDir", "LabelBKImg")))
             {
                 Directory.CreateDirectory(Path.Combine(ConfigPath.CurrentPath, "TempDir", "LabelBKImg"));

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using DalnoLin.Core;
+using DalnoLin.Core.Interface;
+using DalnoLin.Feature.Class;
+using DalnoLin.Feature.Class.AdvanceStyle;
+using DalnoLin.Feature.Class.FeatureStyleCtrlManager.Polygon;
+using DalnoLin.Feature.Class.PopupContent;
+using DalnoLin.Feature.Class.PopupContent.Class;
+using DalnoLin.Feature.Class.TemplateStyle;
+using DalnoLin.Feature.Forms;
+using GarneVex.CommonTools;
+using GeoScene.Data;
+using GeoScene.Engine;
+using GeoScene.Globe;
+using Moq;
+using Xunit;
+
+// The tests share the application object (GarneVex.Instance), so they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FeaturesD.Tests
+{
+    public class FeaturesDTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "FeaturesD.Tests", Guid.NewGuid().ToString("N"));
+
+        public FeaturesDTests()
+        {
+            Directory.CreateDirectory(dir);
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            DalnoLin.Core.GarneVex.Instance._logManager = logManager.Object;
+            var main = new Mock<IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(new SceneControl());
+            DalnoLin.Core.GarneVex.Instance._mainForm = main.Object;
+        }
+
+        public void Dispose()
+        {
+            DalnoLin.Core.GarneVex.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private static GSOFeature Polygon(string name, double lon, double lat, double size)
+        {
+            var ring = new GSOPoint3ds();
+            ring.Add(new GSOPoint3d(lon, lat, 0));
+            ring.Add(new GSOPoint3d(lon + size, lat, 0));
+            ring.Add(new GSOPoint3d(lon + size, lat + size, 0));
+            ring.Add(new GSOPoint3d(lon, lat + size, 0));
+            return new GSOFeature { Name = name, Geometry = new GSOGeoPolygon3D(ring) };
+        }
+
+        /// <summary>
+        /// Template styles: applying a polygon template through the batch manager gives each feature the template's
+        /// fill, altitude mode and label style, and records the template's kind on it; recovering puts the feature's own
+        /// look back.
+        /// </summary>
+        [Fact]
+        public void PolygonTemplateReachesTheFeatureStyleAndRecovers()
+        {
+            var template = Polygon("模板", 0, 0, 1);
+            var templateStyle = new GSOSimplePolygonStyle3D { Fill = true, FillColor = Color.FromArgb(128, 255, 0, 0) };
+            template.Geometry.Style = templateStyle;
+            template.Geometry.AltitudeMode = EnumAltitudeMode.ClampToGround;
+            template.Label = new GSOLabel { Visible = true, Style = new GSOLabelStyle { OutlineWidth = 3 } };
+            template.Description = JsonHelp.ObjectToJson(new FeatureTemplateDescription { Kind = "面", TemplateType = TemplateType.Polygon });
+            var featureTemplate = new FeatureTemplate(template);
+
+            var feature = Polygon("地块", 116, 39, 0.01);
+            var ownStyle = new GSOSimplePolygonStyle3D { FillColor = Color.Blue };
+            feature.Geometry.Style = ownStyle;
+            var info = new FeatureInfo(feature);
+
+            new BatchPolygonManager().ChangeFeatureStyleToThis(new List<FeatureInfo> { info }, featureTemplate);
+
+            Assert.Same(templateStyle, feature.Geometry.Style);
+            Assert.Equal(EnumAltitudeMode.ClampToGround, feature.Geometry.AltitudeMode);
+            Assert.True(feature.Label.Visible);
+            Assert.Equal(3, feature.Label.Style.OutlineWidth);
+            Assert.Equal("地块", feature.Label.Text);
+            Assert.Equal("面", info.Kind);
+
+            info.Recover();
+            Assert.Equal(Color.Blue, ((GSOSimplePolygonStyle3D)feature.Geometry.Style).FillColor);
+        }
+
+        /// <summary>
+        /// Pop-up contents: a picture bubble of a saved layer stores its pictures relative to the layer's folder with the
+        /// window size in the description; the factory recognises it and reads the pictures back as full paths.
+        /// </summary>
+        [Fact]
+        public void PictureBubbleStoresRelativePathsAndReadsThemBack()
+        {
+            string picture = Path.Combine(dir, "pics", "a.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(picture));
+            using (var bmp = new Bitmap(40, 20))
+                bmp.Save(picture);
+            var feature = Polygon("带图片", 116, 39, 0.01);
+            var layer = new GSOFeatureLayer(new GSOFeatureDataset()) { Name = Path.Combine(dir, "scene.kml") };
+            layer.AddFeature(feature);
+
+            // MultipleImages and its ImageIcon are internal to the plug-in.
+            var assembly = typeof(EmbedWebPages).Assembly;
+            var content = (BasePopUpContent)Activator.CreateInstance(assembly.GetType("DalnoLin.Feature.Class.PopupContent.MultipleImages"), feature);
+            var images = (System.Collections.IList)content.GetType().GetProperty("Images").GetValue(content);
+            images.Add(Activator.CreateInstance(assembly.GetType("DalnoLin.Feature.Class.PopupContent.ImageIcon"), new Bitmap(picture), "a.png", picture));
+            content.OrginanizeDescription(480, 270, "小窗口(480*270)");
+            feature.Description = content.Description;
+
+            // The picture is stored relative to the layer's folder (the project's path form: ".\pics\a.png").
+            Assert.Contains("src=\".\\pics\\a.png\"", feature.Description);
+            BasePopUpContent read = PopUpContentFactory.GetDescriptionParams(feature);
+            Assert.Equal("MultipleImages", read.Identificatiom);
+            Assert.Equal(480, read.DicParams.Width);
+            Assert.Equal(new List<string> { picture }, read.GetResources());
+        }
+
+        /// <summary>
+        /// Pop-up contents: an embedded web page keeps its address and is found by the core's description helper; a
+        /// description without window parameters opens as html.
+        /// </summary>
+        [Fact]
+        public void EmbeddedPageKeepsItsAddressAndPlainTextOpensAsHtml()
+        {
+            var feature = Polygon("网页", 116, 39, 0.01);
+            var page = new EmbedWebPages(feature);
+            page.InitTopControl();
+            ((DevExpress.XtraEditors.TextEdit)page.TopRightControl).Text = "https://example.org/a?b=1&c=2";
+            page.SetDescription(800, 450, "中窗口(800*450)");
+
+            var read = PopUpContentFactory.GetDescriptionParams(feature) as EmbedWebPages;
+            Assert.NotNull(read);
+            Assert.Equal(450, read.DicParams.Height);
+            read.AnalysisDescription();
+            Assert.Equal("https://example.org/a?b=1&c=2", read.HttpUrl);
+
+            // The core's project archive finds the content through the plug-in's factory; a web address is no resource to copy.
+            PopUpContentFactory.Register();
+            var archived = DalnoLin.Core.Scene.Description.DescContent.FeatureDescHelp.GetDescOntentObj(feature);
+            Assert.IsType<EmbedWebPages>(archived);
+            Assert.Empty(archived.GetResources());
+
+            feature.Description = "只有文字";
+            Assert.Equal("HtmlContent", PopUpContentFactory.GetDescriptionParams(feature).Identificatiom);
+        }
+
+        /// <summary>
+        /// Batch extrusion: lines and polygons of the folder (sub-folders included) get the extrusion, markers do not;
+        /// a null extrusion takes it away again.
+        /// </summary>
+        [Fact]
+        public void BatchExtrudeRaisesLinesAndPolygonsOnly()
+        {
+            var folder = new GSOFeatureFolder { Name = "建筑" };
+            var sub = new GSOFeatureFolder { Name = "子目录" };
+            folder.Features.Add(Polygon("楼", 116, 39, 0.001));
+            folder.Features.Add(sub);
+            var line = new GSOPoint3ds();
+            line.Add(new GSOPoint3d(116, 39, 0));
+            line.Add(new GSOPoint3d(116.01, 39, 0));
+            sub.Features.Add(new GSOFeature { Name = "墙", Geometry = new GSOGeoPolyline3D(line) });
+            var marker = new GSOFeature { Name = "点", Geometry = new GSOGeoMarker() };
+            sub.Features.Add(marker);
+
+            GSOFeatures features = Utility.getRealFeaturesByFolder(folder, false, true);
+            var extrude = new GSOExtrudeStyle { ExtrudeType = EnumExtrudeType.ExtrudeToValue, ExtrudeValue = 30 };
+            Assert.Equal(2, FrmBatchExtrude_New.ExtrudeFeatures(features, extrude));
+            Assert.Equal(3, features.Length);
+            Assert.Null(marker.Geometry.ExtrudeStyle);
+            Assert.All(features.GetAllFeatures().Where(f => !(f.Geometry is GSOGeoMarker)), f => Assert.Same(extrude, f.Geometry.ExtrudeStyle));
+
+            FrmBatchExtrude_New.ExtrudeFeatures(features, null);
+            Assert.All(features.GetAllFeatures(), f => Assert.Null(f.Geometry.ExtrudeStyle));
+        }
+
+        /// <summary>
+        /// BIM properties: the component's categories are listed as rows of category, name and value with its unit.
+        /// </summary>
+        [Fact]
+        public void BimPropertiesListTheCategoriesOfTheComponent()
+        {
+            string json = "{\"1234\":[{\"name\":\"尺寸\",\"count\":2,\"props\":{\"names\":[\"长度\",\"宽度\"],\"values\":[\"12\",\"3\"],\"units\":[\"m\",\"\"]}}]," +
+                          "\"1235\":[{\"name\":\"其他\",\"count\":1,\"props\":{\"names\":[\"材质\"],\"values\":[\"混凝土\"]}}]}";
+            var rows = FormBIMProperties.ParseProperties(json, "1234");
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(new[] { "尺寸", "长度", "12 m" }, rows[0]);
+            Assert.Equal(new[] { "尺寸", "宽度", "3" }, rows[1]);
+            Assert.Empty(FormBIMProperties.ParseProperties(json, "9"));
+        }
+
+        /// <summary>
+        /// Icon picker order: numbers inside names compare by value.
+        /// </summary>
+        [Fact]
+        public void IconFilesSortByTheirNumbers()
+        {
+            var names = new[] { "icon10.png", "Icon2.png", "icon1.png" }.Select(n => new FileInfo(Path.Combine(dir, n))).ToArray();
+            Array.Sort(names, new FileNamesort());
+            Assert.Equal(new[] { "icon1.png", "Icon2.png", "icon10.png" }, names.Select(f => f.Name).ToArray());
+        }
+
+        /// <summary>
+        /// Model library: the textures a model's material library names are found, missing ones reported apart.
+        /// </summary>
+        [Fact]
+        public void ModelTexturesComeFromItsMaterialLibrary()
+        {
+            string obj = Path.Combine(dir, "house.obj");
+            File.WriteAllText(obj, "mtllib house.mtl\nv 0 0 0\n");
+            File.WriteAllText(Path.Combine(dir, "house.mtl"), "newmtl wall\nmap_Kd tex/wall.jpg\nbump -bm 1 tex/bump.png\n");
+            Directory.CreateDirectory(Path.Combine(dir, "tex"));
+            File.WriteAllText(Path.Combine(dir, "tex", "wall.jpg"), "x");
+
+            string[] found = Utility.CheckModelTexture(new GSOGeoModel { FilePath = obj }, out string[] named);
+            Assert.Equal(new[] { Path.Combine(dir, "tex/wall.jpg") }, found);
+            Assert.Equal(2, named.Length);
+        }
+    }
+}
