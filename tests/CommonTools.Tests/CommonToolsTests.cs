@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using GarneVex.CommonTools;
 using GarneVex.CommonTools.Coordinate;
@@ -122,7 +123,9 @@ namespace CommonTools.Tests
 
             DataSet read = ExcelHelp.GetExcelData(file);
             Assert.Equal("30.25", read.Tables["points"].Rows[0]["lat"]);
-            Assert.Equal(new List<string> { "lon,lat", "120.5,30.25" }, ExcelHelp.GetExcel(file).ReadToCsvLines(0));
+            var lines = ExcelHelp.GetExcel(file).ReadToCsvLines(0)
+                .Select(line => string.Join(",", line.Split(',').Select(StringHelper.Base64ToString)));
+            Assert.Equal(new List<string> { "lon,lat", "120.5,30.25" }, lines);
             Assert.Null(ExcelHelp.GetExcel(Path.Combine(dir, "data.txt")));
         }
     

@@ -76,7 +76,8 @@ namespace GarneVex.CommonTools.Excel
                 string[] cells = new string[row.LastCellNum];
                 for (int c = 0; c < cells.Length; c++)
                 {
-                    cells[c] = CellText(row.GetCell(c));
+                    // Each cell is Base64 text, so a comma inside a cell cannot split it; the reader decodes after splitting.
+                    cells[c] = CellText(row.GetCell(c)).Base64();
                 }
                 result.Lines.Add(string.Join(",", cells));
             }

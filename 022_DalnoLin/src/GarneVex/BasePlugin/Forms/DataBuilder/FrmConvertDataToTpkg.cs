@@ -16,6 +16,7 @@ using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.TxLayer;
+using DalnoLin.Scene;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.PluginCommon.Forms.Coordinate;
 using Path = System.IO.Path;
@@ -216,20 +217,28 @@ namespace GarneVex.BasePlugin.Forms.DataBuilder
                 return;
             }
 
-            ITxNode node = VelviVio.Instance.MainForm.GlobeControl.AddData(savePath, null);
-            var layerNode = node as TxFeatureLayer;
-            if (layerNode == null)
+            // The points are written to a new layer file first, which is then loaded like any other layer.
+            bool saved;
+            using (var layer = new FeatureLayer(savePath))
+            {
+                foreach (FtPoint point in points)
+                {
+                    layer.Root.Add(CreateFeature(point));
+                }
+                saved = layer.Save();
+            }
+            ITxNode node = saved && File.Exists(savePath) ? VelviVio.Instance.MainForm.GlobeControl.AddData(savePath, null) : null;
+            if (node == null)
             {
                 XtraMessageBox.Show(this, "处理失败", "提示");
                 return;
             }
-            layerNode.NodeCaption = layerName;
-            foreach (FtPoint point in points)
+            if (node is TxLayerBase txLayer)
             {
-                layerNode.AddFeature(CreateFeature(point), false, true);
+                txLayer.Caption = layerName;
+                txLayer.RefreshNode();
             }
-            layerNode.SaveLayer();
-            layerNode.Location();
+            node.Location();
             VelviVio.Instance.MainForm.Output($"已导入{points.Count}个点", InfoType.Success);
             DialogResult = DialogResult.OK;
             Close();
