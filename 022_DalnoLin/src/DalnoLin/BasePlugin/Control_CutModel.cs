@@ -16,8 +16,6 @@ using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Core;
 using DalnoLin.Frame;
-using DalnoLin.IToolBarTools;
-using DalnoLin.MSG;
 
 namespace DalnoLin.BasePlugin
 {
@@ -550,7 +548,7 @@ namespace DalnoLin.BasePlugin
                 }
                 // The action is registered on mouse down, and the globe's current selection
                 // becomes the picked polygon.
-                DalnoLin.Core.MouseActionType.ActionType.AddAction(EnumMouseAction.MouseDown, Globe_MouseUp, null, "");
+                DalnoLin.Core.MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject, Globe_MouseUp, null, "");
             }
             catch (Exception ex)
             {
@@ -606,7 +604,7 @@ namespace DalnoLin.BasePlugin
                 }
                 // GlobeOnTrackPolygon runs once the drawn polygon is finished. It then clears the
                 // mouse action itself.
-                DalnoLin.Core.MouseActionType.ActionType.AddAction(EnumMouseAction.Selected, GlobeOnTrackPolygon, null, "");
+                DalnoLin.Core.MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolygon, GlobeOnTrackPolygon, null, "");
             }
             catch (Exception ex)
             {

@@ -1017,7 +1017,7 @@ namespace DalnoLin.BasePlugin
             operationCase = operationNode.Tag as DigCase;
             // The returned key identifies this action. Delete uses it to check whether the pending
             // action is still the current one before cancelling it.
-            operationKeys = MouseActionType.ActionType.AddAction(EnumMouseAction.PolygonMeasure, DrawPolygonEnd, OverAction, "单击左键绘制，双击结束");
+            operationKeys = MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolygon, DrawPolygonEnd, OverAction, "单击左键绘制，双击结束");
             // While this flag is set, globe clicks do not change the selection. OverAction resets
             // it when the action ends.
             isDrawOrSelect = true;
@@ -1034,7 +1034,7 @@ namespace DalnoLin.BasePlugin
             TreeListNode node = e.Data as TreeListNode;
             operationNode = node;
             operationCase = operationNode.Tag as DigCase;
-            operationKeys = MouseActionType.ActionType.AddAction(EnumMouseAction.SelectedPolygon, SelectedPolygonEnd, OverAction, "选择一个面进行开挖");
+            operationKeys = MouseActionType.ActionType.AddAction(EnumMouseAction.SelectObject, SelectedPolygonEnd, OverAction, "选择一个面进行开挖");
             isDrawOrSelect = true;
         }
 

@@ -260,7 +260,7 @@ namespace DalnoLin.BasePlugin
                     return;
                 }
                 //真实海拔，且无缩放、旋转时 才可压平
-                var xmlLfp = DalnoLin.CommonTools.Xml.XmlHelper.ReadXml<DalnoLin.DataProcessingBuilder.XmlLfp>(lfpLayer.Name);
+                var xmlLfp = global::GarneVex.CommonTools.Xml.XmlHelper.ReadXml<DalnoLin.DataProcessingBuilder.XmlLfp>(lfpLayer.Name);
                 // Flattening is only allowed when the model uses absolute altitude and has no
                 // scale or rotation. These values are read from the layer's XML file, not from the
                 // live layer.
@@ -279,7 +279,7 @@ namespace DalnoLin.BasePlugin
 
                 //绘制吸附模型的面
                 globe.Globe.EditSnapObject = true;
-                MouseActionType.ActionType.AddAction(EnumMouseAction.RegionRequest, GlobeOnTrackPolygonEnd, null, "");
+                MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPolygon, GlobeOnTrackPolygonEnd, null, "");
             }
             catch (Exception ex)
             {
@@ -592,7 +592,7 @@ namespace DalnoLin.BasePlugin
                     // is the length of the opening tag, so the substring starts right after it and
                     // runs up to the closing tag.
                     string lgdfiletemp = lfptext.Substring(pos + 19, lastpos - pos - 19);
-                    lgdfiletemp = DalnoLin.CommonTools.PathWrap.GetFullPathName(System.IO.Path.GetDirectoryName(layername), lgdfiletemp);
+                    lgdfiletemp = global::GarneVex.CommonTools.PathWrap.GetFullPathName(System.IO.Path.GetDirectoryName(layername), lgdfiletemp);
                     if (lgdfiletemp != null)
                     {
                         // The .lgd file is deleted if present; otherwise the same name with a .ldl

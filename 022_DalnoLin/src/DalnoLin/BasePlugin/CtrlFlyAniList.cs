@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 
 namespace DalnoLin.BasePlugin

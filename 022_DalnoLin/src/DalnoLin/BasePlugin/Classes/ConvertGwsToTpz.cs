@@ -9,7 +9,7 @@ using GeoScene.Data;
 using GeoScene.Globe;
 using System.Linq;
 using System.Xml;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 namespace DalnoLin.BasePlugin.Classes
 {
     /// <summary>

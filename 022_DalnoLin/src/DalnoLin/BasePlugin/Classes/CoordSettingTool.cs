@@ -179,7 +179,7 @@ namespace DalnoLin.BasePlugin.Classes
             GSOPoint2d TempPoint = new GSOPoint2d();
             if (coordInfo.EllipsoidTransParam.Enabled == 1)
             {
-                if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.TwoD)
+                if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.FourParam)
                 {
 
                     // InversParam is a comma-separated string: four values for TwoD, in the order
@@ -199,7 +199,7 @@ namespace DalnoLin.BasePlugin.Classes
                     pResultPoint.Y = pointGeode.Y;
                     pResultPoint.Z = pointGeode.Z;
                 }
-                else if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.Space )
+                else if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.SevenParam )
                 {
                     //解析7参数值 
 
@@ -239,7 +239,7 @@ namespace DalnoLin.BasePlugin.Classes
             if (coordInfo.EllipsoidTransParam.Enabled == 1)
             {
                 //二维变换
-                if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.TwoD)
+                if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.FourParam)
                 {
 
                     string[] values = coordInfo.EllipsoidTransParam.Param.Split(',');
@@ -257,7 +257,7 @@ namespace DalnoLin.BasePlugin.Classes
                     pResultPoint.Y = TempPoint.Y;
                     pResultPoint.Z = point_lonlat.Z;
                 }//空间变换
-                else if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.Space)
+                else if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.SevenParam)
                 {
                     GSOGeoTransform.GeodeticToGeocentic(point_lonlat, WeiDiHelper.CoordConfigData.SourceTuoQIU_WKT, out pointGeode);//先转成XYZ
                     GSOGeoTransform.TransformBy7Parameters(pointGeode, out pointGeode,

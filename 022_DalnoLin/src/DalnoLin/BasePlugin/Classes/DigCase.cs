@@ -5,7 +5,7 @@ using System;
 using DevExpress.XtraTreeList.Nodes;
 using GeoScene.Globe;
 using GeoScene.Data;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 
 namespace DalnoLin.BasePlugin.Classes

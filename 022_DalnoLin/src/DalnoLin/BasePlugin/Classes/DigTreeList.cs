@@ -20,7 +20,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.DataProcessingBuilder.WarnFolderRule;
 using DalnoLin.Frame;
 
 namespace DalnoLin.BasePlugin.Classes

@@ -9,7 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using CefSharp.OffScreen;
 using DevExpress.XtraEditors;
@@ -147,7 +147,7 @@ namespace DalnoLin.BasePlugin.Classes
 
                     FrmVideoRecording frm = new FrmVideoRecording(mainForm, curLine);
 
-                    frm.FrmShowDialog(mainForm as System.Windows.Forms.Form, DalnoLin.Controls.FormBase.EnumLocation.CenterParent);
+                    frm.FrmShowDialog(mainForm as System.Windows.Forms.Form, DalnoLin.Controls.FormBase.EnumLocation.Centre);
                 }
             });
         }

@@ -1,7 +1,6 @@
 using System;
 using GeoScene.Data;
 using GeoScene.Globe;
-using DalnoLin.Core.Data;
 
 namespace DalnoLin.BasePlugin.Classes
 {

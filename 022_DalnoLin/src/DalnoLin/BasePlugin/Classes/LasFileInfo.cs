@@ -3,7 +3,6 @@ using GeoScene.Globe;
 using Newtonsoft.Json;
 using System;
 using DalnoLin.Core;
-using DalnoLin.Core.Data;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 
 namespace DalnoLin.BasePlugin.Classes
@@ -229,7 +228,7 @@ namespace DalnoLin.BasePlugin.Classes
         {
             try
             {
-                dynamic dynJson = CommonTools.JsonHelp.Readjson<object>(TargetFilePath);
+                dynamic dynJson = global::GarneVex.CommonTools.JsonHelp.Readjson<object>(TargetFilePath);
                 var json = dynJson.root.boundingVolume.box.Last;
                 double doubleValue;
                 if (json != null)

@@ -1,10 +1,8 @@
 using GeoScene.Globe;
 using System.Windows.Forms;
 using DalnoLin.CommonTools;
-using DalnoLin.Core.Snapping;
  
 using DalnoLin.Core;
-using DalnoLin.Controls.Docks;
 using DalnoLin.Controls;
 
 namespace DalnoLin.BasePlugin.Classes

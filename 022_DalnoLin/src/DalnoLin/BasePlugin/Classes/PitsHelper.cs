@@ -8,11 +8,9 @@ namespace DalnoLin.BasePlugin.Classes
     using System.IO;
     using System.Windows.Forms;
     using DalnoLin.BasePlugin.CtrlActions;
-    using DalnoLin.BasePlugin.Frm_SitePickInfo;
     using DalnoLin.Core;
-    using DalnoLin.CommonTools.Xml;
+    using global::GarneVex.CommonTools.Xml;
     using DalnoLin.DataProcessingBuilder;
-    using DalnoLin.DataProcessingBuilder.Analysis;
     using DevExpress.XtraEditors;
 
     /// <summary>

@@ -38,13 +38,13 @@ namespace DalnoLin.BasePlugin.Classes
 
             if (File.Exists(pluginConfigPath))
             {
-                PluginConfig config = CommonTools.Xml. XmlHelper.ReadXml<PluginConfig>(pluginConfigPath);
+                PluginConfig config = global::GarneVex.CommonTools.Xml. XmlHelper.ReadXml<PluginConfig>(pluginConfigPath);
                 _config = config ?? new PluginConfig();
             }
             else
             {
                 _config = new PluginConfig();
-                CommonTools.Xml.XmlHelper.WriteXml<PluginConfig>(_config, pluginConfigPath);
+                global::GarneVex.CommonTools.Xml.XmlHelper.WriteXml<PluginConfig>(_config, pluginConfigPath);
             }
         }
     }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using DalnoLin.Core;
-using DalnoLin.Core.m_Attribute;
 
 namespace DalnoLin.BasePlugin.Classes
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.Http;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.Http;
 using DalnoLin.Core;
 
 namespace DalnoLin.BasePlugin.Classes
@@ -153,7 +153,7 @@ namespace DalnoLin.BasePlugin.Classes
                 HttpHelp httpHelp = new HttpHelp();
                 // The tick count added to the URL makes each request unique, so a cached copy is
                 // not returned.
-                string jsonStr = httpHelp.HttpGet(apiConfig.RecomendCaseConfigFileUrl + "?t=" + DateTime.Now.Ticks.ToString(),null,"application/json");
+                string jsonStr = httpHelp.HttpGet(null, apiConfig.RecomendCaseConfigFileUrl + "?t=" + DateTime.Now.Ticks.ToString(),null,"application/json");
 
                 if (!string.IsNullOrEmpty(jsonStr)) {
                     DalnoLin.Core.RecommendCases newRc = JsonHelp.JsonToObject<DalnoLin.Core.RecommendCases>(jsonStr);

@@ -9,10 +9,8 @@ using GeoScene.Engine;
 using GeoScene.Globe;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.ViewControl;
 using DalnoLin.Core.WorkSpace;
 using DalnoLin.Controls;
-using DalnoLin.Controls.EditControls;
 using DalnoLin.Controls.FormBase;
 
 namespace DalnoLin.BasePlugin.CtrlActions

@@ -20,7 +20,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             }
             // The import form receives the parent node, so loaded BIM data can be placed under it.
             FormRVTDGNImport frm = new FormRVTDGNImport(pNode, Globe, Main);
-            frm.FrmShow(Globe, EnumLocation.RightBottom);
+            frm.FrmShow(Globe, EnumLocation.ButtomRight);
         }
     }
 }

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using DalnoLin.Core;
 using DalnoLin.Controls;
 using DalnoLin.BasePlugin.Forms;
-using DalnoLin.Core.ViewControl;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -37,7 +36,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
 
     public class OsgbDataHandle : BaseLayerDataHandle
     {
-        public override DataHandLevel HandLevel => DataHandLevel.Slope;
+        public override DataHandLevel HandLevel => DataHandLevel.One;
 
         public override string SupportDataExt => ".xml,.lfp";
 
@@ -80,13 +79,13 @@ namespace DalnoLin.BasePlugin.CtrlActions
                     else if (dlg == DialogResult.No)
                     {
                         FrmImportMetadataXmlToLfp frm = new FrmImportMetadataXmlToLfp(GlobeControl, FilePath);
-                        frm.FrmShow(GlobeControl, Controls.FormBase.EnumLocation.RightBottom);
+                        frm.FrmShow(GlobeControl, Controls.FormBase.EnumLocation.ButtomRight);
                     }
                 }
                 else
                 {
                     FrmImportMetadataXmlToLfp frm = new FrmImportMetadataXmlToLfp(GlobeControl, FilePath);
-                    frm.FrmShow(GlobeControl, Controls.FormBase.EnumLocation.RightBottom);
+                    frm.FrmShow(GlobeControl, Controls.FormBase.EnumLocation.ButtomRight);
                 }
             }
 

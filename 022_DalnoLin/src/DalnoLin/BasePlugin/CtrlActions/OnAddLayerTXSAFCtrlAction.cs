@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DalnoLin.BasePlugin.Builder;
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.Core;
 namespace DalnoLin.BasePlugin.CtrlActions

@@ -38,11 +38,11 @@ namespace DalnoLin.BasePlugin.CtrlActions
                     ctrl.tip = ctrl.itemCaption;
                     // Any VipType other than NonVip or Vip, including a null license, gets the
                     // svip icon.
-                    if (userLicense?.VipType == EnumVipType.NonVip)
+                    if (userLicense?.VipType == EnumVipType.None)
                     {
                         ctrl.itemImage = Resources.novip;
                     }
-                    else if (userLicense?.VipType == EnumVipType.Vip)
+                    else if (userLicense?.VipType == EnumVipType.SimpleVip)
                     {
                         ctrl.itemImage = Resources.vip大;
                     }

@@ -18,7 +18,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                 // callback.
                 Main.Backstage.CloseBackStage(() =>
                 {
-                    frm.FrmShow(Globe, EnumLocation.Globe);
+                    frm.FrmShow(Globe, EnumLocation.Centre);
                 });
             }
             catch (Exception ex)
@@ -33,7 +33,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         /// </summary>
         public override bool Enable()
         {
-            return GarneVex.Instance?.MainForm?.WorkSpaceMgr.WorKSpaceStatus != WorKSpaceStatus.None;
+            return GarneVex.Instance?.MainForm?.WorkSpaceMgr.WorKSpaceStatus != WorKSpaceStatus.Default;
         }
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using DalnoLin.BasePlugin.Classes;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 
 namespace DalnoLin.BasePlugin.CtrlActions

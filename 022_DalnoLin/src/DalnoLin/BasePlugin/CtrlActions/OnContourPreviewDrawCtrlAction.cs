@@ -2,8 +2,7 @@ using GeoScene.Data;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
-using DalnoLin.Core.Toolkit;
+using static DalnoLin.Core.MouseActionType;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {

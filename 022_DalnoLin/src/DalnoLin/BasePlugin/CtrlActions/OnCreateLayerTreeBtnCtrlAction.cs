@@ -1,7 +1,6 @@
 using GeoScene.Globe;
 using System;
 using System.Drawing;
-using DalnoLin.Controls.EntityTreeNode;
 using DalnoLin.Controls.Entity.ImageIcon;
 using DalnoLin.Core;
 
@@ -20,7 +19,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             var btn = new HeaderButton
             {
                 UseCaption = false,
-                Style = BtnStyle.Image,
+                Style = BtnStyle.PushButton,
                 ToolTip = "创建标注标绘图层",
                 Image = image
             };

@@ -13,7 +13,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override void Run(params object[] data)
         {
             FrmFlyAlongLine frm = new FrmFlyAlongLine(Globe);
-            frm.FrmShow(Globe, EnumLocation.Globe);
+            frm.FrmShow(Globe, EnumLocation.Centre);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             var dlg = new FormPolygonSelected(this.Globe, (f, s) =>
             {
                 var analysisDlg = new FormDigFillPolygon(this.Globe, f, s);
-                analysisDlg.FrmShow(this.Globe, FormBase.EnumLocation.CenterScreen);
+                analysisDlg.FrmShow(this.Globe, Controls.FormBase.EnumLocation.Centre);
             });
             dlg.AppendLine("1.当前默认处于绘制模式；");
             dlg.AppendLine("2.可以直接在地图上单击鼠标左键绘制一个多边形，");
@@ -31,7 +31,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             dlg.Size = new Size(300, 240);
             dlg.Text = this.ControlCall.itemCaption;
 
-            dlg.FrmShow(this.Globe, FormBase.EnumLocation.CenterScreen);
+            dlg.FrmShow(this.Globe, Controls.FormBase.EnumLocation.Centre);
         }
     }
 }

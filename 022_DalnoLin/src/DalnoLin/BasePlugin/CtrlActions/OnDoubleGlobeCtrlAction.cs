@@ -11,12 +11,10 @@ using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Forms;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Core;
 using DalnoLin.Core.Entity.EventArgs;
-using DalnoLin.Core.IDManager;
-using DalnoLin.Core.Terrestrial;
 using DalnoLin.Core.WorkSpace;
 using DalnoLin.Frame;
 
@@ -324,9 +322,9 @@ namespace DalnoLin.BasePlugin.CtrlActions
             switch (Main.MainFormType)
             {
                 //三维&二维模式
-                case MainFormType.Threefold:
+                case MainFormType.Default:
                     {
-                        Main.MainFormType = MainFormType.Custom;
+                        Main.MainFormType = MainFormType.DoubleGlobe;
                         // The tree is rebuilt only on first use or after a workspace was opened
                         // while the second tree did not exist.
                         if (Main.DoubleTreeView.RootLayerNode == null || isChangeWorkSpace)
@@ -341,9 +339,9 @@ namespace DalnoLin.BasePlugin.CtrlActions
                         Main.DoubleGlobeControl.AllowDrop = false;
                         break;
                     }
-                case MainFormType.Custom:
+                case MainFormType.DoubleGlobe:
                     {
-                        Main.MainFormType = MainFormType.Threefold;
+                        Main.MainFormType = MainFormType.Default;
                         // Unhooks the linking before the file is written, so no render or mouse
                         // events fire during the save.
                         InitGlobeEvent(false);
@@ -455,7 +453,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             // Only the globe that has focus drives the camera; this stops the two render handlers
             // from copying the camera back and forth.
-            if (Main.MainFormType == MainFormType.Custom && Main.DoubleGlobeControl.Focused && !Globe.Focused)
+            if (Main.MainFormType == MainFormType.DoubleGlobe && Main.DoubleGlobeControl.Focused && !Globe.Focused)
             {
                 Globe.Globe.CameraState = Main.DoubleGlobeControl.Globe.CameraState;
             }
@@ -466,7 +464,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             {
                 // The render loop of the main globe pushes its camera only while the second globe
                 // does not have focus.
-                if (Main.MainFormType == MainFormType.Custom && !Main.DoubleGlobeControl.Focused)
+                if (Main.MainFormType == MainFormType.DoubleGlobe && !Main.DoubleGlobeControl.Focused)
                 {
                     if (Main.DoubleGlobeControl == null) return;
                     Main.DoubleGlobeControl.Globe.CameraState = Globe.Globe.CameraState;
@@ -535,7 +533,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override CheckState Check()
         {
             // The button is shown as checked while the side-by-side layout is active.
-            return Main.MainFormType == MainFormType.Custom ? CheckState.Checked : CheckState.Unchecked;
+            return Main.MainFormType == MainFormType.DoubleGlobe ? CheckState.Checked : CheckState.Unchecked;
         }
 
     }

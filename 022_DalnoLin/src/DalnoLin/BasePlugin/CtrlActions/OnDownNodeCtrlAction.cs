@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using GeoScene.Globe;
 using GeoScene.Geometry;
 using DalnoLin.Core;
-using DalnoLin.Core.LayerBuilder;
 using DalnoLin.Core.Scene;
-using DalnoLin.UILib;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {

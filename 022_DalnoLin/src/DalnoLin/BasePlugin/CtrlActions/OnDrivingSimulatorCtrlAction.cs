@@ -10,7 +10,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             FrmDrivingSimulator drivingSimulator = new FrmDrivingSimulator(Globe);
             // Each run opens a new simulator window, docked at the top left of the globe.
-            drivingSimulator.FrmShow(Globe, Controls.FormBase.EnumLocation.LeftTop);
+            drivingSimulator.FrmShow(Globe, Controls.FormBase.EnumLocation.TopLeft);
         }
     }
 }

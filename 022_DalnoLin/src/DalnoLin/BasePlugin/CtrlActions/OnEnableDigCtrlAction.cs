@@ -19,7 +19,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             CheckState state = CheckState.Unchecked;
             object objvalue = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.ATLLAYER_HANDLE)
+            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOPageLODFeatureLayer layer = objvalue as GSOPageLODFeatureLayer;
                 if (layer == null)
@@ -35,7 +35,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override bool Visible()
         {
             object objvalue = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.ATLLAYER_HANDLE)
+            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer eventLayer = objvalue as GSOLayer;
                 // This uses the "as" result without a null test, so a layer handle whose data is
@@ -53,7 +53,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             bool result = false;
             object objvalue = this.TreeView.FocusNode?.LayerHandle.Data;
 
-            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.ATLLAYER_HANDLE)
+            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer eventLayer = objvalue as GSOLayer;
 
@@ -76,7 +76,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
 
             object objvalue = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.ATLLAYER_HANDLE)
+            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOPageLODFeatureLayer eventLayer = objvalue as GSOPageLODFeatureLayer;
 

@@ -7,9 +7,7 @@ using DalnoLin.BasePlugin.Forms;
 using DalnoLin.BasePlugin.Forms.Builder;
 using DalnoLin.Controls;
 using DalnoLin.Controls.FormBase;
-using DalnoLin.Controls.Utilis;
 using DalnoLin.Core;
-using DalnoLin.Core.Doc.WorkSpace;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -134,7 +132,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                         dict.Add("isTrans", "1");
                         FormRasterImport frm = new FormRasterImport();
                         frm.FilePath = new List<string>() { FilePath };
-                        frm.FrmShow(GlobeControl, FormBase.EnumLocation.AtCenter);
+                        frm.FrmShow(GlobeControl, Controls.FormBase.EnumLocation.Centre);
                         break;
                     case DialogResult.No:
                         dict.Add("isTrans", "0");
@@ -192,7 +190,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                         dict.Add("isTrans", "1");
                         FormTerrainImport frm = new FormTerrainImport();
                         frm.FilePath = new List<string>() { FilePath };
-                        frm.FrmShow(GlobeControl, FormBase.EnumLocation.AtCenter);
+                        frm.FrmShow(GlobeControl, Controls.FormBase.EnumLocation.Centre);
                         break;
                     case DialogResult.No:
                         dict.Add("isTrans", "0");

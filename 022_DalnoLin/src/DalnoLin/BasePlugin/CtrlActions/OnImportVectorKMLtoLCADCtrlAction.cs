@@ -38,7 +38,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                     // in a one-item list.
                     FormLCADConverter conver2Lcad = new FormLCADConverter(false);
                     conver2Lcad.FilePath = new System.Collections.Generic.List<string>() { ofd.FileName };
-                    conver2Lcad.FrmShow(GarneVex.Instance.MainForm.GlobeControl, FormBase.EnumLocation.AtCenter);
+                    conver2Lcad.FrmShow(GarneVex.Instance.MainForm.GlobeControl, Controls.FormBase.EnumLocation.Centre);
                 }
                 else
                 {

@@ -73,13 +73,13 @@ namespace DalnoLin.BasePlugin.CtrlActions
                 else if (result == DialogResult.No)
                 {
                     FormImportLASto3DTiles frm = new FormImportLASto3DTiles(GlobeControl, sourceFilePath);
-                    frm.FrmShow(GlobeControl, Controls.FormBase.FormBase.EnumLocation.AtCenter);
+                    frm.FrmShow(GlobeControl, Controls.FormBase.EnumLocation.Centre);
                 }
             }
             else
             {
                 FormImportLASto3DTiles frm = new FormImportLASto3DTiles(GlobeControl, sourceFilePath);
-                frm.FrmShow(GlobeControl, Controls.FormBase.FormBase.EnumLocation.AtCenter);
+                frm.FrmShow(GlobeControl, Controls.FormBase.EnumLocation.Centre);
             }
                 // Returns false on every path, including after loading or opening the form.
                 return false;

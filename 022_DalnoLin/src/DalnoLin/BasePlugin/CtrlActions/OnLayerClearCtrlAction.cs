@@ -5,8 +5,6 @@ using GeoScene.Data;
 using GeoScene.Globe;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.LayerSymbol;
-using DalnoLin.UILib;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {

@@ -1,14 +1,8 @@
 using GeoScene.Globe;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Core;
-using DalnoLin.Core.LayerSymbol;
 using DalnoLin.Core.Scene;
 using DalnoLin.Core.Scene.Layer;
-using DalnoLin.Core.Scene.Symbol;
-using DalnoLin.Core.Symbols;
-using DalnoLin.Core.Symbols.Custom;
-using DalnoLin.CoreLib.CommonTools;
-using DalnoLin.UILib;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -36,7 +30,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                         frmMoveBIM.Text = "点云数据编辑";
                     }
                 }
-                frmMoveBIM.FrmShow(base.Globe, FrmLocationPosition.BottomCenter);
+                frmMoveBIM.FrmShow(base.Globe, Controls.FormBase.EnumLocation.ButtomCentre);
             }
         }
 

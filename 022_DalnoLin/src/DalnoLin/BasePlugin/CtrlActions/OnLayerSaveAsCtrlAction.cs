@@ -9,16 +9,11 @@ using GeoScene.Globe;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.LayerBuilder;
 using DalnoLin.Core.Scene;
-using DalnoLin.Core.Scene.Dataset;
 using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.Core.Scene.Layer;
-using DalnoLin.UILib;
 using DevExpress.XtraEditors;
 using System.Threading.Tasks;
-using DalnoLin.Core.Scene.Layer.Convert;
-using DalnoLin.CoreLib.CommonTools;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -85,7 +80,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         private void SavrPro(ArchiveFeature args)
         {
 
-            if (args.Status == ProcessStatus.BEGIN)
+            if (args.Status == ProcessStatus.Start)
             {
                 base.Main.BeginInvoleTask(()=> {
                     if (formKmlSaveAsProgress != null)
@@ -98,7 +93,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                     formKmlSaveAsProgress.ShowDialog(base.Main as Form);
                 });
             }
-            else if (args.Status == ProcessStatus.UNDERWAY)
+            else if (args.Status == ProcessStatus.Step)
             {
                 base.Main.BeginInvoleTask(() => {
                     if (formKmlSaveAsProgress!= null)
@@ -107,7 +102,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                     }
                 });
             }
-            else if (args.Status == ProcessStatus.END)
+            else if (args.Status == ProcessStatus.End)
             {
                 // A KMZ export continues with an attribute phase after END. It finishes on
                 // SAVE_KMZ instead, so completion is not shown twice.
@@ -118,13 +113,13 @@ namespace DalnoLin.BasePlugin.CtrlActions
 
             }
 
-            else if (args.Status == ProcessStatus.BEGIN_SAVE_KMZ_ATTR)
+            else if (args.Status == ProcessStatus.ZipStart)
             {
                 base.Main.BeginInvoleTask(() => {
                     formKmlSaveAsProgress?.Init(args.TotalCount);
                 });
             }
-            else if (args.Status == ProcessStatus.UNDERWAY_SAVE_KMZ_ATTR)
+            else if (args.Status == ProcessStatus.ZipStep)
             {
                 base.Main.BeginInvoleTask(() => {
                     if (formKmlSaveAsProgress != null)
@@ -133,7 +128,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                     };
                 });
             }
-            else if (args.Status == ProcessStatus.SAVE_KMZ)
+            else if (args.Status == ProcessStatus.ZipEnd)
             {
                 LoadEnd();
 

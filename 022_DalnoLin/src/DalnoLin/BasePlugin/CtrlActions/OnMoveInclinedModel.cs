@@ -2,11 +2,6 @@ using GeoScene.Globe;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Core;
 using DalnoLin.Core.Scene.Layer;
-using DalnoLin.Core.Scene.Symbol;
-using DalnoLin.Core.Symbols;
-using DalnoLin.Core.Symbols.Custom;
-using DalnoLin.CoreLib.CommonTools;
-using DalnoLin.UILib;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -32,7 +27,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             {
                 base.Globe.Globe.FlyToLayerBox(layer);
                 FrmPageLodLayerAttr frmMoveInclined = new FrmPageLodLayerAttr(layer, base.Globe);
-                frmMoveInclined.FrmShow(base.Globe, FrmLocationPosition.BottomCenter);
+                frmMoveInclined.FrmShow(base.Globe, Controls.FormBase.EnumLocation.ButtomCentre);
             }
         }
 

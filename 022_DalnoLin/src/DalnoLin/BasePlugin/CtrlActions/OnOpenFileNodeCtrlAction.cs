@@ -1,7 +1,5 @@
 using System;
 using DalnoLin.Core;
-using DalnoLin.Core.LayerBuilder;
-using DalnoLin.UILib;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {

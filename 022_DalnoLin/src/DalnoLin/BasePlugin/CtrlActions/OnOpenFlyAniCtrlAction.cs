@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
 using DalnoLin.Core;
-using DalnoLin.Core.Buriedpoint;
 using DalnoLin.Frame;
 
 

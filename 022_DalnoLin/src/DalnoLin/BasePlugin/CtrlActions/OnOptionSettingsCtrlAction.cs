@@ -18,7 +18,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             try
             {
                 FrmOptionSettings frm = new FrmOptionSettings();
-                frm.FrmShow(Globe, EnumLocation.Globe);
+                frm.FrmShow(Globe, EnumLocation.Centre);
             }
             catch (Exception ex)
             {

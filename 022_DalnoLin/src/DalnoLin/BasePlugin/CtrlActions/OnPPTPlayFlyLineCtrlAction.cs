@@ -5,7 +5,7 @@ using DalnoLin.Frame;
 using DalnoLin.Core;
 using GeoScene.Globe;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using CefSharp;
 using System.IO;
 using Newtonsoft.Json;
@@ -91,7 +91,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             {
                 // Elsewhere the press is forwarded; once CloseListPage has cleared webUI this does
                 // nothing.
-                webUI?.OnMouseClick(arg);
+                webUI?.OnMouseClick(arg, false);
             }
         }
 

@@ -2,8 +2,6 @@ using System;
 using GeoScene.Data;
 using GeoScene.Globe;
 using DalnoLin.Core;
-using DalnoLin.Core.LayerBuilder;
-using DalnoLin.UILib;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -40,11 +38,11 @@ namespace DalnoLin.BasePlugin.CtrlActions
             {
                 if (base.TreeView.NodeOperation!=null)
                 {
-                    if (base.TreeView.NodeOperation.MenuType == NodeMenuType.PASTE_FID && node.CanPasteCut())
+                    if (base.TreeView.NodeOperation.MenuType == NodeMenuType.Cut && node.CanPasteCut())
                     {
                         return true;
                     }
-                    if (base.TreeView.NodeOperation.MenuType == NodeMenuType.PASTE_FIDCOPY && node.CanPasteCopy())
+                    if (base.TreeView.NodeOperation.MenuType == NodeMenuType.Copy && node.CanPasteCopy())
                     {
                         return true;
                     }

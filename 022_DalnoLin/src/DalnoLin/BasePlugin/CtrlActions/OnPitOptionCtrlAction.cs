@@ -1,6 +1,6 @@
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.BasePlugin.Classes;
 
@@ -17,7 +17,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             // The dialog sets the shared pit parameters that later pit creation reads.
             var dlg = new FrmDigPitSetting();
             dlg.Text = this.ControlCall?.itemCaption;
-            dlg.FrmShow(this.Globe, FormBase.EnumLocation.CenterScreen);
+            dlg.FrmShow(this.Globe, Controls.FormBase.EnumLocation.Centre);
         }
     }
 }

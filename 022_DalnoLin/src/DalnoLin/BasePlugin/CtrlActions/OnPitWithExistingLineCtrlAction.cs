@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.BasePlugin.Classes;
 
@@ -18,7 +18,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
     {
         public override void Run(params object[] data)
         {
-            ActionType.AddAction(EnumMouseAction.SelectSpatialFeatureSingle, this.selectedEnd);
+            ActionType.AddAction(EnumMouseAction.SelectObject, this.selectedEnd);
         }
 
         private void selectedEnd(MouseActionEventArgs e)
@@ -35,7 +35,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
 
             var dlg = new FrmDigPitSetting();
             // Cancelling the settings dialog creates no pit.
-            if (dlg.FrmShowDialog(this.Globe, FormBase.EnumLocation.CenterScreen) != DialogResult.OK)
+            if (dlg.FrmShowDialog(this.Globe, Controls.FormBase.EnumLocation.Centre) != DialogResult.OK)
             {
                 return;
             }

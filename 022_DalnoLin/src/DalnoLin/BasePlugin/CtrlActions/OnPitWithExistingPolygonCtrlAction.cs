@@ -6,7 +6,7 @@ using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -18,7 +18,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
     {
         public override void Run(params object[] data)
         {
-            ActionType.AddAction(EnumMouseAction.SelectSpatialFeatureSingle, this.selectedEnd);
+            ActionType.AddAction(EnumMouseAction.SelectObject, this.selectedEnd);
         }
 
         private void selectedEnd(MouseActionEventArgs e)
@@ -34,7 +34,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             }
 
             var dlg = new FrmDigPitSetting();
-            if (dlg.FrmShowDialog(this.Globe, FormBase.EnumLocation.CenterScreen) != DialogResult.OK)
+            if (dlg.FrmShowDialog(this.Globe, Controls.FormBase.EnumLocation.Centre) != DialogResult.OK)
             {
                 return;
             }

@@ -1,7 +1,7 @@
 using GeoScene.Data;
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {

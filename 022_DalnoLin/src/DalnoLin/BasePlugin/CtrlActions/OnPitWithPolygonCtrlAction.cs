@@ -1,6 +1,6 @@
 using GeoScene.Data;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.BasePlugin.Classes;
 
 namespace DalnoLin.BasePlugin.CtrlActions

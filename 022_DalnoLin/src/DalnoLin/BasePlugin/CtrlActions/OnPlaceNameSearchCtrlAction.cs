@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using DalnoLin.Core.Interface.Control.Ribbon;
 using DalnoLin.FuncTools.Classes;

@@ -13,7 +13,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override void Run(params object[] data)
         {
             FrmPlugin frm = new FrmPlugin();
-            frm.FrmShowDialog(Globe, EnumLocation.Globe);
+            frm.FrmShowDialog(Globe, EnumLocation.Centre);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System.Drawing;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Controls;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 
 namespace DalnoLin.BasePlugin.CtrlActions
@@ -17,7 +17,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             var dlg = new FormLineSelected(this.Globe, (f, s) =>
             {
                 var analysisDlg = new FormProfileAnalysis(this.Globe, f, s);
-                analysisDlg.FrmShow(this.Globe, FormBase.EnumLocation.CenterScreen);
+                analysisDlg.FrmShow(this.Globe, Controls.FormBase.EnumLocation.Centre);
             });
             // The dialog size follows the screen scale; at a scale of 1.5 it is 300x180.
             var screenScale = WinFormCommonHelper.GetComputerScreenScale();
@@ -28,7 +28,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             dlg.Size = new Size(width,height);
             dlg.Text = this.ControlCall.itemCaption;
 
-            dlg.FrmShow(this.Globe, FormBase.EnumLocation.CenterScreen);
+            dlg.FrmShow(this.Globe, Controls.FormBase.EnumLocation.Centre);
         }
     }
 }

@@ -12,7 +12,7 @@ using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Classes.Analysis;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -327,13 +327,13 @@ namespace DalnoLin.BasePlugin.CtrlActions
                         GSOPlanePoint[] result = points1;
                         //点云-所有点
                         var jsonArray = GetArrayJson(points1, PointCloudShadingType);
-                        pointCloudJson = CommonTools.JsonHelp.ObjectToJson(jsonArray);
+                        pointCloudJson = global::GarneVex.CommonTools.JsonHelp.ObjectToJson(jsonArray);
 
                         //矢量
                         if (points2 != null && points2.Length != 0)//有矢量数据
                         {
                             var vJsonArray = GetArrayJson(points2, PointCloudShadingType);
-                            vectorJson = CommonTools.JsonHelp.ObjectToJson(vJsonArray);
+                            vectorJson = global::GarneVex.CommonTools.JsonHelp.ObjectToJson(vJsonArray);
                             // The vector and terrain points are merged into result only to compute
                             // the shared axis range; each series is still sent separately.
                             result = result.Concat(points2).ToArray();
@@ -342,19 +342,19 @@ namespace DalnoLin.BasePlugin.CtrlActions
                         {
                             // An empty list is serialized, not an empty string, so the JavaScript
                             // call always gets a valid argument.
-                            vectorJson = CommonTools.JsonHelp.ObjectToJson(new List<string>());
+                            vectorJson = global::GarneVex.CommonTools.JsonHelp.ObjectToJson(new List<string>());
                         }
 
                         //地形
                         if (points3 != null && points3.Length != 0)//有地形数据
                         {
                             var tJsonArray = GetArrayJson(points3, PointCloudShadingType);
-                            terrainJson = CommonTools.JsonHelp.ObjectToJson(tJsonArray);
+                            terrainJson = global::GarneVex.CommonTools.JsonHelp.ObjectToJson(tJsonArray);
                             result = result.Concat(points3).ToArray();
                         }
                         else
                         {
-                            terrainJson = CommonTools.JsonHelp.ObjectToJson(new List<string>());
+                            terrainJson = global::GarneVex.CommonTools.JsonHelp.ObjectToJson(new List<string>());
                         }
                         var Xmin = result.Select(o => o.PlaneCoor.X);
                         var Ymin = result.Select(o => o.PlaneCoor.Y);
@@ -367,11 +367,11 @@ namespace DalnoLin.BasePlugin.CtrlActions
                         }
                         double ymax = Ymin.Max() + cloudSetting.YTop;
                         var xyMaxMin = new string[] { Xmin.Min().ToString("F3"), Xmin.Max().ToString("F3"), ymin.ToString("F3"), ymax.ToString("F3") };
-                        xyMaxMinJson = CommonTools.JsonHelp.ObjectToJson(xyMaxMin);
+                        xyMaxMinJson = global::GarneVex.CommonTools.JsonHelp.ObjectToJson(xyMaxMin);
                         var lPoint = line[0];
                         // The line's two endpoints in order: start X, start Y, end X, end Y.
                         var startPoint = new string[] { lPoint[0].X.ToString("F3"), lPoint[0].Y.ToString("F3"), lPoint[1].X.ToString("F3"), lPoint[1].Y.ToString("F3") };
-                        startEndJson = CommonTools.JsonHelp.ObjectToJson(startPoint);
+                        startEndJson = global::GarneVex.CommonTools.JsonHelp.ObjectToJson(startPoint);
                         Main.BeginInvoleTask(() =>
                         {
                             string path = ConfigPathBase.PointCloudHtmlPath;
@@ -442,7 +442,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             {
                 e.Browser.MainFrame.ExecuteJavaScriptAsync("SetProfileResult(" + pointCloudJson + "," + xyMaxMinJson
                                                              + "," + vectorJson + "," + terrainJson + "," + startEndJson
-                                                             + "," + CommonTools.JsonHelp.ObjectToJson(new List<string>()) + ")");
+                                                             + "," + global::GarneVex.CommonTools.JsonHelp.ObjectToJson(new List<string>()) + ")");
             }
         }
 

@@ -1,6 +1,5 @@
 using GeoScene.Globe;
 using System.Windows.Forms;
-using DalnoLin.BasePlugin.Forms.Analysis;
 using DalnoLin.BasePlugin.Classes.Analysis;
 using DalnoLin.Core;
 using DalnoLin.Controls;

@@ -25,7 +25,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             {
                 FrmProjectInfo frm = new FrmProjectInfo();
                 Main.Backstage.CloseBackStage();
-                frm.FrmShow(Globe, EnumLocation.Globe);
+                frm.FrmShow(Globe, EnumLocation.Centre);
             }
             catch (Exception ex)
             {

@@ -15,7 +15,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             // The radar analysis uses the view envelope type of the shared view analysis form.
             var dlg = new FormViewAnalysis(EnumViewType.ViewEnvelope);
             dlg.Text = this.ControlCall.itemCaption;
-            dlg.FrmShow(this.Main.GlobeControl, FormBase.EnumLocation.CenterScreen);
+            dlg.FrmShow(this.Main.GlobeControl, Controls.FormBase.EnumLocation.Centre);
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.LayerBuilder;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {

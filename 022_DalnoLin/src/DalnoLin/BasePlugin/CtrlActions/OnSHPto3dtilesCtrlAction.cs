@@ -16,7 +16,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             FormBatchImportShpto3DTiles frm = new FormBatchImportShpto3DTiles();
             frm.Text = ControlCall.itemCaption;
-            frm.FrmShow(Globe, Controls.FormBase.FormBase.EnumLocation.AtCenter);
+            frm.FrmShow(Globe, Controls.FormBase.EnumLocation.Centre);
         }
     }
 }

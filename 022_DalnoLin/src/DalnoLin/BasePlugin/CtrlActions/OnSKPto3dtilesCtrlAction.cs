@@ -13,7 +13,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             FrmImportFbxSkpTo3Dtiles4 frm = new FrmImportFbxSkpTo3Dtiles4();
             frm.Text = ControlCall.itemCaption;
-            frm.FrmShow(Globe, Controls.FormBase.FormBase.EnumLocation.AtCenter);
+            frm.FrmShow(Globe, Controls.FormBase.EnumLocation.Centre);
         }
     }
 }

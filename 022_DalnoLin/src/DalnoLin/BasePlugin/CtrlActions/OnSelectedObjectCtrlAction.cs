@@ -25,7 +25,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             // Selected runs on each pick and ActionOver when the mode ends, which the prompt says
             // happens on ESC.
             actionKey = MouseActionType.ActionType.AddAction(
-                EnumMouseAction.SelectedObject
+                EnumMouseAction.SelectObject
                 , new Action<MouseActionEventArgs>(Selected)
                 , new Action(ActionOver), "ESC退出编辑且保存"
                 );

@@ -16,7 +16,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override void Run(params object[] data)
         {
             FrmCloudAlt frm = new FrmCloudAlt(this.Globe);
-            frm.FrmShow(this.Globe, EnumLocation.CENTER);
+            frm.FrmShow(this.Globe, EnumLocation.Centre);
         }
     }
 }

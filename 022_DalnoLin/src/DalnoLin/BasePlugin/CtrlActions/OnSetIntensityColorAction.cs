@@ -4,8 +4,6 @@ using System;
 using System.Windows.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.Scene.Symbol;
-using DalnoLin.CoreLib.CommonTools;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -20,7 +18,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             CheckState state = CheckState.Unchecked;
             object objvalue = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.ATLLAYER_HANDLE)
+            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer eventLayer = objvalue as GSOLayer;
                 if (eventLayer.Type == EnumLayerType.ltPointCloud)
@@ -34,7 +32,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override bool Visible()
         {
             object objvalue = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.ATLLAYER_HANDLE)
+            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer eventLayer = objvalue as GSOLayer;
                 if (eventLayer.Type == EnumLayerType.ltPointCloud)
@@ -50,7 +48,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override void Run(params object[] data)
         {
             object objvalue = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.ATLLAYER_HANDLE)
+            if (objvalue != null && this.TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer eventLayer = objvalue as GSOLayer;
                 if (eventLayer.Type == EnumLayerType.ltPointCloud)

@@ -20,7 +20,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             CheckState ret = CheckState.Unchecked;
             var data = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer layer = data as GSOLayer;
                 if (layer.Type == EnumLayerType.Geoscene_Globe_Tileset)
@@ -55,7 +55,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override bool Visible()
         {
             var data = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer layer = data as GSOLayer;
                 if (layer.Type == EnumLayerType.Geoscene_Globe_Tileset)
@@ -72,7 +72,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override void Run(params object[] data)
         {
             var nodeData = this.TreeView.FocusNode.LayerHandle.Data;
-            if (nodeData != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            if (nodeData != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 double shadingMaximumAttenuation = double.Parse(this.ControlCall.args);
                 GSOLayer layer = nodeData as GSOLayer;

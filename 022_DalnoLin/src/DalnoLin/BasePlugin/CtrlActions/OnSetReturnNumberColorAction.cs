@@ -18,7 +18,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             CheckState ret = CheckState.Unchecked;
             var data = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer layer = data as GSOLayer;
                 if (layer.Type == EnumLayerType.Geoscene_Globe_Tileset)
@@ -34,7 +34,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override bool Visible()
         {
             var data = this.TreeView.FocusNode?.LayerHandle.Data;
-            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            if (data != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer layer = data as GSOLayer;
                 if (layer.Type == EnumLayerType.Geoscene_Globe_Tileset)
@@ -53,7 +53,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override void Run(params object[] data)
         {
             var nodeData = this.TreeView.FocusNode.LayerHandle.Data;
-            if (nodeData != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Geoscene_Globe)
+            if (nodeData != null && this.TreeView.FocusNode.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSOLayer layer = nodeData as GSOLayer;
                 if (layer.Type == EnumLayerType.Geoscene_Globe_Tileset)

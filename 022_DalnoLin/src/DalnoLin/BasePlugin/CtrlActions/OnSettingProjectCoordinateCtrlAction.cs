@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Forms.Builder;
 using DalnoLin.Core;
-using DalnoLin.BasePlugin.WorkSpace;
-using DalnoLin.Controls.Forms;
 using DalnoLin.Controls;
 using GeoScene.Globe;
 

@@ -12,7 +12,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             // Opens the shortcut settings dialog modally over the globe.
             FrmSetShortcutDev frm = new FrmSetShortcutDev();
-            frm.FrmShowDialog(Globe, EnumLocation.Globe);
+            frm.FrmShowDialog(Globe, EnumLocation.Centre);
         }
     }
 

@@ -16,7 +16,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override void Run(params object[] data)
         {
             FrmBookMarkerManager frm = new FrmBookMarkerManager(this.Globe);
-            frm.FrmShow(this.Globe as System.Windows.Forms.Control, EnumLocation.CENTER);
+            frm.FrmShow(this.Globe as System.Windows.Forms.Control, EnumLocation.Centre);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
 
             // LayerHandle is dereferenced without a null check once a focus node exists.
             var layer = TreeView.FocusNode?.LayerHandle.Data;
-            if (layer != null && TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.TilesLayer3D)
+            if (layer != null && TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSGLOBE.GSO3DTilesLayer tilesLayer = layer as GSGLOBE.GSO3DTilesLayer;
                 if (tilesLayer == null) return;
@@ -39,7 +39,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             CheckState re = CheckState.Unchecked;
             var layer = TreeView.FocusNode?.LayerHandle.Data;
-            if (layer != null && TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.TilesLayer3D)
+            if (layer != null && TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSGLOBE.GSO3DTilesLayer tilesLayer = layer as GSGLOBE.GSO3DTilesLayer;
                 if (tilesLayer == null) return re;
@@ -54,7 +54,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override bool Visible()
         {
             var layer = TreeView.FocusNode?.LayerHandle.Data;
-            if (layer != null && TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.TilesLayer3D)
+            if (layer != null && TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSGLOBE.GSOLayer pLayer = layer as GSGLOBE.GSOLayer;
                 if (pLayer.Type == GSGLOBE.EnumLayerType.XMP3DTile)
@@ -72,7 +72,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             bool re = false;
             var layer = TreeView.FocusNode?.LayerHandle.Data;
-            if (layer != null && TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.TilesLayer3D)
+            if (layer != null && TreeView.FocusNode?.LayerHandle.DataType == GlobeDataType.Layer)
             {
                 GSGLOBE.GSOLayer pLayer = layer as GSGLOBE.GSOLayer;
                 if (pLayer.Type == GSGLOBE.EnumLayerType.XMP3DTile)

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DalnoLin.Builder.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
 
@@ -40,7 +39,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                 }
                 convertForm.currentTxtFilePath = ofd.FileName;
                 convertForm.pitAction = successConvertAction;
-                convertForm.FrmShow(Globe, Controls.FormBase.FormBase.EnumLocation.AtCenter);
+                convertForm.FrmShow(Globe, Controls.FormBase.EnumLocation.Centre);
             }
         }
     }

@@ -20,9 +20,9 @@ namespace DalnoLin.BasePlugin.CtrlActions
             var btn = new HeaderButton
             {
                 UseCaption = false,
-                Style = BtnStyle.Select,
+                Style = BtnStyle.PushButton,
                 ToolTip = "新建文件夹",
-                Image = ImageIcon.LayerImageManager.GetBitmap("文件夹打开"),
+                Image = Controls.Entity.ImageIcon.LayerImageManager.GetBitmap("文件夹打开"),
 
             };
             btn.Click += this.Btn_Click;

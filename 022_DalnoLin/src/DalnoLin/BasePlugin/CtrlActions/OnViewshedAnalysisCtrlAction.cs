@@ -15,7 +15,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             // This is the same form as the radar analysis, with the Viewshed type.
             var dlg = new FormViewAnalysis(EnumViewType.Viewshed);
             dlg.Text = this.ControlCall.itemCaption;
-            dlg.FrmShow(this.Main.GlobeControl, FormBase.EnumLocation.CenterScreen);
+            dlg.FrmShow(this.Main.GlobeControl, Controls.FormBase.EnumLocation.Centre);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             ((GSOGlobeControl)GarneVex.Instance.MainForm.GlobeControl).Globe.DefaultLabelStyle.TextStyle.Alignment = EnumAlign.MiddleRight;
             FormViewAnalysis frm = new FormViewAnalysis(EnumViewType.Visibility);
             frm.Text = base.ControlCall.itemCaption;
-            frm.FrmShow(base.Main.GlobeControl, EnumLocation.RightBottom);
+            frm.FrmShow(base.Main.GlobeControl, EnumLocation.ButtomRight);
         }
     }
 }

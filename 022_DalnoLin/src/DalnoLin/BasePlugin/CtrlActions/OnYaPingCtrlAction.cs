@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Core;
 using DalnoLin.Frame;
-using DalnoLin.Model.Param;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {

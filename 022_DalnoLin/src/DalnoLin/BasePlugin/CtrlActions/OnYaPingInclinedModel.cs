@@ -4,7 +4,7 @@ using System;
 using DalnoLin.BasePlugin.Forms;
 using DalnoLin.Controls;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -69,7 +69,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                 e.Feature?.Delete();
 
                 Yapinginfo.FormClosed += Yapinginfo_FormClosed;
-                Yapinginfo.FrmShow(GarneVex.Instance.MainForm.GlobeControl, FormBase.EnumLocation.LeftCenter);
+                Yapinginfo.FrmShow(GarneVex.Instance.MainForm.GlobeControl, Controls.FormBase.EnumLocation.TopLeft);
             }
             catch (Exception ex)
             {

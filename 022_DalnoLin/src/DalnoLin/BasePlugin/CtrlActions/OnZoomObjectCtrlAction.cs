@@ -21,7 +21,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         {
             // Selected and ActionOver come from the base select action, so selection and cleanup
             // behave as in other edit actions.
-            actionKey = MouseActionType.ActionType.AddAction(EnumMouseAction.Op_Touch_SclOperation, Selected, ActionOver, "选中模型后，滑动缩放");
+            actionKey = MouseActionType.ActionType.AddAction(EnumMouseAction.ScaleObject, Selected, ActionOver, "选中模型后，滑动缩放");
         }
     }
 }

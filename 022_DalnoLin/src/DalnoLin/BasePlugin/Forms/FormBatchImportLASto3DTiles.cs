@@ -404,7 +404,7 @@ namespace DalnoLin.BasePlugin.Forms
         {
             item.LasLoad = LasLoadType.None;//清空设置
             //弹出询问框
-            var dlgArg = Controls.MessageArgs.GetYesNo(this, "点云数据导入", item.FileName + "数据处理结果已存在，是否直接加载？", MessageBoxIcon.None, "直接加载", "重新处理");
+            var dlgArg = DalnoLin.Controls.MessageArgs.GetYesNo(this, "点云数据导入", item.FileName + "数据处理结果已存在，是否直接加载？", MessageBoxIcon.None, "直接加载", "重新处理");
             //自定义弹框
             var dr1 = DevExpress.XtraEditors.XtraMessageBox.Show(dlgArg);
             // Cancel leaves LasLoad as None, so the caller drops the file. Yes loads the existing
@@ -749,7 +749,7 @@ namespace DalnoLin.BasePlugin.Forms
                 //设置透明度
                 DalnoLin.Core.GarneVex.Instance.RunAction(null, "DalnoLin.BasePlugin.CtrlActions.OnTerrainPellucidityCtrlAction", 50);
                 _globeControl.Globe.Refresh();
-                DalnoLin.Core.GarneVex.Instance.MainForm.Output("点云数据在地形以下，已自动开启50%地表透明度", Core.InfoType.warn);
+                DalnoLin.Core.GarneVex.Instance.MainForm.Output("点云数据在地形以下，已自动开启50%地表透明度", Core.InfoType.Warning);
             }
             base.Close();
         }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GeoScene.Globe;
 using DalnoLin.BasePlugin.Classes;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 

@@ -50,7 +50,7 @@ namespace DalnoLin.BasePlugin.Forms
         {
             // The key is kept so the settings window's close handler can tell whether this click
             // action is still the active one.
-            currentKey = MouseActionType.ActionType.AddAction(EnumMouseAction.XTMouseGlobePoint, GetPointCoord);
+            currentKey = MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, GetPointCoord);
             if (GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo?.Project != null)
                 coordinateEntity = GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo?.toCoordinateEntity();
 
@@ -277,7 +277,7 @@ namespace DalnoLin.BasePlugin.Forms
             }
             formCoordinateSetting.FormClosed += FormCoordinateSetting_FormClosed;
             formCoordinateSetting.HideUserCoordBtn = true;
-            formCoordinateSetting.FrmShow(GarneVex.Instance.MainForm.GlobeControl, EnumLocation.CenterInParent);
+            formCoordinateSetting.FrmShow(GarneVex.Instance.MainForm.GlobeControl, EnumLocation.Centre);
         }
         /// <summary>
         /// 坐标系设置窗体关闭函数
@@ -318,7 +318,7 @@ namespace DalnoLin.BasePlugin.Forms
             // and cursor are registered again when the key no longer matches.
             if (!(MouseActionType.ActionType.CurrentKey.Equals(currentKey)))
             {
-                currentKey = MouseActionType.ActionType.AddAction(EnumMouseAction.XTMouseGlobePoint, GetPointCoord);
+                currentKey = MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, GetPointCoord);
                 string strFileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "Icon", "focuscross128.ico");
                 GarneVex.Instance.MainForm.GlobeControl.SetActionCursor(GSOGlobeControl.EnumCursorAction.Cross, 64, 64, strFileName);
             }

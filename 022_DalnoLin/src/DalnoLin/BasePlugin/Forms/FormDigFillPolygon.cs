@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GeoScene.Data;
 using GeoScene.Globe;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 

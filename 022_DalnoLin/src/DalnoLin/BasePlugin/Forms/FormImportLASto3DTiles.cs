@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.DataProcessingBuilder;
@@ -579,7 +579,7 @@ namespace DalnoLin.BasePlugin.Forms
                     GarneVex.Instance.RunAction(null, "DalnoLin.BasePlugin.CtrlActions.OnTerrainPellucidityCtrlAction", 50);
                     //刷新一下三维场景
                     _globeControl.Globe.Refresh();
-                    GarneVex.Instance.MainForm.Output("点云数据在地形以下，已自动开启50%地表透明度", InfoType.Toast);
+                    GarneVex.Instance.MainForm.Output("点云数据在地形以下，已自动开启50%地表透明度", InfoType.Info);
 
                 }
             }

@@ -4,7 +4,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DalnoLin.Controls.FormBase;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using GeoScene.Globe;
 using GeoScene.Data;
 

@@ -5,14 +5,13 @@ using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using System;
 using System.Windows.Forms;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 
 namespace DalnoLin.BasePlugin.Forms
 {
     /// <summary>
     /// 直接作业对象绘制/选择画线要素框
     /// </summary>  
-    public delegate void DrawOrSelectOverEventHandle(object sender, DrawOrSelectOverEventArgs e);
 
     public partial class FrmAddOrSelect : XtraFormBase
     {
@@ -42,7 +41,7 @@ namespace DalnoLin.BasePlugin.Forms
         private void button2_Click(object sender, EventArgs e)
         {
             ActionType.SetMouseText("请选择一条线");
-            selectKey = ActionType.AddAction(EnumMouseAction.SelectFeature, GlobeOnFeatureSelectedEvent, null, "");
+            selectKey = ActionType.AddAction(EnumMouseAction.SelectObject, GlobeOnFeatureSelectedEvent, null, "");
         }
 
         private void GlobeOnFeatureSelectedEvent(MouseActionEventArgs e)
@@ -77,7 +76,7 @@ namespace DalnoLin.BasePlugin.Forms
         private void button1_Click(object sender, EventArgs e)
         {
             ActionType.SetMouseText("请绘制一条线");
-            drawKey = ActionType.AddAction(EnumMouseAction.DrawFeature, GlobeOnDrawLine, null, "");
+            drawKey = ActionType.AddAction(EnumMouseAction.DrawPolyline, GlobeOnDrawLine, null, "");
         }
 
         private void GlobeOnDrawLine(MouseActionEventArgs e)

@@ -199,7 +199,7 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void buttonAddPoint_Click(object sender, EventArgs e)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.AddMarker, GetPoint, null, "");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.DrawPoint, GetPoint, null, "");
         }
 
         private void GetPoint(MouseActionEventArgs e)

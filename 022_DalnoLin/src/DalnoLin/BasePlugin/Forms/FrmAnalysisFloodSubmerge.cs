@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using GeoScene.Data;
 using GeoScene.Globe;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 
 namespace DalnoLin.BasePlugin.Forms

@@ -8,7 +8,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Classes;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 
@@ -222,7 +222,7 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void btnselectstart_Click(object sender, EventArgs e)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.OnMouseMove, GetStartNormalHitLoc, null, "");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, GetStartNormalHitLoc, null, "");
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void btnselectend_Click(object sender, EventArgs e)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.OnMouseMove, GetEndNormalHitLoc, null, "");
+            MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, GetEndNormalHitLoc, null, "");
         }
 
         /// <summary>

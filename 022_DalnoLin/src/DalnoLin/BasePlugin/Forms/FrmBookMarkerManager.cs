@@ -106,7 +106,7 @@ namespace DalnoLin.BasePlugin.Forms
         {
             FrmBookMarkerAdd frm= new FrmBookMarkerAdd(this.globeControl1);
             frm.FormClosing += Frm_FormClosing;
-            frm.FrmShow(this, EnumLocation.RT);
+            frm.FrmShow(this, EnumLocation.TopRight);
         }
 
         private void bookMarkerEdit_Click(object sender, EventArgs e)

@@ -118,7 +118,7 @@ namespace DalnoLin.BasePlugin.Forms
         {
             try
             {
-                GarneVex.Instance.LogManager.Logger.Error("开始生成等高线预览" + InfoType.LogDivLine2.ToString());
+                GarneVex.Instance.LogManager.Logger.Error("开始生成等高线预览" + InfoType.Info.ToString());
                 long nPointDensity = 0;
                 if(!long.TryParse(txtPointDensity.Text,out nPointDensity))
                 {
@@ -382,7 +382,7 @@ namespace DalnoLin.BasePlugin.Forms
             {
                 // Every failure here is reported to the user as missing terrain data.
                 DevExpress.XtraEditors.XtraMessageBox.Show("等高线区域没有地形数据，请先加载地形数据", "提示");
-                GarneVex.Instance.LogManager.Logger.Error("等高线区域没有地形数据，请先加载地形数据" + InfoType.LogDivLine2.ToString());
+                GarneVex.Instance.LogManager.Logger.Error("等高线区域没有地形数据，请先加载地形数据" + InfoType.Info.ToString());
                 GarneVex.Instance.LogManager.Logger.Error(ex);
             }
         }

@@ -100,7 +100,7 @@ namespace DalnoLin.BasePlugin.Forms
 
             #region 附加
             this.pictureBoxIcon.Image = Image.FromFile(Core.ConfigPath.CurrentResourceDefaultIconPath);
-            this.imageFilePath = CommonTools.PathWrap.GetFullPathName(Core.ConfigPath.CurrentResourceDefaultIconPath);
+            this.imageFilePath = global::GarneVex.CommonTools.PathWrap.GetFullPathName(Core.ConfigPath.CurrentResourceDefaultIconPath);
             this.comBoxAlign.SelectedIndex = 2;
             this.comBoxFont.SelectedIndex = 2;
             this.pictureBoxTextColor.BackColor = Color.White;

@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.Core;
 using DalnoLin.Controls.FormBase;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.CommonTools.Excel;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using Microsoft.WindowsAPICodePack.Dialogs;
 
 
@@ -54,7 +54,7 @@ namespace DalnoLin.BasePlugin.Forms
                     "地市局", "运行部门", "维护班组",
                     "经度", "纬度", "海拔高度",
                     "运行状态", "电压等级",
-                    "旋转角"
+                    "旋转角度"
             };
             //设置旋转类型 默认2
             cobRotateType.SelectedIndex = 1;

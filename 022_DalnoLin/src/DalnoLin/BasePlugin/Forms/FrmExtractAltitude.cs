@@ -11,7 +11,6 @@ using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Properties;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
-using DalnoLin.Core.Classes;
 
 namespace DalnoLin.BasePlugin.Forms
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using DevExpress.XtraEditors;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.BasePlugin.Classes;
 using GeoScene.Globe;
 
@@ -89,7 +89,7 @@ namespace DalnoLin.BasePlugin.Forms
             dataGridViewPoints.Columns[4].Width = 92;
 
             //场景添加临时图层
-            tempLayerPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Temp", "tempSamplingPoint-" + CommonTools.TimeHelper.getCurrentDateTime() + ".lgd");
+            tempLayerPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Temp", "tempSamplingPoint-" + global::GarneVex.CommonTools.TimeHelper.getCurrentDateTime() + ".lgd");
             GSOLayer layer1 = globe.Globe.Layers.Add(tempLayerPath);
             if (layer1 != null)
             {
@@ -144,7 +144,7 @@ namespace DalnoLin.BasePlugin.Forms
             GeoScene.Engine.GSODataManager dataManager = new GeoScene.Engine.GSODataManager();
             // This file is separate from tempLayerPath and only holds the sampling grid for the
             // polygon query; a file of the same time-stamped name is deleted first.
-            string tempFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Temp", "tempSamplingPoint-" + CommonTools.TimeHelper.getCurrentDateTime() + ".lgd");
+            string tempFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Temp", "tempSamplingPoint-" + global::GarneVex.CommonTools.TimeHelper.getCurrentDateTime() + ".lgd");
 
             try
             {
@@ -626,22 +626,22 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void btnAddPoint_Click(object sender, EventArgs e)
         {
-            ActionType.AddAction(EnumMouseAction.ADD_POINT, getContourByPoint);
+            ActionType.AddAction(EnumMouseAction.DrawPoint, getContourByPoint);
         }
 
         private void btnAddLine_Click(object sender, EventArgs e)
         {
-            ActionType.AddAction(EnumMouseAction.ADD_POLYLINE, this.getContourByPolyline);
+            ActionType.AddAction(EnumMouseAction.DrawPolyline, this.getContourByPolyline);
         }
 
         private void btnAddPolygon_Click(object sender, EventArgs e)
         {
-            ActionType.AddAction(EnumMouseAction.ADD_POLYGON, getContourByPolygon);
+            ActionType.AddAction(EnumMouseAction.DrawPolygon, getContourByPolygon);
         }
 
         private void simpleButtonSelectObject_Click(object sender, EventArgs e)
         {
-            ActionType.AddAction(EnumMouseAction.SELECT_FEATURE_BY_POINT, getContourBySelectedFeature);
+            ActionType.AddAction(EnumMouseAction.SelectObject, getContourBySelectedFeature);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Forms.Builder;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
@@ -304,20 +304,20 @@ namespace DalnoLin.BasePlugin.Forms
                             // An empty parameter string means no datum transformation.
                             if (string.IsNullOrEmpty(coordEntity.param_value))
                             {
-                                coordEntity.param_type = EllipsoidTransParamType.notrans;
+                                coordEntity.param_type = EllipsoidTransParamType.Empty;
                             }
                         }
                         switch (coordEntity.param_type)
                         {
-                            case EllipsoidTransParamType.Param3:
+                            case EllipsoidTransParamType.FourParam:
                                 metaData.Project.Param4 = coordEntity.param_value;
                                 break;
 
-                            case EllipsoidTransParamType.Param7:
+                            case EllipsoidTransParamType.SevenParam:
                                 metaData.Project.Param7 = coordEntity.param_value;
                                 break;
 
-                            case EllipsoidTransParamType.notrans:
+                            case EllipsoidTransParamType.Empty:
                             default:
                                 if (metaData.Project == null)
                                 {

@@ -10,8 +10,6 @@ using DalnoLin.Core;
 using DalnoLin.Core.Interface;
 using DalnoLin.Controls;
 using DalnoLin.Controls.FormBase;
-using DalnoLin.Controls.UserControls;
-using DalnoLin.Controls.AlertWindow;
 
 namespace DalnoLin.BasePlugin.Forms
 {

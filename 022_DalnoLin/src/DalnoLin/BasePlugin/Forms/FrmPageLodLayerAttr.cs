@@ -9,8 +9,8 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Classes;
-using DalnoLin.CommonTools;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.DataProcessingBuilder;
@@ -80,7 +80,7 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void btnselectstart_Click(object sender, EventArgs e)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.Pick3D,
+            MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc,
                 GetStartNormalHitLoc, null, "");
         }
         private void GetStartNormalHitLoc(MouseActionEventArgs obj)
@@ -120,7 +120,7 @@ namespace DalnoLin.BasePlugin.Forms
         }
         private void btnselectend_Click(object sender, EventArgs e)
         {
-            MouseActionType.ActionType.AddAction(EnumMouseAction.Pick3D,
+            MouseActionType.ActionType.AddAction(EnumMouseAction.GetNormalHitLoc,
                 GetEndNormalHitLoc, null, "");
         }
         private void GetEndNormalHitLoc(MouseActionEventArgs obj)

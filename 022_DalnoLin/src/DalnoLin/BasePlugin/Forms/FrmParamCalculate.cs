@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DalnoLin.BasePlugin.Forms;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 
@@ -87,7 +87,7 @@ namespace DalnoLin.BasePlugin.Forms
         /// <summary>
         /// 参数类型
         /// </summary>
-        EllipsoidTransParamType paraType = EllipsoidTransParamType.None;
+        EllipsoidTransParamType paraType = EllipsoidTransParamType.Empty;
 
         #endregion
 
@@ -97,7 +97,7 @@ namespace DalnoLin.BasePlugin.Forms
         /// 构造函数，初始化WKT字符串
         /// </summary>
         /// <param name="wktStr"></param>
-        public FrmParamCalculate(WKTstring wktStr, EllipsoidTransParamType paraType = EllipsoidTransParamType.aFour_Param)
+        public FrmParamCalculate(WKTstring wktStr, EllipsoidTransParamType paraType = EllipsoidTransParamType.FourParam)
         {
             InitializeComponent();
 
@@ -116,7 +116,7 @@ namespace DalnoLin.BasePlugin.Forms
         /// 构造函数，初始化坐标系实体
         /// </summary>
         /// <param name="coordinateEntity"></param>
-        public FrmParamCalculate(CoordinateEntity coordinateEntity, EllipsoidTransParamType paraType = EllipsoidTransParamType.aFour_Param)
+        public FrmParamCalculate(CoordinateEntity coordinateEntity, EllipsoidTransParamType paraType = EllipsoidTransParamType.FourParam)
         {
             InitializeComponent();
 
@@ -175,8 +175,8 @@ namespace DalnoLin.BasePlugin.Forms
 
             // At most one of the two flags is true. For any other paraType no columns are created
             // and calculation, adding and importing do nothing.
-            isCalcFourParam = paraType == EllipsoidTransParamType.aFour_Param;
-            isCalcSevenParam = paraType == EllipsoidTransParamType.aSeven_Param;
+            isCalcFourParam = paraType == EllipsoidTransParamType.FourParam;
+            isCalcSevenParam = paraType == EllipsoidTransParamType.SevenParam;
 
             if (isCalcFourParam)
             {

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using DalnoLin.BasePlugin.Classes.DataExtraction;
 using System.Drawing.Imaging;
 
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Core;
 using System.Runtime.InteropServices;
 namespace DalnoLin.BasePlugin.Forms
@@ -470,7 +470,7 @@ namespace DalnoLin.BasePlugin.Forms
                 // Thumbnails fit within 300 by 300 and are saved as PNG named after the photo plus
                 // _icon, so two photos with the same file name in different subfolders write to
                 // the same icon file.
-                Image reduceImage = ImgHelper.GetReducedImage(300, 300, Image.FromFile(photoPath));
+                Image reduceImage = ImgHelper.GetReducedImage(300, 300, (Bitmap)Image.FromFile(photoPath));
                 if (reduceImage != null)
                 {
                     //照片图片处理

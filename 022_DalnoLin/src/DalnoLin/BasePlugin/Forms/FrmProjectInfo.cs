@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DalnoLin.BasePlugin.Forms.Builder;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.Core.WorkSpace;

@@ -10,7 +10,7 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.Classes;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;

@@ -6,7 +6,7 @@ using DalnoLin.Core;
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Classes.Analysis;
 using DalnoLin.Controls.FormBase;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 
 namespace DalnoLin.BasePlugin.Forms
 {

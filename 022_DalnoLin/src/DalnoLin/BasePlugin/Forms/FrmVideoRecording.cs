@@ -42,9 +42,9 @@ namespace DalnoLin.BasePlugin.Forms
 
             // If the dialog closes while in full-screen mode, the main form returns to window mode
             // and the full-screen form becomes usable again.
-            if (_mainForm.MainFormType == MainFormType.FormFullScreen)
+            if (_mainForm.MainFormType == MainFormType.FullScreen)
             {
-                _mainForm.MainFormType = MainFormType.GlobeWindows;
+                _mainForm.MainFormType = MainFormType.Default;
                 _mainForm.FormFullScreen.Enabled = true;
             }
         }
@@ -159,14 +159,14 @@ namespace DalnoLin.BasePlugin.Forms
             // and the globe cannot be used during setup.
             if (resolution.Name == "全屏")
             {
-                _mainForm.MainFormType = MainFormType.FormFullScreen;
+                _mainForm.MainFormType = MainFormType.FullScreen;
                 Owner = _mainForm.FormFullScreen;
                 _mainForm.FormFullScreen.Enabled = false;
                 BringToFront();
             }
             else
             {
-                _mainForm.MainFormType = MainFormType.GlobeWindows;
+                _mainForm.MainFormType = MainFormType.Default;
                 if (_mainForm.FormFullScreen != null) _mainForm.FormFullScreen.Enabled = true;
                 BringToFront();
             }

@@ -3,7 +3,7 @@ using GeoScene.Globe;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.Core.Interface;
@@ -50,7 +50,7 @@ namespace DalnoLin.BasePlugin.Forms
             EnumVipType enumVipType = GarneVex.Instance.MainForm.Authority.UserLicense.VipType;
             // License levels at or above 专业版 count as paid, which relies on the enum's order. Paid
             // users do not see the VIP badge images.
-            if (enumVipType >= EnumVipType.专业版)
+            if (enumVipType >= EnumVipType.SuperVip)
             {
                 this.btnUpdatelogopic.ImageOptions.Image = null;
                 this.labelControlLogoPicVisible.ImageOptions.Image = null;
@@ -221,7 +221,7 @@ namespace DalnoLin.BasePlugin.Forms
         private void btnUpdatelogopic_Click(object sender, EventArgs e)
         {
             EnumVipType license = GarneVex.Instance.MainForm.Authority.UserLicense.VipType;
-            if (license >= EnumVipType.专业版)
+            if (license >= EnumVipType.SuperVip)
             {
                 OpenFileDialog dialog = new OpenFileDialog();
                 dialog.Filter = "图片(*.png)|*.png";
@@ -264,7 +264,7 @@ namespace DalnoLin.BasePlugin.Forms
         private void checkEditLogoPicVisible_CheckedChanged(object sender, EventArgs e)
         {
             EnumVipType license = GarneVex.Instance.MainForm.Authority.UserLicense.VipType;
-            if (license >= EnumVipType.专业版)
+            if (license >= EnumVipType.SuperVip)
             {
                 btnUpdatelogopic.Enabled = !checkEditLogoPicVisible.Checked;
                 // This is only a preview. FormClosing puts back the saved visibility unless the

@@ -7,9 +7,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DalnoLin.CommonTools.Coordinate;
+using GarneVex.CommonTools.Coordinate;
 using DalnoLin.Core;
-using DalnoLin.Core.MouseActionType;
+using static DalnoLin.Core.MouseActionType;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 using DalnoLin.BasePlugins.UserControl;
 using static GeoScene.Globe.GSOGlobeControl;
@@ -639,7 +639,7 @@ namespace DalnoLin.BasePlugin.UserControl
         {
             ActionType.SetMouseIcon("", EnumCursorAction.PointPick, 24);
             // The key is kept so a later projection type change can cancel only this action.
-            pickRecommendPntKey = ActionType.AddAction(EnumMouseAction.GetPointLocByClick, GetPointLoc, null, "");
+            pickRecommendPntKey = ActionType.AddAction(EnumMouseAction.GetNormalHitLoc, GetPointLoc, null, "");
         }
 
         #endregion

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.UserControl;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 using DalnoLin.BasePlugin.UserControl;
 

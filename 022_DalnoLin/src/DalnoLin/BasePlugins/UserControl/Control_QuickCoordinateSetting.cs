@@ -18,7 +18,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Core;
 using DalnoLin.DataProcessingBuilder;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
@@ -579,7 +579,7 @@ namespace DalnoLin.BasePlugins.UserControl
             if (open.ShowDialog() == DialogResult.OK)
             {
                 //读取xml数据
-                pointInfos = DalnoLin.CommonTools.Xml.XmlHelper.ReadXml<CtrlPointInfos>(open.FileName);
+                pointInfos = global::GarneVex.CommonTools.Xml.XmlHelper.ReadXml<CtrlPointInfos>(open.FileName);
                 if (pointInfos == null)
                 {
                     MessageBox.Show("坐标文件解析失败！");
@@ -873,7 +873,7 @@ namespace DalnoLin.BasePlugins.UserControl
             //此四参数为经纬度->高斯投影
             transParam.Param = string.Format("{0},{1},{2},{3}", c1, d1, a1, b1);
             transParam.InversParam = string.Format("{0},{1},{2},{3}", c2, d2, a2, b2);
-            transParam.Type = EllipsoidTransParamType.ProjectionFourParameters;
+            transParam.Type = EllipsoidTransParamType.FourParam;
             transParam.Enabled = 1;
         }
         /// <summary>

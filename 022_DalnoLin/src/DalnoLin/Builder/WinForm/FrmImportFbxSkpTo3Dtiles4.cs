@@ -11,7 +11,7 @@ using GeoScene.Data;
 using GeoScene.Globe;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using DalnoLin.BasePlugin.UserControl;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.DataProcessingBuilder;

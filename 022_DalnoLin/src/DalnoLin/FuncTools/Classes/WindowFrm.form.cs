@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using CefSharp;
 using DalnoLin.Core;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DalnoLin.FuncTools.Classes.Search;
 
 namespace DalnoLin.FuncTools.Classes

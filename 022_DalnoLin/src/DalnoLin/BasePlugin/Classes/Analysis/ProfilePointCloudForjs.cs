@@ -7,16 +7,11 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using DalnoLin.BasePlugin.WinForms.Analysis;
-using DalnoLin.CommonTools.Helper;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Controls;
 using DalnoLin.Controls.Entity.WebView;
 using DalnoLin.Controls.FormBase;
-using DalnoLin.Controls.Map;
-using DalnoLin.Controls.Panel;
 using DalnoLin.Core;
-using static DalnoLin.Controls.Map.MapHelper;
 
 namespace DalnoLin.BasePlugin.Classes.Analysis
 {

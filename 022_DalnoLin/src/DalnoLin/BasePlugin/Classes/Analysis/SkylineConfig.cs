@@ -44,7 +44,7 @@ namespace DalnoLin.BasePlugin.Classes.Analysis
         {
             get
             {
-                return ((GSOGlobeControl)GarneVex.Instance.MainForm.GlobeControl).Globe.Skyline.LineWidth;
+                return (int)((GSOGlobeControl)GarneVex.Instance.MainForm.GlobeControl).Globe.Skyline.LineWidth;
             }
             set
             {

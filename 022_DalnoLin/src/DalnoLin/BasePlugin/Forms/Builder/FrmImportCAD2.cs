@@ -6,13 +6,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DalnoLin.BasePlugin.UserControl;
-using DalnoLin.CommonTools.Xml;
+using GarneVex.CommonTools.Xml;
 using DalnoLin.Controls.FormBase;
 using DalnoLin.Core;
 using DalnoLin.DataProcessingBuilder;
 using DalnoLin.DataProcessingBuilder.CoordinateSystem;
 using DalnoLin.BasePlugins.UserControl;
-using DalnoLin.CommonTools;
+using GarneVex.CommonTools;
 using DevExpress.XtraEditors;
 
 namespace DalnoLin.BasePlugin.Forms.Builder
@@ -30,7 +30,7 @@ namespace DalnoLin.BasePlugin.Forms.Builder
         private CoordinateInfo currentCoordInfo = null;//用来存储当前图层中的坐标系信息
         public List<string> FilePath { get; set; }
         public string Extension => ".dwg";
-        public DataHandLevel HandLevel => DataHandLevel.GlobePluginHandle;
+        public DataHandLevel HandLevel => DataHandLevel.One;
 
         public bool IsCanDeal => true;
 

@@ -17,8 +17,6 @@ using DalnoLin.Core;
 using DalnoLin.Core.Scene.FeatureAnalysis;
 using DalnoLin.DataProcessingBuilder;
 using System.Security.Policy;
-using static DalnoLin.FuncTools.EntryPoint;
-using DalnoLin.FuncTools.Classes.Search.StarMap;
 
 namespace DalnoLin.FuncTools.Classes.Search
 {
