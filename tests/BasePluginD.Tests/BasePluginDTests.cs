@@ -3,8 +3,10 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using GeoScene.Data;
 using GeoScene.Globe;
@@ -145,6 +147,57 @@ namespace BasePluginD.Tests
                 Assert.Equal(30.26, (double)row.Cells[3].Value, 9);
                 Assert.Equal(12.5, double.Parse((string)row.Cells[4].Value), 9);
                 Assert.Equal(photo, row.Cells[5].Value);
+            }
+        }
+
+        [Fact]
+        public void PhotoTrackIsPackedAsAKmzWhoseLayerOpensWithAPlacemarkPerPhoto()
+        {
+            string photo = Path.Combine(dir, "p1.jpg");
+            WriteJpegWithGps(photo, new uint[] { 30, 15, 36 }, new uint[] { 120, 30, 0 }, 25, 2);
+            string name = "track" + Guid.NewGuid().ToString("N");
+            string kmz = Path.Combine(dir, name + ".kmz");
+
+            using (var form = new FrmPhotoTrackCreate(new GSOGlobeControl()))
+            {
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(FrmPhotoTrackCreate).GetMethod("addFileToDataGrid", flags).Invoke(form, new object[] { photo });
+                ((Control)typeof(FrmPhotoTrackCreate).GetField("txtSaveFolder", flags).GetValue(form)).Text = kmz;
+                // The packing runs on a worker that reports to the window through BeginInvoke; the
+                // window's handle takes the reports, which this test leaves unread.
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                typeof(FrmPhotoTrackCreate).GetMethod("btnCreateTrack_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                // The worker deletes its temporary folder as its last step.
+                for (int i = 0; i < 300 && Directory.GetDirectories(dir, name + "_*_Temp").Length > 0; i++)
+                    Thread.Sleep(100);
+                Assert.Empty(Directory.GetDirectories(dir, name + "_*_Temp"));
+                Thread.Sleep(300);
+            }
+
+            using (ZipArchive zip = ZipFile.OpenRead(kmz))
+            {
+                var entries = zip.Entries.Select(e => e.FullName).ToList();
+                Assert.Contains(name + ".kml", entries);
+                Assert.Contains("files/p1.jpg", entries);
+            }
+            // Opened as the program opens a layer file: the photo's placemark comes back.
+            GSOLayer layer = new GSOGlobeControl().Globe.Layers.Add(kmz);
+            try
+            {
+                GSOFeatures features = layer.GetAllFeatures();
+                Assert.Equal(1, features.Length);
+                Assert.Equal("p1.jpg", features[0].Name);
+                Assert.Equal("[Picture]files\\p1.jpg ", features[0].Description);
+                var marker = Assert.IsType<GSOGeoMarker>(features[0].Geometry);
+                Assert.Equal(120.5, marker.X, 9);
+                Assert.Equal(30.26, marker.Y, 9);
+                Assert.Equal(12.5, marker.Z, 9);
+                // The window starts with absolute heights ticked.
+                Assert.Equal(EnumAltitudeMode.Absolute, marker.AltitudeMode);
+            }
+            finally
+            {
+                Directory.Delete(GSOUtility.GetKMZFileTempDir(kmz), true);
             }
         }
     }

@@ -1,20 +1,31 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using DalnoLin.Core;
+using DalnoLin.Core.WorkSpace;
+using GeoScene.Data;
 using Xunit;
 
 namespace DalnoLinCore.Tests
 {
     /// <summary>
     /// Stands for an interface of the program that a test needs but does not exercise: every call
-    /// returns the default value, and an interface-typed result is again such an object.
+    /// returns the default value, and an interface-typed result is again such an object. It also
+    /// passes for any other interface the program casts it to (a tree node read as a control).
     /// </summary>
-    public class NullObject : RealProxy
+    public class NullObject : RealProxy, IRemotingTypeInfo
     {
         public NullObject(Type type) : base(type) { }
+
+        public string TypeName { get; set; }
+
+        public bool CanCastTo(Type fromType, object o) { return fromType.IsInterface; }
 
         public static T Create<T>() { return (T)new NullObject(typeof(T)).GetTransparentProxy(); }
 
@@ -27,6 +38,45 @@ namespace DalnoLinCore.Tests
                 value = new NullObject(type).GetTransparentProxy();
             else if (type.IsValueType && type != typeof(void))
                 value = Activator.CreateInstance(type);
+            return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    /// <summary>
+    /// A layer tree as the handles use it: appending gives a node that knows its handle and its
+    /// parent node; everything else answers as a NullObject.
+    /// </summary>
+    public class TreeObject : NullObject
+    {
+        private readonly object handle;
+        private readonly object parent;
+
+        public TreeObject(Type type, object handle = null, object parent = null) : base(type)
+        {
+            this.handle = handle;
+            this.parent = parent;
+        }
+
+        public static ITree Create() { return (ITree)new TreeObject(typeof(ITree)).GetTransparentProxy(); }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            object value;
+            switch (call.MethodName)
+            {
+                case "AppendNode":
+                    value = new TreeObject(typeof(ITreeNode), call.Args[2], GetTransparentProxy()).GetTransparentProxy();
+                    break;
+                case "get_LayerHandle":
+                    value = handle;
+                    break;
+                case "get_ParentTreeNode":
+                    value = parent as ITreeNode;
+                    break;
+                default:
+                    return base.Invoke(msg);
+            }
             return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
         }
     }
@@ -91,6 +141,74 @@ namespace DalnoLinCore.Tests
             Assert.IsType<PribeVikCustomDataHandle>(handles[0]);
             Assert.IsType<DefaultDataHandle>(handles[1]);
             Assert.Equal("C:\\data\\scene.LRP", handles[0].FilePath);
+        }
+
+        [Fact]
+        public void ALayerSavedThroughItsHandleOpensAgainWithTheSameFoldersAndFeatures()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dlc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string path = Path.Combine(dir, "roads.kml");
+                ITree tree = TreeObject.Create();
+                var handle = new LayerHandle(new Layer { DataPath = path }, new SceneControl(), tree);
+
+                var folder = new GSOFeatureFolder { Name = "站点" };
+                var marker = new GSOFeature
+                {
+                    Name = "A&B <1>",
+                    Description = "[Picture]files\\p1.jpg ",
+                    Geometry = new GSOGeoMarker(113.25, 23.125, 12.5, "A&B <1>") { AltitudeMode = EnumAltitudeMode.Absolute, Style = new GSOMarkerStyle3D { IconPath = "files/p1_icon.png" } },
+                };
+                marker.AddUserDefine("{\"Template\":1}");
+                folder.Features.Add(marker);
+                var line = new GSOGeoPolyline3D(new GSOPoint3ds(new[] { new GSOPoint3d(113.1, 23.1, 5), new GSOPoint3d(113.2, 23.15, 7.5) }))
+                {
+                    AltitudeMode = EnumAltitudeMode.RelativeToGround,
+                    Style = new GSOSimpleLineStyle3D { LineColor = Color.FromArgb(200, 255, 0, 0), LineWidth = 3 },
+                };
+                var polygon = new GSOGeoPolygon3D(new GSOPoint3ds(new[] { new GSOPoint3d(113, 23, 0), new GSOPoint3d(113.1, 23, 0), new GSOPoint3d(113.1, 23.1, 0) }))
+                {
+                    AltitudeMode = EnumAltitudeMode.ClampToGround,
+                    Style = new GSOSimplePolygonStyle3D { Fill = true, FillColor = Color.FromArgb(128, 0, 0, 255) },
+                };
+                handle.AddFeature(folder);
+                handle.AddFeature(new GSOFeature { Name = "路线", Geometry = line, Visible = false });
+                handle.AddFeature(new GSOFeature { Name = "地块", Geometry = polygon });
+                handle.SaveLayer();
+
+                // Reopened as the program opens a layer of a project: a new handle on the path.
+                var reopened = new LayerHandle(new Layer { DataPath = path }, new SceneControl(), tree);
+                GSOFeatures top = ((GeoScene.Globe.GSOLayer)reopened.Data).GetAllFeatures();
+                Assert.Equal(3, top.Length);
+                var folderBack = Assert.IsType<GSOFeatureFolder>(top[0]);
+                Assert.Equal("站点", folderBack.Name);
+                GSOFeature markerBack = folderBack.Features[0];
+                Assert.Equal("A&B <1>", markerBack.Name);
+                Assert.Equal("[Picture]files\\p1.jpg ", markerBack.Description);
+                Assert.Equal("{\"Template\":1}", markerBack.GetUserDefine(0));
+                var point = Assert.IsType<GSOGeoMarker>(markerBack.Geometry);
+                Assert.Equal(new GSOPoint3d(113.25, 23.125, 12.5), point.Position);
+                Assert.Equal(EnumAltitudeMode.Absolute, point.AltitudeMode);
+                Assert.Equal("files/p1_icon.png", ((GSOMarkerStyle3D)point.Style).IconPath);
+
+                Assert.False(top[1].Visible);
+                var lineBack = Assert.IsType<GSOGeoPolyline3D>(top[1].Geometry);
+                Assert.Equal(line[0].ToArray(), lineBack[0].ToArray());
+                Assert.Equal(EnumAltitudeMode.RelativeToGround, lineBack.AltitudeMode);
+                var lineStyle = (GSOSimpleLineStyle3D)lineBack.Style;
+                Assert.Equal(Color.FromArgb(200, 255, 0, 0).ToArgb(), lineStyle.LineColor.ToArgb());
+                Assert.Equal(3, lineStyle.LineWidth);
+
+                var polygonBack = Assert.IsType<GSOGeoPolygon3D>(top[2].Geometry);
+                Assert.Equal(polygon[0].ToArray(), polygonBack[0].ToArray());
+                Assert.Equal(Color.FromArgb(128, 0, 0, 255).ToArgb(), ((GSOSimplePolygonStyle3D)polygonBack.Style).FillColor.ToArgb());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

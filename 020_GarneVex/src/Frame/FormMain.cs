@@ -491,6 +491,12 @@ namespace GarneVex.Frame {
         }
         [DllImport("User32.dll", EntryPoint = "SetParent", SetLastError = true)]
         private static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
+
+        /// <summary>Re-parents the control's window; without user32 (Mono on Linux) the control is moved to the new parent.</summary>
+        private static void SetParent(Control child, Control parent) {
+            try { SetParent(child.Handle, parent.Handle); }
+            catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) { parent.Controls.Add(child); }
+        }
         [DllImport("gdi32.dll", SetLastError = true)]
         static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
 
@@ -1076,7 +1082,7 @@ namespace GarneVex.Frame {
                 }
 
                 // 将分割容器移到全屏窗体
-                SetParent(splitContainerControl.Handle, formFullScreen.Handle);
+                SetParent(splitContainerControl, formFullScreen);
 
                 // 父窗体变了，坐标用该窗体的客户区坐标系，而不是主窗体客户区。
                 // 若保留主窗里的旧 Location（如 (177,59)），分割器会左移一截，左侧露出未铺满的白边。
@@ -1109,7 +1115,7 @@ namespace GarneVex.Frame {
             if (_isFullScreen) {
                 _isFullScreen = false;
 
-                SetParent(splitContainerControl.Handle, globeDockPanel.Handle);
+                SetParent(splitContainerControl, globeDockPanel);
                 splitContainerControl.Dock = DockStyle.Fill;
                 this.WindowState = FormWindowState.Maximized;
                 _mainFormType = MainFormType.Normal;

@@ -78,7 +78,8 @@ namespace GarneVex.Frame
 
             // A child with this key that is not an IMenuStrip becomes null after the cast and
             // throws in SelectMany.
-            var items = childControls
+            // No strip is registered when the menu config has no ContextMenu section.
+            var items = (childControls ?? new List<IControl>())
                 .Where(o => o.controlKey == menuKey).Select(o => o as IMenuStrip)
                 .SelectMany(o => o.MenuItems).OrderBy(o => o.index).ToList();
 
@@ -99,7 +100,7 @@ namespace GarneVex.Frame
 
             _FloatMenuStrip menu = new _FloatMenuStrip();
 
-            var items = childControls
+            var items = (childControls ?? new List<IControl>())
                 .Where(o => o.controlKey == menuKey).Select(o => o as IFloatMenuStrip)
                 .SelectMany(o => o.MenuButtons).OrderBy(o => o.index).ToList();
 

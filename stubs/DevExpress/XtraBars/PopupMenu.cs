@@ -7,7 +7,7 @@ using DevExpress.XtraBars.Ribbon;
 
 namespace DevExpress.XtraBars
 {
-    public class PopupMenu : Component, PopupControl, IBarLinksHost
+    public class PopupMenu : Component, PopupControl, IBarLinksHost, ISupportInitialize
     {
         private ContextMenuStrip menu;
 
@@ -21,6 +21,15 @@ namespace DevExpress.XtraBars
             : this()
         {
             container?.Add(this);
+        }
+
+        /// <summary>Designer initialisation: the menu builds its strip only when shown, so nothing waits for it.</summary>
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         /// <summary>Raised when the shown menu closes.</summary>

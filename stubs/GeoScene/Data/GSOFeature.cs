@@ -151,6 +151,14 @@ namespace GeoScene.Data
             return name != null && _values.TryGetValue(name, out value) ? Convert.ToString(value) : string.Empty;
         }
 
+        /// <summary>Sets an attribute field's value (as read from a layer file), adding the field as a text field when the feature lacks it.</summary>
+        internal void SetFieldValue(string name, object value)
+        {
+            if (!_fields.Exists(f => f.Name == name))
+                _fields.Add(new GSOFieldDefn(name, EnumFieldType.String));
+            _values[name] = value;
+        }
+
         /// <summary>Gives the feature the fields of the dataset it joins (values stay empty until set).</summary>
         internal void EnsureFields(IEnumerable<GSOFieldDefn> fields)
         {

@@ -14,6 +14,9 @@ namespace GeoScene.Data
 
         public int GetCount() => _items.Count;
 
+        /// <summary>Adds a sub-geometry (as read from a layer file).</summary>
+        internal void Add(GSOGeometry geometry) => _items.Add(geometry);
+
         public GSOGeometry GetSubGeometry(int index) => index >= 0 && index < _items.Count ? _items[index] : null;
 
         protected override void CopyParts()

@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Engine.GSODataset (GeoScene globe engine, not served): the base of the datasets a layer or terrain shows; keeps its name (path), kind and data source.
+// Stand-in for GeoScene.Engine.GSODataset (GeoScene globe engine, not served): the base of the datasets a layer or terrain shows; keeps its name (path), kind and data source; a feature dataset saves to its file as KML (KmlFile).
 using System.IO;
 using GeoScene.Data;
 
@@ -14,8 +14,10 @@ namespace GeoScene.Engine
 
         public EnumGeoReferenceType GeoReferenceType { get; set; }
 
-        /// <summary>Writing the dataset is the engine's work; its content stays in memory.</summary>
-        public void Save()
+        /// <summary>Writes the dataset to its file (feature datasets on .kml, .kmz and .lgd files; other kinds write nothing).</summary>
+        public void Save() => WriteTo(Name);
+
+        internal virtual void WriteTo(string path)
         {
         }
 

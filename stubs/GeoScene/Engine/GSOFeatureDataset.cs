@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Engine.GSOFeatureDataset (GeoScene globe engine, not served): a dataset of features with attribute fields; kept in memory, nothing is read from or written to disk.
+// Stand-in for GeoScene.Engine.GSOFeatureDataset (GeoScene globe engine, not served): a dataset of features with attribute fields; read from and saved to .kml, .kmz and .lgd files as plain KML (KmlFile), other files are neither read nor written.
 using System.Collections.Generic;
 using System.Linq;
 using GeoScene.Data;
@@ -51,14 +51,27 @@ namespace GeoScene.Engine
         {
         }
 
-        /// <summary>Writing to another file is the engine's work; the features stay in memory.</summary>
-        public void SaveAs(string path)
+        /// <summary>Opens the dataset on a file: its name becomes the path, and the features of a file the stand-in reads (KML) are added with their attribute fields.</summary>
+        internal GSOFeatureDataset Open(string path)
         {
+            Name = path;
+            foreach (GSOFeature feature in KmlFile.Read(path))
+            {
+                Root.Add(feature);
+                foreach (GSOFeature f in new[] { feature }.Concat(feature is GSOFeatureFolder folder ? folder.Features.All() : Enumerable.Empty<GSOFeature>()))
+                    for (int i = 0; i < f.GetFieldCount(); i++)
+                        if (!_fields.Exists(a => a.Name == f.GetFieldDefn(i).Name))
+                            AddField(new GSOFieldAttr { Name = f.GetFieldDefn(i).Name, Type = EnumFieldType.String, AllowNull = true });
+            }
+            return this;
         }
 
-        /// <summary>Writing to another file in the given projection is the engine's work; the features stay in memory.</summary>
-        public void SaveAs(string path, string projection, int flags)
-        {
-        }
+        internal override void WriteTo(string path) => KmlFile.Write(Root, path, Name);
+
+        /// <summary>Writes the features to another file (the dataset keeps its own name).</summary>
+        public void SaveAs(string path) => WriteTo(path);
+
+        /// <summary>Writes the features to another file; the stand-in writes lon/lat KML only, so the projection is not applied.</summary>
+        public void SaveAs(string path, string projection, int flags) => WriteTo(path);
     }
 }

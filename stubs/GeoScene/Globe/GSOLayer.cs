@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Globe.GSOLayer (GeoScene globe engine, not served): a layer of the globe; keeps its name (the data path it was opened from), settings and the features added to it. No data file is read or written.
+// Stand-in for GeoScene.Globe.GSOLayer (GeoScene globe engine, not served): a layer of the globe; keeps its name (the data path it was opened from), settings and the features added to it; saving writes the features to a .kml, .kmz or .lgd file as plain KML (KmlFile).
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -140,13 +140,10 @@ namespace GeoScene.Globe
         {
         }
 
-        /// <summary>Writing the layer's data file is the engine's work; the features stay in memory.</summary>
-        public void Save()
-        {
-        }
+        /// <summary>Writes the layer's features to its file (its name) when that is a .kml, .kmz or .lgd file; other files are not written.</summary>
+        public void Save() => SaveAs(Name);
 
-        public void SaveAs(string path)
-        {
-        }
+        /// <summary>Writes the layer's features to a .kml, .kmz or .lgd file (the layer keeps its name).</summary>
+        public void SaveAs(string path) => KmlFile.Write(Root, path, Name);
     }
 }

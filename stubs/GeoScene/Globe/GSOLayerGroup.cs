@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Globe.GSOLayerGroup (GeoScene globe engine, not served): a group of layers (the globe's layer list is the root group); opening a layer from a path keeps the path and reads no data.
+// Stand-in for GeoScene.Globe.GSOLayerGroup (GeoScene globe engine, not served): a group of layers (the globe's layer list is the root group); opening a layer from a path keeps the path; features are read only from .kml, .kmz and .lgd files (KML, KmlFile).
 using System.Collections.Generic;
 using System.IO;
 using GeoScene.Engine;
@@ -25,7 +25,7 @@ namespace GeoScene.Globe
 
         public GSOLayer this[int index] => _layers[index];
 
-        /// <summary>Opens a layer on a data file; its kind follows from the file name unless given. No data is read: the layer holds no features until some are added.</summary>
+        /// <summary>Opens a layer on a data file; its kind follows from the file name unless given. A feature layer on a KML file the stand-in reads gets its features; other files give an empty layer.</summary>
         public GSOLayer Add(string path, EnumLayerType? type = null)
         {
             EnumLayerType kind = type ?? KindOf(path);
@@ -35,7 +35,7 @@ namespace GeoScene.Globe
             else if (kind == EnumLayerType.Tileset || kind == EnumLayerType.PointCloud)
                 layer = new GSO3DTilesLayer(kind);
             else if (kind == EnumLayerType.Feature)
-                layer = new GSOFeatureLayer(new GSOFeatureDataset { Name = path });
+                layer = new GSOFeatureLayer(new GSOFeatureDataset().Open(path));
             else
                 layer = new GSOLayer(new GSORasterDataset { Name = path }, kind);
             layer.Name = path;

@@ -418,24 +418,65 @@ namespace DalnoLin.Controls
     {
         private Point3d _scale = new Point3d(1, 1, 1);
 
+        private GeoPoint _position;
+        private Point3d _rotation;
+
         public Feature EditingFeature { get; private set; }
 
-        public GeoPoint Position { get; set; }
+        /// <summary>Where the edited model stands; setting it moves a model feature placed at a fixed position.</summary>
+        public GeoPoint Position
+        {
+            get => _position;
+            set
+            {
+                _position = value;
+                if (EditingFeature?.Geometry is PointGeometry point && point.Position is ConstantPositionProperty)
+                {
+                    point.Position = new ConstantPositionProperty(value);
+                }
+            }
+        }
 
-        public Point3d Rotation { get; set; }
+        /// <summary>The edited model's rotation, kept by its model symbol.</summary>
+        public Point3d Rotation
+        {
+            get => _rotation;
+            set
+            {
+                _rotation = value;
+                if (EditedSymbol != null)
+                {
+                    EditedSymbol.Rotation = value;
+                }
+            }
+        }
 
         public Point3d Scale
         {
             get => _scale;
-            set => _scale = value;
+            set
+            {
+                _scale = value;
+                if (EditedSymbol != null)
+                {
+                    EditedSymbol.Scale = value;
+                }
+            }
         }
+
+        private ModelSymbol EditedSymbol => (EditingFeature?.Style as PointStyle)?.ModelSymbol;
 
         public void StartEditing(Feature feature)
         {
             EditingFeature = feature;
             if (feature?.Geometry is PointGeometry point && point.Position != null)
             {
-                Position = point.Position.GetValue();
+                _position = point.Position.GetValue();
+            }
+            if (EditedSymbol != null)
+            {
+                _rotation = EditedSymbol.Rotation;
+                _scale = EditedSymbol.Scale;
             }
         }
 
@@ -450,7 +491,7 @@ namespace DalnoLin.Controls
         /// <summary>Sets the same scale on all three axes.</summary>
         public void SetScale(double scale)
         {
-            _scale = new Point3d(scale, scale, scale);
+            Scale = new Point3d(scale, scale, scale);
         }
 
         /// <summary>The vertical scale of the model.</summary>

@@ -36,7 +36,14 @@ namespace DalnoLin.Data
 
         public string UserDefinedAttribute { get; set; }
 
-        public string[] AttachmentFiles { get; set; }
+        private string[] _attachmentFiles;
+
+        /// <summary>The feature's attachment files; a feature with none answers an empty list.</summary>
+        public string[] AttachmentFiles
+        {
+            get => _attachmentFiles ?? new string[0];
+            set => _attachmentFiles = value;
+        }
 
         public bool Show { get; set; }
 

@@ -22,10 +22,10 @@ namespace DalnoLin.Scene
 
         protected Layer(string url) : this()
         {
-            Url = url;
+            Url = url ?? string.Empty;
         }
 
-        /// <summary>The source the layer was opened from (a file path or an address).</summary>
+        /// <summary>The source the layer was opened from (a file path or an address); empty for a layer made in memory.</summary>
         public string Url { get; protected set; }
 
         public string Name

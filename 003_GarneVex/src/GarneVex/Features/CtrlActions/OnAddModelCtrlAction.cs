@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using DalnoLin.Data;
 using DalnoLin.Scene;
+using GarneVex.BasePlugin.Forms;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene.FeatureAnalysis;

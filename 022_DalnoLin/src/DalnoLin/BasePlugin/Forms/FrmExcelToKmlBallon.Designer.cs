@@ -328,7 +328,7 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void btnSelectStyle_Click(object sender, EventArgs e)
         {
-            FrmIconSelect frmIconSelect = new FrmIconSelect();
+            global::DalnoLin.Feature.Forms.FrmIconSelect frmIconSelect = new global::DalnoLin.Feature.Forms.FrmIconSelect(this.imageFilePath);
             if (frmIconSelect.ShowDialog() == DialogResult.OK)
             {
                 this.pictureBoxIcon.Image = string.IsNullOrEmpty(frmIconSelect.PictureUrl) ? null : Image.FromFile(frmIconSelect.PictureUrl);
