@@ -314,11 +314,18 @@ namespace GeoScene.Engine
                             string target = Path.GetFullPath(Path.Combine(dir, entry.FullName.Replace('\\', '/')));
                             if (entry.Name.Length == 0 || !target.StartsWith(Path.GetFullPath(dir), StringComparison.Ordinal))
                                 continue;
-                            Directory.CreateDirectory(Path.GetDirectoryName(target));
-                            entry.ExtractToFile(target, true);
+                            try
+                            {
+                                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                                entry.ExtractToFile(target, true);
+                            }
+                            catch (IOException)
+                            {
+                                // A file in use keeps its unpacked copy; the layer is still read.
+                            }
                         }
-                        ZipArchiveEntry kml = zip.Entries.FirstOrDefault(e => e.FullName.Equals("doc.kml", StringComparison.OrdinalIgnoreCase))
-                            ?? zip.Entries.FirstOrDefault(e => e.FullName.EndsWith(".kml", StringComparison.OrdinalIgnoreCase));
+                        List<ZipArchiveEntry> kmls = zip.Entries.Where(e => e.FullName.EndsWith(".kml", StringComparison.OrdinalIgnoreCase)).OrderBy(e => e.FullName.Contains("/") ? 1 : 0).ToList();
+                        ZipArchiveEntry kml = kmls.FirstOrDefault(e => e.FullName.Equals("doc.kml", StringComparison.OrdinalIgnoreCase)) ?? kmls.FirstOrDefault();
                         if (kml == null)
                             return result;
                         using (Stream s = kml.Open())
