@@ -35,7 +35,17 @@ namespace DevExpress.XtraEditors
 
         internal static void ApplyAppearance(Control control, AppearanceObject appearance)
         {
-            if (appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty) control.BackColor = appearance.BackColor;
+            if (appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty)
+            {
+                try
+                {
+                    control.BackColor = appearance.BackColor;
+                }
+                catch (ArgumentException)
+                {
+                    // A see-through colour on a control that cannot show one: the control keeps its own back colour.
+                }
+            }
             if (appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty) control.ForeColor = appearance.ForeColor;
             var font = appearance.FontOrNull;
             if (font != null) control.Font = font;

@@ -41,7 +41,18 @@ namespace GarneVex.Features.Class
             if (vertices.Length == 0)
                 return null;
 
-            var group = new FeatureGroup { Name = node.Fture.Name + "_点" };
+            var parent = node.ParentNode;
+            if (parent == null)
+                return null;
+            // The folder and its points are added through the tree nodes, so that the folder shows as a folder node
+            // with its points under it.
+            int index = parent.TxNodes.IndexOf(node);
+            ITxNode groupNode = parent is TxFeatureLayer layerNode
+                ? layerNode.InsertGroup(node.Fture.Name + "_点", index < 0 ? 0 : index)
+                : parent.AddGroup(node.Fture.Name + "_点");
+            var group = (groupNode as TxFeatureGroup)?.Group;
+            if (group == null)
+                return null;
             for (int i = 0; i < vertices.Length; i++)
             {
                 var point = new Feature
@@ -50,14 +61,9 @@ namespace GarneVex.Features.Class
                     Geometry = new PointGeometry(vertices[i]),
                     Style = new Core.Scene.FeatureStyle.TxPointStyle()
                 };
-                group.Add(point);
+                groupNode.InserFeature(point, i, false);
             }
 
-            var parent = node.ParentNode;
-            if (parent == null)
-                return group;
-            int index = parent.TxNodes.IndexOf(node);
-            parent.InserFeature(group, index < 0 ? 0 : index, false, true);
             (node.Fture.Layer as FeatureLayer)?.Save();
             treeView?.RefreshData();
             return group;

@@ -108,7 +108,8 @@ namespace GarneVex.BasePlugin.Forms
             // Base height scaled by the screen DPI factor. When the VIP panel is hidden, its
             // height is taken off this.
             int initiHeight = (int)(277 * WinFormCommonHelper.GetComputerScreenScaleByDpi());
-            if (funcitionDic.GetValueAsBool().Equals(true))
+            // Program G's authentication registers no "OutPutHigPicAuth": the VIP panel then stays hidden and the default limit applies.
+            if (funcitionDic?.GetValueAsBool() == true)
             {
                 if (funcitionDic?.ExcuteMethodByMethodName("GetVipUserControl") is Control control)
                 {

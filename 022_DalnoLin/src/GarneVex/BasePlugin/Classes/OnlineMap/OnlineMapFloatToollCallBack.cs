@@ -57,7 +57,8 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
             (this.webView as Widget).Show = false;
             // On close, every resource is reported hidden so no switch stays on for a project that
             // is no longer loaded.
-            foreach (var item in floatToollResource?.resources)
+            // No resource list when neither the local floatMapResource.json nor the download gave one.
+            foreach (var item in floatToollResource?.resources ?? new List<FloatToolResourcesItem>())
             {
                 SetLayerShow(false, item.id);
             }
