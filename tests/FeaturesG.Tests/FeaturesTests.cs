@@ -149,4 +149,48 @@ namespace FeaturesG.Tests
             Assert.DoesNotContain(properties, p => p.Value == "墙");
         }
     }
+
+    public class ModelEditTests
+    {
+        private static Feature ModelFeature()
+        {
+            return new Feature
+            {
+                Geometry = new PointGeometry(new GeoPoint(120, 30, 5)),
+                Style = new PointStyle { ModelSymbol = new ModelSymbol { Model = "a.glb" } }
+            };
+        }
+
+        [Fact]
+        public void ClosingTheModelEditorWithoutOkPutsTheModelBack()
+        {
+            var editor = new DalnoLin.Controls.ModelEditor();
+            editor.StartEditing(ModelFeature());
+            bool saved = false;
+            var form = new GarneVex.BasePlugin.Forms.FrmLayerModelEdit(editor) { SureOkAction = () => saved = true, RestoreRibbonTreeOnClose = false };
+            form.Show();
+            editor.Position = new GeoPoint(121, 31, 50);
+            form.Close();
+            Assert.False(saved);
+            Assert.Equal(120, editor.Position.Longitude, 6);
+            Assert.Equal(5, editor.Position.Height, 6);
+        }
+
+        [Fact]
+        public void OkKeepsTheEditedHeightAndRunsTheSaveAction()
+        {
+            var editor = new DalnoLin.Controls.ModelEditor();
+            editor.StartEditing(ModelFeature());
+            bool saved = false;
+            var form = new GarneVex.BasePlugin.Forms.FrmLayerModelEdit(editor) { SureOkAction = () => saved = true, RestoreRibbonTreeOnClose = false };
+            form.Show();
+            // The editors are, in order: longitude, latitude, height, heading, scale.
+            var spins = form.Controls.OfType<DevExpress.XtraEditors.SpinEdit>().ToList();
+            spins[2].Value = 40;
+            ((IButtonControl)form.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => b.Text == "确定")).PerformClick();
+            Assert.True(saved);
+            Assert.Equal(40, editor.Position.Height, 6);
+            Assert.Equal(30, editor.Position.Latitude, 6);
+        }
+    }
 }

@@ -58,6 +58,9 @@ namespace DalnoLin.Controls
             Compass = new Compass();
             AllowPicking = true;
             Action = ActionType.ActionView;
+            // The view takes files dropped on it: the main window handles its DragEnter/DragOver/DragDrop and
+            // sets no AllowDrop of its own.
+            AllowDrop = true;
         }
 
         public Scene.Scene Scene => _scene;
@@ -469,6 +472,7 @@ namespace DalnoLin.Controls
         public void StartEditing(Feature feature)
         {
             EditingFeature = feature;
+            EditingLayer = null;
             if (feature?.Geometry is PointGeometry point && point.Position != null)
             {
                 _position = point.Position.GetValue();
@@ -486,6 +490,7 @@ namespace DalnoLin.Controls
         public void StartEditing(Layer layer)
         {
             EditingLayer = layer;
+            EditingFeature = null;
         }
 
         /// <summary>Sets the same scale on all three axes.</summary>

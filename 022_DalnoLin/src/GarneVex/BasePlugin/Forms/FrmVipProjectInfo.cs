@@ -94,6 +94,9 @@ namespace GarneVex.BasePlugin.Forms
         private void SetViewPoint()
         {
             var viewpoint = projectSetting.ViewPoint;
+            // A project gets its viewpoint only when this form is confirmed; until then the fields stay empty.
+            if (viewpoint == null)
+                return;
             txtLongtitude.Text = StringHelper.ToFormatDegree(viewpoint.Longitude);
             txtLatitude.Text = StringHelper.ToFormatDegree(viewpoint.Latitude);
             txtHeight.Text = StringHelper.ToFormatMetre(viewpoint.Altitude);
@@ -134,7 +137,7 @@ namespace GarneVex.BasePlugin.Forms
 
         private void btndefault_Click(object sender, EventArgs e)
         {
-            var newVp = projectSetting.ViewPoint.ToViewpoint();
+            var newVp = projectSetting.ViewPoint?.ToViewpoint();
             globe.SetViewPoint(newVp, 0.001);
             // The fields are refilled from the saved viewpoint at once rather than waiting for the
             // viewpoint event.

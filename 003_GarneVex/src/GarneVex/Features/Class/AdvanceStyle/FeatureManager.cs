@@ -31,6 +31,7 @@ namespace GarneVex.Features.Class.AdvanceStyle
                     break;
 
                 case TxFeatureType.Model:
+                case TxFeatureType.DyModel:
                     ctrls = new CommonPointStyleCtrls(txFeature);
                     break;
 
