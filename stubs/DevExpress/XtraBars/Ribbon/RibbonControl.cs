@@ -271,6 +271,9 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (initializing || header == null) return;
             if (UiThread.Defer(this, RebuildHeader)) return;
+            // Before the handle exists, the tree's worker threads may add pages and rebuild at the same time.
+            lock (header)
+            {
             header.SuspendLayout();
             BarLinkViews.Clear(header.Items);
             applicationButton = null;
@@ -289,7 +292,7 @@ namespace DevExpress.XtraBars.Ribbon
             AddLinks(QuickToolbarItemLinks, ToolStripItemAlignment.Left, BarItemViewKind.Toolbar);
             if (PageHeadersShown)
             {
-                foreach (var page in Pages.Where(p => p.Visible))
+                foreach (var page in Pages.ToArray().Where(p => p.Visible))
                 {
                     var tab = new ToolStripButton(page.Text) { Tag = page, BackColor = page == selectedPage ? SelectedTabBackColor : HeaderBackColor };
                     if (page.Appearance.Options.UseForeColor) tab.ForeColor = page.Appearance.ForeColor;
@@ -302,12 +305,13 @@ namespace DevExpress.XtraBars.Ribbon
             AddLinks(PageHeaderItemLinks, ToolStripItemAlignment.Right, BarItemViewKind.Toolbar);
             header.Visible = header.Items.Count > 0;
             header.ResumeLayout(true);
+            }
             UpdateHeight();
         }
 
         private void AddLinks(BarItemLinkCollection links, ToolStripItemAlignment alignment, BarItemViewKind kind)
         {
-            var items = links.Where(l => l.Item != null).ToList();
+            var items = links.ToArray().Where(l => l.Item != null).ToList();
             if (alignment == ToolStripItemAlignment.Right) items.Reverse();
             foreach (var link in items)
             {
