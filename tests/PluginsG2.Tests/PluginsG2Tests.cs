@@ -93,6 +93,18 @@ namespace PluginsG2.Tests
                 File.Delete(path);
             }
         }
+
+        /// <summary>
+        /// The BIM import window's designer reads the text of its help box from the form's own
+        /// resources, so they are embedded under the name it asks for (the tree has no text: null).
+        /// </summary>
+        [Fact]
+        public void BimImportWindowFindsItsDesignerResources()
+        {
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(GarneVex.DataImport.Forms.FormRVTDGNImport));
+
+            Assert.Null(resources.GetString("richTextBox1.Text"));
+        }
     }
 
     public class EngineeringAnalysisTests

@@ -263,6 +263,7 @@ namespace GarneVex.Controls.Entity.WorkSpace
             {
                 CurrentProjectInfo = new ProjectInfo { Title = CurrentProjectInfo?.Title, Path = url };
                 AddHistory(CurrentProjectInfo);
+                Main?.SetProjectCaption(CurrentProjectInfo.DisplayTitle);
             }
             Status = WorKSpaceStatus.Default;
             AfterSaveProject?.Invoke(this, args);

@@ -100,7 +100,9 @@ namespace GarneVex.BasePlugin.Forms
                 XtraMessageBox.Show(this, "项目文件不存在：" + project.Path, "提示");
                 return;
             }
-            VelviVio.Instance.MainForm.WorkSpaceMgr.TryOpenProject(project.Path);
+            // An opened project releases the back stage, which closing the previous one kept shown.
+            if (VelviVio.Instance.MainForm.WorkSpaceMgr.TryOpenProject(project.Path))
+                VelviVio.Instance.MainForm.Backstage.CloseBackStage();
         }
 
         /// <summary>
@@ -135,7 +137,8 @@ namespace GarneVex.BasePlugin.Forms
                     return;
                 }
             }
-            VelviVio.Instance.MainForm.WorkSpaceMgr.TryOpenProject(tpzPath);
+            if (VelviVio.Instance.MainForm.WorkSpaceMgr.TryOpenProject(tpzPath))
+                VelviVio.Instance.MainForm.Backstage.CloseBackStage();
         }
     }
 }

@@ -536,6 +536,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!(grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) && !(grid.Columns[e.ColumnIndex] is DataGridViewImageColumn))
             {
                 e.Value = GetDisplayText(e.RowIndex, column, GetRowCellValue(e.RowIndex, column));
+                // A cell shown as buttons with captions shows the captions of its visible buttons.
+                var captions = CellButtonEdit(e.RowIndex, column)?.Buttons.Where(b => b.Visible && b.Caption.Length > 0).Select(b => b.Caption).ToList();
+                if (captions != null && captions.Count > 0) e.Value = string.Join(" | ", captions);
                 e.FormattingApplied = true;
             }
             if (RowStyle != null)
@@ -694,6 +697,43 @@ namespace DevExpress.XtraGrid.Views.Grid
             var column = ColumnAt(e.ColumnIndex);
             RowCellClick?.Invoke(this, new RowCellClickEventArgs(me, e.RowIndex, column, column == null ? null : GetRowCellValue(e.RowIndex, column)));
             RowClick?.Invoke(this, new RowClickEventArgs(me, CalcHitInfo(location)));
+            if (e.Button == MouseButtons.Left && column != null)
+                ClickCellButton(e.RowIndex, column, e.X, grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).Width);
+        }
+
+        /// <summary>
+        /// The button editor of a cell shown as buttons only (its text hidden or not editable): the column's
+        /// editor, or the one a CustomRowCellEdit handler picks for the cell; null for other cells.
+        /// </summary>
+        private XtraEditors.Repository.RepositoryItemButtonEdit CellButtonEdit(int row, GridColumn column)
+        {
+            XtraEditors.Repository.RepositoryItem item = column.ColumnEdit;
+            if (CustomRowCellEdit != null)
+            {
+                var args = new CustomRowCellEditEventArgs(row, column, item);
+                CustomRowCellEdit(this, args);
+                item = args.RepositoryItem;
+            }
+            var edit = item as XtraEditors.Repository.RepositoryItemButtonEdit;
+            if (edit == null || edit.GetType() != typeof(XtraEditors.Repository.RepositoryItemButtonEdit)) return null;
+            return edit.TextEditStyle == XtraEditors.Controls.TextEditStyles.HideTextEditor
+                || edit.TextEditStyle == XtraEditors.Controls.TextEditStyles.DisableTextEditor ? edit : null;
+        }
+
+        /// <summary>
+        /// A left click on a cell shown as buttons presses the visible button under the pointer (the cell's width
+        /// is shared by its visible buttons, the left-placed ones first), when that button is enabled.
+        /// </summary>
+        private void ClickCellButton(int row, GridColumn column, int x, int width)
+        {
+            var edit = CellButtonEdit(row, column);
+            if (edit == null || width <= 0) return;
+            var buttons = edit.Buttons.Where(b => b.Visible).OrderBy(b => b.IsLeft ? 0 : 1).ToList();
+            if (buttons.Count == 0) return;
+            var button = buttons[Math.Min(buttons.Count - 1, Math.Max(0, x * buttons.Count / width))];
+            if (!button.Enabled) return;
+            button.RaiseClick();
+            edit.RaiseButtonClick(this, new XtraEditors.Controls.ButtonPressedEventArgs(button));
         }
 
         internal void OnColumnHeaderClick(int col, MouseButtons button)
