@@ -199,9 +199,9 @@ namespace GarneVex.Authentication
             if (license != null)
             {
                 targetLicenseKey = license?.LicenseKey;
-                // Assumes Package and plainText are present whenever an online licence exists; a
-                // null here throws.
-                targetVipStr = license.Package.plainText.comboName;
+                // A user who bought no package has no plain text: no current combo name, so the
+                // lowest combo is offered below.
+                targetVipStr = license.Package?.plainText?.comboName;
             }
 
             // Combos are sorted by upgradeNumber so that index + 1 below means the next higher

@@ -149,6 +149,27 @@ namespace Authentication.Tests
         }
 
         [Fact]
+        public void SignedInUser_IsInTheOnlineDataInfoDictionary_AndKeepsTheLowestPictureMultiple()
+        {
+            IFuncitionDic info = _app.Authority.FindByKey("OnlineDataInfo");
+            Assert.Null(info.GetValueByPropertyName("Mobile"));
+
+            ResponseBody<AccountLogin> login = UserApi.Instance.AccountLogin(UserCentreFixture.Account, UserCentreFixture.Password);
+            _app.Authority.UserConfigInfo.Token = login.data.token;
+            Assert.True(_app.Authority.InitOnlineLicenses(), _app.Authority.LastOnlineFetchFail?.ApiMessage);
+
+            Assert.Equal("13900000001", info.GetValueByPropertyName("Mobile"));
+            Assert.Equal(UserCentreFixture.Account, info.GetValueByPropertyName("UserName"));
+            Assert.Equal("T", info.GetValueByPropertyName("NickName"));
+            Assert.Null(info.GetValueByPropertyName("OnlineDaysRemaining"));
+
+            // No member level: the high-resolution output keeps its lowest limit.
+            IFuncitionDic highPic = _app.Authority.FindByKey("OutPutHigPicAuth");
+            Assert.True(highPic.GetValueAsBool());
+            Assert.Equal(5, highPic.GetValueByPropertyName("Multiple"));
+        }
+
+        [Fact]
         public void ActionThatNeedsAVipLevel_ShowsThePurchasePromptInsteadOfRunning()
         {
             var action = new CountingAction { Key = "Authentication.Tests.VipAction" };

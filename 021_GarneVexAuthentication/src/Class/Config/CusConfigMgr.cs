@@ -10,5 +10,17 @@ namespace GarneVex.Authentication.Class.Config
         public CusConfigMgr(IAuthentication customAuthority) : base(customAuthority)
         {
         }
+
+        protected override void InitConfig()
+        {
+            base.InitConfig();
+
+            // The signed-in user of the user centre (mobile, user name …), read by the account button and pop-up.
+            authority.AppendFuncitionDics(new OnlineDataInfo(authority)
+            {
+                Enable = true,
+                Name = "在线用户信息"
+            });
+        }
     }
 }

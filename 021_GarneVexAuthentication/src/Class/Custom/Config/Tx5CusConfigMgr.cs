@@ -39,6 +39,14 @@ namespace GarneVex.Authentication.Class.Custom.Config
             };
             authority.AppendFuncitionDics(numAuth);
 
+            OutPutHigPicAuth highPicAuth = new OutPutHigPicAuth(authority)
+            {
+                Value = true,
+                Enable = true,
+                Name = "高清出图倍数"
+            };
+            authority.AppendFuncitionDics(highPicAuth);
+
             // If the license is missing or not a CustomUserLicense, the three permissions stay
             // registered but keep no file types and the default MaxLayerCount.
             var license = authority?.UserLicense as CustomUserLicense;
