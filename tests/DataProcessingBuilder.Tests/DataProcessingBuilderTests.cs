@@ -43,7 +43,7 @@ namespace DataProcessingBuilder.Tests
         {
             var helper = new SQLiteHelper(Path.Combine(dir, "EngineeringCoordinate.db"));
             helper.Register<CoordinateEntity>();
-            Assert.Equal(5, CoordinateSeed.Fill(helper, Path.Combine(dataBuilder, "EngineeringCoordinate", "EngineeringCoordinate.csv")));
+            Assert.Equal(5, SQLiteSeed.Fill<CoordinateEntity>(helper, Path.Combine(dataBuilder, "EngineeringCoordinate", "EngineeringCoordinate.csv")));
             CoordinateEntity cgcs114 = helper.QueryList<CoordinateEntity, CoordinateEntitySearch>(new CoordinateEntitySearch()).Single(c => c.epsg == 4547);
 
             // 114.5°E 30°N on CGCS2000 / 3-degree Gauss-Kruger CM 114E (PROJ: E 548243.449, N 3320218.650); the height is kept.
@@ -85,6 +85,35 @@ namespace DataProcessingBuilder.Tests
             Near(738200.868, xy.X, 0.01);
             Near(3454460.415, xy.Y, 0.01);
             Assert.Equal(5, xy.Z);
+        }
+
+        [Fact]
+        public void ProgramGCatalogueResolvesAnEpsgCodeToItsGaussKrugerParameters()
+        {
+            // Program G's catalogue as CoordinateHelper fills it: its own entity, text source and query.
+            var helper = new SQLiteHelper(Path.Combine(dir, "EngineeringCoordinate.db"));
+            helper.Register<G.CoordinateSQLData>();
+            string csv = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "packages", "GarneVexDll", "DataBuilder", "EngineeringCoordinate", "EngineeringCoordinate.csv");
+            Assert.Equal(95, SQLiteSeed.Fill<G.CoordinateSQLData>(helper, csv));
+            var coordinates = helper.QueryList<G.CoordinateSQLData, G.CoordinateDataSQLSearch>(new G.CoordinateDataSQLSearch());
+
+            // The EPSG lookup of program G's forms (catalogue entries, type 0).
+            G.CoordinateSQLData cgcs120 = coordinates.FirstOrDefault(item => item.type == 0 && item.epsg == 4549);
+            Assert.NotNull(cgcs120);
+            Assert.Equal("Gauss-Kruger", cgcs120.projection_real);
+            Assert.Equal("CGCS2000(国家2000)", cgcs120.datum_cn_name);
+            Assert.Equal("", cgcs120.zone);
+            G.Proj4Entity proj4 = cgcs120.ToCoordinateInfo().Project.Proj4;
+            Assert.Equal(120, proj4.Meridian);
+            Assert.Equal(500000, proj4.Easting);
+            Assert.Equal(1, proj4.Factor);
+            // 120.5°E 30°N on CGCS2000 / 3-degree Gauss-Kruger CM 120E (PROJ: E 548243.449, N 3320218.650).
+            Assert.True(G.CoordinateHelper.LatLong2Prj(cgcs120.ToCoordinateInfo(), new GeoPoint(120.5, 30, 0), out Point3d xy));
+            Near(548243.449, xy.X, 0.01);
+            Near(3320218.650, xy.Y, 0.01);
+
+            // A geographic code is no Gauss or UTM system: the lookup finds nothing and the form refuses it.
+            Assert.Null(coordinates.FirstOrDefault(item => item.type == 0 && item.epsg == 4326));
         }
 
         [Fact]

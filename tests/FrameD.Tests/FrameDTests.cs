@@ -153,6 +153,51 @@ namespace FrameD.Tests
             Assert.Same(button, action.ActionControl);
         }
 
+        /// <summary>Builds the context-menu controls from the config the way FormMain.InitMenuStrip does.</summary>
+        private static void AddControls(IElement element)
+        {
+            foreach (IElement child in element.ChildElement.OrderBy(o => o.Index).ToList())
+            {
+                var control = child.ItemControl;
+                control.ItemMouseClick += (s, e) => DalnoLin.Core.GarneVex.Instance.RunControlAction(e);
+                element.AddElement(child);
+                AddControls(child);
+            }
+        }
+
+        [Fact]
+        public void ContextMenuOfALayerNodeListsExistingActionsThatRunOnTheNode()
+        {
+            var menu = (DalnoLin.Frame.ContextMenu)new MenuConfigHandle(MenuSourcePath).AnalysisMenuConfig();
+            var actions = PluginActionClasses();
+
+            // A layer node's menu is the strip named by LayerHandle's menu key; every item names an existing action.
+            ContextMenuDown layerStrip = menu.MenuStrip.Single(s => s.Name == "LayerMenuKey");
+            var keys = (layerStrip.Button ?? new List<ContextMenuButton>())
+                .Concat((layerStrip.DropDown ?? new List<ContextMenuDropDown>()).SelectMany(d => d.Button))
+                .Select(b => b.ActionKey).ToList();
+            Assert.NotEmpty(keys);
+            Assert.Empty(menu.MenuStrip.SelectMany(s => (s.Button ?? new List<ContextMenuButton>())
+                .Concat((s.DropDown ?? new List<ContextMenuDropDown>()).SelectMany(d => d.Button)))
+                .Select(b => b.ActionKey).Where(k => !actions.Contains(k)));
+
+            // Right-clicking the node shows the strip with the node as data, and a click runs the action on it.
+            var app = DalnoLin.Core.GarneVex.Instance;
+            string key = "DalnoLin.BasePlugin.CtrlActions.OnLocationCtrlAction";
+            Assert.Contains(key, keys);
+            var action = new RecordingAction { Key = key };
+            app.AddCtlAction(action);
+            menu.CreateControl();
+            AddControls(menu);
+            var node = new object();
+            ((IMenuManager)menu.ItemControl).ShwoContextMenuStrip(null, System.Drawing.Point.Empty, node, new List<string> { "LayerMenuKey" });
+            var item = (System.Windows.Forms.ToolStripMenuItem)app.GetControlByActionkey(key).Single(c => c.controlKey.StartsWith("LayerMenuKey."));
+            item.PerformClick();
+
+            Assert.Single(action.Runs);
+            Assert.Same(node, action.Runs[0][0]);
+        }
+
         /// <summary>Compiles a plug-in assembly with the given number of _Plugin classes and one action.</summary>
         private static string CompilePlugin(string name, int pluginClasses)
         {

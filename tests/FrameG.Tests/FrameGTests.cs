@@ -126,6 +126,24 @@ namespace FrameG.Tests
         }
 
         [Fact]
+        public void ContextMenuHasAStripPerTreeNodeKeyListingExistingActions()
+        {
+            var menu = Assert.IsType<ContextMenu>(new MenuConfigHandle(MenuSource).AnalysisMenuConfig());
+            var strips = menu.ChildElement.OfType<ContextMenuDown>().ToList();
+
+            // A node's menu is the strip named by its StripMenuKey (KeyManager), or the multi-selection key of the tree.
+            var nodeKeys = typeof(KeyManager).GetFields().Select(f => (string)f.GetValue(null)).ToList();
+            nodeKeys.Add("MultiFeatureMenuKey");
+            Assert.Contains("LayerMenuKey", strips.Select(s => s.Name));
+            Assert.All(strips, s => Assert.Contains(s.Name, nodeKeys));
+
+            var actions = PluginActionClasses();
+            var keys = strips.SelectMany(Walk).Select(e => e.ActionKey).Where(k => k != null).ToList();
+            Assert.NotEmpty(keys);
+            Assert.Empty(keys.Except(actions));
+        }
+
+        [Fact]
         public void ProgramReadsTheShippedMenuEncryptedWithItsOwnCipher()
         {
             string built = Path.Combine(RepoRoot(), "out", "G", "资源文件", "Config", "DefaultXml.config");

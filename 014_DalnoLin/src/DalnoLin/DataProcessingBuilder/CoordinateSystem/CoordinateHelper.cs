@@ -50,7 +50,7 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                     bool newDataBase = !File.Exists(coordinateDBFilePath);
                     _sqliteHelper = new SQLiteHelper(coordinateDBFilePath);
                     _sqliteHelper.Register<CoordinateEntity>();
-                    if (newDataBase) CoordinateSeed.Fill(_sqliteHelper, Path.ChangeExtension(coordinateDBFilePath, ".csv"));
+                    if (newDataBase) SQLiteSeed.Fill<CoordinateEntity>(_sqliteHelper, Path.ChangeExtension(coordinateDBFilePath, ".csv"));
                 }
                 return _sqliteHelper;
             }

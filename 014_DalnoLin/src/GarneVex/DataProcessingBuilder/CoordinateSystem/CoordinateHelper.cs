@@ -65,6 +65,9 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
                     // The table has to be registered before the first query or write goes through
                     // this helper.
                     _sqliteHelper.Register<CoordinateSQLData>();
+                    // An empty catalogue (a new database) is filled from its text source beside it.
+                    if (_sqliteHelper.GetCountBySql("select count(*) from " + nameof(CoordinateSQLData)) == 0)
+                        SQLiteSeed.Fill<CoordinateSQLData>(_sqliteHelper, Path.ChangeExtension(coordinateDBFilePath, ".csv"));
                 }
                 return _sqliteHelper;
             }

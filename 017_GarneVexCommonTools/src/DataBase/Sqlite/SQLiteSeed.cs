@@ -1,21 +1,21 @@
-// Fills program D's coordinate database when CoordinateHelper creates it: the preset coordinate systems come from its text
-// source (EngineeringCoordinate.csv beside EngineeringCoordinate.db) and go in through the library's own SQLiteHelper.
+// Fills a table registered with SQLiteHelper from its text source beside the database (both programs' coordinate
+// catalogues, EngineeringCoordinate.csv beside EngineeringCoordinate.db): every row goes in through SQLiteHelper.Insert.
 using System;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
-using GarneVex.CommonTools.DataBase.Sqlite;
 
-namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
+namespace GarneVex.CommonTools.DataBase.Sqlite
 {
-    public static class CoordinateSeed
+    public static class SQLiteSeed
     {
         /// <summary>
-        /// Reads ';'-separated rows under a header of CoordinateEntity column names (the WKT text holds no ';') and
-        /// inserts one entity per row; empty fields keep the entity's defaults. Returns the number of rows stored.
+        /// Reads ';'-separated rows under a header of the entity's column names (the values hold no ';') and inserts
+        /// one entity per row. An empty field gives a text column the empty text and leaves any other column at the
+        /// entity's default. Returns the number of rows stored.
         /// </summary>
-        public static int Fill(SQLiteHelper helper, string csvFilePath)
+        public static int Fill<T>(SQLiteHelper helper, string csvFilePath) where T : BaseEntity, new()
         {
             if (helper == null || !File.Exists(csvFilePath))
                 return 0;
@@ -29,13 +29,13 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                 if (string.IsNullOrWhiteSpace(lines[i]))
                     continue;
                 string[] values = lines[i].Split(';');
-                CoordinateEntity entity = new CoordinateEntity();
+                T entity = new T();
                 for (int c = 0; c < columns.Length && c < values.Length; c++)
                 {
-                    PropertyInfo property = typeof(CoordinateEntity).GetProperty(columns[c].Trim());
+                    PropertyInfo property = typeof(T).GetProperty(columns[c].Trim());
                     if (property == null)
                         throw new InvalidDataException("Unknown column " + columns[c] + " in " + csvFilePath);
-                    if (values[c].Length == 0)
+                    if (values[c].Length == 0 && property.PropertyType != typeof(string))
                         continue;
                     object value = property.PropertyType.IsEnum
                         ? Enum.Parse(property.PropertyType, values[c])
