@@ -309,5 +309,27 @@ namespace BasePluginD.Tests
             Assert.Equal(5, layer.GetFlattenPolygon3D(0)[0][0].Z);
             Assert.Equal("新名", node.itemCaption);
         }
+
+        [Fact]
+        public void ProjectCoordinateChosenWithOkBecomesTheWorkSpaceSystem()
+        {
+            var start = new DalnoLin.DataProcessingBuilder.CoordinateSystem.CoordinateInfo
+            {
+                Project = new DalnoLin.DataProcessingBuilder.CoordinateSystem.Project { Param = "+proj=tmerc +lat_0=0 +lon_0=117 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" },
+                EllipsoidTransParam = new DalnoLin.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParam(),
+            };
+            var workSpace = new Mock<IWorkSpace>();
+            workSpace.SetupProperty(w => w.CurrentCoordinateInfo, start);
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace.Object);
+
+            // The setting opens on the project's system; closing it with OK makes the chosen system the project's.
+            new DalnoLin.BasePlugin.CtrlActions.OnSettingProjectCoordinateCtrlAction().Run();
+            var form = Application.OpenForms.OfType<FormCoordinateSetting>().Single();
+            form.DialogResult = DialogResult.OK;
+            form.Close();
+
+            Assert.NotSame(start, workSpace.Object.CurrentCoordinateInfo);
+            Assert.Contains("+lon_0=117", workSpace.Object.CurrentCoordinateInfo.Project.Param);
+        }
     }
 }

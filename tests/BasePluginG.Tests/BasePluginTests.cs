@@ -7,7 +7,13 @@ using GarneVex.BasePlugin.Classes;
 using GarneVex.BasePlugin.Classes.DataBuilder.DataConvert;
 using GarneVex.BasePlugin.Forms;
 using GarneVex.BasePlugin.Forms.DataBuilder;
+using GarneVex.BasePlugin.CtrlActions;
+using GarneVex.Core;
 using GarneVex.Core.Classes;
+using GarneVex.Controls.Entity.WorkSpace;
+using GarneVex.DataProcessingBuilder.CoordinateSystem;
+using GarneVex.PluginCommon.Forms.Coordinate;
+using Moq;
 using Xunit;
 
 namespace BasePluginG.Tests
@@ -125,6 +131,31 @@ namespace BasePluginG.Tests
 
             Assert.Equal(new[] { "1.png", "10.jpg", "2.PNG" }, pages.Select(Path.GetFileName).ToArray());
             Assert.Empty(FormGuideBeginner.GuidePages(Path.Combine(dir, "missing")));
+        }
+    
+
+        [Fact]
+        public void ProjectCoordinateChosenWithOkBecomesTheWorkSpaceSystem()
+        {
+            var workSpace = new WorkSpace();
+            var start = new CoordinateInfo { CoordType = EnumCoordType.Project, Project = new Project { Param = "+proj=tmerc +lat_0=0 +lon_0=117 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" } };
+            workSpace.CurrentCoordinateInfo = start;
+            int changes = 0;
+            workSpace.CurrentCoordinateInfoChanged += (s, e) => changes++;
+            var main = new Mock<IFormMain>();
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            new OnSettingProjectCoordinateCtrlAction();
+
+            // A click on the status bar's coordinate text opens the setting on the project's system; closing with OK applies it.
+            main.Raise(m => m.CoordinateInfoTextClick += null, EventArgs.Empty);
+            var form = System.Windows.Forms.Application.OpenForms.OfType<FormCoordinateSetting>().Single();
+            form.DialogResult = System.Windows.Forms.DialogResult.OK;
+            form.Close();
+
+            Assert.Equal(1, changes);
+            Assert.Equal(117, workSpace.CurrentCoordinateInfo.Project.Proj4.Meridian);
         }
     }
 }

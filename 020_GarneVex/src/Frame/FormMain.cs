@@ -663,6 +663,11 @@ namespace GarneVex.Frame {
 
         private void InitWorkSpaceMgr() {
             this.WorkSpaceMgr = new GarneVex.Controls.Entity.WorkSpace.WorkSpace();
+            // The status bar names the project's coordinate system after its fixed caption; a click on it opens the setting.
+            this.WorkSpaceMgr.CurrentCoordinateInfoChanged += (s, e) => {
+                CoordinateSQLData data = this.WorkSpaceMgr.CurrentCoordinateInfo?.ToSQLCoordinateData();
+                this.SetOperationInfo(string.IsNullOrEmpty(data?.cn_name) ? data?.projection_real : data.cn_name);
+            };
         }
 
         private void InitMenuStrip() {

@@ -23,7 +23,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             // FormClosed clears the field.
             if (formCoordinateSetting == null)
             {
-                formCoordinateSetting = new FormCoordinateSetting();
+                formCoordinateSetting = new FormCoordinateSetting(SetProjectCoordinate);
             }
             else
             {
@@ -41,6 +41,15 @@ namespace DalnoLin.BasePlugin.CtrlActions
                 formCoordinateSetting.CurrentCoordinateEntity = Main.WorkSpaceMgr.CurrentCoordinateInfo?.toCoordinateEntity();
             }
             formCoordinateSetting.FrmShow(Globe);
+        }
+
+        /// <summary>
+        /// The system chosen with OK becomes the project's coordinate system.
+        /// </summary>
+        private void SetProjectCoordinate(DalnoLin.DataProcessingBuilder.CoordinateSystem.CoordinateEntity entity)
+        {
+            if (entity != null)
+                Main.WorkSpaceMgr.CurrentCoordinateInfo = entity.toCoordinateInfo();
         }
 
         private void FormCoordinateSetting_FormClosed(object sender, FormClosedEventArgs e)

@@ -27,7 +27,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (formCoordinateSetting == null)
             {
-                formCoordinateSetting = new FormCoordinateSetting();
+                formCoordinateSetting = new FormCoordinateSetting(SetProjectCoordinate);
             }
             else { return; }
             formCoordinateSetting.ControlRibbonTreeEnable = true;
@@ -58,7 +58,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (formCoordinateSetting == null)
             {
-                formCoordinateSetting = new FormCoordinateSetting();
+                formCoordinateSetting = new FormCoordinateSetting(SetProjectCoordinate);
             }
             else { return null; }
             formCoordinateSetting.ControlRibbonTreeEnable = true;
@@ -73,6 +73,15 @@ namespace GarneVex.BasePlugin.CtrlActions
             //框架内不为空时切换坐标，为空则选中传参坐标为当前坐标
             System.Windows.Forms.DialogResult dr = formCoordinateSetting.FrmShowDialog(Globe);
             return dr == System.Windows.Forms.DialogResult.OK;
+        }
+
+        /// <summary>
+        /// The system chosen with OK becomes the project's coordinate system.
+        /// </summary>
+        private void SetProjectCoordinate(DataProcessingBuilder.CoordinateSystem.CoordinateInfo info)
+        {
+            if (info != null)
+                Main.WorkSpaceMgr.CurrentCoordinateInfo = info;
         }
 
         /// <summary>
