@@ -169,11 +169,32 @@ namespace AiCoords.Tests
             Assert.NotNull(TextCoordsFileDropBridge.OpenDroppedCoordinateFile);
         }
 
-        [Fact]
-        public void Workbench_ParsesADroppedFile_AndDrawsItsPointsOnTheGlobe()
+        [Theory]
+        [InlineData(".csv")]
+        [InlineData(".xlsx")]
+        public void Workbench_ParsesADroppedFile_AndDrawsItsPointsOnTheGlobe(string ext)
         {
-            string file = Path.Combine(Path.GetTempPath(), "aicoords-" + Guid.NewGuid().ToString("N") + ".csv");
-            File.WriteAllText(file, "name,lon,lat\nA,116.1,39.1\nB,116.2,39.2\n");
+            string file = Path.Combine(Path.GetTempPath(), "aicoords-" + Guid.NewGuid().ToString("N") + ext);
+            if (ext == ".csv")
+                File.WriteAllText(file, "name,lon,lat\nA,116.1,39.1\nB,116.2,39.2\n");
+            else
+            {
+                // A worksheet with a text header and numeric coordinate cells, as a spreadsheet program saves it.
+                var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+                var sheet = book.CreateSheet("Sheet1");
+                var rows = new object[][] { new object[] { "name", "lon", "lat" }, new object[] { "A", 116.1, 39.1 }, new object[] { "B", 116.2, 39.2 } };
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    var row = sheet.CreateRow(r);
+                    for (int c = 0; c < rows[r].Length; c++)
+                    {
+                        var cell = row.CreateCell(c);
+                        if (rows[r][c] is double d) cell.SetCellValue(d); else cell.SetCellValue((string)rows[r][c]);
+                    }
+                }
+                using (var fs = File.Create(file))
+                    book.Write(fs);
+            }
             var globe = new GarneVex.Core.Scene.TxSceneControl();
             var main = new Mock<IFormMain>();
             main.Setup(m => m.GlobeControl).Returns(globe);

@@ -60,10 +60,17 @@ namespace GarneVex.CommonTools.Excel
 
         public virtual List<string> ReadToCsvLines(int sheetIndex)
         {
-            return ReadToCsvLinesWithMeta(sheetIndex).Lines;
+            // Each cell is Base64 text, so a comma inside a cell cannot split it; the reader decodes after splitting.
+            return ReadCsvLines(sheetIndex, v => v.Base64()).Lines;
         }
 
         public virtual TextCoordsCsvLinesReadResult ReadToCsvLinesWithMeta(int sheetIndex)
+        {
+            // Plain CSV text, as the text-coordinates parser reads a .csv file: a cell holding a comma or a quote is quoted.
+            return ReadCsvLines(sheetIndex, v => v.IndexOfAny(new[] { ',', '"' }) < 0 ? v : "\"" + v.Replace("\"", "\"\"") + "\"");
+        }
+
+        private TextCoordsCsvLinesReadResult ReadCsvLines(int sheetIndex, Func<string, string> cellText)
         {
             TextCoordsCsvLinesReadResult result = new TextCoordsCsvLinesReadResult();
             if (sheetIndex < 0 || sheetIndex >= workbook.NumberOfSheets) return result;
@@ -76,8 +83,7 @@ namespace GarneVex.CommonTools.Excel
                 string[] cells = new string[row.LastCellNum];
                 for (int c = 0; c < cells.Length; c++)
                 {
-                    // Each cell is Base64 text, so a comma inside a cell cannot split it; the reader decodes after splitting.
-                    cells[c] = CellText(row.GetCell(c)).Base64();
+                    cells[c] = cellText(CellText(row.GetCell(c)));
                 }
                 result.Lines.Add(string.Join(",", cells));
             }
