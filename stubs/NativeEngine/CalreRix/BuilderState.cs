@@ -33,6 +33,15 @@ internal static unsafe class BuilderHeap
 
 internal static unsafe class BuilderState
 {
+    /// <summary>
+    /// The error report a build gives through its progress event, as the engine reports a failed build: the
+    /// callers wait for that event, not for the build's return value.
+    /// </summary>
+    internal static CalreRix.Parameter.BIDGetProgressInfoEventArgs NoBuild()
+    {
+        return new CalreRix.Parameter.BIDGetProgressInfoEventArgs(0, "No native build engine here (stand-in): nothing was built.", CalreRix.Parameter.TxmLogLevel.ErrorLevel);
+    }
+
     private static readonly object Sync = new object();
     private static readonly Dictionary<long, Dictionary<string, object>> Values = new Dictionary<long, Dictionary<string, object>>();
 

@@ -243,9 +243,10 @@ namespace CalreRix.Engine
             OutputLayer = layer;
         }
 
-        /// <summary>Nothing is converted, so the conversion reports failure.</summary>
+        /// <summary>Nothing is converted, so the conversion reports failure, also through the progress event.</summary>
         public bool Convert()
         {
+            _progress?.Invoke(null, BuilderState.NoBuild());
             return false;
         }
 

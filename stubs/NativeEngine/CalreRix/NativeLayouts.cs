@@ -187,9 +187,10 @@ namespace txb
             }
         }
 
-        /// <summary>The stand-in builds nothing, so the build reports failure.</summary>
+        /// <summary>The stand-in builds nothing, so the build reports failure, also through the progress event.</summary>
         internal int build()
         {
+            CalreRix.Engine.PribeVikPlyTo3DTilesBuilder.OnBIDGetProgressInfo(BuilderState.NoBuild());
             return 0;
         }
 

@@ -52,6 +52,7 @@ internal static unsafe partial class NativeMethods
 
     internal static int TilesBuilderBuild(txb.GS3DTilesBuilderQuadtree* a0)
     {
+        CalreRix.Engine.PribeVik3DTilesBuilder.OnBIDGetProgressInfo(BuilderState.NoBuild());
         return default;
     }
 
@@ -75,6 +76,7 @@ internal static unsafe partial class NativeMethods
 
     internal static int PointCloudBuilderBuild(txb.GSPointCloudTo3DTilesBuilder* a0)
     {
+        CalreRix.Engine.PribeVikPointCloudTo3DTilesBuilder.OnBIDGetProgressInfo(BuilderState.NoBuild());
         return default;
     }
 
@@ -104,6 +106,7 @@ internal static unsafe partial class NativeMethods
 
     internal static void RasterImporterImport(txb.GSRasterImporter* a0)
     {
+        CalreRix.Engine.PribeVikRasterImporter.OnBIDGetProgressInfo(BuilderState.NoBuild());
     }
 
     internal static void RasterImporterSetMaxThreadNum(txb.GSRasterImporter* a0, int a1)
