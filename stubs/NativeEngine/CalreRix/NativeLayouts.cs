@@ -165,9 +165,10 @@ namespace txb
             }
         }
 
-        /// <summary>The stand-in converts nothing, so the conversion reports failure.</summary>
+        /// <summary>The stand-in converts nothing, so the conversion reports failure, also through the progress event.</summary>
         internal int convert()
         {
+            CalreRix.Engine.PribeVikVector2LCADBuilder.OnBIDGetProgressInfo(BuilderState.NoBuild());
             return 0;
         }
     }
