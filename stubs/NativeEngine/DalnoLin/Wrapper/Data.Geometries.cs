@@ -157,9 +157,17 @@ namespace DalnoLin.Data
             return GeometryOperations.Intersects(this, other);
         }
 
+        /// <summary>The union of the two areas; null when they cannot be joined (a ring that crosses itself).</summary>
         public PolygonGeometry PolygonUnionPolygon(PolygonGeometry other)
         {
-            return GeometryOperations.Union(this, other);
+            try
+            {
+                return GeometryOperations.Union(this, other);
+            }
+            catch (NetTopologySuite.Geometries.TopologyException)
+            {
+                return null;
+            }
         }
 
         internal static PolygonHierarchy CopyHierarchy(PolygonHierarchy source)
