@@ -180,6 +180,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                     dc.Tag = column;
                     grid.Columns.Add(dc);
                 }
+                // Clearing the columns also drops the DataGridView's rows; the view's rows are shown again.
+                if (grid.Columns.Count > 0 && grid.RowCount != RowCount) grid.RowCount = RowCount;
             }
             for (int i = 0; i < visible.Count; i++) ApplyColumn(grid.Columns[i], visible[i]);
         }
@@ -250,7 +252,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 foreach (DataGridViewColumn dc in grid.Columns)
                 {
-                    int w = dc.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+                    int w = PreferredColumnWidth(dc);
                     var column = dc.Tag as GridColumn;
                     if (column == null) continue;
                     if (column.MaxWidth > 0) w = Math.Min(w, column.MaxWidth);
@@ -270,7 +272,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (DataGridViewColumn dc in grid.Columns)
             {
                 if (dc.Tag != column) continue;
-                int w = dc.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+                int w = PreferredColumnWidth(dc);
                 if (column.MaxWidth > 0) w = Math.Min(w, column.MaxWidth);
                 column.Width = Math.Max(column.MinWidth, w);
             }
@@ -279,6 +281,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void BestFitColumns(bool fitOnlyVisibleRows)
         {
             BestFitColumns();
+        }
+
+        /// <summary>The width that shows a column's header and the text of its first rows (Mono's DataGridView measures no contents).</summary>
+        private int PreferredColumnWidth(DataGridViewColumn dc)
+        {
+            int w = Math.Max(dc.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true), dc.HeaderCell.PreferredSize.Width);
+            var column = dc.Tag as GridColumn;
+            var font = dc.InheritedStyle.Font ?? grid.Font;
+            int rows = optionsView.BestFitMaxRowCount > 0 ? Math.Min(RowCount, optionsView.BestFitMaxRowCount) : RowCount;
+            for (int h = 0; column != null && h < rows; h++)
+                w = Math.Max(w, TextRenderer.MeasureText(GetRowCellDisplayText(h, column) ?? string.Empty, font).Width + 8);
+            return w;
         }
 
         #endregion

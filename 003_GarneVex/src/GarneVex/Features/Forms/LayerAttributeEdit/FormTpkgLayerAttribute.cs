@@ -588,6 +588,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                 }
 
                 SetAttributeLoadState(false);
+                if (xtraTabLayerAttribute.TabPages.Count == 0) return;
                 ((GridView)((GridControl)xtraTabLayerAttribute.TabPages[0].Controls[0]).MainView).FocusRectStyle = DrawFocusRectStyle.RowFocus;
                 // The select action is registered again once the data exists. SelectAction can
                 // only focus rows after _attributeDataLoaded is set just below.
