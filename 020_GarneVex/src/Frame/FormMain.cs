@@ -64,10 +64,11 @@ namespace GarneVex.Frame {
             Parallel.Invoke(
                 () => this.InitTreeView(),
                 () => this.InitAlertMessage(),
-                () => this.InitMenuStrip(),
                 () => this.InitBuried(),
                 () => this.InitPorgressBar()
             );
+            // On the window's thread: a menu's drop-down built on a worker thread never opens under Mono.
+            this.InitMenuStrip();
 
             //登录权限框架初始化
             bool flag = this.InitLoginManager();
