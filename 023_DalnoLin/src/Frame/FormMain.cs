@@ -277,9 +277,10 @@ namespace DalnoLin.Frame
             // afterwards, one after another.
             Parallel.Invoke(() => InitFrmMain(),
                 () => InitAlertMessage(),
-                () => InitMenuStrip(),
                 () => InitPorgressBar(),
                 () => InitHudButtons());
+            // On the window's thread: a menu's drop-down built on a worker thread never opens under Mono.
+            InitMenuStrip();
             this.InitBackStage();
             this.InitRibbons();
             this.SetDefaultConfig();
