@@ -146,7 +146,8 @@ namespace FrameG.Tests
         [Fact]
         public void ProgramReadsTheShippedMenuEncryptedWithItsOwnCipher()
         {
-            string built = Path.Combine(RepoRoot(), "out", "G", "资源文件", "Config", "DefaultXml.config");
+            // The test assembly stands in <BuildRoot>bin/FrameG.Tests/Debug/, program G in <BuildRoot>../G/.
+            string built = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(FrameGTests).Assembly.Location), "..", "..", "..", "..", "G", "资源文件", "Config", "DefaultXml.config"));
             Assert.True(File.Exists(built), built);
             string plain = DecEncryHelp.DecText(File.ReadAllText(built));
             Assert.Equal(File.ReadAllText(MenuSource), plain);
