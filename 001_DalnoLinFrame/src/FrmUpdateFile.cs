@@ -85,8 +85,8 @@ namespace DalnoLin.Frame
         }
 
         /// <summary>
-        /// Unpacks the downloaded package (ConfigPath.UpdateDirPath/FileName, a zip archive) into
-        /// UpdatePackage/&lt;package name&gt; in the folder that holds BIN, replacing an earlier unpacked copy.
+        /// Unpacks the downloaded package (ConfigPath.UpdateDirPath/FileName, a zip archive whose top folder is the
+        /// package name) into UpdatePackage in the folder that holds BIN, replacing an earlier unpacked copy.
         /// </summary>
         private string UnpackPackage()
         {
@@ -96,13 +96,13 @@ namespace DalnoLin.Frame
             if (Directory.Exists(target))
                 Directory.Delete(target, true);
             Directory.CreateDirectory(target);
-            string root = Path.GetFullPath(target).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string root = Path.GetFullPath(Path.GetDirectoryName(target)).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             using (ZipArchive zip = ZipFile.OpenRead(archive))
             {
                 foreach (ZipArchiveEntry entry in zip.Entries)
                 {
-                    string dest = Path.GetFullPath(Path.Combine(target, entry.FullName.Replace('\\', '/')));
-                    // Entries that would land outside the package folder are not unpacked.
+                    string dest = Path.GetFullPath(Path.Combine(root, entry.FullName.Replace('\\', '/')));
+                    // Entries that would land outside UpdatePackage are not unpacked.
                     if (!dest.StartsWith(root, StringComparison.OrdinalIgnoreCase))
                         continue;
                     if (entry.FullName.EndsWith("/") || entry.FullName.EndsWith("\\"))

@@ -42,6 +42,9 @@ namespace DalnoLin.Frame
             // instead of stopping startup.
             if(ac==null)
                 ac = new DalnoLin.Core.Entity.UpdateApiConfig();
+            // The downloader saves into AppData/LocalDownLoadDir; CompareVision and the update window read it there.
+            if (!string.IsNullOrWhiteSpace(ac.LocalDownLoadDir))
+                Core.ConfigPath.UpdateDirPath = Path.Combine(Core.ConfigPath.AppDataPath, ac.LocalDownLoadDir);
 
 			//-------------注册dev皮肤--------------------------
 			GarneVex.Instance.LogManager.Logger.Debug("注册dev皮肤");
@@ -212,7 +215,7 @@ namespace DalnoLin.Frame
 
 		private static Process StartDownLoadExe(string productVersion)
 		{
-			string pat = System.Windows.Forms.Application.StartupPath+ "\\packages\\DalnoLin.DownLoadFile.exe";
+			string pat = Path.Combine(System.Windows.Forms.Application.StartupPath, "packages", "DalnoLin.DownLoadFile.exe");
 			if (File.Exists(pat))
 			{
 				ProcessStartInfo info = new ProcessStartInfo(pat);

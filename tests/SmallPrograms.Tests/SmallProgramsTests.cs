@@ -1,4 +1,5 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -6,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using DalnoLin.UploadingManager;
 using DalnoLin.Utility;
 using GarneVex.CommonTools.DataBase.Sqlite;
@@ -31,8 +33,8 @@ namespace SmallPrograms.Tests
             return port;
         }
 
-        /// <summary>Runs a built program under Mono (with MONO_IOMAP=all, as the programs' backslash paths need) and waits for it.</summary>
-        private static int RunMono(string exe, string args, Dictionary<string, string> env = null)
+        /// <summary>Starts a built program under Mono (with MONO_IOMAP=all, as the programs' backslash paths need).</summary>
+        private static Process StartMono(string exe, string args, Dictionary<string, string> env = null)
         {
             var info = new ProcessStartInfo("mono", "\"" + exe + "\" " + args)
             {
@@ -44,7 +46,13 @@ namespace SmallPrograms.Tests
             {
                 info.EnvironmentVariables[kv.Key] = kv.Value;
             }
-            using (Process p = Process.Start(info))
+            return Process.Start(info);
+        }
+
+        /// <summary>Runs a built program under Mono and waits for it.</summary>
+        private static int RunMono(string exe, string args, Dictionary<string, string> env = null)
+        {
+            using (Process p = StartMono(exe, args, env))
             {
                 Assert.True(p.WaitForExit(120000), exe + " did not end");
                 return p.ExitCode;
@@ -139,6 +147,108 @@ namespace SmallPrograms.Tests
             string downloads = Path.Combine(appData, "TxUserData", "UpdatePackage");
             Assert.Equal(package, File.ReadAllBytes(Path.Combine(downloads, "Update_2.1.0.zip")));
             Assert.Contains("\"NowVersion\":\"2.1.0\"", File.ReadAllText(Path.Combine(downloads, "UpdatePage.txt")));
+        }
+
+        private static void CopyFolder(string from, string to)
+        {
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string dest = Path.Combine(to, file.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(dest));
+                File.Copy(file, dest);
+            }
+        }
+
+        private static void WaitFor(Func<bool> done, string what)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(clock.Elapsed.TotalSeconds < 90, "timed out waiting for " + what);
+                System.Threading.Thread.Sleep(250);
+            }
+        }
+
+        /// <summary>Ends the programs started from a folder, and those they started in turn (found by their command lines).</summary>
+        private static void KillStartedFrom(string folder)
+        {
+            foreach (Process p in Process.GetProcesses())
+            {
+                try
+                {
+                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(folder))
+                    {
+                        p.Kill();
+                        p.WaitForExit(5000);
+                    }
+                }
+                catch (Exception)
+                {
+                    // The process ended meanwhile.
+                }
+            }
+        }
+
+        /// <summary>Runs program D's StartUp.Main from its BIN and answers its update window with 立即更新, as a user would.</summary>
+        private const string UpdateClicker = @"
+using System; using System.Linq; using System.Reflection; using System.Windows.Forms;
+static class UpdateClicker
+{
+    [STAThread]
+    static void Main()
+    {
+        bool pressed = false;
+        Application.Idle += (s, e) =>
+        {
+            Form offer = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == ""FrmUpdateFile"" && f.Visible);
+            Button update = offer == null ? null : offer.Controls.OfType<Button>().FirstOrDefault(b => b.Text == ""\u7acb\u5373\u66f4\u65b0"");
+            if (update != null && !pressed) { pressed = true; update.PerformClick(); }
+        };
+        Assembly.LoadFrom(Application.StartupPath + ""/nordelia.exe"").GetType(""DalnoLin.Frame.StartUp"")
+            .GetMethod(""Main"", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+    }
+}";
+
+        [Fact]
+        public void ProgramD_DownloadsOffersAndInstallsTheNewerPackage_ThenRestartsOnce()
+        {
+            // Program D as the build lays it out beside the build folder (bin/SmallPrograms.Tests/Debug → ../D), with the
+            // update config and the local service's update page pointed at this test's port.
+            string app = Path.Combine(dir, "D"), bin = Path.Combine(app, "BIN"), appData = Path.Combine(dir, "appdata");
+            CopyFolder(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../D")), app);
+            CopyFolder(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "www"), Path.Combine(dir, "www"));
+            int port = FreePort();
+            string config = Path.Combine(app, "资源文件", "Config", "UpateVersion.config");
+            foreach (string file in new[] { config, Path.Combine(dir, "www", "UpdatePackage", "UpdatePage.txt") })
+            {
+                File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), @"127\.0\.0\.1:\d+", "127.0.0.1:" + port));
+            }
+            var options = new CompilerParameters(new[] { "System.dll", "System.Core.dll", "System.Windows.Forms.dll" }, Path.Combine(bin, "UpdateClicker.exe")) { GenerateExecutable = true };
+            Assert.False(new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, UpdateClicker).Errors.HasErrors);
+            string log = Path.Combine(appData, "DalnoLin", "TxUserData", "Log");
+            Func<string, int> logged = text => Directory.Exists(log) ? Directory.GetFiles(log).Sum(f => Regex.Matches(File.ReadAllText(f), text).Count) : 0;
+            var env = new Dictionary<string, string> { ["XDG_CONFIG_HOME"] = appData };
+            try
+            {
+                using (var service = new LocalService(port, Path.Combine(dir, "logs"), Path.Combine(dir, "www")))
+                {
+                    service.Start();
+                    // First start: nothing to offer yet; the downloader fetches the package and the program opens its main window.
+                    StartMono(Path.Combine(bin, "nordelia.exe"), "", env);
+                    WaitFor(() => File.Exists(Path.Combine(appData, "TxUserData", "UpdatePackage", "UpdatePage.txt")) && logged("启动主窗体") == 1, "the download");
+                    KillStartedFrom(dir);
+                    // Second start: the package is offered and installed; UpdateFile starts the program again, which offers
+                    // nothing more and opens its main window.
+                    StartMono(options.OutputAssembly, "", env);
+                    WaitFor(() => logged("软件开始启动") == 3 && logged("启动主窗体") == 2, "the restart after the update");
+                }
+            }
+            finally
+            {
+                KillStartedFrom(dir);
+            }
+            Assert.Equal("Local test package 1.0.1", File.ReadAllText(Path.Combine(bin, "UpdateNote.txt")).Trim());
+            Assert.Contains("\"ProductVersion\": \"1.0.1\"", File.ReadAllText(config));
         }
 
         [Fact]
