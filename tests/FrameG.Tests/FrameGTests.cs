@@ -56,8 +56,8 @@ namespace FrameG.Tests
         }
 
         /// <summary>
-        /// Full names of the concrete action classes declared in the plug-in parts: classes deriving, directly or
-        /// through another class of the parts, from _CtrlAction or ICtrlAction.
+        /// Full names of the concrete action classes that the plug-in parts build: classes deriving, directly or
+        /// through another class of the parts, from _CtrlAction or ICtrlAction, in files their projects compile.
         /// </summary>
         private static HashSet<string> PluginActionClasses()
         {
@@ -66,7 +66,11 @@ namespace FrameG.Tests
             var declaration = new Regex(@"\b((?:abstract\s+|public\s+|internal\s+|sealed\s+|partial\s+)*)class\s+(\w+)\s*(?:<[^>{]*>)?\s*(?::\s*([^{]+?))?\s*(?:where[^{]*)?\{");
             foreach (var part in PluginParts)
             {
-                foreach (var file in Directory.GetFiles(Path.Combine(RepoRoot(), part), "*.cs", SearchOption.AllDirectories))
+                // Files a project of the part leaves out of its build (<Compile Remove>) hold no built action.
+                var removed = new HashSet<string>(Directory.GetFiles(Path.Combine(RepoRoot(), part), "*.csproj", SearchOption.AllDirectories)
+                    .SelectMany(p => Regex.Matches(File.ReadAllText(p), "<Compile Remove=\"([^\"]+)\"").Cast<Match>()
+                        .Select(m => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(p), m.Groups[1].Value.Replace('\\', '/'))))));
+                foreach (var file in Directory.GetFiles(Path.Combine(RepoRoot(), part), "*.cs", SearchOption.AllDirectories).Where(f => !removed.Contains(Path.GetFullPath(f))))
                 {
                     string code = Regex.Replace(File.ReadAllText(file), @"//[^\n]*|/\*.*?\*/", m => new string(' ', m.Length), RegexOptions.Singleline);
                     var namespaces = Regex.Matches(code, @"\bnamespace\s+([\w.]+)").Cast<Match>().ToList();
@@ -100,29 +104,93 @@ namespace FrameG.Tests
             return new HashSet<string>(classes.Keys.Where(c => !classes[c].isAbstract && IsAction(c, new HashSet<string> { c })));
         }
 
+        private const string BP = "GarneVex.BasePlugin.CtrlActions.", DI = "GarneVex.DataImport.CtrlActions.", FE = "GarneVex.Features.CtrlActions.";
+
+        /// <summary>
+        /// Actions with no entry: their Run is empty or does nothing without the data the code hands them, because the
+        /// code reaches them another way (an event, a query, a start-up tool, a status item the sign-in updates).
+        /// </summary>
+        private static readonly string[] Hooks =
+        {
+            BP + "OnSettingProjectCoordinateCtrlAction", BP + "OnCheckPPTPlayFlyLineCountCtrlAction", BP + "OnAuthLifeSpanCtrlAction",
+            BP + "OnOnlineUserProfilePicCtrlAction", BP + "OnlineMap.OnOpenOnlineMapFloatingToolbarCtrlAction", DI + "OnBatchAddKMLtoTpkgCtrlAction",
+            BP + "OnTpzConvertCtrlAction", BP + "OnTreeSearchAndReplaceCtrlAction", BP + "OnHandleHistoricalImageLayersCtrlAction",
+            BP + "OnDigCaseCtrlAction", BP + "OnDigCaseVisibleCtrlAction", BP + "OnSetdigCaseVisibleCtrlAction", BP + "OnSetdigCaseHideCtrlAction",
+            BP + "OnDigCaseRecoverCtrlAction", FE + "OnDrawFeatureCtrlAction", FE + "OnDrawFlameCtrlAction", FE + "OnDrawSpoutCtrlAction",
+            FE + "OnDrawParticleCtrlAction"
+        };
+
+        /// <summary>Copies of another class's job: the layer-adding actions that OnAddDataCtrlAction serves.</summary>
+        private static readonly string[] SameJob = { BP + "OnAddLayerCtrlAction", BP + "OnAddLayerAFCtrlAction", DI + "OnAddLayerCtrlAction" };
+
+        private static List<IElement> AllEntries(MenuConfigHandle handle)
+        {
+            return new[] { handle.AnalysisRibbonConfig(), handle.AnalysisMenuConfig(), handle.AnalysisBackStageConfig() }.SelectMany(Walk).ToList();
+        }
+
         [Fact]
-        public void MenuConfigListsEveryPluginActionUnderPagesAndGroups()
+        public void MenuConfigNamesEveryBuiltActionOnceByItsOwnName()
         {
             var handle = new MenuConfigHandle(MenuSource);
             var frame = Assert.IsType<FrameElement>(handle.AnalysisConfig());
-            var ribbon = handle.AnalysisRibbonConfig();
+            var entries = AllEntries(handle);
+            var ribbon = (IElement)frame.Ribbon;
             var pages = ribbon.ChildElement.OfType<PluginPage>().ToList();
             Assert.NotEmpty(pages);
             Assert.All(pages, p => Assert.NotEmpty(p.ChildElement.OfType<PluginGroup>()));
 
-            var buttons = Walk(ribbon).OfType<PluginButton>().ToList();
-            var keys = buttons.Select(b => b.ActionKey).ToList();
-            Assert.All(keys, k => Assert.False(string.IsNullOrEmpty(k)));
-            Assert.Equal(keys.Count, keys.Distinct().Count());
-
-            // An action is registered under its full type name, so the keys are exactly the plug-ins' action classes.
+            // Every key names an action the plug-ins build (an action is registered under its full type name).
             var actions = PluginActionClasses();
+            var keys = entries.Select(e => e.ActionKey).Where(k => k != null).ToList();
             Assert.NotEmpty(actions);
-            Assert.Empty(keys.Except(actions));
-            Assert.Empty(actions.Except(keys));
+            Assert.Empty(keys.Distinct().Except(actions));
+            var ribbonKeys = Walk(ribbon).OfType<PluginButton>().Select(b => b.ActionKey).ToList();
+            Assert.Equal(ribbonKeys.Count, ribbonKeys.Distinct().Count());
+
+            // Every other built action is named, or is the copy of one named from another plug-in (one entry a job).
+            string Short(string key) => key.Substring(key.LastIndexOf('.') + 1);
+            var namedShort = new HashSet<string>(keys.Select(Short));
+            Assert.Empty(actions.Except(keys).Except(Hooks).Except(SameJob).Where(a => !namedShort.Contains(Short(a))));
+
+            // A caption is the action's name, never its class name.
+            var classNames = new HashSet<string>(actions.Select(Short).SelectMany(n => new[] { n, n.Substring(2), Regex.Replace(n.Substring(2), "(CtrlAction|CtrAction|Action)\\d*$", "") }));
+            Assert.All(entries.Where(e => e.ActionKey != null), e => Assert.False(string.IsNullOrEmpty(e.Caption) || classNames.Contains(e.Caption), e.ActionKey + ": " + e.Caption));
 
             // FormMain loads the authentication class the product classification names.
             Assert.NotNull(frame.ProductInfo?.ProductClassification);
+        }
+
+        [Fact]
+        public void EntriesSitWhereTheirActionsRun()
+        {
+            var handle = new MenuConfigHandle(MenuSource);
+            var ribbon = handle.AnalysisRibbonConfig();
+            var contextKeys = Walk(handle.AnalysisMenuConfig()).Select(e => e.ActionKey).ToList();
+            var backStage = Walk(handle.AnalysisBackStageConfig()).ToList();
+            var ribbonButtons = Walk(ribbon).Where(e => e is PluginButton || e is PluginDropDown).Select(e => e.ActionKey).Where(k => k != null).ToList();
+
+            // Hooks are no entries; actions run on a tree node handed to them sit in the right-click menus only; the
+            // pages hosted in back-stage tabs are no ribbon buttons.
+            Assert.Empty(ribbonButtons.Intersect(Hooks));
+            Assert.Empty(contextKeys.Intersect(Hooks));
+            var nodeActions = new[] { FE + "OnBatchFeatureAttributeCtrlAction", FE + "OnFeaturesNodeMoveTopCtrlAction", FE + "OnOpenTpkgAttributeTableCtrlAction",
+                BP + "OnSetHeightColorAction", BP + "OnSetRealColorAction", DI + "OnLayerSaveAsEnableCtrlAction", BP + "OnFlyAroundCenterPointContextCtrlAction",
+                "GarneVex.EngineeringAnalysis.CtrlActions.OnContextExtractElevationCtrlAction", FE + "OnContextSetLayerLabelTextFieldCtrlAction" };
+            Assert.All(nodeActions, k => Assert.Contains(k, contextKeys));
+            Assert.Empty(ribbonButtons.Intersect(nodeActions));
+            var tabs = backStage.OfType<GarneVex.Frame.Entity.Config.BackStage.BackStageTabItem>().Select(t => t.ActionKey).ToList();
+            Assert.Contains(BP + "OnMyWorkSpaceOnlineCtrlAction", tabs);
+            Assert.Contains(BP + "OnAccountInfoOnlineCtrlAction", tabs);
+            Assert.Empty(ribbonButtons.Intersect(tabs));
+
+            // The slider, the picture picker 地面贴图 looks for among its children, and the picture 联系我们 reads from Args.
+            Assert.Contains(Walk(ribbon).OfType<PluginTrackBar>(), t => t.ActionKey == BP + "OnTerrainPellucidityCtrlAction");
+            var overlay = Assert.Single(Walk(ribbon).OfType<PluginDropDown>(), d => d.ActionKey == FE + "OnGroundOverlayCtrlAction");
+            Assert.Contains(overlay.ChildElement.OfType<GarneVex.Controls.Entity.Config.Ribbon.PluginPopuContent>(), c => c.ClassType == "GarneVex.Features.UserControl.CtrlGroundoverlaySelectImg");
+            var contactUs = Assert.Single(Walk(ribbon), e => e.ActionKey == BP + "OnContactUsCtrlAction");
+            string[] args = contactUs.Args.Split(';');
+            Assert.Equal(2, args.Length);
+            Assert.True(File.Exists(Path.GetFullPath(Path.Combine(RepoRoot(), "018_GarneVexFrame", "BIN", args[0]))), args[0]);
         }
 
         [Fact]

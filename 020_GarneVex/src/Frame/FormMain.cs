@@ -110,6 +110,8 @@ namespace GarneVex.Frame {
             try {
                 this.GlobeControl.TreeView = this.TreeView;
                 barStaticText.ItemClick += new ItemClickEventHandler(BarStaticText_ItemClick);
+                // The coordinate text is empty until a system is set, so its fixed caption takes the click too.
+                barStaticFixedText.ItemClick += new ItemClickEventHandler(BarStaticText_ItemClick);
                 InitWorkSpaceMgr();
                 InitPlug();   //插件组配
                 InitializeShortcutSystem();
