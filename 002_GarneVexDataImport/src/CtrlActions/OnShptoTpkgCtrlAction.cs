@@ -13,7 +13,7 @@ namespace GarneVex.DataImport.CtrlActions
     /// <summary>
     /// shp格式转换为tpkg
     /// </summary>
-    [ActionAttr("加载倾斜模型", "直接加载*.lfp格式的倾斜模型索引文件")]
+    [ActionAttr("shp格式转换为tpkg", "shp格式转换为tpkg")]
     class OnShptoTpkgCtrlAction : OnAddLayerCtrlAction
     {
         public OnShptoTpkgCtrlAction() 

@@ -55,6 +55,8 @@ namespace DevExpress.XtraBars
                     return;
                 Clear(view.DropDownItems);
                 container.Visible = true;
+                // The drop-down would shrink a hosted control to its preferred size: it keeps its own.
+                container.MinimumSize = container.Size;
                 view.DropDownItems.Add(new ToolStripControlHost(container) { AutoSize = false, Size = container.Size, Margin = Padding.Empty, Padding = Padding.Empty });
             }
         }

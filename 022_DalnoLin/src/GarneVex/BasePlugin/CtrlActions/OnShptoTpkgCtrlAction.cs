@@ -13,8 +13,8 @@ using GarneVex.Core.Scene.TxLayer;
 namespace GarneVex.BasePlugin.CtrlActions
 {
     [ActionAttr(
-        "加载倾斜模型",
-        "直接加载*.lfp格式的倾斜模型索引文件")]
+        "shp格式转换为tpkg",
+        "shp格式转换为tpkg")]
     class OnShptoTpkgCtrlAction: OnAddLayerCtrlAction
     {
         public OnShptoTpkgCtrlAction()
