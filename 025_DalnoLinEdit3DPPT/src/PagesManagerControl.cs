@@ -329,6 +329,8 @@ namespace DalnoLin.Edit3DPPT
             item.data.payload.pageMetadata.id = id;
             item.data.payload.pageMetadata.name = page.Name;
             item.data.payload.pageMetadata.path = page.PageRoute;
+            // An empty page layout (the web editor fills it in), which the packing hooks read.
+            item.data.payload.pageMetadata.layout = "{\"layoutItems\":[]}";
             item.config.@params.pageId = id;
             jsData.pages.Add(item);
 

@@ -178,6 +178,8 @@ namespace DalnoLin.Edit3DPPT
             {
                 Directory.CreateDirectory(PageDataHandle.CurWorkPathDir);
             }
+            // A project saved under a new path gets the presentation template in its folder too, as an opened one does.
+            PageDataHandle.CheckPagenowVersion();
             PageDataHandle.SavePageAttrInfos();
             PageDataHandle.SavePageInfos();
 

@@ -50,31 +50,47 @@ namespace FrameD.Tests
             return frame.Ribbon.Tab.SelectMany(t => t.Group).SelectMany(g => g.Button ?? new List<PluginButton>());
         }
 
+        /// <summary>An action class of program D's plug-ins: its [ActionAttr] name (a base class's when it has none, as
+        /// GetAttribute reads it) and whether its Run is empty.</summary>
+        private class ActionClass
+        {
+            public string Name;
+            public string AttrName;
+            public bool EmptyRun;
+        }
+
         /// <summary>
-        /// Full names of the action classes (non-abstract, deriving from _CtrlAction or ICtrlAction, directly or
-        /// through another class of the same parts) declared in program D's plug-in parts.
+        /// The action classes (non-abstract, deriving from _CtrlAction or ICtrlAction, directly or through another class
+        /// of the same parts) declared in program D's plug-in parts, by full name.
         /// </summary>
-        private static HashSet<string> PluginActionClasses()
+        private static Dictionary<string, ActionClass> PluginActions()
         {
             string[] parts = { "003_GarneVex/src/DalnoLin", "022_DalnoLin/src/DalnoLin", "025_DalnoLinEdit3DPPT", "027_DalnoLin", "028_DalnoLinProjectArchive" };
-            var decl = new Regex(@"(?<mods>(?:\b(?:public|internal|abstract|sealed|partial)\s+)*)class\s+(?<name>\w+)\s*(?::\s*(?<bases>[^{\r\n]+))?");
-            var classes = new Dictionary<string, Tuple<string, bool, string[]>>();
+            var decl = new Regex(@"(?<attrs>(?:\[[^\]\r\n]*\]\s*)*)(?<mods>(?:\b(?:public|internal|abstract|sealed|partial)\s+)*)class\s+(?<name>\w+)\s*(?::\s*(?<bases>[^{\r\n]+))?");
+            var attrName = new Regex(@"ActionAttr\(\s*""(?<n>[^""]*)""");
+            var emptyRun = new Regex(@"override\s+(?:async\s+)?void\s+Run\s*\([^)]*\)\s*\{(?:\s|//[^\n]*)*\}");
+            var classes = new Dictionary<string, Tuple<ActionClass, bool, string[]>>();
             foreach (string part in parts)
             {
                 foreach (string file in Directory.GetFiles(Path.Combine(RepoRoot(), part), "*.cs", SearchOption.AllDirectories))
                 {
                     string text = File.ReadAllText(file);
                     string ns = Regex.Match(text, @"namespace\s+([\w.]+)").Groups[1].Value;
-                    foreach (Match m in decl.Matches(text))
+                    var matches = decl.Matches(text).Cast<Match>().ToList();
+                    for (int i = 0; i < matches.Count; i++)
                     {
+                        Match m = matches[i];
+                        string body = text.Substring(m.Index, (i + 1 < matches.Count ? matches[i + 1].Index : text.Length) - m.Index);
                         string[] bases = m.Groups["bases"].Value.Split(',').Select(b => b.Trim().Split('<')[0].Split('.').Last()).Where(b => b.Length > 0).ToArray();
                         string full = ns + "." + m.Groups["name"].Value;
+                        Match attr = attrName.Match(m.Groups["attrs"].Value);
+                        var info = new ActionClass { Name = m.Groups["name"].Value, AttrName = attr.Success ? attr.Groups["n"].Value : null, EmptyRun = emptyRun.IsMatch(body) };
                         if (!classes.ContainsKey(full))
-                            classes[full] = Tuple.Create(m.Groups["name"].Value, m.Groups["mods"].Value.Contains("abstract"), bases);
+                            classes[full] = Tuple.Create(info, m.Groups["mods"].Value.Contains("abstract"), bases);
                     }
                 }
             }
-            var byName = classes.GroupBy(c => c.Value.Item1).ToDictionary(g => g.Key, g => g.Select(c => c.Key).ToList());
+            var byName = classes.GroupBy(c => c.Value.Item1.Name).ToDictionary(g => g.Key, g => g.Select(c => c.Key).ToList());
             var memo = new Dictionary<string, bool>();
             Func<string, int, bool> isAction = null;
             isAction = (full, depth) =>
@@ -85,7 +101,46 @@ namespace FrameD.Tests
                 memo[full] = result;
                 return result;
             };
-            return new HashSet<string>(classes.Where(c => !c.Value.Item2 && isAction(c.Key, 0)).Select(c => c.Key));
+            Func<string, int, string> inheritedName = null;
+            inheritedName = (full, depth) => classes[full].Item1.AttrName ?? (depth < 10 ? classes[full].Item3.Where(byName.ContainsKey)
+                .SelectMany(b => byName[b]).Where(c => c != full).Select(c => inheritedName(c, depth + 1)).FirstOrDefault(n => n != null) : null);
+            foreach (var c in classes)
+                c.Value.Item1.AttrName = inheritedName(c.Key, 0);
+            return classes.Where(c => !c.Value.Item2 && isAction(c.Key, 0)).ToDictionary(c => c.Key, c => c.Value.Item1);
+        }
+
+        private static HashSet<string> PluginActionClasses()
+        {
+            return new HashSet<string>(PluginActions().Keys);
+        }
+
+        /// <summary>Every element of the menu config that runs an action: ribbon pages and their items (drop-downs
+        /// included), the ribbon's tool bars, the back stage's tabs and buttons, and the right-click menus' items.</summary>
+        private static List<ElementBase> ActionEntries(FrameElement frame)
+        {
+            var entries = new List<ElementBase>();
+            foreach (PluginPage page in frame.Ribbon.Tab)
+            {
+                entries.Add(page);
+                foreach (PluginGroup group in page.Group)
+                {
+                    entries.AddRange(group.Button ?? new List<PluginButton>());
+                    entries.AddRange((group.DropDown ?? new List<PluginDropDown>()).SelectMany(d => d.Button ?? new List<PluginButton>()));
+                }
+            }
+            foreach (PluginToolbar bar in frame.Ribbon.Toolbar ?? new List<PluginToolbar>())
+            {
+                entries.AddRange(bar.Button ?? new List<PluginButton>());
+                entries.AddRange(bar.TrackBar ?? new List<PluginTrackBar>());
+            }
+            entries.AddRange(frame.BackStage?.TabGroup ?? new List<DalnoLin.Frame.Entity.Config.BackStage.BackStageTabItem>());
+            entries.AddRange(frame.BackStage?.Buttons ?? new List<DalnoLin.Frame.Entity.Config.BackStage.BackStageButtonItem>());
+            foreach (ContextMenuDown strip in frame.ContextMenu.MenuStrip)
+            {
+                entries.AddRange(strip.Button ?? new List<ContextMenuButton>());
+                entries.AddRange((strip.DropDown ?? new List<ContextMenuDropDown>()).SelectMany(d => d.Button ?? new List<ContextMenuButton>()));
+            }
+            return entries.Where(e => !string.IsNullOrEmpty(e.ActionKey)).ToList();
         }
 
         [Fact]
@@ -101,16 +156,30 @@ namespace FrameD.Tests
         }
 
         [Fact]
-        public void MenuButtonsNameExactlyTheActionsOfProgramDsPlugins()
+        public void MenuEntriesRunProgramDsActionsNamedByTheirOwnNames()
         {
             var frame = (FrameElement)new MenuConfigHandle(MenuSourcePath).FrameConfig;
-            var keys = Buttons(frame).Select(b => b.ActionKey).ToList();
-            var actions = PluginActionClasses();
+            var entries = ActionEntries(frame);
+            var actions = PluginActions();
 
-            // Every item runs an existing action, each action is reachable once, and none is left out.
-            Assert.Empty(keys.Where(k => !actions.Contains(k)));
-            Assert.Equal(keys.Count, keys.Distinct().Count());
-            Assert.Empty(actions.Where(a => !keys.Contains(a)));
+            // Every entry runs an existing action, captioned with its [ActionAttr] name (items that differ only by their
+            // Args are named by it), never with the class name.
+            Assert.Empty(entries.Where(e => !actions.ContainsKey(e.ActionKey)).Select(e => e.Name));
+            Assert.Empty(entries.Where(e => string.IsNullOrEmpty(e.Caption) || e.Caption == actions[e.ActionKey].Name
+                || e.Caption == Regex.Replace(actions[e.ActionKey].Name, "^On|Ctr(l)?Action$", "")).Select(e => e.Name));
+            Assert.Empty(entries.Where(e => string.IsNullOrEmpty(e.Args) && actions[e.ActionKey].AttrName != null
+                && e.Caption != actions[e.ActionKey].AttrName).Select(e => e.Name));
+            // An action whose Run is empty (others call its RunAction; a base class) is no entry.
+            Assert.Empty(entries.Where(e => actions[e.ActionKey].EmptyRun).Select(e => e.Name));
+            // Every other action has an entry, except those whose code puts up its own: the layer tree's header
+            // button (OnCreateLayerTreeBtnCtrlAction), the dig panel's convert button (OnTonghaoTXT2KmlCtrlAction), and
+            // the buttons OnlineMapResources makes from the files of 资源文件/在线地图 (OnAddOnlineLayerCtrlAction).
+            string[] ownEntries = { "OnCreateLayerTreeBtnCtrlAction", "OnTonghaoTXT2KmlCtrlAction", "OnAddOnlineLayerCtrlAction" };
+            var keys = new HashSet<string>(entries.Select(e => e.ActionKey));
+            Assert.Empty(actions.Where(a => !a.Value.EmptyRun && !ownEntries.Contains(a.Value.Name) && !keys.Contains(a.Key)).Select(a => a.Key));
+            // The ribbon holds each action once.
+            var ribbonKeys = entries.Where(e => e is PluginButton || e is PluginPage).Select(e => e.ActionKey).ToList();
+            Assert.Equal(ribbonKeys.Count, ribbonKeys.Distinct().Count());
         }
 
         [Fact]

@@ -108,7 +108,7 @@ namespace DalnoLin.Frame
             this.ribbonControl.parentControl = null;
             this.ribbonControl.shortcutKey = null;
             this.ribbonControl.ShowDisplayOptionsMenuButton = DevExpress.Utils.DefaultBoolean.False;
-            this.ribbonControl.ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode.Hide;
+            this.ribbonControl.ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode.Default;
             this.ribbonControl.ShowToolbarCustomizeItem = false;
             this.ribbonControl.Size = new System.Drawing.Size(898, 59);
             this.ribbonControl.StatusBar = this.ribbonStatusBar;

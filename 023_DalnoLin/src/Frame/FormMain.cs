@@ -230,11 +230,12 @@ namespace DalnoLin.Frame
                 return;
             }
             // These four initialisers run in parallel. InitTreeView reads GlobeControl, which
-            // InitGlobeControl assigns, so the tree may get a null globe if it runs first.
+            // InitGlobeControl assigns, so the tree is given the globe again once both have run.
             Parallel.Invoke(() => InitGlobeControl(),
                 () => InitTreeView(),
                 () => InitDockBar(),
                 () => this.InitBuried());
+            TreeView.GlobeControl = this.GlobeControl;
             logger.Debug("主窗体基础控件创建成功");
             //注册窗体事件
             this.Load += FormMain_Load;
@@ -259,6 +260,11 @@ namespace DalnoLin.Frame
             // Blocks the UI thread until the background coordinate load has finished. If that task
             // threw, Wait rethrows the error wrapped in an AggregateException.
             coordinateTask.Wait();
+            // As program G opens its project once the window is shown: the program works in a new cache project
+            // (ConfigPath.TempDirPath) until it is saved, opened after FormLoaded so that the plug-ins see it open.
+            // The back stage shown at the start can then be left with its ←.
+            WorkSpaceMgr.CreateCache();
+            backstageViewControl.SetDialog(false);
         }
 
         private void FormMain_Load(object sender, EventArgs e)

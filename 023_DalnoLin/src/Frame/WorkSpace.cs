@@ -217,7 +217,7 @@ namespace DalnoLin.Frame
             ProjectMgr.Create();
             WriteRootAttributes();
             ProjectMgr.Save();
-            Opened(WorKSpaceStatus.Default);
+            Opened(WorKSpaceStatus.NoEdit);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace DalnoLin.Frame
             isOpen = true;
             ProjectMgr.Open(0);
             WorkSpaceConfig = ProjectMgr.GetRootEntity<GlobeWorkSpace>() ?? new GlobeWorkSpace();
-            Opened(WorKSpaceStatus.Default);
+            Opened(WorKSpaceStatus.NoEdit);
             return true;
         }
 
@@ -301,7 +301,7 @@ namespace DalnoLin.Frame
             if (CurrentProjectInfo != null)
                 CurrentProjectInfo.Path = url;
             SyncHistory();
-            WorKSpaceStatus = WorKSpaceStatus.Default;
+            WorKSpaceStatus = WorKSpaceStatus.NoEdit;
             AfterSaveProject?.Invoke(this, args);
         }
 

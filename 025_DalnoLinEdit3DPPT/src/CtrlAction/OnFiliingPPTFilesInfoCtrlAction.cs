@@ -29,7 +29,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
             {
                 Type type = obj.GetType();
                 System.Reflection.PropertyInfo layersConfigInfo = type.GetProperty("LayersConfig");
-                System.Reflection.PropertyInfo tpzPathInfo = type.GetProperty("TpzPath");
+                System.Reflection.PropertyInfo tpzPathInfo = type.GetProperty("Path");
                 GlobeLayers globeLayers = layersConfigInfo.GetValue(obj) as GlobeLayers;
                 saveTpzPath = (string)tpzPathInfo.GetValue(obj);
                 // No pages means nothing to export, which counts as success.

@@ -1,0 +1,73 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using DalnoLin.Core;
+using DalnoLin.Core.WorkSpace;
+using DalnoLin.Frame;
+using Moq;
+using Xunit;
+
+namespace FrameD.Tests
+{
+    /// <summary>Program D's work space, opened as the main window opens it once shown.</summary>
+    public class WorkSpaceTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "FrameD.Tests-" + Guid.NewGuid().ToString("N"));
+        private readonly Mock<IFormMain> main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+        private readonly SceneControl globe = new SceneControl();
+        private readonly _TreeViewList tree;
+
+        public WorkSpaceTests()
+        {
+            Directory.CreateDirectory(dir);
+            var app = DalnoLin.Core.GarneVex.Instance;
+            if (app.LogManager == null)
+            {
+                app._logManager = new _LogManager();
+                app.Init();
+            }
+            tree = new _TreeViewList { GlobeControl = globe, Size = new Size(300, 400) };
+            IntPtr handle = tree.Handle;
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            main.Setup(m => m.TreeView).Returns(tree);
+            main.Setup(m => m.WorkSpaceMgr).Returns(WorkSpace.Instance);
+            app._mainForm = main.Object;
+        }
+
+        public void Dispose()
+        {
+            WorkSpace.Instance.CloseWorkSpace();
+            tree.Dispose();
+            DalnoLin.Core.GarneVex.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void TheStartsCacheProjectTakesALayerUnderItsRootAndSavesIt()
+        {
+            string kml = Path.Combine(dir, "places.kml");
+            File.WriteAllText(kml, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document>"
+                + "<Placemark><name>A</name><Point><coordinates>116.39,39.9,0</coordinates></Point></Placemark></Document></kml>");
+            IWorkSpace workSpace = WorkSpace.Instance;
+
+            // FormMain opens the cache project once it is shown: the tree gets its root layer folder.
+            workSpace.CreateCache();
+            Assert.NotNull(workSpace.WorkSpaceConfig);
+            Assert.Equal("数据图层", tree.RootLayerNode.LayerHandle.XmlData.Caption);
+
+            // The ribbon's add-layer actions hand no parent node: the layer goes under the root.
+            ILayerHandle layer = globe.AddData(kml, null, true, false);
+            Assert.Same(tree.RootLayerNode, layer.TreeListNode.ParentTreeNode);
+
+            // Saved with the project, and the saved project is an open one (not WorKSpaceStatus.Default, which
+            // the back stage's option settings read as no project).
+            string tpz = Path.Combine(dir, "p1.tpz");
+            workSpace.Save(tpz);
+            var paths = XDocument.Load(tpz).Descendants("LayerFolder").Descendants("DataPath").Select(e => e.Value);
+            Assert.Contains(kml, paths);
+            Assert.NotEqual(WorKSpaceStatus.Default, workSpace.WorKSpaceStatus);
+        }
+    }
+}
