@@ -15,6 +15,8 @@ namespace LocalServices
     /// line to &lt;logDir&gt;/&lt;last path segment&gt;.log, e.g. saveLoginLog.log, and the reply is {"code":0}.
     /// GET (update service): the file at the request path under fileDir, e.g. /UpdatePackage/UpdatePage.txt; 404 when absent.
     /// The paths of the sign-in and user-centre endpoints are answered by UserCenter when a users file is given.
+    /// The place-search paths (/starmap/…) are answered by PlaceSearch from the place list places.csv beside the service.
+    /// The years of historical imagery of a city are answered by HistoryYears from fileDir's "history" folder.
     /// </summary>
     public class LocalService : IDisposable
     {
@@ -23,6 +25,8 @@ namespace LocalServices
         private readonly string fileDir;
         private readonly object logLock = new object();
         private readonly UserCenter userCenter;
+        private readonly HistoryYears historyYears;
+        private readonly PlaceSearch placeSearch = new PlaceSearch(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "places.csv"));
         private Thread thread;
 
         /// <param name="usersFile">Users and products of the user-centre stand-in (see UserCenter); null leaves it out.</param>
@@ -32,6 +36,7 @@ namespace LocalServices
             this.logDir = Path.GetFullPath(logDir);
             this.fileDir = Path.GetFullPath(fileDir);
             userCenter = usersFile == null ? null : new UserCenter(usersFile);
+            historyYears = new HistoryYears(this.fileDir);
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         }
 
@@ -76,6 +81,14 @@ namespace LocalServices
                     if (userCenter != null && userCenter.Handles(context.Request))
                     {
                         userCenter.Answer(context, ReadRequestFields(context.Request));
+                    }
+                    else if (placeSearch.Handles(context.Request))
+                    {
+                        placeSearch.Answer(context, ReadRequestFields(context.Request));
+                    }
+                    else if (historyYears.Handles(context.Request))
+                    {
+                        historyYears.Answer(context);
                     }
                     else if (context.Request.HttpMethod == "POST")
                     {

@@ -157,5 +157,15 @@ namespace BasePluginG.Tests
             Assert.Equal(1, changes);
             Assert.Equal(117, workSpace.CurrentCoordinateInfo.Project.Proj4.Meridian);
         }
+
+        [Fact]
+        public void TheOpenTableItemIsHiddenForDataThatIsNoTreeNode()
+        {
+            var control = new Mock<IControl>();
+            control.Setup(c => c.data).Returns(new List<object>());
+            var action = new OnOpenTpkgAttributeTableCtrlAction { ActionControl = control.Object };
+
+            Assert.False(action.Visible());
+        }
     }
 }

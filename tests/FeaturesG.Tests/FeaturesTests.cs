@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -5,16 +6,25 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoLin.Data;
+using DevExpress.XtraBars;
+using DevExpress.XtraTab;
+using GarneVex.Core;
+using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.FeatureStyle;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Class;
 using GarneVex.Features.Class.FeatureStyle;
 using GarneVex.Features.Class.TemplateStyle;
+using GarneVex.Features.CtrlActions;
 using GarneVex.Features.Forms;
 using GarneVex.Features.Forms.LayerAttributeEdit;
 using GarneVex.Features.UserControls;
+using Moq;
 using Xunit;
 using Path = System.IO.Path;
+
+// A test sets the application's main window (VelviVio.Instance) and runs a window's message loop, so the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace FeaturesG.Tests
 {
@@ -191,6 +201,49 @@ namespace FeaturesG.Tests
             Assert.True(saved);
             Assert.Equal(40, editor.Position.Height, 6);
             Assert.Equal(30, editor.Position.Latitude, 6);
+        }
+    }
+
+    public class AttributeTableTests
+    {
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+        }
+
+        [Fact]
+        public void TheLineTabEnablesLengthAndDisablesCoordinateAndHeight()
+        {
+            var main = new Mock<IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(new TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            var layer = new DalnoLin.Scene.FeatureLayer(Path.Combine(Path.GetTempPath(), "attr_" + Guid.NewGuid().ToString("N") + ".tpkg"));
+            layer.AddAttributeField("Name", AttributeType.String);
+            layer.Root.Add(new Feature { Name = "p", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)) });
+            layer.Root.Add(new Feature { Name = "l", Geometry = new PolylineGeometry(new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.01, 30, 0) }) });
+            var form = new FormTpkgLayerAttribute(layer) { RestoreRibbonTreeOnClose = false };
+            form.Show();
+            var tabs = Field<XtraTabControl>(form, "xtraTabLayerAttribute");
+            var started = DateTime.Now;
+            while (!Field<bool>(form, "_attributeDataLoaded") && DateTime.Now - started < TimeSpan.FromSeconds(20))
+                Application.DoEvents();
+
+            tabs.SelectedTabPage = tabs.TabPages.Single(p => p.Text == "线");
+
+            Assert.True(Field<BarButtonItem>(form, "barBtnLineLength").Enabled);
+            Assert.False(Field<BarButtonItem>(form, "barBtnCoord").Enabled);
+            Assert.False(Field<BarButtonItem>(form, "barBtnHeight").Enabled);
+            form.Close();
+        }
+
+        [Fact]
+        public void TheOpenTableItemIsHiddenForDataThatIsNoTreeNode()
+        {
+            var control = new Mock<IControl>();
+            control.Setup(c => c.data).Returns(new object());
+            var action = new OnOpenTpkgAttributeTableCtrlAction { ActionControl = control.Object };
+
+            Assert.False(action.Visible());
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using GarneVex.BuriedInformation;
 using GarneVex.Core;
 using GarneVex.Core.Interface.WorkSpace;
 using GarneVex.MapLayout.Classes;
@@ -118,6 +119,43 @@ namespace PluginsG.Tests
             Assert.False(VelviVio.Instance.CtrlActions.ContainsKey("PluginsG.Tests.Own"));
             Assert.True(VelviVio.Instance.CtrlActions.ContainsKey("PluginsG.Tests.Other"));
             control.Verify(c => c.removeItem(), Times.Once);
+        }
+
+        /// <summary>
+        /// Usage records: an error that any type logs becomes a programexception record.
+        /// </summary>
+        [Fact]
+        public void AnErrorLoggedByAnyTypeIsRecordedAsAProgramException()
+        {
+            var authority = new Mock<GarneVex.Core.Interface.Authority.IAuthentication> { DefaultValue = DefaultValue.Mock };
+            authority.Setup(a => a.UserId).Returns("demo");
+            var main = new Mock<IFormMain>();
+            main.Setup(m => m.Authority).Returns(authority.Object);
+            main.Setup(m => m.ConfigHandle).Returns(new Mock<IConfigHandle>().Object);
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            VelviVio.Instance._logManager = new GarneVex.Frame._LogManager();
+            // The usage database beside the running program, which the test takes away again.
+            string database = Path.Combine(ConfigPath.CurrentPackageDirPath, "GlobeDll", "Resource", "offlineData.txs");
+            try
+            {
+                new BuriedPlugin().Init();
+                var manager = new BuriedManager(authority.Object);
+                BuriedPlugin.buriedManager = manager;
+
+                VelviVio.Instance._logManager.CreateLog(typeof(PluginInfo)).Error("test failure " + dir, new InvalidOperationException());
+
+                bool Recorded() => manager.SQLHelper.QueryList<BuriedPointInfo, BuriedPointSearch>(new BuriedPointSearch())
+                    .Any(r => r.IntfCode == "programexception" && GarneVex.CommonTools.StringHelper.Base64ToString(r.OfflineData).Contains(dir));
+                var started = DateTime.Now;
+                while (!Recorded() && DateTime.Now - started < TimeSpan.FromSeconds(10))
+                    System.Threading.Thread.Sleep(100);
+                Assert.True(Recorded());
+            }
+            finally
+            {
+                File.Delete(database);
+            }
         }
     }
 }

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using DalnoLin.Data;
 using GarneVex.DataImport.Classes.DataBuilder.Gdb;
 using GarneVex.DataImport.Classes.DataBuilder.Gpx;
 using GarneVex.EngineeringAnalysis.Classes.EarthWork;
+using GarneVex.Core.Interface.Control.TreeView;
 using Xunit;
 using Path = System.IO.Path;
 
@@ -104,6 +106,45 @@ namespace PluginsG2.Tests
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(GarneVex.DataImport.Forms.FormRVTDGNImport));
 
             Assert.Null(resources.GetString("richTextBox1.Text"));
+        }
+
+        /// <summary>
+        /// Oblique model import: once the index is built, the window (shown modelessly, as the
+        /// action shows it) adds the index to the globe under the caller's parent node and closes.
+        /// </summary>
+        [Fact]
+        public void ObliqueImportAddsTheBuiltIndexUnderTheParentAndCloses()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "plugg2_osgb_" + Guid.NewGuid().ToString("N"), "city");
+            Directory.CreateDirectory(Path.Combine(dir, "Data", "Tile_1"));
+            File.WriteAllText(Path.Combine(dir, "Data", "Tile_1", "Tile_1.osgb"), "");
+            string xml = Path.Combine(dir, "metadata.xml");
+            File.WriteAllText(xml, "<ModelMetadata version=\"1\"><SRS>ENU:39.9,116.4</SRS><SRSOrigin>0,0,0</SRSOrigin></ModelMetadata>");
+            var globe = new GarneVex.Core.Scene.TxSceneControl();
+            var added = new List<(string, ITxNode)>();
+            // The globe hands .json files to a registered handler instead of loading them.
+            globe.RegisterDataExcute(".json", (path, parent) => added.Add((path, parent)));
+            var main = new Moq.Mock<GarneVex.Core.IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            GarneVex.Core.VelviVio.Instance._mainForm = main.Object;
+            var parentNode = new Moq.Mock<ITxNode>().Object;
+            try
+            {
+                var form = new GarneVex.DataImport.Forms.FrmImportMetadataXmlToJson(xml, parentNode) { RestoreRibbonTreeOnClose = false };
+                form.Show();
+                ((System.Windows.Forms.IButtonControl)form.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => b.Text == "确定")).PerformClick();
+                var started = DateTime.Now;
+                while (!form.IsDisposed && DateTime.Now - started < TimeSpan.FromSeconds(10))
+                    System.Windows.Forms.Application.DoEvents();
+
+                Assert.True(form.IsDisposed);
+                Assert.Equal((Path.Combine(dir, "city.json"), parentNode), Assert.Single(added));
+            }
+            finally
+            {
+                GarneVex.Core.VelviVio.Instance._mainForm = null;
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
         }
     }
 

@@ -326,6 +326,11 @@ namespace GarneVex.DataImport.Forms
                             this.BeginInvoke(new Action(() =>
                             {
                                 this.progressBarLoadOsgb.Position = 100;
+                                // The form is shown modelessly: it adds the layer under the
+                                // caller's parent node itself, then closes.
+                                this.layerNode = globeControl.AddData(jsonPath, parentNode);
+                                this.layerNode?.Location();
+                                this.Close();
                             }));
                         }
                     }

@@ -37,7 +37,15 @@ namespace GarneVex.Frame
 
         public TimeSpan previousCpuUsageTimeSpan;
 
-        public event EventHandler<RecordLogArgs> AfterRecordLog;
+        // One event for all loggers, as they share one NLog logger: a handler attached through the logger of one type
+        // hears what every type logs.
+        private static EventHandler<RecordLogArgs> afterRecordLog;
+
+        public event EventHandler<RecordLogArgs> AfterRecordLog
+        {
+            add { lock (obj) afterRecordLog += value; }
+            remove { lock (obj) afterRecordLog -= value; }
+        }
 
         public void ConditionalDebug(string message)
         {
@@ -179,7 +187,7 @@ namespace GarneVex.Frame
             {
                 // The event is raised asynchronously through BeginInvoke, and any error from
                 // starting that call is ignored so logging never throws.
-                AfterRecordLog?.BeginInvoke(null, new RecordLogArgs { RecordLogType = logType, Message = msg, ExceptionInfo = exception }, null, null);
+                afterRecordLog?.BeginInvoke(null, new RecordLogArgs { RecordLogType = logType, Message = msg, ExceptionInfo = exception }, null, null);
             }
             catch
             {

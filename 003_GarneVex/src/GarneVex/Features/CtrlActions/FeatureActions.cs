@@ -106,9 +106,8 @@ namespace GarneVex.Features.CtrlActions
         {
 
 
-            // A hard cast: a context object that is not an ITxNode throws here instead of hiding
-            // the menu item.
-            ITxNode node = (ITxNode)ControlCall.data;
+            // Data that is not a tree node (a ribbon element, several nodes) hides the menu item.
+            ITxNode node = ControlCall.data as ITxNode;
             if (node != null)
             {
                 var layer = (node as TxLayerBase)?.TxLayer;

@@ -36,9 +36,10 @@ namespace GarneVex.BasePlugin.CtrlActions
         private string Token = "YOUR_TOKEN";
         /// <summary>
         /// {0} is replaced with each city's citySpellName, and the response object is keyed by that
-        /// same name.
+        /// same name. The address is read from 资源文件/Config/HistoricalImage.json (YearsUrl) when it is set there.
         /// </summary>
-        private string url= "https://tiles.geovisearth.com/plus/v1/time-series/history/years/city/{0}?token=YOUR_TOKEN";
+        private string url= JsonHelp.Readjson<Newtonsoft.Json.Linq.JObject>(System.IO.Path.Combine(ConfigPath.CurrentResourcesDirPath, "Config", "HistoricalImage.json"))?["YearsUrl"]?.ToString()
+            ?? "https://tiles.geovisearth.com/plus/v1/time-series/history/years/city/{0}?token=YOUR_TOKEN";
 
         HttpHelp httpHelp;
         /// <summary>

@@ -34,9 +34,8 @@ namespace GarneVex.BasePlugin.CtrlActions
 
         public override bool Visible()
         {
-            // This direct cast throws if the data is not an ITxNode. Null passes through to the
-            // check below.
-            ITxNode node = (ITxNode)this.ControlCall.data;
+            // Data that is not a tree node (a ribbon element, several nodes) hides the item.
+            ITxNode node = this.ControlCall.data as ITxNode;
             if (node != null)
             {
                 var layer = (node as TxLayerBase)?.TxLayer;

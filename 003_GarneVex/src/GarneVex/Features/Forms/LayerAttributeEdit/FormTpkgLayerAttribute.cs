@@ -554,6 +554,10 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
 
                 featuresDic.Clear();
                 gridDatasource.Clear();
+                // The layer's name and label fields, which mark their columns and follow their edits.
+                FeatureLayerUserDefInfo userDefine = featurelayer.GetUserDefineInfo();
+                nameField = userDefine?.FeatureNameField ?? string.Empty;
+                labelTxtField = userDefine?.LabelTextField ?? string.Empty;
 
                 ((ISupportInitialize)xtraTabLayerAttribute).BeginInit();
                 try
@@ -563,20 +567,14 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                         featuresDic.Add(item.featureKind, item.features);
                         gridDatasource.Add(item.featureKind, item.dt);
 
-                        var gctrl = new GridControl
-                        {
-                            Dock = DockStyle.Fill,
-                            MainView = GridViewHelper.InitGridView(null)
-                        };
-                        gctrl.DataSource = item.dt;
-
                         var page = new XtraTabPage
                         {
                             Text = item.featureKind,
                             Tag = item.featureKind
                         };
-                        page.Controls.Add(gctrl);
                         xtraTabLayerAttribute.TabPages.Add(page);
+                        // The grid with its editing, selection, menu and row-number handlers.
+                        CreateGridControl(page, item.dt);
                         // After the loop this holds the last tab's table.
                         // UpdateCurrentTabDataTable later sets it to the selected tab's table.
                         curDataTable = item.dt;
@@ -589,6 +587,8 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
 
                 SetAttributeLoadState(false);
                 if (xtraTabLayerAttribute.TabPages.Count == 0) return;
+                // Attached once every page is added, so filling the tabs raises no page change.
+                xtraTabLayerAttribute.SelectedPageChanged += xtraTabLayerAttribute_SelectedPageChanged;
                 ((GridView)((GridControl)xtraTabLayerAttribute.TabPages[0].Controls[0]).MainView).FocusRectStyle = DrawFocusRectStyle.RowFocus;
                 // The select action is registered again once the data exists. SelectAction can
                 // only focus rows after _attributeDataLoaded is set just below.
