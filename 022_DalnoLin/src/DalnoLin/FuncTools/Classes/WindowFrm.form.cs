@@ -295,8 +295,8 @@ namespace DalnoLin.FuncTools.Classes
         /// 用于优化执行效率，仅执行最近一次的搜索
         /// 避免执行过多无意义搜索
         /// </summary>
-        private DalnoLin.CommonTools.TaskCyc.ExuteLastAction geoRecommendAction = new CommonTools.TaskCyc.ExuteLastAction();
-        private DalnoLin.CommonTools.TaskCyc.ExuteLastAction poiSearchAction = new CommonTools.TaskCyc.ExuteLastAction();
+        private global::GarneVex.CommonTools.TaskCyc.ExuteLastAction geoRecommendAction = new global::GarneVex.CommonTools.TaskCyc.ExuteLastAction(0);
+        private global::GarneVex.CommonTools.TaskCyc.ExuteLastAction poiSearchAction = new global::GarneVex.CommonTools.TaskCyc.ExuteLastAction(0);
         public SearchObjectForJs()
         {
             this.mainFrm = GarneVex.Instance.MainForm;

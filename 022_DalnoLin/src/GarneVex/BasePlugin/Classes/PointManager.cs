@@ -152,7 +152,7 @@ namespace GarneVex.BasePlugin.Classes
                 style.BillboardSymbol.Image = ImgHelper.FromFileStream(ConfigPath.CurrentResourceDefaultLabelIconPath);
                 style.HeightReference = DalnoLin.Data.HeightReference.RelativeToGround;  // 标签的高度参考设置为相对于地表
                 collectPoint.Style = style;
-                var userDefInfo = TxLayer.FeatureMethEx.GetUserDefineInfo(collectPoint);
+                var userDefInfo = FeatureMethEx.GetUserDefineInfo(collectPoint);
                 userDefInfo.FeatureKind = "标签";
                 userDefInfo.Save();
                 collectPoint.Name = result.name;
@@ -270,7 +270,7 @@ namespace GarneVex.BasePlugin.Classes
             FeatureGroup root = featureLayer.Root;
             if (root == null)
                 return;
-            TxLayer.FeatureMethEx.RemoveAllFeature(root);
+            FeatureMethEx.RemoveAllFeature(root);
         }
 
         public static void ClearSearch()

@@ -1,41 +1,71 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Text;
+using DalnoLin.Data;
+using GarneVex.CommonTools;
+using GarneVex.Core;
 using Newtonsoft.Json;
 
 namespace GarneVex.BasePlugin.Classes
 {
     /// <summary>
-    /// Client of the online place-search service (keyword suggestions). The service is outside this program;
-    /// its address is <see cref="ServiceUrl"/>, which by default points at this machine (127.0.0.1), where no
-    /// service answers unless one is run: a search then fails and callers show "nothing found".
+    /// Client of the online place-search service: keyword suggestions and place search. The service's address is
+    /// <see cref="ServiceUrl"/>, read from 资源文件/Config/PlaceSearch.json (PlaceSearchUrl). A search that does not reach
+    /// the service answers its HTTP status, or 503, with no places.
     /// </summary>
-    public class StarMapDataSource
+    public class StarMapDataSource : ISearchObjDataSource
     {
         /// <summary>Base address of the place-search service.</summary>
-        public static string ServiceUrl { get; set; } = "http://127.0.0.1:8765/starmap/";
+        public static string ServiceUrl { get; set; } = JsonHelp.Readjson<PlaceSearchConfig>(System.IO.Path.Combine(ConfigPath.CurrentResourcesDirPath, "Config", "PlaceSearch.json"))?.PlaceSearchUrl;
 
         /// <summary>Time allowed for one search, in milliseconds.</summary>
         private const int TimeoutMs = 5000;
 
-        /// <summary>Places whose name matches the keyword: GET {ServiceUrl}geo/recommend?keyword=…, read as a <see cref="MapResponse"/>.</summary>
+        /// <summary>Places whose name holds the keyword: GET {ServiceUrl}geo/recommend?keyword=….</summary>
         public MapResponse GetGeoRecommend(string keyword)
         {
-            if (string.IsNullOrWhiteSpace(keyword))
+            return Get("geo/recommend", keyword, "");
+        }
+
+        /// <summary>Places whose name holds the keyword, one page of them when isPage is set: GET {ServiceUrl}poi/search?keyword=….</summary>
+        public MapResponse GetPoiSearchResult(string keyword, int page, int limit, bool isPage = true)
+        {
+            return Get("poi/search", keyword, "&page=" + page + "&limit=" + limit + "&isPage=" + (isPage ? "true" : "false"));
+        }
+
+        /// <summary>The service gives places as points (name, longitude, latitude), no district boundaries.</summary>
+        public List<PolygonGeometry> GetDisRange(string keyword)
+        {
+            return new List<PolygonGeometry>();
+        }
+
+        private static MapResponse Get(string path, string keyword, string query)
+        {
+            if (string.IsNullOrWhiteSpace(keyword) || string.IsNullOrEmpty(ServiceUrl))
                 return new MapResponse { status = 400 };
-            var request = (HttpWebRequest)WebRequest.Create(ServiceUrl.TrimEnd('/') + "/geo/recommend?keyword=" + Uri.EscapeDataString(keyword.Trim()));
+            var request = (HttpWebRequest)WebRequest.Create(ServiceUrl.TrimEnd('/') + "/" + path + "?keyword=" + Uri.EscapeDataString(keyword.Trim()) + query);
             request.Method = "GET";
             request.Timeout = TimeoutMs;
             request.ReadWriteTimeout = TimeoutMs;
-            using (var response = (HttpWebResponse)request.GetResponse())
-            using (var reader = new System.IO.StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            try
             {
-                var body = reader.ReadToEnd();
-                var result = JsonConvert.DeserializeObject<MapResponse>(body) ?? new MapResponse();
-                if (result.status == 0)
-                    result.status = (int)response.StatusCode;
-                return result;
+                using (var response = (HttpWebResponse)request.GetResponse())
+                using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                {
+                    return JsonConvert.DeserializeObject<MapResponse>(reader.ReadToEnd()) ?? new MapResponse { status = (int)response.StatusCode };
+                }
             }
+            catch (WebException ex)
+            {
+                return new MapResponse { status = ex.Response is HttpWebResponse failed ? (int)failed.StatusCode : 503 };
+            }
+        }
+
+        private class PlaceSearchConfig
+        {
+            public string PlaceSearchUrl { get; set; }
         }
     }
 }
