@@ -3,7 +3,8 @@ namespace GeoScene.Data
 {
     public class GSOTextureParam
     {
-        public string TexturePath { get; set; }
+        // A new texture parameter has an empty path (the style windows read it before one is chosen).
+        public string TexturePath { get; set; } = "";
 
         public double StartU { get; set; }
 

@@ -326,7 +326,7 @@ namespace DalnoLin.Feature
                 // Image i is added to the image list in step with row i, so each item's image
                 // index matches its row. Each row name needs a matching png in DirPath;
                 // Image.FromFile throws if the file is missing.
-                imageList1.Images.Add(Image.FromFile(DirPath + "\\" + fileName + ".png"));
+                imageList1.Images.Add(Image.FromFile(Path.Combine(DirPath, fileName + ".png")));
                 int index = listBox.Items.Add(fileName, i);
                 listBox.Items[index].Tag = fileName;
             }
