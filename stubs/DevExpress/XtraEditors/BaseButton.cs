@@ -109,7 +109,9 @@ namespace DevExpress.XtraEditors
             button.FlatStyle = flat ? FlatStyle.Flat : FlatStyle.Standard;
             if (!flat) return;
             button.FlatAppearance.BorderSize = buttonStyle == BorderStyles.NoBorder || buttonStyle == BorderStyles.HotFlat ? 0 : 1;
-            if (Appearance.Options.UseBorderColor) button.FlatAppearance.BorderColor = Appearance.BorderColor;
+            // A see-through border (which a flat button refuses as a colour) is no border.
+            if (Appearance.Options.UseBorderColor && Appearance.BorderColor.A == 0) button.FlatAppearance.BorderSize = 0;
+            else if (Appearance.Options.UseBorderColor) button.FlatAppearance.BorderColor = Appearance.BorderColor;
             if (appearanceHovered.Options.UseBackColor) button.FlatAppearance.MouseOverBackColor = appearanceHovered.BackColor;
             if (appearancePressed.Options.UseBackColor) button.FlatAppearance.MouseDownBackColor = appearancePressed.BackColor;
         }

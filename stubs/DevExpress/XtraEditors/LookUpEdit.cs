@@ -17,5 +17,24 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
             Combo.MaxDropDownItems = System.Math.Max(1, Properties.DropDownRows);
         }
+
+        /// <summary>The index of the chosen row (-1 for none); setting it chooses that row. Bindable: ItemIndexChanged follows EditValueChanged.</summary>
+        public int ItemIndex
+        {
+            get { return Properties.IndexOfValue(EditValue); }
+            set
+            {
+                var rows = Properties.Rows;
+                EditValue = value >= 0 && value < rows.Count ? Properties.RowValue(rows[value]) : null;
+            }
+        }
+
+        public event System.EventHandler ItemIndexChanged;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            ItemIndexChanged?.Invoke(this, System.EventArgs.Empty);
+        }
     }
 }

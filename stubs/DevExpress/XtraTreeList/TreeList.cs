@@ -592,6 +592,13 @@ namespace DevExpress.XtraTreeList
             if (dataSource == null)
             {
                 UnwatchLists();
+                // The nodes built from the last source go with it; nodes added in unbound mode stay.
+                if (AllNodes().Any(n => n.DataRecord != null))
+                {
+                    selection.UnselectNodes(selection.ToList());
+                    nodes.ClearCore();
+                    SetFocusedNodeCore(null);
+                }
                 OnStructureChanged();
                 return;
             }

@@ -48,15 +48,17 @@ namespace DevExpress.XtraTreeList
 
         public void SelectNodes(IEnumerable<TreeListNode> nodes)
         {
+            int count = list.Count;
             foreach (var n in nodes)
                 if (n != null && !list.Contains(n)) list.Add(n);
-            Changed();
+            if (list.Count != count) Changed();
         }
 
         public void UnselectNodes(IEnumerable<TreeListNode> nodes)
         {
-            foreach (var n in nodes) list.Remove(n);
-            Changed();
+            bool changed = false;
+            foreach (var n in nodes) changed |= list.Remove(n);
+            if (changed) Changed();
         }
 
         public void Clear()
@@ -74,6 +76,7 @@ namespace DevExpress.XtraTreeList
         /// <summary>Makes the node the only selected one.</summary>
         public void Set(TreeListNode node)
         {
+            if (node == null ? list.Count == 0 : list.Count == 1 && list[0] == node) return;
             list.Clear();
             if (node != null) list.Add(node);
             Changed();

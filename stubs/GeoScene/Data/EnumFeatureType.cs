@@ -21,6 +21,6 @@ namespace GeoScene.Data
         Folder = 2,
         ftFolder = 2,
         GSO_FT_FOLDER = 2,
-        FeatureDataset = 3
+        FeatureDataset = 2
     }
 }

@@ -39,6 +39,7 @@ namespace GeoScene.Data
         Geo_Model = 7,
         Model = 7,
         ModelType = 7,
+        Translate = 7,
         DynamicRoute = 8,
         Geo_DynamicLine = 8,
         GEOMETRYDYNAMICLINE = 8,
@@ -81,7 +82,6 @@ namespace GeoScene.Data
         Surface = 39,
         TextType = 40,
         TextTypeDynamic = 41,
-        Translate = 42,
         Wallface = 43
     }
 }

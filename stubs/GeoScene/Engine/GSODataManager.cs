@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Engine.GSODataManager (GeoScene globe engine, not served): opens datasets and data sources; feature data is read from and saved to .kml, .kmz and .lgd files as plain KML (KmlFile), other files are not parsed.
+// Stand-in for GeoScene.Engine.GSODataManager (GeoScene globe engine, not served): opens datasets and data sources; feature data is read from and saved to .kml, .kmz and .lgd files as plain KML (KmlFile) and read from .shp files (ShpFile), other files are not parsed.
 using System.Collections.Generic;
 using System.IO;
 using GeoScene.Data;
@@ -31,11 +31,11 @@ namespace GeoScene.Engine
 
         public static string GetDataSourceErrorReason(int error) => "Data source error " + error;
 
-        /// <summary>The features of a .kml, .kmz or .lgd file (none for other or unreadable files).</summary>
+        /// <summary>The features of a .kml, .kmz, .lgd or .shp file (none for other or unreadable files).</summary>
         public GSOFeatures ReadFeatureData(string path)
         {
             GSOFeatures result = new GSOFeatures();
-            foreach (GSOFeature feature in KmlFile.Read(path))
+            foreach (GSOFeature feature in ShpFile.Handles(path) ? ShpFile.Read(path) : KmlFile.Read(path))
                 result.Add(feature);
             return result;
         }

@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Engine.GSOFeatureDataset (GeoScene globe engine, not served): a dataset of features with attribute fields; read from and saved to .kml, .kmz and .lgd files as plain KML (KmlFile), other files are neither read nor written.
+// Stand-in for GeoScene.Engine.GSOFeatureDataset (GeoScene globe engine, not served): a dataset of features with attribute fields; read from and saved to .kml, .kmz and .lgd files as plain KML (KmlFile), read from .shp files (ShpFile), other files are neither read nor written.
 using System.Collections.Generic;
 using System.Linq;
 using GeoScene.Data;
@@ -51,11 +51,11 @@ namespace GeoScene.Engine
         {
         }
 
-        /// <summary>Opens the dataset on a file: its name becomes the path, and the features of a file the stand-in reads (KML) are added with their attribute fields.</summary>
+        /// <summary>Opens the dataset on a file: its name becomes the path, and the features of a file the stand-in reads (KML, SHP) are added with their attribute fields.</summary>
         internal GSOFeatureDataset Open(string path)
         {
             Name = path;
-            foreach (GSOFeature feature in KmlFile.Read(path))
+            foreach (GSOFeature feature in ShpFile.Handles(path) ? ShpFile.Read(path) : KmlFile.Read(path))
             {
                 Root.Add(feature);
                 foreach (GSOFeature f in new[] { feature }.Concat(feature is GSOFeatureFolder folder ? folder.Features.All() : Enumerable.Empty<GSOFeature>()))

@@ -36,6 +36,6 @@ namespace GeoScene.Engine
 
         public bool hasPointCloudReturnNumber() => isPointCloud() && Has("ReturnNumber");
 
-        public EnumLayerType getType() => isPointCloud() ? EnumLayerType.PointCloud : EnumLayerType.Tileset;
+        public EnumLayerType getType() => isPointCloud() ? EnumLayerType.PointLayer : EnumLayerType.TModelLayer;
     }
 }

@@ -8,12 +8,19 @@ namespace GeoScene.Globe
         Shp = 1,
         SLT_FEATURE = 1,
         Vector = 1,
-        Geoscene_Globe_Tileset = 2,
+        // a 3D tiles model layer (the point-cloud actions do not show for it)
         Layer3DTile = 2,
-        Tileset = 2,
+        ltModel = 2,
+        TModelLayer = 2,
         XMP3DTile = 2,
+        // a 3D tiles point-cloud layer (the point-cloud actions and the profile analysis look for these names)
+        Geoscene_Globe_Tileset = 3,
         ltPointCloud = 3,
         PointCloud = 3,
+        PointLayer = 3,
+        Tileset = 3,
+        // a paged (oblique) model layer
+        ltInclined = 4,
         PageLODFeatureLayer = 4,
         PageLODFeatureLayerType = 4,
         DEM = 5,
@@ -22,13 +29,9 @@ namespace GeoScene.Globe
         GSO_LT_KMZ_RENDIMAGE_FEATURE_VECTOR_LAYER = 8,
         ImageTile = 9,
         ltCanvas = 10,
-        ltInclined = 11,
-        ltModel = 12,
         ltScheme = 13,
-        PointLayer = 14,
         PostGISLayer = 15,
         SLT_RELATIVETOTERRAINFEATURE = 16,
-        Terrain_Model25D = 17,
-        TModelLayer = 18
+        Terrain_Model25D = 17
     }
 }

@@ -11,7 +11,7 @@ namespace GeoScene.Globe
         private GSOPointCloudShadingType _shadingType;
         private bool _skipLod;
 
-        public GSO3DTilesLayer(EnumLayerType type = EnumLayerType.Tileset) : base(null, type)
+        public GSO3DTilesLayer(EnumLayerType type = EnumLayerType.TModelLayer) : base(null, type)
         {
         }
 

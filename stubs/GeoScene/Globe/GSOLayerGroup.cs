@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Globe.GSOLayerGroup (GeoScene globe engine, not served): a group of layers (the globe's layer list is the root group); opening a layer from a path keeps the path; features are read only from .kml, .kmz and .lgd files (KML, KmlFile).
+// Stand-in for GeoScene.Globe.GSOLayerGroup (GeoScene globe engine, not served): a group of layers (the globe's layer list is the root group); opening a layer from a path keeps the path; features are read only from .kml, .kmz and .lgd files (KML, KmlFile) and .shp files (ShpFile).
 using System.Collections.Generic;
 using System.IO;
 using GeoScene.Engine;
@@ -25,14 +25,14 @@ namespace GeoScene.Globe
 
         public GSOLayer this[int index] => _layers[index];
 
-        /// <summary>Opens a layer on a data file; its kind follows from the file name unless given. A feature layer on a KML file the stand-in reads gets its features; other files give an empty layer.</summary>
+        /// <summary>Opens a layer on a data file; its kind follows from the file name unless given. A feature layer on a KML or SHP file the stand-in reads gets its features; other files give an empty layer.</summary>
         public GSOLayer Add(string path, EnumLayerType? type = null)
         {
             EnumLayerType kind = type ?? KindOf(path);
             GSOLayer layer;
             if (kind == EnumLayerType.PageLODFeatureLayer)
                 layer = new GSOPageLODFeatureLayer(new GSOFeatureDataset { Name = path });
-            else if (kind == EnumLayerType.Tileset || kind == EnumLayerType.PointCloud)
+            else if (kind == EnumLayerType.TModelLayer || kind == EnumLayerType.PointLayer)
                 layer = new GSO3DTilesLayer(kind);
             else if (kind == EnumLayerType.Feature)
                 layer = new GSOFeatureLayer(new GSOFeatureDataset().Open(path));
@@ -51,7 +51,7 @@ namespace GeoScene.Globe
             if (ext == ".lfp")
                 return EnumLayerType.PageLODFeatureLayer;
             if (ext == ".json")
-                return EnumLayerType.Tileset;
+                return EnumLayerType.TModelLayer;
             if (ext == ".lgd" || ext == ".kml" || ext == ".kmz" || ext == ".shp" || ext == ".geojson" || ext == ".gml")
                 return EnumLayerType.Feature;
             return EnumLayerType.ImageTile;

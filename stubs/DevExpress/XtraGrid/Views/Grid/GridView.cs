@@ -205,9 +205,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             dc.Name = string.IsNullOrEmpty(column.Name) ? column.FieldName : column.Name;
             dc.HeaderText = column.GetCaption();
             dc.MinimumWidth = Math.Max(2, column.MinWidth);
-            if (!optionsView.ColumnAutoWidth || column.OptionsColumn.FixedWidth) dc.Width = Math.Max(dc.MinimumWidth, column.Width);
+            // A column fixed to the left keeps its width while the others fill (a frozen column cannot fill).
+            bool keepWidth = column.OptionsColumn.FixedWidth || column.Fixed == FixedStyle.Left;
+            if (!optionsView.ColumnAutoWidth || keepWidth) dc.Width = Math.Max(dc.MinimumWidth, column.Width);
             dc.FillWeight = Math.Max(1, column.Width);
-            dc.AutoSizeMode = column.OptionsColumn.FixedWidth ? DataGridViewAutoSizeColumnMode.None : DataGridViewAutoSizeColumnMode.NotSet;
+            dc.AutoSizeMode = keepWidth ? DataGridViewAutoSizeColumnMode.None : DataGridViewAutoSizeColumnMode.NotSet;
             dc.ReadOnly = !CanEditColumn(column);
             dc.Frozen = column.Fixed == FixedStyle.Left;
             dc.SortMode = DataGridViewColumnSortMode.Programmatic;

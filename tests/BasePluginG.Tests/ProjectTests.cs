@@ -1,0 +1,84 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using GarneVex.BasePlugin.CtrlActions;
+using GarneVex.BasePlugin.Forms.Project;
+using GarneVex.Controls.Entity.WorkSpace;
+using GarneVex.Core;
+using GarneVex.Core.Interface.Control.TreeView;
+using GarneVex.Core.Interface.WorkSpace;
+using GarneVex.Core.Scene.TxLayer;
+using Moq;
+using Xunit;
+
+namespace BasePluginG.Tests
+{
+    /// <summary>Program G's project jobs of the base plug-in: converting an old project, closing the open one.</summary>
+    public class ProjectTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "bpg-" + Guid.NewGuid().ToString("N"));
+        private readonly Mock<IFormMain> main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+
+        public ProjectTests()
+        {
+            Directory.CreateDirectory(dir);
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            VelviVio.Instance._logManager = logManager.Object;
+            // The main window runs a queued task on its own thread; the tests are on that thread already.
+            main.Setup(m => m.BeginInvokeTask(It.IsAny<Action>())).Callback<Action>(a => a()).Returns((IAsyncResult)null);
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+        }
+
+        public void Dispose()
+        {
+            VelviVio.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void AnOldProjectOpensInTheConverterWithItsLayersListed()
+        {
+            string tpz = Path.Combine(dir, "old.tpz");
+            File.WriteAllText(tpz, "<GlobeWorkSpace><GlobeLayers><Favorites><DataPath>oldFavorites.kml</DataPath></Favorites>"
+                + "<LayerFolder><Layer><DataPath>roads.kml</DataPath></Layer></LayerFolder></GlobeLayers></GlobeWorkSpace>");
+            var workSpace = new Mock<IWorkSpace>();
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace.Object);
+
+            using (var form = new FrmTpzConvert(tpz))
+            {
+                form.Show();
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(FrmTpzConvert).GetField("gridView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+                // The file columns stay fixed at the left while the view fills its width.
+                Assert.Equal(5, view.Columns.Count);
+                Assert.True(view.OptionsView.ColumnAutoWidth);
+                Assert.Equal(1, view.RowCount);
+                Assert.Equal("不存在", view.GetRowCellValue(0, "ConvertStatus"));
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWorkSpaceEmptiesTheLayerTree()
+        {
+            var tree = new GarneVex.Controls.Entity.Control.TreeView._TreeViewList();
+            IntPtr handle = tree.Handle;
+            main.Setup(m => m.TreeView).Returns(tree);
+            var group = new TxLayerGroup { Caption = "图层" };
+            tree.LayerGroup = group;
+            tree.SetDataSource(new BindingList<ITxNode> { group });
+            Assert.Equal(1, tree.Nodes.Count);
+            var workSpace = new WorkSpace { Status = WorKSpaceStatus.Edit };
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+            main.Setup(m => m.Backstage).Returns(new Mock<GarneVex.Core.IBackstage>().Object);
+
+            new OnCloseWorkSpaceCtrlAction().Run();
+
+            Assert.Equal(WorKSpaceStatus.No, workSpace.Status);
+            Assert.Equal(0, tree.Nodes.Count);
+        }
+    }
+}

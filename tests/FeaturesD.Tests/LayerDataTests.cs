@@ -1,0 +1,168 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalnoLin.Core;
+using DalnoLin.Feature.Class.AdvanceStyle.Point;
+using DalnoLin.Feature.CtrlActions;
+using DalnoLin.Feature.Forms;
+using DalnoLin.Feature.UserControl.AdvancedStyle;
+using GeoScene.Data;
+using GeoScene.Engine;
+using GeoScene.Globe;
+using Moq;
+using NetTopologySuite.Features;
+using NetTopologySuite.Geometries;
+using Xunit;
+
+namespace FeaturesD.Tests
+{
+    /// <summary>The Feature plug-in's jobs on layers that program D's layer tree opens (models, SHP and KML data, drawing windows).</summary>
+    public class LayerDataTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "FeaturesD.Tests", Guid.NewGuid().ToString("N"));
+        private readonly Mock<IFormMain> main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+        private readonly SceneControl globe;
+        private readonly DalnoLin.Frame._TreeViewList tree;
+        private readonly ITree root;
+
+        public LayerDataTests()
+        {
+            Directory.CreateDirectory(dir);
+            var app = DalnoLin.Core.GarneVex.Instance;
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            app._logManager = logManager.Object;
+            globe = new SceneControl();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            // A ribbon with no items: the drawing tools refresh the ribbon's item states.
+            var ribbon = new Mock<DalnoLin.Core.Interface.Control.Ribbon.IRibbonControl>();
+            ribbon.As<IControl>().Setup(c => c.childControls).Returns(new System.Collections.Generic.List<IControl>());
+            main.Setup(m => m.RibbonManager).Returns(ribbon.Object);
+            tree = new DalnoLin.Frame._TreeViewList { GlobeControl = globe };
+            IntPtr handle = tree.Handle;
+            main.Setup(m => m.TreeView).Returns(tree);
+            app._mainForm = main.Object;
+            tree.RootLayerNode = globe.CreateHandle(new DalnoLin.Core.WorkSpace.LayerFolder { Caption = "root", DataPath = "root" }, tree)?.TreeListNode;
+            root = (ITree)tree.RootLayerNode;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
+            tree.Dispose();
+            DalnoLin.Core.GarneVex.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private static _CtrlAction Action(string name, object node = null)
+        {
+            var action = (_CtrlAction)Activator.CreateInstance(typeof(OnLayerAttributeCtrlAction).Assembly.GetType("DalnoLin.Feature.CtrlActions." + name), true);
+            var control = new Mock<IControl>();
+            control.Setup(c => c.data).Returns(node);
+            action.ActionControl = control.Object;
+            return action;
+        }
+
+        private ILayerHandle AddLayer(string path)
+        {
+            return globe.AddLayerToGlobe<LayerHandle>(path, true, root, false);
+        }
+
+        [Fact]
+        public void AModelAddedWithAddModelCanBeEditedAndMovedAlongALine()
+        {
+            ILayerHandle layer = AddLayer(Path.Combine(dir, "models.kml"));
+            tree.DestLayerNode = layer.TreeListNode;
+
+            ILayerHandle model = globe.AddModel(Path.Combine(dir, "tower.glb"), null, false);
+
+            Assert.True(Action("OnModelEditCtrlAction", model.TreeListNode).Visible());
+            Assert.True(Action("OnModelAlongLineMotionCtrlAction", model.TreeListNode).Visible());
+        }
+
+        [Fact]
+        public void ASHPLayerShowsItsFeaturesInTheAttributeTable()
+        {
+            string shp = Path.Combine(dir, "parcels.shp");
+            var factory = new GeometryFactory();
+            var features = new[] { "A", "B" }.Select((name, i) => new Feature(
+                factory.CreatePolygon(new[] { new Coordinate(116 + i, 39), new Coordinate(116.5 + i, 39), new Coordinate(116.5 + i, 39.5), new Coordinate(116 + i, 39) }),
+                new AttributesTable { { "NAME", name } })).ToList();
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(features, shp);
+
+            ILayerHandle handle = AddLayer(shp);
+            tree.FocusNode = handle.TreeListNode;
+            Assert.True(Action("OnAttributeTableCtrlAction").Visible());
+
+            var table = FrmAttributeTable.Show((GSOLayer)handle.Data, globe).BuildTable();
+            Assert.Equal(new[] { "A", "B" }, table.Rows.Cast<System.Data.DataRow>().Select(r => r["NAME"]).ToArray());
+            Assert.IsType<GSOGeoPolygon3D>(((GSOLayer)handle.Data).GetAllFeatures()[0].Geometry);
+        }
+
+        [Fact]
+        public void AFolderOfAKMLLayerCanBeSavedAsItsOwnLayer()
+        {
+            string kml = Path.Combine(dir, "sites.kml");
+            File.WriteAllText(kml, "<kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document><Folder><name>站点</name>"
+                + "<Placemark><name>A</name><Point><coordinates>116,39,0</coordinates></Point></Placemark></Folder></Document></kml>");
+            ILayerHandle handle = AddLayer(kml);
+            ((ITree)handle.TreeListNode).Expend();
+
+            tree.FocusNode = handle.TreeListNode.ChildNodes[0];
+            Assert.IsType<GSOFeatureFolder>(tree.FocusNode.LayerHandle.Data);
+            Assert.True(Action("OnFeatureFloderSaveAsCtrlAction").Visible());
+        }
+
+        [Fact]
+        public void APolygonGivenItsQuickStyleIsSavedFilledAndOutlined()
+        {
+            string kml = Path.Combine(dir, "areas.kml");
+            var layer = (LayerHandle)AddLayer(kml);
+            var ring = new GSOPoint3ds(new[] { new GSOPoint3d(116, 39, 0), new GSOPoint3d(116.1, 39, 0), new GSOPoint3d(116.1, 39.1, 0) });
+            var feature = new GSOFeature { Name = "地块", Geometry = new GSOGeoPolygon3D(ring) };
+
+            // The quick style panel gives a polygon without a style the globe's default polygon style.
+            using (new PolygonQuickSettingStylePnl(new PolygonManager(feature)))
+            {
+                layer.AddFeature(feature);
+                layer.SaveLayer();
+            }
+
+            var style = (GSOSimplePolygonStyle3D)new GSODataManager().ReadFeatureData(kml)[0].Geometry.Style;
+            Assert.True(style.Fill);
+            Assert.True(style.OutLineVisible);
+        }
+
+        private T OpenedBy<T>(string action) where T : Form
+        {
+            Action(action).Run();
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        [Fact]
+        public void DrawPlanePolygonBindsTheAltitudeModeChoiceToTheDrawing()
+        {
+            var form = OpenedBy<FormPlaneStyleSetting>("OnDrawPlanePolygonCtrlAction");
+            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            var lookUp = (DevExpress.XtraEditors.LookUpEdit)typeof(FormPlaneStyleSetting).GetField("lookUpEditAltitudeMode", flags).GetValue(form);
+            object paint = typeof(FormPlaneStyleSetting).GetField("paint", flags).GetValue(form);
+
+            Assert.Equal(0, lookUp.ItemIndex);
+            lookUp.ItemIndex = 1;
+            Assert.Equal("海拔高度", lookUp.EditValue);
+            Assert.Equal(1.0, paint.GetType().GetProperty("altitudeMode").GetValue(paint));
+        }
+
+        [Fact]
+        public void SpatialDrawingOpensItsStyleWindow()
+        {
+            var form = OpenedBy<FormSpatialBodyStyleSetting>("OnSpatialDrawingCtrlAction");
+            Assert.True(form.Visible);
+        }
+    }
+}
