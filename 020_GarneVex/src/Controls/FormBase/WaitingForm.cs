@@ -16,6 +16,7 @@ namespace GarneVex.Controls.FormBase
         Center = 5,
         TopCentre = 6,
         ButtomCentre = 7,
+        CenterLeft = 8,
         // Name the authentication library (021) uses.
         BottomRight = ButtomRight,
     }

@@ -274,6 +274,10 @@ namespace GarneVex.Controls.FormBase
                         Point pt_buttomCenter = ParentControl.PointToScreen(new Point((ParentControl.Width - Width) / 2, (ParentControl.Height - Height) - 10));
                         Location = pt_buttomCenter;
                         break;
+                    case EnumLocation.CenterLeft:
+                        // 父窗体的左侧中央
+                        Location = ParentControl.PointToScreen(new Point(10, (ParentControl.Height - Height) / 2));
+                        break;
                     case EnumLocation.None:
                         break;
                 }

@@ -115,7 +115,7 @@ namespace GarneVex.BasePlugin
                 form.currentTxtFilePath = dlg.FileName;
                 // Called with the path of the converted file, which is then added as a pit.
                 form.pitAction = successConvertAction;
-                form.FrmShow(_globeCtl, FormBase.EnumLocation.CenterLeft);
+                form.FrmShow(_globeCtl, GarneVex.Controls.FormBase.EnumLocation.CenterLeft);
             }
         }
 

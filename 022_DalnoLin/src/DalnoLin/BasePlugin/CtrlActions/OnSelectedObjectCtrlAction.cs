@@ -11,7 +11,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
     /// Mouse mode that selects features and saves the last touched layer when the selection moves
     /// or the mode ends.
     /// </summary>
-    class OnSelectedObjectCtrlAction : _CtrlAction
+    public class OnSelectedObjectCtrlAction : _CtrlAction
     {
         private GAOBE.GSOLayer Layer;
         string actionKey = "";
@@ -32,13 +32,13 @@ namespace DalnoLin.BasePlugin.CtrlActions
             GarneVex.Instance.RefreshRibbonChildControlStatus();
         }
 
-        private void ActionOver()
+        protected void ActionOver()
         {
             // Saves the last selected layer when the mode exits so its edits are kept.
             Layer?.Save();
         }
 
-        private void Selected(MouseActionEventArgs obj)
+        protected void Selected(MouseActionEventArgs obj)
         {
             // The previous layer is saved before switching. A pick with no feature sets Layer to
             // null.

@@ -8,7 +8,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
     /// key.
     /// </summary>
     [ActionAttr("模型编辑-缩放对象", "模型编辑-缩放对象")]
-    public class OnZoomObjectCtrlAction : OnSelectObjectCtrlAction
+    public class OnZoomObjectCtrlAction : OnSelectedObjectCtrlAction
     {
         private string actionKey = "";
 

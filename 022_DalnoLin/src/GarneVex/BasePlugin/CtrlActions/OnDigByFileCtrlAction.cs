@@ -20,6 +20,8 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             // Subscribed for the lifetime of this instance.
             Main.WorkSpaceMgr.BeforeOpenProject += WorkSpaceMgr_BeforeOpenProject;
+            // The dig plans of a project are read from its pit file each time it opens.
+            Main.WorkSpaceMgr.AfterOpenProject += (sender, e) => TxDigManager.AnalysisDig();
         }
 
         /// <summary>
@@ -42,12 +44,12 @@ namespace GarneVex.BasePlugin.CtrlActions
             {
                 // Looked up by control type, so a second Run shows the existing bar instead of
                 // adding a new one.
-                bar = VelviVio.Instance.MainForm.DockBarManager[typeof(UserControl.Dig.Control_Dig)];
+                bar = VelviVio.Instance.MainForm.DockBarManager[typeof(Control_Dig)];
                 if (bar == null)
                 {
                     // control is set only when the bar is created here. Bar_BarClosing relies on
                     // it to reach the control.
-                    control = new UserControl.Dig.Control_Dig(Globe);
+                    control = new Control_Dig(Globe);
                     bar = Main.DockBarManager.CreateRightTabDockBar(ControlCall.itemCaption);
                     bar.BarBuild(control);
                     bar.BarClosing += Bar_BarClosing;
@@ -289,7 +291,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             Core.Scene.TxLayer.TxTxe3DTilesLayer layer = TreeView.FocuseNode as Core.Scene.TxLayer.TxTxe3DTilesLayer;
             if (layer != null)
             {
-                if (layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Cesium_3DTiles_Better_Quality || layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography || layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Undefined)
+                if (layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Normalmodel || layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography || layer.TilesType == DalnoLin.Scene.Txe3DTileDataType.Undefined)
                 {
                     return true;
                 }
@@ -484,7 +486,7 @@ namespace GarneVex.BasePlugin.CtrlActions
 
             if (tx3d != null)
             {
-                Forms.FrmBIMLayerEdit o = Forms.FrmBIMLayerEdit.GetFrmModelEdit(tx3d, Globe);
+                Features.Forms.FrmBIMLayerEdit o = Features.Forms.FrmBIMLayerEdit.GetFrmModelEdit(tx3d, Globe);
                 // The title is set for point cloud, oblique and Gaussian data. Other tile types
                 // keep the form's existing title.
                 switch ((node as GarneVex.Core.Scene.TxLayer.TxTxe3DTilesLayer).TilesType)

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Xml.Linq;
+using GarneVex.BasePlugin;
+using GarneVex.BasePlugin.Classes.Dig;
+using GarneVex.BasePlugin.CtrlActions;
+using GarneVex.BasePlugin.Forms;
+using GarneVex.Core;
+using GarneVex.Core.Interface.WorkSpace;
+using GarneVex.Core.Scene;
+using GarneVex.Core.Scene.TxLayer;
+using GarneVex.DataProcessingBuilder.CoordinateSystem;
+using Moq;
+using Xunit;
+
+namespace BasePluginG.Tests
+{
+    /// <summary>Program G's dig and 3D tiles actions: the plans read when a project opens, the dig panel's survey-text converter, the tiles editor.</summary>
+    public class DigTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "bpgdig-" + Guid.NewGuid().ToString("N"));
+        private readonly Mock<IFormMain> main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+        private readonly Mock<IWorkSpace> workSpace = new Mock<IWorkSpace> { DefaultValue = DefaultValue.Mock };
+        private readonly TxSceneControl globe = new TxSceneControl();
+
+        public DigTests()
+        {
+            Directory.CreateDirectory(dir);
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            VelviVio.Instance._logManager = logManager.Object;
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace.Object);
+            workSpace.Setup(w => w.WorkPath).Returns(Path.Combine(dir, "demo.tpz"));
+            workSpace.Setup(w => w.CurrentCoordinateInfo).Returns(new CoordinateInfo { CoordType = EnumCoordType.Project, Project = new Project { Param = "+proj=tmerc +lat_0=0 +lon_0=117 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" } });
+            VelviVio.Instance._mainForm = main.Object;
+            new OnDigByFileCtrlAction();
+        }
+
+        public void Dispose()
+        {
+            VelviVio.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void OpeningAProjectReadsItsDigPlansWhichTheDigCaseHookLists()
+        {
+            workSpace.Raise(w => w.AfterOpenProject += null, new AfterOpenProjectArgs());
+
+            // A project without a pit file gets one, with a first plan.
+            Assert.True(File.Exists(Path.Combine(dir, "demo", "terrainCasePit.tpkg")));
+            Assert.Equal("方案1", TxDigManager.DigCases.Single().NodeCaption);
+            var hook = (ICtrlAction)Activator.CreateInstance(typeof(Control_Dig).Assembly.GetType("GarneVex.BasePlugin.CtrlActions.OnDigCaseCtrlAction"), true);
+            Assert.Same(TxDigManager.DigCases[0].FeatureFolder, ((IEnumerable<object>)hook.RunAction(null)).Single());
+        }
+
+        [Fact]
+        public void TheTilesEditItemOpensTheLayerEditorTitledForTheTilesType()
+        {
+            var node = new TxTxe3DTilesLayer { TilesType = DalnoLin.Scene.Txe3DTileDataType.ObliquePhotography, TxLayer = new DalnoLin.Scene.Txe3DTilesLayer(Path.Combine(dir, "tileset.json")) };
+            var ribbon = new Mock<GarneVex.Core.Interface.Control.Ribbon.IRibbonControl>();
+            ribbon.As<IControl>().Setup(c => c.childControls).Returns(new List<IControl>());
+            main.Setup(m => m.RibbonManager).Returns(ribbon.Object);
+            var control = new Mock<IControl>();
+            control.Setup(c => c.data).Returns(node);
+            var action = new OnLayerEditBIMCtrlAction { ActionControl = control.Object };
+
+            Assert.True(action.Visible());
+            action.Run();
+            var form = System.Windows.Forms.Application.OpenForms.OfType<GarneVex.Features.Forms.FrmBIMLayerEdit>().Single();
+            Assert.Equal("倾斜模型编辑", form.Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void TheConverterWritesEachOutlineOfASurveyTextFileAsAKmlPolygon()
+        {
+            workSpace.Raise(w => w.AfterOpenProject += null, new AfterOpenProjectArgs());
+            string txt = Path.Combine(dir, "基坑.txt");
+            File.WriteAllText(txt, "area:A坑\nP1,3500000,500000,12\nP2,3500000,500100,12\nP3,3500100,500100,12\narea:\n"
+                + "3500200 500200\n3500200 500300\n3500300 500300\n", Encoding.UTF8);
+            string written = null;
+            var form = new FrmTongHaoTXT2Kml("");
+            Assert.True(form.CheckTXTFileFormat(txt));
+            form.currentTxtFilePath = txt;
+            form.pitAction = path => written = path;
+            form.Show();
+            var ok = typeof(FrmTongHaoTXT2Kml).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ok.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ok, new object[] { EventArgs.Empty });
+
+            Assert.Equal(Path.Combine(dir, "基坑.kml"), written);
+            XNamespace kml = "http://www.opengis.net/kml/2.2";
+            var placemarks = XDocument.Load(written).Descendants(kml + "Placemark").ToList();
+            Assert.Equal(new[] { "A坑", "" }, placemarks.Select(p => p.Element(kml + "name").Value));
+            string[] ring = placemarks[0].Descendants(kml + "coordinates").Single().Value.Split(' ');
+            // The ring is closed; X is the northing and Y the easting, so the first point is on the central meridian.
+            Assert.Equal(4, ring.Length);
+            Assert.Equal(ring[0], ring[3]);
+            double[] first = ring[0].Split(',').Select(double.Parse).ToArray();
+            Assert.Equal(117, first[0], 6);
+            Assert.InRange(first[1], 31.5, 31.7);
+            Assert.Equal(12, first[2]);
+        }
+    }
+}
