@@ -106,5 +106,29 @@ namespace BasePluginG.Tests
             Assert.InRange(first[1], 31.5, 31.7);
             Assert.Equal(12, first[2]);
         }
+
+        [Fact]
+        public void TheDigPanelTakesTheConvertedKmlAsANewPlanHoldingItsPits()
+        {
+            workSpace.Raise(w => w.AfterOpenProject += null, new AfterOpenProjectArgs());
+            string txt = Path.Combine(dir, "基坑.txt");
+            File.WriteAllText(txt, "area:A坑\n3500000,500000,12\n3500000,500100,12\n3500100,500100,12\narea:\n"
+                + "3500200,500200\n3500200,500300\n3500300,500300\n3500300,500200\n", Encoding.UTF8);
+            var panel = new Control_Dig(globe);
+            var form = new FrmTongHaoTXT2Kml("") { currentTxtFilePath = txt };
+            // The panel hands the converter its own handler, as its 同豪开挖文件转换 button does.
+            form.pitAction = (Action<string>)Delegate.CreateDelegate(typeof(Action<string>), panel, "successConvertAction");
+            form.Show();
+            var ok = typeof(FrmTongHaoTXT2Kml).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ok.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ok, new object[] { EventArgs.Empty });
+
+            TxDigCase plan = TxDigManager.DigCases.Last();
+            Assert.Equal("基坑", plan.NodeCaption);
+            // Each pit goes to the top; the unnamed outline is numbered; the ring is read open, as the engine keeps it.
+            Assert.Equal(new[] { "开挖面1", "A坑" }, plan.TxNodes.Select(n => n.NodeCaption));
+            var outline = ((TxDigPit)plan.TxNodes[0]).PitFeature.Geometry as DalnoLin.Data.PolygonGeometry;
+            Assert.Equal(4, outline.Hierarchy.Positions.Length);
+            Assert.Equal(117, outline.Hierarchy.Positions[0].Longitude, 2);
+        }
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for the globe engine's feature layer files (.tpkg): the stand-in writes a layer as its own plain JSON
 // document (one per file) and reads such documents back. This is not the engine's package format and makes no
 // claim to be compatible with it; a file that is not this JSON (a real engine package) opens as an empty layer
-// and is not written over.
+// and is not written over. A .kml file, the open format, is read for real: its Document/Folder elements become
+// feature groups and its placemarks features (name, description, visibility, and a Point, LineString or Polygon
+// with its inner rings; other geometries are left out); it is not written (no KML writer).
 //
 // {"format": "DalnoLin stand-in feature layer", "userDefinedInfo": ..., "fields": [{"name", "type"}],
 //  "features": [{"id", "type": "Feature"|"Group", "name", "description", "show", "labelText",
@@ -14,6 +16,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using DalnoLin.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -60,9 +63,14 @@ namespace DalnoLin.Scene
             }
         }
 
-        /// <summary>Fills the new layer from the file when it holds this JSON; any other file (or none) leaves the layer empty.</summary>
+        /// <summary>Fills the new layer from the file when it holds this JSON or is a .kml; any other file (or none) leaves the layer empty.</summary>
         internal static void Read(FeatureLayer layer, string path)
         {
+            if (!string.IsNullOrEmpty(path) && System.IO.Path.GetExtension(path).ToLowerInvariant() == ".kml")
+            {
+                ReadKml(layer, path);
+                return;
+            }
             JObject document;
             var fields = new List<AttributeField>();
             var features = new List<Feature>();
@@ -103,6 +111,117 @@ namespace DalnoLin.Scene
             {
                 layer.Root.Add(feature);
             }
+        }
+
+        /// <summary>Adds the KML file's folders and placemarks to the layer's root; false (nothing added) when it is no KML.</summary>
+        internal static bool ReadKml(FeatureLayer layer, string path)
+        {
+            var features = new List<Feature>();
+            try
+            {
+                XElement kml = XDocument.Load(path).Root;
+                if (kml == null || kml.Name.LocalName != "kml")
+                {
+                    return false;
+                }
+                // The top Document is the layer itself; its content goes to the root.
+                XElement top = kml.Elements().FirstOrDefault(e => e.Name.LocalName == "Document");
+                ReadKmlChildren(top ?? kml, features);
+            }
+            catch (Exception)
+            {
+                // A file that cannot be read as KML (or holds a coordinate that is no number) opens as an empty layer.
+                return false;
+            }
+            foreach (Feature feature in features)
+            {
+                layer.Root.Add(feature);
+            }
+            return true;
+        }
+
+        private static void ReadKmlChildren(XElement parent, List<Feature> into)
+        {
+            foreach (XElement element in parent.Elements())
+            {
+                Feature feature;
+                switch (element.Name.LocalName)
+                {
+                    case "Document":
+                    case "Folder":
+                        var group = new FeatureGroup();
+                        var children = new List<Feature>();
+                        ReadKmlChildren(element, children);
+                        children.ForEach(child => group.Add(child));
+                        feature = group;
+                        break;
+                    case "Placemark":
+                        Geometry geometry = element.Elements().Select(ReadKmlGeometry).FirstOrDefault(g => g != null);
+                        if (geometry == null)
+                        {
+                            continue;
+                        }
+                        feature = new Feature { Geometry = geometry };
+                        break;
+                    default:
+                        continue;
+                }
+                feature.Name = KmlText(element, "name") ?? string.Empty;
+                feature.Description = KmlText(element, "description") ?? string.Empty;
+                feature.Show = KmlText(element, "visibility") != "0";
+                into.Add(feature);
+            }
+        }
+
+        /// <summary>A Point, LineString or Polygon element as the engine's geometry; null for any other element.</summary>
+        private static Geometry ReadKmlGeometry(XElement element)
+        {
+            switch (element.Name.LocalName)
+            {
+                case "Point":
+                    GeoPoint[] point = KmlPositions(element);
+                    return point.Length == 0 ? null : new PointGeometry(point[0]);
+                case "LineString":
+                    return new PolylineGeometry(KmlPositions(element));
+                case "Polygon":
+                    PolygonHierarchy[] rings = element.Elements()
+                        .Where(e => e.Name.LocalName == "outerBoundaryIs" || e.Name.LocalName == "innerBoundaryIs")
+                        .OrderBy(e => e.Name.LocalName == "outerBoundaryIs" ? 0 : 1)
+                        .SelectMany(e => e.Elements().Where(r => r.Name.LocalName == "LinearRing"))
+                        .Select(r => new PolygonHierarchy { Positions = KmlPositions(r, true) }).ToArray();
+                    return rings.Length == 0 ? null : new PolygonGeometry(new PolygonHierarchy
+                    {
+                        Positions = rings[0].Positions,
+                        Holes = rings.Length > 1 ? rings.Skip(1).ToArray() : null
+                    });
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>The "lon,lat[,alt]" tuples of the element's coordinates; a ring's closing repeat of its first point is dropped.</summary>
+        private static GeoPoint[] KmlPositions(XElement element, bool ring = false)
+        {
+            var points = new List<GeoPoint>();
+            foreach (string tuple in (KmlText(element, "coordinates") ?? string.Empty).Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                double[] values = tuple.Split(',').Select(v => double.Parse(v, NumberStyles.Float, CultureInfo.InvariantCulture)).ToArray();
+                if (values.Length < 2)
+                {
+                    throw new FormatException("A KML coordinate needs a longitude and a latitude.");
+                }
+                points.Add(new GeoPoint(values[0], values[1], values.Length > 2 ? values[2] : 0));
+            }
+            if (ring && points.Count > 1 && points[0].Equals(points[points.Count - 1]))
+            {
+                points.RemoveAt(points.Count - 1);
+            }
+            return points.ToArray();
+        }
+
+        private static string KmlText(XElement element, string name)
+        {
+            return element.Elements().FirstOrDefault(e => e.Name.LocalName == name)?.Value.Trim();
         }
 
         /// <summary>True when the file begins as this JSON document (its format named near the top).</summary>

@@ -1,7 +1,7 @@
 // Stand-in for the globe engine's layers (DalnoLin.Scene.Layer and its kinds): managed objects that
 // keep their source path, visibility and (for feature layers) their feature tree; a feature layer is
-// saved to and reopened from the stand-in's own JSON file (FeatureLayerFile), no other data file is
-// parsed, and nothing is drawn.
+// saved to and reopened from the stand-in's own JSON file (FeatureLayerFile) and opened from a .kml,
+// no other data file is parsed, and nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -580,10 +580,25 @@ namespace DalnoLin.Utility
 
     public static partial class FileFormatConverter
     {
-        /// <summary>The stand-in has no writer for the engine's layer files, so nothing is converted (no feature is reported) and the answer is false.</summary>
+        /// <summary>
+        /// Reads the KML as a feature layer reads a .kml, reports each feature (not the folders) before it is written, and
+        /// writes the layer file in the stand-in's own form; false when the file is no plain KML (a .kmz is not read) or
+        /// the layer file cannot be written.
+        /// </summary>
         public static bool KmlToTpkg(string kmlPath, string tpkgPath, Action<Feature> featureConverted)
         {
-            return false;
+            using (var layer = new FeatureLayer())
+            {
+                if (!FeatureLayerFile.ReadKml(layer, kmlPath))
+                {
+                    return false;
+                }
+                foreach (Feature feature in FeatureLayer.AllFeatures(layer.Root).Where(f => f.Type == FeatureType.Feature))
+                {
+                    featureConverted?.Invoke(feature);
+                }
+                return FeatureLayerFile.Write(layer, tpkgPath);
+            }
         }
     }
 
