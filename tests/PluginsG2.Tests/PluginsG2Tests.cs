@@ -146,6 +146,51 @@ namespace PluginsG2.Tests
                 Directory.Delete(Path.GetDirectoryName(dir), true);
             }
         }
+
+        /// <summary>
+        /// Oblique model to an .lfp index: OK writes the index of the tiles beside metadata.xml at
+        /// the metadata's position (ENU gives latitude first), hands it to the globe and closes.
+        /// </summary>
+        [Fact]
+        public void ObliqueToLfpWritesTheIndexAndAddsItThenCloses()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "plugg2_lfp_" + Guid.NewGuid().ToString("N"), "city");
+            Directory.CreateDirectory(Path.Combine(dir, "Data", "Tile_1"));
+            File.WriteAllText(Path.Combine(dir, "Data", "Tile_1", "Tile_1.osgb"), "");
+            string xml = Path.Combine(dir, "metadata.xml");
+            File.WriteAllText(xml, "<ModelMetadata version=\"1\"><SRS>ENU:39.9,116.4</SRS><SRSOrigin>0,0,12</SRSOrigin></ModelMetadata>");
+            var globe = new GarneVex.Core.Scene.TxSceneControl();
+            var added = new List<string>();
+            // As program G's .lfp handler does, the index comes into the scene as a 3D-tiles layer
+            // of its name (here hidden, for the window to show it).
+            var tiles = new DalnoLin.Scene.Txe3DTilesLayer(Path.Combine(dir, "city.json")) { Show = false };
+            globe.RegisterDataExcute(".lfp", (path, parent) => { added.Add(path); globe.Scene.Layers.Add(tiles); });
+            var main = new Moq.Mock<GarneVex.Core.IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            GarneVex.Core.VelviVio.Instance._mainForm = main.Object;
+            try
+            {
+                var form = new GarneVex.DataImport.Forms.FrmImportMetadataXmlToLfp(xml) { RestoreRibbonTreeOnClose = false };
+                form.Show();
+                ((System.Windows.Forms.IButtonControl)form.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => b.Text == "确定")).PerformClick();
+                var started = DateTime.Now;
+                while (!form.IsDisposed && DateTime.Now - started < TimeSpan.FromSeconds(10))
+                    System.Windows.Forms.Application.DoEvents();
+
+                Assert.True(form.IsDisposed);
+                string lfp = Path.Combine(dir, "city.lfp");
+                Assert.Equal(lfp, Assert.Single(added));
+                Assert.True(tiles.Show);
+                var index = GarneVex.CommonTools.Xml.XmlHelper.ReadXml<GarneVex.DataProcessingBuilder.XmlLfp>(lfp);
+                Assert.Equal("116.4,39.9,12", index.Position);
+                Assert.EndsWith("Tile_1.osgb", Assert.Single(index.NodeList));
+            }
+            finally
+            {
+                GarneVex.Core.VelviVio.Instance._mainForm = null;
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
     }
 
     public class EngineeringAnalysisTests

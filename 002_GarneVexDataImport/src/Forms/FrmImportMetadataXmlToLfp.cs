@@ -19,6 +19,7 @@ using GarneVex.PluginCommon.Forms.Coordinate;
 using System.Text;
 using System;
 using GarneVex.DataImport.Properties;
+using Path = System.IO.Path;
 
 namespace GarneVex.DataImport.Forms
 {
@@ -285,14 +286,14 @@ namespace GarneVex.DataImport.Forms
                             {
                                 coordinateInfo.EllipsoidTransParam = new GarneVex.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParam();
                             }
-                            coordinateInfo.EllipsoidTransParam.Type = GarneVex.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParamType.None;
+                            coordinateInfo.EllipsoidTransParam.Type = GarneVex.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParamType.Empty;
                         }
                         switch (coordinateInfo.EllipsoidTransParam.Type)
                         {
-                            case GarneVex.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParamType.DatumParam2:
+                            case GarneVex.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParamType.FourParam:
                                 metaData.Project.Param4 = coordinateInfo.EllipsoidTransParam?.Param;
                                 break;
-                            case GarneVex.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParamType.DatumParam3:
+                            case GarneVex.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParamType.SevenParam:
                                 metaData.Project.Param7 = coordinateInfo.EllipsoidTransParam?.Param;
                                 break;
                             default:
@@ -310,7 +311,7 @@ namespace GarneVex.DataImport.Forms
                         // The metadata origin is projected to longitude and latitude with the
                         // chosen system; a result of exactly 0,0 is taken as a failed conversion
                         // and the previous centre is kept.
-                        CoordinateHelper.Prj2LatLong(coordinateInfo, new DalnoLin.Data.Point3d(metaData.OriginX, metaData.OriginY, metaData.OriginZ), ref g);
+                        CoordinateHelper.Prj2LatLong(coordinateInfo, new DalnoLin.Data.Point3d(metaData.OriginX, metaData.OriginY, metaData.OriginZ), out g);
                         if (g.Longitude != 0 || g.Latitude != 0)
                         {
                             // Point3d is built here as (longitude, latitude, height), the order
@@ -420,28 +421,30 @@ namespace GarneVex.DataImport.Forms
                 {                 
                     if (isMerging)
                     {
-                        var txe3dTilesLayer = globeControl.AddData<DalnoLin.Scene.Txe3DTilesLayer>(e.Data, null);
+                        var txe3dTilesLayer = globeControl.AddData<GarneVex.Core.Scene.TxLayer.TxTxe3DTilesLayer>(e.FilePath[0], null);
                     }
                     else
                     {                      
-                        if(File.Exists(e.Data)) {
-                            var txe3dTilesLayer = globeControl.AddData(e.Data, null);
+                        if(File.Exists(e.FilePath[0])) {
+                            var txe3dTilesLayer = globeControl.AddData(e.FilePath[0], null);
                             txe3dTilesLayer?.Location();
                         }
                                             
                     }
-                    // The new layer is found by type LFP and by the file name without extension,
-                    // so two LFP layers with the same name match the first one.
-                    var layer = globeControl.LayerManager.Layers.Where(item => item.Type == LayerType.LFP && item.Name == Path.GetFileNameWithoutExtension(e.Data)).FirstOrDefault();
+                    // The new layer is found as a 3D-tiles layer (program G loads an .lfp as one) and
+                    // by the file name without extension, so two such layers with the same name
+                    // match the first one.
+                    var layer = globeControl.LayerManager.Layers.Where(item => item.Type == LayerType.Txe3DTiles && item.Name == Path.GetFileNameWithoutExtension(e.FilePath[0])).FirstOrDefault();
                     if (layer != null)
                     {
-                        layer.Check = true;
-                        layer.Location();
+                        layer.Show = true;
+                        globeControl.GlobeManipulator.FlyTo(layer);
                     }
                     buttonOk.Enabled = true;
                     Cursor = Cursors.Default;
                     Close();
                 };
+                addAction();
             }));
 
         }
