@@ -691,11 +691,12 @@ namespace DalnoLin.Core
             }
             else
             {
-                // A name without ".kml" gets the extension appended. If that equals the old
-                // caption, only the caption is reset and no file is touched.
-                if (!newName.EndsWith(".kml"))
+                // A name without the layer file's own extension gets it appended. If that equals
+                // the old caption, only the caption is reset and no file is touched.
+                string ext = Path.GetExtension(oldFielPath);
+                if (!newName.EndsWith(ext, StringComparison.OrdinalIgnoreCase))
                 {
-                    newName += ".kml";
+                    newName += ext;
                     if (newName == e.OldCaption)
                     {
                         (TreeListNode as IControl).setCaption(newName);
@@ -719,6 +720,11 @@ namespace DalnoLin.Core
                     // The old node is removed before the file is moved. If the move throws, the
                     // node is already gone from the tree.
                     File.Move(oldFielPath, newFielPath);
+                    // The files sharing the old base name (a shapefile's .dbf, .shx, .prj...) move
+                    // with it, each keeping its own extension.
+                    string oldBase = Path.GetFileNameWithoutExtension(oldFielPath);
+                    foreach (string part in Directory.GetFiles(Path.GetDirectoryName(oldFielPath), oldBase + ".*"))
+                        File.Move(part, Path.Combine(Path.GetDirectoryName(newFielPath), Path.GetFileNameWithoutExtension(newFielPath) + Path.GetFileName(part).Substring(oldBase.Length)));
 
                     var layerhandle = GlobeControl.AddData<DefaultDataHandle>(newFielPath, parentNode, true, false);
 

@@ -62,6 +62,26 @@ namespace BasePluginG.Tests
         }
 
         [Fact]
+        public void TheConverterWithItsDetailsOpenKeepsItsButtonsInTheWindow()
+        {
+            string tpz = Path.Combine(dir, "old.tpz");
+            File.WriteAllText(tpz, "<GlobeWorkSpace><GlobeLayers><Favorites><DataPath>oldFavorites.kml</DataPath></Favorites>"
+                + "<LayerFolder><Layer><DataPath>roads.kml</DataPath></Layer></LayerFolder></GlobeLayers></GlobeWorkSpace>");
+            main.Setup(m => m.WorkSpaceMgr).Returns(new Mock<IWorkSpace>().Object);
+
+            using (var form = new FrmTpzConvert(tpz))
+            {
+                form.Show();
+                // 展开详情: the details panel shows and the window takes its full height.
+                typeof(FrmTpzConvert).GetMethod("hyperlinkLabelControl1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+                Func<string, System.Drawing.Rectangle> bounds = name => ((System.Windows.Forms.Control)typeof(FrmTpzConvert).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Bounds;
+                Assert.True(form.ClientRectangle.Contains(bounds("btnConvert")) && form.ClientRectangle.Contains(bounds("btnClose")));
+                Assert.True(bounds("panelControl").Bottom <= bounds("btnConvert").Top);
+            }
+        }
+
+        [Fact]
         public void ClosingTheWorkSpaceEmptiesTheLayerTree()
         {
             var tree = new GarneVex.Controls.Entity.Control.TreeView._TreeViewList();

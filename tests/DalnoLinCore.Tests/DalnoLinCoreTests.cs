@@ -81,6 +81,20 @@ namespace DalnoLinCore.Tests
         }
     }
 
+    /// <summary>A tree node whose caption the user has just edited: it answers with the new name.</summary>
+    public class RenamedNode : NullObject
+    {
+        private readonly string caption;
+
+        public RenamedNode(string caption) : base(typeof(ITreeNode)) { this.caption = caption; }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            return call.MethodName == "get_itemCaption" ? new ReturnMessage(caption, null, 0, call.LogicalCallContext, call) : base.Invoke(msg);
+        }
+    }
+
     public class CountingAction : _CtrlAction
     {
         public List<object[]> Runs = new List<object[]>();
@@ -204,6 +218,31 @@ namespace DalnoLinCore.Tests
                 var polygonBack = Assert.IsType<GSOGeoPolygon3D>(top[2].Geometry);
                 Assert.Equal(polygon[0].ToArray(), polygonBack[0].ToArray());
                 Assert.Equal(Color.FromArgb(128, 0, 0, 255).ToArgb(), ((GSOSimplePolygonStyle3D)polygonBack.Style).FillColor.ToArgb());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ARenamedSHPLayerKeepsItsExtensionAndItsOtherFilesAndReloads()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dlc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string shp = Path.Combine(dir, "polys.shp");
+                var ring = new NetTopologySuite.Geometries.GeometryFactory().CreatePolygon(new[] { new NetTopologySuite.Geometries.Coordinate(116, 39), new NetTopologySuite.Geometries.Coordinate(116.5, 39), new NetTopologySuite.Geometries.Coordinate(116, 39.5), new NetTopologySuite.Geometries.Coordinate(116, 39) });
+                NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] { new NetTopologySuite.Features.Feature(ring, new NetTopologySuite.Features.AttributesTable { { "NAME", "A" } }) }, shp);
+                string[] parts = Directory.GetFiles(dir).Select(Path.GetExtension).OrderBy(x => x).ToArray();
+                var scene = new SceneControl();
+                var handle = new LayerHandle(new Layer { DataPath = shp }, scene, TreeObject.Create());
+
+                handle.TreeListNodeRenameCtrAction(null, new TreeNodeArgs { Node = (ITreeNode)new RenamedNode("parcels").GetTransparentProxy(), OldCaption = "polys.shp" });
+
+                Assert.Equal(parts.Select(x => "parcels" + x), Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x));
+                Assert.Equal(1, scene.Globe.Layers.GetLayerByPath(Path.Combine(dir, "parcels.shp")).GetAllFeatures().Length);
             }
             finally
             {
