@@ -163,15 +163,31 @@ namespace BasePluginD.Tests
                 var flags = BindingFlags.NonPublic | BindingFlags.Instance;
                 typeof(FrmPhotoTrackCreate).GetMethod("addFileToDataGrid", flags).Invoke(form, new object[] { photo });
                 ((Control)typeof(FrmPhotoTrackCreate).GetField("txtSaveFolder", flags).GetValue(form)).Text = kmz;
-                // The packing runs on a worker that reports to the window through BeginInvoke; the
-                // window's handle takes the reports, which this test leaves unread.
+                // The packing runs on a worker that reports to the window through BeginInvoke. The
+                // window takes the reports here: a report left queued runs in whatever later pumps
+                // this thread's messages, and its prompt would wait there for an answer.
                 Assert.NotEqual(IntPtr.Zero, form.Handle);
+                string prompt = null;
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    // The prompt that asks whether to preview the track is answered 取消.
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "GPS照片生成轨迹");
+                    if (box != null) { prompt = box.Text; box.Close(); }
+                };
+                answer.Start();
                 typeof(FrmPhotoTrackCreate).GetMethod("btnCreateTrack_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
                 // The worker deletes its temporary folder as its last step.
-                for (int i = 0; i < 300 && Directory.GetDirectories(dir, name + "_*_Temp").Length > 0; i++)
+                for (int i = 0; i < 300 && (prompt == null || Directory.GetDirectories(dir, name + "_*_Temp").Length > 0); i++)
+                {
+                    Application.DoEvents();
                     Thread.Sleep(100);
-                Assert.Empty(Directory.GetDirectories(dir, name + "_*_Temp"));
+                }
                 Thread.Sleep(300);
+                Application.DoEvents();
+                answer.Dispose();
+                Assert.Empty(Directory.GetDirectories(dir, name + "_*_Temp"));
+                Assert.Equal("GPS照片生成轨迹", prompt);
             }
 
             using (ZipArchive zip = ZipFile.OpenRead(kmz))

@@ -135,6 +135,25 @@ namespace BasePluginD.Tests
         }
 
         [Fact]
+        public void ThePanelsMenusStayShutUntilAPlanIsRightClickedAndOpenThereAtThePointer()
+        {
+            var panel = new Control_Dig(globe) { Size = new System.Drawing.Size(300, 400) };
+            panel.InitData();
+            var menus = (Dictionary<string, DalnoLin.Frame._ContextMenuStrip>)Field(panel, "rightButtons");
+            Assert.DoesNotContain(menus.Values, m => m.Visible);
+
+            var tree = (DevExpress.XtraTreeList.TreeList)Field(panel, "digTree");
+            var row = Enumerable.Range(0, 400).Select(y => new System.Drawing.Point(80, y)).First(p => tree.CalcHitInfo(p).Node != null);
+            panel.GetType().GetMethod("DigTree_MouseClick", Any).Invoke(panel, new object[] { tree, new MouseEventArgs(MouseButtons.Right, 1, row.X, row.Y, 0) });
+            try
+            {
+                Assert.True(menus["case"].Visible);
+                Assert.Equal(tree.PointToScreen(row), menus["case"].Location);
+            }
+            finally { menus["case"].Close(); }
+        }
+
+        [Fact]
         public void ZoomObjectPutsTheGlobeInScaleMode()
         {
             new OnZoomObjectCtrlAction().Run();

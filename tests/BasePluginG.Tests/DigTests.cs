@@ -130,5 +130,24 @@ namespace BasePluginG.Tests
             Assert.Equal(4, outline.Hierarchy.Positions.Length);
             Assert.Equal(117, outline.Hierarchy.Positions[0].Longitude, 2);
         }
+
+        [Fact]
+        public void ThePanelsMenusStayShutUntilAPlanIsRightClickedAndOpenThereAtThePointer()
+        {
+            workSpace.Raise(w => w.AfterOpenProject += null, new AfterOpenProjectArgs());
+            var panel = new Control_Dig(globe) { Size = new System.Drawing.Size(300, 400) };
+            var tree = (DigTree)typeof(Control_Dig).GetField("digTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+            var menus = (Dictionary<string, GarneVex.Frame._ContextMenuStrip>)typeof(DigTree).GetField("rightButtons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree);
+            Assert.DoesNotContain(menus.Values, m => m.Visible);
+
+            var row = Enumerable.Range(0, 400).Select(y => new System.Drawing.Point(80, y)).First(p => tree.CalcHitInfo(p).Node != null);
+            tree.OneNodeClick(tree.CalcHitInfo(row).Node, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, row.X, row.Y, 0));
+            try
+            {
+                Assert.True(menus["case"].Visible);
+                Assert.Equal(tree.PointToScreen(row), menus["case"].Location);
+            }
+            finally { menus["case"].Close(); }
+        }
     }
 }

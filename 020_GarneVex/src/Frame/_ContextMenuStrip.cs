@@ -203,9 +203,14 @@ namespace GarneVex.Frame
         {
 
         }
+        /// <summary>
+        /// The strip opens only through ShowMenuStripToScreen/ShowMenuStripToControl, at a right-click;
+        /// true leaves it for that (panels set it on a strip they are still filling), false closes it.
+        /// </summary>
         public void setVisible(bool flag)
         {
-            this.Visible = flag;
+            if (!flag)
+                this.Visible = false;
         }
 
 
