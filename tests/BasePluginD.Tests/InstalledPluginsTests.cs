@@ -13,6 +13,8 @@ namespace BasePluginD.Tests
     /// <summary>
     /// Plug-ins installed through the plug-in manager, after a restart of program D.
     /// </summary>
+    // Both classes write the program's StdPlugin folder: they run one after the other.
+    [Collection("StdPlugin")]
     public class InstalledPluginsTests : IDisposable
     {
         private readonly string stdPluginDir = Path.Combine(ConfigPath.CurrentPath, "StdPlugin");

@@ -28,8 +28,9 @@ namespace DalnoLin.BasePlugin.Classes
         }
 
         /// <summary>
-        /// Runs on a worker thread. All UI work goes through Main's invoke methods, and the
-        /// returned Task completes before the UI calls run.
+        /// Runs on a worker thread. All UI work goes through Main's invoke methods; the progress
+        /// calls wait for the window thread, as posts queued together may run there out of order
+        /// (Mono's window queue), and only actionSuccess is left to run after the Task completes.
         /// </summary>
         public static Task InitThirdPlugin(List<PluginInfo> PluginInfos, Action actionSuccess=null)
         {
@@ -147,14 +148,14 @@ namespace DalnoLin.BasePlugin.Classes
 
         static void ShowProgress(string title, string stepinfo, int nowStep, int allStep)
         {
-            Main.BeginInvoleTask(() =>
+            Main.InvokeTask(() =>
             {
                 Main.ProgressBar.ShowProgress(title, stepinfo, nowStep, allStep);
             });
         }
         static void CloseProgress()
         {
-            Main.BeginInvoleTask(() =>
+            Main.InvokeTask(() =>
             {
                 Main.ProgressBar.CloseProgress();
             });
