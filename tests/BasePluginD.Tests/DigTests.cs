@@ -110,6 +110,24 @@ namespace BasePluginD.Tests
         }
 
         [Fact]
+        public void PointsNumberedWithNumbersMakeTheSameOutlineAsNamedPoints()
+        {
+            Func<string, string, string> convert = (name, text) =>
+            {
+                string txt = Path.Combine(dir, name + ".txt"), written = null;
+                File.WriteAllText(txt, text, Encoding.UTF8);
+                var form = new FrmTongHaoTXT2Kml("") { currentTxtFilePath = txt, pitAction = path => written = path };
+                Assert.True(form.CheckTXTFileFormat(txt));
+                form.Show();
+                Click(form, "btnOk");
+                return System.Xml.Linq.XDocument.Load(written).Descendants().Single(e => e.Name.LocalName == "coordinates").Value;
+            };
+
+            Assert.Equal(convert("named", "area:A坑\nJ1,3500000,500000\nJ2,3500000,500100,12\nJ3,3500100,500100\n"),
+                convert("numbered", "area:A坑\n1,3500000,500000\n2,3500000,500100,12\n3,3500100,500100\n"));
+        }
+
+        [Fact]
         public void ThePitWindowRenamesThePitAndBuildsItsCutAgain()
         {
             DigCase plan = DigManager.AddNewDigCase();

@@ -112,7 +112,7 @@ namespace BasePluginG.Tests
         {
             workSpace.Raise(w => w.AfterOpenProject += null, new AfterOpenProjectArgs());
             string txt = Path.Combine(dir, "基坑.txt");
-            File.WriteAllText(txt, "area:A坑\n3500000,500000,12\n3500000,500100,12\n3500100,500100,12\narea:\n"
+            File.WriteAllText(txt, "area:A坑\n3500000,500000\n3500000,500100\n3500100,500100\narea:\n"
                 + "3500200,500200\n3500200,500300\n3500300,500300\n3500300,500200\n", Encoding.UTF8);
             var panel = new Control_Dig(globe);
             var form = new FrmTongHaoTXT2Kml("") { currentTxtFilePath = txt };
@@ -148,6 +148,30 @@ namespace BasePluginG.Tests
                 Assert.Equal(tree.PointToScreen(row), menus["case"].Location);
             }
             finally { menus["case"].Close(); }
+        }
+
+        [Fact]
+        public void AConvertedPitShowsItsButtonsAndItsEditButtonOpensThePitWindow()
+        {
+            workSpace.Raise(w => w.AfterOpenProject += null, new AfterOpenProjectArgs());
+            string txt = Path.Combine(dir, "基坑.txt");
+            File.WriteAllText(txt, "area:A坑\n3500000,500000\n3500000,500100\n3500100,500100\n", Encoding.UTF8);
+            var panel = new Control_Dig(globe);
+            var form = new FrmTongHaoTXT2Kml("") { currentTxtFilePath = txt };
+            form.pitAction = (Action<string>)Delegate.CreateDelegate(typeof(Action<string>), panel, "successConvertAction");
+            form.Show();
+            var ok = typeof(FrmTongHaoTXT2Kml).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ok.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ok, new object[] { EventArgs.Empty });
+            var pit = (TxDigPit)TxDigManager.DigCases.Last().TxNodes.Single();
+            var tree = (DigTree)typeof(Control_Dig).GetField("digTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+
+            // The pit's hover buttons are the dig ones; 编辑开挖面 opens the pit window on that pit.
+            var buttons = tree.GetFloatMenus(pit);
+            Assert.Equal(new[] { "编辑开挖面", "重命名", "删除" }, buttons.Select(b => b.tip));
+            buttons[0].GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(buttons[0], new object[] { EventArgs.Empty });
+            var window = System.Windows.Forms.Application.OpenForms.OfType<FrmDigPit>().Single();
+            try { Assert.Same(pit, typeof(FrmDigPit).GetField("dig", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)); }
+            finally { window.Close(); }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using GarneVex.BasePlugin.CtrlActions;
 using GarneVex.BasePlugin.Forms.Project;
@@ -91,7 +92,7 @@ namespace BasePluginG.Tests
             tree.LayerGroup = group;
             tree.SetDataSource(new BindingList<ITxNode> { group });
             Assert.Equal(1, tree.Nodes.Count);
-            var workSpace = new WorkSpace { Status = WorKSpaceStatus.Edit };
+            var workSpace = new WorkSpace { Status = WorKSpaceStatus.Default };
             main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
             main.Setup(m => m.Backstage).Returns(new Mock<GarneVex.Core.IBackstage>().Object);
 
@@ -99,6 +100,33 @@ namespace BasePluginG.Tests
 
             Assert.Equal(WorKSpaceStatus.No, workSpace.Status);
             Assert.Equal(0, tree.Nodes.Count);
+        }
+
+        [Fact]
+        public void ClosingAChangedProjectAsksToSaveIt()
+        {
+            var workSpace = new WorkSpace { Status = WorKSpaceStatus.Default };
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+            // A change to a layer marks the project changed.
+            new TxLayerGroup { Caption = "图层" }.SetTxNodeCaption("道路");
+            string asked = null;
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                // The question is answered 取消, which leaves the project open.
+                var box = System.Windows.Forms.Application.OpenForms.OfType<DevExpress.XtraEditors.XtraMessageBoxForm>().FirstOrDefault();
+                if (box == null) return;
+                answer.Stop();
+                asked = string.Join("|", box.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text));
+                box.Close();
+            };
+            answer.Start();
+
+            new OnCloseWorkSpaceCtrlAction().Run();
+            answer.Dispose();
+
+            Assert.Contains("是否将更改保存到", asked);
+            Assert.Equal(WorKSpaceStatus.Modified, workSpace.Status);
         }
     }
 }

@@ -108,7 +108,7 @@ namespace FrameG.Tests
 
         /// <summary>
         /// Actions with no entry: their Run is empty or does nothing without the data the code hands them, because the
-        /// code reaches them another way (an event, a query, a start-up tool, a status item the sign-in updates).
+        /// code reaches them another way (an event, a query, a start-up tool, a status item the sign-in updates, a page's link).
         /// </summary>
         private static readonly string[] Hooks =
         {
@@ -117,7 +117,7 @@ namespace FrameG.Tests
             BP + "OnTpzConvertCtrlAction", BP + "OnTreeSearchAndReplaceCtrlAction", BP + "OnHandleHistoricalImageLayersCtrlAction",
             BP + "OnDigCaseCtrlAction", BP + "OnDigCaseVisibleCtrlAction", BP + "OnSetdigCaseVisibleCtrlAction", BP + "OnSetdigCaseHideCtrlAction",
             BP + "OnDigCaseRecoverCtrlAction", FE + "OnDrawFeatureCtrlAction", FE + "OnDrawFlameCtrlAction", FE + "OnDrawSpoutCtrlAction",
-            FE + "OnDrawParticleCtrlAction"
+            FE + "OnDrawParticleCtrlAction", BP + "OnOpenOnlineMapResourceCtrlAction", BP + "OnOpenSpecialMapResourceCtrlAction"
         };
 
         /// <summary>Copies of another class's job: the layer-adding actions that OnAddDataCtrlAction serves.</summary>

@@ -113,6 +113,8 @@ namespace GarneVex.Frame {
                 // The coordinate text is empty until a system is set, so its fixed caption takes the click too.
                 barStaticFixedText.ItemClick += new ItemClickEventHandler(BarStaticText_ItemClick);
                 InitWorkSpaceMgr();
+                // The core's mouse modes (drawing, selecting, measuring), which SetAction looks up: registered once, before the plug-ins.
+                Mouse.RegisterAcion();
                 InitPlug();   //插件组配
                 InitializeShortcutSystem();
                 InitProxyInfo();  //初始化代理服务器配置信息

@@ -30,7 +30,10 @@ namespace GeoScene.Data
 
         public string Name { get; set; }
 
-        public string Description { get; set; }
+        private string _description = string.Empty;
+
+        /// <summary>The feature's description; empty (never null) when it has none.</summary>
+        public string Description { get => _description; set => _description = value ?? string.Empty; }
 
         public GSOGeometry Geometry { get; set; }
 

@@ -129,7 +129,7 @@ namespace GeoScene.Engine
                 w.WriteElementString("name", f.Name);
             if (!f.Visible)
                 w.WriteElementString("visibility", "0");
-            if (f.Description != null)
+            if (!string.IsNullOrEmpty(f.Description))
                 w.WriteElementString("description", f.Description);
         }
 

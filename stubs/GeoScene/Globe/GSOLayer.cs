@@ -76,12 +76,15 @@ namespace GeoScene.Globe
 
         public double ObjectMinVisiblePixelSize { get; set; }
 
-        /// <summary>The bounds of the layer's features as last computed (UpdateBounds).</summary>
-        public GSORect2d LatLonBounds { get; private set; }
+        /// <summary>The bounds of the layer's features (its dataset's, when it has one); they follow the features.</summary>
+        public GSORect2d LatLonBounds => GSORect2d.Of(Root.All().Where(f => f.Geometry != null).SelectMany(f => f.Geometry.Points()));
 
         public GSORect2d LatLonBoxBounds => LatLonBounds;
 
-        public void UpdateBounds() => LatLonBounds = GSORect2d.Of(Root.All().Where(f => f.Geometry != null).SelectMany(f => f.Geometry.Points()));
+        /// <summary>The extent follows the features; nothing is cached, so there is nothing to update.</summary>
+        public void UpdateBounds()
+        {
+        }
 
         public GSOFeature AddFeature(GSOFeature feature)
         {

@@ -80,5 +80,6 @@ namespace GarneVex.Core.Interface.WorkSpace
         // Names the callers of program G use for this enum.
         None = No,
         Modified = Edit,
+        Opened = Modified,
     }
 }

@@ -338,7 +338,7 @@ namespace DalnoLin.Controls
 
     public partial class PointEditor
     {
-        public Style Style { get; set; }
+        public Style Style { get; set; } = new PointStyle();
 
         public Feature EditingFeature => EditorState.Editing(NativeImpl);
 

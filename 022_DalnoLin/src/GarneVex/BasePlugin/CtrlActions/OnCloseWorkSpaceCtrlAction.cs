@@ -16,7 +16,7 @@ namespace GarneVex.BasePlugin.CtrlActions
     public class OnCloseWorkSpaceCtrlAction : _CtrlAction
     {
         /// <summary>
-        /// Asks to save an opened project before closing it. Cancel leaves the project open; Yes or
+        /// Asks to save a changed project before closing it. Cancel leaves the project open; Yes or
         /// No both go on to close it.
         /// </summary>
         public override void Run(params object[] data)
@@ -24,7 +24,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             IWorkSpace workSpaceMgr = Main.WorkSpaceMgr;
             try
             {
-                if (workSpaceMgr.Status == WorKSpaceStatus.Default)
+                if (workSpaceMgr.Status == WorKSpaceStatus.Opened)
                 {
                     XtraMessageBoxArgs boxArgs = MessageArgs.GetYesNoCancel(Main as Form,
                         "提示",

@@ -27,9 +27,9 @@ namespace GarneVex.BasePlugin.CtrlActions
 
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // A project that already has its own file is saved in place first, then saved
+                    // A changed project that already has its own file is saved in place first, then saved
                     // again to the chosen path.
-                    if (workSpaceMgr.Status == WorKSpaceStatus.Default && !workSpaceMgr.IsCache)
+                    if (workSpaceMgr.Status == WorKSpaceStatus.Opened && !workSpaceMgr.IsCache)
                         workSpaceMgr.Save();
 
                     string path = saveFileDialog.FileName;

@@ -185,18 +185,18 @@ namespace GarneVex.BasePlugin.Forms
                     areas.Add(area);
                     continue;
                 }
-                // The first cell is the point's name when it is no number.
+                // [点号,]X,Y[,H] read from the left: a line of three or four cells starts with the point's number or
+                // name (a number too, e.g. "1"), so three cells are 点号,X,Y and only four carry the height.
                 string[] cells = line.Split(new[] { ',', '，', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                var numbers = new List<double>();
-                for (int i = 0; i < cells.Length; i++)
-                {
-                    if (double.TryParse(cells[i], NumberStyles.Float, CultureInfo.InvariantCulture, out double value))
-                        numbers.Add(value);
-                    else if (i > 0)
-                        return null;
-                }
-                if (numbers.Count < 2 || numbers.Count > 3)
+                if (cells.Length < 2 || cells.Length > 4)
                     return null;
+                var numbers = new List<double>();
+                for (int i = cells.Length > 2 ? 1 : 0; i < cells.Length; i++)
+                {
+                    if (!double.TryParse(cells[i], NumberStyles.Float, CultureInfo.InvariantCulture, out double value))
+                        return null;
+                    numbers.Add(value);
+                }
                 if (area == null)
                 {
                     area = new DigArea();

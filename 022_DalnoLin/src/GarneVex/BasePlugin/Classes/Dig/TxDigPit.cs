@@ -20,8 +20,8 @@ namespace GarneVex.BasePlugin.Classes.Dig
     public class TxDigPit : Pit, ITxNode
     {
         DigPitSet _digSet;
-        string _floatMenuKey;
-        string _menuKey;
+        string _floatMenuKey = "dig";
+        string _menuKey = "dig";
         TxSceneControl _globeCtl { get => VelviVio.Instance.MainForm.GlobeControl; }
         /// <summary>
         /// pitFeature must carry PolygonGeometry, because the base constructor reads its Hierarchy.

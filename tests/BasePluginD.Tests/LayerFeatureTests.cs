@@ -1,0 +1,81 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using DalnoLin.BasePlugin.CtrlActions;
+using DalnoLin.Core;
+using Moq;
+using Xunit;
+
+namespace BasePluginD.Tests
+{
+    /// <summary>Features of program D's KML layers, as the layer tree and its actions handle them.</summary>
+    public class LayerFeatureTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "bpd4-" + Guid.NewGuid().ToString("N"));
+        private readonly Mock<IFormMain> main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+        private readonly SceneControl globe;
+        private readonly DalnoLin.Frame._TreeViewList tree;
+
+        public LayerFeatureTests()
+        {
+            Directory.CreateDirectory(dir);
+            var app = DalnoLin.Core.GarneVex.Instance;
+            if (app.LogManager == null)
+            {
+                app._logManager = new DalnoLin.Frame._LogManager();
+                app.Init();
+            }
+            globe = new SceneControl();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            tree = new DalnoLin.Frame._TreeViewList { GlobeControl = globe, Size = new Size(300, 400) };
+            IntPtr handle = tree.Handle;
+            main.Setup(m => m.TreeView).Returns(tree);
+            app._mainForm = main.Object;
+            tree.RootLayerNode = globe.CreateHandle(new DalnoLin.Core.WorkSpace.LayerFolder { Caption = "root", DataPath = "root" }, tree)?.TreeListNode;
+        }
+
+        public void Dispose()
+        {
+            tree.Dispose();
+            DalnoLin.Core.GarneVex.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        /// <summary>A KML layer file of points (name, lon, lat) without descriptions, added to the tree as the layer menu adds a file.</summary>
+        private ITreeNode AddKml(string name, params (string Name, double Lon, double Lat)[] points)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document>"
+                + string.Concat(points.Select(p => FormattableString.Invariant($"<Placemark><name>{p.Name}</name><Point><coordinates>{p.Lon},{p.Lat},0</coordinates></Point></Placemark>")))
+                + "</Document></kml>");
+            return globe.AddLayerToGlobe<LayerHandle>(path, true, (ITree)tree.RootLayerNode, false).TreeListNode;
+        }
+
+        [Fact]
+        public void APointCutFromOneKmlLayerAndPastedIntoAnotherIsSavedInTheSecondFileOnly()
+        {
+            ITreeNode from = AddKml("from.kml", ("moved", 116.40, 39.90), ("stays", 116.41, 39.91));
+            ITreeNode to = AddKml("to.kml", ("there", 116.42, 39.92));
+            ITreeNode moved = from.ChildNodes.Single(n => n.LayerHandle.Caption == "moved");
+
+            new OnCutNodeCtrlAction().Run(moved);
+            new OnPasteNodeCtrlAction().Run(to);
+
+            Assert.DoesNotContain("moved", File.ReadAllText(Path.Combine(dir, "from.kml")));
+            Assert.Contains("moved", File.ReadAllText(Path.Combine(dir, "to.kml")));
+        }
+
+        [Fact]
+        public void LocatingAKmlLayerFliesToItsPoints()
+        {
+            ITreeNode layer = AddKml("points.kml", ("a", 116.38, 39.88), ("b", 116.42, 39.92));
+
+            new OnLocationCtrlAction().Run(layer);
+
+            var camera = globe.Globe.CameraState;
+            Assert.Equal(116.4, camera.Longitude, 2);
+            Assert.Equal(39.9, camera.Latitude, 2);
+        }
+    }
+}
