@@ -37,7 +37,8 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
             var p = Properties;
             if (TextControl is TextBox tb && p.TextEditStyle != TextEditStyles.Standard) tb.ReadOnly = true;
-            TextControl.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
+            // For a combo box the list itself is the text control: hiding the text editor means a list that cannot be typed into.
+            TextControl.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor || TextControl is ComboBox;
             RebuildButtons();
         }
 

@@ -122,6 +122,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.RowHeadersWidth = Math.Max(4, indicatorWidth > 0 ? indicatorWidth : 30);
             grid.ColumnHeadersVisible = optionsView.ShowColumnHeaders;
             grid.AutoSizeColumnsMode = optionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            // Columns that fill the width scroll only up and down: filled columns may come out a pixel too wide, and a horizontal bar shown for that
+            // narrows them, hides itself and comes back on every paint.
+            grid.ScrollBars = optionsView.ColumnAutoWidth ? ScrollBars.Vertical : ScrollBars.Both;
             bool h = optionsView.ShowHorizontalLines != DefaultBoolean.False;
             bool v = optionsView.ShowVerticalLines != DefaultBoolean.False;
             grid.CellBorderStyle = h && v ? DataGridViewCellBorderStyle.Single : h ? DataGridViewCellBorderStyle.SingleHorizontal : v ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
@@ -484,6 +487,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 CustomRowCellEdit(this, e);
             }
             if (!RaiseShowingEditor()) return false;
+            if (column.ColumnEdit is XtraEditors.Repository.RepositoryItemColorEdit)
+            {
+                // A colour cell is edited in a colour picker, not as text.
+                using (var dialog = new ColorDialog { Color = GetRowCellValue(row, column) is Color c ? c : Color.Empty })
+                    if (dialog.ShowDialog(grid.FindForm()) == DialogResult.OK) SetRowCellValue(row, column, dialog.Color);
+                return false;
+            }
             editingColumn = column;
             return true;
         }
@@ -617,6 +627,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                         TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
                     e.Handled = true;
                 }
+                return;
+            }
+            if (e.Value is Color color && ColumnAt(e.ColumnIndex)?.ColumnEdit is XtraEditors.Repository.RepositoryItemColorEdit)
+            {
+                // A colour column shows the colour itself.
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.SelectionBackground);
+                using (var brush = new SolidBrush(color)) e.Graphics.FillRectangle(brush, Rectangle.Inflate(e.CellBounds, -4, -4));
+                e.Handled = true;
                 return;
             }
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || CustomDrawCell == null) return;
