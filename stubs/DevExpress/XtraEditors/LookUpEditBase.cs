@@ -13,6 +13,8 @@ namespace DevExpress.XtraEditors
         public LookUpEditBase()
         {
             Combo.SelectionChangeCommitted += Combo_SelectionChangeCommitted;
+            // Mono commits only a clicked row; arrow keys, the wheel and typed letters just change the selected index.
+            Combo.SelectedIndexChanged += Combo_SelectionChangeCommitted;
             Combo.DropDown += (s, e) => RaisePopup();
             Combo.DropDownClosed += (s, e) => RaiseCloseUp(true, PopupCloseMode.Normal);
         }

@@ -1,4 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.SimpleButton (DevExpress is not served): a push button with an image.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -22,6 +23,19 @@ namespace DevExpress.XtraEditors
             Button.TextImageRelation = right ? TextImageRelation.TextBeforeImage : TextImageRelation.ImageBeforeText;
             Button.ImageAlign = ToContentAlignment(imageOptions.Location);
             if (AutoSize) Size = GetPreferredSize(Size.Empty);
+        }
+
+        /// <summary>The background picture (and its layout) is shown on the hosted button, which covers this control.</summary>
+        protected override void OnBackgroundImageChanged(EventArgs e)
+        {
+            base.OnBackgroundImageChanged(e);
+            Button.BackgroundImage = BackgroundImage;
+        }
+
+        protected override void OnBackgroundImageLayoutChanged(EventArgs e)
+        {
+            base.OnBackgroundImageLayoutChanged(e);
+            Button.BackgroundImageLayout = BackgroundImageLayout;
         }
 
         private static ContentAlignment ToContentAlignment(ImageLocation location)
