@@ -1,6 +1,8 @@
 // Stand-in for the globe engine's view control and camera (DalnoLin.Controls.SceneControl,
 // GlobeManipulator, editors): a plain Windows Forms control that keeps the scene, the camera and the
-// editors; camera flights end at once (no animation), nothing is rendered and no mouse picks hit.
+// editors; camera flights end at once (no animation), nothing is rendered and no mouse picks hit. In the
+// draw modes a click places a point or a vertex at the globe position under it and a double click ends a
+// line or an area; the editor then reports the new feature as the engine does.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -34,6 +36,8 @@ namespace DalnoLin.Controls
         }
 
         private readonly List<Widget> _widgets = new List<Widget>();
+        private readonly List<GeoPoint> _drawnVertices = new List<GeoPoint>();
+        private ActionType _action;
         private GlobeManipulator _globeManipulator;
         private Scene.Scene _scene;
 
@@ -79,7 +83,48 @@ namespace DalnoLin.Controls
 
         public Compass Compass { get; }
 
-        public ActionType Action { get; set; }
+        /// <summary>The mouse behaviour of the view; a new behaviour drops the vertices of an unfinished drawing.</summary>
+        public ActionType Action
+        {
+            get => _action;
+            set
+            {
+                _action = value;
+                _drawnVertices.Clear();
+            }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (e.Button != MouseButtons.Left || !(Scene.PickPosition(e.X, e.Y, false) is GeoPoint hit))
+            {
+                return;
+            }
+            if (Action == ActionType.DrawPointAtMouseHit)
+            {
+                PointEditor.EndDrawing(new PointGeometry(hit));
+            }
+            else if (Action == ActionType.DrawPolylineAtMouseHit || Action == ActionType.DrawPolygonAtMouseHit)
+            {
+                _drawnVertices.Add(hit);
+            }
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            GeoPoint[] vertices = _drawnVertices.ToArray();
+            _drawnVertices.Clear();
+            if (e.Button == MouseButtons.Left && Action == ActionType.DrawPolylineAtMouseHit)
+            {
+                PolylineEditor.EndDrawing(vertices);
+            }
+            else if (e.Button == MouseButtons.Left && Action == ActionType.DrawPolygonAtMouseHit)
+            {
+                PolygonEditor.EndDrawing(vertices);
+            }
+        }
 
         public bool AllowPicking { get; set; }
 
@@ -349,6 +394,12 @@ namespace DalnoLin.Controls
 
         private unsafe long NativeImpl => (long)dalnolin.PointEditor_GetImpl(false);
 
+        /// <summary>Ends a drawing at the mouse hit: the new feature, in the editor's style, is reported as drawn.</summary>
+        internal void EndDrawing(Geometry geometry)
+        {
+            raise_EndEditingEvent(new EndEditingEventArgs(new Feature { Geometry = geometry, Style = Style?.Clone() }, true));
+        }
+
         private void instance_finalize()
         {
         }
@@ -373,6 +424,14 @@ namespace DalnoLin.Controls
 
         private unsafe long NativeImpl => (long)dalnolin.PolylineEditor_GetImpl(false);
 
+        /// <summary>Ends a drawing at the mouse hit: the vertices go on the end of the line being continued, or make a new feature in the editor's style.</summary>
+        internal void EndDrawing(GeoPoint[] vertices)
+        {
+            Feature feature = EditingFeature?.Geometry is PolylineGeometry ? EditingFeature : new Feature { Style = Style?.Clone() };
+            feature.Geometry = new PolylineGeometry((feature.Geometry as PolylineGeometry)?.Positions.Concat(vertices).ToArray() ?? vertices);
+            raise_EndEditingEvent(new EndEditingEventArgs(feature, true));
+        }
+
         private void instance_finalize()
         {
         }
@@ -395,6 +454,16 @@ namespace DalnoLin.Controls
         }
 
         private unsafe long NativeImpl => (long)dalnolin.PolygonEditor_GetImpl(false);
+
+        /// <summary>Ends a drawing at the mouse hit: the vertices go on the outer ring of the area being continued, or make a new feature in the editor's style.</summary>
+        internal void EndDrawing(GeoPoint[] vertices)
+        {
+            Feature feature = EditingFeature?.Geometry is PolygonGeometry ? EditingFeature : new Feature { Style = Style?.Clone() };
+            PolygonHierarchy ring = (feature.Geometry as PolygonGeometry)?.Hierarchy ?? new PolygonHierarchy();
+            ring.Positions = ring.Positions?.Concat(vertices).ToArray() ?? vertices;
+            feature.Geometry = new PolygonGeometry(ring);
+            raise_EndEditingEvent(new EndEditingEventArgs(feature, true));
+        }
 
         private void instance_finalize()
         {

@@ -1,5 +1,6 @@
 // Stand-in for the globe engine's scene (DalnoLin.Scene.Scene, PickObject, Globe settings): it keeps
-// its layers and settings; as nothing is rendered, picks find nothing and output images are blank.
+// its layers and settings; as nothing is rendered, picks find nothing and output images are blank; a
+// screen point is turned into a globe position by the camera's plain top-down view.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -78,10 +79,23 @@ namespace DalnoLin.Scene
             return null;
         }
 
-        /// <summary>Nothing is drawn, so no position is under the mouse.</summary>
+        /// <summary>The globe position under the screen point, for a view straight down on the camera's focal point (turned by its heading) at the view's resolution; null off the globe.</summary>
         public ValueType PickPosition(int x, int y, bool includeModels)
         {
-            return null;
+            Viewpoint vp = _control?.GlobeManipulator?.Viewpoint;
+            if (vp == null || _control.Width <= 0 || _control.Height <= 0)
+            {
+                return null;
+            }
+            double right = (x - _control.Width / 2.0) * Resolution, up = (_control.Height / 2.0 - y) * Resolution;
+            double heading = Geodesy.ToRadians(vp.Heading);
+            double lat = vp.FocalPoint.Latitude + (up * Math.Cos(heading) - right * Math.Sin(heading)) / 111320.0;
+            double lon = vp.FocalPoint.Longitude + (up * Math.Sin(heading) + right * Math.Cos(heading)) / Math.Max(1e-6, 111320.0 * Math.Cos(Geodesy.ToRadians(lat)));
+            if (Math.Abs(lat) > 90.0 || Math.Abs(lon - vp.FocalPoint.Longitude) > 180.0)
+            {
+                return null;
+            }
+            return new GeoPoint(lon, lat, 0.0);
         }
 
         /// <summary>The view as an image: the stand-in draws nothing, so the image is blank.</summary>
