@@ -119,7 +119,9 @@ namespace DalnoLin.Scene
             }
             using (Image image = OutputImage(width, height, keepLabelSize, keepLineWidth))
             {
-                image.Save(path);
+                // Written in the format its extension names (Image.Save(path) alone writes PNG data).
+                string ext = System.IO.Path.GetExtension(path).ToLowerInvariant();
+                image.Save(path, ext == ".jpg" || ext == ".jpeg" ? ImageFormat.Jpeg : ext == ".bmp" ? ImageFormat.Bmp : ext == ".tif" || ext == ".tiff" ? ImageFormat.Tiff : ImageFormat.Png);
             }
             return true;
         }
