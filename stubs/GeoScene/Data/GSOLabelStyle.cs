@@ -5,7 +5,7 @@ namespace GeoScene.Data
 {
     public class GSOLabelStyle
     {
-        public GSOTextStyle TextStyle { get; set; }
+        public GSOTextStyle TextStyle { get; set; } = new GSOTextStyle();
 
         public Color BackBeginColor { get; set; }
 
