@@ -17,9 +17,12 @@ namespace GarneVex.BasePlugin.CtrlActions
         /// </summary>
         private string url = JsonHelp.Readjson<Newtonsoft.Json.Linq.JObject>(System.IO.Path.Combine(ConfigPath.CurrentResourcesDirPath, "Config", "OnlineMapResource.json"))?["OnlineMapConfigUrl"]?.ToString();
 
+        /// <summary>The tab the form opens on.</summary>
+        protected virtual string Tab => FormOnlineMapResources.strOnlineMap;
+
         public override void Run(params object[] data)
         {
-            FormOnlineMapResources frm = new FormOnlineMapResources(url, FormOnlineMapResources.strOnlineMap);
+            FormOnlineMapResources frm = new FormOnlineMapResources(url, Tab);
             frm.FrmShow(Globe, EnumLocation.Center);
         }
     }

@@ -1,6 +1,4 @@
 using GarneVex.BasePlugin.Forms.OnlineLayer;
-using GarneVex.CommonTools;
-using GarneVex.Controls.FormBase;
 using GarneVex.Core;
 
 namespace GarneVex.BasePlugin.CtrlActions
@@ -9,18 +7,8 @@ namespace GarneVex.BasePlugin.CtrlActions
     /// 在线图源-专题图（底图浮动工具栏的“更多”专题图，由OnlineMapFloatToollCallBack.triggerOpenMoreImgery运行）
     /// </summary>
     [ActionAttr("在线专题图", "打开在线图源的专题图")]
-    public class OnOpenSpecialMapResourceCtrlAction : _CtrlAction
+    public class OnOpenSpecialMapResourceCtrlAction : OnOpenOnlineMapResourceCtrlAction
     {
-        /// <summary>
-        /// The address of a newer resource list, read from 资源文件/Config/OnlineMapResource.json (OnlineMapConfigUrl);
-        /// without it the form keeps the local list.
-        /// </summary>
-        private string url = JsonHelp.Readjson<Newtonsoft.Json.Linq.JObject>(System.IO.Path.Combine(ConfigPath.CurrentResourcesDirPath, "Config", "OnlineMapResource.json"))?["OnlineMapConfigUrl"]?.ToString();
-
-        public override void Run(params object[] data)
-        {
-            FormOnlineMapResources frm = new FormOnlineMapResources(url, FormOnlineMapResources.strSpecialMap);
-            frm.FrmShow(Globe, EnumLocation.Center);
-        }
+        protected override string Tab => FormOnlineMapResources.strSpecialMap;
     }
 }
