@@ -167,8 +167,8 @@ namespace BasePluginD.Tests
             using (var form = new FrmDrivingSimulator(globe))
             {
                 var road = new GSOFeature { Geometry = Line(114.0, 30.0, 114.0, 30.02) };
-                typeof(FrmDrivingSimulator).GetField("actionKey", Any).SetValue(form, "k");
-                Call(form, "OnRoad", new MouseActionEventArgs { Feature = road, CurrentKey = "k" }, false);
+                Click(form, "simpleButtonPick");
+                Call(form, "OnRoad", new MouseActionEventArgs { Feature = road }, false);
                 Click(form, "simpleButtonStart");
                 Assert.True(globe.Globe.AnimationPages.GetAt(0).IsPlaying);
                 // Ground height (the stand-in's sea level) + the 1.5 m eye, level, heading north.

@@ -1,14 +1,14 @@
-// Stand-in for GeoScene.Data.EnumGeometryType (GeoScene globe engine, not served): the enum values the callers name; names the callers use for the same setting share a value.
+// Stand-in for GeoScene.Data.EnumGeometryType (GeoScene globe engine, not served): the enum values the callers name; names the callers use for the same setting share a value (GEOMETRY_POINT is the marker's, as the batch icon form reads it; Surface is the area's and PlaneSurface the water's, as the tree names drawn features).
 namespace GeoScene.Data
 {
     public enum EnumGeometryType
     {
         Geo_Point = 1,
-        GEOMETRY_POINT = 1,
         GeoPoint3D = 1,
         Point = 1,
         Geo3DMarker = 2,
         Geo_Point3D = 2,
+        GEOMETRY_POINT = 2,
         GeoMarker = 2,
         Marker = 2,
         Marker3D = 2,
@@ -32,10 +32,12 @@ namespace GeoScene.Data
         Polygon3D = 5,
         PolygonG = 5,
         PolygonType = 5,
+        Surface = 5,
         Geo_Water = 6,
         GeoWater = 6,
         GeoWater3D = 6,
         Water = 6,
+        PlaneSurface = 6,
         Geo_Model = 7,
         Model = 7,
         ModelType = 7,
@@ -75,11 +77,9 @@ namespace GeoScene.Data
         MultiLineString = 32,
         MultiPoint = 33,
         MultiPolygonG = 34,
-        PlaneSurface = 35,
         PlotObject = 36,
         Polygon_With_Exturde = 37,
         PondObject = 38,
-        Surface = 39,
         TextType = 40,
         TextTypeDynamic = 41,
         Wallface = 43

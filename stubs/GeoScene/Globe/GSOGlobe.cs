@@ -1,8 +1,10 @@
-// Stand-in for GeoScene.Globe.GSOGlobe (GeoScene globe engine, not served): the scene of a globe control; keeps its layers, terrains, selection, HUD controls, pits, settings and camera; flights, drawing and hit tests do nothing visible.
+// Stand-in for GeoScene.Globe.GSOGlobe (GeoScene globe engine, not served): the scene of a globe control; keeps its layers, terrains, selection, HUD controls, pits, settings and camera; flights and drawing do nothing visible.
+// Screen points are turned into ground positions (sea level) from the camera, which looks straight down at its point from its distance; hit tests find the feature of the visible feature layers under a screen point.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Linq;
 using GeoScene.Data;
 using GeoScene.Engine;
 
@@ -15,7 +17,8 @@ namespace GeoScene.Globe
         private readonly Dictionary<string, GSOGeoPit> _pits = new Dictionary<string, GSOGeoPit>();
         private readonly List<Tuple<GSOLayer, GSOFeature, EnumEditType>> _editHistory = new List<Tuple<GSOLayer, GSOFeature, EnumEditType>>();
         private readonly Dictionary<EnumAction3D, bool> _clickEnabled = new Dictionary<EnumAction3D, bool>();
-        private GSOCameraState _cameraState = new GSOCameraState();
+        // The start view: the whole globe, as the engine opens.
+        private GSOCameraState _cameraState = new GSOCameraState { Longitude = 105, Latitude = 35, Distance = 2.0e7 };
         private bool _recording;
         private GSO3DTilesLayer _editingTileLayer;
 
@@ -294,24 +297,148 @@ namespace GeoScene.Globe
 
         public void SetActionFeatureMouseClickEnable(EnumAction3D action, bool enable) => _clickEnabled[action] = enable;
 
-        // ---- hit tests: nothing is rendered, so nothing is under the mouse ----
+        // ---- positions under the mouse: the camera looks straight down with a 60-degree vertical field of view ----
 
-        public GSOFeature HitTest(int x, int y, bool feature, bool terrain) => null;
+        private const double MetresPerDegree = 111320.0;
 
+        /// <summary>Hit tests with no tolerance given take this many pixels.</summary>
+        private const int DefaultHitTolerance = 5;
+
+        /// <summary>Ground size of one screen pixel at the view centre, in metres, from the camera distance and the control's height.</summary>
+        private double Resolution => 2.0 * Math.Max(_cameraState.Distance, 1.0) * Math.Tan(Math.PI / 6.0) / Math.Max(1, Control.Height);
+
+        /// <summary>The sea-level point under a point of the control; empty off the globe.</summary>
+        public GSOPoint3d ScreenToGround(int x, int y)
+        {
+            double right = (x - Control.Width / 2.0) * Resolution, up = (Control.Height / 2.0 - y) * Resolution;
+            double heading = _cameraState.Heading * Math.PI / 180.0;
+            double lat = _cameraState.Latitude + (up * Math.Cos(heading) - right * Math.Sin(heading)) / MetresPerDegree;
+            double east = (up * Math.Sin(heading) + right * Math.Cos(heading)) / Math.Max(1e-6, MetresPerDegree * Math.Cos(lat * Math.PI / 180.0));
+            if (Math.Abs(lat) > 90.0 || Math.Abs(east) > 180.0)
+                return GSOPoint3d.Empty;
+            double lon = _cameraState.Longitude + east;
+            lon = lon > 180.0 ? lon - 360.0 : lon < -180.0 ? lon + 360.0 : lon;
+            return new GSOPoint3d(lon, lat, GetZ(lon, lat));
+        }
+
+        /// <summary>Nothing stands above the ground, so the scene point is the ground point.</summary>
+        public GSOPoint3d ScreenToScene(int x, int y) => ScreenToGround(x, y);
+
+        public GSOPoint3d ScreenToSceneByDepth(int x, int y) => ScreenToGround(x, y);
+
+        /// <summary>Where a position lies on the control (the inverse of ScreenToGround).</summary>
+        private PointF GroundToScreen(GSOPoint3d p)
+        {
+            double east = p.X - _cameraState.Longitude;
+            east = east > 180.0 ? east - 360.0 : east < -180.0 ? east + 360.0 : east;
+            double north = (p.Y - _cameraState.Latitude) * MetresPerDegree;
+            east *= MetresPerDegree * Math.Cos(p.Y * Math.PI / 180.0);
+            double heading = _cameraState.Heading * Math.PI / 180.0, res = Resolution;
+            double up = north * Math.Cos(heading) + east * Math.Sin(heading), right = east * Math.Cos(heading) - north * Math.Sin(heading);
+            return new PointF((float)(Control.Width / 2.0 + right / res), (float)(Control.Height / 2.0 - up / res));
+        }
+
+        public GSOFeature HitTest(int x, int y, bool feature, bool terrain) => HitTest(x, y, out _, out _, feature, terrain);
+
+        /// <summary>
+        /// The feature of the visible feature layers under a point of the control: a point within the tolerance (pixels),
+        /// a line with a segment within it, an area that holds the point (counted as at the tolerance's edge, so a point
+        /// or line near the mouse comes first); the nearest wins. The point given out is the ground point under the mouse
+        /// (a hit point feature's own position); the layer is the hit feature's. The two flags choose nothing: callers pass
+        /// them either way and expect features.
+        /// </summary>
         public GSOFeature HitTest(int x, int y, out GSOLayer layer, out GSOPoint3d point, bool feature = true, bool terrain = true, int tolerance = 0)
         {
-            layer = null;
-            point = GSOPoint3d.Empty;
-            return null;
+            double tol = tolerance > 0 ? tolerance : DefaultHitTolerance, best = double.MaxValue;
+            GSOFeature hit = null;
+            PointF m = new PointF(x, y);
+            foreach (GSOFeature f in VisibleFeatures(Layers, MemoryLayer))
+            {
+                double d = ScreenDistance(f.Geometry, m, tol);
+                if (d <= tol && d < best)
+                {
+                    best = d;
+                    hit = f;
+                }
+            }
+            layer = hit?.Layer;
+            point = hit?.Geometry is GSOGeoEntity entity ? entity.Position : ScreenToGround(x, y);
+            return hit;
+        }
+
+        private static IEnumerable<GSOFeature> VisibleFeatures(GSOLayerGroup group, GSOLayer extra)
+        {
+            List<GSOLayer> layers = new List<GSOLayer>();
+            for (int i = 0; i < group.Count; i++)
+                layers.Add(group[i]);
+            layers.Add(extra);
+            foreach (GSOLayer l in layers)
+            {
+                if (l == null || !l.Visible)
+                    continue;
+                IEnumerable<GSOFeature> features = l is GSOLayerGroup sub ? VisibleFeatures(sub, null) : VisibleFeatures(l.Root);
+                foreach (GSOFeature f in features)
+                    yield return f;
+            }
+        }
+
+        private static IEnumerable<GSOFeature> VisibleFeatures(GSOFeatures features)
+        {
+            for (int i = 0; i < features.Length; i++)
+            {
+                GSOFeature f = features[i];
+                if (!f.Visible)
+                    continue;
+                if (f is GSOFeatureFolder folder)
+                {
+                    foreach (GSOFeature child in VisibleFeatures(folder.Features))
+                        yield return child;
+                }
+                else if (f.Geometry != null)
+                    yield return f;
+            }
+        }
+
+        /// <summary>Pixels from the mouse to a geometry; an area holding the mouse counts as the tolerance.</summary>
+        private double ScreenDistance(GSOGeometry geometry, PointF m, double tol)
+        {
+            List<GSOPoint3ds> parts = new List<GSOPoint3ds>();
+            if (geometry is GSOGeoPolyline3D line)
+                for (int i = 0; i < line.PartCount; i++)
+                    parts.Add(line[i]);
+            else if (geometry is GSOGeoPolygon3D polygon)
+                for (int i = 0; i < polygon.PartCount; i++)
+                    parts.Add(polygon[i]);
+            else
+                return geometry.Points().Select(p => Distance(m, GroundToScreen(p))).DefaultIfEmpty(double.MaxValue).Min();
+            double best = double.MaxValue;
+            bool inside = false;
+            foreach (GSOPoint3ds part in parts)
+            {
+                PointF[] pts = part.ToArray().Select(GroundToScreen).ToArray();
+                if (geometry is GSOGeoPolygon3D && pts.Length > 2)
+                {
+                    pts = pts.Concat(new[] { pts[0] }).ToArray();
+                    for (int i = 0, j = pts.Length - 1; i < pts.Length; j = i++)
+                        if ((pts[i].Y > m.Y) != (pts[j].Y > m.Y) && m.X < (pts[j].X - pts[i].X) * (m.Y - pts[i].Y) / (pts[j].Y - pts[i].Y) + pts[i].X)
+                            inside = !inside;
+                }
+                for (int i = 0; i < pts.Length; i++)
+                    best = Math.Min(best, i == 0 ? Distance(m, pts[0]) : SegmentDistance(m, pts[i - 1], pts[i]));
+            }
+            return inside ? Math.Min(best, tol) : best;
+        }
+
+        private static double Distance(PointF a, PointF b) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
+
+        private static double SegmentDistance(PointF m, PointF a, PointF b)
+        {
+            double dx = b.X - a.X, dy = b.Y - a.Y, len = dx * dx + dy * dy;
+            double t = len == 0 ? 0 : Math.Max(0, Math.Min(1, ((m.X - a.X) * dx + (m.Y - a.Y) * dy) / len));
+            return Math.Sqrt(Math.Pow(m.X - a.X - t * dx, 2) + Math.Pow(m.Y - a.Y - t * dy, 2));
         }
 
         public GSOFeature HitTestPits(int x, int y) => null;
-
-        public GSOPoint3d ScreenToGround(int x, int y) => GSOPoint3d.Empty;
-
-        public GSOPoint3d ScreenToScene(int x, int y) => GSOPoint3d.Empty;
-
-        public GSOPoint3d ScreenToSceneByDepth(int x, int y) => GSOPoint3d.Empty;
 
         /// <summary>Height of the ground at a point: no terrain is loaded, so sea level.</summary>
         public double GetZ(double x, double y) => 0;
@@ -435,5 +562,8 @@ namespace GeoScene.Globe
         }
 
         public bool OutputScreenPic(string path, bool withHud, bool withStatusBar) => OutputHighPic2(Control.Width, Control.Height, path);
+
+        /// <summary>Whether a click on a feature is reported (FeatureMouseClickEvent) in the action, as SetActionFeatureMouseClickEnable set it.</summary>
+        internal bool FeatureMouseClickEnabled(EnumAction3D action) => _clickEnabled.TryGetValue(action, out bool enabled) && enabled;
     }
 }

@@ -1,5 +1,9 @@
 // Stand-in for GeoScene.Globe.GSOGlobeControl (GeoScene globe engine, not served): a Windows Forms control that shows an empty globe area and owns a GSOGlobe; nothing is rendered.
+// In the draw actions a left click adds a vertex at the globe position under it (the first creates the feature in the globe's
+// DestLayerFeatureAdd and reports it) and a double click ends the drawing; in TrackRect a drag reports the rectangle's polygon;
+// in the select modes a left click selects the feature under it, and reports the click where the action allows it.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GeoScene.Data;
@@ -94,6 +98,127 @@ namespace GeoScene.Globe
         internal void RaiseDrawAddFeature(GSOFeature feature, GSOLayer layer) => DrawAddFeatureEvent?.Invoke(this, new DrawAddFeatureEventArgs(feature, layer));
 
         internal void RaiseFeatureSelected(GSOFeature feature) => FeatureSelectedEvent?.Invoke(this, new FeatureSelectedEventArgs(feature));
+
+        // ---- mouse: drawing, tracing a rectangle, selecting ----
+
+        /// <summary>The geometry a draw action makes, as its callers read it: lines, or areas (a closed ring).</summary>
+        private static readonly Dictionary<EnumAction3D, Func<GSOGeometry>> DrawnGeometry = new Dictionary<EnumAction3D, Func<GSOGeometry>>
+        {
+            [EnumAction3D.DrawPolyline] = () => new GSOGeoPolyline3D(new GSOPoint3ds()),
+            [EnumAction3D.DrawLine] = () => new GSOGeoPolyline3D(new GSOPoint3ds()),
+            [EnumAction3D.DrawTube] = () => new GSOGeoPolyline3D(new GSOPoint3ds()),
+            // A wall is drawn as the line it stands on.
+            [EnumAction3D.SimplePaintPolygon] = () => new GSOGeoPolyline3D(new GSOPoint3ds()),
+            [EnumAction3D.DrawPolygon] = () => new GSOGeoPolygon3D(new GSOPoint3ds()),
+            [EnumAction3D.TexturePaintPolygon] = () => new GSOGeoPolygon3D(new GSOPoint3ds()),
+            // The water surface tool (标绘-水面) draws an area under this action.
+            [EnumAction3D.Cursor] = () => new GSOGeoPolygon3D(new GSOPoint3ds()),
+            // No arrow shape is built: its outline is the clicked points, which are also its control line.
+            [EnumAction3D.DrawArrow] = () =>
+            {
+                GSOGeoArrow arrow = new GSOGeoArrow { ControlLine = new GSOGeoPolyline3D(new GSOPoint3ds()) };
+                arrow.AddPart(new GSOPoint3ds());
+                return arrow;
+            }
+        };
+
+        private static readonly EnumAction3D[] SelectActions =
+        {
+            EnumAction3D.FeatureSelect, EnumAction3D.FeatureMove, EnumAction3D.FeatureRotate, EnumAction3D.FeatureScale,
+            EnumAction3D.SelectObject, EnumAction3D.PickObject
+        };
+
+        private GSOFeature _drawn;
+        private EnumAction3D _drawnAction;
+        private Point? _trackStart;
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            EnumAction3D action = Globe.Action;
+            if (e.Button != MouseButtons.Left)
+                return;
+            if (DrawnGeometry.ContainsKey(action))
+            {
+                AddVertex(action, Globe.ScreenToScene(e.X, e.Y));
+                return;
+            }
+            bool selects = Array.IndexOf(SelectActions, action) >= 0, reports = Globe.FeatureMouseClickEnabled(action);
+            if (!selects && !reports)
+                return;
+            GSOFeature hit = Globe.HitTest(e.X, e.Y, out GSOLayer layer, out GSOPoint3d _, true, false, 0);
+            if (layer != null && !layer.Selectable)
+                hit = null;
+            if (selects)
+            {
+                Globe.ClearSelection();
+                Globe.AddFeatureToSelection(hit, true);
+            }
+            if (reports)
+                FeatureMouseClickEvent?.Invoke(this, new FeatureMouseClickEventArgs(hit));
+        }
+
+        /// <summary>Adds a vertex to the drawing of the action; the first one creates the feature in the layer that takes drawn features.</summary>
+        private void AddVertex(EnumAction3D action, GSOPoint3d point)
+        {
+            if (point.IsEmpty())
+                return;
+            bool first = _drawn == null || _drawn.IsDeleted || _drawnAction != action;
+            // A new drawn feature has an empty name (not none): the program numbers the layer's features by their names.
+            if (first)
+                _drawn = new GSOFeature { Name = string.Empty, Geometry = DrawnGeometry[action]() };
+            _drawnAction = action;
+            GSOGeometry geometry = _drawn.Geometry;
+            GSOPoint3ds points = geometry is GSOGeoPolyline3D line ? line[0] : ((GSOGeoPolygon3D)geometry)[0];
+            int node = points.Count == 0 ? 0 : geometry is GSOGeoPolygon3D ? points.Count - 1 : points.Count;
+            if (geometry is GSOGeoPolygon3D && points.Count == 0)
+                points.Add(point);
+            points.Insert(node, point);
+            (geometry as GSOGeoArrow)?.ControlLine[0].Add(point);
+            if (first)
+            {
+                GSOLayer layer = Globe.DestLayerFeatureAdd;
+                layer.AddFeature(_drawn);
+                RaiseDrawAddFeature(_drawn, layer);
+            }
+            ObjectEditEvent?.Invoke(this, new ObjectEditEventArgs(geometry, action, node));
+            DrawAddNodeEvent?.Invoke(this, new DrawAddNodeEventArgs());
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            if (e.Button != MouseButtons.Left || _drawn == null || _drawnAction != Globe.Action || !DrawnGeometry.ContainsKey(_drawnAction))
+                return;
+            _drawn = null;
+            DrawEndEvent?.Invoke(this, new DrawEndEventArgs());
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            _trackStart = e.Button == MouseButtons.Left && Globe.Action == EnumAction3D.TrackRect ? e.Location : (Point?)null;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            Point? start = _trackStart;
+            _trackStart = null;
+            if (start == null || e.Button != MouseButtons.Left || Globe.Action != EnumAction3D.TrackRect || start.Value.X == e.X || start.Value.Y == e.Y)
+                return;
+            // The rectangle's corners on the globe, as a closed ring.
+            Point s = start.Value;
+            GSOPoint3ds ring = new GSOPoint3ds();
+            foreach (Point c in new[] { s, new Point(e.X, s.Y), e.Location, new Point(s.X, e.Y), s })
+            {
+                GSOPoint3d p = Globe.ScreenToScene(c.X, c.Y);
+                if (p.IsEmpty())
+                    return;
+                ring.Add(p);
+            }
+            TrackRectEndEvent?.Invoke(this, new TrackRectEndEventArgs(new GSOGeoPolygon3D(ring)));
+        }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -1,8 +1,10 @@
 // Stand-in for the globe engine's view control and camera (DalnoLin.Controls.SceneControl,
 // GlobeManipulator, editors): a plain Windows Forms control that keeps the scene, the camera and the
-// editors; camera flights end at once (no animation), nothing is rendered and no mouse picks hit. In the
-// draw modes a click places a point or a vertex at the globe position under it and a double click ends a
-// line or an area; the editor then reports the new feature as the engine does.
+// editors; camera flights end at once (no animation) and nothing is rendered. In the draw modes a click
+// places a point or a vertex at the globe position under it and a double click ends a line or an area;
+// the editor then reports the new feature as the engine does. In the pick modes a left click reports the
+// feature under it (Scene.Pick, or an empty pick), and in RECTANGLEPICK a left press, drag and release
+// reports the features inside the box.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -38,6 +40,7 @@ namespace DalnoLin.Controls
         private readonly List<Widget> _widgets = new List<Widget>();
         private readonly List<GeoPoint> _drawnVertices = new List<GeoPoint>();
         private ActionType _action;
+        private Point? _boxStart;
         private GlobeManipulator _globeManipulator;
         private Scene.Scene _scene;
 
@@ -97,6 +100,13 @@ namespace DalnoLin.Controls
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
+            bool pickMode = Action == ActionType.ActionView || Action == ActionType.PICK || Action == ActionType.NormalPick || Action == ActionType.SelectAction;
+            if (e.Button == MouseButtons.Left && pickMode && AllowPicking)
+            {
+                // An empty pick is reported too, with no feature in it.
+                OnObjectPicked(Scene.Pick(e.X, e.Y) ?? new PickObject(null));
+                return;
+            }
             if (e.Button != MouseButtons.Left || !(Scene.PickPosition(e.X, e.Y, false) is GeoPoint hit))
             {
                 return;
@@ -108,6 +118,24 @@ namespace DalnoLin.Controls
             else if (Action == ActionType.DrawPolylineAtMouseHit || Action == ActionType.DrawPolygonAtMouseHit)
             {
                 _drawnVertices.Add(hit);
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            _boxStart = e.Button == MouseButtons.Left && Action == ActionType.RECTANGLEPICK ? e.Location : (Point?)null;
+        }
+
+        /// <summary>Ends a box pick begun by a left press in RECTANGLEPICK: the features in the box are reported.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && Action == ActionType.RECTANGLEPICK && _boxStart is Point start)
+            {
+                _boxStart = null;
+                var box = Rectangle.FromLTRB(Math.Min(start.X, e.X), Math.Min(start.Y, e.Y), Math.Max(start.X, e.X), Math.Max(start.Y, e.Y));
+                RectanglePickingEvent?.Invoke(new RectanglePickingEventArgs(Scene.PickRectangle(box)));
             }
         }
 
@@ -160,7 +188,7 @@ namespace DalnoLin.Controls
 
         internal unsafe void OnRectanglePicking(NativeLayout.NativeRecord97* pickObjects)
         {
-            // The stand-in draws nothing, so a rectangle pick finds no object.
+            // The engine's own box callback: the stand-in has no native pick list, its box is reported from the mouse (OnMouseUp).
             RectanglePickingEvent?.Invoke(new RectanglePickingEventArgs(new PickObject[0]));
         }
 

@@ -1,9 +1,10 @@
 // Stand-in for the globe engine's feature layer files (.tpkg): the stand-in writes a layer as its own plain JSON
 // document (one per file) and reads such documents back. This is not the engine's package format and makes no
 // claim to be compatible with it; a file that is not this JSON (a real engine package) opens as an empty layer
-// and is not written over. A .kml file, the open format, is read for real: its Document/Folder elements become
-// feature groups and its placemarks features (name, description, visibility, and a Point, LineString or Polygon
-// with its inner rings; other geometries are left out); it is not written (no KML writer).
+// and is not written over. A .kml file, the open format, is read and written for real: its Document/Folder elements
+// are feature groups and its placemarks features (name, description, visibility, and a Point, LineString or Polygon
+// with its inner rings; other geometries, styles, attributes and attachments are left out). A .kmz is that KML
+// zipped as doc.kml (read from its first .kml entry).
 //
 // {"format": "DalnoLin stand-in feature layer", "userDefinedInfo": ..., "fields": [{"name", "type"}],
 //  "features": [{"id", "type": "Feature"|"Group", "name", "description", "show", "labelText",
@@ -14,6 +15,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -26,20 +28,23 @@ namespace DalnoLin.Scene
     internal static class FeatureLayerFile
     {
         private const string Format = "DalnoLin stand-in feature layer";
+        private static readonly XNamespace Kml = "http://www.opengis.net/kml/2.2";
 
         /// <summary>
-        /// Writes the layer's schema and the given features (all of the layer's when null) to the file; false when it
-        /// cannot be written. The stand-in has no KML writer, so a .kml/.kmz path is refused, and a file it cannot
-        /// read (a real engine package, opened as an empty layer) is not written over.
+        /// Writes the layer's schema and the given features (all of the layer's when null) to the file, a .kml/.kmz path
+        /// as KML (the features alone); false when it cannot be written. A file it cannot read (a real engine package,
+        /// opened as an empty layer) is not written over.
         /// </summary>
         internal static bool Write(FeatureLayer layer, string path, IEnumerable<Feature> features = null)
         {
             string extension = string.IsNullOrEmpty(path) ? string.Empty : System.IO.Path.GetExtension(path).ToLowerInvariant();
-            if (string.IsNullOrEmpty(path) || extension == ".kml" || extension == ".kmz")
+            if (string.IsNullOrEmpty(path))
             {
                 return false;
             }
-            var document = new JObject
+            bool kml = extension == ".kml" || extension == ".kmz";
+            XDocument kmlDocument = kml ? new XDocument(new XElement(Kml + "kml", WriteKmlFeature(layer.Root, features ?? layer.Root, "Document"))) : null;
+            JObject document = kml ? null : new JObject
             {
                 ["format"] = Format,
                 ["userDefinedInfo"] = layer.UserDefinedInfo,
@@ -48,13 +53,28 @@ namespace DalnoLin.Scene
             };
             try
             {
-                if (File.Exists(path) && new FileInfo(path).Length > 0 && !IsOwnDocument(path))
+                if (!kml && File.Exists(path) && new FileInfo(path).Length > 0 && !IsOwnDocument(path))
                 {
                     return false;
                 }
                 string folder = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path));
                 Directory.CreateDirectory(folder);
-                File.WriteAllText(path, document.ToString(Formatting.None), new UTF8Encoding(false));
+                if (extension == ".kmz")
+                {
+                    using (var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
+                    using (Stream entry = zip.CreateEntry("doc.kml").Open())
+                    {
+                        kmlDocument.Save(entry);
+                    }
+                }
+                else if (kml)
+                {
+                    kmlDocument.Save(path);
+                }
+                else
+                {
+                    File.WriteAllText(path, document.ToString(Formatting.None), new UTF8Encoding(false));
+                }
                 return true;
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
@@ -63,10 +83,11 @@ namespace DalnoLin.Scene
             }
         }
 
-        /// <summary>Fills the new layer from the file when it holds this JSON or is a .kml; any other file (or none) leaves the layer empty.</summary>
+        /// <summary>Fills the new layer from the file when it holds this JSON or is a .kml/.kmz; any other file (or none) leaves the layer empty.</summary>
         internal static void Read(FeatureLayer layer, string path)
         {
-            if (!string.IsNullOrEmpty(path) && System.IO.Path.GetExtension(path).ToLowerInvariant() == ".kml")
+            string extension = string.IsNullOrEmpty(path) ? string.Empty : System.IO.Path.GetExtension(path).ToLowerInvariant();
+            if (extension == ".kml" || extension == ".kmz")
             {
                 ReadKml(layer, path);
                 return;
@@ -119,7 +140,7 @@ namespace DalnoLin.Scene
             var features = new List<Feature>();
             try
             {
-                XElement kml = XDocument.Load(path).Root;
+                XElement kml = LoadKml(path).Root;
                 if (kml == null || kml.Name.LocalName != "kml")
                 {
                     return false;
@@ -138,6 +159,62 @@ namespace DalnoLin.Scene
                 layer.Root.Add(feature);
             }
             return true;
+        }
+
+        /// <summary>The KML document of a .kml file, or of a .kmz's first .kml entry (its doc.kml).</summary>
+        private static XDocument LoadKml(string path)
+        {
+            if (!path.EndsWith(".kmz", StringComparison.OrdinalIgnoreCase))
+            {
+                return XDocument.Load(path);
+            }
+            using (ZipArchive zip = ZipFile.OpenRead(path))
+            using (Stream entry = zip.Entries.First(e => e.FullName.EndsWith(".kml", StringComparison.OrdinalIgnoreCase)).Open())
+            {
+                return XDocument.Load(entry);
+            }
+        }
+
+        /// <summary>A group as a Document/Folder element holding the given features, a feature as a Placemark with its geometry (none when the reader could not take it back).</summary>
+        private static XElement WriteKmlFeature(Feature feature, IEnumerable<Feature> children, string groupElement = "Folder")
+        {
+            var element = new XElement(Kml + (children == null ? "Placemark" : groupElement),
+                new XElement(Kml + "name", feature.Name ?? string.Empty),
+                new XElement(Kml + "description", feature.Description ?? string.Empty),
+                new XElement(Kml + "visibility", feature.Show ? 1 : 0));
+            if (children != null)
+            {
+                element.Add(children.Select(child => WriteKmlFeature(child, child as FeatureGroup)));
+                return element;
+            }
+            switch (feature.Geometry)
+            {
+                case PointGeometry point when point.Position != null:
+                    element.Add(new XElement(Kml + "Point", KmlCoordinates(new[] { point.Position.GetValue() })));
+                    break;
+                case PolylineGeometry line:
+                    element.Add(new XElement(Kml + "LineString", KmlCoordinates(line.Positions)));
+                    break;
+                case PolygonGeometry polygon:
+                    element.Add(new XElement(Kml + "Polygon",
+                        KmlRing("outerBoundaryIs", polygon.Hierarchy.Positions),
+                        (polygon.Hierarchy.Holes ?? new PolygonHierarchy[0]).Select(hole => KmlRing("innerBoundaryIs", hole.Positions))));
+                    break;
+            }
+            return element;
+        }
+
+        /// <summary>A boundary element with its ring, closed by a repeat of its first point as KML wants.</summary>
+        private static XElement KmlRing(string boundary, GeoPoint[] positions)
+        {
+            positions = positions ?? new GeoPoint[0];
+            return new XElement(Kml + boundary, new XElement(Kml + "LinearRing", KmlCoordinates(positions.Concat(positions.Take(1)))));
+        }
+
+        private static XElement KmlCoordinates(IEnumerable<GeoPoint> positions)
+        {
+            return new XElement(Kml + "coordinates", string.Join(" ", (positions ?? new GeoPoint[0]).Select(p =>
+                string.Join(",", new[] { p.Longitude, p.Latitude, p.Height }.Select(v => v.ToString("R", CultureInfo.InvariantCulture))))));
         }
 
         private static void ReadKmlChildren(XElement parent, List<Feature> into)

@@ -1,6 +1,6 @@
 // Stand-in for the globe engine's layers (DalnoLin.Scene.Layer and its kinds): managed objects that
 // keep their source path, visibility and (for feature layers) their feature tree; a feature layer is
-// saved to and reopened from the stand-in's own JSON file (FeatureLayerFile) and opened from a .kml,
+// saved to and reopened from the stand-in's own JSON file (FeatureLayerFile), or a .kml/.kmz,
 // no other data file is parsed, and nothing is drawn.
 using System;
 using System.Collections.Generic;
@@ -164,7 +164,7 @@ namespace DalnoLin.Scene
             return true;
         }
 
-        /// <summary>Writes one feature (a group with what it holds) and the layer's fields to a layer file; the stand-in has no KML writer, so .kml/.kmz gives false.</summary>
+        /// <summary>Writes one feature (a group with what it holds) and the layer's fields to a layer file (a .kml/.kmz: the feature alone, as KML).</summary>
         public bool ExportFeature(Feature feature, string path)
         {
             return feature != null && FeatureLayerFile.Write(this, path, new[] { feature });

@@ -1,9 +1,12 @@
 // Stand-in for the globe engine's scene (DalnoLin.Scene.Scene, PickObject, Globe settings): it keeps
-// its layers and settings; as nothing is rendered, picks find nothing and output images are blank; a
-// screen point is turned into a globe position by the camera's plain top-down view.
+// its layers and settings; nothing is rendered, so output images are blank; a screen point is turned
+// into a globe position by the camera's plain top-down view, and a pick (a point or a box) finds the
+// shown features of the selectable feature layers under it through the inverse of that view.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Linq;
 using System.Runtime.InteropServices;
 using DalnoLin.Data;
 using NativeLayout;
@@ -73,10 +76,110 @@ namespace DalnoLin.Scene
 
         public string OpenGLVersion => string.Empty;
 
-        /// <summary>Nothing is drawn, so nothing is under the mouse.</summary>
+        /// <summary>How near (in pixels) a point or a line must be to the screen point to be picked.</summary>
+        private const double PickTolerance = 5.0;
+
+        /// <summary>The shown feature of the selectable feature layers under the screen point: a point or a line within PickTolerance pixels, an area that holds it; the nearest wins (the later of equals). Null when none is.</summary>
         public PickObject Pick(int x, int y)
         {
-            return null;
+            Feature best = null;
+            double bestDistance = PickTolerance;
+            foreach (Feature feature in Resolution > 0.0 ? PickableFeatures() : new Feature[0])
+            {
+                double distance = ScreenDistance(feature.Geometry, new PointF(x, y));
+                if (distance <= bestDistance)
+                {
+                    best = feature;
+                    bestDistance = distance;
+                }
+            }
+            return best == null ? null : new PickObject(best);
+        }
+
+        /// <summary>The shown features of the selectable feature layers whose positions all lie in the screen rectangle.</summary>
+        internal PickObject[] PickRectangle(Rectangle box)
+        {
+            var picked = new List<PickObject>();
+            foreach (Feature feature in Resolution > 0.0 ? PickableFeatures() : new Feature[0])
+            {
+                var points = new List<GeoPoint>();
+                FeatureLayer.CollectPositions(feature.Geometry, points);
+                if (points.Count > 0 && points.Select(ToScreen).All(s => s.X >= box.Left && s.X <= box.Right && s.Y >= box.Top && s.Y <= box.Bottom))
+                {
+                    picked.Add(new PickObject(feature));
+                }
+            }
+            return picked.ToArray();
+        }
+
+        /// <summary>The features of the scene's selectable feature layers that are shown (checked in the layer tree), groups aside.</summary>
+        private IEnumerable<Feature> PickableFeatures()
+        {
+            return Enumerable.Range(0, _layers.Count).Select(i => _layers[i]).OfType<FeatureLayer>().Where(layer => layer.Selectable)
+                .SelectMany(layer => FeatureLayer.AllFeatures(layer.Root)).Where(f => f.Show && !(f is FeatureGroup) && f.Geometry != null);
+        }
+
+        /// <summary>The screen point of a globe position: the inverse of PickPosition.</summary>
+        private PointF ToScreen(GeoPoint p)
+        {
+            Viewpoint vp = _control.GlobeManipulator.Viewpoint;
+            double heading = Geodesy.ToRadians(vp.Heading);
+            double north = (p.Latitude - vp.FocalPoint.Latitude) * 111320.0;
+            double east = (p.Longitude - vp.FocalPoint.Longitude) * Math.Max(1e-6, 111320.0 * Math.Cos(Geodesy.ToRadians(p.Latitude)));
+            double up = north * Math.Cos(heading) + east * Math.Sin(heading), right = east * Math.Cos(heading) - north * Math.Sin(heading);
+            return new PointF((float)(_control.Width / 2.0 + right / Resolution), (float)(_control.Height / 2.0 - up / Resolution));
+        }
+
+        /// <summary>Pixels from the screen point to the geometry as shown; 0 inside an area (outside its holes).</summary>
+        private double ScreenDistance(Geometry geometry, PointF at)
+        {
+            switch (geometry)
+            {
+                case PointGeometry point when point.Position != null:
+                    PointF s = ToScreen(point.Position.GetValue());
+                    return Math.Sqrt((s.X - at.X) * (s.X - at.X) + (s.Y - at.Y) * (s.Y - at.Y));
+                case PolylineGeometry line:
+                    return LineDistance(line.Positions.Select(ToScreen).ToArray(), at, false);
+                case PolygonGeometry polygon:
+                    PointF[][] rings = new[] { polygon.Hierarchy }.Concat(polygon.Hierarchy.Holes ?? new PolygonHierarchy[0])
+                        .Select(h => (h.Positions ?? new GeoPoint[0]).Select(ToScreen).ToArray()).ToArray();
+                    return Contains(rings[0], at) && !rings.Skip(1).Any(hole => Contains(hole, at)) ? 0.0 : rings.Min(r => LineDistance(r, at, true));
+                case RectangleGeometry box:
+                    GlobeRectangle r = box.Rectangle;
+                    GeoPoint[] corners = { new GeoPoint(r.West, r.South, 0), new GeoPoint(r.East, r.South, 0), new GeoPoint(r.East, r.North, 0), new GeoPoint(r.West, r.North, 0) };
+                    return ScreenDistance(new PolygonGeometry(new PolygonHierarchy { Positions = corners }), at);
+                case MultiGeometry multi:
+                    return Enumerable.Range(0, multi.Count).Select(i => ScreenDistance(multi[i], at)).DefaultIfEmpty(double.MaxValue).Min();
+            }
+            return double.MaxValue;
+        }
+
+        private static double LineDistance(PointF[] line, PointF p, bool closed)
+        {
+            double best = double.MaxValue;
+            for (int i = closed ? 0 : 1; i < line.Length; i++)
+            {
+                PointF a = line[(i + line.Length - 1) % line.Length], b = line[i];
+                double dx = b.X - a.X, dy = b.Y - a.Y, length = dx * dx + dy * dy;
+                double t = length == 0.0 ? 0.0 : Math.Max(0.0, Math.Min(1.0, ((p.X - a.X) * dx + (p.Y - a.Y) * dy) / length));
+                double ex = a.X + t * dx - p.X, ey = a.Y + t * dy - p.Y;
+                best = Math.Min(best, Math.Sqrt(ex * ex + ey * ey));
+            }
+            return best;
+        }
+
+        /// <summary>Whether the ring holds the point (even-odd rule).</summary>
+        private static bool Contains(PointF[] ring, PointF p)
+        {
+            bool inside = false;
+            for (int i = 0, j = ring.Length - 1; i < ring.Length; j = i++)
+            {
+                if ((ring[i].Y > p.Y) != (ring[j].Y > p.Y) && p.X < (ring[j].X - ring[i].X) * (p.Y - ring[i].Y) / (ring[j].Y - ring[i].Y) + ring[i].X)
+                {
+                    inside = !inside;
+                }
+            }
+            return inside;
         }
 
         /// <summary>The globe position under the screen point, for a view straight down on the camera's focal point (turned by its heading) at the view's resolution; null off the globe.</summary>

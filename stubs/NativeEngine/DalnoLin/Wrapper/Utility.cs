@@ -582,7 +582,7 @@ namespace DalnoLin.Utility
     {
         /// <summary>
         /// Reads the KML as a feature layer reads a .kml, reports each feature (not the folders) before it is written, and
-        /// writes the layer file in the stand-in's own form; false when the file is no plain KML (a .kmz is not read) or
+        /// writes the layer file in the stand-in's own form; false when the file is no KML (nor a .kmz holding one) or
         /// the layer file cannot be written.
         /// </summary>
         public static bool KmlToTpkg(string kmlPath, string tpkgPath, Action<Feature> featureConverted)

@@ -257,10 +257,8 @@ namespace GarneVex.Features.CtrlActions
             ITxNode node = ControlCall.data as ITxNode;
             if (node != null)
             {
-                return node.TxNodeType == NodeType.LayerFolder
-                    || node.TxNodeType == NodeType.RootGroup
-                    || node.TxNodeType == NodeType.LayerFolder
-                    || node.TxNodeType == NodeType.FeatureGroup
+                return node.TxNodeType == NodeType.FeatureGroup
+                    || node.TxNodeType == NodeType.FeatureLayer
                     || LcadLayerPathHelper.IsLcadImageryNode(node);
             }
             else

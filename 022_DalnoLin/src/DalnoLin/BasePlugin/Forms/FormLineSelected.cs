@@ -62,7 +62,7 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void Finish(MouseActionEventArgs e, bool isSelect)
         {
-            if (e == null || !actionKey.Equals(e.CurrentKey)) return;
+            if (e == null || !actionKey.Equals(ActionType.CurrentKey)) return;
             var line = e.Feature?.Geometry as GSOGeoPolyline3D;
             if (line == null || line.PartCount == 0 || line[0].Count < 2)
             {

@@ -62,7 +62,7 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void Finish(MouseActionEventArgs e, bool isSelect)
         {
-            if (e == null || !actionKey.Equals(e.CurrentKey)) return;
+            if (e == null || !actionKey.Equals(ActionType.CurrentKey)) return;
             if (!(e.Feature?.Geometry is GSOGeoPolygon3D))
             {
                 // Anything but a polygon is ignored and the window keeps waiting.
