@@ -151,6 +151,26 @@ namespace BasePluginG.Tests
         }
 
         [Fact]
+        public void AddingAPlanOpensItsNameForEditingAtOnce()
+        {
+            workSpace.Raise(w => w.AfterOpenProject += null, new AfterOpenProjectArgs());
+            var panel = new Control_Dig(globe) { Size = new System.Drawing.Size(300, 400) };
+            var host = new System.Windows.Forms.Form();
+            host.Controls.Add(panel);
+            host.Show();
+            try
+            {
+                var tree = (DigTree)typeof(Control_Dig).GetField("digTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                typeof(Control_Dig).GetMethod("btn_addPlan_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty });
+
+                // The new plan's row is focused and its name editor is open before the tree has repainted.
+                Assert.Same(TxDigManager.DigCases.Last(), tree.FocuseNode);
+                Assert.True(tree.IsEditing);
+            }
+            finally { host.Close(); }
+        }
+
+        [Fact]
         public void AConvertedPitShowsItsButtonsAndItsEditButtonOpensThePitWindow()
         {
             workSpace.Raise(w => w.AfterOpenProject += null, new AfterOpenProjectArgs());

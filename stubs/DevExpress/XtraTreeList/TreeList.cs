@@ -383,6 +383,8 @@ namespace DevExpress.XtraTreeList
         /// <summary>The node whose KeyFieldName value equals the key (bound mode).</summary>
         public TreeListNode FindNodeByKeyID(object keyID)
         {
+            // A bound list changed just before: its posted rebuild runs now, so the new record's node is found.
+            if (rebuildPosted) { rebuildPosted = false; RefreshDataSource(); }
             if (string.IsNullOrEmpty(KeyFieldName)) return null;
             return AllNodes().FirstOrDefault(n => n.DataRecord != null && Equals(GetRecordValue(n.DataRecord, KeyFieldName), keyID));
         }
