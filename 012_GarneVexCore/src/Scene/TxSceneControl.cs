@@ -48,6 +48,8 @@ namespace GarneVex.Core.Scene
                 Padding = new Padding(2)
             };
             Controls.Add(_mouseTextLabel);
+            // A pointer that lands on the text (a quick move) pushes it on, so the next click reaches the globe.
+            _mouseTextLabel.MouseMove += (s, e) => PlaceMouseText(new Point(_mouseTextLabel.Left + e.X, _mouseTextLabel.Top + e.Y));
         }
 
         /// <summary>

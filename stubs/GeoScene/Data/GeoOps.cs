@@ -1,4 +1,4 @@
-// Part of the GeoScene stand-in (the engine is not served): the plain geometry arithmetic behind lengths, areas, buffers and overlays, done with NetTopologySuite on a local metric plane.
+// Part of the GeoScene stand-in (the engine is not served): the plain geometry arithmetic behind lengths, areas, buffers, intersection tests and overlays, done with NetTopologySuite on a local metric plane.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -91,6 +91,17 @@ namespace GeoScene.Data
             if (result != null)
                 result.AltitudeMode = source.AltitudeMode;
             return result;
+        }
+
+        /// <summary>Whether two geometries share a point (on a local plane around the first one).</summary>
+        public static bool Intersects(GSOGeometry a, GSOGeometry b)
+        {
+            List<GSOPoint3d> pts = a.Points().ToList();
+            if (pts.Count == 0)
+                return false;
+            Plane plane = new Plane(pts[0]);
+            Geometry ga = plane.ToNts(a), gb = plane.ToNts(b);
+            return ga != null && gb != null && ga.Intersects(gb);
         }
 
         /// <summary>Runs a two-polygon overlay; the pieces come back as features, status 3 (Success) when it ran.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for GeoScene.Globe.GSOGlobe (GeoScene globe engine, not served): the scene of a globe control; keeps its layers, terrains, selection, HUD controls, pits, settings and camera; flights and drawing do nothing visible.
-// Screen points are turned into ground positions (sea level) from the camera, which looks straight down at its point from its distance; hit tests find the feature of the visible feature layers under a screen point.
+// Screen points are turned into ground positions (sea level) from the camera, which looks straight down at its point from its distance; hit tests find the feature of the visible feature layers (or the pit) under a screen point; a flight puts the camera over the extent (a point is seen from 1 km, an unknown extent leaves the camera); ContinueDraw hands the selected line or area to the control for more nodes.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -233,8 +233,10 @@ namespace GeoScene.Globe
         /// <summary>Looks straight down at the centre of the bounds from a height that shows them.</summary>
         public void FlyToBounds(GSORect2d bounds)
         {
+            // An extent the stand-in does not know (all zero) leaves the camera; a point is seen from 1 km.
+            if (bounds.Left == 0 && bounds.Right == 0 && bounds.Top == 0 && bounds.Bottom == 0) return;
             double span = GSOMath.ComputeVincentyDist(bounds.Left, bounds.Bottom, bounds.Right, bounds.Top);
-            FlyToPosition(new GSOPoint3d(bounds.Center.X, bounds.Center.Y, 0), EnumAltitudeMode.Absolute, 0, 0, span);
+            FlyToPosition(new GSOPoint3d(bounds.Center.X, bounds.Center.Y, 0), EnumAltitudeMode.Absolute, 0, 0, Math.Max(span, 1000));
         }
 
         public void FlyToBox(GSOBox3d box) => FlyToBounds(box.Rect);
@@ -438,7 +440,25 @@ namespace GeoScene.Globe
             return Math.Sqrt(Math.Pow(m.X - a.X - t * dx, 2) + Math.Pow(m.Y - a.Y - t * dy, 2));
         }
 
-        public GSOFeature HitTestPits(int x, int y) => null;
+        /// <summary>The index of the node of a line or ring within the hit tolerance of a point of the control, or with segment, of the end node of the segment within it; -1 when none.</summary>
+        internal int NodeNear(GSOPoint3ds points, int x, int y, bool segment)
+        {
+            PointF m = new PointF(x, y);
+            PointF[] pts = points.ToArray().Select(GroundToScreen).ToArray();
+            for (int i = segment ? 1 : 0; i < pts.Length; i++)
+                if ((segment ? SegmentDistance(m, pts[i - 1], pts[i]) : Distance(m, pts[i])) <= DefaultHitTolerance)
+                    return i;
+            return -1;
+        }
+
+        /// <summary>The pit under a point of the control (its outline holds the point or runs within the hit tolerance), as a feature named as the pit was added.</summary>
+        public GSOFeature HitTestPits(int x, int y)
+        {
+            foreach (KeyValuePair<string, GSOGeoPit> pit in _pits)
+                if (ScreenDistance(pit.Value.PitPolygon ?? pit.Value, new PointF(x, y), DefaultHitTolerance) <= DefaultHitTolerance)
+                    return new GSOFeature { Name = pit.Key, Geometry = pit.Value };
+            return null;
+        }
 
         /// <summary>Height of the ground at a point: no terrain is loaded, so sea level.</summary>
         public double GetZ(double x, double y) => 0;
@@ -519,9 +539,8 @@ namespace GeoScene.Globe
         {
         }
 
-        public void ContinueDraw()
-        {
-        }
+        /// <summary>Clicks on the control then add nodes to the selected line or area.</summary>
+        public void ContinueDraw() => Control.ContinueDrawing(SelectedObject);
 
         public void StartEdit3DTileLayer(GSO3DTilesLayer layer) => _editingTileLayer = layer;
 

@@ -1,7 +1,9 @@
 // Stand-in for GeoScene.Globe.GSOGlobeControl (GeoScene globe engine, not served): a Windows Forms control that shows an empty globe area and owns a GSOGlobe; nothing is rendered.
 // In the draw actions a left click adds a vertex at the globe position under it (the first creates the feature in the globe's
 // DestLayerFeatureAdd and reports it) and a double click ends the drawing; in TrackRect a drag reports the rectangle's polygon;
-// in the select modes a left click selects the feature under it, and reports the click where the action allows it.
+// in the select modes a left click selects the feature under it, and reports the click where the action allows it; with a line or
+// area selected, a click on one of its nodes (action_markupselect) or segments (action_addvertex, which puts a node there) reports
+// that node (ObjectEditEvent); after ContinueDraw clicks add nodes to the selected line or area until a double click.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -125,12 +127,22 @@ namespace GeoScene.Globe
         private static readonly EnumAction3D[] SelectActions =
         {
             EnumAction3D.FeatureSelect, EnumAction3D.FeatureMove, EnumAction3D.FeatureRotate, EnumAction3D.FeatureScale,
-            EnumAction3D.SelectObject, EnumAction3D.PickObject
+            EnumAction3D.SelectObject, EnumAction3D.PickObject, EnumAction3D.action_markupselect, EnumAction3D.action_markupmove,
+            EnumAction3D.action_addvertex
         };
 
         private GSOFeature _drawn;
         private EnumAction3D _drawnAction;
         private Point? _trackStart;
+        private GSOFeature _continued;
+        private EnumAction3D _continuedAction;
+
+        /// <summary>Clicks add nodes to this line or area (ContinueDraw) until a double click or another action.</summary>
+        internal void ContinueDrawing(GSOFeature feature)
+        {
+            _continued = feature?.Geometry is GSOGeoPolyline3D || feature?.Geometry is GSOGeoPolygon3D ? feature : null;
+            _continuedAction = Globe.Action;
+        }
 
         protected override void OnMouseClick(MouseEventArgs e)
         {
@@ -143,6 +155,15 @@ namespace GeoScene.Globe
                 AddVertex(action, Globe.ScreenToScene(e.X, e.Y));
                 return;
             }
+            if (_continued != null && !_continued.IsDeleted && action == _continuedAction)
+            {
+                GSOPoint3d point = Globe.ScreenToScene(e.X, e.Y);
+                if (!point.IsEmpty())
+                    RaiseNodeAdded(_continued.Geometry, action, AddNode(_continued.Geometry, point));
+                return;
+            }
+            if (EditNode(action, e.X, e.Y))
+                return;
             bool selects = Array.IndexOf(SelectActions, action) >= 0, reports = Globe.FeatureMouseClickEnabled(action);
             if (!selects && !reports)
                 return;
@@ -169,25 +190,67 @@ namespace GeoScene.Globe
                 _drawn = new GSOFeature { Name = string.Empty, Geometry = DrawnGeometry[action]() };
             _drawnAction = action;
             GSOGeometry geometry = _drawn.Geometry;
-            GSOPoint3ds points = geometry is GSOGeoPolyline3D line ? line[0] : ((GSOGeoPolygon3D)geometry)[0];
-            int node = points.Count == 0 ? 0 : geometry is GSOGeoPolygon3D ? points.Count - 1 : points.Count;
-            if (geometry is GSOGeoPolygon3D && points.Count == 0)
-                points.Add(point);
-            points.Insert(node, point);
-            (geometry as GSOGeoArrow)?.ControlLine[0].Add(point);
+            int node = AddNode(geometry, point);
             if (first)
             {
                 GSOLayer layer = Globe.DestLayerFeatureAdd;
                 layer.AddFeature(_drawn);
                 RaiseDrawAddFeature(_drawn, layer);
             }
+            RaiseNodeAdded(geometry, action, node);
+        }
+
+        /// <summary>Adds a last node to a line or area (before the closing point of an area's ring); gives its index.</summary>
+        private static int AddNode(GSOGeometry geometry, GSOPoint3d point)
+        {
+            GSOPoint3ds points = Nodes(geometry);
+            int node = points.Count == 0 ? 0 : geometry is GSOGeoPolygon3D ? points.Count - 1 : points.Count;
+            if (geometry is GSOGeoPolygon3D && points.Count == 0)
+                points.Add(point);
+            points.Insert(node, point);
+            (geometry as GSOGeoArrow)?.ControlLine[0].Add(point);
+            return node;
+        }
+
+        private void RaiseNodeAdded(GSOGeometry geometry, EnumAction3D action, int node)
+        {
             ObjectEditEvent?.Invoke(this, new ObjectEditEventArgs(geometry, action, node));
             DrawAddNodeEvent?.Invoke(this, new DrawAddNodeEventArgs());
+        }
+
+        private static GSOPoint3ds Nodes(GSOGeometry geometry) =>
+            geometry is GSOGeoPolyline3D line && line.PartCount > 0 ? line[0] : geometry is GSOGeoPolygon3D polygon && polygon.PartCount > 0 ? polygon[0] : null;
+
+        /// <summary>
+        /// The node tools on the selected line or area: in action_markupselect a click on one of its nodes picks that node; in
+        /// action_addvertex a click on one of its segments puts a node there. Either is reported with the node's index.
+        /// </summary>
+        private bool EditNode(EnumAction3D action, int x, int y)
+        {
+            bool insert = action == EnumAction3D.action_addvertex;
+            GSOGeometry geometry = Globe.SelectedObject?.Geometry;
+            GSOPoint3ds points = geometry == null ? null : Nodes(geometry);
+            if ((!insert && action != EnumAction3D.action_markupselect) || points == null)
+                return false;
+            int node = Globe.NodeNear(points, x, y, insert);
+            if (node < 0)
+                return false;
+            if (insert)
+            {
+                GSOPoint3d point = Globe.ScreenToScene(x, y);
+                if (point.IsEmpty())
+                    return false;
+                points.Insert(node, point);
+            }
+            ObjectEditEvent?.Invoke(this, new ObjectEditEventArgs(geometry, action, node));
+            return true;
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             base.OnMouseDoubleClick(e);
+            if (e.Button == MouseButtons.Left)
+                _continued = null;
             if (e.Button != MouseButtons.Left || _drawn == null || _drawnAction != Globe.Action || !DrawnGeometry.ContainsKey(_drawnAction))
                 return;
             _drawn = null;

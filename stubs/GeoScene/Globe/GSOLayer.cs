@@ -107,7 +107,7 @@ namespace GeoScene.Globe
             return result;
         }
 
-        /// <summary>Features whose geometry lies inside (or, when not wholly, touches the bounds of) a polygon.</summary>
+        /// <summary>Features whose geometry lies inside (or, when not wholly, touches) a polygon.</summary>
         public GSOFeatures FindFeaturesInPolygon(GSOGeoPolygon3D polygon, bool wholly, bool deep) => FindIn(Root, polygon, wholly, deep);
 
         internal static GSOFeatures FindIn(GSOFeatures root, GSOGeoPolygon3D polygon, bool wholly, bool deep)
@@ -123,7 +123,8 @@ namespace GeoScene.Globe
                 List<GSOPoint3d> pts = f.Geometry.Points().ToList();
                 if (pts.Count == 0)
                     continue;
-                bool inside = wholly ? pts.All(p => GSOMath.IsPointWithinPolygon(p, polygon, false)) : pts.Any(p => GSOMath.IsPointWithinPolygon(p, polygon, false));
+                // Not wholly: the feature touches the area (a line crossing it counts, with no vertex inside).
+                bool inside = wholly ? pts.All(p => GSOMath.IsPointWithinPolygon(p, polygon, false)) : GeoOps.Intersects(f.Geometry, polygon);
                 if (inside)
                     result.Add(f);
             }

@@ -4,7 +4,12 @@
 // places a point or a vertex at the globe position under it and a double click ends a line or an area;
 // the editor then reports the new feature as the engine does. In the pick modes a left click reports the
 // feature under it (Scene.Pick, or an empty pick), and in RECTANGLEPICK a left press, drag and release
-// reports the features inside the box.
+// reports the features inside the box. In the edit modes (NONE, ActionNull, PICK) the line or area that an
+// editor holds is edited by the left button: with moving on a drag moves the whole feature, with vertex
+// deletion on a click on a vertex deletes it, otherwise a press on a vertex selects it and a drag from it
+// moves it there; the editor reports each edit (GeometryChangedEvent) before the view reports the release.
+// Stopping an editor ends its vertex deletion. A drawing goes on with a feature only when ContinueDrawing
+// gave it, not when the editor holds it for editing.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -41,6 +46,7 @@ namespace DalnoLin.Controls
         private readonly List<GeoPoint> _drawnVertices = new List<GeoPoint>();
         private ActionType _action;
         private Point? _boxStart;
+        private Point? _pressAt;
         private GlobeManipulator _globeManipulator;
         private Scene.Scene _scene;
 
@@ -125,17 +131,80 @@ namespace DalnoLin.Controls
         {
             base.OnMouseDown(e);
             _boxStart = e.Button == MouseButtons.Left && Action == ActionType.RECTANGLEPICK ? e.Location : (Point?)null;
+            _pressAt = e.Button == MouseButtons.Left ? e.Location : (Point?)null;
         }
 
-        /// <summary>Ends a box pick begun by a left press in RECTANGLEPICK: the features in the box are reported.</summary>
+        /// <summary>Ends an edit begun by a left press (EditAt), and a box pick begun by a left press in RECTANGLEPICK: the features in the box are reported.</summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left && _pressAt is Point press)
+            {
+                _pressAt = null;
+                EditAt(press, e.Location);
+            }
             base.OnMouseUp(e);
             if (e.Button == MouseButtons.Left && Action == ActionType.RECTANGLEPICK && _boxStart is Point start)
             {
                 _boxStart = null;
                 var box = Rectangle.FromLTRB(Math.Min(start.X, e.X), Math.Min(start.Y, e.Y), Math.Max(start.X, e.X), Math.Max(start.Y, e.Y));
                 RectanglePickingEvent?.Invoke(new RectanglePickingEventArgs(Scene.PickRectangle(box)));
+            }
+        }
+
+        /// <summary>Edits the line or area that an editor holds with a left press at one point and its release at another (the same point for a click).</summary>
+        private void EditAt(Point press, Point release)
+        {
+            bool line = PolylineEditor.EditingFeature?.Geometry is PolylineGeometry;
+            Geometry geometry = (line ? PolylineEditor.EditingFeature : PolygonEditor.EditingFeature)?.Geometry;
+            GeoPoint[] points = line ? ((PolylineGeometry)geometry).Positions : (geometry as PolygonGeometry)?.Hierarchy.Positions;
+            if (points == null || !(Action == ActionType.NONE || Action == ActionType.ActionNull || Action == ActionType.PICK))
+            {
+                return;
+            }
+            int vertex = Scene.VertexAt(points, press);
+            bool dragged = Math.Abs(release.X - press.X) + Math.Abs(release.Y - press.Y) > 2;
+            var from = Scene.PickPosition(press.X, press.Y, false) as GeoPoint?;
+            var to = Scene.PickPosition(release.X, release.Y, false) as GeoPoint?;
+            GeometryChangedActionType change = GeometryChangedActionType.Drag;
+            if (line ? PolylineEditor.MovingEnabled : PolygonEditor.MovingEnabled)
+            {
+                if (!dragged || from == null || to == null)
+                {
+                    return;
+                }
+                double east = to.Value.Longitude - from.Value.Longitude, north = to.Value.Latitude - from.Value.Latitude;
+                points = points.Select(p => new GeoPoint(p.Longitude + east, p.Latitude + north, p.Height)).ToArray();
+                vertex = -1;
+            }
+            else if (vertex < 0)
+            {
+                return;
+            }
+            else if (line ? PolylineEditor.DeletesVertices : PolygonEditor.DeletesVertices)
+            {
+                // A line keeps two vertices and an area three.
+                if (dragged || points.Length <= (line ? 2 : 3))
+                {
+                    return;
+                }
+                points = points.Where((p, i) => i != vertex).ToArray();
+                change = GeometryChangedActionType.Delete;
+            }
+            else if (dragged && to != null)
+            {
+                points[vertex] = new GeoPoint(to.Value.Longitude, to.Value.Latitude, points[vertex].Height);
+            }
+            else
+            {
+                change = GeometryChangedActionType.Select;
+            }
+            if (line)
+            {
+                PolylineEditor.Change(points, vertex, change);
+            }
+            else
+            {
+                PolygonEditor.Change(points, vertex, change);
             }
         }
 
@@ -439,23 +508,40 @@ namespace DalnoLin.Controls
 
         public Feature EditingFeature => EditorState.Editing(NativeImpl);
 
+        /// <summary>The feature given to ContinueDrawing: a drawing goes on with it only (an edited feature is not drawn on).</summary>
+        private Feature _continued;
+
         public void StartEditing(Feature feature)
         {
+            _continued = null;
             EditorState.Start(NativeImpl, feature);
         }
 
         /// <summary>Goes on adding vertices to the end of the feature's line.</summary>
         public void ContinueDrawing(Feature feature)
         {
+            _continued = feature;
             EditorState.Start(NativeImpl, feature);
         }
 
         private unsafe long NativeImpl => (long)dalnolin.PolylineEditor_GetImpl(false);
 
+        /// <summary>Whether a click on a vertex deletes it (DeletePointEnabled).</summary>
+        internal bool DeletesVertices => EngineState.Get<bool>(NativeImpl, "PolylineEditor.DeletePointEnabled");
+
+        /// <summary>Puts the edited positions on the line being edited and reports the edit.</summary>
+        internal void Change(GeoPoint[] positions, int vertex, GeometryChangedActionType action)
+        {
+            var line = (PolylineGeometry)EditingFeature.Geometry;
+            line.Positions = positions;
+            EditingFeature.Geometry = line;
+            raise_GeometryChangedEvent(new GeometryChangedEventArgs(line, vertex, action));
+        }
+
         /// <summary>Ends a drawing at the mouse hit: the vertices go on the end of the line being continued, or make a new feature in the editor's style.</summary>
         internal void EndDrawing(GeoPoint[] vertices)
         {
-            Feature feature = EditingFeature?.Geometry is PolylineGeometry ? EditingFeature : new Feature { Style = Style?.Clone() };
+            Feature feature = EditingFeature != null && EditingFeature == _continued ? EditingFeature : new Feature { Style = Style?.Clone() };
             feature.Geometry = new PolylineGeometry((feature.Geometry as PolylineGeometry)?.Positions.Concat(vertices).ToArray() ?? vertices);
             raise_EndEditingEvent(new EndEditingEventArgs(feature, true));
         }
@@ -471,22 +557,41 @@ namespace DalnoLin.Controls
 
         public Feature EditingFeature => EditorState.Editing(NativeImpl);
 
+        /// <summary>The feature given to ContinueDrawing: a drawing goes on with it only (an edited feature is not drawn on).</summary>
+        private Feature _continued;
+
         public void StartEditing(Feature feature)
         {
+            _continued = null;
             EditorState.Start(NativeImpl, feature);
         }
 
         public void ContinueDrawing(Feature feature)
         {
+            _continued = feature;
             EditorState.Start(NativeImpl, feature);
         }
 
         private unsafe long NativeImpl => (long)dalnolin.PolygonEditor_GetImpl(false);
 
+        /// <summary>Whether a click on a vertex deletes it (DeletePointEnabled).</summary>
+        internal bool DeletesVertices => EngineState.Get<bool>(NativeImpl, "PolygonEditor.DeletePointEnabled");
+
+        /// <summary>Puts the edited positions on the outer ring of the area being edited and reports the edit.</summary>
+        internal void Change(GeoPoint[] positions, int vertex, GeometryChangedActionType action)
+        {
+            var area = (PolygonGeometry)EditingFeature.Geometry;
+            PolygonHierarchy ring = area.Hierarchy;
+            ring.Positions = positions;
+            area.Hierarchy = ring;
+            EditingFeature.Geometry = area;
+            raise_GeometryChangedEvent(new GeometryChangedEventArgs(area, vertex, action));
+        }
+
         /// <summary>Ends a drawing at the mouse hit: the vertices go on the outer ring of the area being continued, or make a new feature in the editor's style.</summary>
         internal void EndDrawing(GeoPoint[] vertices)
         {
-            Feature feature = EditingFeature?.Geometry is PolygonGeometry ? EditingFeature : new Feature { Style = Style?.Clone() };
+            Feature feature = EditingFeature != null && EditingFeature == _continued ? EditingFeature : new Feature { Style = Style?.Clone() };
             PolygonHierarchy ring = (feature.Geometry as PolygonGeometry)?.Hierarchy ?? new PolygonHierarchy();
             ring.Positions = ring.Positions?.Concat(vertices).ToArray() ?? vertices;
             feature.Geometry = new PolygonGeometry(ring);
@@ -642,12 +747,15 @@ namespace DalnoLin.Controls
             }
         }
 
+        /// <summary>Ends the editing; vertex deletion ends with it (moving does not: the program turns that off itself).</summary>
         internal static void Stop(long editor)
         {
             lock (Editing_)
             {
                 Editing_.Remove(editor);
             }
+            EngineState.Set(editor, "PolylineEditor.DeletePointEnabled", false);
+            EngineState.Set(editor, "PolygonEditor.DeletePointEnabled", false);
         }
     }
 

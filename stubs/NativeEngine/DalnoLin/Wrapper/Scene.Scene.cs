@@ -1,7 +1,8 @@
 // Stand-in for the globe engine's scene (DalnoLin.Scene.Scene, PickObject, Globe settings): it keeps
 // its layers and settings; nothing is rendered, so output images are blank; a screen point is turned
 // into a globe position by the camera's plain top-down view, and a pick (a point or a box) finds the
-// shown features of the selectable feature layers under it through the inverse of that view.
+// shown features of the selectable feature layers under it through the inverse of that view (and the
+// vertex of an edited line or area under it).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -110,6 +111,24 @@ namespace DalnoLin.Scene
                 }
             }
             return picked.ToArray();
+        }
+
+        /// <summary>The index of the position shown nearest the screen point, within PickTolerance pixels; -1 when none is.</summary>
+        internal int VertexAt(GeoPoint[] positions, Point at)
+        {
+            int best = -1;
+            double bestDistance = PickTolerance;
+            for (int i = 0; Resolution > 0.0 && i < positions.Length; i++)
+            {
+                PointF s = ToScreen(positions[i]);
+                double distance = Math.Sqrt((s.X - at.X) * (s.X - at.X) + (s.Y - at.Y) * (s.Y - at.Y));
+                if (distance <= bestDistance)
+                {
+                    best = i;
+                    bestDistance = distance;
+                }
+            }
+            return best;
         }
 
         /// <summary>The features of the scene's selectable feature layers that are shown (checked in the layer tree), groups aside.</summary>
