@@ -44,6 +44,8 @@ namespace BasePluginD.Tests
             new OnDigByFileCtrlAction();
             workSpace.Raise(w => w.AfterOpenProject += null, EventArgs.Empty);
             globe.Globe.CameraState = new GSOCameraState { Longitude = 117, Latitude = 31, Distance = 1000 };
+            // No draw or select mode is left from an earlier job: the panel takes plain clicks only.
+            MouseActionType.ActionType.ClearKeyAndAction();
         }
 
         public void Dispose()
