@@ -162,7 +162,7 @@ namespace DalnoLin.Scene
         }
 
         /// <summary>The KML document of a .kml file, or of a .kmz's first .kml entry (its doc.kml).</summary>
-        private static XDocument LoadKml(string path)
+        internal static XDocument LoadKml(string path)
         {
             if (!path.EndsWith(".kmz", StringComparison.OrdinalIgnoreCase))
             {

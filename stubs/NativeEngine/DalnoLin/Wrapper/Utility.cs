@@ -468,34 +468,21 @@ namespace DalnoLin.Utility
             return dir;
         }
 
-        /// <summary>Number of placemarks in a .kml/.kmz file.</summary>
+        /// <summary>Number of placemarks in a .kml/.kmz file (read as the layer reader reads it); 0 when it holds no KML.</summary>
         public static int GetFeatureCount(string path)
         {
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
             {
                 return 0;
             }
-            string text;
-            if (path.EndsWith(".kmz", StringComparison.OrdinalIgnoreCase))
+            try
             {
-                using (ZipArchive zip = ZipFile.OpenRead(path))
-                {
-                    ZipArchiveEntry entry = zip.Entries.FirstOrDefault(e => e.FullName.EndsWith(".kml", StringComparison.OrdinalIgnoreCase));
-                    if (entry == null)
-                    {
-                        return 0;
-                    }
-                    using (var reader = new StreamReader(entry.Open()))
-                    {
-                        text = reader.ReadToEnd();
-                    }
-                }
+                return FeatureLayerFile.LoadKml(path).Descendants().Count(e => e.Name.LocalName == "Placemark");
             }
-            else
+            catch (Exception ex) when (ex is System.Xml.XmlException || ex is InvalidOperationException)
             {
-                text = File.ReadAllText(path);
+                return 0;
             }
-            return Regex.Matches(text, @"<(\w+:)?Placemark[\s>]").Count;
         }
 
         /// <summary>The layer kind a data path opens as, from its name.</summary>
