@@ -166,7 +166,7 @@ namespace DevExpress.XtraEditors
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
-            if (innerControl != null && innerControl.CanFocus) innerControl.Focus();
+            if (innerControl != null && innerControl.CanFocus && !innerControl.Focused) innerControl.Focus();
         }
 
         protected override void OnEnabledChanged(EventArgs e)

@@ -14,6 +14,7 @@ namespace DevExpress.XtraEditors
         private readonly PictureBox contextImage = new PictureBox { Dock = DockStyle.Left, SizeMode = PictureBoxSizeMode.CenterImage, Visible = false, Width = 20 };
         private bool showing;
         private bool settingText;
+        private bool focusRaised;
         private object lastMaskMatch;
 
         public TextEdit()
@@ -25,6 +26,8 @@ namespace DevExpress.XtraEditors
             textControl.KeyPress += TextControl_KeyPress;
             textControl.KeyDown += TextControl_KeyDown;
             textControl.Leave += TextControl_Leave;
+            textControl.GotFocus += (s, e) => OnGotFocus(e);
+            textControl.LostFocus += (s, e) => OnLostFocus(e);
             Size = new Size(100, 20);
         }
 
@@ -126,6 +129,25 @@ namespace DevExpress.XtraEditors
             {
                 ShowEditValue();
             }
+        }
+
+        /// <summary>The editor and its text box take focus as one: GotFocus when focus comes into either, LostFocus when it leaves both.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            if (focusRaised)
+            {
+                if (textControl.CanFocus && !textControl.Focused) textControl.Focus();
+                return;
+            }
+            focusRaised = true;
+            base.OnGotFocus(e);
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            if (!focusRaised || ContainsFocus) return;
+            focusRaised = false;
+            base.OnLostFocus(e);
         }
 
         protected override void OnEditValueChanged()

@@ -753,7 +753,7 @@ namespace DevExpress.XtraTreeList
             if (IsHandleCreated)
             {
                 rebuildPosted = true;
-                BeginInvoke(new Action(() => { rebuildPosted = false; RefreshDataSource(); }));
+                BeginInvoke(new Action(() => { if (!rebuildPosted) return; rebuildPosted = false; RefreshDataSource(); }));
             }
             else
             {
