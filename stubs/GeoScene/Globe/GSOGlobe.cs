@@ -285,8 +285,6 @@ namespace GeoScene.Globe
             if (feature == null || _selection.Contains(feature))
                 return;
             _selection.Add(feature);
-            if (notify)
-                Control.RaiseFeatureSelected(feature);
         }
 
         public void ClearSelection() => _selection.Clear();

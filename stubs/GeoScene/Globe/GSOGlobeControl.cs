@@ -1,7 +1,7 @@
 // Stand-in for GeoScene.Globe.GSOGlobeControl (GeoScene globe engine, not served): a Windows Forms control that shows an empty globe area and owns a GSOGlobe; nothing is rendered.
 // In the draw actions a left click adds a vertex at the globe position under it (the first creates the feature in the globe's
 // DestLayerFeatureAdd and reports it) and a double click ends the drawing; in TrackRect a drag reports the rectangle's polygon;
-// in the select modes a left click selects the feature under it, and reports the click where the action allows it; with a line or
+// in the select modes a left click selects the feature under it (FeatureSelectedEvent), and reports the click where the action allows it; with a line or
 // area selected, a click on one of its nodes (action_markupselect) or segments (action_addvertex, which puts a node there) reports
 // that node (ObjectEditEvent); after ContinueDraw clicks add nodes to the selected line or area until a double click.
 using System;
@@ -174,6 +174,8 @@ namespace GeoScene.Globe
             {
                 Globe.ClearSelection();
                 Globe.AddFeatureToSelection(hit, true);
+                if (hit != null)
+                    RaiseFeatureSelected(hit);
             }
             if (reports)
                 FeatureMouseClickEvent?.Invoke(this, new FeatureMouseClickEventArgs(hit));

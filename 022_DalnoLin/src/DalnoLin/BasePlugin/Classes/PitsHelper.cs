@@ -6,6 +6,7 @@ namespace DalnoLin.BasePlugin.Classes
     using System.Collections.Generic;
     using System.Data.SqlClient;
     using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
     using DalnoLin.BasePlugin.CtrlActions;
     using DalnoLin.Core;
@@ -371,7 +372,7 @@ namespace DalnoLin.BasePlugin.Classes
             if (isSave)
                 SaveAllPits();
             if (isRefreshNode)
-                new OnPitListCtrlAction().Run();
+                new OnPitListCtrlAction { ActionControl = GarneVex.Instance.GetControlByActionkey(typeof(OnPitListCtrlAction).FullName).FirstOrDefault() }.Run();
             globeControl.Refresh();
             return geoPit;
         }

@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
+using GeoScene.Data;
+using GeoScene.Globe;
+using DalnoLin.BasePlugin;
+using DalnoLin.BasePlugin.Classes;
+using DalnoLin.BasePlugin.CtrlActions;
+using DalnoLin.Core;
+using Moq;
+using Xunit;
+
+namespace BasePluginD.Tests
+{
+    /// <summary>Program D's pit list (挖坑-坑列表) and the pits dug by drawing on the globe.</summary>
+    public class PitListTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "bppit-" + Guid.NewGuid().ToString("N"));
+        private readonly Mock<IFormMain> main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+        private readonly Mock<IWorkSpace> workSpace = new Mock<IWorkSpace> { DefaultValue = DefaultValue.Mock };
+        private readonly Mock<IControl> menu = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
+        private readonly DalnoLin.Frame._DockBarManager docks = new DalnoLin.Frame._DockBarManager(null);
+        private readonly SceneControl globe;
+
+        public PitListTests()
+        {
+            Directory.CreateDirectory(dir);
+            var app = DalnoLin.Core.GarneVex.Instance;
+            if (app.LogManager == null)
+            {
+                app._logManager = new DalnoLin.Frame._LogManager();
+                app.Init();
+            }
+            globe = new SceneControl { Size = new System.Drawing.Size(800, 600) };
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            var ribbon = new Mock<DalnoLin.Core.Interface.Control.Ribbon.IRibbonControl>();
+            ribbon.As<IControl>().Setup(c => c.childControls).Returns(new List<IControl>());
+            main.Setup(m => m.RibbonManager).Returns(ribbon.Object);
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace.Object);
+            main.Setup(m => m.DockBarManager).Returns(docks);
+            workSpace.Setup(w => w.WorkPath).Returns(Path.Combine(dir, "default.tpz"));
+            app._mainForm = main.Object;
+            // The ribbon's 挖坑-坑列表 button.
+            menu.Setup(c => c.controlKey).Returns("PitListTests");
+            menu.Setup(c => c.actionKey).Returns(typeof(OnPitListCtrlAction).FullName);
+            menu.Setup(c => c.itemCaption).Returns("挖坑-坑列表");
+            app.AddControl(menu.Object);
+            globe.Globe.CameraState = new GSOCameraState { Longitude = 117, Latitude = 31, Distance = 1000 };
+            MouseActionType.ActionType.ClearKeyAndAction();
+        }
+
+        public void Dispose()
+        {
+            MouseActionType.ActionType.ClearKeyAndAction();
+            DalnoLin.Core.GarneVex.Instance.Controls.Remove("PitListTests");
+            DalnoLin.Core.GarneVex.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private void Raise(string method, int x, int y) =>
+            typeof(Control).GetMethod(method, Any).Invoke(globe, new object[] { new MouseEventArgs(MouseButtons.Left, method == "OnMouseClick" ? 1 : 2, x, y, 0) });
+
+        /// <summary>挖坑-坑列表 closed with ×, then 挖坑-绘制面挖坑: the list opens again with its caption and holds the new pit.</summary>
+        [Fact]
+        public void APitDugAfterThePitListWasClosedOpensTheListWithThePit()
+        {
+            // The pit helper keeps the globe of the main window it first met.
+            PitHelper.globeControl = globe;
+            new OnPitListCtrlAction { ActionControl = menu.Object }.Run();
+            ((DockPanel)docks[typeof(Control_PitList)]).Close();
+            Assert.Null(docks[typeof(Control_PitList)]);
+
+            new OnPitWithPolygonCtrlAction().Run();
+            Raise("OnMouseClick", 300, 200);
+            Raise("OnMouseClick", 500, 200);
+            Raise("OnMouseClick", 400, 400);
+            Raise("OnMouseDoubleClick", 400, 400);
+
+            IDockbar bar = docks[typeof(Control_PitList)];
+            Assert.Equal("挖坑-坑列表", bar?.Title);
+            var tree = (DevExpress.XtraTreeList.TreeList)bar.Control.GetType().GetField("treeView1", Any).GetValue(bar.Control);
+            Assert.Equal(1, tree.Nodes[0].Nodes.Count);
+            Assert.Equal("坑1", ((GSOFeature)tree.Nodes[0].Nodes[0].Tag).Name);
+            Assert.Contains("坑1", File.ReadAllText(Path.Combine(dir, "default-pit.lgd")));
+        }
+    }
+}

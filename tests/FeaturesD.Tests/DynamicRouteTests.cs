@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalnoLin.Core;
+using DalnoLin.Core.Interface.Control.Ribbon;
+using DalnoLin.Feature.Forms;
+using GeoScene.Data;
+using GeoScene.Globe;
+using Moq;
+using Xunit;
+
+namespace FeaturesD.Tests
+{
+    /// <summary>模型沿线轨迹 on a model that moves along a route: the route window and a new line picked on the globe.</summary>
+    public class DynamicRouteTests : IDisposable
+    {
+        private readonly SceneControl globe;
+        private readonly Form host = new Form { Size = new Size(820, 640) };
+
+        public DynamicRouteTests()
+        {
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            DalnoLin.Core.GarneVex.Instance._logManager = logManager.Object;
+            globe = new SceneControl { Size = new Size(800, 600) };
+            host.Controls.Add(globe);
+            host.Show();
+            var ribbon = new Mock<IRibbonControl>();
+            ribbon.As<IControl>().Setup(c => c.childControls).Returns(new List<IControl>());
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            main.Setup(m => m.RibbonManager).Returns(ribbon.Object);
+            DalnoLin.Core.GarneVex.Instance._mainForm = main.Object;
+            // The camera looks down on 116E 39N from 10 km.
+            globe.Globe.JumpToPosition(new GSOPoint3d(116, 39, 0), EnumAltitudeMode.Absolute, 10000);
+            MouseActionType.ActionType.ClearKeyAndAction();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.OfType<FrmFeatureDynamicRoute>().ToList())
+                form.Close();
+            MouseActionType.ActionType.ClearKeyAndAction();
+            DalnoLin.Core.GarneVex.Instance._mainForm = null;
+            host.Dispose();
+        }
+
+        private static GSOPoint3ds Points(params double[] lonLat)
+        {
+            var points = new GSOPoint3ds();
+            for (int i = 0; i < lonLat.Length; i += 2)
+                points.Add(new GSOPoint3d(lonLat[i], lonLat[i + 1], 0));
+            return points;
+        }
+
+        /// <summary>The route window opens without asking; a line picked on the globe asks once, and OK makes it the route.</summary>
+        [Fact]
+        public void TheRouteWindowAsksOnlyWhenALineIsPicked()
+        {
+            GSOLayer layer = globe.Globe.Layers.Add(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".kml"));
+            var route = new GSOGeoDynamicRoute { ActorGeometry = new GSOGeoModel() };
+            foreach (GSOPoint3d point in Points(116, 39.02, 116.01, 39.02).ToArray())
+                route.Route.Add(point);
+            GSOFeature model = layer.AddFeature(new GSOFeature { Name = "车", Geometry = route });
+            layer.AddFeature(new GSOFeature { Name = "线1", Geometry = new GSOGeoPolyline3D(Points(115.99, 39, 116.01, 39, 116.01, 39.01)) });
+            var node = new Mock<ITreeNode> { DefaultValue = DefaultValue.Mock };
+            node.Setup(n => n.LayerHandle.Data).Returns(model);
+            var item = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
+            item.Setup(c => c.data).Returns(node.Object);
+
+            // Each "已选中新轨迹" question is counted; the first is answered OK, any later one Cancel.
+            int asked = 0;
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == "地图助手");
+                if (box == null) return;
+                box.DialogResult = ++asked == 1 ? DialogResult.OK : DialogResult.Cancel;
+            };
+            answer.Start();
+            try
+            {
+                var action = (ICtrlAction)Activator.CreateInstance(typeof(FrmFeatureDynamicRoute).Assembly.GetType("DalnoLin.Feature.CtrlActions.OnModelAlongLineMotionCtrlAction"), true);
+                action.ActionControl = item.Object;
+                action.Run();
+                Assert.Equal(0, asked);
+
+                // A click on the line (the centre of the view) picks it.
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(globe, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0) });
+            }
+            finally
+            {
+                answer.Dispose();
+            }
+
+            Assert.Equal(1, asked);
+            GSORoute picked = route.Route;
+            Assert.Equal(3, picked.Count);
+            Assert.Equal(115.99, picked[0].X, 6);
+            Assert.Equal(39.01, picked[2].Y, 6);
+        }
+    }
+}
