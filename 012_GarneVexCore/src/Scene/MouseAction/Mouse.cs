@@ -271,11 +271,18 @@ namespace GarneVex.Core.Scene.MouseAction
                 args.EventType = EventType.ObjectPickedEvent;
                 main.InvokeTask(() =>
                 {
+                    args.PointIndex = PickedPointIndex;
                     GlobeControl.OnFeaturePicked(args);
                     FinishAction?.Invoke(args);
                 });
             });
         }
+
+        /// <summary>
+        /// The vertex a pick reports in PointIndex; read on the UI thread, once the click's own
+        /// vertex selection has come in.
+        /// </summary>
+        protected virtual int PickedPointIndex => 0;
 
         /// <summary>
         /// Handlers are removed first so no further clicks count once the mode ends; OverAction

@@ -369,6 +369,7 @@ namespace GarneVex.Features.CtrlActions
                     (curFeature.Geometry as PointGeometry).Position = motionPos;
                     break;
             }
+            node.SaveLayer();
         }
     }
 }

@@ -45,7 +45,7 @@ namespace GarneVex.Features.CtrlActions
 
             if (selFeatureNode != null)
             {
-                Globe.SetAction(EnumMouseAction.NoneMouse);
+                Globe.SetAction(EnumMouseAction.NoneMouse, null, "", selFeatureNode.SaveLayer);
 
                 var feature = selFeatureNode.Fture;
                 var featureType = selFeatureNode.FeatureType;

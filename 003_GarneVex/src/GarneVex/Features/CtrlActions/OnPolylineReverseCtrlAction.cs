@@ -46,6 +46,7 @@ namespace GarneVex.Features.CtrlActions
                 // The geometry is reversed in place on the live feature, not on a clone, so the
                 // first position after this is the old end.
                 FeatureMethEx.PolylineReverse(line);
+                node.SaveLayer();
                 var _positions = line.Positions.ToList();
                 if (start == null)
                 {

@@ -38,6 +38,7 @@ namespace GarneVex.Features.CtrlActions
 
         private void test( Core.Scene.MouseAction.MouseActionEventArgs args )
         {
+            node.SaveLayer();
         }
 
 

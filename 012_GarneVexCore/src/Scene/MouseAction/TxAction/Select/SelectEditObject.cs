@@ -50,8 +50,8 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Select
             globeControl.KeyUp -= GlobeControl_KeyUp;
             globeControl.KeyUp += GlobeControl_KeyUp;
 
-            // Vertex selection is tracked through geometry-changed events; Delete and Ctrl+Z act
-            // on the index stored here.
+            // Vertex selection is tracked through geometry-changed events; Delete, Ctrl+Z and the
+            // pick's PointIndex use the index stored here.
             globeControl.PolylineEditor.GeometryChangedEvent -= PolylineEditor_GeometryChangedEvent;
             globeControl.PolylineEditor.GeometryChangedEvent += PolylineEditor_GeometryChangedEvent;
             globeControl.PolygonEditor.GeometryChangedEvent -= PolygonEditor_GeometryChangedEvent;
@@ -199,6 +199,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Select
         }
 
         private int curSelectNodeIndex = -1;
+        protected override int PickedPointIndex => curSelectNodeIndex;
         private GeometryType selectFeatureType = GeometryType.Undefined;
         private bool deleteNode = false;
         private Feature curFeature = null;
