@@ -323,7 +323,7 @@ namespace GarneVex.Core.Scene.TxLayer
         /// </summary>
         public virtual void SetCheckState(NodeCheckState checkState)
         {
-            Visible = checkState == NodeCheckState.Checked ? true : false;
+            Visible = checkState == NodeCheckState.Unchecked ? false : true;
             if (TxLayer != null) TxLayer.Show = Visible;
             TxCheckState = checkState;
             Main.WorkSpaceMgr.Status = WorKSpaceStatus.Edit;

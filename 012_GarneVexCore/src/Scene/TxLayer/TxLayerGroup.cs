@@ -121,7 +121,7 @@ namespace GarneVex.Core.Scene.TxLayer
         }
         public override void SetCheckState(NodeCheckState checkState)
         {
-            this.Visible = checkState == NodeCheckState.Checked ? true : false;
+            this.Visible = checkState == NodeCheckState.Unchecked ? false : true;
             TxCheckState = checkState;
             Main.WorkSpaceMgr.Status = WorKSpaceStatus.Edit;
         }

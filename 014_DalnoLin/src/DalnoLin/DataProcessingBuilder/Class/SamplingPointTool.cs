@@ -49,7 +49,7 @@ namespace DalnoLin.DataProcessingBuilder.Class
 
             // Estimate only: points per row times rows over the whole bounding rectangle. Points
             // outside the polygon are not removed, and outline and vertex points are not added.
-            intReturn = counts[0] * counts[1];
+            intReturn = (int)Math.Min((long)counts[0] * counts[1], int.MaxValue);
 
             return intReturn;
         }

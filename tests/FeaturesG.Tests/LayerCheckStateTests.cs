@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalnoLin.Data;
+using DalnoLin.Scene;
+using DevExpress.XtraTreeList.Nodes;
+using GarneVex.Controls.Entity.Control.TreeView;
+using GarneVex.Controls.Entity.WorkSpace;
+using GarneVex.Core;
+using GarneVex.Core.Interface.Control.TreeView;
+using GarneVex.Core.Scene;
+using GarneVex.Core.Scene.TxLayer;
+using Moq;
+using Xunit;
+using Path = System.IO.Path;
+
+namespace FeaturesG.Tests
+{
+    public class LayerCheckStateTests
+    {
+        /// <summary>
+        /// A layer of three lines: unchecking the second in the layer tree leaves the layer shown with
+        /// the other two; after 保存 and opening the project again the layer is half-checked and shows
+        /// the same two.
+        /// </summary>
+        [Fact]
+        public void AHalfCheckedLayerStaysShownAndComesBackHalfCheckedAfterSaving()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "layercheck_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string layerPath = Path.Combine(dir, "线.tpkg");
+            var source = new FeatureLayer();
+            for (int i = 0; i < 3; i++)
+                source.Root.Add(new Feature { Name = "线" + i, Geometry = new PolylineGeometry(new[] { new GeoPoint(120 + i * 0.01, 30, 0), new GeoPoint(120 + i * 0.01, 30.01, 0) }) });
+            source.SaveAs(layerPath);
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.InvokeTask(It.IsAny<Action>())).Callback<Action>(a => a());
+            main.Setup(m => m.BeginInvokeTask(It.IsAny<Action>())).Callback<Action>(a => a()).Returns((IAsyncResult)null);
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            VelviVio.Instance._logManager = logManager.Object;
+            VelviVio.Instance._mainForm = main.Object;
+            try
+            {
+                _TreeViewList tree = Start(main);
+                var workSpace = new WorkSpace();
+                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+                workSpace.Create(Path.Combine(dir, "工程.tpz"));
+                var layer = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(layerPath);
+
+                // The user unchecks 线1 in the layer tree (focused, then the space bar).
+                tree.ExpandAll();
+                tree.FocusedNode = (TreeListNode)layer.TxNodes[1].TreeListNode;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new KeyEventArgs(Keys.Space) });
+
+                Assert.Equal(NodeCheckState.Indeterminate, layer.TxCheckState);
+                Assert.True(layer.TxLayer.Show);
+
+                workSpace.Save();
+                workSpace.Close();
+                tree = Start(main);
+                var reopened = new WorkSpace();
+                main.Setup(m => m.WorkSpaceMgr).Returns(reopened);
+                reopened.Open(Path.Combine(dir, "工程.tpz"));
+
+                var back = (TxFeatureLayer)tree.LayerGroup.TxNodes.Single();
+                Assert.Equal(NodeCheckState.Indeterminate, back.TxCheckState);
+                Assert.Equal(CheckState.Indeterminate, ((TreeListNode)back.TreeListNode).CheckState);
+                Assert.True(back.TxLayer.Show);
+                Assert.Equal(new[] { true, false, true }, back.FteLayer.Root.Select(f => f.Show));
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>The program's start: a new layer tree and globe for the main window.</summary>
+        private static _TreeViewList Start(Mock<IFormMain> main)
+        {
+            var tree = new _TreeViewList();
+            var globe = new TxSceneControl { TreeView = tree };
+            main.Setup(m => m.TreeView).Returns(tree);
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            IntPtr handle = tree.Handle;
+            return tree;
+        }
+    }
+}
