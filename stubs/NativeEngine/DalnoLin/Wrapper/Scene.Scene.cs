@@ -80,18 +80,21 @@ namespace DalnoLin.Scene
         /// <summary>How near (in pixels) a point or a line must be to the screen point to be picked.</summary>
         private const double PickTolerance = 5.0;
 
-        /// <summary>The shown feature of the selectable feature layers under the screen point: a point or a line within PickTolerance pixels, an area that holds it; the nearest wins (the later of equals). Null when none is.</summary>
+        /// <summary>The shown feature of the selectable feature layers under the screen point: a point or a line within PickTolerance pixels, an area that holds it; a point goes before a line and a line before an area, then the nearest wins (the later of equals). Null when none is.</summary>
         public PickObject Pick(int x, int y)
         {
             Feature best = null;
             double bestDistance = PickTolerance;
+            int bestRank = int.MaxValue;
             foreach (Feature feature in Resolution > 0.0 ? PickableFeatures() : new Feature[0])
             {
                 double distance = ScreenDistance(feature.Geometry, new PointF(x, y));
-                if (distance <= bestDistance)
+                int rank = feature.Geometry is PointGeometry ? 0 : feature.Geometry is PolylineGeometry ? 1 : 2;
+                if (distance <= PickTolerance && (rank < bestRank || rank == bestRank && distance <= bestDistance))
                 {
                     best = feature;
                     bestDistance = distance;
+                    bestRank = rank;
                 }
             }
             return best == null ? null : new PickObject(best);
