@@ -99,7 +99,7 @@ namespace FeaturesD.Tests
             }
 
             Assert.Equal(1, asked);
-            GSORoute picked = route.Route;
+            GSORoute picked = ((GSOGeoDynamicRoute)model.Geometry).Route;
             Assert.Equal(3, picked.Count);
             Assert.Equal(115.99, picked[0].X, 6);
             Assert.Equal(39.01, picked[2].Y, 6);

@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Data.GSOFeature (GeoScene globe engine, not served): a feature keeps its geometry, name, description, label, visibility, user values and attribute fields.
+// Stand-in for GeoScene.Data.GSOFeature (GeoScene globe engine, not served): a feature keeps a copy of the geometry it is given (as the engine does), its name, description, label, visibility, user values and attribute fields.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -35,7 +35,10 @@ namespace GeoScene.Data
         /// <summary>The feature's description; empty (never null) when it has none.</summary>
         public string Description { get => _description; set => _description = value ?? string.Empty; }
 
-        public GSOGeometry Geometry { get; set; }
+        private GSOGeometry _geometry;
+
+        /// <summary>The feature's own geometry: a geometry set here is copied, as the engine copies it into its feature.</summary>
+        public GSOGeometry Geometry { get => _geometry; set => _geometry = value?.Clone(); }
 
         public GSOLabel Label { get; set; }
 
