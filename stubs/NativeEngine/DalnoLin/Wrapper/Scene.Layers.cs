@@ -1,7 +1,7 @@
 // Stand-in for the globe engine's layers (DalnoLin.Scene.Layer and its kinds): managed objects that
 // keep their source path, visibility and (for feature layers) their feature tree; a feature layer is
 // saved to and reopened from the stand-in's own JSON file (FeatureLayerFile), or a .kml/.kmz,
-// no other data file is parsed, and nothing is drawn.
+// a 3D tiles layer's extent is its tileset.json root region; no other data file is parsed, and nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -267,6 +267,26 @@ namespace DalnoLin.Scene
         }
 
         public override LayerType Type => LayerType.Txe3DTiles;
+
+        /// <summary>The tile set's extent: the region (radians and metres) bounding the root tile of its tileset.json; empty when the file gives none.</summary>
+        public override BoundingRegion BoundingRegion
+        {
+            get
+            {
+                try
+                {
+                    double[] region = (Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Url))["root"]?["boundingVolume"]?["region"] as Newtonsoft.Json.Linq.JArray)?.Select(v => (double)v).ToArray();
+                    if (region == null || region.Length < 6)
+                        return default(BoundingRegion);
+                    const double degrees = 180 / Math.PI;
+                    return BoundingRegion.FromPoints(new[] { new GeoPoint(region[0] * degrees, region[1] * degrees, region[4]), new GeoPoint(region[2] * degrees, region[3] * degrees, region[5]) });
+                }
+                catch (Exception ex) when (ex is IOException || ex is ArgumentException || ex is Newtonsoft.Json.JsonException)
+                {
+                    return default(BoundingRegion);
+                }
+            }
+        }
 
         /// <summary>The folder that holds the tile set.</summary>
         public string BasePath => string.IsNullOrEmpty(Url) ? string.Empty : System.IO.Path.GetDirectoryName(Url);
