@@ -45,8 +45,9 @@ namespace FeaturesG.Tests
             {
                 new OnPolylineSplitCtrlAction().Run(node);
                 Click(450, 250);
-                invoked.TryTake(out Action pickDone, 5000);
-                pickDone?.Invoke();
+                // The pick's result comes back through the window's queue; what is queued is run in turn, as the window does.
+                while (parts.Count == 0 && told == null && invoked.TryTake(out Action queued, 30000))
+                    queued();
 
                 Assert.Null(told);
                 Assert.Equal(new[] { 3, 2 }, parts.Select(f => ((PolylineGeometry)f.Geometry).Positions.Length));
