@@ -87,5 +87,33 @@ namespace BasePluginD.Tests
             Assert.Equal("坑1", ((GSOFeature)tree.Nodes[0].Nodes[0].Tag).Name);
             Assert.Contains("坑1", File.ReadAllText(Path.Combine(dir, "default-pit.lgd")));
         }
+
+        /// <summary>A fresh session with 坑1 in default-pit.lgd and 挖坑-坑列表 never opened, then 挖坑-绘制面挖坑: the list and the file hold 坑1 and the new pit.</summary>
+        [Fact]
+        public void APitDugBeforeThePitListIsOpenedIsKeptWithTheStoredPits()
+        {
+            string path = Path.Combine(dir, "default-pit.lgd");
+            // An earlier session stores 坑1 far from where this one digs; this session starts with no pit layer loaded.
+            PitHelper.globeControl = globe;
+            PitHelper.InitPit();
+            PitHelper.AddPit(new GSOGeoPolygon3D(new GSOPoint3ds(new[] { new GSOPoint3d(118, 32, 0), new GSOPoint3d(118.001, 32, 0), new GSOPoint3d(118.001, 32.001, 0) })), true, false);
+            globe.Globe.Layers.Remove(path);
+            globe.Globe.RemoveAllPits();
+            PitHelper.PitsPolygonList.Clear();
+
+            new OnPitWithPolygonCtrlAction().Run();
+            Raise("OnMouseClick", 300, 200);
+            Raise("OnMouseClick", 500, 200);
+            Raise("OnMouseClick", 400, 400);
+            Raise("OnMouseDoubleClick", 400, 400);
+
+            IDockbar bar = docks[typeof(Control_PitList)];
+            Assert.Equal("挖坑-坑列表", bar?.Title);
+            var tree = (DevExpress.XtraTreeList.TreeList)bar.Control.GetType().GetField("treeView1", Any).GetValue(bar.Control);
+            Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+            Assert.Equal(new[] { "坑2", "坑1" }, new[] { ((GSOFeature)tree.Nodes[0].Nodes[0].Tag).Name, ((GSOFeature)tree.Nodes[0].Nodes[1].Tag).Name });
+            Assert.Contains("坑2", File.ReadAllText(path));
+            Assert.Contains("坑1", File.ReadAllText(path));
+        }
     }
 }

@@ -306,6 +306,9 @@ namespace DalnoLin.BasePlugin.Classes
             // Creates a pit from the polygon. When isSave is true, it first offers to merge with
             // any stored pits the polygon overlaps. Answering No cancels the whole call and
             // returns null, and nothing is added.
+            // The pit layer is loaded only by InitPit, so a dig before the pit list was opened loads it first.
+            if (PitLayer == null)
+                InitPit();
             polygon.AltitudeMode = GeoScene.Data.EnumAltitudeMode.ClampToGround;
             GSOGeoPit geoPit = null;
             if (isSave)
