@@ -104,5 +104,50 @@ namespace FeaturesD.Tests
             Assert.Equal(115.99, picked[0].X, 6);
             Assert.Equal(39.01, picked[2].Y, 6);
         }
+
+        /// <summary>A model given a picked line with 模型沿线轨迹 and saved by the route window's OK keeps its route when its layer is opened again.</summary>
+        [Fact]
+        public void ARouteSavedByTheRouteWindowIsThereWhenTheLayerIsReopened()
+        {
+            // The main window is a form: the action listens to its Ctrl key.
+            var main = new Mock<Form> { CallBase = true, DefaultValue = DefaultValue.Mock }.As<IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            main.Setup(m => m.RibbonManager).Returns(DalnoLin.Core.GarneVex.Instance.MainForm.RibbonManager);
+            DalnoLin.Core.GarneVex.Instance._mainForm = main.Object;
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".kml");
+            GSOLayer layer = globe.Globe.Layers.Add(path);
+            GSOFeature model = layer.AddFeature(new GSOFeature { Name = "车", Geometry = new GSOGeoModel { FilePath = "车.glb", Position = new GSOPoint3d(116, 39.02, 0) } });
+            layer.AddFeature(new GSOFeature { Name = "线1", Geometry = new GSOGeoPolyline3D(Points(115.99, 39, 116.01, 39, 116.01, 39.01)) });
+            Func<GSOFeature, _CtrlAction> action = feature =>
+            {
+                var node = new Mock<ITreeNode> { DefaultValue = DefaultValue.Mock };
+                node.Setup(n => n.LayerHandle.Data).Returns(feature);
+                var item = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
+                item.Setup(c => c.data).Returns(node.Object);
+                var run = (_CtrlAction)Activator.CreateInstance(typeof(FrmFeatureDynamicRoute).Assembly.GetType("DalnoLin.Feature.CtrlActions.OnModelAlongLineMotionCtrlAction"), true);
+                run.ActionControl = item.Object;
+                return run;
+            };
+
+            // 模型沿线轨迹, Ctrl to pick a line, a click on the line, then the route window's 确定 (which saves the layer).
+            action(model).Run();
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main.Object, new object[] { new KeyEventArgs(Keys.Control | Keys.ControlKey) });
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(globe, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0) });
+            FrmFeatureDynamicRoute window = Application.OpenForms.OfType<FrmFeatureDynamicRoute>().Single();
+            ((IButtonControl)typeof(FrmFeatureDynamicRoute).GetField("buttonOk", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).PerformClick();
+            for (DateTime end = DateTime.Now.AddSeconds(10); Application.OpenForms.OfType<FrmFeatureDynamicRoute>().Any() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+            Assert.Empty(Application.OpenForms.OfType<FrmFeatureDynamicRoute>());
+
+            // The layer is opened again; 模型沿线轨迹 on its model opens the route window on the line's vertices.
+            globe.Globe.Layers.Remove(layer);
+            GSOFeature reopened = globe.Globe.Layers.Add(path).GetAllFeatures().GetAllFeatures().Single(f => f.Name == "车");
+            action(reopened).Run();
+            var line = (GSOFeature)typeof(FrmFeatureDynamicRoute).GetField("featureLine", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Application.OpenForms.OfType<FrmFeatureDynamicRoute>().Single());
+            GSOPoint3ds vertices = ((GSOGeoPolyline3D)line.Geometry)[0];
+            Assert.Equal(new[] { 115.99, 116.01, 116.01 }, vertices.ToArray().Select(p => Math.Round(p.X, 6)));
+            Assert.Equal(new[] { 39.0, 39.0, 39.01 }, vertices.ToArray().Select(p => Math.Round(p.Y, 6)));
+            Assert.Equal("车.glb", ((GSOGeoModel)((GSOGeoDynamicRoute)reopened.Geometry).ActorGeometry).FilePath);
+        }
     }
 }

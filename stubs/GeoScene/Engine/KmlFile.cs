@@ -1,4 +1,4 @@
-// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format).
+// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -231,6 +231,22 @@ namespace GeoScene.Engine
                     w.WriteEndElement();
                     w.WriteEndElement();
                     break;
+                case GSOGeoDynamicRoute dynamicRoute:
+                    w.WriteStartElement("DynamicRoute");
+                    WriteAltitudeMode(w, dynamicRoute.AltitudeMode);
+                    w.WriteElementString("repeatCount", dynamicRoute.RepeatCount.ToString(Inv));
+                    w.WriteElementString("timerInterval", dynamicRoute.TimerInterval.ToString(Inv));
+                    w.WriteElementString("playing", dynamicRoute.IsPlaying ? "1" : "0");
+                    w.WriteStartElement("Route");
+                    WriteAltitudeMode(w, dynamicRoute.Route.AltitudeMode);
+                    w.WriteElementString("speed", Num(dynamicRoute.Route.Speed));
+                    w.WriteElementString("rotateSpeed", Num(dynamicRoute.Route.RotateSpeed));
+                    w.WriteElementString("circleRoute", dynamicRoute.Route.CircleRoute ? "1" : "0");
+                    w.WriteElementString("coordinates", Coordinates(dynamicRoute.Route.Points));
+                    w.WriteEndElement();
+                    WriteGeometry(w, dynamicRoute.ActorGeometry);
+                    w.WriteEndElement();
+                    break;
                 case GSOGeoPolyline3D line:
                     if (line.PartCount == 1)
                         WriteLineString(w, line.AltitudeMode, line[0].ToArray());
@@ -419,7 +435,7 @@ namespace GeoScene.Engine
         {
             GSOFeature f = new GSOFeature();
             ReadCommon(e, f);
-            XElement geometry = e.Elements().FirstOrDefault(c => new[] { "Point", "LineString", "LinearRing", "Polygon", "MultiGeometry", "Model" }.Contains(c.Name.LocalName));
+            XElement geometry = e.Elements().FirstOrDefault(c => new[] { "Point", "LineString", "LinearRing", "Polygon", "MultiGeometry", "Model", "DynamicRoute" }.Contains(c.Name.LocalName));
             f.Geometry = geometry == null ? null : ReadGeometry(geometry);
             if (f.Geometry != null)
                 f.Geometry.Style = ReadStyle(StyleOf(e, styles), f.Geometry);
@@ -480,6 +496,26 @@ namespace GeoScene.Engine
                     if (scale != null)
                         model.SetScale(Dbl(Text(scale, "x"), 1), Dbl(Text(scale, "y"), 1), Dbl(Text(scale, "z"), 1));
                     return model;
+                case "DynamicRoute":
+                    XElement routePoints = Child(g, "Route"), actor = Child(g, "Model");
+                    GSOGeoDynamicRoute dynamicRoute = new GSOGeoDynamicRoute
+                    {
+                        AltitudeMode = AltitudeMode(g),
+                        RepeatCount = (int)Dbl(Text(g, "repeatCount")),
+                        TimerInterval = (int)Dbl(Text(g, "timerInterval")),
+                        IsPlaying = Text(g, "playing") == "1",
+                        ActorGeometry = actor == null ? null : ReadGeometry(actor),
+                    };
+                    if (routePoints != null)
+                    {
+                        foreach (GSOPoint3d point in Points(routePoints))
+                            dynamicRoute.Route.Add(point);
+                        dynamicRoute.Route.AltitudeMode = AltitudeMode(routePoints);
+                        dynamicRoute.Route.Speed = Dbl(Text(routePoints, "speed"));
+                        dynamicRoute.Route.RotateSpeed = Dbl(Text(routePoints, "rotateSpeed"));
+                        dynamicRoute.Route.CircleRoute = Text(routePoints, "circleRoute") == "1";
+                    }
+                    return dynamicRoute;
                 case "MultiGeometry":
                     List<GSOGeometry> parts = g.Elements().Select(ReadGeometry).Where(x => x != null).ToList();
                     if (parts.Count > 0 && parts.All(x => x.GetType() == typeof(GSOGeoPolyline3D)))
