@@ -79,6 +79,73 @@ namespace FeaturesG.Tests
             }
         }
 
+        /// <summary>
+        /// Under 图层, layer A with one of its three lines unchecked and layer B unchecked: after 保存
+        /// and opening the project again 图层 is half-checked, A half-checked with the same two lines
+        /// shown, and B unchecked.
+        /// </summary>
+        [Fact]
+        public void TheLayerGroupComesBackHalfCheckedOverAHalfCheckedAndAnUncheckedLayer()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "layercheck_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (string name in new[] { "A", "B" })
+            {
+                var source = new FeatureLayer();
+                for (int i = 0; i < 3; i++)
+                    source.Root.Add(new Feature { Name = "线" + i, Geometry = new PolylineGeometry(new[] { new GeoPoint(120 + i * 0.01, 30, 0), new GeoPoint(120 + i * 0.01, 30.01, 0) }) });
+                source.SaveAs(Path.Combine(dir, name + ".tpkg"));
+            }
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.InvokeTask(It.IsAny<Action>())).Callback<Action>(a => a());
+            main.Setup(m => m.BeginInvokeTask(It.IsAny<Action>())).Callback<Action>(a => a()).Returns((IAsyncResult)null);
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            VelviVio.Instance._logManager = logManager.Object;
+            VelviVio.Instance._mainForm = main.Object;
+            try
+            {
+                _TreeViewList tree = Start(main);
+                var workSpace = new WorkSpace();
+                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+                workSpace.Create(Path.Combine(dir, "工程.tpz"));
+                var a = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
+                var b = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "B.tpkg"));
+
+                // The user unchecks A's 线1 and then B in the layer tree (focused, then the space bar).
+                tree.ExpandAll();
+                foreach (ITxNode node in new[] { a.TxNodes[1], b })
+                {
+                    tree.FocusedNode = (TreeListNode)node.TreeListNode;
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new KeyEventArgs(Keys.Space) });
+                }
+                Assert.Equal(NodeCheckState.Indeterminate, tree.LayerGroup.TxCheckState);
+
+                workSpace.Save();
+                workSpace.Close();
+                tree = Start(main);
+                var reopened = new WorkSpace();
+                main.Setup(m => m.WorkSpaceMgr).Returns(reopened);
+                reopened.Open(Path.Combine(dir, "工程.tpz"));
+
+                var group = tree.LayerGroup;
+                var backA = (TxFeatureLayer)group.TxNodes.Single(n => n.NodeCaption == "A");
+                var backB = (TxFeatureLayer)group.TxNodes.Single(n => n.NodeCaption == "B");
+                Assert.Equal(NodeCheckState.Indeterminate, group.TxCheckState);
+                Assert.Equal(CheckState.Indeterminate, ((TreeListNode)group.TreeListNode).CheckState);
+                Assert.Equal(NodeCheckState.Indeterminate, backA.TxCheckState);
+                Assert.Equal(new[] { true, false, true }, backA.FteLayer.Root.Select(f => f.Show));
+                Assert.Equal(NodeCheckState.Unchecked, backB.TxCheckState);
+                Assert.False(backB.TxLayer.Show);
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>The program's start: a new layer tree and globe for the main window.</summary>
         private static _TreeViewList Start(Mock<IFormMain> main)
         {

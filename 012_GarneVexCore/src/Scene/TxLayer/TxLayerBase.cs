@@ -147,6 +147,9 @@ namespace GarneVex.Core.Scene.TxLayer
                 AppendSuccess = false;
                 AppendErrorMsg = DataPath + ",文件不存在！";
             }
+            // The groups above are worked out again from their children, as a check change does;
+            // on a project load this is what sets them from the loaded layers.
+            TreeList?.SetTxParentNodeState(ParentNode);
         }
 
         /// <summary>
