@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraBars.Alerter.AlertHtmlPopup (DevExpress is not served): the small borderless window showing one alert; a template's text is shown plain and its id'd elements are clickable.
+// Stand-in for DevExpress.XtraBars.Alerter.AlertHtmlPopup (DevExpress is not served): the small borderless window showing one alert, shown without taking the keyboard focus; a template's text is shown plain and its id'd elements are clickable.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -79,6 +79,16 @@ namespace DevExpress.XtraBars.Alerter
         protected override bool ShowWithoutActivation
         {
             get { return true; }
+        }
+
+        protected override void SetVisibleCore(bool value)
+        {
+            // Mono's Form gives the focus to a form it shows, ShowWithoutActivation or not, unless the form is disabled;
+            // so the window is enabled only once shown, and the keyboard focus stays where it was.
+            bool showing = value && !Visible;
+            if (showing) Enabled = false;
+            base.SetVisibleCore(value);
+            if (showing) Enabled = true;
         }
 
         /// <summary>Shows (or moves) the window at a point given in screen coordinates.</summary>
