@@ -1,6 +1,7 @@
 // Stand-in for the globe engine's view control and camera (DalnoLin.Controls.SceneControl,
 // GlobeManipulator, editors): a plain Windows Forms control that keeps the scene, the camera and the
-// editors; camera flights end at once (no animation) and nothing is rendered. In the draw modes a click
+// editors; camera flights end at once (no animation) and nothing is rendered. A mouse press gives it the
+// keyboard focus, as the engine's view does. In the draw modes a click
 // places a point or a vertex at the globe position under it and a double click ends a line or an area;
 // the editor then reports the new feature as the engine does. In the pick modes a left click reports the
 // feature under it (Scene.Pick, or an empty pick), and in RECTANGLEPICK a left press, drag and release
@@ -129,6 +130,7 @@ namespace DalnoLin.Controls
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            if (!Focused && !ContainsFocus) Focus();
             base.OnMouseDown(e);
             _boxStart = e.Button == MouseButtons.Left && Action == ActionType.RECTANGLEPICK ? e.Location : (Point?)null;
             _pressAt = e.Button == MouseButtons.Left ? e.Location : (Point?)null;
