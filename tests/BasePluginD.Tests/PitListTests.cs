@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
@@ -64,6 +65,21 @@ namespace BasePluginD.Tests
         private void Raise(string method, int x, int y) =>
             typeof(Control).GetMethod(method, Any).Invoke(globe, new object[] { new MouseEventArgs(MouseButtons.Left, method == "OnMouseClick" ? 1 : 2, x, y, 0) });
 
+        /// <summary>挖坑-绘制面挖坑 over three clicks and a double click; the pit list it opens, by its caption, and the pits it lists.</summary>
+        private string[] DigAndReadThePitList()
+        {
+            new OnPitWithPolygonCtrlAction().Run();
+            Raise("OnMouseClick", 300, 200);
+            Raise("OnMouseClick", 500, 200);
+            Raise("OnMouseClick", 400, 400);
+            Raise("OnMouseDoubleClick", 400, 400);
+
+            IDockbar bar = docks[typeof(Control_PitList)];
+            Assert.Equal("挖坑-坑列表", bar?.Title);
+            var tree = (DevExpress.XtraTreeList.TreeList)bar.Control.GetType().GetField("treeView1", Any).GetValue(bar.Control);
+            return tree.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => ((GSOFeature)n.Tag).Name).ToArray();
+        }
+
         /// <summary>挖坑-坑列表 closed with ×, then 挖坑-绘制面挖坑: the list opens again with its caption and holds the new pit.</summary>
         [Fact]
         public void APitDugAfterThePitListWasClosedOpensTheListWithThePit()
@@ -74,17 +90,7 @@ namespace BasePluginD.Tests
             ((DockPanel)docks[typeof(Control_PitList)]).Close();
             Assert.Null(docks[typeof(Control_PitList)]);
 
-            new OnPitWithPolygonCtrlAction().Run();
-            Raise("OnMouseClick", 300, 200);
-            Raise("OnMouseClick", 500, 200);
-            Raise("OnMouseClick", 400, 400);
-            Raise("OnMouseDoubleClick", 400, 400);
-
-            IDockbar bar = docks[typeof(Control_PitList)];
-            Assert.Equal("挖坑-坑列表", bar?.Title);
-            var tree = (DevExpress.XtraTreeList.TreeList)bar.Control.GetType().GetField("treeView1", Any).GetValue(bar.Control);
-            Assert.Equal(1, tree.Nodes[0].Nodes.Count);
-            Assert.Equal("坑1", ((GSOFeature)tree.Nodes[0].Nodes[0].Tag).Name);
+            Assert.Equal(new[] { "坑1" }, DigAndReadThePitList());
             Assert.Contains("坑1", File.ReadAllText(Path.Combine(dir, "default-pit.lgd")));
         }
 
@@ -101,17 +107,7 @@ namespace BasePluginD.Tests
             globe.Globe.RemoveAllPits();
             PitHelper.PitsPolygonList.Clear();
 
-            new OnPitWithPolygonCtrlAction().Run();
-            Raise("OnMouseClick", 300, 200);
-            Raise("OnMouseClick", 500, 200);
-            Raise("OnMouseClick", 400, 400);
-            Raise("OnMouseDoubleClick", 400, 400);
-
-            IDockbar bar = docks[typeof(Control_PitList)];
-            Assert.Equal("挖坑-坑列表", bar?.Title);
-            var tree = (DevExpress.XtraTreeList.TreeList)bar.Control.GetType().GetField("treeView1", Any).GetValue(bar.Control);
-            Assert.Equal(2, tree.Nodes[0].Nodes.Count);
-            Assert.Equal(new[] { "坑2", "坑1" }, new[] { ((GSOFeature)tree.Nodes[0].Nodes[0].Tag).Name, ((GSOFeature)tree.Nodes[0].Nodes[1].Tag).Name });
+            Assert.Equal(new[] { "坑2", "坑1" }, DigAndReadThePitList());
             Assert.Contains("坑2", File.ReadAllText(path));
             Assert.Contains("坑1", File.ReadAllText(path));
         }
