@@ -149,5 +149,41 @@ namespace FeaturesD.Tests
             Assert.Equal(new[] { 39.0, 39.0, 39.01 }, vertices.ToArray().Select(p => Math.Round(p.Y, 6)));
             Assert.Equal("车.glb", ((GSOGeoModel)((GSOGeoDynamicRoute)reopened.Geometry).ActorGeometry).FilePath);
         }
+
+        /// <summary>A speed changed in the route window and dropped by 取消 is the old speed when 模型沿线轨迹 opens the window again.</summary>
+        [Fact]
+        public void ACancelledSpeedIsNotKept()
+        {
+            GSOLayer layer = globe.Globe.Layers.Add(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".kml"));
+            var route = new GSOGeoDynamicRoute { ActorGeometry = new GSOGeoModel { FilePath = "车.glb" } };
+            foreach (GSOPoint3d point in Points(116, 39.02, 116.01, 39.02).ToArray())
+                route.Route.Add(point);
+            route.Route.Speed = 15;
+            GSOFeature model = layer.AddFeature(new GSOFeature { Name = "车", Geometry = route });
+            var node = new Mock<ITreeNode> { DefaultValue = DefaultValue.Mock };
+            node.Setup(n => n.LayerHandle.Data).Returns(model);
+            var item = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
+            item.Setup(c => c.data).Returns(node.Object);
+            Func<DevExpress.XtraEditors.SpinEdit> openSpeed = () =>
+            {
+                var action = (ICtrlAction)Activator.CreateInstance(typeof(FrmFeatureDynamicRoute).Assembly.GetType("DalnoLin.Feature.CtrlActions.OnModelAlongLineMotionCtrlAction"), true);
+                action.ActionControl = item.Object;
+                action.Run();
+                Application.DoEvents();
+                Control info = Application.OpenForms.OfType<FrmFeatureDynamicRoute>().Single().Controls.Find("numUpDownRouteSpeed", true).Single();
+                return (DevExpress.XtraEditors.SpinEdit)info;
+            };
+
+            // 54 km/h set to 100, then 取消.
+            DevExpress.XtraEditors.SpinEdit speed = openSpeed();
+            Assert.Equal(54m, speed.Value);
+            speed.Value = 100;
+            FrmFeatureDynamicRoute window = Application.OpenForms.OfType<FrmFeatureDynamicRoute>().Single();
+            ((IButtonControl)typeof(FrmFeatureDynamicRoute).GetField("buttonCancel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).PerformClick();
+            Application.DoEvents();
+            Assert.Empty(Application.OpenForms.OfType<FrmFeatureDynamicRoute>());
+
+            Assert.Equal(54m, openSpeed().Value);
+        }
     }
 }

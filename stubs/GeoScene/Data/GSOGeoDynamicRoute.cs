@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Data.GSOGeoDynamicRoute (GeoScene globe engine, not served): an object moving along a route; playing only changes its state.
+// Stand-in for GeoScene.Data.GSOGeoDynamicRoute (GeoScene globe engine, not served): an object moving along a route; playing only changes its state; a copy has its own route and actor.
 using System.Collections.Generic;
 
 namespace GeoScene.Data
@@ -20,6 +20,12 @@ namespace GeoScene.Data
         public void RePlay() => IsPlaying = true;
 
         public void Stop() => IsPlaying = false;
+
+        protected override void CopyParts()
+        {
+            Route = Route?.Copy();
+            ActorGeometry = ActorGeometry?.Clone();
+        }
 
         internal override IEnumerable<GSOPoint3d> Points() => Route?.Points ?? new GSOPoint3d[0];
     }

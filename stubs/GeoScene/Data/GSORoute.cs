@@ -24,5 +24,12 @@ namespace GeoScene.Data
         public EnumAltitudeMode AltitudeMode { get; set; }
 
         internal IEnumerable<GSOPoint3d> Points => _points;
+
+        internal GSORoute Copy()
+        {
+            var copy = new GSORoute { Speed = Speed, RotateSpeed = RotateSpeed, CircleRoute = CircleRoute, AltitudeMode = AltitudeMode };
+            copy._points.AddRange(_points);
+            return copy;
+        }
     }
 }
