@@ -1,4 +1,4 @@
-// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element.
+// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -117,6 +117,7 @@ namespace GeoScene.Engine
                     WriteCommon(w, f);
                     WriteStyle(w, f.Geometry?.Style);
                     WriteExtendedData(w, f);
+                    WriteLabel(w, f.Label);
                     WriteGeometry(w, f.Geometry);
                     w.WriteEndElement();
                 }
@@ -192,10 +193,44 @@ namespace GeoScene.Engine
             w.WriteEndElement();
         }
 
-        private static void WriteColor(XmlWriter w, Color color)
+        /// <summary>The feature's (or a moving model's) label in a Label element of the stand-in's own (KML has none): its text, shown flag, background image and the style the label windows set.</summary>
+        private static void WriteLabel(XmlWriter w, GSOLabel label)
+        {
+            if (label == null)
+                return;
+            w.WriteStartElement("Label");
+            if (label.Text != null)
+                w.WriteElementString("text", label.Text);
+            if (!label.Visible)
+                w.WriteElementString("visibility", "0");
+            if (!string.IsNullOrEmpty(label.BKImage))
+                w.WriteElementString("bkImage", label.BKImage);
+            GSOLabelStyle style = label.Style;
+            if (style != null)
+            {
+                w.WriteStartElement("Style");
+                if (style.TextStyle?.FontName != null)
+                    w.WriteElementString("fontName", style.TextStyle.FontName);
+                w.WriteElementString("fontSize", Num(style.TextStyle?.FontSize ?? 0));
+                w.WriteElementString("italic", style.TextStyle?.Italic == true ? "1" : "0");
+                WriteColor(w, style.TextStyle?.ForeColor ?? Color.Empty, "textColor");
+                WriteColor(w, style.OutlineColor, "outlineColor");
+                w.WriteElementString("outlineWidth", Num(style.OutlineWidth));
+                w.WriteElementString("backFillEffect", ((int)style.BackFillEffect).ToString(Inv));
+                WriteColor(w, style.BackBeginColor, "backBeginColor");
+                WriteColor(w, style.BackMidColor, "backMidColor");
+                WriteColor(w, style.BackEndColor, "backEndColor");
+                w.WriteElementString("opaque", Num(style.Opaque));
+                WriteColor(w, style.TractionLineColor, "tractionLineColor");
+                w.WriteEndElement();
+            }
+            w.WriteEndElement();
+        }
+
+        private static void WriteColor(XmlWriter w, Color color, string name = "color")
         {
             if (!color.IsEmpty)
-                w.WriteElementString("color", string.Format(Inv, "{0:x2}{1:x2}{2:x2}{3:x2}", color.A, color.B, color.G, color.R));
+                w.WriteElementString(name, string.Format(Inv, "{0:x2}{1:x2}{2:x2}{3:x2}", color.A, color.B, color.G, color.R));
         }
 
         private static void WriteGeometry(XmlWriter w, GSOGeometry g)
@@ -237,6 +272,7 @@ namespace GeoScene.Engine
                     w.WriteElementString("repeatCount", dynamicRoute.RepeatCount.ToString(Inv));
                     w.WriteElementString("timerInterval", dynamicRoute.TimerInterval.ToString(Inv));
                     w.WriteElementString("playing", dynamicRoute.IsPlaying ? "1" : "0");
+                    WriteLabel(w, dynamicRoute.Label);
                     w.WriteStartElement("Route");
                     WriteAltitudeMode(w, dynamicRoute.Route.AltitudeMode);
                     w.WriteElementString("speed", Num(dynamicRoute.Route.Speed));
@@ -441,6 +477,7 @@ namespace GeoScene.Engine
                 f.Geometry.Style = ReadStyle(StyleOf(e, styles), f.Geometry);
             if (f.Geometry is GSOGeoMarker marker)
                 marker.Text = f.Name;
+            f.Label = ReadLabel(Child(e, "Label"));
             return f;
         }
 
@@ -505,6 +542,7 @@ namespace GeoScene.Engine
                         TimerInterval = (int)Dbl(Text(g, "timerInterval")),
                         IsPlaying = Text(g, "playing") == "1",
                         ActorGeometry = actor == null ? null : ReadGeometry(actor),
+                        Label = ReadLabel(Child(g, "Label")),
                     };
                     if (routePoints != null)
                     {
@@ -600,6 +638,31 @@ namespace GeoScene.Engine
                     OutlineStyle = lineStyle,
                 };
             return null;
+        }
+
+        private static GSOLabel ReadLabel(XElement label)
+        {
+            if (label == null)
+                return null;
+            XElement style = Child(label, "Style");
+            return new GSOLabel
+            {
+                Text = Child(label, "text")?.Value,
+                Visible = Text(label, "visibility") != "0",
+                BKImage = Text(label, "bkImage"),
+                Style = style == null ? null : new GSOLabelStyle
+                {
+                    TextStyle = new GSOTextStyle { FontName = Text(style, "fontName"), FontSize = Dbl(Text(style, "fontSize")), Italic = Text(style, "italic") == "1", ForeColor = Col(Text(style, "textColor")) },
+                    OutlineColor = Col(Text(style, "outlineColor")),
+                    OutlineWidth = Dbl(Text(style, "outlineWidth")),
+                    BackFillEffect = (EnumLabelBackEffect)(int)Dbl(Text(style, "backFillEffect")),
+                    BackBeginColor = Col(Text(style, "backBeginColor")),
+                    BackMidColor = Col(Text(style, "backMidColor")),
+                    BackEndColor = Col(Text(style, "backEndColor")),
+                    Opaque = Dbl(Text(style, "opaque")),
+                    TractionLineColor = Col(Text(style, "tractionLineColor")),
+                },
+            };
         }
 
         private static Color Col(string hex)
