@@ -69,6 +69,7 @@ namespace DevExpress.XtraEditors
                 DialogClosed(dialog, result);
                 bool accept = result == DialogResult.OK;
                 RaiseCloseUp(accept, accept ? PopupCloseMode.Normal : PopupCloseMode.Cancel, dialog.Color);
+                ShowEditValue();
             }
         }
     }
