@@ -12,6 +12,7 @@ using GarneVex.Core.Scene.FeatureAnalysis.UserDefine;
 using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.CtrlActions;
+using GarneVex.Features.Forms;
 using Moq;
 using Xunit;
 
@@ -27,8 +28,11 @@ namespace FeaturesG.Tests
             var area = new Feature { Name = "面", Geometry = new PolygonGeometry(new PolygonHierarchy { Positions = new[] { new GeoPoint(119.99, 29.99, 0.0), new GeoPoint(120.01, 29.99, 0.0), new GeoPoint(120.01, 30.01, 0.0), new GeoPoint(119.99, 30.01, 0.0) } }) };
             var line = new Feature { Name = "线", Style = new PolylineStyle { LineSymbol = new LineSymbol { Width = 3 } }, Geometry = new PolylineGeometry(new[] { new GeoPoint(119.98, 30.0, 0.0), new GeoPoint(120.02, 30.0, 0.0) }) };
             var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
-            main.Setup(m => m.InvokeTask(It.IsAny<Action>())).Callback<Action>(a => a());
             var globe = new TxSceneControl { Size = new System.Drawing.Size(800, 600) };
+            // The globe stands in the main window, which runs the pick's work on the window's thread, as in the program.
+            var window = new Form { ClientSize = globe.Size, Controls = { globe } };
+            window.Show();
+            main.Setup(m => m.InvokeTask(It.IsAny<Action>())).Callback<Action>(a => window.Invoke(a));
             main.Setup(m => m.GlobeControl).Returns(globe);
             VelviVio.Instance._mainForm = main.Object;
             var logManager = new Mock<ILogManager>();
@@ -56,8 +60,8 @@ namespace FeaturesG.Tests
                 // On the line 30 pixels right of the view centre, inside the area.
                 Raise(globe, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 430, 300, 0));
                 var watch = System.Diagnostics.Stopwatch.StartNew();
-                while (layer.Root.Count() < 3 && watch.ElapsedMilliseconds < 5000)
-                    System.Threading.Thread.Sleep(20);
+                while (!Application.OpenForms.OfType<FrmFeatureEdit>().Any() && watch.ElapsedMilliseconds < 5000)
+                    Application.DoEvents();
 
                 Feature stroke = layer.Root.Cast<Feature>().Single(f => f != line && f != area);
                 Assert.Equal(TxFeatureKind.StrokeLineKind, stroke.GetUserDefineInfo().FeatureKind);
@@ -65,6 +69,12 @@ namespace FeaturesG.Tests
             }
             finally
             {
+                // The stroke line's window is closed as 确定 closes it, so the program lets go of it (a later test opens its own).
+                foreach (FrmFeatureEdit edit in Application.OpenForms.OfType<FrmFeatureEdit>().ToList())
+                {
+                    edit.DialogResult = DialogResult.OK;
+                    edit.Close();
+                }
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Dispose();
                 VelviVio.Instance._mainForm = null;
