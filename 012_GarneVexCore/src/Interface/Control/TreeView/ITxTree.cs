@@ -103,6 +103,11 @@ namespace GarneVex.Core.Interface.Control.TreeView
         void SetNodeCheck(ITxNode txNode, bool check);
 
         /// <summary>
+        /// Sets every node below the given node to the check state, as a click on its check box does.
+        /// </summary>
+        void SetTxChildNodesCheckState(ITxNode txNode, NodeCheckState checkState);
+
+        /// <summary>
         /// Refreshes the node's image.
         /// </summary>
         void RefreshNodeImg(ITxNode txNode);

@@ -1010,7 +1010,7 @@ namespace GarneVex.Controls.Entity.Control.TreeView
         /// </summary>
         /// <param name="txNode"></param>
         /// <param name="checkState"></param>
-        private void SetTxChildNodesCheckState(ITxNode txNode, NodeCheckState checkState)
+        public void SetTxChildNodesCheckState(ITxNode txNode, NodeCheckState checkState)
         {
             // Data state is set before the tree check box, so any AfterCheckNode raised by the
             // tree write sees the new data state.
