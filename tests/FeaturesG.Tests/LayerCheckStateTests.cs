@@ -162,6 +162,45 @@ namespace FeaturesG.Tests
             }
         }
 
+        /// <summary>
+        /// Renaming B to C and unticking 显示图层 in one 确定 leaves C unchecked with its lines hidden in C.tpkg, and no
+        /// file under the old name B.
+        /// </summary>
+        [Fact]
+        public void RenamingAndUntickingInOneOkUnchecksTheRenamedLayerAndLeavesNoOldFile()
+        {
+            string dir = WriteLayers(2, "A", "B");
+            var main = MainWindow();
+            main.Setup(m => m.Authority).Returns(new Mock<GarneVex.Core.Interface.Authority.IAuthentication>().Object); // no layer limit
+            try
+            {
+                _TreeViewList tree = Start(main);
+                var workSpace = new WorkSpace();
+                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+                workSpace.Create(Path.Combine(dir, "工程.tpz"));
+                main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
+                var b = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "B.tpkg"));
+
+                new OnLayerAttributeCtrlAction().Run(b);
+                var form = Application.OpenForms.OfType<FrmLayerAttribute>().Single();
+                var page = form.Controls.OfType<DevExpress.XtraTab.XtraTabControl>().Single().TabPages[0];
+                page.Controls.OfType<TextEdit>().Single(x => !(x is CheckEdit)).Text = "C";
+                page.Controls.OfType<CheckEdit>().Single().Checked = false;
+                ((IButtonControl)form.Controls.OfType<SimpleButton>().Single(x => x.Text == "确定")).PerformClick();
+
+                var c = (TxFeatureLayer)tree.LayerGroup.TxNodes.Single(n => n.NodeCaption != "A");
+                Assert.Equal(CheckState.Unchecked, ((TreeListNode)c.TreeListNode).CheckState);
+                Assert.False(File.Exists(Path.Combine(dir, "B.tpkg")));
+                Assert.All(new FeatureLayer(Path.Combine(dir, "C.tpkg")).Root, f => Assert.False(f.Show));
+            }
+            finally
+            {
+                foreach (Form f in Application.OpenForms.OfType<FrmLayerAttribute>().ToList()) f.Close();
+                VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>Layer files of the given names in a new folder, each of that many lines.</summary>
         private static string WriteLayers(int lines, params string[] names)
         {
