@@ -185,5 +185,34 @@ namespace FeaturesD.Tests
 
             Assert.Equal(54m, openSpeed().Value);
         }
+
+        /// <summary>显示标签 unticked, then 取消: the model's label is shown again.</summary>
+        [Fact]
+        public void ACancelledLabelChangeIsNotKept()
+        {
+            GSOLayer layer = globe.Globe.Layers.Add(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".kml"));
+            var route = new GSOGeoDynamicRoute { ActorGeometry = new GSOGeoModel { FilePath = "车.glb" }, Label = new GSOLabel { Text = "车", Style = new GSOLabelStyle() } };
+            foreach (GSOPoint3d point in Points(116, 39.02, 116.01, 39.02).ToArray())
+                route.Route.Add(point);
+            GSOFeature model = layer.AddFeature(new GSOFeature { Name = "车", Geometry = route });
+            var node = new Mock<ITreeNode> { DefaultValue = DefaultValue.Mock };
+            node.Setup(n => n.LayerHandle.Data).Returns(model);
+            var item = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
+            item.Setup(c => c.data).Returns(node.Object);
+            var action = (ICtrlAction)Activator.CreateInstance(typeof(FrmFeatureDynamicRoute).Assembly.GetType("DalnoLin.Feature.CtrlActions.OnModelAlongLineMotionCtrlAction"), true);
+            action.ActionControl = item.Object;
+            action.Run();
+            Application.DoEvents();
+            FrmFeatureDynamicRoute window = Application.OpenForms.OfType<FrmFeatureDynamicRoute>().Single();
+            var shown = (DevExpress.XtraEditors.CheckEdit)window.Controls.Find("checkLabelVisible", true).Single();
+            Assert.True(shown.Checked);
+
+            shown.Checked = false;
+            Assert.False(model.Geometry.Label.Visible);
+            ((IButtonControl)typeof(FrmFeatureDynamicRoute).GetField("buttonCancel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).PerformClick();
+            Application.DoEvents();
+
+            Assert.True(model.Geometry.Label.Visible);
+        }
     }
 }

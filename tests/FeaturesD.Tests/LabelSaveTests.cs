@@ -81,6 +81,43 @@ namespace FeaturesD.Tests
             Assert.Equal(Color.Red.ToArgb(), reopened.Label.Style.TextStyle.ForeColor.ToArgb());
         }
 
+        /// <summary>A Label标绘 marker given 批量设置要素 ▸ 文字 red with 显示文字 keeps its text style, its alignment and its blank text when its layer is saved and opened again.</summary>
+        [Fact]
+        public void AMarkersTextStyleAndBlankTextAreKeptWhenItsLayerIsReopened()
+        {
+            string path = Path.Combine(dir, "markers.kml");
+            ILayerHandle layer = globe.AddLayerToGlobe<LayerHandle>(path, true, (ITree)tree.RootLayerNode, false);
+            tree.DestLayerNode = layer.TreeListNode;
+            var action = (_CtrlAction)Activator.CreateInstance(typeof(OnDrawLabelCtrlAction), true);
+            action.ActionControl = new Mock<IControl>().Object;
+            action.Run();
+            var click = new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(globe, new object[] { click });
+            using (var form = new DalnoLin.Feature.FrmBatchUpdateStyleMarkerText(globe, (GSOLayer)layer.Data))
+            {
+                form.Show();
+                Field<DevExpress.XtraEditors.CheckEdit>(form, "chkVisible").Checked = true;
+                Field<DevExpress.XtraEditors.ColorPickEdit>(form, "colorText").EditValue = Color.Red;
+                form.AcceptButton.PerformClick();
+            }
+            layer.SaveLayer();
+            layer.Remove();
+
+            GSOLayer reopened = (GSOLayer)globe.AddLayerToGlobe<LayerHandle>(path, true, (ITree)tree.RootLayerNode, false).Data;
+            var marker = (GSOGeoMarker)reopened.GetAllFeatures().GetAllFeatures().Single().Geometry;
+            var style = (GSOMarkerStyle3D)marker.Style;
+            Assert.Equal("", marker.Text);
+            Assert.Equal(EnumAlign.BOTTOM_LEFT, style.Align);
+            Assert.Equal(EnumAlign.AlignCentreBottom, style.TextStyle?.Alignment);
+            using (var form = new DalnoLin.Feature.FrmBatchUpdateStyleMarkerText(globe, reopened))
+            {
+                form.Show();
+                Assert.True(Field<DevExpress.XtraEditors.CheckEdit>(form, "chkVisible").Checked);
+                Assert.Equal(Color.Red.ToArgb(), ((Color)Field<DevExpress.XtraEditors.ColorPickEdit>(form, "colorText").EditValue).ToArgb());
+            }
+        }
+
         private static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
     }

@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Data.GSOFeature (GeoScene globe engine, not served): a feature keeps a copy of the geometry it is given (as the engine does), its name, description, label, visibility, user values and attribute fields.
+// Stand-in for GeoScene.Data.GSOFeature (GeoScene globe engine, not served): a feature keeps a copy of the geometry it is given (as the engine does), its name, description, label, visibility, user values and attribute fields; a copy has its own label.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -76,6 +76,7 @@ namespace GeoScene.Data
             copy.IsDeleted = false;
             copy.CopyLists(this);
             copy.Geometry = Geometry?.Clone();
+            copy.Label = Label?.Copy();
             copy.CloneChildren();
             return copy;
         }
@@ -88,7 +89,7 @@ namespace GeoScene.Data
             Name = other.Name;
             Description = other.Description;
             Geometry = other.Geometry?.Clone();
-            Label = other.Label;
+            Label = other.Label?.Copy();
             Visible = other.Visible;
             HighLight = other.HighLight;
             Tag = other.Tag;

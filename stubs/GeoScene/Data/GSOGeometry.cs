@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Data.GSOGeometry (GeoScene globe engine, not served): the base of every geometry kind; keeps its name, style and placement.
+// Stand-in for GeoScene.Data.GSOGeometry (GeoScene globe engine, not served): the base of every geometry kind; keeps its name, style and placement; a copy has its own label.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -62,10 +62,11 @@ namespace GeoScene.Data
         /// <summary>The centre of the 3D bounds.</summary>
         public GSOPoint3d GeoCenterPoint => GeoBBox.Center;
 
-        /// <summary>A copy of this geometry; point lists are copied, styles are shared.</summary>
+        /// <summary>A copy of this geometry; point lists and the label are copied, styles are shared.</summary>
         public GSOGeometry Clone()
         {
             GSOGeometry copy = (GSOGeometry)MemberwiseClone();
+            copy.Label = Label?.Copy();
             copy.CopyParts();
             return copy;
         }

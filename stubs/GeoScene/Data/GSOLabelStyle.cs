@@ -42,5 +42,12 @@ namespace GeoScene.Data
         public Color TractionLineColor { get; set; }
 
         public GSOPoint2d TractionLineEndPos { get; set; }
+
+        internal GSOLabelStyle Copy()
+        {
+            var copy = (GSOLabelStyle)MemberwiseClone();
+            copy.TextStyle = TextStyle?.Copy();
+            return copy;
+        }
     }
 }

@@ -24,5 +24,7 @@ namespace GeoScene.Data
         public double FontHeight { get; set; }
 
         public bool Italic { get; set; }
+
+        internal GSOTextStyle Copy() => (GSOTextStyle)MemberwiseClone();
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element.
+// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment in an align element of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,6 +10,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using GeoScene.Data;
+using GeoScene.Globe;
 
 namespace GeoScene.Engine
 {
@@ -115,7 +116,8 @@ namespace GeoScene.Engine
                 {
                     w.WriteStartElement("Placemark");
                     WriteCommon(w, f);
-                    WriteStyle(w, f.Geometry?.Style);
+                    WriteLookAt(w, f.Geometry?.CameraState);
+                    WriteStyle(w, f.Geometry);
                     WriteExtendedData(w, f);
                     WriteLabel(w, f.Label);
                     WriteGeometry(w, f.Geometry);
@@ -132,6 +134,22 @@ namespace GeoScene.Engine
                 w.WriteElementString("visibility", "0");
             if (!string.IsNullOrEmpty(f.Description))
                 w.WriteElementString("description", f.Description);
+        }
+
+        /// <summary>A geometry's camera state (a bookmark's view) as the Placemark's LookAt.</summary>
+        private static void WriteLookAt(XmlWriter w, GSOCameraState camera)
+        {
+            if (camera == null)
+                return;
+            w.WriteStartElement("LookAt");
+            w.WriteElementString("longitude", Num(camera.Longitude));
+            w.WriteElementString("latitude", Num(camera.Latitude));
+            w.WriteElementString("altitude", Num(camera.Altitude));
+            w.WriteElementString("heading", Num(camera.Heading));
+            w.WriteElementString("tilt", Num(camera.Tilt));
+            w.WriteElementString("range", Num(camera.Distance));
+            WriteAltitudeMode(w, camera.AltitudeMode);
+            w.WriteEndElement();
         }
 
         private static void WriteExtendedData(XmlWriter w, GSOFeature f)
@@ -155,8 +173,12 @@ namespace GeoScene.Engine
             w.WriteEndElement();
         }
 
-        private static void WriteStyle(XmlWriter w, GSOStyle style)
+        /// <summary>The geometry's style; a marker's own text in a markerText element and its text style in LabelStyle (the colour, with elements of the stand-in's own for the rest).</summary>
+        private static void WriteStyle(XmlWriter w, GSOGeometry g)
         {
+            if (g is GSOGeoMarker m && m.Text != null)
+                w.WriteElementString("markerText", m.Text);
+            GSOStyle style = g?.Style;
             GSOSimpleLineStyle3D line = style as GSOSimpleLineStyle3D ?? (style as GSOPolygonStyle3D)?.OutlineStyle as GSOSimpleLineStyle3D;
             GSOSimplePolygonStyle3D polygon = style as GSOSimplePolygonStyle3D;
             GSOMarkerStyle3D marker = style as GSOMarkerStyle3D;
@@ -172,7 +194,20 @@ namespace GeoScene.Engine
                 w.WriteStartElement("Icon");
                 w.WriteElementString("href", marker.IconPath ?? string.Empty);
                 w.WriteEndElement();
+                if (marker.Align != 0)
+                    w.WriteElementString("align", ((int)marker.Align).ToString(Inv));
                 w.WriteEndElement();
+                if (marker.TextStyle != null)
+                {
+                    w.WriteStartElement("LabelStyle");
+                    WriteColor(w, marker.TextStyle.ForeColor);
+                    w.WriteElementString("visibility", marker.TextVisible ? "1" : "0");
+                    if (marker.TextStyle.FontName != null)
+                        w.WriteElementString("fontName", marker.TextStyle.FontName);
+                    w.WriteElementString("fontSize", Num(marker.TextStyle.FontSize));
+                    w.WriteElementString("align", ((int)marker.TextStyle.Alignment).ToString(Inv));
+                    w.WriteEndElement();
+                }
             }
             if (line != null)
             {
@@ -474,12 +509,20 @@ namespace GeoScene.Engine
             XElement geometry = e.Elements().FirstOrDefault(c => new[] { "Point", "LineString", "LinearRing", "Polygon", "MultiGeometry", "Model", "DynamicRoute" }.Contains(c.Name.LocalName));
             f.Geometry = geometry == null ? null : ReadGeometry(geometry);
             if (f.Geometry != null)
+                f.Geometry.CameraState = ReadLookAt(Child(e, "LookAt"));
+            if (f.Geometry != null)
                 f.Geometry.Style = ReadStyle(StyleOf(e, styles), f.Geometry);
             if (f.Geometry is GSOGeoMarker marker)
-                marker.Text = f.Name;
+                marker.Text = Child(e, "markerText")?.Value ?? f.Name;
             f.Label = ReadLabel(Child(e, "Label"));
             return f;
         }
+
+        private static GSOCameraState ReadLookAt(XElement l) => l == null ? null : new GSOCameraState
+        {
+            Longitude = Dbl(Text(l, "longitude")), Latitude = Dbl(Text(l, "latitude")), Altitude = Dbl(Text(l, "altitude")),
+            Heading = Dbl(Text(l, "heading")), Tilt = Dbl(Text(l, "tilt")), Distance = Dbl(Text(l, "range")), AltitudeMode = AltitudeMode(l),
+        };
 
         private static GSOFeature ReadGroundOverlay(XElement e)
         {
@@ -618,7 +661,7 @@ namespace GeoScene.Engine
         {
             if (style == null)
                 return null;
-            XElement icon = Child(style, "IconStyle"), line = Child(style, "LineStyle"), poly = Child(style, "PolyStyle");
+            XElement icon = Child(style, "IconStyle"), text = Child(style, "LabelStyle"), line = Child(style, "LineStyle"), poly = Child(style, "PolyStyle");
             GSOSimpleLineStyle3D lineStyle = line == null ? null : new GSOSimpleLineStyle3D { LineColor = Col(Text(line, "color")), LineWidth = Dbl(Text(line, "width")) };
             if (g is GSOGeoMarker && icon != null)
                 return new GSOMarkerStyle3D
@@ -626,6 +669,9 @@ namespace GeoScene.Engine
                     IconColor = Col(Text(icon, "color")),
                     IconScale = Dbl(Text(icon, "scale")),
                     IconPath = Child(icon, "Icon") == null ? null : Text(Child(icon, "Icon"), "href"),
+                    Align = (EnumAlign)(int)Dbl(Text(icon, "align")),
+                    TextVisible = text != null && Text(text, "visibility") == "1",
+                    TextStyle = text == null ? null : new GSOTextStyle { ForeColor = Col(Text(text, "color")), FontName = Text(text, "fontName"), FontSize = Dbl(Text(text, "fontSize")), Alignment = (EnumAlign)(int)Dbl(Text(text, "align")) },
                 };
             if (g is GSOGeoPolyline3D)
                 return lineStyle;
