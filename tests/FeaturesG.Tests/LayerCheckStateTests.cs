@@ -201,6 +201,45 @@ namespace FeaturesG.Tests
             }
         }
 
+        /// <summary>
+        /// 收藏夹's 图层属性Tab shows its name and takes no new one; unticking 显示图层 and 确定 unchecks 收藏夹 and
+        /// adds no layer under 图层.
+        /// </summary>
+        [Fact]
+        public void TheFavoritesKeepTheirNameInTheLayerPropertyWindowAndAreHiddenThere()
+        {
+            string dir = WriteLayers(2, "A");
+            var main = MainWindow();
+            try
+            {
+                _TreeViewList tree = Start(main);
+                var workSpace = new WorkSpace { FavoritesCaption = "收藏夹" };
+                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+                workSpace.Create(Path.Combine(dir, "工程.tpz"));
+                main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
+                var favorites = (TxFeatureLayer)tree.Favorites;
+
+                new OnLayerAttributeCtrlAction().Run(favorites);
+                var form = Application.OpenForms.OfType<FrmLayerAttribute>().Single();
+                var page = form.Controls.OfType<DevExpress.XtraTab.XtraTabControl>().Single().TabPages[0];
+                var name = page.Controls.OfType<TextEdit>().Single(x => !(x is CheckEdit));
+                Assert.Equal(favorites.NodeCaption, name.Text);
+                Assert.True(name.Properties.ReadOnly);
+                page.Controls.OfType<CheckEdit>().Single().Checked = false;
+                ((IButtonControl)form.Controls.OfType<SimpleButton>().Single(x => x.Text == "确定")).PerformClick();
+
+                Assert.Same(favorites, tree.Favorites);
+                Assert.Equal(CheckState.Unchecked, ((TreeListNode)favorites.TreeListNode).CheckState);
+                Assert.Single(tree.LayerGroup.TxNodes);
+            }
+            finally
+            {
+                foreach (Form f in Application.OpenForms.OfType<FrmLayerAttribute>().ToList()) f.Close();
+                VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>Layer files of the given names in a new folder, each of that many lines.</summary>
         private static string WriteLayers(int lines, params string[] names)
         {
