@@ -16,5 +16,11 @@ namespace GeoScene.Data
         public bool HeadPartVisible { get; set; }
 
         public bool TailPartVisible { get; set; }
+
+        internal override void CopyParts()
+        {
+            BodyStyle = BodyStyle?.Clone();
+            TailStyle = TailStyle?.Clone();
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Data.GSOFeature (GeoScene globe engine, not served): a feature keeps a copy of the geometry it is given (as the engine does), its name, description, label, visibility, user values and attribute fields; a copy has its own label.
+// Stand-in for GeoScene.Data.GSOFeature (GeoScene globe engine, not served): a feature keeps a copy of the geometry it is given (as the engine does; the geometry's style objects stay the ones given), its name, description, label, visibility, user values and attribute fields; a copy has its own label and its geometry's own styles.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -37,8 +37,8 @@ namespace GeoScene.Data
 
         private GSOGeometry _geometry;
 
-        /// <summary>The feature's own geometry: a geometry set here is copied, as the engine copies it into its feature.</summary>
-        public GSOGeometry Geometry { get => _geometry; set => _geometry = value?.Clone(); }
+        /// <summary>The feature's own geometry: a geometry set here is copied, as the engine copies it into its feature; its style objects stay the ones set (callers style the geometry they set through them).</summary>
+        public GSOGeometry Geometry { get => _geometry; set => _geometry = value?.Copy(false); }
 
         public GSOLabel Label { get; set; }
 

@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Data.GSOGeometry (GeoScene globe engine, not served): the base of every geometry kind; keeps its name, style and placement; a copy has its own label.
+// Stand-in for GeoScene.Data.GSOGeometry (GeoScene globe engine, not served): the base of every geometry kind; keeps its name, style and placement; a copy has its own label and its own styles.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -62,11 +62,19 @@ namespace GeoScene.Data
         /// <summary>The centre of the 3D bounds.</summary>
         public GSOPoint3d GeoCenterPoint => GeoBBox.Center;
 
-        /// <summary>A copy of this geometry; point lists and the label are copied, styles are shared.</summary>
-        public GSOGeometry Clone()
+        /// <summary>A copy of this geometry; point lists, the label and the styles (with what each holds) are copied.</summary>
+        public GSOGeometry Clone() => Copy(true);
+
+        /// <summary>A copy with its own point lists and label; its style and extrude style are copies when copyStyles, else the same objects as this geometry's (as a feature's Geometry setter keeps them).</summary>
+        internal GSOGeometry Copy(bool copyStyles)
         {
             GSOGeometry copy = (GSOGeometry)MemberwiseClone();
             copy.Label = Label?.Copy();
+            if (copyStyles)
+            {
+                copy.Style = Style?.Clone();
+                copy.ExtrudeStyle = (GSOExtrudeStyle)ExtrudeStyle?.Clone();
+            }
             copy.CopyParts();
             return copy;
         }

@@ -18,5 +18,7 @@ namespace GeoScene.Data
         public GSOTextStyle TextStyle { get; set; }
 
         public bool TextVisible { get; set; }
+
+        internal override void CopyParts() => TextStyle = TextStyle?.Copy();
     }
 }

@@ -4,5 +4,7 @@ namespace GeoScene.Data
     public class GSOPolygonStyle3D : GSOStyle
     {
         public GSOStyle OutlineStyle { get; set; }
+
+        internal override void CopyParts() => OutlineStyle = OutlineStyle?.Clone();
     }
 }

@@ -20,5 +20,7 @@ namespace GeoScene.Data
         public bool UsingSingleColor { get; set; }
 
         public bool VertexVisible { get; set; }
+
+        internal override void CopyParts() => ArrowStyle = (GSOArrowStyle)ArrowStyle?.Clone();
     }
 }

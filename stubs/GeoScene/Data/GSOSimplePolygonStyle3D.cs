@@ -16,5 +16,11 @@ namespace GeoScene.Data
         public bool UsingSingleColor { get; set; }
 
         public bool UsingTexture { get; set; }
+
+        internal override void CopyParts()
+        {
+            base.CopyParts();
+            TextureParam = TextureParam?.Copy();
+        }
     }
 }

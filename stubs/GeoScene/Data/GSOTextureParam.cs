@@ -17,5 +17,7 @@ namespace GeoScene.Data
         public EnumTexSizeType USizeType { get; set; }
 
         public EnumTexSizeType VSizeType { get; set; }
+
+        internal GSOTextureParam Copy() => (GSOTextureParam)MemberwiseClone();
     }
 }

@@ -1,0 +1,119 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalnoLin.Core;
+using DalnoLin.Core.Interface;
+using DalnoLin.Core.Scene.FeatureAnalysis;
+using DalnoLin.Feature.Forms;
+using DalnoLin.Feature.UserControl.AdvancedStyle;
+using GeoScene.Data;
+using GeoScene.Engine;
+using GeoScene.Globe;
+using Moq;
+using Xunit;
+
+namespace FeaturesD.Tests
+{
+    /// <summary>A feature's window cancelled, and 要素另存为: the copies they take leave the feature of the layer as it was.</summary>
+    public class FeatureCopyStyleTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "FeaturesD.Tests", Guid.NewGuid().ToString("N"));
+        private readonly SceneControl globe;
+        private readonly DalnoLin.Frame._TreeViewList tree;
+
+        public FeatureCopyStyleTests()
+        {
+            Directory.CreateDirectory(dir);
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
+            DalnoLin.Core.GarneVex.Instance._logManager = logManager.Object;
+            globe = new SceneControl { Size = new Size(800, 600) };
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            // An offline user: the style page reads the shared template folder.
+            main.Setup(m => m.Authority.UserLicense.Online).Returns((ILicenseInfo)null);
+            var ribbon = new Mock<DalnoLin.Core.Interface.Control.Ribbon.IRibbonControl>();
+            ribbon.As<IControl>().Setup(c => c.childControls).Returns(new System.Collections.Generic.List<IControl>());
+            main.Setup(m => m.RibbonManager).Returns(ribbon.Object);
+            tree = new DalnoLin.Frame._TreeViewList { GlobeControl = globe };
+            IntPtr handle = tree.Handle;
+            main.Setup(m => m.TreeView).Returns(tree);
+            DalnoLin.Core.GarneVex.Instance._mainForm = main.Object;
+            tree.RootLayerNode = globe.CreateHandle(new DalnoLin.Core.WorkSpace.LayerFolder { Caption = "root", DataPath = "root" }, tree)?.TreeListNode;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
+            tree.Dispose();
+            DalnoLin.Core.GarneVex.Instance._mainForm = null;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private GSOFeature AddToLayer(string file, GSOFeature feature)
+        {
+            ILayerHandle layer = globe.AddLayerToGlobe<LayerHandle>(Path.Combine(dir, file), true, (ITree)tree.RootLayerNode, false);
+            layer.AddFeature(feature);
+            layer.SaveLayer();
+            return ((GSOLayer)layer.Data).GetAllFeatures().GetAllFeatures().Single();
+        }
+
+        /// <summary>打开要素属性 on a line, 线宽 1 → 5 in its 样式 page, then 取消: the line is 1 wide again, and so in its saved layer.</summary>
+        [Fact]
+        public void ACancelledLineWidthIsNotKept()
+        {
+            var points = new GSOPoint3ds(new[] { new GSOPoint3d(116, 39, 0), new GSOPoint3d(116.01, 39, 0) });
+            GSOFeature line = AddToLayer("lines.kml", new GSOFeature { Name = "线1", Geometry = new GSOGeoPolyline3D(points) { Style = new GSOSimpleLineStyle3D { LineWidth = 1, LineColor = Color.Red } } });
+            var node = new Mock<ITreeNode> { DefaultValue = DefaultValue.Mock };
+            node.Setup(n => n.LayerHandle.Data).Returns(line);
+            var item = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
+            item.Setup(c => c.data).Returns(node.Object);
+            var action = (ICtrlAction)Activator.CreateInstance(typeof(FrmFeatureSettings).Assembly.GetType("DalnoLin.Feature.CtrlActions.OnOpenFeatureInfoCtrlAction"), true);
+            action.ActionControl = item.Object;
+            action.Run();
+            Application.DoEvents();
+            FrmFeatureSettings window = Application.OpenForms.OfType<FrmFeatureSettings>().Single();
+            PolylineQuickSettingStylePnl panel = Find<PolylineQuickSettingStylePnl>(window);
+            Field<DevExpress.XtraEditors.SpinEdit>(panel, "spinEditLineWidth").Value = 5;
+            Assert.Equal(5, ((GSOSimpleLineStyle3D)line.Geometry.Style).LineWidth);
+
+            Field<IButtonControl>(window, "buttonCancel").PerformClick();
+            Application.DoEvents();
+            line.Layer.Dataset.Save();
+
+            Assert.Equal(1, ((GSOSimpleLineStyle3D)line.Geometry.Style).LineWidth);
+            Assert.Equal(1, ((GSOSimpleLineStyle3D)new GSODataManager().ReadFeatureData(line.Layer.Name)[0].Geometry.Style).LineWidth);
+        }
+
+        /// <summary>要素另存为 of a marker to .kml: the export has its own icon in its _Resc folder, and the marker of the layer still shows its own icon.</summary>
+        [Fact]
+        public void SavingAMarkerAsKmlLeavesTheLiveIconPath()
+        {
+            string icon = Path.Combine(dir, "pin.png");
+            using (var bitmap = new Bitmap(4, 4))
+                bitmap.Save(icon);
+            var marker = new GSOGeoMarker { Position = new GSOPoint3d(116, 39, 0), Style = new GSOMarkerStyle3D { IconPath = icon, TextStyle = new GSOTextStyle() } };
+            GSOFeature live = AddToLayer("markers.kml", new GSOFeature { Name = "地标1", Geometry = marker });
+            string export = Path.Combine(dir, "out", "地标1.kml");
+            Directory.CreateDirectory(Path.GetDirectoryName(export));
+
+            FeatureMethEx.SaveAs(live, export);
+
+            Assert.Equal(icon, ((GSOMarkerStyle3D)live.Geometry.Style).IconPath);
+            string exported = ((GSOMarkerStyle3D)new GSODataManager().ReadFeatureData(export)[0].Geometry.Style).IconPath;
+            Assert.NotEqual(icon, exported);
+            Assert.True(File.Exists(Path.IsPathRooted(exported) ? exported : Path.Combine(Path.GetDirectoryName(export), exported)), exported);
+        }
+
+        private static T Find<T>(Control parent) where T : Control =>
+            parent.Controls.Cast<Control>().Select(c => c as T ?? Find<T>(c)).FirstOrDefault(c => c != null);
+
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    }
+}
