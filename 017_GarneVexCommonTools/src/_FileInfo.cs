@@ -159,8 +159,8 @@ namespace GarneVex.CommonTools
                 {
                     // This keeps the source folder's own name as the first part. For FullPath
                     // C:\data\maps, the file C:\data\maps\a\b.kml becomes maps\a\b.kml under
-                    // WritePath; the other branch gives a\b.kml.
-                    entry = new _ZipEntry(Path.Combine(WritePath, item.FullName.Substring(info.FullName.LastIndexOf(@"\") + 1)));
+                    // WritePath (the folder is cut at either separator); the other branch gives a\b.kml.
+                    entry = new _ZipEntry(Path.Combine(WritePath, item.FullName.Substring(info.FullName.LastIndexOfAny(new[] { '\\', '/' }) + 1)));
                 }
                 else
                 {

@@ -90,9 +90,9 @@ namespace FeaturesD.Tests
             Assert.Equal(1, ((GSOSimpleLineStyle3D)new GSODataManager().ReadFeatureData(line.Layer.Name)[0].Geometry.Style).LineWidth);
         }
 
-        /// <summary>要素另存为 of a marker to .kml: the export has its own icon in its _Resc folder, and the marker of the layer still shows its own icon.</summary>
+        /// <summary>要素另存为 of a marker to .kml and to .kmz: each export read back shows its own icon, and the marker of the layer still shows its own icon.</summary>
         [Fact]
-        public void SavingAMarkerAsKmlLeavesTheLiveIconPath()
+        public void SavingAMarkerAsKmlAndKmzLeavesTheLiveIconPath()
         {
             string icon = Path.Combine(dir, "pin.png");
             using (var bitmap = new Bitmap(4, 4))
@@ -107,7 +107,14 @@ namespace FeaturesD.Tests
             Assert.Equal(icon, ((GSOMarkerStyle3D)live.Geometry.Style).IconPath);
             string exported = ((GSOMarkerStyle3D)new GSODataManager().ReadFeatureData(export)[0].Geometry.Style).IconPath;
             Assert.NotEqual(icon, exported);
-            Assert.True(File.Exists(Path.IsPathRooted(exported) ? exported : Path.Combine(Path.GetDirectoryName(export), exported)), exported);
+            Assert.True(File.Exists(exported), exported);
+
+            string kmz = Path.Combine(dir, "out", "地标1.kmz");
+            FeatureMethEx.SaveAsKmz(live, kmz, null);
+
+            Assert.Equal(icon, ((GSOMarkerStyle3D)live.Geometry.Style).IconPath);
+            exported = ((GSOMarkerStyle3D)new GSODataManager().ReadFeatureData(kmz)[0].Geometry.Style).IconPath;
+            Assert.True(File.Exists(exported), exported);
         }
 
         private static T Find<T>(Control parent) where T : Control =>

@@ -1,4 +1,4 @@
-// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment in an align element of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt.
+// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment in an align element of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt. A file that lies under the KML's folder (an icon in a KMZ's files or a layer's _Resc folder) is written as a path relative to it and read back as its full path.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -29,6 +29,28 @@ namespace GeoScene.Engine
 
         private static bool IsKmz(string path) => string.Equals(Path.GetExtension(path ?? string.Empty), ".kmz", StringComparison.OrdinalIgnoreCase);
 
+        /// <summary>The folder that the file paths (hrefs) of the KML being written or read are relative to.</summary>
+        [ThreadStatic]
+        private static string baseDir;
+
+        /// <summary>A file path as written: relative to the KML's folder when the file lies under it (as a KMZ's files do), else as given.</summary>
+        private static string Href(string path)
+        {
+            if (string.IsNullOrEmpty(path) || baseDir == null || !Path.IsPathRooted(path))
+                return path ?? string.Empty;
+            string full = Path.GetFullPath(path), root = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return full.StartsWith(root, StringComparison.Ordinal) ? full.Substring(root.Length).Replace('\\', '/') : path;
+        }
+
+        /// <summary>A href as read back: a relative one that names a file or folder under the KML's folder is that file's path, else as written.</summary>
+        private static string FilePath(string href)
+        {
+            if (string.IsNullOrEmpty(href) || baseDir == null || Path.IsPathRooted(href) || href.Contains(":"))
+                return href;
+            string full = Path.GetFullPath(Path.Combine(baseDir, href));
+            return File.Exists(full) || Directory.Exists(full) ? full : href;
+        }
+
         #region write
 
         /// <summary>Writes the features to the path (a layer file the stand-in handles). A KMZ also takes the files unpacked from the KMZ the features came from.</summary>
@@ -36,8 +58,17 @@ namespace GeoScene.Engine
         {
             if (features == null || !Handles(path))
                 return;
-            byte[] kml = ToKml(features, Path.GetFileNameWithoutExtension(path));
             string dir = Path.GetDirectoryName(Path.GetFullPath(path));
+            baseDir = !IsKmz(path) ? dir : IsKmz(sourcePath) ? GSOUtility.GetKMZFileTempDir(sourcePath) : null;
+            byte[] kml;
+            try
+            {
+                kml = ToKml(features, Path.GetFileNameWithoutExtension(path));
+            }
+            finally
+            {
+                baseDir = null;
+            }
             Directory.CreateDirectory(dir);
             if (!IsKmz(path))
             {
@@ -99,7 +130,7 @@ namespace GeoScene.Engine
                     WriteCommon(w, f);
                     WriteExtendedData(w, f);
                     w.WriteStartElement("Icon");
-                    w.WriteElementString("href", overlay.FileName ?? string.Empty);
+                    w.WriteElementString("href", Href(overlay.FileName));
                     w.WriteEndElement();
                     WriteAltitudeMode(w, overlay.AltitudeMode);
                     w.WriteStartElement("LatLonBox");
@@ -192,7 +223,7 @@ namespace GeoScene.Engine
                 if (marker.IconScale != 0)
                     w.WriteElementString("scale", Num(marker.IconScale));
                 w.WriteStartElement("Icon");
-                w.WriteElementString("href", marker.IconPath ?? string.Empty);
+                w.WriteElementString("href", Href(marker.IconPath));
                 w.WriteEndElement();
                 if (marker.Align != 0)
                     w.WriteElementString("align", ((int)marker.Align).ToString(Inv));
@@ -239,7 +270,7 @@ namespace GeoScene.Engine
             if (!label.Visible)
                 w.WriteElementString("visibility", "0");
             if (!string.IsNullOrEmpty(label.BKImage))
-                w.WriteElementString("bkImage", label.BKImage);
+                w.WriteElementString("bkImage", Href(label.BKImage));
             GSOLabelStyle style = label.Style;
             if (style != null)
             {
@@ -297,7 +328,7 @@ namespace GeoScene.Engine
                     w.WriteElementString("z", Num(model.ScaleXYZ.Z));
                     w.WriteEndElement();
                     w.WriteStartElement("Link");
-                    w.WriteElementString("href", model.FilePath ?? string.Empty);
+                    w.WriteElementString("href", Href(model.FilePath));
                     w.WriteEndElement();
                     w.WriteEndElement();
                     break;
@@ -424,12 +455,17 @@ namespace GeoScene.Engine
                 Dictionary<string, XElement> styles = doc.Descendants().Where(e => (e.Name.LocalName == "Style" || e.Name.LocalName == "StyleMap") && e.Attribute("id") != null)
                     .GroupBy(e => (string)e.Attribute("id")).ToDictionary(g => g.Key, g => g.First());
                 XElement top = doc.Root?.Name.LocalName == "kml" ? doc.Root : null;
+                baseDir = IsKmz(path) ? GSOUtility.GetKMZFileTempDir(path) : Path.GetDirectoryName(Path.GetFullPath(path));
                 if (top != null)
                     ReadChildren(top, result, styles);
             }
             catch (Exception)
             {
                 result.Clear();
+            }
+            finally
+            {
+                baseDir = null;
             }
             return result;
         }
@@ -531,7 +567,7 @@ namespace GeoScene.Engine
             XElement box = Child(e, "LatLonBox");
             GSOGeoGroundOverlay overlay = new GSOGeoGroundOverlay
             {
-                FileName = Child(e, "Icon") == null ? null : Text(Child(e, "Icon"), "href"),
+                FileName = Child(e, "Icon") == null ? null : FilePath(Text(Child(e, "Icon"), "href")),
                 AltitudeMode = AltitudeMode(e),
             };
             if (box != null)
@@ -568,7 +604,7 @@ namespace GeoScene.Engine
                     return polygon;
                 case "Model":
                     XElement location = Child(g, "Location"), orientation = Child(g, "Orientation"), scale = Child(g, "Scale"), link = Child(g, "Link");
-                    GSOGeoModel model = new GSOGeoModel { AltitudeMode = AltitudeMode(g), FilePath = link == null ? null : Text(link, "href") };
+                    GSOGeoModel model = new GSOGeoModel { AltitudeMode = AltitudeMode(g), FilePath = link == null ? null : FilePath(Text(link, "href")) };
                     if (location != null)
                         model.Position = new GSOPoint3d(Dbl(Text(location, "longitude")), Dbl(Text(location, "latitude")), Dbl(Text(location, "altitude")));
                     if (orientation != null)
@@ -668,7 +704,7 @@ namespace GeoScene.Engine
                 {
                     IconColor = Col(Text(icon, "color")),
                     IconScale = Dbl(Text(icon, "scale")),
-                    IconPath = Child(icon, "Icon") == null ? null : Text(Child(icon, "Icon"), "href"),
+                    IconPath = Child(icon, "Icon") == null ? null : FilePath(Text(Child(icon, "Icon"), "href")),
                     Align = (EnumAlign)(int)Dbl(Text(icon, "align")),
                     TextVisible = text != null && Text(text, "visibility") == "1",
                     TextStyle = text == null ? null : new GSOTextStyle { ForeColor = Col(Text(text, "color")), FontName = Text(text, "fontName"), FontSize = Dbl(Text(text, "fontSize")), Alignment = (EnumAlign)(int)Dbl(Text(text, "align")) },
@@ -695,7 +731,7 @@ namespace GeoScene.Engine
             {
                 Text = Child(label, "text")?.Value,
                 Visible = Text(label, "visibility") != "0",
-                BKImage = Text(label, "bkImage"),
+                BKImage = FilePath(Text(label, "bkImage")),
                 Style = style == null ? null : new GSOLabelStyle
                 {
                     TextStyle = new GSOTextStyle { FontName = Text(style, "fontName"), FontSize = Dbl(Text(style, "fontSize")), Italic = Text(style, "italic") == "1", ForeColor = Col(Text(style, "textColor")) },
