@@ -204,6 +204,27 @@ namespace FeaturesG.Tests
         }
     }
 
+    public class AdvancedStyleTests
+    {
+        [Fact]
+        public void OkInTheAdvancedStyleWindowAppliesTheLabelPageAndCloses()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns(new TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            var feature = new Feature { Name = "p", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)), Style = new PointStyle { LabelSymbol = new LabelSymbol() } };
+            var manager = new GarneVex.Features.Class.FeatureStyle.Marker.CommonPointStyleCtrls(new TxFeature(feature));
+            var form = new FormFeatureAdvancedStyle(manager);
+            form.Show();
+            var tabs = form.Controls.Find("tabControlMain", true).OfType<DevExpress.XtraBars.Navigation.TabPane>().Single();
+            tabs.SelectedPage = tabs.Pages.OfType<DevExpress.XtraBars.Navigation.TabNavigationPage>().Single(p => p.Caption == "标注");
+            ((DevExpress.XtraEditors.SpinEdit)form.Controls.Find("numFontsize", true).Single()).Value = 30;
+            ((IButtonControl)form.Controls.Find("btnOk", true).Single()).PerformClick();
+            Assert.False(form.Visible);
+            Assert.Equal(30f, feature.Style.LabelSymbol.FontSize);
+        }
+    }
+
     public class AttributeTableTests
     {
         private static T Field<T>(object form, string name)

@@ -14,7 +14,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Label
     /// <summary>
     /// 标签样式
     /// </summary>
-    public partial class CtrlLabelSet : XtraUserControl, Class.FeatureStyleCtrlManager.IStyleControl
+    public partial class CtrlLabelSet : XtraUserControl, Class.FeatureStyleCtrlManager.IStyleControl, IFeaturesUc
     {
         public string TabCaption { get; set; } = "标注";
         public Core.Scene.FeatureAnalysis.UserDefine.TxFeatureType FeatureType { get; set; } = Core.Scene.FeatureAnalysis.UserDefine.TxFeatureType.Label;
@@ -340,6 +340,20 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Label
             // This applies in solid mode only; in image mode the picker is hidden.
             markerStyle.LabelSymbol.BackgroundColor = colorBackColorPickEdit.EditValue;
         }
+
+        // The handlers above edit the live label style, so 确定 has nothing more to commit and the
+        // window's snapshot undoes a cancel.
+        public bool GetValidate() => true;
+
+        public void BtnCancel() { }
+
+        public void BtnOk() { }
+
+        public void RefreshManager(BaseGeometryCtrls manager) => _manager = manager;
+
+        public void Selected() { }
+
+        public void UnSelected() { }
 
     }
 }
