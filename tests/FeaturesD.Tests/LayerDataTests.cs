@@ -138,6 +138,23 @@ namespace FeaturesD.Tests
             Assert.True(style.OutLineVisible);
         }
 
+        [Fact]
+        public void TheLayerAttributeWindowsOkWritesTheLayersFileWithTheNewLineWidth()
+        {
+            string kml = Path.Combine(dir, "roads.kml");
+            File.WriteAllText(kml, "<kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document><Placemark><name>路</name><Style><LineStyle><width>1</width></LineStyle></Style>"
+                + "<LineString><coordinates>116,39,0 116.1,39,0</coordinates></LineString></Placemark></Document></kml>");
+            ILayerHandle handle = AddLayer(kml);
+
+            Action("OnLayerAttributeCtrlAction").Run(handle.TreeListNode);
+            var form = Application.OpenForms.OfType<FrmBatchFeaturesInfo>().Single();
+            // The 线 tab's template sets the width on the features; 确定 then keeps it.
+            ((GSOSimpleLineStyle3D)((GSOLayer)handle.Data).GetAllFeatures()[0].Geometry.Style).LineWidth = 4;
+            ((IButtonControl)typeof(FrmBatchFeaturesInfo).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+
+            Assert.Equal(4, ((GSOSimpleLineStyle3D)new GSODataManager().ReadFeatureData(kml)[0].Geometry.Style).LineWidth);
+        }
+
         private T OpenedBy<T>(string action) where T : Form
         {
             Action(action).Run();

@@ -111,6 +111,45 @@ namespace FeaturesG.Tests
             }
         }
 
+        [Fact]
+        public void BatchStyleOkWritesTheLayersFileWithTheNewLineWidth()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns((TxSceneControl)null);
+            VelviVio.Instance._mainForm = main.Object;
+            var logManager = new Mock<ILogManager>();
+            logManager.Setup(m => m.CreateLog(It.IsAny<Type>())).Returns(new Mock<ILog>().Object);
+            VelviVio.Instance._logManager = logManager.Object;
+            IBuried buried = VelviVio.Instance.BuriedMgr;
+            VelviVio.Instance.BuriedMgr = new Mock<IBuried>().Object;
+            string path = Path.Combine(Path.GetTempPath(), "kmlsave_" + Guid.NewGuid().ToString("N") + ".tpkg");
+            var line = new Feature { Name = "线", Style = new PolylineStyle { LineSymbol = new LineSymbol { Width = 1 } }, Geometry = new PolylineGeometry(new[] { new GeoPoint(121, 31, 0), new GeoPoint(121.1, 31, 0) }) };
+            var layer = new FeatureLayer();
+            layer.Root.Add(line);
+            Assert.True(layer.SaveAs(path));
+            var node = new TxFeatureLayer { TxLayer = layer };
+            node.TxNodes.Add(new TxFeature(line) { ParentNode = node, TxLayer = layer });
+            try
+            {
+                new OnBatchFeatureAttributeCtrlAction().Run(node);
+                var form = Application.OpenForms.OfType<FrmBatchFeaturesInfo>().Single();
+                // The 线 tab's width box sets the width on the features; 确定 then keeps it.
+                ((PolylineStyle)line.Style).LineSymbol.Width = 4;
+                ((IButtonControl)Field(form, typeof(FrmBatchFeaturesInfo), "btnOk")).PerformClick();
+
+                using (var saved = new FeatureLayer(path))
+                    Assert.Equal(4, ((PolylineStyle)saved.Root.Single().Style).LineSymbol.Width);
+            }
+            finally
+            {
+                foreach (Form form in Application.OpenForms.OfType<FrmBatchFeaturesInfo>().ToList())
+                    form.Dispose();
+                VelviVio.Instance._mainForm = null;
+                VelviVio.Instance.BuriedMgr = buried;
+                File.Delete(path);
+            }
+        }
+
         private static object Field(object target, Type type, string name)
         {
             return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);

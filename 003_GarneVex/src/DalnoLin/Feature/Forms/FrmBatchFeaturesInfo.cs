@@ -96,6 +96,8 @@ namespace DalnoLin.Feature.Forms
             {
                 uc.BtnOk();
             }
+            // The pages change the features in memory; the layer's file is written once here.
+            Class.Utility.SaveLayerStyle(Layer);
             applied = true;
             DialogResult = DialogResult.OK;
             Close();
