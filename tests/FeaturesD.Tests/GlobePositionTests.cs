@@ -100,7 +100,7 @@ namespace FeaturesD.Tests
             layer.Save();
 
             string saved = File.ReadAllText(path);
-            Assert.Equal(2, saved.Split(new[] { "<href>" + Path.GetFileName(icon) + "</href>" }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, saved.Split(new[] { "<href>" + icon + "</href>" }, StringSplitOptions.None).Length - 1);
         }
     }
 }

@@ -151,5 +151,38 @@ namespace PluginsD.Tests
             Assert.Equal(37, counted);
             Assert.Equal(counted, Directory.GetFiles(target, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length));
         }
+
+        /// <summary>
+        /// Project archive: a layer file that names a model beside it (outside its "_Resc" folder) is archived with
+        /// that model still reachable, while an icon in its "_Resc" folder moves along relative to the layer; the
+        /// marker's 显示图标 is kept.
+        /// </summary>
+        [Fact]
+        public void KmlArchiveKeepsAModelBesideTheLayerReachable()
+        {
+            string model = Write("data/box.obj", "o box");
+            string icon = Write("data/roads_Resc/a.png", "png");
+            string kml = Path.Combine(dir, "data", "roads.kml");
+            using (var dm = new GeoScene.Engine.GSODataManager())
+            {
+                var dataset = (GeoScene.Engine.GSOFeatureDataset)dm.AddFileDataset(kml);
+                dataset.AddFeature(new GeoScene.Data.GSOFeature { Name = "car", Geometry = new GeoScene.Data.GSOGeoModel { FilePath = model } });
+                dataset.AddFeature(new GeoScene.Data.GSOFeature { Name = "pin", Geometry = new GeoScene.Data.GSOGeoMarker(116, 39, 0, "pin") { Style = new GeoScene.Data.GSOMarkerStyle3D { IconPath = icon, IconVisible = true } } });
+                dataset.SaveAs(kml);
+            }
+            string target = Path.Combine(dir, "archive");
+            Directory.CreateDirectory(target);
+
+            DataArchiveFactory.GetBaseDataArchiveByPath(kml).DoArchive(target);
+
+            using (var dm = new GeoScene.Engine.GSODataManager())
+            {
+                var features = ((GeoScene.Engine.GSOFeatureDataset)dm.AddFileDataset(Path.Combine(target, "roads.kml"))).GetAllFeatures();
+                Assert.True(File.Exists(((GeoScene.Data.GSOGeoModel)features[0].Geometry).FilePath));
+                var style = (GeoScene.Data.GSOMarkerStyle3D)features[1].Geometry.Style;
+                Assert.Equal(Path.Combine(target, "roads_Resc", "a.png"), style.IconPath);
+                Assert.True(style.IconVisible);
+            }
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment in an align element of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt. A file that lies under the KML's folder (an icon in a KMZ's files or a layer's _Resc folder) is written as a path relative to it and read back as its full path.
+// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment and shown flag (显示图标) in align and visibility elements of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt. A file in the layer's own <name>_Resc folder, in the files folder beside a KMZ's doc.kml or in a KMZ's unpacked files is written as a path relative to the KML's folder and read back as its full path; any other file (a model beside the layer file) keeps its full path, so a copy of the layer file with its _Resc folder (项目归档) still finds it.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -33,13 +33,17 @@ namespace GeoScene.Engine
         [ThreadStatic]
         private static string baseDir;
 
-        /// <summary>A file path as written: relative to the KML's folder when the file lies under it (as a KMZ's files do), else as given.</summary>
+        /// <summary>The folder whose files are written relative to baseDir: a layer's own "&lt;name&gt;_Resc" folder beside a .kml or .lgd, the "files" folder beside a KMZ's doc.kml (as 要素另存为 lays out a KMZ before packing it), a KMZ's unpacked folder.</summary>
+        [ThreadStatic]
+        private static string relativeDir;
+
+        /// <summary>A file path as written: relative to the KML's folder when the file lies under relativeDir (the files an archive or KMZ brings along), else as given.</summary>
         private static string Href(string path)
         {
             if (string.IsNullOrEmpty(path) || baseDir == null || !Path.IsPathRooted(path))
                 return path ?? string.Empty;
             string full = Path.GetFullPath(path), root = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            return full.StartsWith(root, StringComparison.Ordinal) ? full.Substring(root.Length).Replace('\\', '/') : path;
+            return full.StartsWith(Path.GetFullPath(relativeDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal) ? full.Substring(root.Length).Replace('\\', '/') : path;
         }
 
         /// <summary>A href as read back: a relative one that names a file or folder under the KML's folder is that file's path, else as written.</summary>
@@ -60,6 +64,7 @@ namespace GeoScene.Engine
                 return;
             string dir = Path.GetDirectoryName(Path.GetFullPath(path));
             baseDir = !IsKmz(path) ? dir : IsKmz(sourcePath) ? GSOUtility.GetKMZFileTempDir(sourcePath) : null;
+            relativeDir = IsKmz(path) ? baseDir : Path.Combine(dir, string.Equals(Path.GetFileName(path), "doc.kml", StringComparison.OrdinalIgnoreCase) ? "files" : Path.GetFileNameWithoutExtension(path) + "_Resc");
             byte[] kml;
             try
             {
@@ -67,7 +72,7 @@ namespace GeoScene.Engine
             }
             finally
             {
-                baseDir = null;
+                baseDir = relativeDir = null;
             }
             Directory.CreateDirectory(dir);
             if (!IsKmz(path))
@@ -225,6 +230,7 @@ namespace GeoScene.Engine
                 w.WriteStartElement("Icon");
                 w.WriteElementString("href", Href(marker.IconPath));
                 w.WriteEndElement();
+                w.WriteElementString("visibility", marker.IconVisible ? "1" : "0");
                 if (marker.Align != 0)
                     w.WriteElementString("align", ((int)marker.Align).ToString(Inv));
                 w.WriteEndElement();
@@ -706,6 +712,7 @@ namespace GeoScene.Engine
                     IconScale = Dbl(Text(icon, "scale")),
                     IconPath = Child(icon, "Icon") == null ? null : FilePath(Text(Child(icon, "Icon"), "href")),
                     Align = (EnumAlign)(int)Dbl(Text(icon, "align")),
+                    IconVisible = Text(icon, "visibility") == "1",
                     TextVisible = text != null && Text(text, "visibility") == "1",
                     TextStyle = text == null ? null : new GSOTextStyle { ForeColor = Col(Text(text, "color")), FontName = Text(text, "fontName"), FontSize = Dbl(Text(text, "fontSize")), Alignment = (EnumAlign)(int)Dbl(Text(text, "align")) },
                 };
