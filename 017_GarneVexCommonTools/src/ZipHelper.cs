@@ -15,6 +15,28 @@ namespace GarneVex.CommonTools
     /// </summary>
     public class ZipHelper
     {
+        /// <summary>
+        /// SharpZipLib asks for code page 0 (its default encoding) for every zip stream. Once a feature's html has been
+        /// parsed, AngleSharp has registered .NET's code-page encodings, which under Mono cannot give code page 0
+        /// (Windows-only kernel32). So that default is taken once here with the registered providers set aside, as in a
+        /// run with no html parsed, and kept: entry names stay UTF-8 as before.
+        /// </summary>
+        static ZipHelper()
+        {
+            FieldInfo providers = typeof(System.Text.EncodingProvider).GetField("s_providers", BindingFlags.NonPublic | BindingFlags.Static);
+            object registered = providers?.GetValue(null);
+            try
+            {
+                providers?.SetValue(null, null);
+                ZipStrings.UseUnicode = true;
+            }
+            catch (Exception) { }
+            finally
+            {
+                providers?.SetValue(null, registered);
+            }
+        }
+
         #region 压缩
         /// <summary>
         /// 压缩开始触发事件

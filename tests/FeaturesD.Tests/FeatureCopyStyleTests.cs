@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DalnoLin.Core;
 using DalnoLin.Core.Interface;
 using DalnoLin.Core.Scene.FeatureAnalysis;
+using DalnoLin.Feature.Class.PopupContent.Class;
 using DalnoLin.Feature.Forms;
 using DalnoLin.Feature.UserControl.AdvancedStyle;
 using GeoScene.Data;
@@ -115,6 +116,25 @@ namespace FeaturesD.Tests
             Assert.Equal(icon, ((GSOMarkerStyle3D)live.Geometry.Style).IconPath);
             exported = ((GSOMarkerStyle3D)new GSODataManager().ReadFeatureData(kmz)[0].Geometry.Style).IconPath;
             Assert.True(File.Exists(exported), exported);
+        }
+
+        /// <summary>要素另存为 .kmz of a marker whose 标注内容 has been read (its html parsed): the .kmz is still written.</summary>
+        [Fact]
+        public void SavingAsKmzAfterReadingTheBubbleWritesTheKmz()
+        {
+            string icon = Path.Combine(dir, "pin.png");
+            using (var bitmap = new Bitmap(4, 4))
+                bitmap.Save(icon);
+            var marker = new GSOGeoMarker { Position = new GSOPoint3d(116, 39, 0), Style = new GSOMarkerStyle3D { IconPath = icon, TextStyle = new GSOTextStyle() } };
+            GSOFeature live = AddToLayer("markers.kml", new GSOFeature { Name = "地标1", Geometry = marker, Description = "<p>说明</p>" });
+            // The plug-in's start makes the core know the pop-up contents; reading the bubble parses its html.
+            PopUpContentFactory.Register();
+            Assert.Equal("HtmlContent", PopUpContentFactory.GetDescriptionParams(live).Identificatiom);
+
+            string kmz = Path.Combine(dir, "地标1.kmz");
+            FeatureMethEx.SaveAsKmz(live, kmz, null);
+
+            Assert.Equal("地标1", new GSODataManager().ReadFeatureData(kmz)[0].Name);
         }
 
         private static T Find<T>(Control parent) where T : Control =>
