@@ -122,6 +122,42 @@ namespace FeaturesD.Tests
         }
 
         /// <summary>
+        /// 标注内容 read back: a picture the layer file holds relative to its folder (..\photos\x.png) is shown in the
+        /// pane with the stored window size.
+        /// </summary>
+        [Fact]
+        public void PictureReadBackShowsInTheContentPane()
+        {
+            string picture = Path.Combine(dir, "photos", "x.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(picture));
+            Directory.CreateDirectory(Path.Combine(dir, "layers"));
+            using (var bmp = new Bitmap(40, 20))
+                bmp.Save(picture);
+            var feature = Polygon("带图片", 116, 39, 0.01);
+            new GSOFeatureLayer(new GSOFeatureDataset()) { Name = Path.Combine(dir, "layers", "scene.kml") }.AddFeature(feature);
+            feature.Description = "<html params='{\"Width\":480,\"Height\":270,\"Identificatiom\":\"MultipleImages\",\"WindowSizeName\":\"小窗口(480*270)\"}'>"
+                + "<body><img src=\"..\\photos\\x.png\"></body></html>";
+
+            // The pane sizes pictures against the screen of the main form.
+            DalnoLin.Core.GarneVex.Instance._mainForm = new Mock<System.Windows.Forms.Form> { CallBase = true }.As<IFormMain>().Object;
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var pane = new DalnoLin.Feature.UserControl.PopUpContent.CtrlFeatureBubbleContent(feature, null);
+                form.Controls.Add(pane);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+
+                IEnumerable<System.Windows.Forms.Control> all(System.Windows.Forms.Control c) =>
+                    c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(x => all(x).Prepend(x));
+                var grid = all(pane).OfType<DevExpress.XtraGrid.GridControl>().Single();
+                Assert.Equal(1, ((DevExpress.XtraGrid.Views.Base.ColumnView)grid.MainView).RowCount);
+                Assert.Equal("480", pane.Controls.Find("txtw", true)[0].Text);
+                Assert.Equal("270", pane.Controls.Find("txth", true)[0].Text);
+                Assert.Equal("小窗口(480*270)", pane.Controls.Find("cbxContentSize", true)[0].Text);
+            }
+        }
+
+        /// <summary>
         /// Pop-up contents: an embedded web page keeps its address and is found by the core's description helper; a
         /// description without window parameters opens as html.
         /// </summary>

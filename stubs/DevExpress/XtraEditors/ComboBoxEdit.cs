@@ -52,8 +52,9 @@ namespace DevExpress.XtraEditors
             }
             set
             {
+                // Only an element of Items is selected (null clears); any other object leaves the selection as it was.
                 int index = Properties.Items.IndexOf(value);
-                EditValue = index >= 0 ? Properties.ItemValue(value) : value;
+                if (index >= 0 || value == null) EditValue = index >= 0 ? Properties.ItemValue(value) : null;
             }
         }
 

@@ -189,6 +189,16 @@ namespace DevExpress.XtraGrid
         internal void RaiseKeyUp(KeyEventArgs e) { OnKeyUp(e); }
         internal void RaiseKeyPress(KeyPressEventArgs e) { OnKeyPress(e); }
 
+        /// <summary>
+        /// Like a real grid, which binds its data source when it is first shown (its Load), the rows are read again
+        /// then: a plain list filled after it was bound shows its rows without a RefreshDataSource.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            BeginInvoke(new Action(() => { if (!IsDisposed && initCount == 0) mainView?.RefreshData(); }));
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);

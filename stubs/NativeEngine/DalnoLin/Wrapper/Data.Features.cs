@@ -134,17 +134,17 @@ namespace DalnoLin.Data
             }
         }
 
-        /// <summary>Copies the attachment file of this feature (named as in AttachmentFiles) into the given folder.</summary>
-        public void ExportAttachmentFile(string attachment, string outputDirectory)
+        /// <summary>Copies the attachment file of this feature (named as in AttachmentFiles) to the given file, as its callers then read it there.</summary>
+        public void ExportAttachmentFile(string attachment, string outputPath)
         {
             if (string.IsNullOrEmpty(attachment) || AttachmentFiles == null || !AttachmentFiles.Contains(attachment))
             {
                 return;
             }
-            if (File.Exists(attachment) && !string.IsNullOrEmpty(outputDirectory))
+            if (File.Exists(attachment) && !string.IsNullOrEmpty(outputPath))
             {
-                Directory.CreateDirectory(outputDirectory);
-                File.Copy(attachment, System.IO.Path.Combine(outputDirectory, System.IO.Path.GetFileName(attachment)), true);
+                Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(outputPath)));
+                File.Copy(attachment, outputPath, true);
             }
         }
 

@@ -52,14 +52,14 @@ namespace DalnoLin.Scene
         {
         }
 
-        /// <summary>Copies an attachment file of one of this layer's features into the folder.</summary>
-        public void ExportAttachmentFile(string attachment, string outputDirectory)
+        /// <summary>Copies an attachment file of one of this layer's features to the given file.</summary>
+        public void ExportAttachmentFile(string attachment, string outputPath)
         {
             foreach (DalnoLin.Data.Feature feature in AllFeatures(Root))
             {
                 if (feature.AttachmentFiles != null && System.Array.IndexOf(feature.AttachmentFiles, attachment) >= 0)
                 {
-                    feature.ExportAttachmentFile(attachment, outputDirectory);
+                    feature.ExportAttachmentFile(attachment, outputPath);
                     return;
                 }
             }

@@ -248,6 +248,8 @@ namespace DalnoLin.Feature.Class.PopupContent
         {
             if (string.IsNullOrEmpty(url) || Uri.IsWellFormedUriString(url, UriKind.Absolute) || Path.IsPathRooted(url))
                 return url;
+            // The description keeps the project's form (..\photos\a.png); it resolves with this system's separator.
+            url = url.Replace('\\', Path.DirectorySeparatorChar);
             if (IsKmz)
                 return PathWrap.GetFullPathName(KmzCatchPath, url);
             string layerPath = LayerPath;
