@@ -11,7 +11,8 @@ namespace GeoScene.Data
 
         public double IconScale { get; set; }
 
-        public bool IconVisible { get; set; }
+        // A marker shows its icon until it is hidden (显示图标 starts ticked).
+        public bool IconVisible { get; set; } = true;
 
         public EnumAlign Align { get; set; }
 

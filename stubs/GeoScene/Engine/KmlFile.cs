@@ -712,7 +712,7 @@ namespace GeoScene.Engine
                     IconScale = Dbl(Text(icon, "scale")),
                     IconPath = Child(icon, "Icon") == null ? null : FilePath(Text(Child(icon, "Icon"), "href")),
                     Align = (EnumAlign)(int)Dbl(Text(icon, "align")),
-                    IconVisible = Text(icon, "visibility") == "1",
+                    IconVisible = Text(icon, "visibility") != "0",
                     TextVisible = text != null && Text(text, "visibility") == "1",
                     TextStyle = text == null ? null : new GSOTextStyle { ForeColor = Col(Text(text, "color")), FontName = Text(text, "fontName"), FontSize = Dbl(Text(text, "fontSize")), Alignment = (EnumAlign)(int)Dbl(Text(text, "align")) },
                 };
