@@ -130,8 +130,9 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
                 Size size = CurrentStyle.ImageSize;
                 imageList.ImageSize = new Size(Math.Max(1, Math.Min(256, size.Width)), Math.Max(1, Math.Min(256, size.Height)));
                 if (listView.View == View.Tile) listView.TileSize = new Size(imageList.ImageSize.Width + 160, imageList.ImageSize.Height + 8);
-                GridColumn textColumn = columnSet.TextColumn ?? Columns.VisibleColumns.FirstOrDefault();
                 GridColumn imageColumn = CurrentImageColumn;
+                // An image column is never shown as an item's text.
+                GridColumn textColumn = columnSet.TextColumn ?? Columns.VisibleColumns.FirstOrDefault(c => c != imageColumn);
                 GridColumn groupColumn = columnSet.GroupColumn;
                 listView.ShowGroups = groupColumn != null;
                 var groups = new Dictionary<string, ListViewGroup>();
