@@ -250,9 +250,10 @@ namespace DalnoLin.Feature.Class.PopupContent
                 return url;
             // The description keeps the project's form (..\photos\a.png); it resolves with this system's separator.
             url = url.Replace('\\', Path.DirectorySeparatorChar);
-            if (IsKmz)
-                return PathWrap.GetFullPathName(KmzCatchPath, url);
             string layerPath = LayerPath;
+            // A .kmz layer read back (添加图层) holds its pictures in its unpacked folder, as one being copied does.
+            if (IsKmz || string.Equals(Path.GetExtension(layerPath), ".kmz", StringComparison.OrdinalIgnoreCase))
+                return PathWrap.GetFullPathName(KmzCatchPath, url);
             if (string.IsNullOrEmpty(layerPath) || !Path.IsPathRooted(layerPath))
                 return url;
             return PathWrap.GetFullPathName(Path.GetDirectoryName(layerPath), url);
