@@ -190,11 +190,11 @@ namespace GarneVex.CommonTools
         /// <returns></returns>
         private string GetRelativePath(string basePath, string targetPath)
         {
-            // Backslash-separated parts are compared exactly, with case, and the shared prefix is
+            // Parts split at either separator are compared exactly, with case, and the shared prefix is
             // cut off. Base C:\data\maps and target C:\data\maps\a\b.kml share 3+5+5 = 13
             // characters, leaving a\b.kml.
-            string[] basePathArray = basePath.TrimEnd('\\').Split('\\');
-            string[] targetPathArray = targetPath.TrimEnd('\\').Split('\\');
+            string[] basePathArray = basePath.TrimEnd('\\', '/').Split('\\', '/');
+            string[] targetPathArray = targetPath.TrimEnd('\\', '/').Split('\\', '/');
 
 
             int sharedLength = 0;
@@ -207,7 +207,7 @@ namespace GarneVex.CommonTools
 
 
             string relativePath = targetPath.Substring(sharedLength);
-            if (relativePath.StartsWith("\\"))
+            if (relativePath.StartsWith("\\") || relativePath.StartsWith("/"))
                 relativePath = relativePath.Substring(1);
             return relativePath;
         }

@@ -228,7 +228,8 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
                     if (!OptionsSelection.MultiSelect) listView.SelectedItems.Clear();
                     item.Selected = true;
                     item.Focused = true;
-                    item.EnsureVisible();
+                    // A list not shown (a grid filled on a worker thread, as 项目打包's does) has nothing to scroll.
+                    if (listView.IsHandleCreated) item.EnsureVisible();
                 }
                 else
                 {
