@@ -5,7 +5,12 @@ using System.Linq;
 using System.Xml.Linq;
 using DalnoLin.Core;
 using DalnoLin.Core.WorkSpace;
+using DalnoLin.Core.Scene.Description.DescContent;
+using DalnoLin.Feature.Class.PopupContent;
+using DalnoLin.Feature.Class.PopupContent.Class;
 using DalnoLin.Frame;
+using GarneVex.CommonTools;
+using GeoScene.Data;
 using Moq;
 using Xunit;
 
@@ -68,6 +73,37 @@ namespace FrameD.Tests
             var paths = XDocument.Load(tpz).Descendants("LayerFolder").Descendants("DataPath").Select(e => e.Value);
             Assert.Contains(kml, paths);
             Assert.NotEqual(WorKSpaceStatus.Default, workSpace.WorKSpaceStatus);
+        }
+
+        [Fact]
+        public void TheFirstSaveOfTheCacheProjectKeepsAFavouritesPictureRelativeToTheSavedLayerFile()
+        {
+            PopUpContentFactory.Register();
+            string pic = Path.Combine(dir, "in", "pic.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(pic));
+            using (var bmp = new Bitmap(4, 4))
+                bmp.Save(pic, System.Drawing.Imaging.ImageFormat.Png);
+            IWorkSpace workSpace = WorkSpace.Instance;
+            workSpace.CreateCache();
+
+            // 标注内容 writes the picture relative to the cache project's layer file (TempDir/defaultFavorites.kml, whose folder
+            // the test never writes).
+            var favorites = (LayerHandle)workSpace.GlobeLayersConfig.Favorites.LayerHandle;
+            var feature = new GSOFeature { Name = "A", Geometry = new GSOGeoPoint3D { X = 116.39, Y = 39.9 } };
+            favorites._layer.AddFeature(feature);
+            string rel = PathWrap.GetRelativePath(Path.GetDirectoryName(ConfigPath.TempDirPath), pic);
+            var content = (BasePopUpContent)FeatureDescHelp.GetDescOntentObj("MultipleImages", feature);
+            content.Description = "<html><body style='margin:0;padding:0;'><img src=\"" + rel + "\" /></body></html>";
+            feature.Description = content.SetWindowParams(300, 200, null);
+
+            // Saved into a folder deeper than the cache folder, where the old relative path names another file.
+            string tpz = Path.Combine(dir, "a", "b", "c", "d", "e", "f", "g", "h", "p1.tpz");
+            workSpace.Save(tpz);
+            string kml = Path.Combine(Path.GetDirectoryName(tpz), "p1Favorites.kml");
+            string desc = XDocument.Load(kml).Descendants().First(e => e.Name.LocalName == "description").Value;
+            IBaseDescContent saved = FeatureDescHelp.GetDescOntentObj(new GSOFeature { Description = desc });
+            saved.GsoLayerPath = kml;
+            Assert.Equal(new[] { pic }, saved.GetResources());
         }
     }
 }

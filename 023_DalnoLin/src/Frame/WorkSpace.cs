@@ -286,7 +286,8 @@ namespace DalnoLin.Frame
             bool isSaveAs = !PathEquals(old, url);
             var args = new WorkSpaceEventArgs(old, url) { IsSaveAs = isSaveAs };
             BeforeSaveProject?.Invoke(this, args);
-            PreviewWorkPath = old;
+            // The path the project was kept in: the cache project while it had not been saved yet.
+            PreviewWorkPath = WorkPath;
             RealWorkPath = url;
             ProjectMgr.Path = url;
             // The layers write their state (and the favourites their file) into the GlobeLayers section.

@@ -256,7 +256,8 @@ namespace DalnoLin.Feature.Class.PopupContent
                 return PathWrap.GetFullPathName(KmzCatchPath, url);
             if (string.IsNullOrEmpty(layerPath) || !Path.IsPathRooted(layerPath))
                 return url;
-            return PathWrap.GetFullPathName(Path.GetDirectoryName(layerPath), url);
+            // Resolved by name: the layer's folder need not exist yet (a cache project's layer file before it is written).
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(layerPath), url));
         }
 
         /// <summary>
