@@ -484,7 +484,7 @@ namespace GarneVex.Core
         /// </summary>
         public static string ConifgTxUserDataPath
         {
-            get { return Path.Combine(new string[] { AppDataPath, @"DalnoLin\TxUserData" }); }
+            get { return Path.Combine(new string[] { AppDataPath, "DalnoLin", "TxUserData" }); }
         }
         /// <summary>
         /// 附件缓存目录

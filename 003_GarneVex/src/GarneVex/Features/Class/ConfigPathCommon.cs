@@ -107,7 +107,7 @@ namespace GarneVex.Features.Class
 
         public static string DefaultArrowImagePath
         {
-            get { return Path.Combine(CurrentResourcesDirPath, "Icon\\DynamicArrow", "2.png"); }
+            get { return Path.Combine(CurrentResourcesDirPath, "Icon", "DynamicArrow", "2.png"); }
         }
 
         public static string TexturePath
@@ -174,17 +174,17 @@ namespace GarneVex.Features.Class
 
         public static string DefaultArrowImageDirPath
         {
-            get { return Path.Combine(CurrentResourcesDirPath, "Icon\\DynamicArrow"); }
+            get { return Path.Combine(CurrentResourcesDirPath, "Icon", "DynamicArrow"); }
         }
 
         public static string DefaultArrowPolygonImageDirPath
         {
-            get { return Path.Combine(CurrentResourcesDirPath, "Icon\\DynamicPolygonArrow"); }
+            get { return Path.Combine(CurrentResourcesDirPath, "Icon", "DynamicPolygonArrow"); }
         }
 
         public static string DefaultArrowPolygonImagePath
         {
-            get { return Path.Combine(CurrentResourcesDirPath, "Icon\\DynamicPolygonArrow\\2.png"); }
+            get { return Path.Combine(CurrentResourcesDirPath, "Icon", "DynamicPolygonArrow", "2.png"); }
         }
 
         public static string DefaultLabelImageDir
