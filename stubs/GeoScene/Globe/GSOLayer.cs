@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Globe.GSOLayer (GeoScene globe engine, not served): a layer of the globe; keeps its name (the data path it was opened from), settings and the features added to it; saving writes the features to a .kml, .kmz or .lgd file as plain KML (KmlFile).
+// Stand-in for GeoScene.Globe.GSOLayer (GeoScene globe engine, not served): a layer of the globe; keeps its name (the data path it was opened from; a layer on a dataset shares that name with its dataset), settings and the features added to it; saving writes the features to a .kml, .kmz or .lgd file as plain KML (KmlFile).
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -32,7 +32,10 @@ namespace GeoScene.Globe
 
         public int ID { get; }
 
-        public string Name { get; set; }
+        private string _name;
+
+        /// <summary>The data path: a layer on a dataset shares its dataset's name, so naming the layer another file makes a save of either write that file.</summary>
+        public string Name { get => Dataset != null ? Dataset.Name : _name; set { if (Dataset != null) Dataset.Name = value; else _name = value; } }
 
         public string Caption { get; set; }
 
