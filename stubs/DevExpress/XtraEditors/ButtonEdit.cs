@@ -57,7 +57,7 @@ namespace DevExpress.XtraEditors
                 var b = new Button
                 {
                     Dock = button.IsLeft ? DockStyle.Left : DockStyle.Right,
-                    Enabled = button.Enabled && !(Properties.ReadOnly && button.Kind != ButtonPredefines.Glyph),
+                    Enabled = button.Enabled,
                     TabStop = false,
                     FlatStyle = FlatStyle.Flat,
                     BackColor = SystemColors.Control,

@@ -114,7 +114,7 @@ namespace DevExpress.XtraEditors
             Properties.RaisePopup(this, EventArgs.Empty);
         }
 
-        /// <summary>Raises CloseUp then Closed; an accepted value becomes the edit value.</summary>
+        /// <summary>Raises CloseUp then Closed; an accepted value becomes the edit value (not of a read-only editor).</summary>
         internal void RaiseCloseUp(bool accept, PopupCloseMode mode)
         {
             RaiseCloseUp(accept, mode, PopupValue);
@@ -126,7 +126,7 @@ namespace DevExpress.XtraEditors
             var e = new CloseUpEventArgs(value, accept, mode);
             CloseUp?.Invoke(this, e);
             Properties.RaiseCloseUp(this, e);
-            if (e.AcceptValue && !Equals(e.Value, EditValue)) ChangeEditValue(e.Value, true);
+            if (e.AcceptValue && !Properties.ReadOnly && !Equals(e.Value, EditValue)) ChangeEditValue(e.Value, true);
             var closed = new ClosedEventArgs(mode);
             Closed?.Invoke(this, closed);
             Properties.RaiseClosed(this, closed);

@@ -55,7 +55,7 @@ namespace DevExpress.XtraEditors
         internal override void OnEditorButtonClick(EditorButton button)
         {
             base.OnEditorButtonClick(button);
-            if (button.Kind == ButtonPredefines.Clear) ClearFilter();
+            if (button.Kind == ButtonPredefines.Clear && !Properties.ReadOnly) ClearFilter();
             else if (button.Kind == ButtonPredefines.Search) AddMRUItem();
         }
 

@@ -57,11 +57,11 @@ namespace DevExpress.XtraEditors
             else if (e.KeyCode == Keys.Escape) ClosePopup();
         }
 
-        /// <summary>Takes the focused node's row as the value and closes the drop-down, unless EditValueChanging refuses it.</summary>
+        /// <summary>Takes the focused node's row as the value and closes the drop-down, unless the editor is read-only or EditValueChanging refuses it.</summary>
         private void PickFocusedNode()
         {
             var node = hookedTree?.FocusedNode;
-            if (node == null) return;
+            if (node == null || Properties.ReadOnly) return;
             var row = hookedTree.GetDataRecordByNode(node);
             if (ChangeEditValue(Properties.RowValue(row), true)) ClosePopup();
         }
