@@ -1,6 +1,6 @@
 // Stand-in for GeoScene.Data.EnumAltitudeMode (GeoScene globe engine, not served): the enum values the callers name; names the callers use for the same setting share a value.
 // Numbered as program D's code reads them (FrmBatchUpdateStyleAltitudeMode lists 依附地表, 相对地表, 绝对高度, 依附模型 as 0-3;
-// PaintTexturePolygon gives 0 for 紧贴地表 and 2 for 海拔高度).
+// PaintTexturePolygon gives 0 for 紧贴地表 and 2 for 海拔高度, and the layer attribute window's 紧贴地表 is almclampToSeaFloor).
 namespace GeoScene.Data
 {
     public enum EnumAltitudeMode
@@ -23,8 +23,8 @@ namespace GeoScene.Data
         ClampToTerrain = 0,
         RelativeToTerrain = 0,
         Terrain = 0,
-        almclampToSeaFloor = 4,
-        CLAMP_TO_SEA_FLOOR = 4,
+        almclampToSeaFloor = 0,
+        CLAMP_TO_SEA_FLOOR = 0,
         almClampToModel = 3,
         Attached = 3,
         Invalid = 6,

@@ -1,4 +1,4 @@
-// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment and shown flag (显示图标) in align and visibility elements of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt. A file in the layer's own <name>_Resc folder, in the files folder beside a KMZ's doc.kml or in a KMZ's unpacked files is written as a path relative to the KML's folder and read back as its full path; any other file (a model beside the layer file) keeps its full path, so a copy of the layer file with its _Resc folder (项目归档) still finds it.
+// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment and shown flag (显示图标) in align and visibility elements of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt. A file in the layer's own <name>_Resc folder, in the files folder beside a KMZ's doc.kml or in a KMZ's unpacked files is written as a path relative to the KML's folder and read back as its full path; any other file (a model beside the layer file) keeps its full path, so a copy of the layer file with its _Resc folder (项目归档) still finds it. A Placemark's Point always reads as a marker with a marker style (its KML LabelStyle when it has one; no Icon gives an empty icon path, no scale KML's scale 1), and 依附模型 (clamp to model) is kept as the stand-in's own altitudeMode value clampToModel.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -406,7 +406,7 @@ namespace GeoScene.Engine
 
         private static void WriteAltitudeMode(XmlWriter w, EnumAltitudeMode mode)
         {
-            string text = mode == EnumAltitudeMode.Absolute ? "absolute" : mode == EnumAltitudeMode.RelativeToGround ? "relativeToGround" : mode == EnumAltitudeMode.ClampToGround ? "clampToGround" : null;
+            string text = mode == EnumAltitudeMode.Absolute ? "absolute" : mode == EnumAltitudeMode.RelativeToGround ? "relativeToGround" : mode == EnumAltitudeMode.ClampToGround ? "clampToGround" : mode == EnumAltitudeMode.almClampToModel ? "clampToModel" : null;
             if (text != null)
                 w.WriteElementString("altitudeMode", text);
         }
@@ -677,6 +677,8 @@ namespace GeoScene.Engine
                     return EnumAltitudeMode.Absolute;
                 case "relativeToGround":
                     return EnumAltitudeMode.RelativeToGround;
+                case "clampToModel":
+                    return EnumAltitudeMode.almClampToModel;
                 default:
                     return EnumAltitudeMode.ClampToGround;
             }
@@ -701,16 +703,15 @@ namespace GeoScene.Engine
 
         private static GSOStyle ReadStyle(XElement style, GSOGeometry g)
         {
-            if (style == null)
-                return null;
-            XElement icon = Child(style, "IconStyle"), text = Child(style, "LabelStyle"), line = Child(style, "LineStyle"), poly = Child(style, "PolyStyle");
+            style = style ?? new XElement("Style");
+            XElement icon = Child(style, "IconStyle") ?? new XElement("IconStyle"), text = Child(style, "LabelStyle"), line = Child(style, "LineStyle"), poly = Child(style, "PolyStyle");
             GSOSimpleLineStyle3D lineStyle = line == null ? null : new GSOSimpleLineStyle3D { LineColor = Col(Text(line, "color")), LineWidth = Dbl(Text(line, "width")) };
-            if (g is GSOGeoMarker && icon != null)
+            if (g is GSOGeoMarker)
                 return new GSOMarkerStyle3D
                 {
                     IconColor = Col(Text(icon, "color")),
-                    IconScale = Dbl(Text(icon, "scale")),
-                    IconPath = Child(icon, "Icon") == null ? null : FilePath(Text(Child(icon, "Icon"), "href")),
+                    IconScale = Dbl(Text(icon, "scale"), 1),
+                    IconPath = Child(icon, "Icon") == null ? string.Empty : FilePath(Text(Child(icon, "Icon"), "href")),
                     Align = (EnumAlign)(int)Dbl(Text(icon, "align")),
                     IconVisible = Text(icon, "visibility") != "0",
                     TextVisible = text != null && Text(text, "visibility") == "1",
