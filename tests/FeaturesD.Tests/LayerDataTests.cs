@@ -1,14 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DalnoLin.Core;
+using DalnoLin.Feature.Class;
 using DalnoLin.Feature.Class.AdvanceStyle.Point;
+using DalnoLin.Feature.Class.TemplateStyle;
 using DalnoLin.Feature.CtrlActions;
 using DalnoLin.Feature.Forms;
+using DalnoLin.Feature.UserControl.AdvanceStyle;
 using DalnoLin.Feature.UserControl.AdvancedStyle;
+using GarneVex.CommonTools;
 using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;
@@ -38,6 +43,8 @@ namespace FeaturesD.Tests
             app._logManager = logManager.Object;
             globe = new SceneControl();
             main.Setup(m => m.GlobeControl).Returns(globe);
+            // An offline user: the style templates are read from the shared Default folder.
+            main.Setup(m => m.Authority.UserLicense.Online).Returns((DalnoLin.Core.Interface.ILicenseInfo)null);
             // A ribbon with no items: the drawing tools refresh the ribbon's item states.
             var ribbon = new Mock<DalnoLin.Core.Interface.Control.Ribbon.IRibbonControl>();
             ribbon.As<IControl>().Setup(c => c.childControls).Returns(new System.Collections.Generic.List<IControl>());
@@ -153,6 +160,59 @@ namespace FeaturesD.Tests
             ((IButtonControl)typeof(FrmBatchFeaturesInfo).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
 
             Assert.Equal(4, ((GSOSimpleLineStyle3D)new GSODataManager().ReadFeatureData(kml)[0].Geometry.Style).LineWidth);
+        }
+
+        private const string PlacemarkKml = "<kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document><Placemark><name>{0}</name>{1}</Placemark></Document></kml>";
+
+        /// <summary>Opens 图层属性Tab on a KML layer and selects its second tab (the first style page).</summary>
+        private CtrlTemplateFeaturesStyle OpenStylePage(string kml, out FrmBatchFeaturesInfo form)
+        {
+            Action("OnLayerAttributeCtrlAction").Run(AddLayer(kml).TreeListNode);
+            form = Application.OpenForms.OfType<FrmBatchFeaturesInfo>().Single();
+            var tabs = (DevExpress.XtraTab.XtraTabControl)typeof(FrmBatchFeaturesInfo).GetField("tabControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            tabs.SelectedTabPageIndex = 1;
+            return (CtrlTemplateFeaturesStyle)tabs.TabPages[1].Controls[0];
+        }
+
+        private static void Ok(FrmBatchFeaturesInfo form) =>
+            ((IButtonControl)typeof(FrmBatchFeaturesInfo).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+
+        [Fact]
+        public void APointTemplateSavedFromAPlainKmlPointIsAppliedByOk()
+        {
+            string kml = Path.Combine(dir, "pins.kml"), saved = Path.Combine(dir, "template.kml");
+            File.WriteAllText(kml, string.Format(PlacemarkKml, "A", "<Point><coordinates>116,39,0</coordinates></Point>"));
+            File.WriteAllText(saved, string.Format(PlacemarkKml, "模板", "<Style><LabelStyle><color>ff0000ff</color></LabelStyle></Style><Point><coordinates>0,0,0</coordinates></Point>"));
+            GSOFeature feature = new GSODataManager().ReadFeatureData(saved)[0];
+            feature.Description = JsonHelp.ObjectToJson(new FeatureTemplateDescription { Kind = "点", TemplateType = TemplateType.Point });
+
+            // 图层属性Tab ▸ 地标: pick the template, then 确定.
+            var page = OpenStylePage(kml, out var form);
+            ((List<FeatureTemplate>)typeof(CtrlTemplateFeaturesStyle).GetField("templates", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Add(new FeatureTemplate(feature, dir, null) { Index = "C" });
+            ((DevExpress.XtraGrid.GridControl)typeof(CtrlTemplateFeaturesStyle).GetField("gridControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).RefreshDataSource();
+            ((DevExpress.XtraGrid.Views.Base.ColumnView)typeof(CtrlTemplateFeaturesStyle).GetField("winExplorerView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).FocusedRowHandle = 1;
+            Ok(form);
+
+            var style = Assert.IsType<GSOMarkerStyle3D>(new GSODataManager().ReadFeatureData(kml)[0].Geometry.Style);
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), style.TextStyle.ForeColor.ToArgb());
+        }
+
+        [Fact]
+        public void EachAltitudeModeOfTheLayerAttributeWindowIsWrittenAndReadBack()
+        {
+            foreach (string mode in new[] { "紧贴地表", "相对地表", "海拔高度", "依附模型" })
+            {
+                string kml = Path.Combine(dir, mode + ".kml");
+                File.WriteAllText(kml, string.Format(PlacemarkKml, "面", "<Polygon><altitudeMode>absolute</altitudeMode><outerBoundaryIs><LinearRing><coordinates>116,39,0 116.1,39,0 116.1,39.1,0 116,39,0</coordinates></LinearRing></outerBoundaryIs></Polygon>"));
+
+                // 图层属性Tab ▸ 面 ▸ 高度模式 ▸ 确定.
+                var page = OpenStylePage(kml, out var form);
+                ((DevExpress.XtraEditors.ComboBoxEdit)typeof(CtrlTemplateFeaturesStyle).GetField("cbxAltitudeMode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).SelectedItem = mode;
+                Ok(form);
+                form.Dispose();
+
+                Assert.Equal(mode, new GSODataManager().ReadFeatureData(kml)[0].Geometry.AltitudeMode.ToDescription());
+            }
         }
 
         private T OpenedBy<T>(string action) where T : Form
