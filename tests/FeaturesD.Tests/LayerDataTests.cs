@@ -198,6 +198,21 @@ namespace FeaturesD.Tests
         }
 
         [Fact]
+        public void ACopyOfAPlainKmlPointNamesNoFolderAsItsIcon()
+        {
+            string kml = Path.Combine(dir, "plain.kml"), layerCopy = Path.Combine(dir, "layer.kml"), featureCopy = Path.Combine(dir, "feature.kml");
+            File.WriteAllText(kml, string.Format(PlacemarkKml, "A", "<Point><coordinates>116,39,0</coordinates></Point>"));
+
+            // 图层另存为 to .kml, and 要素另存为 of the point.
+            using (var dm = new GSODataManager())
+                DalnoLin.Core.Scene.Layer.LayerMethEx.SaveAs((GSOFeatureDataset)dm.AddFileDataset(kml), layerCopy, null, true);
+            DalnoLin.Core.Scene.FeatureAnalysis.FeatureMethEx.SaveAs(((GSOLayer)AddLayer(kml).Data).GetAllFeatures()[0], featureCopy);
+
+            foreach (string copy in new[] { layerCopy, featureCopy })
+                Assert.Equal("", ((GSOMarkerStyle3D)new GSODataManager().ReadFeatureData(copy)[0].Geometry.Style).IconPath);
+        }
+
+        [Fact]
         public void EachAltitudeModeOfTheLayerAttributeWindowIsWrittenAndReadBack()
         {
             foreach (string mode in new[] { "紧贴地表", "相对地表", "海拔高度", "依附模型" })

@@ -592,7 +592,7 @@ namespace DalnoLin.Core.Scene.FeatureAnalysis
                 }
 
             }
-            else
+            else if (!string.IsNullOrWhiteSpace(filePath)) //无图标时不指向资源文件夹
             {
                 newFile = Path.Combine(newDirPath, Path.GetFileName(filePath));
             }
