@@ -231,5 +231,50 @@ namespace PluginsG2.Tests
             Assert.Equal(50, calculator.GridCells[1].CutVolume, 6);
             Assert.Equal(50, calculator.GridCells[1].FillVolume, 6);
         }
+
+        /// <summary>
+        /// 方格网法 (one period): the layer picked under 数据来源, here the second of two 3D tiles
+        /// layers over the area, becomes the layer sampled against the design height; no second
+        /// period is set, so 计算 does not take the two-period path.
+        /// </summary>
+        [Fact]
+        public void GridEarthworkSamplesThePickedLayerAgainstTheDesignHeight()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "plugg2_earth_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var layers = new List<DalnoLin.Scene.Layer>();
+            foreach (string name in new[] { "a.json", "b.json" })
+            {
+                // The root region (radians) covers 119.99°–120.01° E, 29.99°–30.01° N.
+                File.WriteAllText(Path.Combine(dir, name), "{\"root\":{\"boundingVolume\":{\"region\":[2.09422,0.52342,2.09457,0.52377,0,50]}}}");
+                layers.Add(new DalnoLin.Scene.Txe3DTilesLayer(Path.Combine(dir, name)));
+            }
+            var main = new Moq.Mock<GarneVex.Core.IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            GarneVex.Core.VelviVio.Instance._mainForm = main.Object;
+            var polygon = new Feature
+            {
+                Style = new GarneVex.Core.Scene.FeatureStyle.TxPolygonStyle(),
+                Geometry = new PolygonGeometry { Hierarchy = new PolygonHierarchy { Positions = new[] { new GeoPoint(119.999, 29.999, 10), new GeoPoint(120.001, 29.999, 10), new GeoPoint(120.001, 30.001, 10), new GeoPoint(119.999, 30.001, 10) } } }
+            };
+            try
+            {
+                using (var form = new GarneVex.EngineeringAnalysis.FormEarthworkCalculation(polygon, layers) { RestoreRibbonTreeOnClose = false })
+                {
+                    var lookup = (DevExpress.XtraEditors.LookUpEdit)form.Controls.Find("lookupAnalysisLayers", true).Single();
+                    lookup.ItemIndex = 1;
+
+                    var service = (BaseEarthworkUIService)typeof(GarneVex.EngineeringAnalysis.FormEarthworkCalculation)
+                        .GetField("EarthworkUIService", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                    Assert.Same(layers[1], service.sourceLayerInfo1.LayerObj);
+                    Assert.Null(service.sourceLayerInfo2);
+                }
+            }
+            finally
+            {
+                GarneVex.Core.VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -1364,9 +1364,9 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
             {
                 if ((cbx.EditValue as AnalysisLayerInfo).IsIntersect)  //与绘制的面相交
                 {
-                    // The control name decides which period is set. Any other control sets the
-                    // second period.
-                    if (cbx.Name.Equals("lookupPhase1AnalysisLayers"))
+                    // The control name decides which period is set in 两期对比; the single-period
+                    // window's look-up sets the layer sampled against the design height.
+                    if (cbx.Name.Equals("lookupPhase1AnalysisLayers") || !IsDoubleComparsion)
                     {
                         sourceLayerInfo1 = cbx.EditValue as AnalysisLayerInfo;
                         cbx.DoValidate();
