@@ -13,7 +13,7 @@ namespace GeoScene.Globe
             return page;
         }
 
-        public GSOAnimationPage GetAt(int index) => _pages[index];
+        public GSOAnimationPage GetAt(int index) => index >= 0 && index < _pages.Count ? _pages[index] : null;
 
         public void RemoveAll() => _pages.Clear();
     }
