@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.BaseEdit (DevExpress is not served): an editor holding an EditValue, raising EditValueChanging/EditValueChanged.
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Controls;
@@ -40,6 +41,13 @@ namespace DevExpress.XtraEditors
         }
 
         public object OldEditValue { get { return oldEditValue; } }
+
+        /// <summary>The editor's back colour, which is its appearance's back colour.</summary>
+        public override Color BackColor
+        {
+            get { return properties.Appearance.Options.UseBackColor ? properties.Appearance.BackColor : base.BackColor; }
+            set { properties.Appearance.BackColor = value; }
+        }
 
         public IDXMenuManager MenuManager { get; set; }
 
