@@ -112,6 +112,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
             checkLineFlow.CheckedChanged += checkLineFlow_CheckedChanged;
             popupContainerEdit.Properties.Popup += Properties_Popup;
             imageListBoxControl.SelectedIndexChanged += ImageListBoxControl_SelectedIndexChanged;
+            pictureArrow.Click += pictureArrow_Click;
 
         }
         private void UnEvent()
@@ -123,6 +124,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
             checkLineFlow.CheckedChanged -= checkLineFlow_CheckedChanged;
             imageListBoxControl.SelectedIndexChanged -= ImageListBoxControl_SelectedIndexChanged;
             popupContainerEdit.Properties.Popup -= Properties_Popup;
+            pictureArrow.Click -= pictureArrow_Click;
         }
 
 
