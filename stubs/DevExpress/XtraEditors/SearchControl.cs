@@ -48,8 +48,8 @@ namespace DevExpress.XtraEditors
 
         protected override void OnEditValueChanged()
         {
-            client?.ApplyFindFilter(Text);
             base.OnEditValueChanged();
+            client?.ApplyFindFilter(Text);
         }
 
         internal override void OnEditorButtonClick(EditorButton button)

@@ -5,13 +5,13 @@ namespace DevExpress.XtraTreeList
 {
     public class FilterNodeEventArgs : NodeEventArgs
     {
-        public FilterNodeEventArgs(TreeListNode node)
+        public FilterNodeEventArgs(TreeListNode node, bool isFitDefaultFilter)
             : base(node)
         {
-            IsFitDefaultFilter = true;
+            IsFitDefaultFilter = isFitDefaultFilter;
         }
 
-        /// <summary>Whether the node passes the tree's own filter; the stand-in has no filter, so always true.</summary>
+        /// <summary>Whether the node passes the tree's own filter (its search text: the node or one below it contains the text).</summary>
         public bool IsFitDefaultFilter { get; private set; }
 
         public bool Handled { get; set; }

@@ -226,11 +226,12 @@ namespace DevExpress.XtraTreeList
 
         private string findFilterText = string.Empty;
 
-        /// <summary>The search box's text: only nodes whose shown text contains it (ignoring case), or that hold such a node, stay shown; an empty text shows all.</summary>
+        /// <summary>The search box's text: only nodes whose shown text contains it (ignoring case), or that hold such a node, stay shown; an empty text shows all.
+        /// FilterNode decides each node first, and a shown node's parents are shown.</summary>
         public void ApplyFindFilter(string filterText)
         {
             findFilterText = filterText ?? string.Empty;
-            OnStructureChanged();
+            FilterNodes();
         }
 
         private bool MatchesFindFilter(TreeListNode node)
@@ -262,10 +263,12 @@ namespace DevExpress.XtraTreeList
                 BeginUpdate();
                 foreach (var n in AllNodes().ToList())
                 {
-                    var e = new FilterNodeEventArgs(n);
+                    var e = new FilterNodeEventArgs(n, MatchesFindFilter(n));
                     FilterNode(this, e);
                     if (!e.Handled) n.Visible = true;
                 }
+                foreach (var n in AllNodes().ToList())
+                    if (n.Visible) for (var p = n.ParentNode; p != null; p = p.ParentNode) p.Visible = true;
                 EndUpdate();
             }
             OnStructureChanged();
