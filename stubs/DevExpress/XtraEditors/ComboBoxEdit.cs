@@ -1,5 +1,6 @@
-// Stand-in for DevExpress.XtraEditors.ComboBoxEdit (DevExpress is not served): a combo box (Windows Forms ComboBox) whose EditValue is the chosen item or typed text.
+// Stand-in for DevExpress.XtraEditors.ComboBoxEdit (DevExpress is not served): a combo box (Windows Forms ComboBox) whose EditValue is the chosen item or typed text; a list that cannot be typed into keeps and shows a value that is none of its items.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -11,6 +12,7 @@ namespace DevExpress.XtraEditors
         private int lastIndex = -1;
         private bool filling;
         private bool openedByShowPopup;
+        private bool drawsValue;
 
         public ComboBoxEdit()
         {
@@ -18,6 +20,7 @@ namespace DevExpress.XtraEditors
             Combo.DropDownClosed += Combo_DropDownClosed;
             Combo.SelectionChangeCommitted += (s, e) => OnTextTyped(Combo.Text, true);
             Combo.SelectedIndexChanged += (s, e) => OnTextTyped(Combo.Text, true);
+            Combo.DrawItem += Combo_DrawItem;
         }
 
         internal override Control CreateTextControl()
@@ -36,6 +39,17 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
 
         public event EventHandler SelectedIndexChanged;
+
+        /// <summary>A list that cannot be typed into keeps a text that is none of its items as its value and shows it, as DevExpress does.</summary>
+        public override string Text
+        {
+            get { return Combo.DropDownStyle == ComboBoxStyle.DropDownList && Combo.SelectedIndex < 0 ? DisplayTextFor(EditValue) : base.Text; }
+            set
+            {
+                if (Combo.DropDownStyle == ComboBoxStyle.DropDownList && Combo.FindStringExact(value) < 0) EditValue = value == null ? null : Properties.ParseEditText(value);
+                else base.Text = value;
+            }
+        }
 
         public int SelectedIndex
         {
@@ -67,8 +81,9 @@ namespace DevExpress.XtraEditors
 
         internal override void OnTextTyped(string text, bool byUser)
         {
-            if (filling) return;
             int index = Combo.SelectedIndex;
+            // A list that cannot be typed into has no item chosen only while it shows a value that is none of its items.
+            if (filling || index < 0 && Combo.DropDownStyle == ComboBoxStyle.DropDownList) return;
             object value;
             if (index >= 0 && index < Properties.Items.Count && Combo.Text == Combo.GetItemText(Combo.Items[index]))
                 value = Properties.ItemValue(Properties.Items[index]);
@@ -94,6 +109,14 @@ namespace DevExpress.XtraEditors
                     Combo.SelectedIndex = -1;
                     if (Combo.DropDownStyle != ComboBoxStyle.DropDownList) ShowText(DisplayTextFor(EditValue));
                 }
+                // The list draws a value that is none of its items itself (a kind drawing its own items keeps its drawing).
+                bool other = index < 0 && EditValue != null && Combo.DropDownStyle == ComboBoxStyle.DropDownList && DisplayTextFor(EditValue).Length > 0;
+                if (other != drawsValue && (drawsValue || Combo.DrawMode == DrawMode.Normal))
+                {
+                    drawsValue = other;
+                    Combo.DrawMode = other ? DrawMode.OwnerDrawFixed : DrawMode.Normal;
+                }
+                if (other) Combo.Invalidate();
             }
             finally
             {
@@ -156,6 +179,15 @@ namespace DevExpress.XtraEditors
             }
             if (!asked) RaiseBeforePopup();
             RaisePopup();
+        }
+
+        private void Combo_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            if (!drawsValue) return;
+            e.DrawBackground();
+            string text = e.Index >= 0 ? Combo.GetItemText(Combo.Items[e.Index]) : DisplayTextFor(EditValue);
+            TextRenderer.DrawText(e.Graphics, text, e.Font, e.Bounds, Combo.Enabled ? e.ForeColor : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            e.DrawFocusRectangle();
         }
 
         private void Combo_DropDownClosed(object sender, EventArgs e)
