@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,21 +11,39 @@ using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.MouseAction;
 using GarneVex.Features.Class;
 using GarneVex.Features.UserControl;
+using GarneVex.Features.UserControl.FeatureStyleControl.Point;
 using Moq;
 using Xunit;
 using Path = System.IO.Path;
 
 namespace FeaturesG.Tests
 {
-    public class ModelLibraryTests
+    /// <summary>A click on an item of program G's pickers (model library, icon chooser), as their WinExplorer views raise it.</summary>
+    public class PickerItemClickTests : IDisposable
     {
+        private readonly TxSceneControl globe = new TxSceneControl();
+
+        public PickerItemClickTests()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            VelviVio.Instance._mainForm = main.Object;
+        }
+
+        public void Dispose()
+        {
+            VelviVio.Instance._mainForm = null;
+        }
+
+        private static void ClickItem(object picker, object item, int index)
+        {
+            picker.GetType().GetMethod("winExplorerView1_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker,
+                new object[] { new WinExplorerView(), new WinExplorerViewItemClickEventArgs(new WinExplorerItemViewInfo(index, item, Rectangle.Empty), new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)) });
+        }
+
         [Fact]
         public void PickingADownloadedModelInAFreshSessionStartsPlacingIt()
         {
-            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
-            var globe = new TxSceneControl();
-            main.Setup(m => m.GlobeControl).Returns(globe);
-            VelviVio.Instance._mainForm = main.Object;
             // Fills the table of the globe's mouse modes, where SetAction looks up the add-model mode.
             Mouse.RegisterAcion();
             // A model already in the local library (its file on disk), so the click needs no download.
@@ -41,20 +60,44 @@ namespace FeaturesG.Tests
                 localLibrary.modelLabelType.Add(model.labelType);
                 typeof(CtrlModelLibrary).GetField("localModelLibraty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(library, localLibrary);
 
-                var view = new WinExplorerView();
-                typeof(CtrlModelLibrary).GetMethod("winExplorerView1_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(library,
-                    new object[] { view, new WinExplorerViewItemClickEventArgs(new WinExplorerItemViewInfo(0, model, Rectangle.Empty), new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)) });
+                ClickItem(library, model, 0);
 
                 Assert.Equal(EnumMouseAction.DrawPointToAddModel, globe.CurrentAction?.MouseAction);
             }
             finally
             {
-                VelviVio.Instance._mainForm = null;
                 Directory.Delete(model.localModelDir, true);
                 if (before == null)
                     File.Delete(libraryFile);
                 else
                     File.WriteAllText(libraryFile, before);
+            }
+        }
+
+        [Fact]
+        public void AnIconJustAddedToAUserCategoryCanBePickedAtOnce()
+        {
+            // Where 添加图标 copies a picked picture: the category's folder under the user icon folder.
+            string dir = Path.Combine(ConfigPathCommon.UserMarkIconDirPath, Guid.NewGuid().ToString("N"));
+            string icon = Path.Combine(dir, Guid.NewGuid().ToString("N") + ".png");
+            Directory.CreateDirectory(dir);
+            using (var bmp = new Bitmap(8, 8))
+            using (var ms = new MemoryStream())
+            {
+                bmp.Save(ms, ImageFormat.Png);
+                File.WriteAllBytes(icon, ms.ToArray());
+            }
+            var picker = new CtrlIconPicker(null);
+            try
+            {
+                ClickItem(picker, new IconInfo { IconPath = icon, title = Path.GetFileNameWithoutExtension(icon), CanDelete = true }, 1);
+
+                Assert.NotNull(picker.Image);
+            }
+            finally
+            {
+                picker.Image?.Dispose();
+                Directory.Delete(dir, true);
             }
         }
     }
