@@ -42,10 +42,10 @@ namespace DevExpress.XtraEditors
 
         public object OldEditValue { get { return oldEditValue; } }
 
-        /// <summary>The editor's back colour, which is its appearance's back colour.</summary>
+        /// <summary>The editor's back colour, which is its appearance's back colour (a see-through one shows the parent's).</summary>
         public override Color BackColor
         {
-            get { return properties.Appearance.Options.UseBackColor ? properties.Appearance.BackColor : base.BackColor; }
+            get { return properties.Appearance.Options.UseBackColor && properties.Appearance.BackColor.A != 0 ? properties.Appearance.BackColor : base.BackColor; }
             set { properties.Appearance.BackColor = value; }
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.GroupControl (DevExpress is not served): a panel with a caption bar drawing its Text and clickable header buttons.
+// Stand-in for DevExpress.XtraEditors.GroupControl (DevExpress is not served): a panel with a caption bar drawing its Text and clickable header buttons (no bar when borderless).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -62,12 +62,12 @@ namespace DevExpress.XtraEditors
 
         private Font CaptionFont { get { return appearanceCaption.FontOrNull ?? Font; } }
 
-        /// <summary>Height of the caption bar (0 when hidden).</summary>
+        /// <summary>Height of the caption bar (0 when hidden, as for a borderless group).</summary>
         internal int CaptionHeight
         {
             get
             {
-                if (!showCaption) return 0;
+                if (!showCaption || BorderWidth == 0) return 0;
                 int h = CaptionFont.Height + 8;
                 if (captionImageOptions.Image != null) h = Math.Max(h, captionImageOptions.Image.Height + 6);
                 return h;
