@@ -24,8 +24,8 @@ namespace DalnoLin.Feature.UserControls
         private ComboBoxEdit cbxAltitudeMode;
         private bool updating;
 
-        private static readonly EnumAltitudeMode[] altitudeModes = { EnumAltitudeMode.Absolute, EnumAltitudeMode.RelativeToGround, EnumAltitudeMode.ClampToGround };
-        private static readonly string[] altitudeModeNames = { "海拔高度", "相对地表", "紧贴地表" };
+        private static readonly EnumAltitudeMode[] altitudeModes = { EnumAltitudeMode.Absolute, EnumAltitudeMode.RelativeToGround, EnumAltitudeMode.ClampToGround, EnumAltitudeMode.Attached };
+        private static readonly string[] altitudeModeNames = { "海拔高度", "相对地表", "紧贴地表", "依附模型" };
 
         public CtrlEntitySpaceInfo(GSOFeature feature, GSOGlobeControl globeControl)
         {
