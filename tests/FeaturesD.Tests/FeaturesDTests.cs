@@ -122,6 +122,37 @@ namespace FeaturesD.Tests
         }
 
         /// <summary>
+        /// Pop-up contents of a .kmz layer: a picture in the layer's unpacked folder (files\pic.png) is written back by an
+        /// unchanged 确定 relative to that folder, so it reads back as the same file.
+        /// </summary>
+        [Fact]
+        public void KmzPictureBubbleKeepsItsPictureAfterAnUnchangedOk()
+        {
+            var layer = new GSOFeatureLayer(new GSOFeatureDataset()) { Name = Path.Combine(dir, "kmz", "s" + Guid.NewGuid().ToString("N") + ".kmz") };
+            string unpacked = GSOUtility.GetKMZFileTempDir(layer.Name), picture = Path.Combine(unpacked, "files", "pic.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(picture));
+            using (var bmp = new Bitmap(40, 20))
+                bmp.Save(picture);
+            var feature = Polygon("带图片", 116, 39, 0.01);
+            layer.AddFeature(feature);
+            feature.Description = "<html params='{\"Width\":480,\"Height\":270,\"Identificatiom\":\"MultipleImages\",\"WindowSizeName\":\"小窗口(480*270)\"}'>"
+                + "<body><img src=\"files/pic.png\"></body></html>";
+            try
+            {
+                BasePopUpContent read = PopUpContentFactory.GetDescriptionParams(feature);
+                Assert.Equal(new List<string> { picture }, read.GetResources());
+                read.SetDescription(480, 270, "小窗口(480*270)");
+
+                Assert.Contains("src=\".\\files\\pic.png\"", feature.Description);
+                Assert.Equal(new List<string> { picture }, PopUpContentFactory.GetDescriptionParams(feature).GetResources());
+            }
+            finally
+            {
+                Directory.Delete(unpacked, true);
+            }
+        }
+
+        /// <summary>
         /// 标注内容 read back: a picture the layer file holds relative to its folder (..\photos\x.png) is shown in the
         /// pane with the stored window size.
         /// </summary>

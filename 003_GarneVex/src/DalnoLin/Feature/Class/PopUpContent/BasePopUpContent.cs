@@ -261,9 +261,9 @@ namespace DalnoLin.Feature.Class.PopupContent
         }
 
         /// <summary>
-        /// The path to write into the description for a chosen file: relative to the layer file's folder when the
-        /// layer is saved as a file, else the full path; empty when the file does not exist. kind is the resource kind
-        /// (pic, html, exter).
+        /// The path to write into the description for a chosen file: relative to the layer file's folder (a .kmz
+        /// layer's unpacked folder) when the layer is saved as a file, else the full path; empty when the file does
+        /// not exist. kind is the resource kind (pic, html, exter).
         /// </summary>
         public string GetRelPath(string path, string kind)
         {
@@ -272,6 +272,9 @@ namespace DalnoLin.Feature.Class.PopupContent
             if (!File.Exists(path))
                 return string.Empty;
             string layerPath = LayerPath;
+            // A .kmz layer's paths are read back against its unpacked folder (GetFullName), so they are written so too.
+            if (IsKmz || string.Equals(Path.GetExtension(layerPath), ".kmz", StringComparison.OrdinalIgnoreCase))
+                return PathWrap.GetRelativePath(KmzCatchPath, path);
             if (string.IsNullOrEmpty(layerPath) || !Path.IsPathRooted(layerPath))
                 return path;
             return PathWrap.GetRelativePath(Path.GetDirectoryName(layerPath), path);
