@@ -265,7 +265,7 @@ namespace DevExpress.XtraTreeList
                 {
                     var e = new FilterNodeEventArgs(n, MatchesFindFilter(n));
                     FilterNode(this, e);
-                    if (!e.Handled) n.Visible = true;
+                    if (!e.Handled) n.Visible = e.IsFitDefaultFilter;
                 }
                 foreach (var n in AllNodes().ToList())
                     if (n.Visible) for (var p = n.ParentNode; p != null; p = p.ParentNode) p.Visible = true;
