@@ -3,19 +3,25 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using DalnoLin.Data;
+using DalnoLin.Scene;
 using GarneVex.BasePlugin.CtrlActions;
+using GarneVex.BasePlugin.Forms;
 using GarneVex.BasePlugin.Forms.Project;
+using GarneVex.Controls.Entity.Control.TreeView;
 using GarneVex.Controls.Entity.WorkSpace;
 using GarneVex.Core;
 using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Interface.WorkSpace;
+using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using Moq;
 using Xunit;
+using Path = System.IO.Path;
 
 namespace BasePluginG.Tests
 {
-    /// <summary>Program G's project jobs of the base plug-in: converting an old project, closing the open one.</summary>
+    /// <summary>Program G's project jobs of the base plug-in: converting an old project, closing the open one, renaming a layer that the tree search found.</summary>
     public class ProjectTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "bpg-" + Guid.NewGuid().ToString("N"));
@@ -127,6 +133,37 @@ namespace BasePluginG.Tests
 
             Assert.Contains("是否将更改保存到", asked);
             Assert.Equal(WorKSpaceStatus.Modified, workSpace.Status);
+        }
+
+        [Fact]
+        public void ReplaceAllRenamesAFeatureLayerFoundByTheTreeSearch()
+        {
+            var source = new FeatureLayer();
+            source.Root.Add(new Feature { Name = "H1", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)) });
+            source.SaveAs(Path.Combine(dir, "pts.tpkg"));
+            main.Setup(m => m.InvokeTask(It.IsAny<Action>())).Callback<Action>(a => a());
+            var tree = new _TreeViewList();
+            var globe = new TxSceneControl { TreeView = tree };
+            var workSpace = new WorkSpace { FavoritesCaption = "收藏夹", RootLayerCaption = "图层" };
+            main.Setup(m => m.TreeView).Returns(tree);
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+            IntPtr handle = tree.Handle;
+            workSpace.Create(Path.Combine(dir, "工程.tpz"));
+            var layer = (TxFeatureLayer)globe.AddDataWithoutBeyondMax(Path.Combine(dir, "pts.tpkg"));
+            // The question before renaming is answered 确认替换.
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.OfType<DevExpress.XtraEditors.XtraMessageBoxForm>().ToList().ForEach(f => { answer.Stop(); f.DialogResult = System.Windows.Forms.DialogResult.Yes; });
+            answer.Start();
+
+            using (var form = new FormReplaceFeaturesName("pts"))
+            {
+                form.Controls.Find("txtReplaceText", true).Single().Text = "站点";
+                typeof(FormReplaceFeaturesName).GetMethod("btnReplaceAll_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            answer.Dispose();
+
+            Assert.Equal("站点", layer.Caption);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace GarneVex.BasePlugin.Forms
         private int replaceCount = 0;
         private List<int> validNodeIndices = new List<int>();//合法数据索引
         /// <summary>
-        /// NodeType.FeatureLayer nodes are handled as TxLayerGroup when renamed.
+        /// NodeType.FeatureLayer nodes are handled as TxLayerBase when renamed.
         /// </summary>
         private List<NodeType> validNodeTypes = new List<NodeType>() { NodeType.Feature, NodeType.FeatureGroup, NodeType.FeatureLayer };
         private int featureCount = 0;
@@ -291,7 +291,7 @@ namespace GarneVex.BasePlugin.Forms
                         (node as TxFeatureGroup).Group.Name = replaceName;
                         break;
                     case NodeType.FeatureLayer:
-                        (node as TxLayerGroup).Caption = replaceName;
+                        (node as TxLayerBase).Caption = replaceName;
                         break;
                 }
             }
@@ -411,7 +411,7 @@ namespace GarneVex.BasePlugin.Forms
                         (VelviVio.Instance.MainForm.TreeView.FocuseNode as TxFeatureGroup).Group.Name = replaceName;
                         break;
                     case NodeType.FeatureLayer:
-                        (VelviVio.Instance.MainForm.TreeView.FocuseNode as TxLayerGroup).Caption = replaceName;
+                        (VelviVio.Instance.MainForm.TreeView.FocuseNode as TxLayerBase).Caption = replaceName;
                         break;
                 }
                 // The renamed node's position is kept as the fallback focus for when no later
