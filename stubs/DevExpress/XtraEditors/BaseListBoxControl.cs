@@ -53,11 +53,16 @@ namespace DevExpress.XtraEditors
 
         public event ListBoxDrawItemEventHandler DrawItem;
 
-        /// <summary>A list of rows shown instead of Items.</summary>
+        /// <summary>A list of rows shown instead of Items; binding selects the first row, as a bound list does.</summary>
         public object DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; FillList(); }
+            set
+            {
+                dataSource = value;
+                FillList();
+                if (list.SelectedIndex < 0 && list.Items.Count > 0) list.SelectedIndex = 0;
+            }
         }
 
         /// <summary>The shown rows: the data source's when set, else the items.</summary>
