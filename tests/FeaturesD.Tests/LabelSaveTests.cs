@@ -54,9 +54,9 @@ namespace FeaturesD.Tests
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        /// <summary>A label drawn with Label标绘 and given a red text in its label page keeps its text and colour when its layer is saved and opened again.</summary>
+        /// <summary>A label drawn with Label标绘 and given a red text and 填充方式 ▸ 渐变色填充's third preset in its label page keeps its text, colour and gradient fill when its layer is saved and opened again.</summary>
         [Fact]
-        public void ADrawnLabelKeepsItsTextAndColourWhenItsLayerIsReopened()
+        public void ADrawnLabelKeepsItsTextColourAndGradientFillWhenItsLayerIsReopened()
         {
             string path = Path.Combine(dir, "labels.kml");
             ILayerHandle layer = globe.AddLayerToGlobe<LayerHandle>(path, true, (ITree)tree.RootLayerNode, false);
@@ -69,9 +69,13 @@ namespace FeaturesD.Tests
                 typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(globe, new object[] { click });
             GSOFeature drawn = ((GSOLayer)layer.Data).GetAllFeatures().GetAllFeatures().Single();
 
-            // The label page: 文字颜色 red.
+            // The label page: 文字颜色 red, 填充方式 渐变色填充, then the third preset (紫).
             using (var page = new CtrlLabelStyle(false, new MarkManager(drawn)))
+            {
                 Field<CustomColorPickEdit>(page, "colorFore").EditValue = Color.Red;
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(Field<Control>(page, "currentBackground"), "cbxFillMode").EditValue = "渐变色填充";
+                Field<DevExpress.XtraEditors.ImageListBoxControl>(Field<Control>(page, "currentBackground"), "imageListBoxControl1").SelectedIndex = 2;
+            }
             layer.SaveLayer();
             layer.Remove();
 
@@ -79,6 +83,8 @@ namespace FeaturesD.Tests
             Assert.Equal("新建标签1", reopened.Label?.Text);
             Assert.True(reopened.Label.Visible);
             Assert.Equal(Color.Red.ToArgb(), reopened.Label.Style.TextStyle.ForeColor.ToArgb());
+            Assert.Equal(EnumLabelBackEffect.GRADIENT_COLOR, reopened.Label.Style.BackFillEffect);
+            Assert.Equal(Color.FromArgb(255, 146, 84, 222).ToArgb(), reopened.Label.Style.BackBeginColor.ToArgb());
         }
 
         /// <summary>A Label标绘 marker given 批量设置要素 ▸ 文字 red with 显示文字 keeps its text style, its alignment and its blank text when its layer is saved and opened again.</summary>

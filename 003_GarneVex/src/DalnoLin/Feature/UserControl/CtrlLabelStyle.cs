@@ -162,6 +162,7 @@ namespace DalnoLin.Feature.UserControl
             switch (mode)
             {
                 case EnumLabelBackgroundFillMode.GradientColor:
+                    Feature.Label.Style.BackFillEffect = EnumLabelBackEffect.GRADIENT_COLOR;
                     if (currentBackground is CtrlLabelGradientStyle) return;
                     var gradient = new CtrlLabelGradientStyle(_manager, ChangeMode);
                     page = gradient;
@@ -176,6 +177,9 @@ namespace DalnoLin.Feature.UserControl
                     image.SetEditValue();
                     break;
                 default:
+                    // Leaving a gradient makes the fill solid; a label's own solid fill is left as it is.
+                    if (Feature.Label.Style.BackFillEffect == EnumLabelBackEffect.GRADIENT_COLOR)
+                        Feature.Label.Style.BackFillEffect = EnumLabelBackEffect.Solid;
                     if (currentBackground is CtrlLabelSimpleBackStyle) return;
                     var simple = new CtrlLabelSimpleBackStyle(_manager, ChangeMode);
                     page = simple;
