@@ -18,7 +18,7 @@ using Xunit;
 
 namespace FeaturesD.Tests
 {
-    /// <summary>A feature's window cancelled, and 要素另存为: the copies they take leave the feature of the layer as it was.</summary>
+    /// <summary>A feature's window: a cancelled edit is not kept and a confirmed 高级样式 is; 要素另存为 leaves the feature of the layer as it was.</summary>
     public class FeatureCopyStyleTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "FeaturesD.Tests", Guid.NewGuid().ToString("N"));
@@ -89,6 +89,44 @@ namespace FeaturesD.Tests
 
             Assert.Equal(1, ((GSOSimpleLineStyle3D)line.Geometry.Style).LineWidth);
             Assert.Equal(1, ((GSOSimpleLineStyle3D)new GSODataManager().ReadFeatureData(line.Layer.Name)[0].Geometry.Style).LineWidth);
+        }
+
+        /// <summary>打开要素属性 on a line, 高级样式 ▸ 样式: 虚线, 线宽 3 and blue together ▸ 确定: the line and the window's panel keep all three, and the window's 确定 saves them.</summary>
+        [Fact]
+        public void AdvancedLineStyleChangesAreAllKept()
+        {
+            var points = new GSOPoint3ds(new[] { new GSOPoint3d(116, 39, 0), new GSOPoint3d(116.01, 39, 0) });
+            GSOFeature line = AddToLayer("lines.kml", new GSOFeature { Name = "线1", Geometry = new GSOGeoPolyline3D(points) { Style = new GSOSimpleLineStyle3D { LineWidth = 1, LineColor = Color.Red } } });
+            var node = new Mock<ITreeNode> { DefaultValue = DefaultValue.Mock };
+            node.Setup(n => n.LayerHandle.Data).Returns(line);
+            var item = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
+            item.Setup(c => c.data).Returns(node.Object);
+            var action = (ICtrlAction)Activator.CreateInstance(typeof(FrmFeatureSettings).Assembly.GetType("DalnoLin.Feature.CtrlActions.OnOpenFeatureInfoCtrlAction"), true);
+            action.ActionControl = item.Object;
+            action.Run();
+            Application.DoEvents();
+            FrmFeatureSettings window = Application.OpenForms.OfType<FrmFeatureSettings>().Single();
+            Field<IButtonControl>(window, "btnAdvanceStyle").PerformClick();
+            Application.DoEvents();
+            FormFeatureAdvancedStyle advanced = Application.OpenForms.OfType<FormFeatureAdvancedStyle>().Single();
+            DalnoLin.Feature.UserControls.CtrlPolylineAdvancedStylePage page = Find<DalnoLin.Feature.UserControls.CtrlPolylineAdvancedStylePage>(advanced);
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(page, "cbxLineType").EditValue = "虚线";
+            Field<DevExpress.XtraEditors.SpinEdit>(page, "spinLIneWidthEdit").Value = 3;
+            Field<DalnoLin.Feature.UserControl.CustomColorPickControl>(page, "colorLinePickEdit").EditValue = Color.Blue;
+
+            Field<IButtonControl>(advanced, "btnOk").PerformClick();
+            Application.DoEvents();
+
+            var style = (GSOSimpleLineStyle3D)line.Geometry.Style;
+            Assert.Equal(new object[] { EnumLineType.dash, 3.0, Color.Blue.ToArgb() }, new object[] { style.LineType, style.LineWidth, style.LineColor.ToArgb() });
+            PolylineQuickSettingStylePnl panel = Find<PolylineQuickSettingStylePnl>(window);
+            Assert.Equal(new object[] { "虚线", 3m, Color.Blue.ToArgb() }, new object[] { Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "cbxLineType").EditValue, Field<DevExpress.XtraEditors.SpinEdit>(panel, "spinEditLineWidth").Value, ((Color)Field<DevExpress.XtraEditors.ColorPickEdit>(panel, "colorLinePickEdit").EditValue).ToArgb() });
+
+            Field<IButtonControl>(window, "buttonOk").PerformClick();
+            for (DateTime end = DateTime.Now.AddSeconds(10); Application.OpenForms.OfType<FrmFeatureSettings>().Any() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+            var saved = (GSOSimpleLineStyle3D)new GSODataManager().ReadFeatureData(line.Layer.Name)[0].Geometry.Style;
+            Assert.Equal(new object[] { EnumLineType.dash, 3.0, Color.Blue.ToArgb() }, new object[] { saved.LineType, saved.LineWidth, saved.LineColor.ToArgb() });
         }
 
         /// <summary>要素另存为 of a marker to .kml and to .kmz: each export read back shows its own icon, and the marker of the layer still shows its own icon.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment and shown flag (显示图标) in align and visibility elements of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt. A file in the layer's own <name>_Resc folder, in the files folder beside a KMZ's doc.kml or in a KMZ's unpacked files is written as a path relative to the KML's folder and read back as its full path; any other file (a model beside the layer file) keeps its full path, so a copy of the layer file with its _Resc folder (项目归档) still finds it. A Placemark's Point always reads as a marker with a marker style (its KML LabelStyle when it has one; no Icon gives an empty icon path, no scale KML's scale 1), and 依附模型 (clamp to model) is kept as the stand-in's own altitudeMode value clampToModel.
+// Stand-in for the GeoScene engine's layer files (GeoScene globe engine, not served): the stand-in keeps feature layers on disk as plain KML: .kml, .kmz (a zip holding doc.kml and the layer's resources) and .lgd. The .lgd file is the engine's own package; its callers only save one and open it again, so the stand-in writes the same KML into it (the stand-in's own use of KML, no claim of the engine's format). A model moving along a route (the engine's dynamic route, which KML has no element for) is kept in a DynamicRoute element of the stand-in's own: the route's points and settings (speed, rotate speed, circle route, altitude mode), the repeat count, timer interval and playing state, and its actor model as a Model element. A feature's label (the engine's label, which KML has no element for either) is kept in a Label element of the stand-in's own: its text, shown flag, background image and the style members the program's label windows set (font name and size, italic, text, outline and background colours, outline width, fill effect, opacity, traction-line colour); a moving model's own label is kept the same way inside its DynamicRoute element. A marker's own text is kept in a markerText element of the stand-in's own, its text style in KML's LabelStyle (the colour, with elements of the stand-in's own for the shown flag, font name and size and text alignment) and its icon alignment and shown flag (显示图标) in align and visibility elements of IconStyle. A geometry's camera state (a bookmark's view) is kept as the Placemark's KML LookAt. A file in the layer's own <name>_Resc folder, in the files folder beside a KMZ's doc.kml or in a KMZ's unpacked files is written as a path relative to the KML's folder and read back as its full path; any other file (a model beside the layer file) keeps its full path, so a copy of the layer file with its _Resc folder (项目归档) still finds it. A line's type (实线, 虚线 …), which KML's LineStyle has no element for, is kept in a lineType element of the stand-in's own inside LineStyle, and an area's style with no LineStyle reads with KML's default line style (white, width 1) as its outline. A Placemark's Point always reads as a marker with a marker style (its KML LabelStyle when it has one; no Icon gives an empty icon path, no scale KML's scale 1), and 依附模型 (clamp to model) is kept as the stand-in's own altitudeMode value clampToModel.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -252,6 +252,8 @@ namespace GeoScene.Engine
                 WriteColor(w, line.LineColor);
                 if (line.LineWidth != 0)
                     w.WriteElementString("width", Num(line.LineWidth));
+                if (line.LineType != 0)
+                    w.WriteElementString("lineType", ((int)line.LineType).ToString(Inv));
                 w.WriteEndElement();
             }
             if (polygon != null)
@@ -705,7 +707,7 @@ namespace GeoScene.Engine
         {
             style = style ?? new XElement("Style");
             XElement icon = Child(style, "IconStyle") ?? new XElement("IconStyle"), text = Child(style, "LabelStyle"), line = Child(style, "LineStyle"), poly = Child(style, "PolyStyle");
-            GSOSimpleLineStyle3D lineStyle = line == null ? null : new GSOSimpleLineStyle3D { LineColor = Col(Text(line, "color")), LineWidth = Dbl(Text(line, "width")) };
+            GSOSimpleLineStyle3D lineStyle = line == null ? null : new GSOSimpleLineStyle3D { LineColor = Col(Text(line, "color")), LineWidth = Dbl(Text(line, "width")), LineType = (EnumLineType)(int)Dbl(Text(line, "lineType")) };
             if (g is GSOGeoMarker)
                 return new GSOMarkerStyle3D
                 {
@@ -725,7 +727,8 @@ namespace GeoScene.Engine
                     FillColor = poly == null ? Color.Empty : Col(Text(poly, "color")),
                     Fill = poly == null || Text(poly, "fill") != "0",
                     OutLineVisible = poly == null || Text(poly, "outline") != "0",
-                    OutlineStyle = lineStyle,
+                    // KML draws an area's outline with the default LineStyle (white, width 1) when the style has none.
+                    OutlineStyle = lineStyle ?? new GSOSimpleLineStyle3D { LineColor = Color.White, LineWidth = 1 },
                 };
             return null;
         }

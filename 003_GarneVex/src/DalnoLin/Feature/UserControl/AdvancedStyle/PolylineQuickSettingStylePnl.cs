@@ -23,8 +23,8 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
 
 
         /// <summary>
-        /// Does not touch isInit, so callers must clear it first or each assignment below triggers
-        /// UpdateStyle.
+        /// Shows the style's colour, width and type; isInit is cleared meanwhile so the assignments
+        /// do not call UpdateStyle and write the other editors' old values back.
         /// </summary>
         public void RefreshCtrlValue(GeoScene.Data.GSOStyle geometryStyle)
         {
@@ -33,11 +33,13 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
                 GeoScene.Data.GSOSimpleLineStyle3D pointStyle = geometryStyle as GeoScene.Data.GSOSimpleLineStyle3D;
                 if (pointStyle != null)
                 {
+                    isInit = false;
                     this.colorLinePickEdit.EditValue = pointStyle.LineColor;
                     this.spinEditLineWidth.Value = (decimal)pointStyle.LineWidth;
                     // The combo holds the description text of the line type, and UpdateStyle turns
                     // it back with ToLineType.
                     this.cbxLineType.EditValue = pointStyle.LineType.ToDescription();
+                    isInit = true;
                 }
             }
         }
