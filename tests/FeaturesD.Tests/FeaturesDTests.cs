@@ -288,5 +288,28 @@ namespace FeaturesD.Tests
             Assert.Equal(new[] { Path.Combine(dir, "tex/wall.jpg") }, found);
             Assert.Equal(2, named.Length);
         }
+
+        /// <summary>模型编辑 of a model in a .kml layer, 缩放 3 and 绕Z 45, then 确定: the layer file holds the new scale and rotation.</summary>
+        [Fact]
+        public void ModelEditOkWritesTheLayerFile()
+        {
+            SceneControl globe = DalnoLin.Core.GarneVex.Instance.MainForm.GlobeControl;
+            string path = Path.Combine(dir, "models.kml");
+            GSOLayer layer = globe.Globe.Layers.Add(path);
+            GSOFeature model = layer.AddFeature(new GSOFeature { Name = "房子", Geometry = new GSOGeoModel { FilePath = "房子.obj", Position = new GSOPoint3d(116, 39, 0) } });
+            layer.Save();
+
+            FrmModelEdit editor = FrmModelEdit.GetFrmModelEdit(model, model.Layer, globe);
+            editor.Show();
+            DevExpress.XtraEditors.SpinEdit spin(string name) => (DevExpress.XtraEditors.SpinEdit)typeof(FrmModelEdit).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(editor);
+            spin("spinScale").Value = 3;
+            spin("spinRotateZ").Value = 45;
+            ((System.Windows.Forms.IButtonControl)editor.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => b.Text == "确定")).PerformClick();
+            System.Windows.Forms.Application.DoEvents();
+
+            var saved = (GSOGeoModel)new GSODataManager().ReadFeatureData(path)[0].Geometry;
+            Assert.Equal(3, saved.ScaleX);
+            Assert.Equal(45, saved.RotateZ);
+        }
     }
 }

@@ -12,8 +12,8 @@ using DalnoLin.Core;
 namespace DalnoLin.Feature.Forms
 {
     /// <summary>
-    /// Edits a model feature in place: its name, model file, position, rotation and scale. 确定 keeps the changes,
-    /// any other close puts the model back as it was.
+    /// Edits a model feature in place: its name, model file, position, rotation and scale. 确定 keeps the changes and
+    /// saves the model's layer, any other close puts the model back as it was.
     /// </summary>
     public class FrmModelEdit : XtraFormBase
     {
@@ -84,6 +84,8 @@ namespace DalnoLin.Feature.Forms
             txtModelPath.EditValueChanged += (s, e) => Apply();
             rows.Buttons(this, (s, e) =>
             {
+                _feature.Layer?.Save();
+                _layer?.Save();
                 accepted = true;
                 DialogResult = DialogResult.OK;
                 Close();
