@@ -64,12 +64,11 @@ namespace FeaturesD.Tests
             return ((GSOLayer)layer.Data).GetAllFeatures().GetAllFeatures().Single();
         }
 
-        /// <summary>打开要素属性 on a line, 线宽 1 → 5 in its 样式 page, then 取消: the line is 1 wide again, and so in its saved layer.</summary>
-        [Fact]
-        public void ACancelledLineWidthIsNotKept()
+        /// <summary>A red line 1 wide in a saved layer, its window opened through 打开要素属性.</summary>
+        private FrmFeatureSettings OpenLineWindow(out GSOFeature line)
         {
             var points = new GSOPoint3ds(new[] { new GSOPoint3d(116, 39, 0), new GSOPoint3d(116.01, 39, 0) });
-            GSOFeature line = AddToLayer("lines.kml", new GSOFeature { Name = "线1", Geometry = new GSOGeoPolyline3D(points) { Style = new GSOSimpleLineStyle3D { LineWidth = 1, LineColor = Color.Red } } });
+            line = AddToLayer("lines.kml", new GSOFeature { Name = "线1", Geometry = new GSOGeoPolyline3D(points) { Style = new GSOSimpleLineStyle3D { LineWidth = 1, LineColor = Color.Red } } });
             var node = new Mock<ITreeNode> { DefaultValue = DefaultValue.Mock };
             node.Setup(n => n.LayerHandle.Data).Returns(line);
             var item = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
@@ -78,7 +77,14 @@ namespace FeaturesD.Tests
             action.ActionControl = item.Object;
             action.Run();
             Application.DoEvents();
-            FrmFeatureSettings window = Application.OpenForms.OfType<FrmFeatureSettings>().Single();
+            return Application.OpenForms.OfType<FrmFeatureSettings>().Single();
+        }
+
+        /// <summary>打开要素属性 on a line, 线宽 1 → 5 in its 样式 page, then 取消: the line is 1 wide again, and so in its saved layer.</summary>
+        [Fact]
+        public void ACancelledLineWidthIsNotKept()
+        {
+            FrmFeatureSettings window = OpenLineWindow(out GSOFeature line);
             PolylineQuickSettingStylePnl panel = Find<PolylineQuickSettingStylePnl>(window);
             Field<DevExpress.XtraEditors.SpinEdit>(panel, "spinEditLineWidth").Value = 5;
             Assert.Equal(5, ((GSOSimpleLineStyle3D)line.Geometry.Style).LineWidth);
@@ -95,17 +101,7 @@ namespace FeaturesD.Tests
         [Fact]
         public void AdvancedLineStyleChangesAreAllKept()
         {
-            var points = new GSOPoint3ds(new[] { new GSOPoint3d(116, 39, 0), new GSOPoint3d(116.01, 39, 0) });
-            GSOFeature line = AddToLayer("lines.kml", new GSOFeature { Name = "线1", Geometry = new GSOGeoPolyline3D(points) { Style = new GSOSimpleLineStyle3D { LineWidth = 1, LineColor = Color.Red } } });
-            var node = new Mock<ITreeNode> { DefaultValue = DefaultValue.Mock };
-            node.Setup(n => n.LayerHandle.Data).Returns(line);
-            var item = new Mock<IControl> { DefaultValue = DefaultValue.Mock };
-            item.Setup(c => c.data).Returns(node.Object);
-            var action = (ICtrlAction)Activator.CreateInstance(typeof(FrmFeatureSettings).Assembly.GetType("DalnoLin.Feature.CtrlActions.OnOpenFeatureInfoCtrlAction"), true);
-            action.ActionControl = item.Object;
-            action.Run();
-            Application.DoEvents();
-            FrmFeatureSettings window = Application.OpenForms.OfType<FrmFeatureSettings>().Single();
+            FrmFeatureSettings window = OpenLineWindow(out GSOFeature line);
             Field<IButtonControl>(window, "btnAdvanceStyle").PerformClick();
             Application.DoEvents();
             FormFeatureAdvancedStyle advanced = Application.OpenForms.OfType<FormFeatureAdvancedStyle>().Single();
