@@ -76,6 +76,22 @@ namespace FrameD.Tests
         }
 
         [Fact]
+        public void TheSaveWritesAFeatureAddedToALayerInAFolder()
+        {
+            string kml = Path.Combine(dir, "t15.kml");
+            File.WriteAllText(kml, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document></Document></kml>");
+            IWorkSpace workSpace = WorkSpace.Instance;
+            workSpace.CreateCache();
+            ILayerHandle folder = tree.RootLayerNode.LayerHandle.AddGroup("组");
+            ILayerHandle layer = globe.AddData(kml, folder.TreeListNode as ITree, true, false);
+
+            // A drawn marker is added as the draw's end adds it, and no window saves the layer.
+            layer.AddFeature(new GSOFeature { Name = "M", Geometry = new GSOGeoMarker { X = 116.39, Y = 39.9 } });
+            workSpace.Save(Path.Combine(dir, "p15.tpz"));
+            Assert.Contains("<name>M</name>", File.ReadAllText(kml));
+        }
+
+        [Fact]
         public void TheFirstSaveOfTheCacheProjectKeepsAFavouritesPictureRelativeToTheSavedLayerFile()
         {
             PopUpContentFactory.Register();

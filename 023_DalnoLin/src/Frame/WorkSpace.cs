@@ -290,10 +290,12 @@ namespace DalnoLin.Frame
             PreviewWorkPath = WorkPath;
             RealWorkPath = url;
             ProjectMgr.Path = url;
-            // The layers write their state (and the favourites their file) into the GlobeLayers section.
+            // The layers write their state into the GlobeLayers section, and the favourites and each data layer their file.
             var layers = GlobeLayersConfig;
             layers?.Favorites?.LayerHandle?.UpdateXmlData();
             layers?.LayerFolder?.LayerHandle?.UpdateXmlData();
+            if (layers?.LayerFolder != null)
+                SaveFolder(layers.LayerFolder);
             if (WorkSpaceConfig != null)
                 WorkSpaceConfig.DateLastModify = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             WriteRootAttributes();
@@ -393,6 +395,21 @@ namespace DalnoLin.Frame
                 layer.AddToGlobe(folder);
                 if (layer is LayerFolder child)
                     LoadFolder(child);
+            }
+        }
+
+        /// <summary>
+        /// Each layer of the folder and of its folders writes its state (a layer kept in the cache project's folder is
+        /// copied into the new project's folder first) and then its file.
+        /// </summary>
+        private static void SaveFolder(LayerFolder folder)
+        {
+            foreach (GlobeLayer layer in folder.GlobeLayers)
+            {
+                layer.LayerHandle?.UpdateXmlData();
+                (layer.LayerHandle as BaseHandle)?.SaveLayer();
+                if (layer is LayerFolder child)
+                    SaveFolder(child);
             }
         }
 
