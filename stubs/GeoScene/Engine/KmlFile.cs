@@ -20,6 +20,9 @@ namespace GeoScene.Engine
         private const string UserDefine = "UserDefine";
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
+        /// <summary>KML's default line style (white, width 1): an area's outline when its style has none.</summary>
+        internal static GSOSimpleLineStyle3D DefaultLineStyle() => new GSOSimpleLineStyle3D { LineColor = Color.White, LineWidth = 1 };
+
         /// <summary>Whether the stand-in keeps a layer file of this name as KML.</summary>
         internal static bool Handles(string path)
         {
@@ -728,7 +731,7 @@ namespace GeoScene.Engine
                     Fill = poly == null || Text(poly, "fill") != "0",
                     OutLineVisible = poly == null || Text(poly, "outline") != "0",
                     // KML draws an area's outline with the default LineStyle (white, width 1) when the style has none.
-                    OutlineStyle = lineStyle ?? new GSOSimpleLineStyle3D { LineColor = Color.White, LineWidth = 1 },
+                    OutlineStyle = lineStyle ?? DefaultLineStyle(),
                 };
             return null;
         }

@@ -65,7 +65,7 @@ namespace GeoScene.Globe
         public GSOStyle DefaultLineStyle3D => new GSOSimpleLineStyle3D();
 
         /// <summary>A new style at each read, outlined as KmlFile reads an area with no LineStyle (white, width 1).</summary>
-        public GSOStyle DefaultPolygonStyle3D => new GSOSimplePolygonStyle3D { OutlineStyle = new GSOSimpleLineStyle3D { LineColor = Color.White, LineWidth = 1 } };
+        public GSOStyle DefaultPolygonStyle3D => new GSOSimplePolygonStyle3D { OutlineStyle = KmlFile.DefaultLineStyle() };
 
         public GSOSimpleLineStyle3D Skyline { get; } = new GSOSimpleLineStyle3D();
 
