@@ -145,19 +145,15 @@ namespace DalnoLin.Core
             }
             MouseActionEventArgs ee = new MouseActionEventArgs();
 
-            // The callback receives a clone because curFeature is deleted right after the callback
-            // returns.
+            // The callback receives a clone because curFeature is deleted before the callback
+            // runs, so a layer that the callback saves does not keep the drawing's own feature.
             GSOFeature testFeature = curFeature.Clone(); ;
+            //如果draw过程中鼠标没有动将自动生成一个坐标在0，0，0的矢量图层，生成之后就将其删除
+            curFeature.Delete();
+            curFeature = null;
             ee.Feature = testFeature;
             ee.CurrentAction = mouseAction;
             CurrentAction(ee);
-
-            if (curFeature != null)
-            {
-                //如果draw过程中鼠标没有动将自动生成一个坐标在0，0，0的矢量图层，生成之后就将其删除
-                curFeature.Delete();
-                curFeature = null;
-            }
         }
 
 

@@ -112,6 +112,17 @@ namespace FeaturesD.Tests
         }
 
         [Fact]
+        public void AFeatureDrawnIntoADataLayerIsInTheLayersFileWithNoProjectSave()
+        {
+            string kml = Path.Combine(dir, "t16.kml");
+            tree.DestLayerNode = AddLayer(kml).TreeListNode;
+
+            Unity.drawEnd(new GSOFeature { Name = "新建地标1", Geometry = new GSOGeoMarker { X = 116.39, Y = 39.9 } });
+
+            Assert.Contains("<name>新建地标1</name>", File.ReadAllText(kml));
+        }
+
+        [Fact]
         public void AFolderOfAKMLLayerCanBeSavedAsItsOwnLayer()
         {
             string kml = Path.Combine(dir, "sites.kml");

@@ -275,6 +275,7 @@ namespace DalnoLin.Feature
                         // When no folder is focused, the copy goes straight into the target layer.
                         DestLayerHandle.AddFeature(feature.Clone());
                     }
+                    DestLayerHandle.SaveLayer();
                 }
                 globe.Refresh();
             }

@@ -208,6 +208,9 @@ namespace DalnoLin.Feature.Class
                 }
                 else
                     handle.AddFeature(feature);
+                // As every add of the program does, the layer is saved at once, so the feature is
+                // in its data file before any window opens.
+                handle.SaveLayer();
             }
 
             GSOLayer featureLayer = GarneVex.Instance.MainForm.GlobeControl.Globe.DestLayerFeatureAdd;
@@ -270,6 +273,7 @@ namespace DalnoLin.Feature.Class
                 }
                 else
                     handle.AddFeature(feature);
+                handle.SaveLayer();
             }
         }
 

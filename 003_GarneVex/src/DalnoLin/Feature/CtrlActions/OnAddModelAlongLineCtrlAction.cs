@@ -131,6 +131,8 @@ namespace DalnoLin.Feature.CtrlActions
                     }
                     this.Globe.Refresh();
                 }
+                // The layer is saved once, after all the models are added.
+                (DestNode as ILayerHandle)?.SaveLayer();
                 
             }
             catch (Exception ex)

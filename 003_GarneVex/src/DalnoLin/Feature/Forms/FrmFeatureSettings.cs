@@ -476,7 +476,7 @@ namespace DalnoLin.Feature.Forms
             if (this.DialogResult != DialogResult.OK)
             {
                 // For a new feature, answering Cancel keeps the dialog open. Answering OK removes
-                // the feature's node.
+                // the feature's node and saves its layer, which the add had already written.
                 if (m_isCreate)
                 {
                     //创建新的矢量要素，可撤销
@@ -487,7 +487,9 @@ namespace DalnoLin.Feature.Forms
                     }
                     else
                     {
-                        FeatureMethEx.GetNode(m_Feature)?.Remove();//移除节点
+                        ITreeNode node = FeatureMethEx.GetNode(m_Feature);
+                        node?.Remove();//移除节点
+                        node?.SaveLayer();
                     }
                 }
                 else

@@ -73,10 +73,7 @@ namespace DalnoLin.Feature.UserControl {
         private void Control_Instrument_Load(object sender, EventArgs e) {
             // Each handler is removed before it is added, so Load can run more than once without
             // the globe raising every drag event twice.
-            this.globe.DragDrop -= new DragEventHandler(Globe_DragDrop);
-            this.globe.DragEnter -= new DragEventHandler(Globe_DragEnter);
-            this.globe.DragOver -= new DragEventHandler(Globe_DragOver);
-            this.globe.DragLeave -= new EventHandler(Globe_DragLeave);
+            RemoveGlobeDragHandlers();
             this.globe.DragLeave += new EventHandler(Globe_DragLeave);
             this.globe.DragOver += new DragEventHandler(Globe_DragOver);
             this.globe.DragEnter += new DragEventHandler(Globe_DragEnter);
@@ -331,6 +328,7 @@ namespace DalnoLin.Feature.UserControl {
                         // Globe_DragDrop.
                         if (dgmodel.EditLayerHandle != null) {
                             dgmodel.EditLayerHandle.AddFeature(tempaddFeature);
+                            dgmodel.EditLayerHandle.SaveLayer();
                         }
                         #endregion
                     }
@@ -554,11 +552,21 @@ namespace DalnoLin.Feature.UserControl {
         private void comSelectModel_SelectedIndexChanged(object sender, EventArgs e) {
             RefModelList(comSelectModel.SelectedItem.ToString());
         }
+        private void RemoveGlobeDragHandlers() {
+            this.globe.DragDrop -= new DragEventHandler(Globe_DragDrop);
+            this.globe.DragEnter -= new DragEventHandler(Globe_DragEnter);
+            this.globe.DragOver -= new DragEventHandler(Globe_DragOver);
+            this.globe.DragLeave -= new EventHandler(Globe_DragLeave);
+        }
         private IContainer components = null;
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            // A closed panel is disposed, and its handlers leave the globe with it, so only the
+            // panel opened again places a dropped model.
+            if (disposing && GarneVex.Instance.MainForm != null)
+                RemoveGlobeDragHandlers();
             base.Dispose(disposing);
         }
         private void InitializeComponent() {
