@@ -14,7 +14,7 @@ namespace FeaturesD.Tests
     {
         public BatchAltitudeTests()
         {
-            DalnoLin.Core.GarneVex.Instance._mainForm = new Mock<IFormMain>().Object;
+            DalnoLin.Core.GarneVex.Instance._mainForm = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock }.Object;
         }
 
         public void Dispose()
@@ -24,7 +24,8 @@ namespace FeaturesD.Tests
 
         /// <summary>
         /// 批量设置要素 ▸ 高程: the altitude list (a combo box whose text editor is hidden) is shown with its modes
-        /// and can be picked from, not typed into; 确定 writes the picked mode to every feature.
+        /// and can be picked from, not typed into; 确定 writes the picked mode to every feature and marks the
+        /// project changed, so a close asks to save it.
         /// </summary>
         [Fact]
         public void AltitudeFormOffersItsModesAndOkWritesThePickedOne()
@@ -52,6 +53,7 @@ namespace FeaturesD.Tests
 
                 // Item 3 stands for mode value 2 (every mode sits one slot after its value).
                 Assert.All(Enumerable.Range(0, fs.Length), i => Assert.Equal(EnumAltitudeMode.Absolute, fs[i].Geometry.AltitudeMode));
+                Mock.Get(DalnoLin.Core.GarneVex.Instance.MainForm.WorkSpaceMgr).Verify(w => w.SetWorKSpaceStatusEdit());
             }
         }
     }

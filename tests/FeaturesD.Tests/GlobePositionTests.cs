@@ -26,7 +26,7 @@ namespace FeaturesD.Tests
             logManager.Setup(m => m.Logger).Returns(new Mock<ILog>().Object);
             DalnoLin.Core.GarneVex.Instance._logManager = logManager.Object;
             globe = new SceneControl { Size = new System.Drawing.Size(400, 300) };
-            var main = new Mock<IFormMain>();
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
             main.Setup(m => m.GlobeControl).Returns(globe);
             // A ribbon with no items: the mouse actions refresh the ribbon's item states.
             var ribbon = new Mock<DalnoLin.Core.Interface.Control.Ribbon.IRibbonControl>();

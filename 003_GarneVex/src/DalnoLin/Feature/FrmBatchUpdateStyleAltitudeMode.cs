@@ -59,6 +59,7 @@ namespace DalnoLin.Feature
                 altitude = (GeoScene.Data.EnumAltitudeMode)(index - 1);
             setAltitudeMode(altitude);
             isHasApply = true;
+            Core.GarneVex.Instance.MainForm.WorkSpaceMgr.SetWorKSpaceStatusEdit();
         }
 
         private void simpleButtonOk_Click(object sender, EventArgs e)

@@ -84,6 +84,7 @@ namespace DalnoLin.Feature
             }
             isHasApply = true;
             globe?.Refresh();
+            Core.GarneVex.Instance.MainForm.WorkSpaceMgr.SetWorKSpaceStatusEdit();
         }
 
         private void FrmBatchUpdateStyleBase_FormClosing(object sender, FormClosingEventArgs e)

@@ -153,6 +153,7 @@ namespace DalnoLin.Feature
             this.setStyle(style);
             // Makes closing ask for confirmation and restore oldStyle if the user discards.
             isHasApply = true;
+            GarneVex.Instance.MainForm.WorkSpaceMgr.SetWorKSpaceStatusEdit();
         }
 
         private void simpleButtonOk_Click(object sender, EventArgs e)

@@ -152,6 +152,7 @@ namespace DalnoLin.Feature
             setStyle(style);
 
             isHasApply = true;
+            Core.GarneVex.Instance.MainForm.WorkSpaceMgr.SetWorKSpaceStatusEdit();
         }
 
         private void simpleButtonOk_Click(object sender, EventArgs e)
