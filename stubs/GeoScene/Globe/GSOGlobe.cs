@@ -1,4 +1,4 @@
-// Stand-in for GeoScene.Globe.GSOGlobe (GeoScene globe engine, not served): the scene of a globe control; keeps its layers, terrains, selection, HUD controls, pits, settings and camera; its default line and area styles are new at each read (an area's with KML's default outline, white, width 1); flights and drawing do nothing visible.
+// Stand-in for GeoScene.Globe.GSOGlobe (GeoScene globe engine, not served): the scene of a globe control; keeps its layers, terrains, selection, HUD controls, pits, settings and camera; its default line and area styles are new at each read, as KML's defaults (a white line of width 1; an area filled opaque white, outlined so); flights and drawing do nothing visible.
 // Screen points are turned into ground positions (sea level) from the camera, which looks straight down at its point from its distance; hit tests find the feature of the visible feature layers (or the pit) under a screen point; a flight puts the camera over the extent (a point is seen from 1 km, an unknown extent leaves the camera); ContinueDraw hands the selected line or area to the control for more nodes.
 using System;
 using System.Collections.Generic;
@@ -61,11 +61,11 @@ namespace GeoScene.Globe
 
         public GSOLabelStyle DefaultLabelStyle { get; } = new GSOLabelStyle { TextStyle = new GSOTextStyle() };
 
-        /// <summary>A new style at each read: the style panels give it to a line with no style and edit it there.</summary>
-        public GSOStyle DefaultLineStyle3D => new GSOSimpleLineStyle3D();
+        /// <summary>A new style at each read (KML's default: white, width 1): the style panels give it to a line with no style and edit it there.</summary>
+        public GSOStyle DefaultLineStyle3D => KmlFile.DefaultLineStyle();
 
-        /// <summary>A new style at each read, outlined as KmlFile reads an area with no LineStyle (white, width 1).</summary>
-        public GSOStyle DefaultPolygonStyle3D => new GSOSimplePolygonStyle3D { OutlineStyle = KmlFile.DefaultLineStyle() };
+        /// <summary>A new style at each read, filled and outlined as KML's default (an opaque white fill, a white outline of width 1).</summary>
+        public GSOStyle DefaultPolygonStyle3D => new GSOSimplePolygonStyle3D { FillColor = Color.White, OutlineStyle = KmlFile.DefaultLineStyle() };
 
         public GSOSimpleLineStyle3D Skyline { get; } = new GSOSimpleLineStyle3D();
 
