@@ -565,7 +565,7 @@ namespace DalnoLin.Feature.UserControl {
             }
             // A closed panel is disposed, and its handlers leave the globe with it, so only the
             // panel opened again places a dropped model.
-            if (disposing && GarneVex.Instance.MainForm != null)
+            if (disposing)
                 RemoveGlobeDragHandlers();
             base.Dispose(disposing);
         }
