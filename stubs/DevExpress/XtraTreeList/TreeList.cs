@@ -300,6 +300,8 @@ namespace DevExpress.XtraTreeList
                 node.SetValueSilently(columns[0], nodeData);
             }
             owner.Add(node);
+            // As in the real control, a node added to a tree with no focused node gets the focus.
+            if (focusedNode == null) SetFocusedNodeCore(node);
             return node;
         }
 
