@@ -1343,13 +1343,31 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Moves the dragged nodes (unbound mode) and raises AfterDragNode.</summary>
+        /// <summary>Moves the dragged nodes (in bound mode, their records in the bound lists) and raises AfterDragNode.</summary>
         private void FinishDrop(List<TreeListNode> dragged, TreeListNode target, DragInsertPosition position)
         {
-            if (IsUnboundMode)
+            var top = dragged.Where(n => !dragged.Any(o => o != n && n.HasAsParent(o)) && target != n && !target.HasAsParent(n)).ToList();
+            if (!IsUnboundMode && !string.IsNullOrEmpty(ChildListFieldName))
+            {
+                object anchor = target.DataRecord;
+                foreach (var n in top)
+                {
+                    IList from = ChildList(n.ParentNode), to = position == DragInsertPosition.AsChild ? ChildList(target) : ChildList(target.ParentNode);
+                    if (from == null || to == null) continue;
+                    from.Remove(n.DataRecord);
+                    to.Insert(position == DragInsertPosition.AsChild ? to.Count : to.IndexOf(anchor) + (position == DragInsertPosition.Before ? 0 : 1), n.DataRecord);
+                    if (position == DragInsertPosition.After) anchor = n.DataRecord;
+                }
+                // The nodes are built again from the lists at once, so the program reads the new order in AfterDragNode.
+                rebuildPosted = false;
+                RefreshDataSource();
+                dragged = dragged.Select(n => FindNodeByDataRecord(n.DataRecord) ?? n).ToList();
+                target = FindNodeByDataRecord(target.DataRecord) ?? target;
+                if (position == DragInsertPosition.AsChild) target.SetExpandedCore(true);
+            }
+            else if (IsUnboundMode)
             {
                 BeginUpdate();
-                var top = dragged.Where(n => !dragged.Any(o => o != n && n.HasAsParent(o)) && target != n && !target.HasAsParent(n)).ToList();
                 foreach (var n in top)
                 {
                     if (position == DragInsertPosition.AsChild)
@@ -1370,6 +1388,12 @@ namespace DevExpress.XtraTreeList
                 EndUpdate();
             }
             AfterDragNode?.Invoke(this, new AfterDragNodeEventArgs(dragged, target, position));
+        }
+
+        /// <summary>The bound list that holds the node's children (the data source's list for the root).</summary>
+        private IList ChildList(TreeListNode parent)
+        {
+            return GetList(parent == null ? dataSource : GetRecordValue(parent.DataRecord, ChildListFieldName));
         }
 
         protected override void OnDragOver(DragEventArgs drgevent)
