@@ -241,7 +241,7 @@ namespace FeaturesG.Tests
         }
 
         /// <summary>Layer files of the given names in a new folder, each of that many lines.</summary>
-        private static string WriteLayers(int lines, params string[] names)
+        internal static string WriteLayers(int lines, params string[] names)
         {
             string dir = Path.Combine(Path.GetTempPath(), "layercheck_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -256,7 +256,7 @@ namespace FeaturesG.Tests
         }
 
         /// <summary>The main window (its tasks run at once) and the log, as the program's start sets them.</summary>
-        private static Mock<IFormMain> MainWindow()
+        internal static Mock<IFormMain> MainWindow()
         {
             var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
             main.Setup(m => m.InvokeTask(It.IsAny<Action>())).Callback<Action>(a => a());
@@ -270,7 +270,7 @@ namespace FeaturesG.Tests
         }
 
         /// <summary>The program's start: a new layer tree and globe for the main window.</summary>
-        private static _TreeViewList Start(Mock<IFormMain> main)
+        internal static _TreeViewList Start(Mock<IFormMain> main)
         {
             var tree = new _TreeViewList();
             var globe = new TxSceneControl { TreeView = tree };

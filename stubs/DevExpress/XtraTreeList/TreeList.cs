@@ -39,6 +39,7 @@ namespace DevExpress.XtraTreeList
         private TreeListColumn editColumn;
         private Point mouseDownPoint;
         private TreeListNode mouseDownNode;
+        private bool pressedInSelection;
         private bool dragging;
         private TreeListNode dropTarget;
         private DragInsertPosition dropPosition;
@@ -1260,7 +1261,9 @@ namespace DevExpress.XtraTreeList
                 else if (e.Button == MouseButtons.Left || (e.Button == MouseButtons.Right && OptionsSelection.SelectNodesOnRightClick) || (e.Button == MouseButtons.Right && !selection.Contains(hit.Node)))
                 {
                     bool wasFocused = hit.Node == focusedNode;
-                    ClickSelect(hit.Node, e.Button == MouseButtons.Left ? Control.ModifierKeys : Keys.None);
+                    // A plain press on a row of a multi-selection keeps the selection so that it can be dragged; the release selects the row alone.
+                    pressedInSelection = e.Button == MouseButtons.Left && Control.ModifierKeys == Keys.None && selection.Count > 1 && selection.Contains(hit.Node);
+                    if (!pressedInSelection) ClickSelect(hit.Node, e.Button == MouseButtons.Left ? Control.ModifierKeys : Keys.None);
                     if (hit.Column != null) focusedColumn = hit.Column;
                     mouseDownNode = e.Button == MouseButtons.Left ? hit.Node : null;
                     if (e.Button == MouseButtons.Left && wasFocused && hit.HitInfoType == HitInfoType.Cell && e.Clicks == 1 && CanEdit(hit.Column) && OptionsBehavior.ImmediateEditor && !OptionsBehavior.AllowExpandOnDblClick)
@@ -1268,6 +1271,13 @@ namespace DevExpress.XtraTreeList
                 }
             }
             base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            if (pressedInSelection && mouseDownNode != null) ClickSelect(mouseDownNode, Keys.None);
+            pressedInSelection = false;
+            base.OnMouseUp(e);
         }
 
         private void ClickSelect(TreeListNode node, Keys modifiers)

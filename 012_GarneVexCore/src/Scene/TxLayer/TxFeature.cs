@@ -418,20 +418,11 @@ namespace GarneVex.Core.Scene.TxLayer
             if (removeSource
                 && (targetInsertNode.ParentNode?.TxNodes.Contains(this)) == true)
                 targetInsertNode.ParentNode.TxNodes.Remove(this);
-            int srcTotalCount = targetInsertNode.ParentNode.TxNodes.Count;
             int srcIndex = targetInsertNode.ParentNode.TxNodes.IndexOf(targetInsertNode);
-            // Counts the slots from the target to the end of the sibling list, the target
-            // included. It is passed to MoveFeature as the layer position, so tree order and layer
-            // order run in opposite directions. With 5 siblings and the target at index 1,
-            // calCount is 4.
-            var calCount = srcTotalCount - srcIndex;
-            // Inserting below the target moves the tree index one step down and the layer position
-            // one step back. With 5 siblings and the target at index 1, the new node goes to tree
-            // index 2 and layer position 3.
+            // Inserting below the target moves the tree index one step down.
             if (!insertAbove)
             {
                 ++srcIndex;
-                --calCount;
             }
             ITxNode insertNode = targetInsertNode.ParentNode.InserFeature(newData, srcIndex, false);
             // The source feature is deleted and the layer saved before the new feature is
@@ -441,6 +432,11 @@ namespace GarneVex.Core.Scene.TxLayer
                 Fture.Delete();
                 featureLayer.Save();
             }
+            // The layer position counts from the bottom, so the new feature takes the target's own
+            // position (below it) or the one above. It is read from the target's group: the other
+            // nodes of a drop of several already stand in the tree, not yet in the group.
+            Feature targetFeature = (targetInsertNode as TxFeature)?.Fture ?? (targetInsertNode as TxFeatureGroup)?.Group;
+            int calCount = targetFeature.Parent.IndexOf(targetFeature) + (insertAbove ? 1 : 0);
             // The cast assumes InserFeature returns a TxFeature. A null or a different node type
             // fails here.
             featureLayer.MoveFeature(((insertNode as TxFeature).Fture), (insertNode as TxFeature).Fture.Parent, calCount);

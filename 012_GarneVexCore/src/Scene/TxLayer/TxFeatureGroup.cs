@@ -487,25 +487,16 @@ namespace GarneVex.Core.Scene.TxLayer
 
         private ITxNode HandleGroupNodeInsert(ITxNode targetInsertNode, FeatureLayer featureLayer, bool insertAbove, bool removeSource = true)
         {
-            // Captured before the source node is removed, so it is the last index of the parent's
-            // child list as it stood with this node still in it, e.g. 5 children gives 4.
-            int sourceNodeToBottomSideIndex = targetInsertNode.ParentNode.TxNodes.Count - 1;
             //1.先将原来节点移除
             if (removeSource && targetInsertNode.ParentNode.TxNodes.Contains(this))
                 targetInsertNode.ParentNode.TxNodes.Remove(this);
 
             //获取插入目标节点的下标位置 
             int targetIndex = targetInsertNode.ParentNode.TxNodes.IndexOf(targetInsertNode);
-            // Converts the tree index, counted from the top, into a position counted from the
-            // bottom, which is the order MoveFeature takes. With 5 siblings and a target at index
-            // 1, this gives 4 - 1 = 3.
-            int existNodeToBottomSideIndex = sourceNodeToBottomSideIndex - targetIndex;
-
             //如果是插入到目标节点下 index+1
             if (!insertAbove)
             {
                 ++targetIndex;
-                --existNodeToBottomSideIndex;
             }
 
             //插入节点
@@ -527,6 +518,11 @@ namespace GarneVex.Core.Scene.TxLayer
             }
 
             //刷新对应Featur数据顺序，非过滤插入
+            // The layer position counts from the bottom, so the new group takes the target's own
+            // position (below it) or the one above. It is read from the target's group: the other
+            // nodes of a drop of several already stand in the tree, not yet in the group.
+            Feature targetFeature = (targetInsertNode as TxFeature)?.Fture ?? (targetInsertNode as TxFeatureGroup)?.Group;
+            int existNodeToBottomSideIndex = targetFeature.Parent.IndexOf(targetFeature) + (insertAbove ? 1 : 0);
             featureLayer.MoveFeature((insertTargetNode as GarneVex.Core.Scene.TxLayer.TxFeatureGroup).Group, (insertTargetNode as GarneVex.Core.Scene.TxLayer.TxFeatureGroup).Group.Parent, existNodeToBottomSideIndex);
 
             return insertTargetNode;

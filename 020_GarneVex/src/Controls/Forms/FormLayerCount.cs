@@ -31,7 +31,8 @@ namespace GarneVex.Controls.Forms
             {
                 Text = "确定",
                 DialogResult = DialogResult.OK,
-                Location = new Point(200, 60)
+                Location = new Point(200, 60),
+                Size = new Size(75, 23)
             };
             this.Controls.Add(label);
             this.Controls.Add(ok);

@@ -199,7 +199,8 @@ namespace DalnoLin.Data
         public int Count => Keys.Length;
     }
 
-    /// <summary>A feature that holds child features (and groups) in order.</summary>
+    /// <summary>A feature that holds child features (and groups) by position: position 0 is the last child, an added
+    /// child takes the next position, and the group is enumerated from its last position, as the layer tree shows it.</summary>
     public partial class FeatureGroup : Feature, IEnumerable<Feature>
     {
         private readonly List<Feature> _children = new List<Feature>();
@@ -275,7 +276,7 @@ namespace DalnoLin.Data
             return copy;
         }
 
-        public IEnumerator<Feature> GetEnumerator() => _children.ToList().GetEnumerator();
+        public IEnumerator<Feature> GetEnumerator() => Enumerable.Reverse(_children).ToList().GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -130,7 +130,7 @@ namespace DalnoLin.Scene
             }
             foreach (Feature feature in features)
             {
-                layer.Root.Add(feature);
+                layer.Root.Insert(0, feature);
             }
         }
 
@@ -156,7 +156,7 @@ namespace DalnoLin.Scene
             }
             foreach (Feature feature in features)
             {
-                layer.Root.Add(feature);
+                layer.Root.Insert(0, feature);
             }
             return true;
         }
@@ -229,7 +229,7 @@ namespace DalnoLin.Scene
                         var group = new FeatureGroup();
                         var children = new List<Feature>();
                         ReadKmlChildren(element, children);
-                        children.ForEach(child => group.Add(child));
+                        children.ForEach(child => group.Insert(0, child));
                         feature = group;
                         break;
                     case "Placemark":
@@ -366,7 +366,7 @@ namespace DalnoLin.Scene
             {
                 foreach (JToken child in json["children"] ?? new JArray())
                 {
-                    group.Add(ReadFeature(child, fields));
+                    group.Insert(0, ReadFeature(child, fields));
                 }
             }
             return feature;

@@ -2470,15 +2470,15 @@ namespace GarneVex.Controls.Entity.Control.TreeView
                     // stays the target row, which MoveTo uses as the anchor.
                     node = args.TargetNode.ParentNode;
                     targetInsertNode = GetDataRecordByNode(args.TargetNode) as ITxNode;
-                    insertAbove = false;
+                    insertAbove = true;
                     break;
                 //节点放在目标节点的后面，要选择目标节点的父节点
                 case DragInsertPosition.After:
                     node = args.TargetNode.ParentNode;
                     targetInsertNode = GetDataRecordByNode(args.TargetNode) as ITxNode;
-                    // insertAbove is true only for After. MoveTo reads this flag together with the
+                    // insertAbove is true only for Before. MoveTo reads this flag together with the
                     // anchor, so the two must be changed together.
-                    insertAbove = true;
+                    insertAbove = false;
                     break;
             }
 
@@ -2623,10 +2623,10 @@ namespace GarneVex.Controls.Entity.Control.TreeView
             List<ITxNode> movedElements = new List<ITxNode>();
             var datas = e.Nodes.ToList();
 
-            // The nodes are reversed for "as child" drops and for "before" drops, where
+            // The nodes are reversed for "as child" drops and for "after" drops, where
             // insertAbove is false. Each item is inserted at the same anchor, so processing in
-            // reverse keeps the dragged order. For example, A, B dropped before T: B goes in
-            // first, then A lands above it, giving A, B, T.
+            // reverse keeps the dragged order. For example, A, B dropped after T: B goes in
+            // first, then A lands between T and B, giving T, A, B.
             if (asChild || !insertAbove)
             {
                 datas.Reverse();//如果插入到子集都需要反转列表展示

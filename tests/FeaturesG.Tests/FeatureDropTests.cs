@@ -1,0 +1,88 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalnoLin.Scene;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using GarneVex.Controls.Entity.Control.TreeView;
+using GarneVex.Controls.Entity.WorkSpace;
+using GarneVex.Core;
+using GarneVex.Core.Scene.TxLayer;
+using Xunit;
+using Path = System.IO.Path;
+
+namespace FeaturesG.Tests
+{
+    public class FeatureDropTests
+    {
+        /// <summary>
+        /// Layer A shows 线2, 线1, 线0, as its file holds them. 线2 and 线1, selected together and dropped on the lower
+        /// edge of 线0, show below it in their order; then 线1 dropped on the upper edge of 线2 shows above it. Each time
+        /// the layer file holds the features in the order the tree shows.
+        /// </summary>
+        [Fact]
+        public void FeaturesDroppedOnARowsEdgeShowThereAndAreWrittenInTheTreesOrder()
+        {
+            string dir = LayerCheckStateTests.WriteLayers(3, "A");
+            var main = LayerCheckStateTests.MainWindow();
+            try
+            {
+                _TreeViewList tree = LayerCheckStateTests.Start(main);
+                tree.Size = new Size(300, 400);
+                var workSpace = new WorkSpace();
+                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+                workSpace.Create(Path.Combine(dir, "工程.tpz"));
+                var layer = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
+                tree.ExpandAll();
+                Assert.Equal(new[] { "线2", "线1", "线0" }, layer.TxNodes.Select(n => n.NodeCaption));
+
+                Select(tree, Row(layer, "线2"), Row(layer, "线1"));
+                Drop(tree, Row(layer, "线2"), Row(layer, "线0"), true);
+                Assert.Equal(new[] { "线0", "线2", "线1" }, layer.TxNodes.Select(n => n.NodeCaption));
+                Assert.Equal(new[] { "线0", "线2", "线1" }, new FeatureLayer(Path.Combine(dir, "A.tpkg")).Root.Select(f => f.Name));
+
+                Select(tree, Row(layer, "线1"));
+                Drop(tree, Row(layer, "线1"), Row(layer, "线2"), false);
+                Assert.Equal(new[] { "线0", "线1", "线2" }, layer.TxNodes.Select(n => n.NodeCaption));
+                Assert.Equal(new[] { "线0", "线1", "线2" }, new FeatureLayer(Path.Combine(dir, "A.tpkg")).Root.Select(f => f.Name));
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static TreeListNode Row(TxFeatureLayer layer, string caption)
+        {
+            return (TreeListNode)layer.TxNodes.Single(n => n.NodeCaption == caption).TreeListNode;
+        }
+
+        private static void Select(_TreeViewList tree, params TreeListNode[] rows)
+        {
+            tree.Selection.UnselectNodes(tree.Selection.ToList());
+            tree.Selection.SelectNodes(rows);
+            tree.FocusedNode = rows[0];
+        }
+
+        /// <summary>
+        /// The user drags the selected rows by the pressed one over the target's upper or lower edge and lets go: the tree
+        /// gets DragOver and DragDrop, and the control's drag loop then moves the rows and raises AfterDragNode.
+        /// </summary>
+        private static void Drop(_TreeViewList tree, TreeListNode pressed, TreeListNode target, bool lowerEdge)
+        {
+            int[] rowLines = Enumerable.Range(0, tree.Height).Where(y => tree.CalcHitInfo(60, y).Node == target).ToArray();
+            Point at = tree.PointToScreen(new Point(60, lowerEdge ? rowLines.Last() : rowLines.First()));
+            var data = new DataObject();
+            data.SetData(typeof(TreeListNode).FullName, pressed);
+            var e = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);
+            typeof(Control).GetMethod("OnDragOver", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
+            Assert.NotEqual(DragDropEffects.None, e.Effect);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
+            typeof(TreeList).GetMethod("FinishDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { tree.Selection.ToList(), target, e.GetDXDragEventArgs(tree).DragInsertPosition });
+        }
+    }
+}
