@@ -395,6 +395,11 @@ namespace DalnoLin.Core
                         // feature is taken to be the pasted one.
                         var ff = feas1[feas1.Length - 1];
                         layer.MoveTo(ff, targetFeature, aAfter);
+                        // The pasted node is put at the target's place in the tree as well: it is
+                        // the first child, so the target's index counts it, and aAfter (later in
+                        // the file) is above the target in the tree.
+                        var nodeIndex = e.TargetNode.TreeNodeIndex;
+                        fea.SetNodeIndex(aAfter ? nodeIndex - 1 : nodeIndex);
                     }
                 }
             }

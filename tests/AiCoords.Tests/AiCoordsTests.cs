@@ -148,6 +148,22 @@ namespace AiCoords.Tests
         }
 
         [Fact]
+        public void Exporter_WritesThePointsInTheTextsOrderThenTheLine()
+        {
+            var r = CoordsTextImportService.Analyze("name,lon,lat\nK3,116.3,39.3\nK1,116.1,39.1\nK2,116.2,39.2\n", new AiTextCoordsParseOptions());
+            string path = Path.Combine(Path.GetTempPath(), "aicoords-order-" + Guid.NewGuid().ToString("N") + ".tpkg");
+            try
+            {
+                Assert.True(TextCoordsTpkgExporter.ExportAsync(r, path, true, true, false, CancellationToken.None, null).Result.ok);
+                Assert.Equal(new[] { "K3", "K1", "K2", "线" }, new DalnoLin.Scene.FeatureLayer(path).Root.Select(f => f.Name));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void Exporter_RefusesAGeometryThePointsCannotMake()
         {
             var r = CoordsTextImportService.Analyze("lon,lat\n116.1,39.1\n", new AiTextCoordsParseOptions());

@@ -63,6 +63,8 @@ namespace BasePluginG.Tests
                 tree.CloseEditor();
                 Assert.Equal("北区开挖", TxDigManager.DigCases.Last().NodeCaption);
                 Assert.Contains("北区开挖", File.ReadAllText(TxDigManager.PitFile));
+                // The file lists the plans in the panel's order.
+                Assert.Equal(TxDigManager.DigCases.Select(c => c.NodeCaption), new DalnoLin.Scene.FeatureLayer(TxDigManager.PitFile).Root.Select(f => f.Name));
             }
             finally { host.Close(); }
         }

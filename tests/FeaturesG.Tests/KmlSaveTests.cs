@@ -23,8 +23,9 @@ namespace FeaturesG.Tests
         public void AFolderOfALineAndAPointSavedAsKmlOrKmzComesBackWithItsNamesAndPositions()
         {
             var folder = new FeatureGroup { Name = "标绘" };
-            folder.Add(new Feature { Name = "道路", Description = "主路", Geometry = new PolylineGeometry(new[] { new GeoPoint(120.1, 30.2, 5), new GeoPoint(120.3, 30.4, 6) }) });
+            // A feature added to a folder shows above those already in it: 道路, then 井.
             folder.Add(new Feature { Name = "井", Show = false, Geometry = new PointGeometry(new GeoPoint(120.5, 30.6, 7)) });
+            folder.Add(new Feature { Name = "道路", Description = "主路", Geometry = new PolylineGeometry(new[] { new GeoPoint(120.1, 30.2, 5), new GeoPoint(120.3, 30.4, 6) }) });
             foreach (string extension in new[] { ".kml", ".kmz" })
             {
                 string path = Path.Combine(Path.GetTempPath(), "kmlsave_" + Guid.NewGuid().ToString("N") + extension);
@@ -97,6 +98,7 @@ namespace FeaturesG.Tests
 
                 using (var saved = new FeatureLayer(path))
                 {
+                    Assert.Equal(new[] { "线", "坑" }, saved.Root.Select(f => f.Name));
                     var folder = (FeatureGroup)saved.Root.Single(f => f.Name == "坑");
                     Assert.Equal(3, ((PolygonGeometry)folder.Single().Geometry).Hierarchy.Positions.Length);
                     Assert.Equal(121.1, ((PolylineGeometry)saved.Root.Single(f => f.Name == "线").Geometry).Positions[1].Longitude);

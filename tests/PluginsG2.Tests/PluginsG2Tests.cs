@@ -47,6 +47,11 @@ namespace PluginsG2.Tests
                 Assert.Equal("北京", feature.Name);
                 Assert.IsType<PolygonGeometry>(feature.Geometry);
                 Assert.Contains(saved.AttributeSchema, f => f.name == "名称");
+
+                // The point table's rows show and are written in the table's order.
+                File.Delete(tpkg);
+                Assert.True(new GdbToTpkgConverter().ConvertLayer(gdb, points, tpkg, null, out error), error);
+                Assert.Equal(new[] { "甲点", "" }, new DalnoLin.Scene.FeatureLayer(tpkg).Root.Select(f => f.Name));
             }
             finally
             {
@@ -89,6 +94,12 @@ namespace PluginsG2.Tests
                 Assert.Equal(3, segment.Points.Count);
                 Assert.Null(segment.Points[1].Elevation);
                 Assert.Equal(2, Assert.Single(gpx.Routes).Points.Count);
+
+                // Imported, the layer shows and writes them in the file's order.
+                string tpkg = Path.ChangeExtension(path, ".tpkg");
+                Assert.True(GpxToTpkgConverter.Build(path, tpkg, false, System.Threading.CancellationToken.None, null).Success);
+                Assert.Equal(new[] { "起点", "路线1", "R" }, new DalnoLin.Scene.FeatureLayer(tpkg).Root.Select(f => f.Name));
+                File.Delete(tpkg);
             }
             finally
             {

@@ -275,7 +275,7 @@ namespace GarneVex.DataImport.CtrlActions
                 Name = GetMultiExportGroupName(txFeatures)
             };
 
-            foreach (TxFeature txFeature in txFeatures)
+            foreach (TxFeature txFeature in Enumerable.Reverse(txFeatures))
             {
                 if (txFeature?.Fture != null)
                 {

@@ -1388,7 +1388,7 @@ namespace DevExpress.XtraTreeList
                     else
                     {
                         var owner = target.Owner;
-                        owner.DetachCore(n);
+                        n.Owner?.DetachCore(n);
                         n.Owner = null;
                         int idx = owner.IndexOf(target);
                         owner.Insert(position == DragInsertPosition.Before ? idx : idx + 1, n);

@@ -530,6 +530,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
                                 }
 
                                 layerSave.Root.Add(ft);
+                                layerSave.MoveFeature(ft, layerSave.Root, 0);
                             }
                             finally
                             {

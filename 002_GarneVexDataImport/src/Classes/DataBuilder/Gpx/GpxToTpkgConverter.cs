@@ -80,6 +80,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gpx
                         var geo = ConvertCoord(pt, isGcj02);
                         Feature feature = BuildWaypointFeature(pt, geo);
                         layer.Root.Add(feature);
+                        layer.MoveFeature(feature, layer.Root, 0);
                         pointsDone++;
                         ReportProgress(progressCallback, pointsDone, total);
                     }
@@ -95,7 +96,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gpx
                             // pointsDone.
                             if (seg.Points.Count < 2) continue;
                             Feature feature = BuildTrackSegmentFeature(seg, trk, isGcj02);
-                            if (feature != null) layer.Root.Add(feature);
+                            if (feature != null) { layer.Root.Add(feature); layer.MoveFeature(feature, layer.Root, 0); }
                             pointsDone += seg.Points.Count;
                             ReportProgress(progressCallback, pointsDone, total);
                         }
@@ -107,7 +108,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gpx
                         ct.ThrowIfCancellationRequested();
                         if (rte.Points.Count < 2) continue;
                         Feature feature = BuildRouteFeature(rte, isGcj02);
-                        if (feature != null) layer.Root.Add(feature);
+                        if (feature != null) { layer.Root.Add(feature); layer.MoveFeature(feature, layer.Root, 0); }
                         pointsDone += rte.Points.Count;
                         ReportProgress(progressCallback, pointsDone, total);
                     }

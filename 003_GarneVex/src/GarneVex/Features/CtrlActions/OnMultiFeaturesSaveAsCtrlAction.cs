@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GarneVex.Core;
@@ -161,7 +162,7 @@ namespace GarneVex.Features.CtrlActions
             FeatureGroup exportGroup = new FeatureGroup();
             exportGroup.Name = GetDefaultFileName(txFeatures);
 
-            foreach (TxFeature txFea in txFeatures)
+            foreach (TxFeature txFea in txFeatures.Reverse())
             {
                 if (txFea?.Fture != null)
                     exportGroup.Add(txFea.Fture.Clone());

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarneVex.Controls;
@@ -369,7 +370,7 @@ namespace GarneVex.Features.Forms
                     FeatureLayer featurelayer = new FeatureLayer(strFileName);
                     featurelayer.Editable = true;
                     featurelayer.Selectable = true;
-                    foreach (TxNode node in _txnodes)
+                    foreach (TxNode node in Enumerable.Reverse(_txnodes))
                     {
                         if (node.Nodes != null)
                         {
@@ -379,7 +380,7 @@ namespace GarneVex.Features.Forms
                             // example "Roads.TPKG" becomes the group name "Roads".
                             string strName = System.Text.RegularExpressions.Regex.Replace(name, ".tpkg", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                             group.Name = strName;
-                            foreach (TxNode subNode in node.Nodes)
+                            foreach (TxNode subNode in Enumerable.Reverse(node.Nodes))
                             {
                                 if (subNode.Visible && subNode.CheckState == CheckState.Checked)
                                 {

@@ -106,6 +106,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
             // The folder joins the layer before the node is built, and the layer is saved so the
             // new plan persists immediately.
             DigLayer.Root.Add(folder);
+            DigLayer.MoveFeature(folder, DigLayer.Root, 0);
             TxDigCase planNode = new TxDigCase(folder);
             planNode.TreeList = digTree; 
             DigCases.Add(planNode);

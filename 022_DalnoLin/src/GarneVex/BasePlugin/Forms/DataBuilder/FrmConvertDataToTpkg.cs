@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -221,7 +222,7 @@ namespace GarneVex.BasePlugin.Forms.DataBuilder
             bool saved;
             using (var layer = new FeatureLayer(savePath))
             {
-                foreach (FtPoint point in points)
+                foreach (FtPoint point in Enumerable.Reverse(points))
                 {
                     layer.Root.Add(CreateFeature(point));
                 }
