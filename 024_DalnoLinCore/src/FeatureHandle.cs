@@ -432,10 +432,10 @@ namespace DalnoLin.Core
                             var pastedIndex = folder.GetFeatureIndex(feature);
                             var nodeIndex = e.TargetNode.TreeNodeIndex;
 
-                            // For a before-drop, the tree index moves one slot back and the folder
-                            // index one slot forward. This suggests folder order runs opposite to
-                            // tree order.
-                            if (!aAfter)
+                            // For an after-drop (later in the folder), the tree index moves one slot
+                            // back (above the target) and the folder index one slot forward: folder
+                            // order runs opposite to tree order.
+                            if (aAfter)
                             {
                                 nodeIndex = nodeIndex - 1;
                                 targetIndex++;
