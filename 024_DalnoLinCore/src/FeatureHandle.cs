@@ -414,7 +414,9 @@ namespace DalnoLin.Core
                 if (currentIndex >= 0)
                 {
                     var i = folder.GetFeatureIndex(_feature);
-                    folder.MoveTo(i, targetIndex);
+                    // The target is one slot nearer once this feature is taken out before it; an
+                    // after-drop (above the target in the tree) goes one slot past it.
+                    folder.MoveTo(i, targetIndex - (i < targetIndex ? 1 : 0) + (aAfter ? 1 : 0));
                 }
                 else
                 {

@@ -120,6 +120,47 @@ namespace FeaturesG.Tests
             Assert.Equal(12.0, positions[0].Height, 6);
             Assert.Equal(0.001, positions.Last().Longitude, 9);
         }
+
+        /// <summary>
+        /// 确定 hands the models to the tree's edit layer, which numbers them from the line's start, marks them as models
+        /// and writes them at once; the drawn line is deleted.
+        /// </summary>
+        [Fact]
+        public void OkAddsTheModelsToTheEditLayerWhichWritesThem()
+        {
+            string dir = LayerCheckStateTests.WriteLayers(0, "A");
+            var main = LayerCheckStateTests.MainWindow();
+            try
+            {
+                var tree = LayerCheckStateTests.Start(main);
+                var workSpace = new GarneVex.Controls.Entity.WorkSpace.WorkSpace();
+                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+                workSpace.Create(Path.Combine(dir, "工程.tpz"));
+                var layer = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
+                tree.DestLayerNode = layer;
+                var drawn = new DalnoLin.Scene.FeatureLayer();
+                var line = new Feature { Geometry = new PolylineGeometry(new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.0005, 30, 0) }) };
+                drawn.Root.Add(line);
+                using (var form = new FormSetModelAlongLine(line, Path.Combine(dir, "box.glb"), 20, 0))
+                {
+                    IntPtr handle = form.Handle;
+                    typeof(FormSetModelAlongLine).GetMethod("BtnOk_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+                // About 48 m: models at 0, 20 and 40 m and at the end.
+                var names = new[] { "box4", "box3", "box2", "box1" };
+                Assert.Equal(names, layer.TxNodes.Select(n => n.NodeCaption));
+                var written = new DalnoLin.Scene.FeatureLayer(Path.Combine(dir, "A.tpkg")).Root;
+                Assert.Equal(names, written.Select(f => f.Name));
+                Assert.All(written, f => Assert.Equal(Path.Combine(dir, "box.glb"), ((PointStyle)f.Style).ModelSymbol.Model));
+                Assert.Empty(drawn.Root);
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 
     public class TemplateTests

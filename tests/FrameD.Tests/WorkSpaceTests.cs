@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using DalnoLin.Core;
 using DalnoLin.Core.WorkSpace;
@@ -9,6 +11,8 @@ using DalnoLin.Core.Scene.Description.DescContent;
 using DalnoLin.Feature.Class.PopupContent;
 using DalnoLin.Feature.Class.PopupContent.Class;
 using DalnoLin.Frame;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using GarneVex.CommonTools;
 using GeoScene.Data;
 using Moq;
@@ -89,6 +93,61 @@ namespace FrameD.Tests
             layer.AddFeature(new GSOFeature { Name = "M", Geometry = new GSOGeoMarker { X = 116.39, Y = 39.9 } });
             workSpace.Save(Path.Combine(dir, "p15.tpz"));
             Assert.Contains("<name>M</name>", File.ReadAllText(kml));
+        }
+
+        /// <summary>
+        /// A layer's folder F shows Z1, Q3, U2, S3, Q2, U1 (its file holds them the other way round). Rows dropped on a row's
+        /// edge within F, one at a time moving down or up or two together, show there, and the file holds F as the tree
+        /// shows it, read backwards.
+        /// </summary>
+        [Fact]
+        public void FeaturesDroppedWithinTheirFolderShowThereAndAreWrittenInTheTreesOrder()
+        {
+            string kml = Path.Combine(dir, "f.kml");
+            File.WriteAllText(kml, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document><Folder><name>F</name>"
+                + string.Concat(new[] { "U1", "Q2", "S3", "U2", "Q3", "Z1" }.Select(n => "<Placemark><name>" + n + "</name><Point><coordinates>116.39,39.9,0</coordinates></Point></Placemark>"))
+                + "</Folder></Document></kml>");
+            WorkSpace.Instance.CreateCache();
+            ILayerHandle layer = globe.AddData(kml, null, true, false);
+            tree.ExpandAll();
+            TreeListNode folder = ((_TreeNode)layer.TreeListNode.ChildNodes.Single()).Node;
+            Func<string, TreeListNode> row = name => folder.Nodes.Cast<TreeListNode>().Single(n => ((_TreeNode)n.Tag).itemCaption == name);
+
+            Drop(row("Q3"), row("U1"), false, row("Q3"));
+            AssertOrder(folder, kml, "Z1", "U2", "S3", "Q2", "Q3", "U1");
+            Drop(row("Z1"), row("U1"), true, row("Z1"), row("U2"));
+            AssertOrder(folder, kml, "S3", "Q2", "Q3", "U1", "Z1", "U2");
+            Drop(row("U2"), row("S3"), true, row("U2"));
+            AssertOrder(folder, kml, "S3", "U2", "Q2", "Q3", "U1", "Z1");
+        }
+
+        private static void AssertOrder(TreeListNode folder, string kml, params string[] shown)
+        {
+            Assert.Equal(shown, folder.Nodes.Cast<TreeListNode>().Select(n => ((_TreeNode)n.Tag).itemCaption));
+            var written = XDocument.Load(kml).Descendants().Where(e => e.Name.LocalName == "Placemark")
+                .Select(p => p.Elements().First(e => e.Name.LocalName == "name").Value);
+            Assert.Equal(shown, written.Reverse());
+        }
+
+        /// <summary>
+        /// The user selects rows, drags them by the pressed one over the target's upper or lower edge and lets go: the
+        /// tree gets DragOver and DragDrop, and the control's drag loop then moves the rows and raises AfterDragNode.
+        /// </summary>
+        private void Drop(TreeListNode pressed, TreeListNode target, bool lowerEdge, params TreeListNode[] rows)
+        {
+            tree.Selection.UnselectNodes(tree.Selection.ToList());
+            tree.Selection.SelectNodes(rows);
+            tree.FocusedNode = pressed;
+            int[] rowLines = Enumerable.Range(0, tree.Height).Where(y => tree.CalcHitInfo(60, y).Node == target).ToArray();
+            Point at = tree.PointToScreen(new Point(60, lowerEdge ? rowLines.Last() : rowLines.First()));
+            var data = new DataObject();
+            data.SetData(typeof(TreeListNode).FullName, pressed);
+            var e = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);
+            typeof(Control).GetMethod("OnDragOver", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
+            Assert.NotEqual(DragDropEffects.None, e.Effect);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
+            typeof(TreeList).GetMethod("FinishDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { tree.Selection.ToList(), target, e.GetDXDragEventArgs(tree).DragInsertPosition });
         }
 
         [Fact]

@@ -825,6 +825,10 @@ namespace DalnoLin.Frame
                 if (dragArgs?.TargetNode != null)
                 {
                     IEnumerable<TreeListNode> nodes = e.Nodes;
+                    // Each node of an after-drop goes just below the target, so they are handled
+                    // from the last to keep their order.
+                    if (action == DragInsertPosition.After)
+                        nodes = nodes.Reverse();
                     foreach (TreeListNode item in nodes)
                     {
                         ITreeNode itempNode = item.Tag as ITreeNode;
