@@ -97,8 +97,8 @@ namespace FrameD.Tests
 
         /// <summary>
         /// A layer's folder F shows Z1, Q3, U2, S3, Q2, U1 (its file holds them the other way round). Rows dropped on a row's
-        /// edge within F, one at a time moving down or up or two together, show there, and the file holds F as the tree
-        /// shows it, read backwards.
+        /// edge within F, one at a time moving down or up or two together, show there, and two of the layer's rows dropped
+        /// together on F's row go first in it; the file holds F as the tree shows it, read backwards.
         /// </summary>
         [Fact]
         public void FeaturesDroppedWithinTheirFolderShowThereAndAreWrittenInTheTreesOrder()
@@ -106,40 +106,46 @@ namespace FrameD.Tests
             string kml = Path.Combine(dir, "f.kml");
             File.WriteAllText(kml, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document><Folder><name>F</name>"
                 + string.Concat(new[] { "U1", "Q2", "S3", "U2", "Q3", "Z1" }.Select(n => "<Placemark><name>" + n + "</name><Point><coordinates>116.39,39.9,0</coordinates></Point></Placemark>"))
-                + "</Folder></Document></kml>");
+                + "</Folder><Placemark><name>T1</name><Point><coordinates>116.39,39.9,0</coordinates></Point></Placemark>"
+                + "<Placemark><name>T2</name><Point><coordinates>116.39,39.9,0</coordinates></Point></Placemark></Document></kml>");
             WorkSpace.Instance.CreateCache();
             ILayerHandle layer = globe.AddData(kml, null, true, false);
             tree.ExpandAll();
-            TreeListNode folder = ((_TreeNode)layer.TreeListNode.ChildNodes.Single()).Node;
-            Func<string, TreeListNode> row = name => folder.Nodes.Cast<TreeListNode>().Single(n => ((_TreeNode)n.Tag).itemCaption == name);
+            TreeListNode layerRow = ((_TreeNode)layer.TreeListNode).Node;
+            TreeListNode folder = ((_TreeNode)layer.TreeListNode.ChildNodes.Single(n => n.LayerHandle is FeatureFolderHandle)).Node;
+            Func<string, TreeListNode> row = name => layerRow.Nodes.Cast<TreeListNode>().Concat(folder.Nodes.Cast<TreeListNode>())
+                .Single(n => ((_TreeNode)n.Tag).itemCaption == name);
 
-            Drop(row("Q3"), row("U1"), false, row("Q3"));
+            Drop(row("Q3"), row("U1"), 0, row("Q3"));
             AssertOrder(folder, kml, "Z1", "U2", "S3", "Q2", "Q3", "U1");
-            Drop(row("Z1"), row("U1"), true, row("Z1"), row("U2"));
+            Drop(row("Z1"), row("U1"), 2, row("Z1"), row("U2"));
             AssertOrder(folder, kml, "S3", "Q2", "Q3", "U1", "Z1", "U2");
-            Drop(row("U2"), row("S3"), true, row("U2"));
+            Drop(row("U2"), row("S3"), 2, row("U2"));
             AssertOrder(folder, kml, "S3", "U2", "Q2", "Q3", "U1", "Z1");
+            Drop(row("T2"), folder, 1, row("T2"), row("T1"));
+            AssertOrder(folder, kml, "T2", "T1", "S3", "U2", "Q2", "Q3", "U1", "Z1");
         }
 
         private static void AssertOrder(TreeListNode folder, string kml, params string[] shown)
         {
             Assert.Equal(shown, folder.Nodes.Cast<TreeListNode>().Select(n => ((_TreeNode)n.Tag).itemCaption));
-            var written = XDocument.Load(kml).Descendants().Where(e => e.Name.LocalName == "Placemark")
+            var written = XDocument.Load(kml).Descendants().First(e => e.Name.LocalName == "Folder").Elements().Where(e => e.Name.LocalName == "Placemark")
                 .Select(p => p.Elements().First(e => e.Name.LocalName == "name").Value);
             Assert.Equal(shown, written.Reverse());
         }
 
         /// <summary>
-        /// The user selects rows, drags them by the pressed one over the target's upper or lower edge and lets go: the
+        /// The user selects rows, drags them by the pressed one over the target's upper edge (0), middle (1) or lower edge (2)
+        /// and lets go: the
         /// tree gets DragOver and DragDrop, and the control's drag loop then moves the rows and raises AfterDragNode.
         /// </summary>
-        private void Drop(TreeListNode pressed, TreeListNode target, bool lowerEdge, params TreeListNode[] rows)
+        private void Drop(TreeListNode pressed, TreeListNode target, int part, params TreeListNode[] rows)
         {
             tree.Selection.UnselectNodes(tree.Selection.ToList());
             tree.Selection.SelectNodes(rows);
             tree.FocusedNode = pressed;
             int[] rowLines = Enumerable.Range(0, tree.Height).Where(y => tree.CalcHitInfo(60, y).Node == target).ToArray();
-            Point at = tree.PointToScreen(new Point(60, lowerEdge ? rowLines.Last() : rowLines.First()));
+            Point at = tree.PointToScreen(new Point(60, rowLines[(rowLines.Length - 1) * part / 2]));
             var data = new DataObject();
             data.SetData(typeof(TreeListNode).FullName, pressed);
             var e = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);

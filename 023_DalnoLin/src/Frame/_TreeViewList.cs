@@ -825,9 +825,10 @@ namespace DalnoLin.Frame
                 if (dragArgs?.TargetNode != null)
                 {
                     IEnumerable<TreeListNode> nodes = e.Nodes;
-                    // Each node of an after-drop goes just below the target, so they are handled
-                    // from the last to keep their order.
-                    if (action == DragInsertPosition.After)
+                    // Each node of an after-drop goes just below the target, and each one dropped
+                    // on a row goes first under it, so they are handled from the last to keep
+                    // their order.
+                    if (action != DragInsertPosition.Before)
                         nodes = nodes.Reverse();
                     foreach (TreeListNode item in nodes)
                     {
