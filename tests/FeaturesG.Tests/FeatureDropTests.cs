@@ -39,12 +39,12 @@ namespace FeaturesG.Tests
                 Assert.Equal(new[] { "线2", "线1", "线0" }, layer.TxNodes.Select(n => n.NodeCaption));
 
                 Select(tree, Row(layer, "线2"), Row(layer, "线1"));
-                Drop(tree, Row(layer, "线2"), Row(layer, "线0"), true);
+                TreeListDrop.Drop(tree, Row(layer, "线2"), Row(layer, "线0"), 2);
                 Assert.Equal(new[] { "线0", "线2", "线1" }, layer.TxNodes.Select(n => n.NodeCaption));
                 Assert.Equal(new[] { "线0", "线2", "线1" }, new FeatureLayer(Path.Combine(dir, "A.tpkg")).Root.Select(f => f.Name));
 
                 Select(tree, Row(layer, "线1"));
-                Drop(tree, Row(layer, "线1"), Row(layer, "线2"), false);
+                TreeListDrop.Drop(tree, Row(layer, "线1"), Row(layer, "线2"), 0);
                 Assert.Equal(new[] { "线0", "线1", "线2" }, layer.TxNodes.Select(n => n.NodeCaption));
                 Assert.Equal(new[] { "线0", "线1", "线2" }, new FeatureLayer(Path.Combine(dir, "A.tpkg")).Root.Select(f => f.Name));
             }
@@ -65,24 +65,6 @@ namespace FeaturesG.Tests
             tree.Selection.UnselectNodes(tree.Selection.ToList());
             tree.Selection.SelectNodes(rows);
             tree.FocusedNode = rows[0];
-        }
-
-        /// <summary>
-        /// The user drags the selected rows by the pressed one over the target's upper or lower edge and lets go: the tree
-        /// gets DragOver and DragDrop, and the control's drag loop then moves the rows and raises AfterDragNode.
-        /// </summary>
-        private static void Drop(_TreeViewList tree, TreeListNode pressed, TreeListNode target, bool lowerEdge)
-        {
-            int[] rowLines = Enumerable.Range(0, tree.Height).Where(y => tree.CalcHitInfo(60, y).Node == target).ToArray();
-            Point at = tree.PointToScreen(new Point(60, lowerEdge ? rowLines.Last() : rowLines.First()));
-            var data = new DataObject();
-            data.SetData(typeof(TreeListNode).FullName, pressed);
-            var e = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);
-            typeof(Control).GetMethod("OnDragOver", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
-            Assert.NotEqual(DragDropEffects.None, e.Effect);
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
-            typeof(TreeList).GetMethod("FinishDrop", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(tree, new object[] { tree.Selection.ToList(), target, e.GetDXDragEventArgs(tree).DragInsertPosition });
         }
     }
 }

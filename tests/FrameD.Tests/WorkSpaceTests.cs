@@ -134,26 +134,13 @@ namespace FrameD.Tests
             Assert.Equal(shown, written.Reverse());
         }
 
-        /// <summary>
-        /// The user selects rows, drags them by the pressed one over the target's upper edge (0), middle (1) or lower edge (2)
-        /// and lets go: the
-        /// tree gets DragOver and DragDrop, and the control's drag loop then moves the rows and raises AfterDragNode.
-        /// </summary>
+        /// <summary>The user selects the rows, and drops them by the pressed one on a part of the target (see TreeListDrop).</summary>
         private void Drop(TreeListNode pressed, TreeListNode target, int part, params TreeListNode[] rows)
         {
             tree.Selection.UnselectNodes(tree.Selection.ToList());
             tree.Selection.SelectNodes(rows);
             tree.FocusedNode = pressed;
-            int[] rowLines = Enumerable.Range(0, tree.Height).Where(y => tree.CalcHitInfo(60, y).Node == target).ToArray();
-            Point at = tree.PointToScreen(new Point(60, rowLines[(rowLines.Length - 1) * part / 2]));
-            var data = new DataObject();
-            data.SetData(typeof(TreeListNode).FullName, pressed);
-            var e = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);
-            typeof(Control).GetMethod("OnDragOver", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
-            Assert.NotEqual(DragDropEffects.None, e.Effect);
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
-            typeof(TreeList).GetMethod("FinishDrop", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(tree, new object[] { tree.Selection.ToList(), target, e.GetDXDragEventArgs(tree).DragInsertPosition });
+            TreeListDrop.Drop(tree, pressed, target, part);
         }
 
         [Fact]
