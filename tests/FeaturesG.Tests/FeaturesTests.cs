@@ -161,6 +161,34 @@ namespace FeaturesG.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        /// <summary>A single model placed from the library (添加模型) is written with the edit layer it was added to.</summary>
+        [Fact]
+        public void OneModelIsWrittenWithTheEditLayer()
+        {
+            string dir = LayerCheckStateTests.WriteLayers(0, "A");
+            var main = LayerCheckStateTests.MainWindow();
+            try
+            {
+                var tree = LayerCheckStateTests.Start(main);
+                var workSpace = new GarneVex.Controls.Entity.WorkSpace.WorkSpace();
+                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+                workSpace.Create(Path.Combine(dir, "工程.tpz"));
+                var layer = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
+                tree.DestLayerNode = layer;
+                var model = new Feature { Name = "box", Geometry = new PointGeometry { Position = new GeoPoint(120, 30, 0) } };
+                model.Style = new PointStyle { ModelSymbol = new ModelSymbol { Model = Path.Combine(dir, "box.glb") } };
+                Unity.drawEndWithFeatureInfoForm(model, true);
+                var written = new DalnoLin.Scene.FeatureLayer(Path.Combine(dir, "A.tpkg")).Root;
+                Assert.Equal(new[] { "box" }, written.Select(f => f.Name));
+                Assert.Equal(Path.Combine(dir, "box.glb"), ((PointStyle)written.Single().Style).ModelSymbol.Model);
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 
     public class TemplateTests

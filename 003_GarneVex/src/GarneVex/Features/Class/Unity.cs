@@ -69,7 +69,7 @@ namespace GarneVex.Features.Class
                     (node as TxFeature).FeatureType = TxFeatureType.Model;
                 }
 
-                (layer as FeatureLayer).Save();
+                tempNode.SaveLayer();
                 VelviVio.Instance.MainForm.TreeView.DestLayerNode.Expend();
             }
         }
