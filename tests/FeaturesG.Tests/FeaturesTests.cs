@@ -129,15 +129,9 @@ namespace FeaturesG.Tests
         public void OkAddsTheModelsToTheEditLayerWhichWritesThem()
         {
             string dir = LayerCheckStateTests.WriteLayers(0, "A");
-            var main = LayerCheckStateTests.MainWindow();
             try
             {
-                var tree = LayerCheckStateTests.Start(main);
-                var workSpace = new GarneVex.Controls.Entity.WorkSpace.WorkSpace();
-                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
-                workSpace.Create(Path.Combine(dir, "工程.tpz"));
-                var layer = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
-                tree.DestLayerNode = layer;
+                var layer = StartWithEditLayer(dir);
                 var drawn = new DalnoLin.Scene.FeatureLayer();
                 var line = new Feature { Geometry = new PolylineGeometry(new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.0005, 30, 0) }) };
                 drawn.Root.Add(line);
@@ -167,15 +161,9 @@ namespace FeaturesG.Tests
         public void OneModelIsWrittenWithTheEditLayer()
         {
             string dir = LayerCheckStateTests.WriteLayers(0, "A");
-            var main = LayerCheckStateTests.MainWindow();
             try
             {
-                var tree = LayerCheckStateTests.Start(main);
-                var workSpace = new GarneVex.Controls.Entity.WorkSpace.WorkSpace();
-                main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
-                workSpace.Create(Path.Combine(dir, "工程.tpz"));
-                var layer = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
-                tree.DestLayerNode = layer;
+                StartWithEditLayer(dir);
                 var model = new Feature { Name = "box", Geometry = new PointGeometry { Position = new GeoPoint(120, 30, 0) } };
                 model.Style = new PointStyle { ModelSymbol = new ModelSymbol { Model = Path.Combine(dir, "box.glb") } };
                 Unity.drawEndWithFeatureInfoForm(model, true);
@@ -188,6 +176,19 @@ namespace FeaturesG.Tests
                 VelviVio.Instance._mainForm = null;
                 Directory.Delete(dir, true);
             }
+        }
+
+        /// <summary>The program's start with a work space, and the folder's layer A loaded as the tree's edit layer.</summary>
+        private static TxFeatureLayer StartWithEditLayer(string dir)
+        {
+            var main = LayerCheckStateTests.MainWindow();
+            var tree = LayerCheckStateTests.Start(main);
+            var workSpace = new GarneVex.Controls.Entity.WorkSpace.WorkSpace();
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+            workSpace.Create(Path.Combine(dir, "工程.tpz"));
+            var layer = (TxFeatureLayer)main.Object.GlobeControl.AddDataWithoutBeyondMax(Path.Combine(dir, "A.tpkg"));
+            tree.DestLayerNode = layer;
+            return layer;
         }
     }
 
