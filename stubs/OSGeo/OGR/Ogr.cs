@@ -19,6 +19,13 @@ namespace OSGeo.OGR
             Gdal.ExceptionsEnabled = true;
         }
 
+        /// <summary>The 2D type of a 2.5D or ISO Z, M or ZM type, as GDAL's OGR_GT_Flatten gives it.</summary>
+        public static wkbGeometryType GT_Flatten(wkbGeometryType eType)
+        {
+            int type = (int)eType & 0x7FFFFFFF;
+            return (wkbGeometryType)(type >= 1000 && type < 4000 ? type % 1000 : type);
+        }
+
         /// <summary>Opens a .gdb folder (optionally prefixed "OpenFileGDB:"); anything else fails as GDAL does.</summary>
         public static DataSource Open(string path, int update)
         {

@@ -797,7 +797,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
             if (ogrGeom == null) return null;
 
             var geomType = ogrGeom.GetGeometryType();
-            var flat = (int)geomType & 0xFF;
+            var flat = (int)Ogr.GT_Flatten(geomType);
 
             switch (flat)
             {
@@ -1115,7 +1115,7 @@ namespace GarneVex.DataImport.Classes.DataBuilder.Gdb
 
         private string FormatGeomType(wkbGeometryType geomType)
         {
-            var family = (int)geomType & 0xFF;
+            var family = (int)Ogr.GT_Flatten(geomType);
             switch (family)
             {
                 case (int)wkbGeometryType.wkbPoint:
