@@ -135,6 +135,10 @@ namespace GarneVex.DataImport.CtrlActions
             {
                 result = HandleImageTif(filePath, parentNode);
             }
+            if (result == -1)
+            {
+                return;
+            }
             Dictionary<string, string> dict = new Dictionary<string, string>();
             dict.Add("projectId", VelviVio.Instance.MainForm.WorkSpaceMgr.WorkSpaceConfig.ProjectID);
             dict.Add("layerType", layerType.ToString());//图层类型: 0:影像，1:地形，2:矢量
