@@ -322,22 +322,28 @@ namespace GarneVex.DataImport.Forms.Builder
         {
             try
             {
-                // Only the first entry of FilePath is converted, and the output goes beside it
-                // with the extension changed to .tpkg, e.g. "a\b\plan.dwg" becomes
-                // "a\b\plan.tpkg". FilePath must be set and non-empty before OK is pressed. It is
-                // read separately from currentCadFilePath, which is the file the dialog shows and
-                // whose .cfg is written.
-                string fileName = Path.ChangeExtension(FilePath[0], ".tpkg");
+                // The file converted is currentCadFilePath, the file the dialog shows and whose
+                // .cfg is written. The output goes beside it with the extension changed to .tpkg,
+                // e.g. "a\b\plan.dwg" becomes "a\b\plan.tpkg".
+                string fileName = Path.ChangeExtension(currentCadFilePath, ".tpkg");
                 // The sampling angle is passed in degrees as the spin value turned to double. The
                 // editor's default is 2 and its upper limit is 360.
-                dataProcessing = new TxCADToTpkgBuild(FilePath[0], fileName, (double)spinAngle.Value, chklayers.Checked);
+                dataProcessing = new TxCADToTpkgBuild(currentCadFilePath, fileName, (double)spinAngle.Value, chklayers.Checked);
                 dataProcessing.SuccessEventHandler += DataProcessing_successEventHandler;
                 dataProcessing.ProcessBarEventHandler += DataProcessing_processBarEventHandler;
                 dataProcessing.ErrorEventHandler += DataProcessing_errorEventHandler;
                 dataProcessing.Start();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                VelviVio.Instance.LogManager.Logger.Error("数据导入处理失败", ex);
+                this.BeginInvoke((Action)(() =>
+                {
+                    isEscapeUIThread = true;
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, "数据导入处理失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.simpleButtonOk.Enabled = true;
+                    this.progressBarControl1.Position = 0;
+                }));
             }
             finally
             {
