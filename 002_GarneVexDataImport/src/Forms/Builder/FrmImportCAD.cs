@@ -254,21 +254,30 @@ namespace GarneVex.DataImport.Forms.Builder
         {
             try
             {
-                // Source and output come from FilePath[0], not from the file picked in this
-                // dialog. For example, C:\d\a.dwg writes C:\d\a.lcad.
-                string outputFile = Path.ChangeExtension(FilePath[0], ".lcad");
+                // Source and output come from the file shown in this dialog. For example,
+                // C:\d\a.dwg writes C:\d\a.lcad.
+                string outputFile = Path.ChangeExtension(currentCadFilePath, ".lcad");
                 // spinAngle defaults to 2 and is capped at 360. It stays hidden, so the default is
                 // normally used.
-                dataProcessing = new TxVectorToLcadBuild(FilePath[0], outputFile, (double)spinAngle.Value);
+                dataProcessing = new TxVectorToLcadBuild(currentCadFilePath, outputFile, (double)spinAngle.Value);
                 dataProcessing.SuccessEventHandler += DataProcessing_successEventHandler;
                 dataProcessing.ProcessBarEventHandler += DataProcessing_processBarEventHandler;
                 dataProcessing.ErrorEventHandler += DataProcessing_errorEventHandler;
-                // Exceptions thrown while setting up or starting the conversion are swallowed, and
-                // the form remains in its running state.
+                // Exceptions thrown while setting up or starting the conversion are logged, shown,
+                // and the form returns to its idle state.
                 dataProcessing.Start();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                VelviVio.Instance.LogManager.Logger.Error("数据导入处理失败", ex);
+                this.BeginInvoke(new Action(() =>
+                {
+                    isEscapeUIThread = true;
+                    XtraMessageBox.Show(this, ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    simpleButtonOk.Enabled = true;
+                    progressBarLoadCtrl.Visible = false;
+                    progressBarControl1.Position = 0;
+                }));
             }
         }
 
