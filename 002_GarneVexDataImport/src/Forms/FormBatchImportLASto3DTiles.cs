@@ -43,6 +43,8 @@ namespace GarneVex.DataImport.Forms
         /// </summary>
         List<LasFileInfo> lasFiles = new List<LasFileInfo>();
 
+        Dictionary<int, RepositoryItemButtonEdit> gridButtonCache = new Dictionary<int, RepositoryItemButtonEdit>();
+
         DataProcessing dataProcessing = null;
         bool IsProcess = false;
         int TotalCount = 0;
@@ -138,8 +140,8 @@ namespace GarneVex.DataImport.Forms
             {
                 if (gridView.GetRow(e.RowHandle) is LasFileInfo item)
                 {
-                    // A new button editor is built for each row request. It uses that row's
-                    // BtnCoodEnable and BtnCenterEnable flags, so enabled states differ per row.
+                    // One button editor is kept per combination of the row's BtnCoodEnable and
+                    // BtnCenterEnable flags, so enabled states differ per row.
                     var cost = this.InitGridButton(item);
                     e.RepositoryItem = cost;
                 }
@@ -147,6 +149,8 @@ namespace GarneVex.DataImport.Forms
         }
         private RepositoryItemButtonEdit InitGridButton(LasFileInfo lasFile)
         {
+            int key = (lasFile.BtnCoodEnable ? 1 : 0) | (lasFile.BtnCenterEnable ? 2 : 0);
+            if (gridButtonCache.TryGetValue(key, out var cached)) return cached;
             RepositoryItemButtonEdit rep = new RepositoryItemButtonEdit();
             rep.Buttons.Clear();
             rep.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
@@ -173,6 +177,7 @@ namespace GarneVex.DataImport.Forms
 
 
             dataGridView.RepositoryItems.Add(rep);
+            gridButtonCache[key] = rep;
 
             return rep;
         }
@@ -741,8 +746,14 @@ namespace GarneVex.DataImport.Forms
                             }
                         }));
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        string errText = (string.IsNullOrEmpty(CurrentFileName) ? "" : CurrentFileName + "：") + "数据导入处理失败";
+                        VelviVio.Instance.LogManager.Logger.Error(errText, ex);
+                        this.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            XtraMessageBox.Show(this, errText, "提示", MessageBoxButtons.OK);
+                        }));
                     }
                     finally
                     {

@@ -29,6 +29,7 @@ namespace DalnoLin.BasePlugin.Forms
         private int TotalCount;//加载总数
         private int CurrentIndex;//当前序号
         private string CurrentFileName;//当前加载文件名
+        private Dictionary<int, DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit> gridButtonCache = new Dictionary<int, DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit>();
         public FormBatchImportLASto3DTiles()
         {
             InitializeComponent();
@@ -115,8 +116,8 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void GridView_CustomRowCellEdit(object sender, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs e)
         {
-            // A new editor is built for each cell request, so each row's buttons take their
-            // enabled state from that row's flags at that moment.
+            // One editor is kept per combination of the row's flags, so each row's buttons take
+            // their enabled state from that row's flags at that moment.
             if (e.Column.FieldName == "Id")
             {
                 var rowValue = gridView.GetRow(e.RowHandle) as Classes.LasFileInfo;
@@ -134,6 +135,8 @@ namespace DalnoLin.BasePlugin.Forms
         /// <returns></returns>
         private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit InitGridButton(Classes.LasFileInfo lasFile)
         {
+            int key = (lasFile.BtnCoodEnable ? 1 : 0) | (lasFile.BtnCenterEnable ? 2 : 0);
+            if (gridButtonCache.TryGetValue(key, out var cached)) return cached;
             DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemButtonEdit = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
             repositoryItemButtonEdit.Buttons.Clear();
             repositoryItemButtonEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
@@ -157,6 +160,7 @@ namespace DalnoLin.BasePlugin.Forms
             // The editor is registered with the grid control before it is returned as the cell's
             // RepositoryItem.
             this.dataGridView.RepositoryItems.Add(repositoryItemButtonEdit);
+            gridButtonCache[key] = repositoryItemButtonEdit;
             return repositoryItemButtonEdit;
         }
         private void CenterButton_Click(object sender, EventArgs e)
@@ -711,8 +715,14 @@ namespace DalnoLin.BasePlugin.Forms
                         Core.GarneVex.Instance.BuriedMgr.AddProgramRunningDataToSQL((int)Buried.EBUriedIdentifyID.PointCloudFinishProcessing, true);
                     });
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    string errText = (string.IsNullOrEmpty(CurrentFileName) ? "" : CurrentFileName + "：") + "数据导入处理失败";
+                    Core.GarneVex.Instance.LogManager.Logger.Error(errText, ex);
+                    this.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, errText, "提示", MessageBoxButtons.OK);
+                    }));
                 }
                 finally
                 {
