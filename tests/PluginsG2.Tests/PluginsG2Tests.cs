@@ -60,6 +60,39 @@ namespace PluginsG2.Tests
         }
 
         /// <summary>
+        /// The GDB import window keeps the user's layer choices when the path box is left with
+        /// the path it already shows.
+        /// </summary>
+        [Fact]
+        public void GdbImportKeepsTheLayerChoicesWhenThePathBoxIsLeftUnchanged()
+        {
+            string gdb = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "points.gdb");
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var main = new Moq.Mock<GarneVex.Core.IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            GarneVex.Core.VelviVio.Instance._mainForm = main.Object;
+            try
+            {
+                using (var form = new GarneVex.DataImport.Forms.FrmImportGdbToTpkg(gdb, null) { RestoreRibbonTreeOnClose = false })
+                {
+                    form.Show();
+                    var type = typeof(GarneVex.DataImport.Forms.FrmImportGdbToTpkg);
+                    var layers = (List<GdbLayerItem>)type.GetField("_layers", flags).GetValue(form);
+                    layers[0].Selected = false;
+
+                    type.GetMethod("textGdbPath_Leave", flags).Invoke(form, new object[] { form, EventArgs.Empty });
+
+                    Assert.False(layers[0].Selected);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                GarneVex.Core.VelviVio.Instance._mainForm = null;
+            }
+        }
+
+        /// <summary>
         /// The GPX import reads waypoints, track segments and routes; a point without a valid
         /// latitude is dropped, and a missing elevation stays empty.
         /// </summary>

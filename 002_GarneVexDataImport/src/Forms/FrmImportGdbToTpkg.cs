@@ -33,6 +33,7 @@ namespace GarneVex.DataImport.Forms
         private ITxNode _parentNode;
         private PribevikTask _builder;
         private bool _busy;
+        private string _loadedGdbPath;
 
         private System.ComponentModel.IContainer components = null;
         private PanelControl panelControlFooter;
@@ -89,6 +90,7 @@ namespace GarneVex.DataImport.Forms
             if (_busy) return;
             string raw = (textGdbPath.Text ?? string.Empty).Trim();
             if (string.IsNullOrWhiteSpace(raw)) return;
+            if (string.Equals(raw, _loadedGdbPath, StringComparison.OrdinalIgnoreCase)) return;
             string resolved = GdbFileDropBridge.ResolveGdbDirectory(raw);
             if (resolved == null) return;
             textGdbPath.Text = resolved;
@@ -110,6 +112,7 @@ namespace GarneVex.DataImport.Forms
             // The list is cleared before parsing, so a failed parse shows an empty grid rather
             // than the previous database's layers.
             _layers.Clear();
+            _loadedGdbPath = (textGdbPath.Text ?? string.Empty).Trim();
             try
             {
                 List<GdbLayerItem> items = _converter.ListVectorLayers(textGdbPath.Text);
