@@ -152,6 +152,17 @@ namespace PluginsG2.Tests
             Assert.Null(resources.GetString("richTextBox1.Text"));
         }
 
+        /// <summary>An oblique model folder "city" of one tile with the given metadata.xml; returns that file's path.</summary>
+        private static string ObliqueModel(string metadata)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "plugg2_osgb_" + Guid.NewGuid().ToString("N"), "city");
+            Directory.CreateDirectory(Path.Combine(dir, "Data", "Tile_1"));
+            File.WriteAllText(Path.Combine(dir, "Data", "Tile_1", "Tile_1.osgb"), "");
+            string xml = Path.Combine(dir, "metadata.xml");
+            File.WriteAllText(xml, metadata);
+            return xml;
+        }
+
         /// <summary>
         /// Oblique model import: once the index is built, the window (shown modelessly, as the
         /// action shows it) adds the index to the globe under the caller's parent node and closes.
@@ -159,11 +170,8 @@ namespace PluginsG2.Tests
         [Fact]
         public void ObliqueImportAddsTheBuiltIndexUnderTheParentAndCloses()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "plugg2_osgb_" + Guid.NewGuid().ToString("N"), "city");
-            Directory.CreateDirectory(Path.Combine(dir, "Data", "Tile_1"));
-            File.WriteAllText(Path.Combine(dir, "Data", "Tile_1", "Tile_1.osgb"), "");
-            string xml = Path.Combine(dir, "metadata.xml");
-            File.WriteAllText(xml, "<ModelMetadata version=\"1\"><SRS>ENU:39.9,116.4</SRS><SRSOrigin>0,0,0</SRSOrigin></ModelMetadata>");
+            string xml = ObliqueModel("<ModelMetadata version=\"1\"><SRS>ENU:39.9,116.4</SRS><SRSOrigin>0,0,0</SRSOrigin></ModelMetadata>");
+            string dir = Path.GetDirectoryName(xml);
             var globe = new GarneVex.Core.Scene.TxSceneControl();
             var added = new List<(string, ITxNode)>();
             // The globe hands .json files to a registered handler instead of loading them.
@@ -192,17 +200,46 @@ namespace PluginsG2.Tests
         }
 
         /// <summary>
+        /// Oblique model import of a model with no position: the window offers the screen centre,
+        /// its longitude as longitude and its latitude as latitude.
+        /// </summary>
+        [Fact]
+        public void ObliqueImportWithoutPositionOffersTheScreenCentreLongitudeFirst()
+        {
+            string xml = ObliqueModel("<ModelMetadata version=\"1\"><SRSOrigin>0,0,0</SRSOrigin></ModelMetadata>");
+            string dir = Path.GetDirectoryName(xml);
+            var globe = new GarneVex.Core.Scene.TxSceneControl();
+            var focal = globe.GlobeManipulator.Viewpoint.FocalPoint;
+            var main = new Moq.Mock<GarneVex.Core.IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            GarneVex.Core.VelviVio.Instance._mainForm = main.Object;
+            try
+            {
+                using (var form = new GarneVex.DataImport.Forms.FrmImportMetadataXmlToJson(xml, null) { RestoreRibbonTreeOnClose = false })
+                {
+                    form.Show();
+                    string text = form.Controls.Find("memoEdit1", true).Single().Text;
+
+                    Assert.Contains("经度：" + GarneVex.CommonTools.StringHelper.ToFormatDegree(focal.Longitude) + "\r\n纬度：" + GarneVex.CommonTools.StringHelper.ToFormatDegree(focal.Latitude), text);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                GarneVex.Core.VelviVio.Instance._mainForm = null;
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
+        /// <summary>
         /// Oblique model to an .lfp index: OK writes the index of the tiles beside metadata.xml at
         /// the metadata's position (ENU gives latitude first), hands it to the globe and closes.
         /// </summary>
         [Fact]
         public void ObliqueToLfpWritesTheIndexAndAddsItThenCloses()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "plugg2_lfp_" + Guid.NewGuid().ToString("N"), "city");
-            Directory.CreateDirectory(Path.Combine(dir, "Data", "Tile_1"));
-            File.WriteAllText(Path.Combine(dir, "Data", "Tile_1", "Tile_1.osgb"), "");
-            string xml = Path.Combine(dir, "metadata.xml");
-            File.WriteAllText(xml, "<ModelMetadata version=\"1\"><SRS>ENU:39.9,116.4</SRS><SRSOrigin>0,0,12</SRSOrigin></ModelMetadata>");
+            string xml = ObliqueModel("<ModelMetadata version=\"1\"><SRS>ENU:39.9,116.4</SRS><SRSOrigin>0,0,12</SRSOrigin></ModelMetadata>");
+            string dir = Path.GetDirectoryName(xml);
             var globe = new GarneVex.Core.Scene.TxSceneControl();
             var added = new List<string>();
             // As program G's .lfp handler does, the index comes into the scene as a 3D-tiles layer

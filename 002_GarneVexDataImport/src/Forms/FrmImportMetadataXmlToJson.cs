@@ -57,7 +57,7 @@ namespace GarneVex.DataImport.Forms
             // The globe's focal point at load time is kept as the fallback placement for models
             // without a position; it is not re-read if the view moves later.
             var position = globeControl.GlobeManipulator.Viewpoint.FocalPoint;
-            this.screenPostion = new DalnoLin.Data.Point3d(position.Latitude, position.Longitude, position.Height);
+            this.screenPostion = new DalnoLin.Data.Point3d(position.Longitude, position.Latitude, position.Height);
             RefreshControl();
         }
         private void RefreshControl()
@@ -342,9 +342,9 @@ namespace GarneVex.DataImport.Forms
                         if (this.IsHandleCreated)
                             this.BeginInvoke(new Action(() =>
                             {
-                                // The failure prompt and close happen only when the JSON file
-                                // exists at this point; otherwise the exception is only logged and
-                                // the dialog stays open with OK disabled.
+                                // The failure prompt and close happen when the JSON file exists at
+                                // this point; otherwise the prompt is shown and the dialog stays
+                                // open with OK enabled again.
                                 if (System.IO.File.Exists(jsonPath))
                                 {
                                     progressBarLoadOsgb.Position = 100;
@@ -352,6 +352,12 @@ namespace GarneVex.DataImport.Forms
                                     {
                                         this.Close();
                                     }
+                                }
+                                else
+                                {
+                                    this.Cursor = Cursors.Default;
+                                    this.buttonOk.Enabled = true;
+                                    XtraMessageBox.Show(this, "处理失败", "提示", MessageBoxButtons.OK);
                                 }
                             }));
                     }

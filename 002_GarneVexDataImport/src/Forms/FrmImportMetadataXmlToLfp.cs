@@ -59,10 +59,10 @@ namespace GarneVex.DataImport.Forms
 
             //计算加载位置
             GeoPoint g = globeControl.GlobeManipulator.Viewpoint.FocalPoint;
-            // The focal point is stored as (Latitude, Longitude, Height), while SetMemoEditText
-            // shows X as longitude and Y as latitude, and centerPosition elsewhere is built
-            // longitude first.
-            screenPostion = new DalnoLin.Data.Point3d(g.Latitude, g.Longitude, g.Height);
+            // The focal point is stored as (Longitude, Latitude, Height): SetMemoEditText shows X
+            // as longitude and Y as latitude, and centerPosition elsewhere is built longitude
+            // first.
+            screenPostion = new DalnoLin.Data.Point3d(g.Longitude, g.Latitude, g.Height);
 
             RefreshControl();
         }
