@@ -645,6 +645,13 @@ namespace GarneVex.DataImport.Forms
                 {
                     this.textShpPath.Text = ofd.FileName;
                     RefreshControl();
+                    string prjFilePath = Path.ChangeExtension(this.textShpPath.Text, ".prj");
+                    if (File.Exists(prjFilePath))
+                    {
+                        string prjData = File.ReadAllText(prjFilePath, System.Text.Encoding.Default);
+                        CoordinateSQLData coordinateSqlData = CoordinateHelper.decodeWKTstr(prjData);
+                        coordinateInfo = coordinateSqlData?.ToCoordinateInfo();
+                    }
                     PopulateFeatureNameFields();
                 }
             }

@@ -473,9 +473,15 @@ namespace GarneVex.BasePlugin.Forms
                 else
                 {
                     // RefreshControl clears coordinateInfo. For a newly chosen shapefile, the
-                    // coordinate system is asked for again in buttonOk_Click when it is needed.
+                    // coordinate system is read again from its .prj when there is one.
                     textShpPath.Text = shpFileFialog.FileName;
                     RefreshControl();
+                    string prjFilName = Path.ChangeExtension(textShpPath.Text, ".prj");
+                    if (File.Exists(prjFilName))
+                    {
+                        string str = File.ReadAllText(prjFilName, System.Text.Encoding.Default);
+                        coordinateInfo = CoordinateHelper.decodeWKTstr(str)?.ToCoordinateInfo();
+                    }
                 }
             }
         }
