@@ -153,7 +153,10 @@ namespace GarneVex.DataImport.Forms
             {
                 // The callback fires once per converted feature; currentNum counts them so the bar
                 // advances toward totalCount, e.g. 40 of 200 features shows one fifth filled.
-                bool dataConvertResult = FileFormatConverter.KmlToTpkg(txtImprot.Text, txtTpkg.Text, o =>
+                bool dataConvertResult = false;
+                try
+                {
+                dataConvertResult = FileFormatConverter.KmlToTpkg(txtImprot.Text, txtTpkg.Text, o =>
                 {
                     var feature = o;
                     FeatureAnaly(feature, "");
@@ -163,6 +166,12 @@ namespace GarneVex.DataImport.Forms
                         progressBarControl.EditValue = currentNum;
                     }));
                 });
+                }
+                catch (Exception ex)
+                {
+                    VelviVio.Instance.LogManager.Logger.Error("KML导入处理异常：" + ex);
+                    dataConvertResult = false;
+                }
 
                 BeginInvoke(new MethodInvoker(() =>
                 {
