@@ -561,6 +561,7 @@ namespace GarneVex.DataImport.Forms
                 else
                 {
                     e.Cancel = true;
+                    return;
                 }
             }
 
