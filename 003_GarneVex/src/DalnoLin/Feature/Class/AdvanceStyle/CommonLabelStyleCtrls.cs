@@ -46,8 +46,11 @@ public class CommonLabelStyleCtrls : BaseGeometryCtrls
         geoMarker.Position = feature.Geometry.GeoCenterPoint;
         // The old geometry is cast to a static marker, so its name and text are read only when it
         // is one.
-        geoMarker.Name = (feature.Geometry as GSOGeoMarker).Name;
-        geoMarker.Text = (feature.Geometry as GSOGeoMarker).Text;
+        if (feature.Geometry is GSOGeoMarker oldMarker)
+        {
+            geoMarker.Name = oldMarker.Name;
+            geoMarker.Text = oldMarker.Text;
+        }
         geoMarker.Label = feature.Label;
         feature.Geometry = geoMarker;
     }
@@ -69,7 +72,7 @@ public class CommonLabelStyleCtrls : BaseGeometryCtrls
         // The style is cast directly, so a feature whose style is not a 3D marker style throws
         // here.
         GSOMarkerStyle3D markerStyle3D = (GSOMarkerStyle3D)feature.Geometry.Style;
-        if (!string.IsNullOrEmpty(markerStyle3D.IconPath))
+        if (markerStyle3D != null && !string.IsNullOrEmpty(markerStyle3D.IconPath))
         {
             fileInfos.Add(new FileInfo(markerStyle3D.IconPath));
         }
