@@ -37,8 +37,8 @@ namespace DalnoLin.Feature.Class
             {
                 return;
             }
-           // Pit-logo features never open a popup; a null Description would throw here.
-           if (e.Feature.Description.StartsWith("[Dig_Pit_Logo]"))
+           // Pit-logo features never open a popup; a null Description is not a pit logo.
+           if (e.Feature.Description != null && e.Feature.Description.StartsWith("[Dig_Pit_Logo]"))
             {
                 return;
             }
