@@ -91,6 +91,30 @@ namespace FeaturesD.Tests
         }
 
         /// <summary>
+        /// Template styles: a label template chosen for a line turns it into a label at the line's centre with the
+        /// template's style.
+        /// </summary>
+        [Fact]
+        public void LabelTemplateTurnsALineIntoALabel()
+        {
+            var templateStyle = new GSOMarkerStyle3D();
+            var template = new GSOFeature { Name = "模板", Geometry = new GSOGeoMarker { Position = new GSOPoint3d(0, 0, 0), Style = templateStyle } };
+            template.Description = JsonHelp.ObjectToJson(new FeatureTemplateDescription { Kind = "标签", TemplateType = TemplateType.Point });
+            var line = new GSOPoint3ds();
+            line.Add(new GSOPoint3d(116, 39, 0));
+            line.Add(new GSOPoint3d(116.02, 39, 0));
+            var feature = new GSOFeature { Name = "道路", Geometry = new GSOGeoPolyline3D(line) };
+            var info = new FeatureInfo(feature);
+
+            new DalnoLin.Feature.Class.FeatureStyleCtrlManager.Marker.BatchLableManager().ChangeFeatureStyleToThis(new List<FeatureInfo> { info }, new FeatureTemplate(template));
+
+            var marker = Assert.IsType<GSOGeoMarker>(feature.Geometry);
+            Assert.Equal(116.01, marker.Position.X, 6);
+            Assert.Same(templateStyle, marker.Style);
+            Assert.Equal("标签", new FeatureInfo(feature).Kind);
+        }
+
+        /// <summary>
         /// Pop-up contents: a picture bubble of a saved layer stores its pictures relative to the layer's folder with the
         /// window size in the description; the factory recognises it and reads the pictures back as full paths.
         /// </summary>
@@ -120,6 +144,7 @@ namespace FeaturesD.Tests
             Assert.Equal(480, read.DicParams.Width);
             Assert.Equal(new List<string> { picture }, read.GetResources());
         }
+
 
         /// <summary>
         /// Pop-up contents of a .kmz layer: a picture in the layer's unpacked folder (files\pic.png) is written back by an

@@ -36,8 +36,12 @@ namespace DalnoLin.Feature.Class.FeatureStyleCtrlManager.Marker
             // collapses to one point.
             geoMarker.Position = item.Feature.Geometry.GeoCenterPoint;
             // These casts give null when the old geometry is not a GSOGeoMarker.
-            geoMarker.Name = (item.Feature.Geometry as GSOGeoMarker).Name;
-            geoMarker.Text = (item.Feature.Geometry as GSOGeoMarker).Text;
+            GSOGeoMarker oldMarker = item.Feature.Geometry as GSOGeoMarker;
+            if (oldMarker != null)
+            {
+                geoMarker.Name = oldMarker.Name;
+                geoMarker.Text = oldMarker.Text;
+            }
             item.Feature.Geometry = geoMarker;
         }
 
