@@ -108,20 +108,20 @@ namespace DalnoLin.Feature.Class
 
                 if (left != null)
                 {
-                    gImage.DrawImage(left, new Rectangle(offset, 0, left.Width, left.Height), 0, 0, left.Width, left.Height, GraphicsUnit.Pixel);
+                    gImage.DrawImage(left, new Rectangle(offset, 0, left.Width, left.Height), 0, 0, left.Width, left.Height, GraphicsUnit.Pixel, ia);
                     offset += left.Width;
                 }
                 if (middle != null)
                 {
                     for (int i = 0; i < content.Length; i++)
                     {
-                        gImage.DrawImage(middle, new Rectangle(offset, 0, middle.Width, middle.Height), 0, 0, middle.Width, middle.Height, GraphicsUnit.Pixel);
+                        gImage.DrawImage(middle, new Rectangle(offset, 0, middle.Width, middle.Height), 0, 0, middle.Width, middle.Height, GraphicsUnit.Pixel, ia);
                         offset += middle.Width;
                     }
                 }
                 if (right != null)
                 {
-                    gImage.DrawImage(right, new Rectangle(offset, 0, right.Width, right.Height), 0, 0, right.Width, right.Height, GraphicsUnit.Pixel);
+                    gImage.DrawImage(right, new Rectangle(offset, 0, right.Width, right.Height), 0, 0, right.Width, right.Height, GraphicsUnit.Pixel, ia);
                 }
 
                 Font f = new Font(fontName, fontSize);
