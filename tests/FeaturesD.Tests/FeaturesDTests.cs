@@ -145,6 +145,34 @@ namespace FeaturesD.Tests
             Assert.Equal(new List<string> { picture }, read.GetResources());
         }
 
+        /// <summary>
+        /// Pop-up contents saved with their layer: two pictures of one bubble that share a file name but come from
+        /// different folders are copied to two different files.
+        /// </summary>
+        [Fact]
+        public void PicturesWithTheSameNameAreSavedToDifferentFiles()
+        {
+            string first = Path.Combine(dir, "p1", "a.png"), second = Path.Combine(dir, "p2", "a.png");
+            foreach (string picture in new[] { first, second })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(picture));
+                using (var bmp = new Bitmap(40, picture == first ? 20 : 30))
+                    bmp.Save(picture);
+            }
+            var feature = Polygon("带图片", 116, 39, 0.01);
+            var assembly = typeof(EmbedWebPages).Assembly;
+            var content = (BasePopUpContent)Activator.CreateInstance(assembly.GetType("DalnoLin.Feature.Class.PopupContent.MultipleImages"), feature);
+            var images = (System.Collections.IList)content.GetType().GetProperty("Images").GetValue(content);
+            foreach (string picture in new[] { first, second })
+                images.Add(Activator.CreateInstance(assembly.GetType("DalnoLin.Feature.Class.PopupContent.ImageIcon"), new Bitmap(picture), "a.png", picture));
+            content.OrginanizeDescription(480, 270, "小窗口(480*270)");
+            feature.Description = content.Description;
+
+            var files = content.GetUpdateDescResource(Path.Combine(dir, "out", "scene.kml"), Path.Combine(dir, "out", "scene_Resc"));
+
+            Assert.Equal(new[] { first, second }, files.Select(f => f.ResourcePath));
+            Assert.NotEqual(files[0].NewPath, files[1].NewPath);
+        }
 
         /// <summary>
         /// Pop-up contents of a .kmz layer: a picture in the layer's unpacked folder (files\pic.png) is written back by an

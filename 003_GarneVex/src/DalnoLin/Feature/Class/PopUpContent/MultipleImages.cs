@@ -401,6 +401,7 @@ namespace DalnoLin.Feature.Class.PopupContent
         /// </summary>
         public override void AnalysisDescription()
         {
+            OrginImages.Clear();
             var node = HtmlDoc.QuerySelector("body");
             foreach (var childNode in node.ChildNodes)
             {
@@ -639,6 +640,10 @@ namespace DalnoLin.Feature.Class.PopupContent
                     {
                         string fileName = System.IO.Path.GetFileName(fp);
                         string newPath = System.IO.Path.Combine(targetDir, fileName);
+                        while (archiveFiles.Any(a => string.Equals(a.NewPath, newPath, StringComparison.OrdinalIgnoreCase) && a.ResourcePath != fp))
+                        {
+                            newPath = GetReNmae(newPath, 1);
+                        }
                         if (System.IO.File.Exists(newPath))
                         {
                             string cmd5 = FileHelper.GetMD5HashFromFile(fp);
