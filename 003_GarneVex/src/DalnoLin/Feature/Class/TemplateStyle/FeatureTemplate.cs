@@ -77,7 +77,7 @@ namespace DalnoLin.Feature.Class.TemplateStyle
         {
             get
             {
-                return Path.Combine(_resourceDir, TemplateDescription.Id);
+                return _resourceDir == null ? null : Path.Combine(_resourceDir, TemplateDescription.Id);
             }
         }
 
@@ -594,7 +594,7 @@ namespace DalnoLin.Feature.Class.TemplateStyle
         {
             // The old icon is deleted before the folder copy, and the icon from ImageIcon, which
             // may be the default one, is saved last at this path.
-            var fileName = Path.Combine(TemplateResourceDir, IconFileName);
+            var fileName = Path.Combine(pathDir, IconFileName);
             if (File.Exists(fileName))
             {
                 File.Delete(fileName);
