@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using GeoScene.Builder;
@@ -689,7 +690,7 @@ namespace DalnoLin.DataProcessingBuilder
             osgbxml.LfpOsgbType = getOsgbType(metadataPath);
             // The position is the converted lon/lat/height from readMetadata, not the raw SRS
             // origin.
-            osgbxml.Position = string.Format("{0},{1},{2}", projectPoint.X, projectPoint.Y, projectPoint.Z);
+            osgbxml.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", projectPoint.X, projectPoint.Y, projectPoint.Z);
             osgbxml.Range = range;
             osgbxml.NodeList = nodeList;
             osgbxml.MetaData = meta;
@@ -772,7 +773,7 @@ namespace DalnoLin.DataProcessingBuilder
             osgbxml.Name = osgbName;
             osgbxml.LfpOsgbType = getOsgbType(metadataPath);
             // position and projectPoint are the same value here.
-            osgbxml.Position = string.Format("{0},{1},{2}", position.X, position.Y, position.Z);
+            osgbxml.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", position.X, position.Y, position.Z);
             osgbxml.Range = range;
             osgbxml.NodeList = nodeList;
             osgbxml.MetaData = metaData;
@@ -1139,7 +1140,7 @@ namespace DalnoLin.DataProcessingBuilder
             MetaData meta = new MetaData();
             var projectPoint = readMetadata(ref meta, metadatafilePath);
             // The position is written here and again inside the builders with the same value.
-            lfpXml.Position = string.Format("{0},{1},{2}", projectPoint.X, projectPoint.Y, projectPoint.Z);
+            lfpXml.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", projectPoint.X, projectPoint.Y, projectPoint.Z);
 
             //构建LFP
             if (isDaJ)
@@ -1192,7 +1193,7 @@ namespace DalnoLin.DataProcessingBuilder
             lfp.Range.MaxZ = range.MaxZ;
             lfp.Scale = "1,1,1";
             lfp.Rotation = "0,0,0";
-            lfp.Position = string.Format("{0},{1},{2}", point3D.X, point3D.Y, point3D.Z);
+            lfp.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", point3D.X, point3D.Y, point3D.Z);
             lfp.Name = new DirectoryInfo(dataFolderPath).Name;
             // The LFP is written to the parent of the data folder, named after the data folder
             // itself, e.g. .../terra_osgbs.lfp.
@@ -1252,7 +1253,7 @@ namespace DalnoLin.DataProcessingBuilder
             lfp.Range.MaxZ = range.MaxZ;
             lfp.Scale = "1,1,1";
             lfp.Rotation = "0,0,0";
-            lfp.Position = string.Format("{0},{1},{2}", point3D.X, point3D.Y, point3D.Z);
+            lfp.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", point3D.X, point3D.Y, point3D.Z);
             lfp.Name = new DirectoryInfo(dataFolderPath).Name;
             var lfpPath = Path.Combine(Path.GetDirectoryName(dataFolderPath), lfp.Name + ".lfp");
             XmlHelper.WriteXml<XmlLfp>(lfp, lfpPath);
@@ -1316,7 +1317,7 @@ namespace DalnoLin.DataProcessingBuilder
             lfp.Range.MaxZ = range.MaxZ;
             lfp.Scale = "1,1,1";
             lfp.Rotation = "0,0,0";
-            lfp.Position = string.Format("{0},{1},{2}", projectPoint.X, projectPoint.Y, projectPoint.Z);
+            lfp.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", projectPoint.X, projectPoint.Y, projectPoint.Z);
             lfp.Name = new DirectoryInfo(dataFolderPath).Name;
 
             if (string.IsNullOrEmpty(savePath))

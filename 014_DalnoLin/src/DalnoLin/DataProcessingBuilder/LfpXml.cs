@@ -1,6 +1,7 @@
 // Program D's .lfp / metadata.xml classes, missing from this folder: the twins of GarneVex.DataProcessingBuilder.XmlLfp,
 // LfpRange, MetaData, ProjectInfo, NetPath and XmlMetadata, with the same XML elements so both programs read each other's files.
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace DalnoLin.DataProcessingBuilder
@@ -79,7 +80,7 @@ namespace DalnoLin.DataProcessingBuilder
         [XmlElement("Position")]
         public string Position
         {
-            get => PositionX + "," + PositionY + "," + PositionZ;
+            get => PositionX.ToString(CultureInfo.InvariantCulture) + "," + PositionY.ToString(CultureInfo.InvariantCulture) + "," + PositionZ.ToString(CultureInfo.InvariantCulture);
             set
             {
                 ParseTriple(value, out double x, out double y, out double z);
@@ -98,7 +99,7 @@ namespace DalnoLin.DataProcessingBuilder
         [XmlElement("OffsetMeters")]
         public string OffsetMeters
         {
-            get => OffsetX + "," + OffsetY + "," + OffsetZ;
+            get => OffsetX.ToString(CultureInfo.InvariantCulture) + "," + OffsetY.ToString(CultureInfo.InvariantCulture) + "," + OffsetZ.ToString(CultureInfo.InvariantCulture);
             set
             {
                 ParseTriple(value, out double x, out double y, out double z);
@@ -111,7 +112,7 @@ namespace DalnoLin.DataProcessingBuilder
         [XmlElement("Rotation")]
         public string Rotation
         {
-            get => RotateX + "," + RotateY + "," + RotateZ;
+            get => RotateX.ToString(CultureInfo.InvariantCulture) + "," + RotateY.ToString(CultureInfo.InvariantCulture) + "," + RotateZ.ToString(CultureInfo.InvariantCulture);
             set
             {
                 ParseTriple(value, out double x, out double y, out double z);
@@ -127,7 +128,7 @@ namespace DalnoLin.DataProcessingBuilder
         [XmlElement("Scale")]
         public string Scale
         {
-            get => ScaleX + "," + ScaleY + "," + ScaleZ;
+            get => ScaleX.ToString(CultureInfo.InvariantCulture) + "," + ScaleY.ToString(CultureInfo.InvariantCulture) + "," + ScaleZ.ToString(CultureInfo.InvariantCulture);
             set
             {
                 ParseTriple(value, out double x, out double y, out double z);
@@ -207,9 +208,9 @@ namespace DalnoLin.DataProcessingBuilder
             if (string.IsNullOrWhiteSpace(str))
                 return;
             var ll = str.Split(',');
-            if (ll.Length > 0) double.TryParse(ll[0], out x);
-            if (ll.Length > 1) double.TryParse(ll[1], out y);
-            if (ll.Length > 2) double.TryParse(ll[2], out z);
+            if (ll.Length > 0) double.TryParse(ll[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
+            if (ll.Length > 1) double.TryParse(ll[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
+            if (ll.Length > 2) double.TryParse(ll[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z);
         }
     }
 
@@ -227,7 +228,7 @@ namespace DalnoLin.DataProcessingBuilder
         [XmlElement]
         public string Origin
         {
-            get => OriginX + "," + OriginY + "," + OriginZ;
+            get => OriginX.ToString(CultureInfo.InvariantCulture) + "," + OriginY.ToString(CultureInfo.InvariantCulture) + "," + OriginZ.ToString(CultureInfo.InvariantCulture);
             set
             {
                 XmlLfp.ParseTriple(value, out double x, out double y, out double z);

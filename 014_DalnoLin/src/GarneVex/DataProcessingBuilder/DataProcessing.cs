@@ -3,6 +3,7 @@ using CalreRix.Engine;
 using CalreRix.Parameter;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using DalnoLin.Data;
@@ -457,7 +458,7 @@ namespace GarneVex.DataProcessingBuilder
             XmlLfp m_lfp = new XmlLfp();
             m_lfp.Name = lfpName;
             m_lfp.LfpOsgbType = getOsgbType(metadataPath);
-            m_lfp.Position = string.Format("{0},{1},{2}", position.X, position.Y, position.Z);
+            m_lfp.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", position.X, position.Y, position.Z);
             m_lfp.Range = lfpRange;
             m_lfp.NodeList = nodes;
             m_lfp.MetaData = metaData;
@@ -811,7 +812,7 @@ namespace GarneVex.DataProcessingBuilder
             lfp.Range.MaxZ = lfpRange.MaxZ;
             lfp.Scale = "1,1,1";
             lfp.Rotation = "0,0,0";
-            lfp.Position = string.Format("{0},{1},{2}", position.X, position.Y, position.Z);
+            lfp.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", position.X, position.Y, position.Z);
             lfp.Name = new System.IO.DirectoryInfo(dataFolderPath).Name;
             if (string.IsNullOrEmpty(savePath))
             {

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml.Serialization;
 using GarneVex.CommonTools.Xml;
 
@@ -182,9 +183,8 @@ namespace GarneVex.DataProcessingBuilder
         [XmlElement("Position")]
         public string Position { get
             {
-                // Uses the current culture's number format; in a culture with a comma decimal
-                // separator the output would split into extra fields on reread.
-                return this.PositionX.ToString() + "," + this.PositionY.ToString() + "," + this.PositionZ.ToString();
+                // Uses the invariant culture, so the comma only ever separates the three parts.
+                return this.PositionX.ToString(CultureInfo.InvariantCulture) + "," + this.PositionY.ToString(CultureInfo.InvariantCulture) + "," + this.PositionZ.ToString(CultureInfo.InvariantCulture);
             }
             set {
                 // The raw text is kept, but the getter rebuilds from PositionX/Y/Z and never
@@ -204,16 +204,16 @@ namespace GarneVex.DataProcessingBuilder
                     {
                         if (i==0)
                         {
-                            // Parses with the current culture, matching the getter's formatting.
-                            double.TryParse(ll[0], out x);
+                            // Parses with the invariant culture, matching the getter's formatting.
+                            double.TryParse(ll[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
                         }
                         else if (i == 1)
                         {
-                            double.TryParse(ll[1], out y);
+                            double.TryParse(ll[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
                         }
                         else if (i == 2)
                         {
-                            double.TryParse(ll[2], out z);
+                            double.TryParse(ll[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z);
                         }
                        
                     }
@@ -235,7 +235,7 @@ namespace GarneVex.DataProcessingBuilder
         [XmlElement("OffsetMeters")]
         public string OffsetMeters {get
             {
-                return this.OffsetX.ToString() + "," + this.OffsetY.ToString() + "," + this.OffsetZ.ToString();
+                return this.OffsetX.ToString(CultureInfo.InvariantCulture) + "," + this.OffsetY.ToString(CultureInfo.InvariantCulture) + "," + this.OffsetZ.ToString(CultureInfo.InvariantCulture);
             }
             set
             {
@@ -252,15 +252,15 @@ namespace GarneVex.DataProcessingBuilder
                     {
                         if (i == 0)
                         {
-                            double.TryParse(ll[0], out x);
+                            double.TryParse(ll[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
                         }
                         else if (i == 1)
                         {
-                            double.TryParse(ll[1], out y);
+                            double.TryParse(ll[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
                         }
                         else if (i == 2)
                         {
-                            double.TryParse(ll[2], out z);
+                            double.TryParse(ll[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z);
                         }
                     }
                 }
@@ -275,7 +275,7 @@ namespace GarneVex.DataProcessingBuilder
         [XmlElement("Rotation")]
         public string Rotation { get
             {
-                return this.RotateX.ToString() + "," + this.RotateY.ToString() + "," + this.RotateZ.ToString();
+                return this.RotateX.ToString(CultureInfo.InvariantCulture) + "," + this.RotateY.ToString(CultureInfo.InvariantCulture) + "," + this.RotateZ.ToString(CultureInfo.InvariantCulture);
             }
             set {
                 m_Rotate = value;
@@ -291,15 +291,15 @@ namespace GarneVex.DataProcessingBuilder
                     {
                         if (i == 0)
                         {
-                            double.TryParse(ll[0], out x);
+                            double.TryParse(ll[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
                         }
                         else if (i == 1)
                         {
-                            double.TryParse(ll[1], out y);
+                            double.TryParse(ll[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
                         }
                         else if (i == 2)
                         {
-                            double.TryParse(ll[2], out z);
+                            double.TryParse(ll[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z);
                         }
                     }
                 }
@@ -314,7 +314,7 @@ namespace GarneVex.DataProcessingBuilder
         [XmlElement("Scale")]
         public string Scale { get
             {
-                return this.ScaleX.ToString() + "," + this.ScaleY.ToString() + "," + this.ScaleZ.ToString();
+                return this.ScaleX.ToString(CultureInfo.InvariantCulture) + "," + this.ScaleY.ToString(CultureInfo.InvariantCulture) + "," + this.ScaleZ.ToString(CultureInfo.InvariantCulture);
             }
             set {
                 m_Scale = value;
@@ -330,15 +330,15 @@ namespace GarneVex.DataProcessingBuilder
                     {
                         if (i == 0)
                         {
-                            double.TryParse(ll[0], out x);
+                            double.TryParse(ll[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
                         }
                         else if (i == 1)
                         {
-                            double.TryParse(ll[1], out y);
+                            double.TryParse(ll[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
                         }
                         else if (i == 2)
                         {
-                            double.TryParse(ll[2], out z);
+                            double.TryParse(ll[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z);
                         }
                     }
                 }
@@ -479,8 +479,8 @@ namespace GarneVex.DataProcessingBuilder
         {
             get
             {
-                // Formatted with the current culture, like the XmlLfp string properties.
-                return this.OriginX.ToString() + "," + this.OriginY.ToString() + "," + this.OriginZ.ToString();
+                // Formatted with the invariant culture, like the XmlLfp string properties.
+                return this.OriginX.ToString(CultureInfo.InvariantCulture) + "," + this.OriginY.ToString(CultureInfo.InvariantCulture) + "," + this.OriginZ.ToString(CultureInfo.InvariantCulture);
             }
             set
             {
@@ -497,15 +497,15 @@ namespace GarneVex.DataProcessingBuilder
                     {
                         if (i == 0)
                         {
-                            double.TryParse(ll[0], out x);
+                            double.TryParse(ll[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
                         }
                         else if (i == 1)
                         {
-                            double.TryParse(ll[1], out y);
+                            double.TryParse(ll[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
                         }
                         else if (i == 2)
                         {
-                            double.TryParse(ll[2], out z);
+                            double.TryParse(ll[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z);
                         }
 
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
@@ -56,9 +57,8 @@ namespace DalnoLin.Feature.Class
         {
             get
             {
-                // Uses the current culture, so a culture with a comma decimal separator writes
-                // text that the setter would split into extra parts.
-                return PositionX.ToString() + "," + PositionY.ToString() + "," + PositionZ.ToString();
+                // Uses the invariant culture, so the comma only ever separates the three parts.
+                return PositionX.ToString(CultureInfo.InvariantCulture) + "," + PositionY.ToString(CultureInfo.InvariantCulture) + "," + PositionZ.ToString(CultureInfo.InvariantCulture);
             }
             set
             {
@@ -82,16 +82,16 @@ namespace DalnoLin.Feature.Class
                         {
                             // A part that fails to parse becomes 0 through TryParse; no exception
                             // reaches the caller.
-                            double.TryParse(strArr[0], out x);
+                            double.TryParse(strArr[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
                         }
                         else if (i == 1)
                         {
-                            double.TryParse(strArr[1], out y);
+                            double.TryParse(strArr[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
 
                         }
                         else if (i == 2)
                         {
-                            double.TryParse(strArr[2], out z);
+                            double.TryParse(strArr[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out z);
                         }
                     }
                 }

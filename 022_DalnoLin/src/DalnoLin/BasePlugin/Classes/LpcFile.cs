@@ -1,6 +1,7 @@
 namespace DalnoLin.BasePlugin.Classes
 {
     using System;
+    using System.Globalization;
     using System.Xml.Serialization;
 
     /// <summary>
@@ -51,7 +52,7 @@ namespace DalnoLin.BasePlugin.Classes
         {
             get
             {
-                return this.PositionX.ToString() + "," + this.PositionY.ToString() + "," + this.PositionZ.ToString();
+                return this.PositionX.ToString(CultureInfo.InvariantCulture) + "," + this.PositionY.ToString(CultureInfo.InvariantCulture) + "," + this.PositionZ.ToString(CultureInfo.InvariantCulture);
             }
             // Parsing never throws: missing parts, extra parts beyond the third and unparsable
             // parts all leave 0. For example "12.5,abc" gives X 12.5, Y 0, Z 0, and null or blank
@@ -61,8 +62,7 @@ namespace DalnoLin.BasePlugin.Classes
 
                 m_Position = value;
                 string s = value;
-                // TryParse uses the current culture, so a decimal comma locale can read "1.5" as a
-                // failure and give 0.
+                // TryParse uses the invariant culture, the one the getter writes.
                 double dx = 0, dy = 0, dz = 0;
                 if (!string.IsNullOrWhiteSpace(s))
                 {
@@ -71,15 +71,15 @@ namespace DalnoLin.BasePlugin.Classes
                     {
                         if (i == 0)
                         {
-                            double.TryParse(array[0], out dx);
+                            double.TryParse(array[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dx);
                         }
                         else if (i == 1)
                         {
-                            double.TryParse(array[1], out dy);
+                            double.TryParse(array[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dy);
                         }
                         else if (i == 2)
                         {
-                            double.TryParse(array[2], out dz);
+                            double.TryParse(array[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dz);
                         }
                     }
                 }
@@ -191,7 +191,7 @@ namespace DalnoLin.BasePlugin.Classes
         {
             get
             {
-                return OriginX.ToString() + "," + OriginY.ToString() + "," + OriginZ.ToString();
+                return OriginX.ToString(CultureInfo.InvariantCulture) + "," + OriginY.ToString(CultureInfo.InvariantCulture) + "," + OriginZ.ToString(CultureInfo.InvariantCulture);
             }
             set
             {
@@ -205,15 +205,15 @@ namespace DalnoLin.BasePlugin.Classes
                     {
                         if (i == 0)
                         {
-                            double.TryParse(array[0], out dx);
+                            double.TryParse(array[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dx);
                         }
                         else if (i == 1)
                         {
-                            double.TryParse(array[1], out dy);
+                            double.TryParse(array[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dy);
                         }
                         else if (i == 2)
                         {
-                            double.TryParse(array[2], out dz);
+                            double.TryParse(array[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dz);
                         }
                     }
                 }
