@@ -121,18 +121,16 @@ namespace DalnoLin.Feature.CtrlActions
                 }
                 else if (DestNode is FeatureFolderHandle)
                 {
-                    // Resolves the target through a tree node cast; a null node is raised as an
-                    // exception and ends up logged by the catch below.
+                    // A tree node is optional here; without one the folder handle itself is the
+                    // target.
                     TreeListNode node = DestNode as TreeListNode;
-                    if (node == null)
-                        throw new NullReferenceException();
-                    ITreeNode tn = node.Tag as ITreeNode;
+                    ITreeNode tn = node?.Tag as ITreeNode;
                     // The parent layer and folder are read here, but features are added through
                     // the folder handle.
-                    if (tn.LayerHandle.Data is GSOFeatureFolder)
+                    if (tn == null || tn.LayerHandle.Data is GSOFeatureFolder)
                     {
-                        GSOFeatureLayer lay = ((ITreeNode)tn.ParentTreeNode).LayerHandle.Data as GSOFeatureLayer;
-                        GSOFeatureFolder folder = ((ITreeNode)tn).LayerHandle.Data as GSOFeatureFolder;
+                        GSOFeatureLayer lay = tn == null ? null : ((ITreeNode)tn.ParentTreeNode).LayerHandle.Data as GSOFeatureLayer;
+                        GSOFeatureFolder folder = tn == null ? null : ((ITreeNode)tn).LayerHandle.Data as GSOFeatureFolder;
                         for (int i = 0; i < points.Count; i++)
                         {
                             GSOFeature feature = new GSOFeature();
