@@ -29,13 +29,8 @@ namespace DalnoLin.Feature.CtrlActions
                 GSOPoint3d position = new GSOPoint3d();
                 position.X = Globe.Globe.CameraState.Longitude;
                 position.Y = Globe.Globe.CameraState.Latitude;
-                // Ground height under the camera; negative values are clamped to 0 so the model is
-                // not placed below sea level.
-                position.Z = Globe.Globe.GetZ(position.X, position.Y);
-                if (position.Z < 0)
-                {
-                    position.Z = 0;
-                }
+                // Height relative to the ground under the camera; 0 places the model on the surface.
+                position.Z = 0;
                 // FBX files become skeleton animations; every other format is a static model
                 // aligned by its lowest point.
                 if (!modelPath.ToLower().EndsWith(".fbx"))
