@@ -329,15 +329,22 @@ namespace DalnoLin.Feature.CtrlActions
                 request.Method = "HEAD";
                 //获取HttpWebResponse对象  
                 response = request.GetResponse() as HttpWebResponse;
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    response.Close();
+                    return true;
+                }
                 //关闭该HttpWebResponse  
                 response.Close();
+                response = null;
             }
             catch (WebException ex)
             {
                 response = ex.Response as HttpWebResponse;
             }
 
-            // A null response means no server reply at all, reported as a network problem.
+            // A null response means no server reply at all or an unexpected success status,
+            // reported as a network problem.
             if (response != null)
             {
                 if (response.StatusCode == HttpStatusCode.OK)

@@ -243,7 +243,13 @@ namespace GarneVex.Features.CtrlActions
                 var request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "HEAD";
                 response = (HttpWebResponse)request.GetResponse();
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    response.Close();
+                    return true;
+                }
                 response.Close();
+                response = null;
             }
             catch (WebException ex)
             {
