@@ -80,6 +80,11 @@ namespace DalnoLin.Feature.CtrlActions
                             // The dataset is opened from the layer name, cleared, then filled with
                             // a clone of the folder, so the saved file holds only this folder.
                             var dataset = gsDataSourceManager.AddFileDataset(layerName) as GSOFeatureDataset;
+                            if (dataset == null)
+                            {
+                                Main.BeginInvoleTask(new Action(() => { XtraMessageBox.Show("要素另存失败！"); }));
+                                return;
+                            }
                             dataset.RemoveAllFeature();
                             dataset.AddFeature(feature.Clone());
                             dataset.UpdateBounds();
