@@ -172,12 +172,14 @@ namespace DalnoLin.Feature.CtrlActions
             GSOGeoPolyline3D line1 = featureOne.Geometry as GSOGeoPolyline3D;
             if (line2 != null && line1 != null)
             {
+                Globe.Globe.AddToEditHistroy(layerPolygon, featureOne, EnumEditType.Change);
                 var aa = line2[0];
                 var bb = line1[0];
                 bb.AddRange(aa.ToArray());
                 // The part is written back because line1[0] is read out and changed separately.
                 line1[0] = bb;
 
+                Globe.Globe.AddToEditHistroy(layerPolygon, featureTwo, EnumEditType.Delete);
                 GarneVex.Instance.MainForm.TreeView.GetTreeNodeByData(featureTwo)?.Remove();
                 featureTwo.Delete();
             }
