@@ -74,6 +74,7 @@ namespace DalnoLin.Feature.CtrlActions
             MouseActionType.ActionType.ClearKeyAndAction();
             args.Feature.HighLight = true;
             GSOFeature newFeature = args.Feature.Clone();
+            geo = geo.Clone() as GSOGeoPolyline3D;
             bool isAllZIsZero = true;
             for (int i = 0; i < geo[0].Count; i++)
             {
@@ -97,8 +98,7 @@ namespace DalnoLin.Feature.CtrlActions
                 }
                 geo[0] = pnts;
             }
-            // The picked geometry object is reassigned instead of a copy, so the source line also
-            // gets the new style and heights.
+            // A copy of the picked geometry is assigned, so the source line keeps its style and heights.
             newFeature.Geometry = geo;
             (newFeature.Geometry as GSOGeoPolyline3D).Style = GlobalParameters.DefalutDynamicLineStyle;
             newFeature.Geometry.AltitudeMode = EnumAltitudeMode.ClampToGround;
