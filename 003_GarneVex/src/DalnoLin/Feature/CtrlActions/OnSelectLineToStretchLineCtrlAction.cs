@@ -90,6 +90,7 @@ namespace DalnoLin.Feature.CtrlActions
 
             // The clone becomes the wall, while the original is hidden and unchecked in the tree.
             GSOFeature featuretemp = args.Feature.Clone();
+            line = line.Clone() as GSOGeoPolyline3D;
 
 
             // Features in KMZ render-image layers are left visible and keep their tree node state.
