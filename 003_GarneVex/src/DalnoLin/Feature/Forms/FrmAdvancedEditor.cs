@@ -258,8 +258,9 @@ namespace DalnoLin.Feature.Forms
                         // The tree node is removed before the feature itself is deleted.
                         var node = GarneVex.Instance.MainForm.TreeView.GetTreeNodeByData(selfeature);
                         node?.Remove();
+                        var selLayer = selfeature.Layer;
                         selfeature.Delete();
-                        _globe.Globe.AddToEditHistroy(layer, selfeature, EnumEditType.EDIT_TYPE_DELETE);
+                        _globe.Globe.AddToEditHistroy(selLayer, selfeature, EnumEditType.EDIT_TYPE_DELETE);
                         _globe.Refresh();
                     }
                     
@@ -318,7 +319,7 @@ namespace DalnoLin.Feature.Forms
                 }
                 // The parts go to the favorite node's layer unless a selected object exists, in
                 // which case they go to that object's layer.
-                GSOLayer layer= GarneVex.Instance.MainForm.TreeView.FavoriteNode.LayerHandle.Data as GSOLayer;
+                GSOLayer layer= GarneVex.Instance.MainForm.TreeView.FavoriteNode?.LayerHandle?.Data as GSOLayer;
 
                 if (_globe.Globe.SelectedObject != null)
                 {
