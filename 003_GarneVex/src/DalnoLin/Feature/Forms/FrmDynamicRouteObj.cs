@@ -112,6 +112,7 @@ namespace DalnoLin.Feature.Forms
 			}
 
             m_bCircleRoute = this.checkBoxCircleRoute.Checked;
+            m_strModelPath = this.textBoxModelPath.Text;
 
             // The numeric fields above are already stored when this returns, so they persist into
             // the next OK.
