@@ -340,8 +340,8 @@ namespace DalnoLin.Feature.Forms
         }
         /// <summary>
         /// Runs the save on a worker thread. The dialog and the globe are disabled until the
-        /// finally block re-enables them on the UI thread. Because the catch only logs, the
-        /// callback still runs after a failed save.
+        /// finally block re-enables them on the UI thread. The catch only logs, and the
+        /// callback runs only after a successful save.
         /// </summary>
         public void Save(Action callback=null)
         {
@@ -350,8 +350,10 @@ namespace DalnoLin.Feature.Forms
             GarneVex.Instance.MainForm.GlobeControl.Enabled = false;
             Task.Run(() =>
             {
+                bool saved = false;
                 try
                 {
+                    this.Invoke(new MethodInvoker(() => {
                     // Each page writes its own edits back to the feature, in tab order.
                     this.tabControlMain.Pages.ForEach(p => {
                         var usercontrol = (p as TabNavigationPage).Controls[0] as UCBase;
@@ -374,6 +376,7 @@ namespace DalnoLin.Feature.Forms
                     }
                     FeatureMethEx.GetNode(m_Feature)?.RefreshInfo();
                     SceneGlobe?.Refresh();
+                    }));
                     if (m_Feature.Layer != null && !Path.GetExtension(m_Feature.Layer.Name).ToLower().Equals(".kmz"))
                     {
                         // Makes sure a "_Resc" folder exists next to the layer file. This step is
@@ -386,6 +389,7 @@ namespace DalnoLin.Feature.Forms
                         }
                     }
                     m_layer?.Save();
+                    saved = true;
                 }
                 catch (Exception ex)
                 {
@@ -400,7 +404,7 @@ namespace DalnoLin.Feature.Forms
                 }
                 // Queued after the re-enable step, so the callback runs on the UI thread once the
                 // form is usable again.
-                this.BeginInvoke(new MethodInvoker(() => { callback?.Invoke(); }));
+                if (saved) this.BeginInvoke(new MethodInvoker(() => { callback?.Invoke(); }));
             });
            
         }
