@@ -280,7 +280,7 @@ namespace DalnoLin.Feature.Forms
 
         private void btnsure_Click(object sender, EventArgs e)
         {
-            var m = _feature.Geometry as GSOGeoModel;
+            var m = _feature.Geometry as GSOGeoGroundOverlay;
             if (m != null)
             {
                 _feature.Layer?.Save();
@@ -301,7 +301,8 @@ namespace DalnoLin.Feature.Forms
         {
             if (this.DialogResult == DialogResult.Cancel)
             {
-                this._feature = this._featureOld.Clone();
+                _feature.Name = _featureOld.Name;
+                _feature.Geometry = _featureOld.Geometry.Clone();
             }
 
             // Clearing the instance makes the next call build a fresh form.
@@ -334,7 +335,7 @@ namespace DalnoLin.Feature.Forms
                 return;
             // Scaling runs on the geometry of the copy taken at load, and only its bounds are
             // copied onto the live overlay.
-            var m = _featureOld.Geometry as GSOGeoGroundOverlay;
+            var m = _featureOld.Geometry.Clone() as GSOGeoGroundOverlay;
             m.Scale((double)spinEditScale.Value, (double)spinEditScale.Value, (double)spinEditScale.Value);
             m2.Bounds = m.Bounds;
             this._globe.Refresh();
@@ -392,6 +393,8 @@ namespace DalnoLin.Feature.Forms
             var fontstyle = this.comboxFontStyle.Text;
             // A background item must be selected. Its Tag holds the image file name without
             // extension, set when the list was built.
+            if (listBoxControl1.SelectedItem == null)
+                return;
             var colorname = (listBoxControl1.SelectedItem as DevExpress.XtraEditors.Controls.ImageListBoxItem).Tag.ToString();
 
             var newimagePath = GroundOverlayHelper.createImage(_feature.Name, colorname, colorOpqua, color, fontstyle, 20);
