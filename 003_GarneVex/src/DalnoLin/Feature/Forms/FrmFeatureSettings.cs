@@ -84,6 +84,7 @@ namespace DalnoLin.Feature.Forms
             // Rebuilds the tabs for the new feature and closes child dialogs opened for the
             // previous one.
             InitData(feature, layer, isCreate);
+            SetisSynchronizationLable();
             LoadPage();
             CloseAdvanceStyleForm();
         }
