@@ -135,7 +135,7 @@ namespace DalnoLin.Feature.Forms
                     }
                     string name = Path.GetFileName(files[i].Name);
                     string filepath = files[i].FullName;
-                    Image v = Image.FromFile(filepath);
+                    Image v = new Bitmap(new MemoryStream(File.ReadAllBytes(filepath)));
                     view.LargeImageList.Images.Add(v);
                     ListViewItem item = view.Items.Add(name);
                     item.Tag = filepath;
@@ -278,11 +278,12 @@ namespace DalnoLin.Feature.Forms
         {
             try
             {
+                string defaultIcon = ConfigPath.CurrentResourceDefaultIconPath;
                 if (style != null)
                 {
-                    style.IconPath = @"G:/git/localpro/Debug/Resource/image/DefaultSettingImage/DefaultIcon.png";
+                    style.IconPath = defaultIcon;
                 }
-                pictureBox1.ImageLocation = @"G:/git/localpro/Debug/Resource/image/DefaultSettingImage/DefaultIcon.png";
+                pictureBox1.ImageLocation = defaultIcon;
               
                 //删除自定义图标
                 if (this.tabControl1.SelectedTab == null || !(this.tabControl1.SelectedTab.Controls.Count > 0)) return;
