@@ -143,6 +143,11 @@ namespace DalnoLin.Feature
             }
             EnumAlign align;
             int markerAlign = this.comboBoxEditMarkerAlign.SelectedIndex;
+            if (markerAlign < 0)
+            {
+                XtraMessageBox.Show("请选择对齐方式", "提示");
+                return;
+            }
             // The combo lists the nine positions from top-left to bottom-right, and the enum value
             // runs the other way: index 0 becomes 8, index 4 stays 4, index 8 becomes 0.
             align = (EnumAlign)(8 - markerAlign);
