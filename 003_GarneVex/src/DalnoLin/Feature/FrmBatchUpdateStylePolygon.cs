@@ -1,6 +1,7 @@
 using GeoScene.Data;
 using GeoScene.Globe;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DalnoLin.Feature.Class;
@@ -14,6 +15,8 @@ namespace DalnoLin.Feature
     /// </summary>
     public partial class FrmBatchUpdateStylePolygon : XtraFormBase
     {
+        //每个面在第一次Apply前的原始风格
+        private readonly List<Action> restoreStyles = new List<Action>();
         public FrmBatchUpdateStylePolygon(GSOGlobeControl globe, GSOFeatures fs)
         {
             InitializeComponent();
@@ -51,8 +54,8 @@ namespace DalnoLin.Feature
                         {
                             //把这个style先记录下来，以便在关闭界面没有Apply的情况下恢复
                             oldStyle = style.Clone() as GSOSimplePolygonStyle3D;
-                            // Only the first simple polygon style found is kept, and a restore
-                            // writes that single style back to every feature.
+                            // Only the first simple polygon style found is kept; it fills the
+                            // controls, and a restore gives every feature its own style back.
                             break;
                         }
                     }
@@ -183,6 +186,9 @@ namespace DalnoLin.Feature
                 {
                     ///把面的风格设置为原始风格
                     setStyle(oldStyle);
+                    foreach (var restore in restoreStyles)
+                        restore();
+                    globe?.Refresh();
                 }
             }
         }
@@ -199,6 +205,7 @@ namespace DalnoLin.Feature
                     if (fs[i].Geometry.Type == EnumGeometryType.PolygonG)
                     {
                         GSOGeoPolygon3D pg = fs[i].Geometry as GSOGeoPolygon3D;
+                        if (!isHasApply) { var s = pg.Style; restoreStyles.Add(() => pg.Style = s); }
                         pg.Style = style;
                     }
                     else if (fs[i].Geometry.Type == EnumGeometryType.MultiPolygonG)
@@ -207,6 +214,7 @@ namespace DalnoLin.Feature
                         for (int j = 0; j < mpg.GetCount(); j++)
                         {
                             GSOGeoPolygon3D pg = mpg.GetSubGeometry(j) as GSOGeoPolygon3D;
+                            if (pg != null && !isHasApply) { var s = pg.Style; restoreStyles.Add(() => pg.Style = s); }
                             if (pg != null)
                                 pg.Style = style;
                         }
