@@ -29,12 +29,14 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle.Point
         public void RefreshCtrlValue(GSOStyle geometryStyle)
         {
             var labelStyle = _manager.CurGSOFeature.Label.Style;
+            var backColor = labelStyle.BackBeginColor;
+            var fontSize = labelStyle.TextStyle.FontSize;
 
             // A background colour is only set when the label has no background fill effect;
             // otherwise the picker is disabled and the stored colour is left alone.
             if (labelStyle.BackFillEffect == EnumLabelBackEffect.ELBE_None)
             {
-                colorBackPickEdit.EditValue = labelStyle.BackBeginColor;
+                colorBackPickEdit.EditValue = backColor;
                 colorBackPickEdit.Enabled = true;
             }
             else
@@ -42,7 +44,7 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle.Point
                 colorBackPickEdit.Enabled = false;
             }
 
-            spinFontSizeEdit.Value = (decimal)labelStyle.TextStyle.FontSize;
+            spinFontSizeEdit.Value = (decimal)fontSize;
         }
 
         internal void UpdateStyle()
