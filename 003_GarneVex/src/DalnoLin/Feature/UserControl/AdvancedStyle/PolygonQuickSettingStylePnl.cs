@@ -66,12 +66,17 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
             }
             // The cast needs EditValue to hold a Color; a null picker value throws here.
             newStyle.FillColor = (Color)colorFillPickEdit.EditValue;
-            // An outline style is created on demand, so the colour always lands on a line style.
+            // An outline style is created on demand; the colour is set when the outline is a line
+            // style and the picker holds a colour.
             if (newStyle.OutlineStyle == null)
             {
                 newStyle.OutlineStyle = new GSOSimpleLineStyle3D();
             }
-            (newStyle.OutlineStyle as GSOSimpleLineStyle3D).LineColor = (Color)colorOutlinePickEdit.EditValue;
+            GSOSimpleLineStyle3D outlineStyle = newStyle.OutlineStyle as GSOSimpleLineStyle3D;
+            if (outlineStyle != null && colorOutlinePickEdit.EditValue is Color)
+            {
+                outlineStyle.LineColor = (Color)colorOutlinePickEdit.EditValue;
+            }
             // Reassigned even when edited in place, so the geometry holds the result in both
             // cases.
             _manager.CurGSOFeature.Geometry.Style = newStyle;
