@@ -51,7 +51,8 @@ namespace DalnoLin.Feature.UserControl.AdvancedStyle
 
                 // This cast assumes the body style is a GSOSimplePolygonStyle3D; any other type
                 // makes it null and this line throws.
-                colorFillPickEdit.EditValue = (exStyle.BodyStyle as GSOSimplePolygonStyle3D).FillColor;
+                if (exStyle.BodyStyle != null)
+                    colorFillPickEdit.EditValue = (exStyle.BodyStyle as GSOSimplePolygonStyle3D).FillColor;
 
                 cbxStretchMode.EditValue = exStyle.ExtrudeType.ToDescription();
                 // When extruding to the terrain the height has no use, so the spin edit is
