@@ -88,7 +88,8 @@ namespace DalnoLin.Feature.UserControl {
             RefcomModel();
             // This needs a combo item selected. RefcomModel provides one only when the library has
             // subfolders.
-            RefModelList(comSelectModel.SelectedItem.ToString());
+            if (comSelectModel.SelectedItem != null)
+                RefModelList(comSelectModel.SelectedItem.ToString());
 
         }
 
@@ -152,8 +153,8 @@ namespace DalnoLin.Feature.UserControl {
                 comSelectModel.Properties.Items.Clear();
 
                 DirectoryInfo root = new DirectoryInfo(ConfigPathCommon.GCMModelLibrary);
-                // If the library is missing, the combo is left empty. Init then calls
-                // SelectedItem.ToString() on it.
+                // If the library is missing, the combo is left empty. Init then skips loading
+                // the model list.
                 if (!root.Exists) {
                     return;
                 }
