@@ -339,9 +339,10 @@ namespace DalnoLin.Feature.UserControl
         {
             if (Core.GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo != null)
             {
-                // Reads textPlane.Text, which during EditValueChanging is still the text before
-                // the edit, not e.NewValue.
-                var plandData = double.Parse(textPlane.Text);
+                // Reads e.NewValue, since during EditValueChanging textPlane.Text is still the
+                // text before the edit; an empty box leaves the value as it was.
+                if (!double.TryParse(e.NewValue?.ToString(), out double plandData))
+                    return;
                 if (IsLat)
                     Point3D.Y = plandData;
                 else
