@@ -80,6 +80,16 @@ namespace FeaturesD.Tests
             return Application.OpenForms.OfType<FrmFeatureSettings>().Single();
         }
 
+        /// <summary>The line's window (<see cref="OpenLineWindow"/>) with its 高级样式 window opened; returns that window's line page.</summary>
+        private DalnoLin.Feature.UserControls.CtrlPolylineAdvancedStylePage OpenAdvancedLinePage(out FrmFeatureSettings window, out GSOFeature line, out FormFeatureAdvancedStyle advanced)
+        {
+            window = OpenLineWindow(out line);
+            Field<IButtonControl>(window, "btnAdvanceStyle").PerformClick();
+            Application.DoEvents();
+            advanced = Application.OpenForms.OfType<FormFeatureAdvancedStyle>().Single();
+            return Find<DalnoLin.Feature.UserControls.CtrlPolylineAdvancedStylePage>(advanced);
+        }
+
         /// <summary>打开要素属性 on a line, 线宽 1 → 5 in its 样式 page, then 取消: the line is 1 wide again, and so in its saved layer.</summary>
         [Fact]
         public void ACancelledLineWidthIsNotKept()
@@ -101,11 +111,7 @@ namespace FeaturesD.Tests
         [Fact]
         public void AdvancedLineStyleChangesAreAllKept()
         {
-            FrmFeatureSettings window = OpenLineWindow(out GSOFeature line);
-            Field<IButtonControl>(window, "btnAdvanceStyle").PerformClick();
-            Application.DoEvents();
-            FormFeatureAdvancedStyle advanced = Application.OpenForms.OfType<FormFeatureAdvancedStyle>().Single();
-            DalnoLin.Feature.UserControls.CtrlPolylineAdvancedStylePage page = Find<DalnoLin.Feature.UserControls.CtrlPolylineAdvancedStylePage>(advanced);
+            DalnoLin.Feature.UserControls.CtrlPolylineAdvancedStylePage page = OpenAdvancedLinePage(out FrmFeatureSettings window, out GSOFeature line, out FormFeatureAdvancedStyle advanced);
             Field<DevExpress.XtraEditors.ComboBoxEdit>(page, "cbxLineType").EditValue = "虚线";
             Field<DevExpress.XtraEditors.SpinEdit>(page, "spinLIneWidthEdit").Value = 3;
             Field<DalnoLin.Feature.UserControl.CustomColorPickControl>(page, "colorLinePickEdit").EditValue = Color.Blue;
@@ -123,6 +129,19 @@ namespace FeaturesD.Tests
                 Application.DoEvents();
             var saved = (GSOSimpleLineStyle3D)new GSODataManager().ReadFeatureData(line.Layer.Name)[0].Geometry.Style;
             Assert.Equal(new object[] { EnumLineType.dash, 3.0, Color.Blue.ToArgb() }, new object[] { saved.LineType, saved.LineWidth, saved.LineColor.ToArgb() });
+        }
+
+        /// <summary>打开要素属性 on a line, 高级样式 ▸ 样式: the 透明度 box emptied, then 50 typed: the line is half see-through.</summary>
+        [Fact]
+        public void AnEmptiedOpacityBoxTakesTheNextNumber()
+        {
+            DalnoLin.Feature.UserControls.CtrlPolylineAdvancedStylePage page = OpenAdvancedLinePage(out FrmFeatureSettings window, out GSOFeature line, out FormFeatureAdvancedStyle advanced);
+            var opacity = Field<DevExpress.XtraEditors.TextEdit>(Field<DalnoLin.Feature.UserControl.CustomColorPickControl>(page, "colorLinePickEdit"), "txtTransparency");
+
+            opacity.Text = "";
+            opacity.Text = "50";
+
+            Assert.Equal(127, ((GSOSimpleLineStyle3D)line.Geometry.Style).LineColor.A);
         }
 
         /// <summary>要素另存为 of a marker to .kml and to .kmz: each export read back shows its own icon, and the marker of the layer still shows its own icon.</summary>

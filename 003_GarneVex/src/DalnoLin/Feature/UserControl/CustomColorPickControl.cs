@@ -53,6 +53,11 @@ namespace DalnoLin.Feature.UserControl
         {
             // Out-of-range values are clamped to 0..100 before the percentage is turned back into
             // alpha.
+            int percent;
+            if (!int.TryParse(this.txtTransparency.Text, out percent))
+            {
+                return;
+            }
             if (Convert.ToInt32(this.txtTransparency.Text) > 100)
             {
                 this.txtTransparency.EditValue = 100;
