@@ -43,7 +43,8 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl
             // skip writing the half-filled control values back into the style.
             handle = true;
             //如果非动态线样式，则设置为默认动态线样式
-            if (((GSOSimpleLineStyle3D)_manager.CurGSOFeature.Geometry.Style as GSOSimpleLineStyle3D).ArrowStyle == null || !((GSOSimpleLineStyle3D)_manager.CurGSOFeature.Geometry.Style as GSOSimpleLineStyle3D).ArrowVisible)
+            var curLineStyle = _manager.CurGSOFeature.Geometry.Style as GSOSimpleLineStyle3D;
+            if (curLineStyle != null && (curLineStyle.ArrowStyle == null || !curLineStyle.ArrowVisible))
             {
                 // A line with no arrow style, or with arrows hidden, is swapped for the default
                 // dynamic style so that every control below has arrow values to show.
