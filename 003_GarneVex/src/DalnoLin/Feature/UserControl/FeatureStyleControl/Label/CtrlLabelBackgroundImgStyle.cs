@@ -143,6 +143,8 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl.Label
 
         private void ResetBKImg(bool isDependWidth)
         {
+            if (picEditBackImg.Image == null)
+                return;
             Image childImg = (Image)picEditBackImg.Image.Clone();
             if (string.IsNullOrEmpty(txtImgHeight.Text) || string.IsNullOrEmpty(txtImgWidth.Text))
                 return;
