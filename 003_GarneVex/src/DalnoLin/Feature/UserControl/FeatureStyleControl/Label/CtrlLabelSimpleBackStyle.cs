@@ -64,9 +64,13 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl.Label
 
         private void colorBackColorPickEdit_EditValueChanged(object sender, EventArgs e)
         {
-            // Only the begin colour follows the picker here. Mid and end keep the values set when
-            // solid mode was chosen.
+            // The begin colour follows the picker. In solid mode mid and end follow it too.
             _manager.CurGSOFeature.Label.Style.BackBeginColor = colorBackColorPickEdit.EditValue;
+            if ("纯色填充".Equals(cbxFillMode.EditValue))
+            {
+                _manager.CurGSOFeature.Label.Style.BackMidColor = colorBackColorPickEdit.EditValue;
+                _manager.CurGSOFeature.Label.Style.BackEndColor = colorBackColorPickEdit.EditValue;
+            }
             GarneVex.Instance.MainForm.GlobeControl.Refresh();
         }
     }
