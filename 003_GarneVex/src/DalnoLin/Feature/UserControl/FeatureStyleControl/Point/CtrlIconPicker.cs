@@ -175,15 +175,16 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl.Point
                     var iconDirectoryInfos = new DirectoryInfo(ConfigPathCommon.UserMarkIconDirPath).GetDirectories().ToList();//用户图标文件夹
                     foreach (var item in iconDirectoryInfos)
                     {
-                        // A user folder with no saved entry is read from its folder. Name.txt must
-                        // exist there, and the folder is a default type only if defaultType.txt
-                        // exists.
+                        // A user folder with no saved entry is read from its folder. Its label comes
+                        // from Name.txt (the folder name if that file is absent), and the folder is a
+                        // default type only if defaultType.txt exists.
                         var customInfo = iconDirs.Where(a => a.TypeID == item.Name)?.FirstOrDefault();
                         if (customInfo == null)
                         {
                             customInfo = new IconTypeInfo();
                             var defalutTypeTxtPath = Path.Combine(item.FullName, "defaultType.txt");
-                            var typeName = File.ReadAllText(Path.Combine(item.FullName, "Name.txt"));
+                            var nameTxtPath = Path.Combine(item.FullName, "Name.txt");
+                            var typeName = File.Exists(nameTxtPath) ? File.ReadAllText(nameTxtPath) : item.Name;
                             customInfo.TypeName = typeName;
                             customInfo.TypeID = item.Name;
                             if (File.Exists(defalutTypeTxtPath))
@@ -412,7 +413,7 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl.Point
             }
             foreach (var file in fileInfos)
             {
-                if (imgExtension.Contains(Path.GetExtension(file.Name)) == false)
+                if (imgExtension.Contains(Path.GetExtension(file.Name).ToLowerInvariant()) == false)
                 {
                     continue;
                 }
@@ -594,7 +595,7 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl.Point
                 if (si?.HitTest == XtraTabHitTest.PageHeader)
                 {
                     clickedPage = si.Page;
-                    if ((clickedPage.Tag as IconTypeInfo).isDefalut == false)
+                    if ((clickedPage.Tag as IconTypeInfo)?.isDefalut == false)
                     {
                         contextTabItemMenuStrip.Show(Cursor.Position);
                     }
