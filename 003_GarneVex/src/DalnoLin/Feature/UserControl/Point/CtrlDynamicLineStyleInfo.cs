@@ -44,9 +44,10 @@ namespace DalnoLin.Feature.UserControl.Point
 
             // A line with no arrow style, or with arrows hidden, is replaced by the default
             // dynamic style, so the panel always opens on a line that has arrows. The direct cast
-            // assumes the style is a GSOSimpleLineStyle3D.
-            if (((featureEditing.Geometry.Style as GSOSimpleLineStyle3D).ArrowStyle == null
-                || !((GSOSimpleLineStyle3D)featureEditing.Geometry.Style).ArrowVisible)
+            // applies only when the style is a GSOSimpleLineStyle3D.
+            GSOSimpleLineStyle3D currentStyle = featureEditing.Geometry?.Style as GSOSimpleLineStyle3D;
+            if (currentStyle != null && (currentStyle.ArrowStyle == null
+                || !currentStyle.ArrowVisible)
                 )
             {
                 featureEditing.Geometry.Style = DalnoLin.Feature.Class.GlobalParameters.DefalutDynamicLineStyle;
