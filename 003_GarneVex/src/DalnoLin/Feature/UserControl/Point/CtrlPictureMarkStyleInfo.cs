@@ -68,8 +68,8 @@ namespace DalnoLin.Feature.UserControl.Point
             if (featureEditing.Geometry.Type != EnumGeoType.enumGTDynMarker)
             {
                 var marker = new GSOGeoMarker();
-                marker.Position = (featureEditing.Geometry as GSOGeoDynamicMarker).Position;
-                marker.Style = templateFeature?.Geometry.Style;
+                marker.Position = (featureEditing.Geometry as GSOGeoMarker).Position;
+                marker.Style = templateFeature?.Geometry.Style ?? featureEditing.Geometry.Style;
                 featureEditing.Geometry = marker;
             }
             else if (templateFeature!=null)
