@@ -54,10 +54,10 @@ namespace DalnoLin.Feature.UserControl.Point
             // values. Only polyline edits are mirrored into the route.
             if (e.Geometry is GSOGeoPolyline3D && !handle)
             {
-                // A node index outside the current route's point count is ignored, so a stale or
-                // out-of-range edit cannot index past the route.
+                // A node index outside the edited line's point count is ignored, so a stale or
+                // out-of-range edit cannot index past the line.
                 if (e.NodeIndex < 0 ||
-                    e.NodeIndex >= (featureEditing.Geometry as GSOGeoDynamicRoute).Route.Count)
+                    e.NodeIndex >= (e.Geometry as GSOGeoPolyline3D)[0].Count)
                 {
                     return;
                 }
