@@ -184,7 +184,8 @@ namespace DalnoLin.Feature.UserControl.PopUpContent
                 if (!string.IsNullOrEmpty(m_DescriptionParams.WindowSizeName))
                 {
                     var windowSize = CurrentBasePopUpContent.WindowSizes.Where(o => o.Name == m_DescriptionParams.WindowSizeName).FirstOrDefault();
-                    cbxContentSize.SelectedItem = windowSize;
+                    if (windowSize != null)
+                        cbxContentSize.SelectedItem = windowSize;
                 }
             }
             selectedAction?.Invoke(cbxContentMode.SelectedIndex);
