@@ -110,15 +110,15 @@ namespace DalnoLin.Feature.UserControls
                 if (strarr[0].Equals("missile"))
                 {
                     DataRow r = missileData.NewRow();
-                    r[0] = strarr[1];
-                    r[1] = strarr[2];
+                    r[0] = strvalue.Substring(strarr[0].Length + 1, strvalue.LastIndexOf('-') - strarr[0].Length - 1);
+                    r[1] = strarr[strarr.Length - 1];
                     missileData.Rows.Add(r);
                 }
                 else if (strarr[0].Equals("warhead"))
                 {
                     DataRow r = warheadData.NewRow();
-                    r[0] = strarr[1];
-                    r[1] = strarr[2];
+                    r[0] = strvalue.Substring(strarr[0].Length + 1, strvalue.LastIndexOf('-') - strarr[0].Length - 1);
+                    r[1] = strarr[strarr.Length - 1];
                     warheadData.Rows.Add(r);
                 }
             }
@@ -215,8 +215,8 @@ namespace DalnoLin.Feature.UserControls
                 m_Feature.AddUserDefine("missile" + i.ToString());
                 // Each saved entry is one text value of the form "type-name-count", for example
                 // "missile-A-4", which InitGridControl splits on '-' when the panel is loaded
-                // again; a name or count containing '-' would not be read back into the same
-                // fields.
+                // again; a count containing '-' would not be read back into the same
+                // field.
                 m_Feature.SetUserDefine(index, "missile-" + dr[0]?.ToString() + "-" + dr[1]?.ToString());
                 index++;
             }
