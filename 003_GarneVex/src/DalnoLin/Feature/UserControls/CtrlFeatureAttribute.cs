@@ -163,10 +163,13 @@ namespace DalnoLin.Feature.UserControls
                             this.radioContenTypeGroup.SelectedIndex = 1;
                             this.imgPath = m_Feature.Description.Replace("[Picture]", "");
                             // Picture paths are stored relative to the directory of the layer's
-                            // Name and are resolved against it here. Bitmap throws if the file is
-                            // missing.
+                            // Name and are resolved against it here. A missing file leaves the
+                            // picture empty.
                             string imgPath = Path.Combine(Path.GetDirectoryName(m_Feature.Layer.Name), m_Feature.Description.Replace("[Picture]", ""));
-                            this.pictureDisplayEdit.Image = new Bitmap(imgPath);
+                            if (File.Exists(imgPath))
+                            {
+                                this.pictureDisplayEdit.Image = new Bitmap(imgPath);
+                            }
                         }
                         else
                         {
@@ -351,9 +354,10 @@ namespace DalnoLin.Feature.UserControls
                     attributeText = imgPath;
                 }
             }
-            else if (this.radioContenTypeGroup.SelectedIndex != 2)
+            else if (this.radioContenTypeGroup.SelectedIndex == 2)
             {
                 text = "[Panorama]";
+                attributeText = textBoxAttribute.Text;
             }
             if (m_Feature != null)
             {
