@@ -551,6 +551,7 @@ namespace DalnoLin.Feature.UserControls
             textBoxTexturePath.Name = "textBoxTexturePath";
             textBoxTexturePath.Size = new System.Drawing.Size(95, 20);
             textBoxTexturePath.TabIndex = 48;
+            textBoxTexturePath.TextChanged += new System.EventHandler(textBoxTexturePath_TextChanged);
             // 
             // label24
             // 
