@@ -103,9 +103,9 @@ namespace DalnoLin.Feature.UserControls
             GSOLabel label = this.feature.Label;
             if (label != null && label.Style != null)
             {
-                // Index 1 is the second item, which UpdateControls maps to a dashed leader line.
-                // The stored line type is not read back.
-                this.comboBox1.SelectedIndex = 1;
+                // Index 0 is a straight leader line and index 1 a dashed one, matching
+                // UpdateControls.
+                this.comboBox1.SelectedIndex = label.Style.TracktionLineType == EnumTracktionLineType.StraightLine ? 0 : 1;
                 this.txtInfo.Text = label.Text;
 
                 this.chkItalic.Checked = label.Style.TextStyle.Italic;
@@ -113,7 +113,7 @@ namespace DalnoLin.Feature.UserControls
                 // 0.75 gives 100 - 75 = 25.
                 this.trackBarControlLabelOpaque.Value = (int)(100 - label.Style.Opaque * 100);
                 this.labelBorderColor.BackColor = label.Style.OutlineColor;
-                this.labelBorderColor.BackColor = label.Style.TractionLineColor;
+                this.chkHasTrackLine.Checked = label.Style.TractionLineColor.A != 0;
                 this.labelFoceColor.BackColor = label.Style.TextStyle.ForeColor;
                 this.pictureEditBackgroundColorBegin.BackColor = label.Style.BackBeginColor;
                 this.pictureEditBackgroundColorEnd.BackColor = label.Style.BackEndColor;
@@ -135,9 +135,16 @@ namespace DalnoLin.Feature.UserControls
                 if (this.checkEditUseBackgroundImg.Checked)
                 {
                     this.pictureEditBackgroundImg.Tag = label.BKImage.ToString();
-                    // If the stored path does not point to a readable image, this throws, and the
-                    // handlers below are never attached.
-                    this.pictureEditBackgroundImg.Image = Image.FromFile(label.BKImage);
+                    // If the stored path does not point to a readable image, the picture stays
+                    // empty and the stored path is kept.
+                    try
+                    {
+                        this.pictureEditBackgroundImg.Image = Image.FromFile(label.BKImage);
+                    }
+                    catch (Exception)
+                    {
+                        this.pictureEditBackgroundImg.Image = null;
+                    }
                 }
             }
 
