@@ -342,6 +342,7 @@ namespace DalnoLin.Feature.UserControls
                         this.txtBodyVerticalRepeatCount.Text = simplePolygonStyle3D.TextureParam.VSize.ToString();
                         txtBodyHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "f");
                         txtBodyVerticalRepeatCount.Properties.MaskSettings.Set("mask", "f");
+                        this.bodyTextureSizeType = EnumTexSizeType.Real;
 
                         this.cbxTailFillMode.EditValue = "平铺";
                         this.panelTailRepeatControl.Visible = true;
@@ -351,6 +352,7 @@ namespace DalnoLin.Feature.UserControls
                         this.txtTailVerticalRepeatCount.Text = simplePolygonStyle3D.TextureParam.VSize.ToString();
                         txtTailHorizentalRepeatCount.Properties.MaskSettings.Set("mask", "f");
                         txtTailVerticalRepeatCount.Properties.MaskSettings.Set("mask", "f");
+                        this.tailTextureSizeType = EnumTexSizeType.Real;
                     }
 
                     // Both textures are ticked only once the pickers and the fill modes above have
@@ -411,13 +413,13 @@ namespace DalnoLin.Feature.UserControls
                 Color faceColor = this.colorFillPickEdit.EditValue;
 
                 // The first time extrusion is enabled, it starts from the default extrude style.
-                // Both body and top are seeded from the polygon's own style.
+                // Body and top are each seeded from their own copy of the polygon's style.
                 if (this.m_Geometry.ExtrudeStyle == null)
                 {
                     this.m_Geometry.ExtrudeStyle = GlobalParameters.DefaultStretchPolygonExtrudeStyle;
                     GSOSimplePolygonStyle3D simplePolygonStyle3D = this.m_Geometry.Style as GSOSimplePolygonStyle3D;
-                    this.m_Geometry.ExtrudeStyle.BodyStyle = simplePolygonStyle3D;
-                    this.m_Geometry.ExtrudeStyle.TailStyle = simplePolygonStyle3D;
+                    this.m_Geometry.ExtrudeStyle.BodyStyle = simplePolygonStyle3D?.Clone();
+                    this.m_Geometry.ExtrudeStyle.TailStyle = simplePolygonStyle3D?.Clone();
                 }
 
                 this.m_Geometry.ExtrudeStyle.ExtrudeValue = Convert.ToDouble(this.spinExtrudeValueEdit.Value);
@@ -470,8 +472,11 @@ namespace DalnoLin.Feature.UserControls
                     // Tag holds the chosen file's path. When no file has been picked, Tag is null
                     // and so is TexturePath.
                     bodySimplePolygonStyle.TextureParam.TexturePath = this.pictureBodyFillImgEdit.Tag?.ToString();
-                    bodySimplePolygonStyle.TextureParam.USize = (float)Convert.ToDouble(this.txtBodyHorizentalRepeatCount.Text);
-                    bodySimplePolygonStyle.TextureParam.VSize = (float)Convert.ToDouble(this.txtBodyVerticalRepeatCount.Text);
+                    if (!double.TryParse(this.txtBodyHorizentalRepeatCount.Text, out double bodyX) ||
+                        !double.TryParse(this.txtBodyVerticalRepeatCount.Text, out double bodyY))
+                        return;
+                    bodySimplePolygonStyle.TextureParam.USize = (float)bodyX;
+                    bodySimplePolygonStyle.TextureParam.VSize = (float)bodyY;
                     // A single size type is applied to both axes, so the U and V units never
                     // differ.
                     bodySimplePolygonStyle.TextureParam.USizeType = this.bodyTextureSizeType;
@@ -515,8 +520,11 @@ namespace DalnoLin.Feature.UserControls
                         tailSimplePolygonStyle.TextureParam = new GSOTextureParam();
                     }
                     tailSimplePolygonStyle.TextureParam.TexturePath = this.pictureTailFillImgEdit.Tag?.ToString();
-                    tailSimplePolygonStyle.TextureParam.USize = (float)Convert.ToDouble(this.txtTailHorizentalRepeatCount.Text);
-                    tailSimplePolygonStyle.TextureParam.VSize = (float)Convert.ToDouble(this.txtTailVerticalRepeatCount.Text);
+                    if (!double.TryParse(this.txtTailHorizentalRepeatCount.Text, out double tailX) ||
+                        !double.TryParse(this.txtTailVerticalRepeatCount.Text, out double tailY))
+                        return;
+                    tailSimplePolygonStyle.TextureParam.USize = (float)tailX;
+                    tailSimplePolygonStyle.TextureParam.VSize = (float)tailY;
                     tailSimplePolygonStyle.TextureParam.USizeType = this.tailTextureSizeType;
                     tailSimplePolygonStyle.TextureParam.VSizeType = this.tailTextureSizeType;
                 }
@@ -615,10 +623,9 @@ namespace DalnoLin.Feature.UserControls
             {
                 // The file is read into memory rather than opened with Image.FromFile, which keeps
                 // the image file open.
-                using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(openDia.FileName)))
-                {
-                    this.pictureBodyFillImgEdit.Image = Image.FromStream(ms);
-                }
+                // The stream is kept open for the image's lifetime, as GDI+ may read from it later.
+                MemoryStream ms = new MemoryStream(File.ReadAllBytes(openDia.FileName));
+                this.pictureBodyFillImgEdit.Image = Image.FromStream(ms);
                 // The path stored in Tag becomes TexturePath on the next refresh.
                 this.pictureBodyFillImgEdit.Tag = openDia.FileName;
 
@@ -636,10 +643,8 @@ namespace DalnoLin.Feature.UserControls
             openDia.Filter = "(图片)|*.png;*.jpg;*.jpeg;*.gif";
             if (openDia.ShowDialog() == DialogResult.OK)
             {
-                using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(openDia.FileName)))
-                {
-                    this.pictureTailFillImgEdit.Image = Image.FromStream(ms);
-                }
+                MemoryStream ms = new MemoryStream(File.ReadAllBytes(openDia.FileName));
+                this.pictureTailFillImgEdit.Image = Image.FromStream(ms);
 
                 this.pictureTailFillImgEdit.Tag = openDia.FileName;
                 StyleSettingChanged(null, null);
