@@ -84,7 +84,7 @@ namespace DalnoLin.Feature.UserControls
             if (!double.TryParse(textBoxDistance.Text, out distance))
                 return;
 
-            if (!double.TryParse(textBoxSlices.Text, out slices))
+            if (!double.TryParse(textBoxSlices.Text, out slices) || slices == 0)
                 return;
 
             GSOGeoPolygon3D geoPolygon = m_Geometry as GSOGeoPolygon3D;
@@ -99,8 +99,8 @@ namespace DalnoLin.Feature.UserControls
                 GSOPoint3ds points = new GSOPoint3ds();
                 points.Add(new GSOPoint3d(X0, Y0, 0));
 
-                // The loop runs slices + 1 times so both edges of the arc get a vertex; with
-                // slices of 0 the step divides by zero.
+                // The loop runs slices + 1 times so both edges of the arc get a vertex; slices of
+                // 0 stops the update above, so the step never divides by zero.
                 for (int i = 0; i <= slices; i++)
                 {
                     // Angles run from yaw - horizen/2 to yaw + horizen/2 in horizen/slices steps;
