@@ -144,6 +144,25 @@ namespace FeaturesD.Tests
             Assert.Equal(127, ((GSOSimpleLineStyle3D)line.Geometry.Style).LineColor.A);
         }
 
+        /// <summary>打开要素属性 on a line, 空间信息: 插入节点 above the first row, then 删除节点 on the last row: the line loses its last vertex.</summary>
+        [Fact]
+        public void RemovingARowBelowAnInsertedRowRemovesItsOwnVertex()
+        {
+            FrmFeatureSettings window = OpenLineWindow(out GSOFeature line);
+            DalnoLin.Feature.UserControls.CtrlSimpleLineSpaceInfo space = Find<DalnoLin.Feature.UserControls.CtrlSimpleLineSpaceInfo>(window);
+            space.Build();
+            var rows = Field<DevExpress.XtraGrid.Views.Grid.GridView>(space, "gridView1");
+            MethodInfo insert = space.GetType().GetMethod("InsertNode_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo remove = space.GetType().GetMethod("RemoveNode_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            rows.FocusedRowHandle = 0;
+            insert.Invoke(space, new object[] { null, EventArgs.Empty });
+            rows.FocusedRowHandle = 2;
+            remove.Invoke(space, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(new[] { 116.0 }, ((GSOGeoPolyline3D)line.Geometry)[0].ToArray().Select(p => Math.Round(p.X, 6)));
+        }
+
         /// <summary>要素另存为 of a marker to .kml and to .kmz: each export read back shows its own icon, and the marker of the layer still shows its own icon.</summary>
         [Fact]
         public void SavingAMarkerAsKmlAndKmzLeavesTheLiveIconPath()

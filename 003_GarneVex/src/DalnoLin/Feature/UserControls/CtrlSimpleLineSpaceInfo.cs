@@ -434,6 +434,16 @@ namespace DalnoLin.Feature.UserControls
 					double xv = getCellValue(dr[1].ToString(), 1);
 					double yv = getCellValue(dr[2].ToString(), 2);
 					double zv = getCellValue(dr[3].ToString(), 3);
+					if (cmblatlonType.SelectedIndex == 3)
+					{
+						GSOPoint3ds pts = getPointsFromGeometry();
+						int nPointIndex = getPointIndex(m_nCurSelected);
+						if (pts != null && !listTempNodeIndex.Contains(m_nCurSelected) && nPointIndex < pts.Count)
+						{
+							xv = pts[nPointIndex].X;
+							yv = pts[nPointIndex].Y;
+						}
+					}
 					geomarker.X = xv;
 					geomarker.Y = yv;
 					geomarker.Z = zv;
@@ -442,6 +452,11 @@ namespace DalnoLin.Feature.UserControls
 				m_GlobeControl?.Refresh();
 			}
 		}
+		private int getPointIndex(int rowIndex)
+		{
+			return rowIndex - listTempNodeIndex.Count(i => i < rowIndex);
+		}
+
 		private void CheckOldAndSetCurSelItem(int nCurItemIndex)
 		{
 			if (m_nCurSelected != nCurItemIndex)
@@ -700,29 +715,32 @@ namespace DalnoLin.Feature.UserControls
 				// This clears errors on every column of the row, not just the edited cell.
 				_table.Rows[e.RowHandle].ClearErrors();
 
-				int nActCurChangeIndex = e.RowHandle;
+				int nActCurChangeIndex = getPointIndex(e.RowHandle);
 
 				//////说明是编辑错的，已经添加的点位，直接在点位模型集合中添加一个坐标
 				if (listTempNodeIndex.Contains(e.RowHandle))
 				{
-					if (isValueValid(_table.Rows[e.RowHandle][1].ToString(), e.Column.ColumnHandle)
-						&& isValueValid(_table.Rows[e.RowHandle][2].ToString(), e.Column.ColumnHandle) && isValueValid(_table.Rows[e.RowHandle][3].ToString(), e.Column.ColumnHandle))
+					if (isValueValid(_table.Rows[e.RowHandle][1].ToString(), 1)
+						&& isValueValid(_table.Rows[e.RowHandle][2].ToString(), 2) && isValueValid(_table.Rows[e.RowHandle][3].ToString(), 3))
 					{
 						double x = getCellValue(_table.Rows[e.RowHandle][1].ToString(), 1);
 						double y = getCellValue(_table.Rows[e.RowHandle][2].ToString(), 2);
 						double z = getCellValue(_table.Rows[e.RowHandle][3].ToString(), 3);
 						GSOPoint3d pt = new GSOPoint3d(x, y, z);
+						int nPointIndex = getPointIndex(e.RowHandle);
 						listTempNodeIndex.Remove(e.RowHandle);
 						GSOPoint3ds points = getPointsFromGeometry();
 						if (points != null)
 						{
-							if (nActCurChangeIndex > -1
-								&& points.Count > nActCurChangeIndex)
+							if (nPointIndex > -1
+								&& points.Count >= nPointIndex)
 							{
-								// The point is inserted at its row index and only once all three
-								// cells parse. The check above requires an existing point at that
-								// index, so the geometry cannot grow past its current last point.
-								points.Insert(nActCurChangeIndex, pt);
+								// The point is inserted at the index of its row among the non-pending
+								// rows and only once all three cells parse.
+								if (nPointIndex == points.Count)
+									points.Add(pt);
+								else
+									points.Insert(nPointIndex, pt);
 								this.setGeometryPoints(points);
 								m_GlobeControl?.Refresh();
 							}
@@ -883,12 +901,12 @@ namespace DalnoLin.Feature.UserControls
 				GSOPoint3ds points = getPointsFromGeometry();
 				if (points != null)
 				{
-					// The row index is used as the point index, so the two match only while no
-					// pending row sits above it.
-					if (points.Count > index)
+					// Pending rows above this one are skipped when mapping the row to its point.
+					int nPointIndex = getPointIndex(index);
+					if (points.Count > nPointIndex)
 					{
 						//支持删除
-						points.Remove(index);
+						points.Remove(nPointIndex);
 						this.setGeometryPoints(points);
 						//重新刷新地图
 						m_GlobeControl?.Refresh();
