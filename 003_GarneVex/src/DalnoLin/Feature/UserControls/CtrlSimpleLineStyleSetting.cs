@@ -186,7 +186,10 @@ namespace DalnoLin.Feature.UserControls
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.comboBoxLineType.Properties.Items.AddRange(new object[] {
             "实线",
-            "虚线"});
+            "虚线",
+            "点线",
+            "点划线",
+            "双点划线"});
             this.comboBoxLineType.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.comboBoxLineType.Size = new System.Drawing.Size(100, 20);
             this.comboBoxLineType.TabIndex = 3;
