@@ -39,7 +39,7 @@ namespace DalnoLin.Feature.UserControls
             // absent.
             if (m_Geometry.Style == null)
             {
-                m_Geometry.Style = GlobalParameters.DefaultPolygonStyle;
+                m_Geometry.Style = GlobalParameters.DefaultPolylineStyle;
             }
             // Controls are filled on Load rather than here; Build runs the same handler again.
             this.Load += CtrlStretchPolygonStylePage_Load;
@@ -261,8 +261,8 @@ namespace DalnoLin.Feature.UserControls
                     m_Geometry.ExtrudeStyle.BodyStyle = new GSOSimplePolygonStyle3D();
                     m_Geometry.ExtrudeStyle.TailStyle = new GSOSimpleLineStyle3D();
                     (m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).FillColor = colorFillPickEdit.EditValue;
-                    (m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).OutlineStyle = style;
-                    m_Geometry.ExtrudeStyle.TailStyle = style;
+                    (m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).OutlineStyle = style?.Clone();
+                    m_Geometry.ExtrudeStyle.TailStyle = style?.Clone();
                 }
 
                 fillColor = colorFillPickEdit.EditValue;
@@ -317,10 +317,13 @@ namespace DalnoLin.Feature.UserControls
 
                     // The path comes from Tag and is null if no image was picked.
                     bodyStyle.TextureParam.TexturePath = pictureBodyFillImgEdit.Tag?.ToString();
-                    // The repeat texts must parse as numbers. They hold counts for stretch and
+                    // A repeat text that is no number leaves the style as it is. They hold counts for stretch and
                     // fill, and lengths in metres for tile.
-                    bodyStyle.TextureParam.USize = (float)Convert.ToDouble(txtBodyHorizentalRepeatCount.Text);
-                    bodyStyle.TextureParam.VSize = (float)Convert.ToDouble(txtBodyVerticalRepeatCount.Text);
+                    if (!double.TryParse(txtBodyHorizentalRepeatCount.Text, out double textureX) ||
+                        !double.TryParse(txtBodyVerticalRepeatCount.Text, out double textureY))
+                        return;
+                    bodyStyle.TextureParam.USize = (float)textureX;
+                    bodyStyle.TextureParam.VSize = (float)textureY;
                     bodyStyle.TextureParam.USizeType = bodyTextureSizeType;
                     bodyStyle.TextureParam.VSizeType = bodyTextureSizeType;
                 }
@@ -425,7 +428,8 @@ namespace DalnoLin.Feature.UserControls
                 //修改文件占用问题
                 using (MemoryStream stream = new MemoryStream(System.IO.File.ReadAllBytes(dialog.FileName)))
                 {
-                    pictureBodyFillImgEdit.Image = Image.FromStream(stream);
+                    using (var loaded = Image.FromStream(stream))
+                        pictureBodyFillImgEdit.Image = new Bitmap(loaded);
                 }
                 // Tag must be set before the refresh below, which reads the path from it.
                 pictureBodyFillImgEdit.Tag = dialog.FileName;

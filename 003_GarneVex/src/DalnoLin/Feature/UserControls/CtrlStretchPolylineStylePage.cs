@@ -39,7 +39,7 @@ namespace DalnoLin.Feature.UserControls
 
             // A missing style is replaced before any of the casts in InitControlValue run.
             if (this.m_Geometry.Style == null)
-                m_Geometry.Style = GlobalParameters.DefaultPolygonStyle;
+                m_Geometry.Style = GlobalParameters.DefaultPolylineStyle;
             //初始化
             Load += CtrlStretchPolygonStylePage_Load;
             this.manager = manager;
@@ -205,7 +205,7 @@ namespace DalnoLin.Feature.UserControls
         private void RefreshStyleSetting()
         {
             // The extrude style is created on the first change. The body fill comes from the
-            // picker, while the body outline and the tail take the geometry's line style.
+            // picker, while the body outline and the tail take copies of the geometry's line style.
             if (this.m_Geometry.ExtrudeStyle == null)
             {
                 m_Geometry.ExtrudeStyle = new GSOExtrudeStyle();
@@ -213,8 +213,8 @@ namespace DalnoLin.Feature.UserControls
                 this.m_Geometry.ExtrudeStyle.BodyStyle = new GSOSimplePolygonStyle3D();
                 this.m_Geometry.ExtrudeStyle.TailStyle = new GSOSimpleLineStyle3D();
                 (this.m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).FillColor = colorFillPickEdit.EditValue;
-                (this.m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).OutlineStyle = style;
-                this.m_Geometry.ExtrudeStyle.TailStyle = style;
+                (this.m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).OutlineStyle = CopyLineStyle(style);
+                this.m_Geometry.ExtrudeStyle.TailStyle = CopyLineStyle(style);
             }
             Color fillColor = colorFillPickEdit.EditValue;
 
@@ -270,8 +270,11 @@ namespace DalnoLin.Feature.UserControls
                 // Only the file path is stored in the style. The image shown in the picture edit
                 // is for display only.
                 bodyStyle.TextureParam.TexturePath = pictureBodyFillImgEdit.Tag?.ToString();
-                bodyStyle.TextureParam.USize = (float)Convert.ToDouble(txtBodyHorizentalRepeatCount.Text);
-                bodyStyle.TextureParam.VSize = (float)Convert.ToDouble(txtBodyVerticalRepeatCount.Text);
+                if (!double.TryParse(txtBodyHorizentalRepeatCount.Text, out double textureX) ||
+                    !double.TryParse(txtBodyVerticalRepeatCount.Text, out double textureY))
+                    return;
+                bodyStyle.TextureParam.USize = (float)textureX;
+                bodyStyle.TextureParam.VSize = (float)textureY;
                 bodyStyle.TextureParam.USizeType = bodyTextureSizeType;
                 bodyStyle.TextureParam.VSizeType = bodyTextureSizeType;
             }
@@ -305,6 +308,18 @@ namespace DalnoLin.Feature.UserControls
             }
             // The globe is redrawn so each edit shows at once.
             m_GlobeControl.Refresh();
+        }
+
+        private static GSOSimpleLineStyle3D CopyLineStyle(GSOSimpleLineStyle3D source)
+        {
+            var copy = new GSOSimpleLineStyle3D();
+            if (source != null)
+            {
+                copy.LineColor = source.LineColor;
+                copy.LineWidth = source.LineWidth;
+                copy.LineType = source.LineType;
+            }
+            return copy;
         }
 
         /// <summary>
@@ -357,7 +372,8 @@ namespace DalnoLin.Feature.UserControls
                 // open.
                 using (var stream = new System.IO.MemoryStream(File.ReadAllBytes(dialog.FileName)))
                 {
-                    pictureBodyFillImgEdit.Image = Image.FromStream(stream);
+                    using (var loaded = Image.FromStream(stream))
+                        pictureBodyFillImgEdit.Image = new Bitmap(loaded);
                 }
                 // Tag must hold the path before StyleSettingChanged runs, because
                 // RefreshStyleSetting reads TexturePath from it.
