@@ -183,7 +183,7 @@ namespace DalnoLin.Feature.UserControls
                 {
                     // Converts the 0–100 percentage back to 0–255. For example, 50 gives 127.5,
                     // which Convert.ToByte rounds to the even value 128, and 100 gives 255.
-                    water.ReflectColor = Color.FromArgb((Convert.ToByte(this.upDownReflectOpaque.Value * 255 / 100)));
+                    water.ReflectColor = Color.FromArgb(Convert.ToByte(this.upDownReflectOpaque.Value * 255 / 100), water.ReflectColor);
                     m_GlobeControl?.Refresh();
                 }
                 catch (Exception)
