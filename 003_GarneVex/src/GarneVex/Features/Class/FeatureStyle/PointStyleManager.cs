@@ -251,8 +251,8 @@ namespace GarneVex.Features.Class.FeatureStyle
                 _verticalOrigin = bs.VerticalOrigin;
                 _horizontalOrigin = bs.HorizontalOrigin;
                 _image = bs.Image;
-                // This cast throws when the symbol's colour is null.
-                _color = (System.Drawing.Color)bs.Color;
+                // The colour stays nullable, so a symbol with no colour leaves it empty.
+                _color = bs.Color;
                 _scale = bs.Scale;
             }
 
