@@ -48,6 +48,17 @@ namespace FeaturesG.Tests
                 Assert.Equal(Color.FromArgb(200, 255, 0, 0).ToArgb(), material.Color.ToArgb());
             }
         }
+
+        [Fact]
+        public void OutlineMaterialAppliedAgainKeepsTheLineWidth()
+        {
+            // Width 4 is a 3-pixel line plus its 1-pixel outline.
+            var line = new LineSymbol { Width = 4f, Material = new LineOutlineMaterial { OutlineWidth = 1f } };
+            var style = new TxLineSymbol(null);
+            style.Material = new LineOutlineMaterial { OutlineWidth = 1f };
+            style.SetSymbolStyle(line);
+            Assert.Equal(4f, line.Width);
+        }
     }
 
     public class LineVertexEditTests

@@ -434,6 +434,7 @@ namespace GarneVex.Features.Class.FeatureStyle
                 // PathSpeed describe the same animation.
                 _pathTime = TxPolyLineStyle.GetTimeBySpeed(ft, path.Speed);
                 _pathSpeed = path.Speed;
+                _pathenabled = path.Enabled;
                 if (ps.LineSymbol?.Material != null)
                 {
                     // Breathing state is read only from the main line material, even though
@@ -552,7 +553,7 @@ namespace GarneVex.Features.Class.FeatureStyle
             set
             {
                 _material = value;
-                if (_linesy != null) _linesy.Material = _material;
+                if (_linesy != null) { RemoveOutlineWidth(_linesy); _linesy.Material = _material; }
                 // The width is reapplied after the material changes, since an outline material
                 // adds its outline width to the line width.
                 if (_linesy != null) SetLineWidth(_linesy);
@@ -632,12 +633,19 @@ namespace GarneVex.Features.Class.FeatureStyle
         private void ApplyMaterial(Symbol f)
         {
             var ls = f as LineSymbol;
+            RemoveOutlineWidth(ls);
             // Each feature gets its own clone, so later edits to one feature's material don't
             // change the others.
             ls.Material = Material?.Clone();
             // The width is recomputed because a switch to or from an outline material changes how
             // the outline adds to the width.
             SetLineWidth(ls);
+        }
+
+        private void RemoveOutlineWidth(LineSymbol ls)
+        {
+            if (ls.Material != null && ls.Material.Type == MaterialType.LineOutline)
+                ls.Width -= (ls.Material as LineOutlineMaterial).OutlineWidth;
         }
         #endregion
     }
