@@ -59,6 +59,20 @@ namespace FeaturesG.Tests
             style.SetSymbolStyle(line);
             Assert.Equal(4f, line.Width);
         }
+
+        [Fact]
+        public void LabelOffsetAngleReadsBackAsItWasSet()
+        {
+            var label = new LabelSymbol();
+            var style = new GarneVex.Features.Class.FeatureStyle.TxLabelStyle(null);
+            style.PixelOffsetHeight = 10f;
+            style.PixelOffsetAngle = 30f;
+            style.SetSymbolStyle(label);
+
+            var read = new GarneVex.Features.Class.FeatureStyle.TxLabelStyle(null);
+            read.InitData(label);
+            Assert.Equal(30f, read.PixelOffsetAngle);
+        }
     }
 
     public class LineVertexEditTests

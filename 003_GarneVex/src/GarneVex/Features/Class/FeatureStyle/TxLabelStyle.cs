@@ -106,9 +106,9 @@ namespace GarneVex.Features.Class.FeatureStyle
             set
             {
                 _pixelOffsetHeight = value;
-                // Both offset fields must already hold values, for example from InitData. If the
-                // other half is still null, .Value throws.
-                if (labelSymbol != null) SetPixeOffset(labelSymbol, _pixelOffsetHeight.Value, _pixelOffsetAngle.Value);
+                // If the other offset field is null, it is taken from the sample symbol's current
+                // offset.
+                if (labelSymbol != null) SetPixeOffset(labelSymbol, _pixelOffsetHeight.Value, _pixelOffsetAngle ?? (float)TxMath.GetAngleByXY(labelSymbol.PixelOffset.X, -labelSymbol.PixelOffset.Y));
                 // For each target, the target's own offset direction is kept and only the length
                 // is replaced. The Y value is negated before taking the angle, because
                 // SetPixeOffset stores Y flipped.
@@ -116,9 +116,7 @@ namespace GarneVex.Features.Class.FeatureStyle
                 {
                     var s = f as LabelSymbol;
                     var p = s.PixelOffset;
-                    // This negates Y, but InitData does not negate it when it derives the angle.
-                    // The same stored offset can therefore give different angles on these two
-                    // paths.
+                    // This negates Y, as InitData does when it derives the angle.
                     var a = TxMath.GetAngleByXY(p.X, -p.Y);
                     SetPixeOffset(s, _pixelOffsetHeight.Value, (float)a);
                 });
@@ -131,7 +129,7 @@ namespace GarneVex.Features.Class.FeatureStyle
             set
             {
                 _pixelOffsetAngle = value;
-                if (labelSymbol != null) SetPixeOffset(labelSymbol, _pixelOffsetHeight.Value, _pixelOffsetAngle.Value);
+                if (labelSymbol != null) SetPixeOffset(labelSymbol, _pixelOffsetHeight ?? (float)Math.Round(Math.Sqrt(labelSymbol.PixelOffset.X * labelSymbol.PixelOffset.X + labelSymbol.PixelOffset.Y * labelSymbol.PixelOffset.Y), 3), _pixelOffsetAngle.Value);
                 // For each target, the target's own offset length is kept and only the direction
                 // is replaced. The length is rounded to 3 decimals, as in InitData.
                 AddSymbolProty("PixelOffsetAngle", (f) =>
@@ -355,9 +353,9 @@ namespace GarneVex.Features.Class.FeatureStyle
                 _hintLineMode = label.HintLineMode;
                 _showHintLine = label.ShowHintLine;
                 var ptf = label.PixelOffset;
-                // The angle comes from the raw X and Y with no negation, and it is rounded to a
+                // The angle comes from X and the negated Y, and it is rounded to a
                 // whole number. The length keeps 3 decimals.
-                var _angle = TxMath.GetAngleByXY(ptf.X, ptf.Y);
+                var _angle = TxMath.GetAngleByXY(ptf.X, -ptf.Y);
                 _pixelOffsetAngle = (int)Math.Round(_angle, 0);
                 var _height = (float)Math.Round(Math.Sqrt(ptf.X * ptf.X + ptf.Y * ptf.Y), 3);
                 _pixelOffsetHeight = _height;
