@@ -98,6 +98,7 @@ namespace GarneVex.Features.Class.FeatureStyle
             double? temp_h = EmitterSizeH ?? emitter_h;
             double? temp_z = EmitterSizeZ ?? emitter_z;
 
+            if (Emitter == null) return;
             switch (Emitter.Type)
             {
                 case EmitterType.BOX:
