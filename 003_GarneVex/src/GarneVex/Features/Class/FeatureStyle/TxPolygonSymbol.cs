@@ -546,9 +546,9 @@ namespace GarneVex.Features.Class.FeatureStyle
                 _materialTextureSizeH = pm.TextureSize.Height;
             }
 
-            // This runs even when the cast failed, so a non-polygon symbol reaches
-            // ls.OutLineSymbol with ls null.
-            OutLineSymbol.InitData(ls.OutLineSymbol);
+            // A non-polygon symbol has no outline to load, so the outline editor is left as it is.
+            if (ls != null)
+                OutLineSymbol.InitData(ls.OutLineSymbol);
         }
 
         /// <summary>
