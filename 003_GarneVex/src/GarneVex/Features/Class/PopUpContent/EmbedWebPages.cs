@@ -72,6 +72,7 @@ namespace GarneVex.Features.Class.PopupContent
             if (e.KeyCode == Keys.Return)
             {
                 this.HttpUrl = this.txtUrl.Text;
+                this.wirtePath = null;
                 this.LoadDescription();
             }
         }
@@ -113,7 +114,7 @@ namespace GarneVex.Features.Class.PopupContent
 
             this.txtUrl.Text = this.HttpUrl;
 
-            var tempStr = string.Format(this.HtmlStr, wirtePath ?? HttpUrl);
+            var tempStr = string.Format(this.HtmlStr, System.Net.WebUtility.HtmlEncode(wirtePath ?? HttpUrl));
             var tempPath = System.IO.Path.Combine(ConfigPath.ConifgTempDirPath, "EmbedWebPages.html");
             System.IO.File.WriteAllText(tempPath, tempStr);
             if (bubbleBrowser == null)
@@ -163,7 +164,7 @@ namespace GarneVex.Features.Class.PopupContent
         public override void BeforePopUpShow()
         {
             AnalysisDescription();
-            var htmlTemp = string.Format(this.HtmlStr, wirtePath ?? HttpUrl);
+            var htmlTemp = string.Format(this.HtmlStr, System.Net.WebUtility.HtmlEncode(wirtePath ?? HttpUrl));
             var tempPath = System.IO.Path.Combine(ConfigPath.ConifgTempDirPath, "EmbedWebPages.html");
             System.IO.File.WriteAllText(tempPath, htmlTemp);
             this.bubbleBrowser.Load(tempPath);
