@@ -216,6 +216,7 @@ namespace DalnoLin.Feature.Class.PopUpContent
             // order that GetHtmlNodesAndResourceFiles built.
             if (descresources.Count > 0 && htmlChildNodes.Count > 0)
             {
+                var replacedSrcs = new HashSet<string>();
                 for(int i = 0; i < htmlChildNodes.Count; i++)
                 {
                     IElement element = htmlChildNodes[i];
@@ -263,7 +264,8 @@ namespace DalnoLin.Feature.Class.PopUpContent
                                 // Description is changed with a plain string replace, so every
                                 // occurrence of src is rewritten, including text outside the
                                 // attribute.
-                                this.Description = this.Description.Replace(src, newPath);
+                                if (replacedSrcs.Add(src))
+                                    this.Description = this.Description.Replace(src, newPath);
                             }
                         }
                     }
@@ -643,7 +645,7 @@ namespace DalnoLin.Feature.Class.PopUpContent
                 showDescription = content;
                 if (htmlChildNodes.Count != 0)
                 {
-                    
+                    var replacedSrcs = new HashSet<string>();
                     foreach(IElement element in htmlChildNodes)
                     {
                         IElement childElement = element;
@@ -661,7 +663,7 @@ namespace DalnoLin.Feature.Class.PopUpContent
                         {
                             // Web addresses are skipped before they reach htmlContentFiles, so
                             // remote media is never copied into the resource folder.
-                            if (src.StartsWith("http") || src.StartsWith("https"))
+                            if (src.StartsWith("http:") || src.StartsWith("https:"))
                             {
                                 continue;
                             }
@@ -692,11 +694,14 @@ namespace DalnoLin.Feature.Class.PopUpContent
                                     // that path joined to the unpack folder of x.kmz, and that
                                     // full path is what htmlContentFiles receives.
                                     oriSrc = PathWrap.GetFullPathName(GeoScene.Data.GSOUtility.GetKMZFileTempDir(name), src);
-                                    content = content.Replace(src, oriSrc);
                                     // The preview copy takes the encoded full path so the embedded
                                     // browser can load the file, while content keeps the plain
                                     // full path for editing.
-                                    showDescription = showDescription.Replace(src, PopUpContentFactory.EncodeFilePath(oriSrc));
+                                    if (replacedSrcs.Add(src))
+                                    {
+                                        content = content.Replace(src, oriSrc);
+                                        showDescription = showDescription.Replace(src, PopUpContentFactory.EncodeFilePath(oriSrc));
+                                    }
                                 }
                                 else
                                 {
@@ -712,8 +717,11 @@ namespace DalnoLin.Feature.Class.PopUpContent
                                 if (!string.IsNullOrEmpty(name) && !Path.IsPathRooted(src))
                                 {
                                     oriSrc = PathWrap.GetFullPathName(Path.GetDirectoryName(name), src);
-                                    content = content.Replace(src, oriSrc);
-                                    showDescription = showDescription.Replace(src, PopUpContentFactory.EncodeFilePath(oriSrc));
+                                    if (replacedSrcs.Add(src))
+                                    {
+                                        content = content.Replace(src, oriSrc);
+                                        showDescription = showDescription.Replace(src, PopUpContentFactory.EncodeFilePath(oriSrc));
+                                    }
                                 }
                                 else if(!string.IsNullOrEmpty(name))
                                 {

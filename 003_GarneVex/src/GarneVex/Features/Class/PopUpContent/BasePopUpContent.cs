@@ -353,7 +353,7 @@ namespace GarneVex.Features.Class.PopupContent
         {
             var path = uri.Replace("\\", "/");
 
-            if (!path.StartsWith("http"))
+            if (!path.StartsWith("http:") && !path.StartsWith("https:"))
             {
                 var paths = path.Split('/');
                 for (int i = 1; i < paths.Length; i++)

@@ -110,6 +110,7 @@ namespace GarneVex.Features.Class.PopUpContent
                 return;
 
             var hasExportFailure = false;
+            var replacedSrcs = new HashSet<string>();
 
             foreach (var node in htmlChildNodes)
             {
@@ -125,7 +126,7 @@ namespace GarneVex.Features.Class.PopUpContent
                 if (string.IsNullOrEmpty(src)) continue;
 
                 //本来就是在线资源
-                if (src.StartsWith("http") || src.StartsWith("https") || src.StartsWith("data"))
+                if (src.StartsWith("http:") || src.StartsWith("https:") || src.StartsWith("data:"))
                 {
                     continue;
                 }
@@ -175,7 +176,8 @@ namespace GarneVex.Features.Class.PopUpContent
                             }
                         }
 
-                        showDescription = showDescription.Replace(src, cashPath);
+                        if (replacedSrcs.Add(src))
+                            showDescription = showDescription.Replace(src, cashPath);
                         src = cashPath;
                     }
 
@@ -191,7 +193,8 @@ namespace GarneVex.Features.Class.PopUpContent
                         var fullPath = PathWrap.GetFullPathName(Path.GetDirectoryName(Fture.Layer.Url), src);
                         if (File.Exists(fullPath))
                         {
-                            Description = Description.Replace(src, fullPath);
+                            if (replacedSrcs.Add(src))
+                                Description = Description.Replace(src, fullPath);
                             src = fullPath;
                         }
                     }

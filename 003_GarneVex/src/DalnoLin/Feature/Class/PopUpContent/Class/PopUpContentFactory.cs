@@ -109,7 +109,7 @@ namespace DalnoLin.Feature.Class.PopupContent.Class
         public static string EncodeFilePath(string uri)
         {
             var path = uri.Replace("\\", "/");
-            if (!path.StartsWith("http"))
+            if (!path.StartsWith("http:") && !path.StartsWith("https:"))
             {
                 var paths = path.Split('/');
                 for (int i = 1; i < paths.Length; i++)
