@@ -231,7 +231,7 @@ namespace GarneVex.Features.Class.PopupContent
             {
                 var rowHandle = SelectedRowsList[i];
                 ImageIcon item = winExplorerView.GetRow(rowHandle) as ImageIcon;
-                ImageIcon newIMG = new ImageIcon(item.Img.Clone() as Image, item.Name, item.FilePath);
+                ImageIcon newIMG = new ImageIcon(item.Img.Clone() as Image, item.Name, item.FilePath, item.OrginFilePath);
 
                 if (dragInfo.DragPosition == WinExplorerViewDragPosition.Before)
                 {
@@ -372,6 +372,7 @@ namespace GarneVex.Features.Class.PopupContent
         {
             var hasErroe = false;
             var node = this.HtmlDoc.QuerySelector("body");
+            OrginImgs.Clear();
             foreach (var item in node.ChildNodes)
             {
                 var element = item as IElement;
