@@ -75,6 +75,7 @@ namespace GarneVex.Features.Class.PopupContent
                     XtraMessageBox.Show("请选择小于2G的视频", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                     return;
                 }
+                wirtePath = null;
                 Video = videoPath;
                 LoadDescription();
             }
