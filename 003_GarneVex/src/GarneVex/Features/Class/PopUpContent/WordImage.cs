@@ -48,7 +48,7 @@ namespace GarneVex.Features.Class.PopupContent
         {
             if (!string.IsNullOrEmpty(Content))
             {
-                var content = WebUtility.HtmlDecode(Content);
+                var content = DecodeIfEncoded(Content);
                 _control?.SetHtmlText(content);
             }
         }
@@ -119,10 +119,23 @@ namespace GarneVex.Features.Class.PopupContent
             {
                 Directory.CreateDirectory(GarneVex.Core.ConfigPath.ConifgTempDirPath);
             }
-            // Decoding lets both encoded and plain descriptions render as HTML; UTF-8 keeps
-            // Chinese text readable.
-            File.WriteAllText(fileName, WebUtility.HtmlDecode(Description), System.Text.Encoding.UTF8);
+            // Encoded descriptions are decoded so they render as HTML; plain ones are written as
+            // they are. UTF-8 keeps Chinese text readable.
+            File.WriteAllText(fileName, DecodeIfEncoded(Description), System.Text.Encoding.UTF8);
             bubbleBrowser.Load(fileName);
+        }
+
+        /// <summary>
+        /// Decodes the html only when its body holds no markup, i.e. it was stored encoded.
+        /// </summary>
+        private static string DecodeIfEncoded(string html)
+        {
+            if (string.IsNullOrEmpty(html)) return html;
+            int start = html.IndexOf("<body", StringComparison.OrdinalIgnoreCase);
+            start = start < 0 ? 0 : html.IndexOf('>', start) + 1;
+            int end = html.IndexOf("</body", start, StringComparison.OrdinalIgnoreCase);
+            string body = end < 0 ? html.Substring(start) : html.Substring(start, end - start);
+            return body.Contains("<") ? html : WebUtility.HtmlDecode(html);
         }
     }
 }
