@@ -230,6 +230,13 @@ namespace FeaturesG.Tests
         }
 
         [Fact]
+        public void TemplateOfAFeatureWithNoKindHasNoKind()
+        {
+            var template = new FeatureTemplate(new Feature { Geometry = new PointGeometry(new GeoPoint(120, 30, 0)), Style = new PointStyle() });
+            Assert.Equal(FeatureKind.None, template.FtKind);
+        }
+
+        [Fact]
         public void IconFilesAreOrderedByTheirNumbers()
         {
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p003g_icons_" + System.Guid.NewGuid().ToString("N")));

@@ -35,7 +35,10 @@ namespace GarneVex.Features.Class.TemplateStyle
         public FeatureTemplate(Feature feature)
         {
             CurFeature = feature;
-            UpdatePointkind(Kind);
+            if (Kind != null)
+            {
+                UpdatePointkind(Kind);
+            }
         }
 
         public FeatureTemplate()
