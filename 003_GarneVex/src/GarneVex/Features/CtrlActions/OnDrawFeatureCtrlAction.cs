@@ -305,7 +305,10 @@ namespace GarneVex.Features.CtrlActions
             var node = ControlCall?.data as ITxNode;
             var feature = (node as TxFeature)?.Fture;
             if (feature?.Geometry == null) return false;
-            return IsExtractElevationGeometry(feature.Geometry.Type);
+            var type = feature.Geometry.Type;
+            if (type == GeometryType.Rectangle && !(feature.Geometry is MultiGeometry))
+                return false;
+            return IsExtractElevationGeometry(type);
         }
 
         private static bool IsExtractElevationGeometry(GeometryType type)
