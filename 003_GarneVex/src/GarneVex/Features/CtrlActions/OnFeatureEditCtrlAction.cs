@@ -224,7 +224,10 @@ namespace GarneVex.Features.CtrlActions
                     // from it.
                     using (FileStream fileStream = new FileStream(ConfigPath.CurrentResourceDefaultDynIconPath, FileMode.Open, FileAccess.Read))
                     {
-                        style.BillboardSymbol.Image = System.Drawing.Image.FromStream(fileStream);
+                        using (System.Drawing.Image streamImage = System.Drawing.Image.FromStream(fileStream))
+                        {
+                            style.BillboardSymbol.Image = new System.Drawing.Bitmap(streamImage);
+                        }
                     }
                 }
 
@@ -308,6 +311,7 @@ namespace GarneVex.Features.CtrlActions
         DalnoLin.Data.Feature oldFeature = null;//该对象用于缓存
         public override void Run(params Object[] data)
         {
+            node = null;
             if (data.Length > 0)
             {
                 node = data[0] as TxFeature;
@@ -402,7 +406,7 @@ namespace GarneVex.Features.CtrlActions
                 node = TreeView.FocuseNode;
             }
             // Only feature nodes whose geometry is a point can be moved along a route.
-            if (node.TxNodeType != NodeType.Feature)
+            if (node == null || node.TxNodeType != NodeType.Feature)
             {
                 return false;
             }
