@@ -44,7 +44,7 @@ namespace GarneVex.Features.CtrlActions
                         frm.PositionAction = () => { Globe.GlobeManipulator.FlyTo(ft); };
                         frm.SureOkAction = () =>
                         {
-                            layer.Save();
+                            layer?.Save();
                         };
                         frm.FrmShow(Globe, Controls.FormBase.EnumLocation.Center);
                     }
