@@ -64,7 +64,7 @@ namespace GarneVex.Features.CtrlActions
                 return false;
 
             Feature feature = (node as TxFeature)?.Fture;
-            if (feature != null)
+            if (feature != null && feature.Geometry != null)
             {
                 Geometry geometry = feature.Geometry;
                 // Multipoint and MultiPolyline features do not show this entry.
