@@ -62,7 +62,7 @@ namespace GarneVex.Features.CtrlActions
                     };
                     // Only a water fill passes its colour and breathing settings to the new line;
                     // other fills leave the default colour.
-                    if (polyStyle.PolygonSymbol.Material is WaterMaterial w)
+                    if (polyStyle.PolygonSymbol?.Material is WaterMaterial w)
                     {
                         (polygonStyle.LineSymbol.Material as ColorMaterial).Color = w.Color;
                         polygonStyle.LineSymbol.Material.BreathingRate = w.BreathingRate;
