@@ -25,6 +25,7 @@ namespace GarneVex.Features.CtrlActions
         public override void Run(params object[] data)
         {
             // 处理传入的参数
+            node = null;
             if (data.Length > 0)
             {
                 node = data[0] as TxFeature;
