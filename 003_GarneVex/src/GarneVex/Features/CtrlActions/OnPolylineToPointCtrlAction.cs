@@ -13,14 +13,14 @@ namespace GarneVex.Features.CtrlActions
     public class OnPolylineToPointCtrlAction : _CtrlAction
     {
         /// <summary>
-        /// Resolving the node and converting it are left to GeometryToPointHelper; unlike the other
-        /// actions, the usage event is logged without a null check on BuriedMgr.
+        /// Resolving the node and converting it are left to GeometryToPointHelper; as in the other
+        /// actions, the usage event is logged only when BuriedMgr is set.
         /// </summary>
         public override void Run(params object[] data)
         {
             var node = GeometryToPointHelper.ResolveNode(data, TreeView);
             GeometryToPointHelper.RunFromFeature(node, TreeView);
-            GarneVex.Core.VelviVio.Instance.BuriedMgr.BuriedInfo(5180);
+            GarneVex.Core.VelviVio.Instance.BuriedMgr?.BuriedInfo(5180);
         }
 
         public override bool Visible()
