@@ -203,8 +203,8 @@ namespace GarneVex.Features.Forms
             return status;
         }
         /// <summary>
-        /// Sets the layer node's visibility from its children only when they all agree. With a mix,
-        /// for example 2 shown and 1 hidden, it keeps its previous value.
+        /// Shows the layer node when any of its children is shown, for example 2 shown and 1 hidden,
+        /// and hides it only when all its children are hidden.
         /// </summary>
         private void ModifyLayerNodeVisible(TxNode item)
         {
@@ -221,7 +221,7 @@ namespace GarneVex.Features.Forms
                     nHiddenCount++;
                 }
             }
-            if (nVisibleCount == item.Nodes.Count)
+            if (nVisibleCount > 0)
             {
                 item.TreeListNode.Visible = item.Visible = true;
             }
@@ -367,6 +367,8 @@ namespace GarneVex.Features.Forms
                 // marshalled back with BeginInvoke.
                 Task.Run(() =>
                 {
+                    try
+                    {
                     FeatureLayer featurelayer = new FeatureLayer(strFileName);
                     featurelayer.Editable = true;
                     featurelayer.Selectable = true;
@@ -424,6 +426,15 @@ namespace GarneVex.Features.Forms
 
                     }
                     else
+                    {
+                        this.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            formProgress.Close();
+                            XtraMessageBox.Show(VelviVio.Instance.MainForm as Form, "导出失败！", "提示", MessageBoxButtons.OK);
+                        }));
+                    }
+                    }
+                    catch (Exception)
                     {
                         this.BeginInvoke((MethodInvoker)(() =>
                         {
