@@ -208,8 +208,8 @@ namespace GarneVex.Features.Forms
 
             var showContent = popUpContent != null;
             var showAttrs = false;
-            var attrs = (feature.Layer as FeatureLayer).AttributeSchema;
-            var attrCount = attrs.Length;
+            var attrs = (feature.Layer as FeatureLayer)?.AttributeSchema;
+            var attrCount = attrs?.Length ?? 0;
             if (attrCount > 1)
             {
                 showAttrs = true;
