@@ -330,6 +330,7 @@ namespace GarneVex.Features.Forms
                 catch (Exception exception)
                 {
                     VelviVio.Instance.LogManager.Logger.Error(exception);
+                    return;
                 }
                 finally
                 {
@@ -341,8 +342,8 @@ namespace GarneVex.Features.Forms
                     }));
                 }
                 // This is posted after the restore in finally, so the callback runs on the UI
-                // thread with the form enabled again. It also runs after a failed save, because
-                // the exception is only logged.
+                // thread with the form enabled again. It does not run after a failed save, which
+                // leaves the dialog open.
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     callback?.Invoke();
