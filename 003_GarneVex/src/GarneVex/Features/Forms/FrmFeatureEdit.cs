@@ -477,6 +477,7 @@ namespace GarneVex.Features.Forms
             catch (Exception ex)
             {
                 VelviVio.Instance.LogManager.Logger.Error(ex);
+                XtraMessageBox.Show(this, "要素保存失败！", "提示");
             }
             finally
             {
@@ -593,11 +594,15 @@ namespace GarneVex.Features.Forms
             }
             else if (obj.StartsWith("style:"))
             {
-                // This window is not hooked to FormClosed, so the panels stay enabled while it is
-                // open.
+                // This window is not hooked to FormFeatureAdvancedStyle_FormClosed, so the panels
+                // stay enabled while it is open.
                 if (formFeatureAdvancedStyle == null)
                 {
                     formFeatureAdvancedStyle = new FormFeatureAdvancedStyle(this._manager, false);
+                    formFeatureAdvancedStyle.FormClosed += (s, args) =>
+                    {
+                        if (ReferenceEquals(formFeatureAdvancedStyle, s)) formFeatureAdvancedStyle = null;
+                    };
                     formFeatureAdvancedStyle.Show(this);
                 }
             }
