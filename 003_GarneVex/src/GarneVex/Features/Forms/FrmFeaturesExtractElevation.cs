@@ -44,6 +44,8 @@ namespace GarneVex.Features.Forms
             else
             {
                 var obj = lookupAnalysisLayers.EditValue as AnalysisLayerInfo;
+                if (obj == null)
+                    return;
                 FrmFeaturesExtractElevationBar frm = new FrmFeaturesExtractElevationBar(_features, obj.LayerObj, _layer);
                 frm.ShowDialog(main as Form);
                 // ShowDialog is modal, so this dialog closes only after the progress window has
