@@ -183,7 +183,7 @@ namespace GarneVex.Features.Forms
                     if (group == null)
                         continue;
 
-                    result.AddRange(group.GetAllFeature().Where(o => IsExtractElevationGeometry(o.Geometry.Type)));
+                    result.AddRange(group.GetAllFeature().Where(o => o.Geometry != null && IsExtractElevationGeometry(o.Geometry.Type)));
                 }
                 else if (feature.Geometry != null && IsExtractElevationGeometry(feature.Geometry.Type))
                 {
