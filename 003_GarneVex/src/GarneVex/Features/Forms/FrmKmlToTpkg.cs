@@ -113,7 +113,10 @@ namespace GarneVex.Features.Forms
             // BeginInvoke. The form stays disabled from the line above until it closes.
             Task.Run(() =>
             {
-                bool dataConvertResult = FileFormatConverter.KmlToTpkg(this.txtImprot.Text, this.txtTpkg.Text, f =>
+                bool dataConvertResult;
+                try
+                {
+                dataConvertResult = FileFormatConverter.KmlToTpkg(this.txtImprot.Text, this.txtTpkg.Text, f =>
                 {
                     FeatureAnaly(f);
 
@@ -127,6 +130,11 @@ namespace GarneVex.Features.Forms
 
 
                 });
+                }
+                catch (Exception)
+                {
+                    dataConvertResult = false;
+                }
 
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
