@@ -412,7 +412,7 @@ public partial class FormGroundOverlay : XtraFormBase
 
 	private string BuildDefaultName()
 	{
-		string text = Path.GetFileNameWithoutExtension(_imagePath);
+		string text = Path.GetFileNameWithoutExtension(_imagePath) ?? string.Empty;
 		// The default name is cut to the same 50-character limit as the name box.
 		if (text.Length > 50)
 		{
@@ -1013,6 +1013,15 @@ public partial class FormGroundOverlay : XtraFormBase
 	{
 		if (_overlayFeature == null || materialImage == null)
 		{
+			materialImage?.Dispose();
+			if (_overlayFeature == null && !_isEditMode && picThumbnail.Image != null)
+			{
+				ApplyDefaultBounds();
+				if (_isPickMode)
+				{
+					StopRectangleEditing(discard: false);
+				}
+			}
 			return;
 		}
 		if (!(_overlayFeature.Style is PolygonStyle polygonStyle) || polygonStyle.PolygonSymbol == null)
