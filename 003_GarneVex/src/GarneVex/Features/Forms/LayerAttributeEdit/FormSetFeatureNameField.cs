@@ -231,6 +231,10 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     Close();
                 }
             }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(ex.Message);
+            }
             finally
             {
                 progressPanelApplyWait.Visible = false;
@@ -241,7 +245,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                 // Runs on success, failure and early return alike, so the tree is refreshed even
                 // when only some features were renamed before an exception.
                 VelviVio.Instance?.MainForm?.TreeView?.RefreshData();
-                VelviVio.Instance.BuriedMgr.BuriedInfo(5178);
+                VelviVio.Instance.BuriedMgr?.BuriedInfo(5178);
             }
         }
 
