@@ -44,7 +44,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             int curRow = griview.FocusedRowHandle < 0 ? 0 : griview.FocusedRowHandle;
             // Forward searches start at column 1 because column 0 holds the feature ID, which is
             // never searched. Backward searches start at the last column.
-            int initColumn = e.SearchOrder == 0 ? 1 : data.Columns.Count - 1;
+            int initColumn = e.SearchOrder == 0 ? 1 : (data == null ? 0 : data.Columns.Count - 1);
             // 搜索起始标记
             if (!((startSearchRow == curRow || curSearchRow == curRow) && lastSearchOrder == e.SearchOrder) ||
                 !(lastCircularSearch == !e.SingleSearch))
@@ -114,7 +114,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                                 // attribute is saved to the layer. A value that cannot convert to
                                 // the column type leaves both unchanged, but the cell is still
                                 // focused.
-                                data.Rows[rowIndex][column.Ordinal] = newValue;
+                                data.Rows[rowIndex][column.Ordinal] = (object)newValue ?? DBNull.Value;
                                 gridview.RefreshData();
                                 UpdataFeatureAttributeValue(data.Rows[rowIndex], column, newValue);
                             }
@@ -154,7 +154,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                             string newValue = NewReplaceText(data.Rows[rowIndex][column.Ordinal].ToString(), e, replaceTxt);
                             if (CanConvert(newValue, column.DataType))
                             {
-                                data.Rows[rowIndex][column.Ordinal] = newValue;
+                                data.Rows[rowIndex][column.Ordinal] = (object)newValue ?? DBNull.Value;
                                 gridview.RefreshData();
                                 UpdataFeatureAttributeValue(data.Rows[rowIndex], column, newValue);
                             }
@@ -203,7 +203,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                                 string newValue = NewReplaceText(data.Rows[rowIndex][colIndex].ToString(), e, replaceTxt);
                                 if (CanConvert(newValue, data.Columns[colIndex].DataType))
                                 {
-                                    data.Rows[rowIndex][colIndex] = newValue;
+                                    data.Rows[rowIndex][colIndex] = (object)newValue ?? DBNull.Value;
                                     gridview.RefreshData();
                                     UpdataFeatureAttributeValue(data.Rows[rowIndex], data.Columns[colIndex], newValue);
                                 }
@@ -252,7 +252,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                                 string newValue = NewReplaceText(data.Rows[rowIndex][colIndex].ToString(), e, replaceTxt);
                                 if (CanConvert(newValue, data.Columns[colIndex].DataType))
                                 {
-                                    data.Rows[rowIndex][colIndex] = newValue;
+                                    data.Rows[rowIndex][colIndex] = (object)newValue ?? DBNull.Value;
                                     gridview.RefreshData();
                                     UpdataFeatureAttributeValue(data.Rows[rowIndex], data.Columns[colIndex], newValue);
                                 }
@@ -555,7 +555,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                 VelviVio.Instance.MainForm.Authority.FindByKey("ActionAuth")?.ShowFormPurchaseMsg("导出属性表需购买入门版会员", "5172");
                 return;
             }
-            VelviVio.Instance.BuriedMgr.BuriedInfo(5171);
+            VelviVio.Instance.BuriedMgr?.BuriedInfo(5171);
             SaveFileDialog VectorSaveFileDialog = new SaveFileDialog();
             VectorSaveFileDialog.InitialDirectory = Path.GetDirectoryName(featurelayer.Url);
             // The default file name is the layer file name plus the current tab's title, e.g.
@@ -675,7 +675,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
         /// <param name="insertLeft">true 插入左侧；false 插入右侧</param>
         private void InsertAttributeFieldAtColumn(string anchorColumnName, bool insertLeft)
         {
-            VelviVio.Instance.BuriedMgr.BuriedInfo(5182);
+            VelviVio.Instance.BuriedMgr?.BuriedInfo(5182);
             if (!_attributeDataLoaded || featurelayer == null) return;
             // The feature ID column cannot be an anchor, because it has no entry in the layer's
             // attribute schema.
