@@ -334,28 +334,58 @@ namespace FeaturesG.Tests
             return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
         }
 
-        [Fact]
-        public void TheLineTabEnablesLengthAndDisablesCoordinateAndHeight()
+        private static DalnoLin.Scene.FeatureLayer NewLayer()
         {
             var main = new Mock<IFormMain>();
             main.Setup(m => m.GlobeControl).Returns(new TxSceneControl());
             VelviVio.Instance._mainForm = main.Object;
-            var layer = new DalnoLin.Scene.FeatureLayer(Path.Combine(Path.GetTempPath(), "attr_" + Guid.NewGuid().ToString("N") + ".tpkg"));
-            layer.AddAttributeField("Name", AttributeType.String);
-            layer.Root.Add(new Feature { Name = "p", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)) });
-            layer.Root.Add(new Feature { Name = "l", Geometry = new PolylineGeometry(new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.01, 30, 0) }) });
+            return new DalnoLin.Scene.FeatureLayer(Path.Combine(Path.GetTempPath(), "attr_" + Guid.NewGuid().ToString("N") + ".tpkg"));
+        }
+
+        /// <summary>Shows the layer's attribute table and waits until its data is loaded.</summary>
+        private static FormTpkgLayerAttribute ShowLoaded(DalnoLin.Scene.FeatureLayer layer, out XtraTabControl tabs)
+        {
             var form = new FormTpkgLayerAttribute(layer) { RestoreRibbonTreeOnClose = false };
             form.Show();
-            var tabs = Field<XtraTabControl>(form, "xtraTabLayerAttribute");
+            tabs = Field<XtraTabControl>(form, "xtraTabLayerAttribute");
             var started = DateTime.Now;
             while (!Field<bool>(form, "_attributeDataLoaded") && DateTime.Now - started < TimeSpan.FromSeconds(20))
                 Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void TheLineTabEnablesLengthAndDisablesCoordinateAndHeight()
+        {
+            var layer = NewLayer();
+            layer.AddAttributeField("Name", AttributeType.String);
+            layer.Root.Add(new Feature { Name = "p", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)) });
+            layer.Root.Add(new Feature { Name = "l", Geometry = new PolylineGeometry(new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.01, 30, 0) }) });
+            var form = ShowLoaded(layer, out XtraTabControl tabs);
 
             tabs.SelectedTabPage = tabs.TabPages.Single(p => p.Text == "线");
 
             Assert.True(Field<BarButtonItem>(form, "barBtnLineLength").Enabled);
             Assert.False(Field<BarButtonItem>(form, "barBtnCoord").Enabled);
             Assert.False(Field<BarButtonItem>(form, "barBtnHeight").Enabled);
+            form.Close();
+        }
+
+        [Fact]
+        public void AFeatureClickedOnTheGlobeFocusesItsRowInTheSortedTable()
+        {
+            var layer = NewLayer();
+            var points = new[] { "b", "a", "c" }.Select(n => new Feature { Name = n, Geometry = new PointGeometry(new GeoPoint(120, 30, 0)) }).ToList();
+            points.ForEach(p => layer.Root.Add(p));
+            var form = ShowLoaded(layer, out XtraTabControl tabs);
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)tabs.SelectedTabPage.Controls[0]).MainView;
+            view.SortInfo.Add(new DevExpress.XtraGrid.Columns.GridColumnSortInfo(view.Columns["Name"], DevExpress.Data.ColumnSortOrder.Ascending));
+
+            var focused = (bool)typeof(FormTpkgLayerAttribute).GetMethod("TryFocusAttributeGridOnFeature", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(form, new object[] { points[0] });
+
+            Assert.True(focused);
+            Assert.Equal("b", Convert.ToString(view.GetRowCellValue(view.FocusedRowHandle, "Name")));
             form.Close();
         }
 

@@ -185,17 +185,20 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             if (view == null || !featuresDic.TryGetValue(pageEntry.Key, out List<DalnoLin.Data.Feature> features))
                 return false;
 
-            // Row handles are taken to equal list positions. This holds while the view is unsorted
-            // and unfiltered.
+            // List positions match data source rows; the view maps them to row handles so that
+            // sorting and filtering are respected.
             int index = features.IndexOf(feature);
             if (index < 0)
+                return false;
+            int rowHandle = view.GetRowHandle(index);
+            if (rowHandle == GridControl.InvalidRowHandle)
                 return false;
 
             xtraTabLayerAttribute.SelectedTabPage = targetPage;
             view.ClearSelection();
-            view.SelectRow(index);
-            view.FocusedRowHandle = index;
-            view.MakeRowVisible(index);
+            view.SelectRow(rowHandle);
+            view.FocusedRowHandle = rowHandle;
+            view.MakeRowVisible(rowHandle);
             SyncAttrTableHighlightsFromGrid(view);
             return true;
         }
