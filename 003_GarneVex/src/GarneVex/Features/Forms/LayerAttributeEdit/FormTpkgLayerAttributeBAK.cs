@@ -114,11 +114,11 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
                             xtraTabLayerAttribute.SelectedTabPage = curPage;
                             var grid = curPage.Controls[0] as GridControl;
                             var gridView = grid.MainView as GridView;
-                            var index = features.IndexOf(curFeature);
+                            var index = featuresDic[pagekey].IndexOf(curFeature);
                             // The position is split into a one-based page number and a row on that
                             // page. With a page size of 100, position 250 gives page 250 / 100 + 1
                             // = 3 and row 250 % 100 = 50. The position comes from the list of
-                            // features across all kinds, not only the features of the found tab.
+                            // features of the found tab only.
                             var pageIndex = index / control_Page1.PageSize + 1;
                             control_Page1.SetPageIndex(pageIndex);
                             index %= control_Page1.PageSize;
@@ -129,6 +129,10 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
                 }
                 // A click on a feature that is not in the table clears the row focus of the
                 // current tab.
+                if (xtraTabLayerAttribute.SelectedTabPage == null)
+                {
+                    return;
+                }
                 var grid2 = xtraTabLayerAttribute.SelectedTabPage.Controls[0] as GridControl;
                 var gridView2 = grid2.MainView as GridView;
                 gridView2.FocusInvalidRow();
@@ -221,6 +225,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 								// This path uses a fixed page of 100 rows. Index 250 gives page
 								// start 2, skips 200 rows and focuses row 50 on that page.
 								var pageStartIndex = (int)Math.Floor(index / 100.0);
+								control_Page1.SetPageIndex(pageStartIndex + 1);
 								// The page is cut from curDataTable, which RefreshPageControls
 								// fills from the first selected tab. It is not cut from the source
 								// table of the tab that was just matched.
@@ -459,6 +464,8 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
                 }
             }
 
+            if (e.HitInfo?.Column == null)
+                return;
             string clickedColumnName = e.HitInfo.Column.FieldName;
             var renameItem = CreatePopupMenuItem(((DXSubMenuItem)e.Menu).Items, "重命名", null,
                 (s, args) => RenameItemClick(s, args, clickedColumnName), true);
@@ -626,7 +633,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
         names.Remove(colName);//移除当前名称
         //获取当前字段类型
         DalnoLin.Data.AttributeType att_type = featurelayer.AttributeSchema
-            .Where(a => a.name.Equals(colName))
+            .Where(a => string.Equals(a.name, colName))
             .FirstOrDefault().type;
         var form = new FormLayerAttributeFiledEdit(names, colName, att_type, false);
         form.StartPosition = FormStartPosition.CenterScreen;
@@ -818,9 +825,9 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
         {
             var totalReplacecount = 0;
             replaceDataList = new List<(DataRow, DataColumn, string)>();
-            // The matches are counted and collected off the UI thread. The grid is then rebuilt
-            // back on the UI thread through BeginInvoke.
-            Task.Run(() =>
+            // The matches are counted and collected on the UI thread. The grid is then rebuilt
+            // through BeginInvoke.
+            Invoke(new MethodInvoker(() =>
             {
                 //第一步:统计可替换的总数
                 totalReplacecount = GetTotalMatchCount(e);
@@ -859,7 +866,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 					(xtraTabLayerAttribute.SelectedTabPage.Controls[0] as GridControl).RefreshDataSource();
 					gridview.RefreshData();
 				});
-			});
+			}));
 		}
         else
         {
@@ -960,7 +967,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 						string newvalue = NewReplaceText(data.Rows[i][selectCol.Ordinal].ToString(), e, replaceTxt);
 						if (CanConvert(newvalue, selectCol.DataType))
 						{
-							data.Rows[i][selectCol.Ordinal] = newvalue;
+							data.Rows[i][selectCol.Ordinal] = (object)newvalue ?? DBNull.Value;
 							gridview.RefreshData();
 							UpdataFeatureAttributeValue(data.Rows[i], selectCol, newvalue);
 						}
@@ -976,15 +983,15 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 					return;
 				}
 				// When the loop reaches the last row with no match, it moves to the next page and
-				// resets i to startSearchRow. The loop's i++ then runs, so the new page's scan
-				// starts one row later.
+				// resets i to one before startSearchRow. The loop's i++ then runs, so the new
+				// page's scan starts at startSearchRow.
 				if (i == totalRows - 1)
 				{
 					if (HandleNextPage(e, curGridcontrol, data))
 					{
 						curGridcontrol.RefreshDataSource();
 						data = (curGridcontrol.DataSource as DataTable);
-						i = startSearchRow;
+						i = startSearchRow - 1;
 						totalRows = data.Rows.Count;
 					}
 				}
@@ -1017,7 +1024,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 						string newvalue = NewReplaceText(data.Rows[i][selectCol.Ordinal].ToString(), e, replaceTxt);
 						if (CanConvert(newvalue, selectCol.DataType))
 						{
-							data.Rows[i][selectCol.Ordinal] = newvalue;
+							data.Rows[i][selectCol.Ordinal] = (object)newvalue ?? DBNull.Value;
 							gridview.RefreshData();
 							UpdataFeatureAttributeValue(data.Rows[i], selectCol, newvalue);
 						}
@@ -1079,7 +1086,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 							var newvalue = NewReplaceText(data.Rows[i][j].ToString(), e, replaceTxt);
 							if (CanConvert(newvalue, data.Columns[j].DataType))
 							{
-								data.Rows[i][j] = newvalue;
+								data.Rows[i][j] = (object)newvalue ?? DBNull.Value;
 								gridview.RefreshData();
 								UpdataFeatureAttributeValue(data.Rows[i], data.Columns[j], newvalue);
 							}
@@ -1105,7 +1112,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 					{
 						curGridcontrol.RefreshDataSource();
 						data = (curGridcontrol.DataSource as DataTable);
-						i = startSearchRow;
+						i = startSearchRow - 1;
 						totalRows = data.Rows.Count;
 					}
 				}
@@ -1139,7 +1146,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 							var newvalue = NewReplaceText(data.Rows[i][j].ToString(), e, replaceTxt);
 							if (CanConvert(newvalue, data.Columns[j].DataType))
 							{
-								data.Rows[i][j] = newvalue;
+								data.Rows[i][j] = (object)newvalue ?? DBNull.Value;
 								gridview.RefreshData();
 								UpdataFeatureAttributeValue(data.Rows[i], data.Columns[j], newvalue);
 							}
@@ -1159,7 +1166,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
 					{
 						curGridcontrol.RefreshDataSource();
 						data = (curGridcontrol.DataSource as DataTable);
-						i = startSearchRow;
+						i = startSearchRow + 1;
 						totalRows = data.Rows.Count;
 					}
 				}
@@ -1307,8 +1314,8 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
         {
            control_Page1.PrevPage();
 			RefreshSelectPageGridControlDatasource(new PageChangeEventArgs { PageIndex = control_Page1.PageIndex, PageSize = control_Page1.PageSize });
-			// The start row and column come from the table passed in, which is the page shown
-			// before the change.
+			data = (gridControl.DataSource as DataTable);
+			// The start row and column come from the page shown after the change.
 			startSearchRow = data !=null? data.Rows.Count - 1 : 0;
 			startSearchColumn = data != null ? data.Columns.Count - 1 : 1;
             curSearchColumn = -1;
@@ -1418,7 +1425,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
     //导出表格
     private void simpleButton1_Click(object sender, EventArgs e)
     {
-        VelviVio.Instance.BuriedMgr.BuriedInfo(5058);
+        VelviVio.Instance.BuriedMgr?.BuriedInfo(5058);
 		SaveFileDialog saveDlg = new SaveFileDialog();
 		saveDlg.InitialDirectory = Path.GetDirectoryName(featurelayer.Url);
 		// The default file name is the layer file name plus the tab name, e.g. roads_Point.
