@@ -65,6 +65,8 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     }
                 }
 
+                if (e.HitInfo?.Column == null)
+                    return;
                 string clickedColumnName = e.HitInfo.Column.FieldName;
 
                 // The feature ID column gets no name-field or insert items.
@@ -387,7 +389,7 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
         {
             var columnList = featurelayer?.AttributeSchema.Where(a=>!string.IsNullOrEmpty(a.name)).Select(a => a.name).ToList() ?? new List<string>();
             columnList.Remove(colName);
-            AttributeType attributeType = featurelayer.AttributeSchema.Where(a => a.name.Equals(colName)).FirstOrDefault().type;
+            AttributeType attributeType = featurelayer.AttributeSchema.Where(a => string.Equals(a.name, colName)).FirstOrDefault().type;
             FormLayerAttributeFiledEdit vlaFormLayerFiledEdit = new FormLayerAttributeFiledEdit(columnList, colName, attributeType, false)
             {
                 StartPosition = FormStartPosition.CenterScreen,
