@@ -317,7 +317,7 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
                 case AttributeType.INT64:
                 case AttributeType.Double:
                     double out1;
-                    if (double.TryParse(e.Value.ToString(), out out1))
+                    if (double.TryParse(e.Value?.ToString(), out out1))
                     { 
                         if (curFattr.AttriType == AttributeType.Int || curFattr.AttriType == AttributeType.INT64)
                         {
