@@ -180,7 +180,7 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
                 _suppressAvoidanceEvents = true;
                 try
                 {
-                    checkEditLabelAvoidance.Checked = avoidanceStates[0];
+                    checkEditLabelAvoidance.Checked = !avoidanceStates[0];
                 }
                 finally
                 {
@@ -387,7 +387,7 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
                     //设置高度模式
                     cbxAltitudeMode.Text = ft.AltitudeMode.ToDescription();
                     //设置标签重叠选项
-                    checkEditLabelAvoidance.Checked = !(ft.CurFeature.Style.LabelSymbol.Avoidance);
+                    checkEditLabelAvoidance.Checked = !(ft.CurFeature.Style?.LabelSymbol?.Avoidance ?? true);
                 }
                 this.cbxAltitudeMode.SelectedIndexChanged += this.CbxAltitudeMode_SelectedIndexChanged;
                 checkEditLabelAvoidance.CheckedChanged += CheckEditLabelAvoidance_CheckedChanged;
