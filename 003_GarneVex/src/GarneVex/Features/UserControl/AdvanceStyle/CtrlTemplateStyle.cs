@@ -123,6 +123,7 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
 
                 footCtrl.Dock = DockStyle.Fill;
                 this.panelFoot.Controls.Add(footCtrl);
+                this.panelFoot.Visible = true;
             }
             else
             {
@@ -135,6 +136,7 @@ namespace GarneVex.Features.UserControl.AdvanceStyle
             {
                 settingCtrl.Dock = DockStyle.Fill;
                 this.panelQuickStyleSetting.Controls.Add(settingCtrl);
+                this.panelQuickStyleSetting.Visible = true;
             }
             else
             {
