@@ -61,7 +61,8 @@ namespace GarneVex.Features.UserControl.AdvancedStyle.Point
         internal void UpdateStyle()
         {
             var style = _manager.TxFtureNode.Fture.Style as DalnoLin.Data.PointStyle;
-            style.BillboardSymbol.Enabled = this.chkImageVisible.Checked;
+            if (style?.BillboardSymbol != null)
+                style.BillboardSymbol.Enabled = this.chkImageVisible.Checked;
         }
 
         private void chkImageVisible_CheckedChanged(object sender, EventArgs e)
