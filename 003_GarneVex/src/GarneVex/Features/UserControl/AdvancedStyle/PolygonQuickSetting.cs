@@ -54,10 +54,16 @@ namespace GarneVex.Features.UserControl.AdvancedStyle
                 colorOutlinePickEdit.EditValue = lineMaterial.LineColor;
                 spinlinewidth.EditValue = lineMaterial.LineWidth;
             }
+            else
+            {
+                polygonMaterial = null;
+                lineMaterial = null;
+            }
 
 
-            // polygonStyle is dereferenced here even when the symbol check above failed; a feature
-            // whose style is not a PolygonStyle stops at this line.
+            // A feature whose style is not a PolygonStyle leaves the editors unbound.
+            if (polygonStyle == null)
+                return;
             if (polygonStyle.LabelSymbol == null)
             {
                 // A missing label symbol is created disabled, so the name checkbox starts
@@ -99,17 +105,20 @@ namespace GarneVex.Features.UserControl.AdvancedStyle
 
         private void ColorFillPickEdit_EditValueChanged(object sender, EventArgs e)
         {
-            this.polygonMaterial.FillColor = this.colorFillPickEdit.Color;
+            if (this.polygonMaterial != null)
+                this.polygonMaterial.FillColor = this.colorFillPickEdit.Color;
         }
 
         private void ColorOutlinePickEdit_EditValueChanged(object sender, EventArgs e)
         {
-            lineMaterial.LineColor = this.colorOutlinePickEdit.Color;
+            if (lineMaterial != null)
+                lineMaterial.LineColor = this.colorOutlinePickEdit.Color;
         }
 
         private void Spinlinewidth_EditValueChanged(object sender, EventArgs e)
         {
-            lineMaterial.LineWidth = (float)this.spinlinewidth.Value;
+            if (lineMaterial != null)
+                lineMaterial.LineWidth = (float)this.spinlinewidth.Value;
         }
 
         private void Checklabel_CheckedChanged(object sender, EventArgs e)
