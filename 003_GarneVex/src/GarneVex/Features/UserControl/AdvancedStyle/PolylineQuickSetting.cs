@@ -125,6 +125,8 @@ namespace GarneVex.Features.UserControl.AdvancedStyle
         private void colorLinePickEdit_EditValueChanged(object sender, EventArgs e)
         {
             LineSymbol polySymbol = polylineStyle.LineSymbol as LineSymbol;
+            if (polySymbol == null || polySymbol.Material == null)
+                return;
             var linematerial = new LineMaterial(polySymbol, polySymbol.Material.EnableBreathing,
                 (polySymbol.Material.BreathingRate));
             // The new colour goes through LineMaterial, built with the symbol's current breathing
