@@ -248,10 +248,10 @@ namespace GarneVex.Features.UserControl
                     int h = 0;
                     if (int.TryParse(this.txth.Text, out h))
                     {
-                        // Assumes a size is selected; InitCbWindowSize selects index 0, so an
+                        // A size may be missing; InitCbWindowSize selects index 0, so an
                         // empty WindowSizes list leaves nothing selected here.
                         var sSize = cbxContentSize.SelectedItem as WindowSize;
-                        var sName = sSize.Name;
+                        var sName = sSize?.Name;
                         CurrentBasePopUpContent.SaveDescription(w, h, sName);
                     }
                 }
