@@ -137,6 +137,35 @@ namespace FeaturesG.Tests
             }
         }
 
+        [Fact]
+        public void PickingARouteLineForAModelAClickOnTheSkyAboveTheGlobeIsIgnored()
+        {
+            var point = new Feature { Geometry = new PointGeometry(Corner[0]) };
+            TxSceneControl globe = GlobeShowing(point);
+            // The action listens for Ctrl on the main window, so the main window here is a form.
+            var window = new Mock<Form> { CallBase = true };
+            var main = window.As<IFormMain>();
+            main.DefaultValue = DefaultValue.Mock;
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            VelviVio.Instance._mainForm = main.Object;
+            // The whole globe in view, so the top of the view is sky.
+            globe.GlobeManipulator.FlyTo(new Viewpoint(string.Empty, new GeoPoint(120.0, 30.0, 0.0), 0.0, -90.0, 20000000.0));
+            try
+            {
+                var action = (ICtrlAction)Activator.CreateInstance(typeof(OnFeatureAlongLineMotionCtrlAction).Assembly.GetType("GarneVex.Features.CtrlActions.OnModelAlongLineMotionCtrlAction"), true);
+                action.Run(new TxFeature(point));
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.Object, new object[] { new KeyEventArgs(Keys.Control | Keys.ControlKey) });
+                Assert.Null(globe.Scene.PickPosition(400, 0, true));
+
+                Raise(globe, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 400, 0, 0));
+            }
+            finally
+            {
+                Reset(globe);
+                window.Object.Dispose();
+            }
+        }
+
         /// <summary>A globe control of the main window, 800x600, looking straight down on 120E 30N from 10 km, with a feature layer of the features.</summary>
         private static TxSceneControl GlobeShowing(params Feature[] features)
         {

@@ -268,7 +268,10 @@ namespace GarneVex.Features.CtrlActions
         /// </summary>
         private void Globe_MouseClick(object sender, MouseEventArgs e)
         {
-            var point = (GeoPoint)Globe.Scene.PickPosition(e.X, e.Y, true);
+            ValueType pos = Globe.Scene.PickPosition(e.X, e.Y, true);
+            if (pos == null)
+                return;
+            var point = (GeoPoint)pos;
             point3d = new DalnoLin.Data.Point3d(point.Longitude, point.Latitude, point.Height);
             if(point3d.Z>10000 || point3d.Z<0)
                 point3d.Z = 0;

@@ -175,7 +175,7 @@ namespace GarneVex.Features.UserControl
                     // 3. 判断更新文件，进行提示更新
                     // 读取下载的临时文件
                     ModelLibrary onlineModelLibrary = JsonHelp.Readjson<ModelLibrary>(currentOnlineFilePath);
-                    if ((bool)!localModelLibraty.version?.Equals(onlineModelLibrary.version))
+                    if (localModelLibraty.version?.Equals(onlineModelLibrary.version) != true)
                     {
                         // 展示加载界面
                         splitContainerControl1.PanelVisibility = SplitPanelVisibility.Panel2;
@@ -1158,7 +1158,10 @@ namespace GarneVex.Features.UserControl
         /// <param name="e"></param>
         private void Globe_MouseClick(object sender, MouseEventArgs e)
         {
-            point3d = (GeoPoint)globeControl.Scene.PickPosition(e.X, e.Y, true);
+            ValueType pos = globeControl.Scene.PickPosition(e.X, e.Y, true);
+            if (pos == null)
+                return;
+            point3d = (GeoPoint)pos;
             if (point3d.Height > 10000 || point3d.Height < 0)
                 point3d.Height = 0;
         }
