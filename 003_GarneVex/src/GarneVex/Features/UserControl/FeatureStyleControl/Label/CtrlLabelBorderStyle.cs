@@ -81,7 +81,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Label
             //角度
             float dXue = markerStyle.LabelSymbol.PixelOffset.X;
             // Flips screen Y back to "up is positive" to match how MathAngleXy builds the offset.
-            float dYue = -markerStyle.LabelSymbol.PixelOffset.Y;
+            float dYue = 0f - markerStyle.LabelSymbol.PixelOffset.Y;
 
             // A zero offset gives 0/0 = NaN here. No branch below then matches, so the angle shows
             // 0.
