@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.WinExplorer;
@@ -98,6 +99,44 @@ namespace FeaturesG.Tests
             {
                 picker.Image?.Dispose();
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void AUserIconFolderWithoutANameFileStillLetsThePickerShowItsCategories()
+        {
+            // The built-in library folder the picker scans first (empty here), and a user category
+            // folder with a picture but no Name.txt and no saved entry.
+            string made = Directory.Exists(ConfigPathCommon.IconLibaryDirPath) ? null : ConfigPathCommon.IconLibaryDirPath;
+            while (made != null && !Directory.Exists(Path.GetDirectoryName(made)))
+                made = Path.GetDirectoryName(made);
+            Directory.CreateDirectory(ConfigPathCommon.IconLibaryDirPath);
+            string dir = Path.Combine(ConfigPathCommon.UserMarkIconDirPath, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            using (var bmp = new Bitmap(8, 8))
+                bmp.Save(Path.Combine(dir, "a.png"), ImageFormat.Png);
+            string infoFile = ConfigPathCommon.UserMarkIconInfoFile;
+            string before = File.Exists(infoFile) ? File.ReadAllText(infoFile) : null;
+            var picker = new CtrlIconPicker(null) { Dock = DockStyle.Fill };
+            var form = new Form();
+            form.Controls.Add(picker);
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                var tabs = (DevExpress.XtraTab.XtraTabControl)picker.Controls.Find("xtraTabControl1", true)[0];
+                Assert.Contains(tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>(), p => p.Name == Path.GetFileName(dir));
+            }
+            finally
+            {
+                form.Close();
+                Directory.Delete(dir, true);
+                if (made != null)
+                    Directory.Delete(made, true);
+                if (before == null)
+                    File.Delete(infoFile);
+                else
+                    File.WriteAllText(infoFile, before);
             }
         }
     }

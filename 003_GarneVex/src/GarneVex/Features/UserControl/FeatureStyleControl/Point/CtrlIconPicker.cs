@@ -152,15 +152,15 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
                     foreach (var item in userIconDir)
                     {
                         // Saved info is matched by folder name first. Only a user folder with no
-                        // saved entry reads Name.txt for its label, and that read throws if the
-                        // file is absent. The throw is caught by the outer handler, which abandons
-                        // the whole tab build.
+                        // saved entry reads Name.txt for its label; if that file is absent the
+                        // folder name is used as the label.
                         IconTypeInfo infor = iconDirs.Where(a => a.TypeID == item.Name)?.FirstOrDefault();
                         if (infor == null)
                         {
                             infor = new IconTypeInfo();
                             string path = Path.Combine(item.FullName, "defaultType.txt");
-                            string name = File.ReadAllText(Path.Combine(item.FullName, "Name.txt"));
+                            string namePath = Path.Combine(item.FullName, "Name.txt");
+                            string name = File.Exists(namePath) ? File.ReadAllText(namePath) : item.Name;
                             infor.TypeName = name;
                             infor.TypeID = item.Name;
                             if (File.Exists(path))
@@ -444,8 +444,8 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
 
             foreach (var i in files)
             {
-                // The extension check is case-sensitive, so a file such as "a.PNG" is skipped.
-                if (!exType.Contains(Path.GetExtension(i.Name)))
+                // The extension check ignores case, so a file such as "a.PNG" is included.
+                if (!exType.Contains(Path.GetExtension(i.Name).ToLowerInvariant()))
                 {
                     continue;
                 }
@@ -508,10 +508,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
                     string iconPath = (e.ItemInfo.Row.RowKey as IconInfo).IconPath;
                     if (!string.IsNullOrEmpty(iconPath) && File.Exists(iconPath))
                     {
-                        // Image.FromFile keeps the file open while the image is alive. The same
-                        // Image instance is shared by the preview and the feature's billboard
-                        // symbol.
-                        Image _img = Image.FromFile(iconPath);
+                        // The image is loaded from an in-memory copy, so the file is not kept
+                        // open. The same Image instance is shared by the preview and the
+                        // feature's billboard symbol.
+                        Image _img = Image.FromStream(new MemoryStream(File.ReadAllBytes(iconPath)));
                         pictureEdit1.Image = _img;
                         pictureEdit1.Tag = iconPath;
                         if (_feature != null)
@@ -636,7 +636,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
                     clickedPage = ptr.Page;
                     // Only non-default categories get the rename/delete menu. The "add" page has a
                     // string Tag, so this cast yields null for it.
-                    if ((clickedPage.Tag as IconTypeInfo).isDefalut == false)
+                    if ((clickedPage.Tag as IconTypeInfo)?.isDefalut == false)
                     {
                         contextTabItemMenuStrip.Show(System.Windows.Forms.Cursor.Position);
                     }
