@@ -55,7 +55,8 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
                         }
                         else
                         {
-                            using (var ms = new System.IO.MemoryStream(imgBytes))
+                            // The stream is not disposed here; it lives as long as the image.
+                            var ms = new System.IO.MemoryStream(imgBytes);
                             {
                                 // Only the first frame is kept; GDI+ may still read from the
                                 // stream, so this image relies on that stream remaining usable.
