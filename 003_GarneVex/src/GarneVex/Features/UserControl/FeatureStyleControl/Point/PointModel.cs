@@ -40,6 +40,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             // The feature's style is expected to be a PointStyle. Every later handler writes
             // through markerStyle.
             markerStyle = _manager.TxFtureNode.Fture.Style as DalnoLin.Data.PointStyle;
+            particleStyle = markerStyle.ParticleSystemSymbol ?? new ParticleSystemSymbol();
             var modelSymbol = markerStyle.ModelSymbol;
             if (modelSymbol != null)
             {
@@ -270,11 +271,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // The file is read fully into memory first, so the image is not read from the file
-                // on disk.
-                using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(dialog.FileName)))
-                {
-                    pictureArrow.Image = System.Drawing.Image.FromStream(stream);
-                }
+                // on disk. The stream stays open for the life of the image, which needs it for
+                // later use.
+                MemoryStream stream = new MemoryStream(File.ReadAllBytes(dialog.FileName));
+                pictureArrow.Image = System.Drawing.Image.FromStream(stream);
                 // The style receives the same Image instance that the picture box shows.
                 particleStyle.Image = pictureArrow.Image;
             }

@@ -1,0 +1,46 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DalnoLin.Data;
+using GarneVex.Core;
+using GarneVex.Core.Scene;
+using GarneVex.Core.Scene.TxLayer;
+using GarneVex.Features.Class.FeatureStyle.Marker;
+using GarneVex.Features.UserControl.FeatureStyleControl.Point;
+using Moq;
+using Xunit;
+
+namespace FeaturesG.Tests
+{
+    public class StylePageTests
+    {
+        private static T Find<T>(Control page, string name) where T : Control
+        {
+            return page.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        [Fact]
+        public void TickingTheParticleBoxOnTheModelPageGivesThePointAParticleSymbol()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns(new TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            var point = new Feature { Name = "p", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)), Style = new PointStyle { LabelSymbol = new LabelSymbol() } };
+            var page = new PointModel(new CommonPointStyleCtrls(new TxFeature(point))) { Dock = DockStyle.Fill };
+            var form = new Form();
+            form.Controls.Add(page);
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Find<DevExpress.XtraEditors.CheckEdit>(page, "checkParticle").Checked = true;
+                Assert.True(((PointStyle)point.Style).ParticleSystemSymbol?.Enabled);
+            }
+            finally
+            {
+                form.Close();
+                VelviVio.Instance._mainForm = null;
+            }
+        }
+    }
+}
