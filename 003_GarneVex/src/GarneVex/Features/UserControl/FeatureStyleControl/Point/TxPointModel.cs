@@ -388,10 +388,9 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             {
                 // Reading the whole file into memory first means the image file is not held open
                 // by the picture.
-                using (MemoryStream fs = new MemoryStream(File.ReadAllBytes(fileDialog.FileName)))
-                {
-                    pictureArrow.Image = Image.FromStream(fs);
-                }
+                // The stream stays open for the life of the image, which needs it for later use.
+                MemoryStream fs = new MemoryStream(File.ReadAllBytes(fileDialog.FileName));
+                pictureArrow.Image = Image.FromStream(fs);
                 // The action reads pictureArrow.Image when it runs, so a later pick replaces what
                 // this one queued.
                 SetValueAction($"{nameof(PictureArrow_Click)}", () =>
