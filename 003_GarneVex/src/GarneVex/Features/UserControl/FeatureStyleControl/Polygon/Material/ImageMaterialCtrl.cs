@@ -115,8 +115,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
         {
             if (polygonMaterial != null)
             {
-                float h = (float)Convert.ToDouble(this.txtHorizentalRepeatCount.Text);
-                float v = (float)Convert.ToDouble(this.txtVerticalRepeatCount.Text);
+                if (!double.TryParse(this.txtHorizentalRepeatCount.Text, out double hd)
+                    || !double.TryParse(this.txtVerticalRepeatCount.Text, out double vd)) return;
+                float h = (float)hd;
+                float v = (float)vd;
                 polygonMaterial.TextureSize = new SizeF(h, v);
             }
         }
@@ -133,10 +135,9 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             dialog.Filter = "(图片)|*.png;*.jpg;*.jpeg;";
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                using (var stream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(dialog.FileName)))
-                {
-                    this.pictureFillImgEdit.Image = Image.FromStream(stream);
-                }
+                // The memory stream must stay open for the lifetime of the image.
+                var stream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(dialog.FileName));
+                this.pictureFillImgEdit.Image = Image.FromStream(stream);
                 this.pictureFillImgEdit.Tag = dialog.FileName;
                 if (polygonMaterial != null) polygonMaterial.ImgData = this.pictureFillImgEdit.Image;
             }
