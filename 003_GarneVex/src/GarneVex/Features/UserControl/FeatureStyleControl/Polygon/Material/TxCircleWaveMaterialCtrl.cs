@@ -48,16 +48,16 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
         }
         private void Spincount_EditValueChanged(object sender, EventArgs e)
         {
-            // A negative count likewise throws on the uint conversion.
-            _polygonMaterial.CircWaveCount = (uint)spincount.Value;
+            // A negative count is likewise clamped to zero before the uint conversion.
+            _polygonMaterial.CircWaveCount = (uint)Math.Max(0m, spincount.Value);
             SetMaterial();
         }
 
         private void Spintime_EditValueChanged(object sender, EventArgs e)
         {
-            // The uint cast drops any fraction, so durations are whole seconds. Converting a
-            // negative decimal to uint throws OverflowException.
-            _polygonMaterial.CircWaveDuration = (float)(uint)spintime.Value;
+            // The uint cast drops any fraction, so durations are whole seconds. A negative
+            // value is clamped to zero before the uint conversion.
+            _polygonMaterial.CircWaveDuration = (float)(uint)Math.Max(0m, spintime.Value);
             SetMaterial();
         }
 
