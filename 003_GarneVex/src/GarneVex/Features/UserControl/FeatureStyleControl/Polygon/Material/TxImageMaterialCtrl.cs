@@ -159,8 +159,11 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
         {
             if (_polygonMaterial != null)
             {
-                float width = (float)Convert.ToDouble(txtHorizentalRepeatCount.Text);
-                float height = (float)Convert.ToDouble(txtVerticalRepeatCount.Text);
+                if (!double.TryParse(txtHorizentalRepeatCount.Text, out double w) ||
+                    !double.TryParse(txtVerticalRepeatCount.Text, out double h))
+                    return;
+                float width = (float)w;
+                float height = (float)h;
                 _polygonMaterial.TextureSize = new SizeF(width, height);
             }
         }
@@ -174,11 +177,9 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon.Material
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // The bytes are read into memory first so the picked file is not held open by the
-                // Image afterwards.
-                using (var fs = new MemoryStream(File.ReadAllBytes(dialog.FileName)))
-                {
-                    pictureFillImgEdit.Image = Image.FromStream(fs);
-                }
+                // Image afterwards. The memory stream stays open for the lifetime of the Image.
+                var fs = new MemoryStream(File.ReadAllBytes(dialog.FileName));
+                pictureFillImgEdit.Image = Image.FromStream(fs);
                 // The tag holds the chosen path; LoadData puts a marker or an empty string here
                 // instead.
                 pictureFillImgEdit.Tag = dialog.FileName;
