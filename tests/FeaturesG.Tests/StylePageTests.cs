@@ -6,7 +6,9 @@ using GarneVex.Core;
 using GarneVex.Core.Scene;
 using GarneVex.Core.Scene.TxLayer;
 using GarneVex.Features.Class.FeatureStyle.Marker;
+using GarneVex.Features.Class.FeatureStyleCtrlManager.Polygon;
 using GarneVex.Features.UserControl.FeatureStyleControl.Point;
+using GarneVex.Features.UserControls;
 using Moq;
 using Xunit;
 
@@ -17,6 +19,36 @@ namespace FeaturesG.Tests
         private static T Find<T>(Control page, string name) where T : Control
         {
             return page.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        [Fact]
+        public void ANewExtrusionHeightOnTheStretchPageOfAnAreaReachesItsStyle()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns(new TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            var fill = new PolygonSymbol { Fill = true, Enabled = true, Material = new ColorMaterial(Color.LightGreen), OutLineSymbol = new LineSymbol { Material = new ColorMaterial(Color.Purple) } };
+            var area = new Feature
+            {
+                Name = "面",
+                Geometry = new PolygonGeometry(new PolygonHierarchy { Positions = new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.01, 30, 0), new GeoPoint(120.01, 30.01, 0) } }),
+                Style = new PolygonStyle { PolygonSymbol = fill, LabelSymbol = new LabelSymbol() },
+            };
+            var page = new CtrlStretchPolygonStylePage(new CommonPolygonStyleCtrls(new TxFeature(area))) { Dock = DockStyle.Fill };
+            var form = new Form();
+            form.Controls.Add(page);
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Find<DevExpress.XtraEditors.SpinEdit>(page, "spinExtrudeValueEdit").Value = 25;
+                Assert.Equal(25, ((PolygonStyle)area.Style).ExtrusionSymbol.Height, 6);
+            }
+            finally
+            {
+                form.Close();
+                VelviVio.Instance._mainForm = null;
+            }
         }
 
         [Fact]

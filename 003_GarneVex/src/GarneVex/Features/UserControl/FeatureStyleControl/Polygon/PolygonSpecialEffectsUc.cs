@@ -42,8 +42,8 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polygon
         {
             get
             {
-                PolylineStyle curStyle = _manager.TxFtureNode.Fture.Style as PolylineStyle;
-                return curStyle.LineSymbol.Material.BreathingRate;
+                PolygonStyle curStyle = _manager.TxFtureNode.Fture.Style as PolygonStyle;
+                return curStyle.PolygonSymbol.Material.BreathingRate;
             }
         }
         /// <summary>
