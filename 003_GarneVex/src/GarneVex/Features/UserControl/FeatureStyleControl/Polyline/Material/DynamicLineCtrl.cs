@@ -168,7 +168,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
             {
                 using (MemoryStream msg = new MemoryStream(File.ReadAllBytes(openFileDialog.FileName)))
                 {
-                    pictureArrow.Image = System.Drawing.Image.FromStream(msg);
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream(msg))
+                    {
+                        pictureArrow.Image = new System.Drawing.Bitmap(img);
+                    }
                 }
                 pictureArrow.Tag = openFileDialog.FileName;
                 lineMaterial.ImgData = pictureArrow.Image;

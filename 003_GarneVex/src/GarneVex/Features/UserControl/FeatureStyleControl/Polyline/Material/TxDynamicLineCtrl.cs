@@ -141,7 +141,10 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
                 // itself is not kept open.
                 using (MemoryStream m = new MemoryStream(File.ReadAllBytes(ofd.FileName)))
                 {
-                    pictureArrow.Image = Image.FromStream(m);
+                    using (Image img = Image.FromStream(m))
+                    {
+                        pictureArrow.Image = new Bitmap(img);
+                    }
                 }
                 pictureArrow.Tag = ofd.FileName;
                 this.lineMaterial.ImgData = pictureArrow.Image;
