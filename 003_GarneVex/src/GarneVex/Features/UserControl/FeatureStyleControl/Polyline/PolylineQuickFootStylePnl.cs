@@ -69,7 +69,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline
         private void SetBreathe()
         {
 
-            if (_manager.TxFtureNode.Fture.Style is PolylineStyle polylineStyle)
+            if (_manager.TxFtureNode.Fture.Style is PolylineStyle polylineStyle && polylineStyle.LineSymbol != null)
             {
 
                 float speed = (float)spinbreathTime.Value;
@@ -131,7 +131,7 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline
 
         private void SetPath()
         {
-            if (_manager.TxFtureNode.Fture.Style is PolylineStyle polylineStyle)
+            if (_manager.TxFtureNode.Fture.Style is PolylineStyle polylineStyle && polylineStyle.LineSymbol != null)
             {
                 // The growth time is truncated to whole seconds before it becomes a speed, so a
                 // fractional entry loses its decimals here.
