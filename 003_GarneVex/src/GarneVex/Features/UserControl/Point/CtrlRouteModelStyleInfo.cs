@@ -250,7 +250,7 @@ namespace GarneVex.Features.UserControl.Point
                 (((featureEditing.Geometry as PointGeometry).Position) as AlongRoutePositionProperty).Route = geometry.Positions;
 
                 //暗坑：轨迹平滑之后的速度将被置为0
-                (((featureEditing.Geometry as PointGeometry).Position) as AlongRoutePositionProperty).Speed = Convert.ToDouble(numUpDownRouteSpeed.Value * 1000 / 3600);
+                (((featureEditing.Geometry as PointGeometry).Position) as AlongRoutePositionProperty).Speed = Convert.ToDouble(numUpDownRouteSpeed.Value);
             }
         }
 
