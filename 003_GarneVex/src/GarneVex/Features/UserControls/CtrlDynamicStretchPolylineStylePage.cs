@@ -323,8 +323,13 @@ namespace GarneVex.Features.UserControls
                     style.ImgData = pictureBodyFillImgEdit.Image;
                 }
 
-                style.TextureXsize = (float)Convert.ToDouble(this.txtBodyHorizentalRepeatCount.Text);
-                style.TextureYsize = (float)Convert.ToDouble(this.txtBodyVerticalRepeatCount.Text);
+                if (!double.TryParse(this.txtBodyHorizentalRepeatCount.Text, out double textureXsize)
+                    || !double.TryParse(this.txtBodyVerticalRepeatCount.Text, out double textureYsize))
+                {
+                    return;
+                }
+                style.TextureXsize = (float)textureXsize;
+                style.TextureYsize = (float)textureYsize;
                 style.TextureTypeName = this.cbxBodyFillMode.EditValue.ToString();
                 style.Moving = chkMoving.Checked;
 
@@ -440,11 +445,11 @@ namespace GarneVex.Features.UserControls
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // The bytes are read into memory first so the image does not hold the file open.
-                // The stream is disposed here, while Image.FromStream expects its stream to stay
-                // open for the image's lifetime.
+                // A copy of the decoded image is kept, so the stream can be disposed here.
                 using (var fstream = new MemoryStream(File.ReadAllBytes(dialog.FileName)))
+                using (var loaded = Image.FromStream(fstream))
                 {
-                    pictureBodyFillImgEdit.Image = Image.FromStream(fstream);
+                    pictureBodyFillImgEdit.Image = new Bitmap(loaded);
                 }
                 pictureBodyFillImgEdit.Tag = dialog.FileName; //临时保存本地路径
                 StyleSettingChanged(null, null); //刷新样式
