@@ -325,8 +325,10 @@ namespace GarneVex.Features.UserControls
         {
             if (polygonMaterial != null)
             {
-                float widthRepeat = (float)Convert.ToDouble(txtHorizentalRepeatCount.Text);
-                float heightRepeat = (float)Convert.ToDouble(txtVerticalRepeatCount.Text);
+                if (!double.TryParse(txtHorizentalRepeatCount.Text, out double widthValue) ||
+                    !double.TryParse(txtVerticalRepeatCount.Text, out double heightValue)) return;
+                float widthRepeat = (float)widthValue;
+                float heightRepeat = (float)heightValue;
                 polygonMaterial.TextureSize = new SizeF(widthRepeat, heightRepeat);
             }
         }
@@ -340,10 +342,8 @@ namespace GarneVex.Features.UserControls
             {
                 // The file bytes are copied into a MemoryStream so the image does not hold the
                 // file open after loading.
-                using (MemoryStream fs = new MemoryStream(File.ReadAllBytes(dlgOpen.FileName)))
-                {
-                    pictureFillImgEdit.Image = Image.FromStream(fs);
-                }
+                MemoryStream fs = new MemoryStream(File.ReadAllBytes(dlgOpen.FileName));
+                pictureFillImgEdit.Image = Image.FromStream(fs);
                 // The file path is kept in Tag; LoadData sets "ImgUrl" for a stored image and ""
                 // for the default picture.
                 pictureFillImgEdit.Tag = dlgOpen.FileName;
