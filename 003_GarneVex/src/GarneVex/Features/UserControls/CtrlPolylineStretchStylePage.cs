@@ -206,7 +206,7 @@ namespace GarneVex.Features.UserControls
                 colorTailOutlinePickEdit.EditValue = outlineStyle.LineColor;
                 cbxTailOutlineType.EditValue = outlineStyle.LineTypeName;
                 spinTailOutlineWidthEdit.EditValue = outlineStyle.LineWidth;
-                checkTailLineVisible.Checked = exses.TailSymbol.Enabled;
+                checkTailLineVisible.Checked = (exses.TailSymbol ?? tailSymbol).Enabled;
             }
             else
             {
@@ -321,8 +321,11 @@ namespace GarneVex.Features.UserControls
                     {
                         bodyStyle.ImgData = (Image)pictureBodyFillImgEdit.Image;
                     }
-                    bodyStyle.TextureXsize = (float)Convert.ToDouble(txtBodyHorizentalRepeatCount.Text);
-                    bodyStyle.TextureYsize = (float)Convert.ToDouble(txtBodyVerticalRepeatCount.Text);
+                    if (!double.TryParse(txtBodyHorizentalRepeatCount.Text, out double textureX) ||
+                        !double.TryParse(txtBodyVerticalRepeatCount.Text, out double textureY))
+                        return;
+                    bodyStyle.TextureXsize = (float)textureX;
+                    bodyStyle.TextureYsize = (float)textureY;
                     bodyStyle.TextureTypeName = cbxBodyFillMode.EditValue.ToString();
                 }
                 else
@@ -435,10 +438,8 @@ namespace GarneVex.Features.UserControls
             {
                 // The file is read into memory first, so the image is decoded from a buffer rather
                 // than from a stream opened on the file.
-                using (var ms = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(openFileDialog.FileName)))
-                {
-                    pictureBodyFillImgEdit.Image = System.Drawing.Image.FromStream(ms);
-                }
+                var ms = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(openFileDialog.FileName));
+                pictureBodyFillImgEdit.Image = System.Drawing.Image.FromStream(ms);
                 // The path doubles as the marker that tells RefreshStyleSetting to store this
                 // image.
                 this.pictureBodyFillImgEdit.Tag = openFileDialog.FileName;
