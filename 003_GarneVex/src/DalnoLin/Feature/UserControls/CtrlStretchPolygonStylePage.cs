@@ -405,8 +405,11 @@ namespace DalnoLin.Feature.UserControls
                 // The Tag holds the chosen file path. It stays null until an image is picked or
                 // loaded, and the designer's default picture has no path.
                 bodyStyle.TextureParam.TexturePath = pictureBodyFillImgEdit.Tag?.ToString();
-                bodyStyle.TextureParam.USize = (float)Convert.ToDouble(txtBodyHorizentalRepeatCount.Text);
-                bodyStyle.TextureParam.VSize = (float)Convert.ToDouble(txtBodyVerticalRepeatCount.Text);
+                if (!double.TryParse(txtBodyHorizentalRepeatCount.Text, out double bodyX) ||
+                    !double.TryParse(txtBodyVerticalRepeatCount.Text, out double bodyY))
+                    return;
+                bodyStyle.TextureParam.USize = (float)bodyX;
+                bodyStyle.TextureParam.VSize = (float)bodyY;
                 // Both axes always get the same size type, because each face offers only one fill
                 // mode.
                 bodyStyle.TextureParam.USizeType = bodyTextureSizeType;
@@ -447,8 +450,11 @@ namespace DalnoLin.Feature.UserControls
                     tailStyle.TextureParam = new GSOTextureParam();
                 }
                 tailStyle.TextureParam.TexturePath = pictureTailFillImgEdit.Tag?.ToString();
-                tailStyle.TextureParam.USize = (float)Convert.ToDouble(txtTailHorizentalRepeatCount.Text);
-                tailStyle.TextureParam.VSize = (float)Convert.ToDouble(txtTailVerticalRepeatCount.Text);
+                if (!double.TryParse(txtTailHorizentalRepeatCount.Text, out double tailX) ||
+                    !double.TryParse(txtTailVerticalRepeatCount.Text, out double tailY))
+                    return;
+                tailStyle.TextureParam.USize = (float)tailX;
+                tailStyle.TextureParam.VSize = (float)tailY;
                 tailStyle.TextureParam.USizeType = tailTextureSizeType;
                 tailStyle.TextureParam.VSizeType = tailTextureSizeType;
             }
@@ -529,7 +535,10 @@ namespace DalnoLin.Feature.UserControls
                 // path.
                 using (MemoryStream ms = new MemoryStream(System.IO.File.ReadAllBytes(dialog.FileName)))
                 {
-                    this.pictureBodyFillImgEdit.Image = Image.FromStream(ms);
+                    using (Image img = Image.FromStream(ms))
+                    {
+                        this.pictureBodyFillImgEdit.Image = new Bitmap(img);
+                    }
                 }
                 // The path is stored before the refresh, because RefreshStyleSetting reads it from
                 // Tag as the texture path.
@@ -549,7 +558,10 @@ namespace DalnoLin.Feature.UserControls
             {
                 using (MemoryStream ms = new MemoryStream(System.IO.File.ReadAllBytes(dialog.FileName)))
                 {
-                    this.pictureTailFillImgEdit.Image = Image.FromStream(ms);
+                    using (Image img = Image.FromStream(ms))
+                    {
+                        this.pictureTailFillImgEdit.Image = new Bitmap(img);
+                    }
                 }
                 pictureTailFillImgEdit.Tag = dialog.FileName;
                 StyleSettingChanged(null, null);

@@ -380,8 +380,11 @@ namespace GarneVex.Features.UserControls
                 {
                     bodyPolygonSymbolStyle.ImgData = pictureBodyFillImgEdit.Image;
                 }
-                bodyPolygonSymbolStyle.TextureXsize = (float)Convert.ToDouble(this.txtBodyHorizentalRepeatCount.Text);
-                bodyPolygonSymbolStyle.TextureYsize = (float)Convert.ToDouble(this.txtBodyVerticalRepeatCount.Text);
+                if (!double.TryParse(this.txtBodyHorizentalRepeatCount.Text, out double bodyX) ||
+                    !double.TryParse(this.txtBodyVerticalRepeatCount.Text, out double bodyY))
+                    return;
+                bodyPolygonSymbolStyle.TextureXsize = (float)bodyX;
+                bodyPolygonSymbolStyle.TextureYsize = (float)bodyY;
                 bodyPolygonSymbolStyle.TextureTypeName = (this.cbxBodyFillMode.EditValue).ToString();
             }
 
@@ -412,8 +415,11 @@ namespace GarneVex.Features.UserControls
                 {
                     tailPolygonSymbolStyle.ImgData = this.pictureTailFillImgEdit.Image;
                 }
-                tailPolygonSymbolStyle.TextureXsize = (float)Convert.ToDouble(this.txtTailHorizentalRepeatCount.Text);
-                tailPolygonSymbolStyle.TextureYsize = (float)Convert.ToDouble(this.txtTailVerticalRepeatCount.Text);
+                if (!double.TryParse(this.txtTailHorizentalRepeatCount.Text, out double tailX) ||
+                    !double.TryParse(this.txtTailVerticalRepeatCount.Text, out double tailY))
+                    return;
+                tailPolygonSymbolStyle.TextureXsize = (float)tailX;
+                tailPolygonSymbolStyle.TextureYsize = (float)tailY;
                 tailPolygonSymbolStyle.TextureTypeName = (this.cbxTailFillMode.EditValue).ToString();
             }
 
@@ -512,7 +518,10 @@ namespace GarneVex.Features.UserControls
                 // does not keep the file on disk open.
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream(bytes))
                 {
-                    this.pictureBodyFillImgEdit.Image = System.Drawing.Image.FromStream(ms);
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms))
+                    {
+                        this.pictureBodyFillImgEdit.Image = new System.Drawing.Bitmap(img);
+                    }
                 }
                 // The file path becomes the Tag, which RefreshStyleSetting takes as the sign that
                 // a real texture was chosen.
@@ -531,7 +540,10 @@ namespace GarneVex.Features.UserControls
                 var bytes = System.IO.File.ReadAllBytes(op.FileName);
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream(bytes))
                 {
-                    this.pictureTailFillImgEdit.Image = System.Drawing.Image.FromStream(ms);
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms))
+                    {
+                        this.pictureTailFillImgEdit.Image = new System.Drawing.Bitmap(img);
+                    }
                 }
                 pictureTailFillImgEdit.Tag = op.FileName;
                 StyleSettingChanged(null, null);
