@@ -331,8 +331,11 @@ namespace GarneVex.Features.UserControls
                 // reaches the style.
                 if (!string.IsNullOrEmpty(pictureBodyFillImgEdit.Tag?.ToString()))
                     bodyPolyonStyle.ImgData = pictureBodyFillImgEdit.Image;
-                bodyPolyonStyle.TextureXsize = (float)Convert.ToDouble(txtBodyHorizentalRepeatCount.Text);
-                bodyPolyonStyle.TextureYsize = (float)Convert.ToDouble(txtBodyVerticalRepeatCount.Text);
+                if (!double.TryParse(txtBodyHorizentalRepeatCount.Text, out double textureX) ||
+                    !double.TryParse(txtBodyVerticalRepeatCount.Text, out double textureY))
+                    return;
+                bodyPolyonStyle.TextureXsize = (float)textureX;
+                bodyPolyonStyle.TextureYsize = (float)textureY;
                 bodyPolyonStyle.TextureTypeName = cbxBodyFillMode.EditValue.ToString();
 
                 bodyPolyonStyle.Moving = chkMoving.Checked;
@@ -458,10 +461,9 @@ namespace GarneVex.Features.UserControls
                 byte[] bytes = File.ReadAllBytes(dlg.FileName);
                 // The file is read fully into memory before decoding, so the image does not hold
                 // the file open.
-                using (var stream = new MemoryStream(bytes))
-                {
-                    pictureBodyFillImgEdit.Image = Image.FromStream(stream);
-                }
+                // The stream stays open for the image's lifetime, as GDI+ reads from it lazily.
+                var stream = new MemoryStream(bytes);
+                pictureBodyFillImgEdit.Image = Image.FromStream(stream);
 
                 // The file path becomes the Tag that marks the picture as a chosen texture.
                 pictureBodyFillImgEdit.Tag = dlg.FileName;
