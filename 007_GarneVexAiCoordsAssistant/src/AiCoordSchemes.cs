@@ -169,9 +169,9 @@ namespace GarneVex.AiCoordsAssistant
                     continue;
                 // The invariant culture is required because a culture that uses a decimal comma
                 // would misread "116.4".
-                if (!double.TryParse(ltk.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out var lon))
+                if (!double.TryParse(InvariantText(ltk), NumberStyles.Float, CultureInfo.InvariantCulture, out var lon))
                     continue;
-                if (!double.TryParse(latTk.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out var lat))
+                if (!double.TryParse(InvariantText(latTk), NumberStyles.Float, CultureInfo.InvariantCulture, out var lat))
                     continue;
                 var nameTk = o["name"];
                 var name = nameTk?.Value<string>();
@@ -179,7 +179,7 @@ namespace GarneVex.AiCoordsAssistant
                 // or infinite value becomes 0 rather than dropping the point.
                 var zTk = o["z"] ?? o["alt"] ?? o["elevation"];
                 double z = 0;
-                if (zTk != null && double.TryParse(zTk.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture,
+                if (zTk != null && double.TryParse(InvariantText(zTk), NumberStyles.Float, CultureInfo.InvariantCulture,
                         out var zv) &&
                     !double.IsNaN(zv) && !double.IsInfinity(zv))
                     z = zv;
@@ -187,6 +187,11 @@ namespace GarneVex.AiCoordsAssistant
             }
 
             return list;
+        }
+
+        private static string InvariantText(JToken t)
+        {
+            return t is JValue v ? Convert.ToString(v.Value, CultureInfo.InvariantCulture) : t.ToString();
         }
 
         /// <summary>尝试解析第一个平衡大括号片段为 JObject（跳过内容中的字符串与转义）。</summary>

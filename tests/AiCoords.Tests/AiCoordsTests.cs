@@ -175,6 +175,27 @@ namespace AiCoords.Tests
         }
 
         [Fact]
+        public void Exporter_KeepsFractionalPoints_UnderADecimalCommaCulture()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            string path = Path.Combine(Path.GetTempPath(), "aicoords-culture-" + Guid.NewGuid().ToString("N") + ".tpkg");
+            try
+            {
+                var r = CoordsTextImportService.Analyze("name,lon,lat,h\nK1,116.1,39.1,12.5\nK2,116.2,39.2,13\n", new AiTextCoordsParseOptions());
+                Assert.True(TextCoordsTpkgExporter.ExportAsync(r, path, true, false, false, CancellationToken.None, null).Result.ok);
+                var p = (DalnoLin.Data.PointGeometry)new DalnoLin.Scene.FeatureLayer(path).Root.Single(f => f.Name == "K1").Geometry;
+                Assert.Equal(116.1, p.Position.GetValue().Longitude, 9);
+                Assert.Equal(12.5, p.Position.GetValue().Height, 9);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void PluginAssembly_HoldsOnePluginClass_ThatHooksTheFileDrop()
         {
             var plugins = typeof(AiCoordsPlugin).Assembly.GetTypes().Where(t => t.IsClass && t.IsSubclassOf(typeof(_Plugin))).ToList();
