@@ -442,6 +442,7 @@ namespace GarneVex.AiCoordsAssistant.Workbench
 
             _placeRecommendCommitBusy = true;
             _placeSuggestDebounceTimer.Stop();
+            bool listHit = TryResolvePlacePickFromVisibleList(q, out var fromList);
             HidePlaceSuggestUi();
             if (btnAuxHelp != null) btnAuxHelp.Enabled = false;
             try
@@ -460,7 +461,7 @@ namespace GarneVex.AiCoordsAssistant.Workbench
                     UpdatePlaceCmAdjustUi();
                     return;
                 }
-                if (TryResolvePlacePickFromVisibleList(q, out var fromList))
+                if (listHit)
                 {
                     ApplyPickedSearchPoint(fromList);
                     return;
