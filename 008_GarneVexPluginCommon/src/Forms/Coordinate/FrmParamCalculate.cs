@@ -124,7 +124,7 @@ namespace GarneVex.PluginCommon.Forms.Coordinate
                 txtFalseNorth.Text = coordinateInfo.Project.Proj4.Northing.ToString();
                 txtCoordinate.Text = string.IsNullOrEmpty(coordinateInfo.ToSQLCoordinateData()?.cn_name) ?
                     "自定义" : coordinateInfo.ToSQLCoordinateData().cn_name;
-                txtSpheroid.Text = coordinateInfo.ToSQLCoordinateData().datum_cn_name;
+                txtSpheroid.Text = coordinateInfo.ToSQLCoordinateData()?.datum_cn_name;
             }
 
             isCalcFourParam = paraType == EllipsoidTransParamType.FourParam;
@@ -691,8 +691,9 @@ namespace GarneVex.PluginCommon.Forms.Coordinate
                         xmlSer.Serialize(sw, pointInfos);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    XtraMessageBox.Show("导出失败：" + ex.Message, "提示");
                 }
             }
         }
