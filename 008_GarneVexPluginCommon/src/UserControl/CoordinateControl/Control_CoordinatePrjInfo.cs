@@ -375,11 +375,17 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
             if (double.TryParse(textEditCentralMeridian.EditValue.ToString(), out meridian))
             {
                 // Clamping rewrites the text, which re-raises this handler with the clamped value.
-                // The current call still stores the unclamped meridian below.
+                // The current call then returns and leaves storing to that nested call.
                 if (meridian > 180)
+                {
                     textEditCentralMeridian.Text = "180";
+                    return;
+                }
                 if (meridian < -180)
+                {
                     textEditCentralMeridian.Text = "-180";
+                    return;
+                }
 
                 // If the value is unchanged, return without clearing the system selection, so
                 // programmatic writes of the same value keep the catalogue match.

@@ -350,10 +350,18 @@ namespace DalnoLin.BasePlugin.UserControl
             if (_currentCoordinateEntity == null || textEditCentralMeridian.EditValue == null) return;
             if (double.TryParse(textEditCentralMeridian.EditValue.ToString(), out double val))
             {
+                // Clamping rewrites the text, which re-raises this handler with the clamped value;
+                // that nested call stores it.
                 if (val > 180)
+                {
                     textEditCentralMeridian.Text = "180";
+                    return;
+                }
                 if (val < -180)
+                {
                     textEditCentralMeridian.Text = "-180";
+                    return;
+                }
                 // Returning on an unchanged value stops a refill with the same meridian from
                 // dropping the selected system.
                 if (val.Equals(_currentCoordinateEntity.meridian)) return;
