@@ -486,7 +486,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 
                 // Keys above the deleted one shift down by one and their labels are renamed. This
                 // keeps key = data-source row index + 1 valid after the row is removed.
-                foreach (KeyValuePair<int, Feature> point in controlPoints.ToList())
+                foreach (KeyValuePair<int, Feature> point in controlPoints.OrderBy(p => p.Key).ToList())
                 {
                     if (point.Key > rowIndex + 1)
                     {
@@ -541,11 +541,6 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                 {
                     return;
                 }
-                else
-                {
-                    ClearFeatures();
-                }
-
             }
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "*.coord|*.coord";
@@ -568,6 +563,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                 lookUpLatLonFormatEdit.EditValueChanged += LookUpLatLonFormatEdit_EditValueChanged;
 
                 ctrlPointsData.Clear();
+                ClearFeatures();
                 controlPoints.Clear();
 
                 for (int i = 0; i < pointInfos.CoordInfos.Count; i++)
@@ -586,7 +582,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                         else
                         {
                             this.ctrlPointsData.Rows.Add(new object[] { coordinates[0], coordinates[1], coordinates[3], coordinates[4], img });
-                            designatedHeight = double.Parse(coordinates[2]);
+                            double.TryParse(coordinates[2], out designatedHeight);
                         }
 
 
@@ -602,9 +598,12 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 
                         else
                         {
-                            // double.Parse throws on a malformed decimal coordinate, and nothing
-                            // here catches it.
-                            controlPoints.Add(i + 1, GetFeatureByPoint(double.Parse(coordinates[0]), double.Parse(coordinates[1]), i + 1));
+                            // A malformed decimal coordinate keeps its row but gets no marker.
+                            double x, y;
+                            if (double.TryParse(coordinates[0], out x) && double.TryParse(coordinates[1], out y))
+                            {
+                                controlPoints.Add(i + 1, GetFeatureByPoint(x, y, i + 1));
+                            }
                         }
 
                     }
@@ -740,13 +739,15 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
             {
                 string[] strDms = dms.Split(':');
 
-                // A string without colons is read as plain decimal degrees. The result of TryParse
-                // is ignored here, so an unparsable value yields 0 and the method still returns
-                // true.
+                // A string without colons is read as plain decimal degrees. An empty string yields
+                // 0; any other unparsable value returns false.
                 if (strDms.Length == 1)
                 {
                     string strReplace = dms.Replace("E", "").Replace("N", "");
-                    double.TryParse(strReplace, out result);
+                    if (!double.TryParse(strReplace, out result) && strReplace.Length > 0)
+                    {
+                        return false;
+                    }
                 }
 
                 else if (strDms.Length == 3)
@@ -762,11 +763,19 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                         // minutes or seconds.
                         result = z / 3600 + y / 60 + x;
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
 
-                // True is returned even when a three-part string fails to parse, or when the part
-                // count is neither 1 nor 3; result then stays 0. False comes only from an
-                // exception, such as a null input.
+                else
+                {
+                    return false;
+                }
+
+                // False is returned when a three-part string fails to parse, when the part count
+                // is neither 1 nor 3, or on an exception, such as a null input.
                 return true;
             }
 
@@ -849,7 +858,8 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
         {
             int controlPointNum = ctrlPointsData.Rows.Count;
 
-            CheckControlPoints();
+            if (!CheckControlPoints())
+                return;
 
             Point2d[] gausPoints = new Point2d[controlPointNum];
             Point2d[] cadPoints = new Point2d[controlPointNum];
@@ -940,15 +950,17 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 
                 else
                 {
-                    controlpointLon += double.Parse(row[0].ToString());
+                    double lon;
+                    double.TryParse(row[0].ToString(), out lon);
+                    controlpointLon += lon;
                 }
             }
 
-            // Zone selection: the mean decimal longitude is truncated to an int, then integer
-            // division by 3 and multiplication by 3 snap it to a multiple of 3. Example: points at
-            // 116.2 and 117.9 average 117.05, which gives 117, then 39, then 117. The result must
-            // match the Meridian string of the SRID entry exactly.
-            int averageLon = (int)(controlpointLon / ctrlPointsData.Rows.Count) / 3 * 3;
+            // Zone selection: the mean decimal longitude is divided by 3, rounded to the nearest
+            // integer and multiplied by 3, which snaps it to the nearest multiple of 3. Example:
+            // points at 116.2 and 117.9 average 117.05, which gives 39.02, then 39, then 117. The
+            // result must match the Meridian string of the SRID entry exactly.
+            int averageLon = (int)Math.Round(controlpointLon / ctrlPointsData.Rows.Count / 3) * 3;
 
             var SRIDs = GarneVex.DataProcessingBuilder.SRIDReader.GetSRIDs();
             var SRIDsList = SRIDs.ToList();
