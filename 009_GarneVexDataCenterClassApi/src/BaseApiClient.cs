@@ -56,7 +56,7 @@ namespace GarneVex.DataCenter.Class.Api
 
         /// <summary>
         /// Builds "name=value&amp;name=value" from the public properties of T, leaving out null
-        /// ones; values are not URL-encoded.
+        /// ones; names and values are URL-encoded.
         /// </summary>
         public string ObjectToFormData<T>(T obj)
         {
@@ -100,9 +100,9 @@ namespace GarneVex.DataCenter.Class.Api
 
         public string DicToStringXXX(Dictionary<string, object> dic)
         {
-            // Keys and values are joined as they are, so a value holding "&" or "=" changes the
-            // meaning of the result.
-            string range = string.Join("&", dic.Select(o => string.Format("{0}={1}", o.Key, o.Value))) ?? "";
+            // Keys and values are URL-encoded before joining, so "&" or "=" in a value keeps its
+            // meaning.
+            string range = string.Join("&", dic.Select(o => string.Format("{0}={1}", HttpUtility.UrlEncode(o.Key), HttpUtility.UrlEncode(Convert.ToString(o.Value))))) ?? "";
             return range;
         }
 
