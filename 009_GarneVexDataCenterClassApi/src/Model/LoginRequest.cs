@@ -25,7 +25,7 @@ namespace GarneVex.DataCenter.Class.Api.Model
         }
         public string GetBody() {
             // The password travels in the body, apart from the query string.
-            return "password=" + Password;
+            return "password=" + System.Uri.EscapeDataString(Password ?? string.Empty);
         }
     }
 }
