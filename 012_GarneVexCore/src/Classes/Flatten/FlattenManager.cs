@@ -161,20 +161,18 @@ namespace GarneVex.Core.Classes.Flatten
         /// </summary>
         public void InitFlattenInfos()
         {
-            // Only the list is rebuilt; the regions are not added to Tx3dLayer.FlattenRegions
-            // again, which avoids duplicating ones already registered.
+            // The list and Tx3dLayer.FlattenRegions are rebuilt together, so every region in the
+            // list is the one registered with the tiles layer.
             FlattenInfos.Clear();
+            FlattenRegionCollection oldRegions = Tx3dLayer.FlattenRegions;
+            Tx3dLayer.FlattenRegions = new FlattenRegionCollection();
+            Tx3dLayer.FlattenRegions.MaximumDistance = oldRegions.MaximumDistance;
             FeatureGroup flattenGroup = this.FlattenFeatureLayer.Root;
             if (flattenGroup.Length > 0)
             {
                 foreach (Feature f in flattenGroup)
                 {
-                    FlattenInfo flattenRegion = new FlattenInfo(f);
-                    flattenRegion.FlattenRegions = Tx3dLayer.FlattenRegions;
-                    flattenRegion.FlattenInfos = FlattenInfos;
-                    flattenRegion.FlattenManager = this;
-
-                    FlattenInfos.Add(flattenRegion);
+                    AddFlatten(f);
                 }
             }
         }
