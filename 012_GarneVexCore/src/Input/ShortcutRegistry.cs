@@ -24,7 +24,7 @@ namespace GarneVex.Core.Input
                 {
                     // Returns a copy taken under the lock, so callers can enumerate it while other
                     // threads register or unregister commands.
-                    return new Dictionary<string, ShortcutCmd>(_definitions);
+                    return new Dictionary<string, ShortcutCmd>(_definitions, StringComparer.OrdinalIgnoreCase);
                 }
             }
         }
