@@ -109,7 +109,7 @@ namespace GarneVex.Core
                     }
                     catch(Exception ex)
                     {
-                        logger.Error("Action初始化异常，" + a?.Value?.GetType()?.FullName,ex);
+                        logger.Error("Action初始化异常", ex);
                     }
                 }
             }
@@ -121,9 +121,9 @@ namespace GarneVex.Core
             {
                 foreach (Lazy<IPlugin> p in Plugins)
                 {
-                    logger.Debug("Plugin's Init:" + p?.Value?.ToString());
                     try
                     {
+                        logger.Debug("Plugin's Init:" + p?.Value?.ToString());
                         // Reading Value creates the plugin; a failure there or in Init is logged
                         // and does not stop the others.
                         p?.Value?.Init();
@@ -157,7 +157,7 @@ namespace GarneVex.Core
                     }
                     catch(Exception ex)
                     {
-                        logger.Error("Action初始化异常，" + a?.Value?.GetType()?.FullName,ex);
+                        logger.Error("Action初始化异常", ex);
                     }
                 }
             }
@@ -181,7 +181,7 @@ namespace GarneVex.Core
                     }
                     catch (Exception ex)
                     {
-                        logger.Error("Action初始化异常，" + p?.Value?.GetType()?.FullName,ex);
+                        logger.Error("Plugin初始化异常", ex);
                     }
                 }
             }

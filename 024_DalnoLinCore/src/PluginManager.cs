@@ -108,7 +108,7 @@ namespace DalnoLin.Core
                     }
                     catch (Exception ex)
                     {
-                        logger.Error("Action初始化异常，" + a?.Value?.GetType()?.FullName, ex);
+                        logger.Error("Action初始化异常", ex);
                     }
                 }
             }
@@ -120,9 +120,9 @@ namespace DalnoLin.Core
             {
                 foreach (Lazy<IPlugin> p in Plugins)
                 {
-                    logger.Debug("Plugin's Init:" + p?.Value?.ToString());
                     try
                     {
+                        logger.Debug("Plugin's Init:" + p?.Value?.ToString());
                         // Reading Value creates the plugin; a failure there or in Init is logged
                         // and does not stop the others.
                         p?.Value?.Init();

@@ -32,6 +32,10 @@ namespace Core.Tests
     {
     }
 
+    public class SurvivingAction : CountingAction
+    {
+    }
+
     public class TestPluginManager : PluginManager
     {
         public override IEnumerable<Lazy<ICtrlAction>> CtlActions { get; set; }
@@ -148,6 +152,20 @@ namespace Core.Tests
 
             Assert.Equal(typeof(LoadedAction).FullName, action.Key);
             Assert.Same(action, VelviVio.Instance.GetControlActionBykey(typeof(LoadedAction).FullName));
+        }
+
+        [Fact]
+        public void PluginManagerRegistersTheOtherActionsWhenOneFailsToLoad()
+        {
+            var action = new SurvivingAction();
+            var manager = new TestPluginManager
+            {
+                CtlActions = new[] { new Lazy<ICtrlAction>(() => throw new InvalidOperationException("broken plug-in")), new Lazy<ICtrlAction>(() => action) }
+            };
+
+            manager.InitPlugins();
+
+            Assert.Same(action, VelviVio.Instance.GetControlActionBykey(typeof(SurvivingAction).FullName));
         }
     }
 }
