@@ -53,6 +53,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Edit
             // Restore middle points before stopping so later editing modes start from the default
             // look.
             GlobeControl.PolylineEditor.MiddlePointVisible = true;
+            GlobeControl.PolylineEditor.AddPointEnabled = false;
             GlobeControl.PolylineEditor.StopEditing(true);
 
             // Unsubscribe so a later Set does not stack a second handler and report each change
