@@ -49,6 +49,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Edit
         {
             // Restore middle-point display before stopping so later modes keep the default look.
             GlobeControl.PolylineEditor.MiddlePointVisible = true;
+            GlobeControl.PolylineEditor.DeletePointEnabled = false;
             GlobeControl.PolylineEditor.StopEditing(true);
 
             // Detach the handler so repeated Set and Cancel cycles do not leave duplicate
