@@ -140,11 +140,19 @@ namespace GarneVex.Core.Scene.TxLayer
                     }
 
                     localPath = Path.Combine(targetPath, "在线底图", Path.GetFileName(this.DataPath));
-                    // DataPath is changed before SaveAs, so a failed SaveAs still leaves the new
-                    // path in place.
-                    this.DataPath = localPath;
+                    // DataPath is changed only after SaveAs succeeds, so a failed SaveAs keeps the
+                    // old path in place.
+                    Directory.CreateDirectory(Path.GetDirectoryName(localPath));
                     var save = this.FteLayer.SaveAs(localPath);
-                    Main.Info("内置在线tpkg图层保存成功SaveAs");
+                    if (save)
+                    {
+                        this.DataPath = localPath;
+                        Main.Info("内置在线tpkg图层保存成功SaveAs");
+                    }
+                    else
+                    {
+                        Main.Error("内置在线tpkg图层保存失败SaveAs：" + localPath);
+                    }
                 }
             }
             base.ProjectSave(isSaveAs);
