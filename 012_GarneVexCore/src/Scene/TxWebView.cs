@@ -150,10 +150,19 @@ namespace GarneVex.Core.Scene
             var sourceBuffer = e.BufferHandle;
             if (destWidth > 0 && destHeight > 0 && imgWidth > 0 && imgHeight > 0)
             {
-                // The bitmap wraps CEF's paint buffer directly without copying it, with a stride
-                // of 4 bytes per pixel. For example, 800 px gives 3200 bytes per row.
-                var bitmap = new Bitmap(destWidth, destHeight, destWidth * 4, PixelFormat.Format32bppArgb, sourceBuffer);
+                // CEF's paint buffer is wrapped with a stride of 4 bytes per pixel and copied into
+                // a bitmap that owns its pixels. For example, 800 px gives 3200 bytes per row.
+                Bitmap bitmap;
+                using (var wrapped = new Bitmap(destWidth, destHeight, destWidth * 4, PixelFormat.Format32bppArgb, sourceBuffer))
+                {
+                    bitmap = new Bitmap(wrapped);
+                }
+                var oldImage = this.Image as IDisposable;
                 this.Image = bitmap;
+                if (oldImage != null && !ReferenceEquals(oldImage, bitmap))
+                {
+                    oldImage.Dispose();
+                }
                 // The scale factors map scene coordinates to page coordinates. For a 1600x900
                 // scene at 200% DPI, the browser is 800x450, so a click at (1000,500) maps to
                 // (500,250).
