@@ -204,9 +204,9 @@ namespace GarneVex.ProjectArchive.Classes.DataArchive
             }
             catch (Exception ex)
             {
-                // An error stops this folder's copy but is only logged, so DoArchive goes on and
-                // still reports the end.
+                // An error stops this folder's copy; it is logged and passed on to the caller.
                 VelviVio.Instance.LogManager.Logger.Error(ex);
+                throw;
             }
         }
         /// <summary>
@@ -260,9 +260,10 @@ namespace GarneVex.ProjectArchive.Classes.DataArchive
             }
             catch (Exception ex)
             {
-                // Errors such as a missing source file are logged and swallowed, so the caller
-                // cannot tell failure from success.
+                // Errors such as a missing source file are logged and reported through
+                // DataArchiveError.
                 VelviVio.Instance.LogManager.Logger.Error(ex);
+                OnDataArchiveError(ex.Message);
             }
         }
 

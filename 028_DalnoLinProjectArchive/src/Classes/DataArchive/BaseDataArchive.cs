@@ -171,9 +171,8 @@ namespace DalnoLin.ProjectArchive.Classes.DataArchive
                     // Each companion folder keeps its own name under the target folder.
                     var tempTargetDir = Path.Combine(targetDirPath, di.Name);
 
-                    // CopyFolder catches and logs its own exceptions, so a failure inside a folder
-                    // does not stop the remaining folders, and DataArchiveEnd is still raised
-                    // afterwards.
+                    // CopyFolder logs and passes on its exceptions, so a failure inside a folder
+                    // stops the archive and DataArchiveError is raised instead of DataArchiveEnd.
                     CopyFolder(dataDir, tempTargetDir);
                 }
 
@@ -182,6 +181,7 @@ namespace DalnoLin.ProjectArchive.Classes.DataArchive
             catch (Exception ex)
             {
                 GarneVex.Instance.LogManager.Logger.Error(ex);
+                OnDataArchiveError(ex.Message);
             }
         }
 
@@ -237,6 +237,7 @@ namespace DalnoLin.ProjectArchive.Classes.DataArchive
             catch (Exception ex)
             {
                 GarneVex.Instance.LogManager.Logger.Error(ex);
+                throw;
             }
         }
 
