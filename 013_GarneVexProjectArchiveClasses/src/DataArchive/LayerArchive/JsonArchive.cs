@@ -62,6 +62,7 @@ namespace GarneVex.ProjectArchive.Classes.DataArchive.LayerArchive
             catch (Exception ex)
             {
                 GarneVex.Core.VelviVio.Instance.LogManager.Logger.Error(ex);
+                OnDataArchiveError(ex.Message);
             }
         }
     }
