@@ -12,6 +12,7 @@ namespace GarneVex.ProjectArchive.Classes
     {
         List<CheckFileResult> fileResults = new List<CheckFileResult>();
         private int current = 0;
+        private bool copyFailed = false;
         public ProjectResourceArchive(string archiveDir) : base(archiveDir)
         {
         }
@@ -104,10 +105,11 @@ namespace GarneVex.ProjectArchive.Classes
             }
             string workRoot = Path.Combine(Path.GetDirectoryName(WorkSpace.WorkPath), Path.GetFileNameWithoutExtension(WorkSpace.WorkPath));
             // A missing resource folder copies nothing, and DoArchive still returns true.
+            copyFailed = false;
             CopyFolder(workRoot, targetDir);
             DoArchiving = false;
             OnDoArchiveEnd();
-            return true;
+            return !copyFailed;
         }
 
         public void CopyFolder(string sourceFolder, string destFolder)
@@ -159,7 +161,8 @@ namespace GarneVex.ProjectArchive.Classes
             }
             catch (Exception ex)
             {
-
+                Core.VelviVio.Instance.LogManager.Logger.Error(ex);
+                copyFailed = true;
             }
         }
     }

@@ -13,6 +13,7 @@ namespace DalnoLin.ProjectArchive.Classes
     {
         List<CheckFileResult> fileResults = new List<CheckFileResult>();
         int current = 0;
+        bool copyFailed = false;
 
         public override List<CheckFileResult> CheckFile(List<GlobeLayer> globeLayers)
         {
@@ -112,6 +113,7 @@ namespace DalnoLin.ProjectArchive.Classes
 
             string workPlanPath = Path.Combine(Path.GetDirectoryName(this.WorkSpace.RealWorkPath), Path.GetFileNameWithoutExtension(this.WorkSpace.RealWorkPath));
             //拷贝文件夹
+            this.copyFailed = false;
             this.CopyFolder(workPlanPath, projectDir);
             if (this.isStop)
             {
@@ -152,7 +154,7 @@ namespace DalnoLin.ProjectArchive.Classes
 
             this.DoArchiving = false;
             this.OnDoArchiveEnd();
-            return true;
+            return !this.copyFailed;
         }
 
         /// <summary>
@@ -162,8 +164,8 @@ namespace DalnoLin.ProjectArchive.Classes
         /// <param name="destFolder"></param>
         public void CopyFolder(string sourceFolder, string destFolder)
         {
-            // All exceptions are swallowed, so a failed copy silently ends this folder and the
-            // ones below it.
+            // An exception is logged and ends this folder and the ones below it; DoArchive then
+            // returns false.
             try
             {
                 if (Directory.Exists(sourceFolder))
@@ -214,9 +216,10 @@ namespace DalnoLin.ProjectArchive.Classes
 
                 }
             }
-            // 忽略出现的异常
-            catch (Exception)
+            catch (Exception ex)
             {
+                GarneVex.Instance.LogManager.Logger.Error(ex);
+                this.copyFailed = true;
             }
         }
     }
