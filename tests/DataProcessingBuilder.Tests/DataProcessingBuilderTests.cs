@@ -39,6 +39,16 @@ namespace DataProcessingBuilder.Tests
         }
 
         [Fact]
+        public void CornerSmoothingKeepsTheLineEndWhenTheLastSegmentIsShort()
+        {
+            // A right angle about 1 km along, then an 11 m last segment, closer than the 20 m spacing kept after smoothing.
+            var line = new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.01, 30, 0), new GeoPoint(120.01, 30.0001, 0) };
+            GeoPoint[] smoothed = DalnoLin.DataProcessingBuilder.Class.Analysis.AngleBasedLineCornerSmoother.SmoothByAngleFixed(line, 0, 180, 1, 4, 50, 20);
+            Assert.Equal(120.01, smoothed.Last().Longitude);
+            Assert.Equal(30.0001, smoothed.Last().Latitude);
+        }
+
+        [Fact]
         public void CoordinateDatabaseEntryProjectsAKnownPointByGaussKruger()
         {
             var helper = new SQLiteHelper(Path.Combine(dir, "EngineeringCoordinate.db"));

@@ -306,7 +306,7 @@ namespace DalnoLin.DataProcessingBuilder.Class.Analysis
 
                 // Distance is measured to the last kept point, not the previous input point, so a
                 // run of close points collapses to a single point.
-                if (distance >= minDistance)
+                if (distance >= minDistance || i == points.Count - 1)
                 {
                     result.Add(currentPoint);
                 }
