@@ -404,8 +404,12 @@ namespace DalnoLin.DataProcessingBuilder.Class
                     {
                         for (int i = 0; i < elevationArray.Length; i++)
                         {
-                            // InvalidHeightValue is not filtered here, so an invalid point drives
+                            // Points with InvalidHeightValue are skipped, so they do not drive
                             // minHeight down to that value.
+                            if (elevationArray[i] == InvalidHeightValue)
+                            {
+                                continue;
+                            }
                             if (elevationArray[i] < minHeight)
                             {
                                 minHeight = elevationArray[i];
@@ -786,10 +790,11 @@ namespace DalnoLin.DataProcessingBuilder.Class
         {
             // A new extractor is built only when the layer path changes; otherwise the existing
             // one is reused, together with its Escape flag and its handlers. The replaced instance
-            // is not disposed here.
+            // is released before it is replaced.
             if (this.extractLayerPath.Equals(string.Empty)
                     || sourceLayer.GetLayerPath() != this.extractLayerPath)
             {
+                ExtractFileDispose();
                 // 对提取实例进行初始化
                 extractElevationFromFile = new ExtractElevationFromFile(sourceLayer.GetLayerPath());
                 // 提取图层路径
