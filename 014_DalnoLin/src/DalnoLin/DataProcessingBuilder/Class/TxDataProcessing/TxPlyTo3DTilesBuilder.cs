@@ -15,6 +15,7 @@ namespace DalnoLin.DataProcessingBuilder.Class.TxDataProcessing
         private PlyCoordParams _plyCoordParams;
         //TEC文件生成有效路径　无就删除
         private string txprjPath;
+        private bool txprjExistedBefore;
 
         public TxPlyTo3DTilesBuilder(PlyCoordParams plyCoordParams)
         {
@@ -24,9 +25,10 @@ namespace DalnoLin.DataProcessingBuilder.Class.TxDataProcessing
             pribeVikPlyTo3DTiles.SetAutoBuildLOD(true);
 
             _plyCoordParams = plyCoordParams;
-            // The txprj file sits beside the source with the same name; Dispose deletes it, which
-            // also removes one that existed before the build.
+            // The txprj file sits beside the source with the same name; Dispose deletes it only if
+            // it did not exist before the build.
             txprjPath = Path.ChangeExtension(plyCoordParams.SrcFilePath, ".txprj");
+            txprjExistedBefore = File.Exists(txprjPath);
 
             pribeVikPlyTo3DTiles.BIDGetProgressInfoEvent += PribeVikPlyTo3DTiles_BIDGetProgressInfoEvent;
         }
@@ -204,7 +206,7 @@ namespace DalnoLin.DataProcessingBuilder.Class.TxDataProcessing
                 pribeVikPlyTo3DTiles.BIDGetProgressInfoEvent -= PribeVikPlyTo3DTiles_BIDGetProgressInfoEvent;
                 pribeVikPlyTo3DTiles = null;
             }
-            if (File.Exists(txprjPath))
+            if (!txprjExistedBefore && File.Exists(txprjPath))
             {
                 try
                 {
