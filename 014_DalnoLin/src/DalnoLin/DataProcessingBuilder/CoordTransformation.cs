@@ -134,9 +134,10 @@ namespace DalnoLin.DataProcessingBuilder
                     GSOGeoTransform.TransformBy7Parameters(tmpGeoPnt_2, out tmpGeoPnt_3,
                                                            coordinateEntity.Param7.delta, coordinateEntity.Param7.rotate,
                                                            coordinateEntity.Param7.scale);
-                    // Unlike the forward direction, Z is not reset, so the seven-parameter result
-                    // carries the height shifted by the datum transform.
+                    // As in the forward direction, Z is reset so the seven-parameter result
+                    // keeps the caller's elevation rather than the datum-shifted height.
                     GSOGeoTransform.GeocenticToGeodetic(tmpGeoPnt_3, strProj, out latlongPnt);
+                    latlongPnt.Z = XYZPnt.Z;
                 }
                 return true;
 
