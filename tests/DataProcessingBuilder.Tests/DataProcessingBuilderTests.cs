@@ -39,6 +39,16 @@ namespace DataProcessingBuilder.Tests
         }
 
         [Fact]
+        public void SridListUtmEntryProjectsAKnownPoint()
+        {
+            WKTstring utm50 = SRIDReader.GetSRIDsEx(Path.Combine(dataBuilder, "SRID.csv")).Single(w => w.WKID == 32650);
+            // 119.5°E 31.2°N in WGS 84 / UTM zone 50N (PROJ: E 738200.868, N 3454460.415).
+            Assert.True(G.CoordinateHelper.LatLong2Prj(utm50.ToProj4String(), new GeoPoint(119.5, 31.2, 0), out Point3d xy));
+            Near(738200.868, xy.X, 0.01);
+            Near(3454460.415, xy.Y, 0.01);
+        }
+
+        [Fact]
         public void CornerSmoothingKeepsTheLineEndWhenTheLastSegmentIsShort()
         {
             // A right angle about 1 km along, then an 11 m last segment, closer than the 20 m spacing kept after smoothing.

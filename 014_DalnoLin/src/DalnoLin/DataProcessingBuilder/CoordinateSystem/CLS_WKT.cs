@@ -45,7 +45,7 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
             if (!string.IsNullOrWhiteSpace(this.WKT) && this.WKT.Contains("UTM"))
             {
                 proj4String =
-                    string.Format("+proj=utm +zone={0} +x_0={1} +y_0={2} +datum=WGS84 +units=m +no_defs",
+                    string.Format("+proj=tmerc +lat_0=0 +lon_0={0} +k=0.9996 +x_0={1} +y_0={2} +datum=WGS84 +units=m +no_defs",
                         Meridian, Easting, Northing);
             }
             else
@@ -407,7 +407,11 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                 if (Ellipsoid == "iau76")
                 {
                     // iau76 is written as explicit a and b, not as an ellps name; with neither
-                    // set, no ellipsoid term is written.
+                    // set, the Xian 1980 a and rf are written.
+                    if (Ellipsoid_a == null && Ellipsoid_b == null)
+                    {
+                        result = result + " +a=6378140 +rf=298.257";
+                    }
                     if (Ellipsoid_a != null)
                     {
                         result = result + " +a=" + Ellipsoid_a;
@@ -432,6 +436,10 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                     }
                     else
                     {
+                        if (!string.IsNullOrWhiteSpace(Datum))
+                        {
+                            result = result + " +datum=" + Datum;
+                        }
                         // a and b are written only when no ellipsoid name is set.
                         if (Ellipsoid_a != null)
                         {

@@ -607,15 +607,16 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
 
         /// <summary>
         /// Produces a proj4 string from the split WKT fields. A WKT containing "UTM" gives a WGS84
-        /// UTM definition whose zone is taken from Meridian. Any other WKT gives a transverse
-        /// Mercator with k=1, using the ellipsoid looked up from the PROJCS prefix before '/'.
+        /// transverse Mercator with k=0.9996 on the central meridian held in Meridian. Any other
+        /// WKT gives a transverse Mercator with k=1, using the ellipsoid looked up from the PROJCS
+        /// prefix before '/'.
         /// </summary>
         public string ToProj4String()
         {
             string proj4Str = string.Empty;
             if (!string.IsNullOrWhiteSpace(this.WKT) && this.WKT.Contains("UTM"))
             {
-                proj4Str = string.Format("+proj=utm +zone={0} +x_0={1} +y_0={2} +datum=WGS84 +units=m +no_defs", Meridian, Easting, Northing);
+                proj4Str = string.Format("+proj=tmerc +lat_0=0 +lon_0={0} +k=0.9996 +x_0={1} +y_0={2} +datum=WGS84 +units=m +no_defs", Meridian, Easting, Northing);
             }
             else
             {
@@ -992,10 +993,11 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
                 else
                 {
                     // For "iau76" only the explicit a and b axes are written, and no "+ellps" name
-                    // is emitted. This means the a and b values must be present to carry the
-                    // ellipsoid.
+                    // is emitted; with neither set, the Xian 1980 a and rf are written.
                     if (Ellipsoid == "iau76")
                     {
+                        if (Ellipsoid_a == null && Ellipsoid_b == null)
+                            p += " +a=6378140 +rf=298.257";
                         if (Ellipsoid_a != null)
                             p += " +a=" + Ellipsoid_a;
                         if (Ellipsoid_b != null)
@@ -1014,6 +1016,8 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
                         }
                         else
                         {
+                            if (!String.IsNullOrWhiteSpace(Datum))
+                                p = p + " +datum=" + Datum;
                             if (Ellipsoid_a != null)
                                 p += " +a=" + Ellipsoid_a;
                             if (Ellipsoid_b != null)
