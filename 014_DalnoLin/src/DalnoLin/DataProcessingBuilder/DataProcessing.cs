@@ -883,10 +883,10 @@ namespace DalnoLin.DataProcessingBuilder
                     }
                 }
 
-                // Folders without such a file still add an empty string, so the list has one entry
-                // per subfolder. Those empty entries reach the relative-path and computeBounds
-                // calls of the callers.
-                list.Add(path);
+                // Folders without such a file are skipped, so only real tile files reach the
+                // relative-path and computeBounds calls of the callers.
+                if (!string.IsNullOrEmpty(path))
+                    list.Add(path);
             }
 
             return list;
@@ -1139,6 +1139,11 @@ namespace DalnoLin.DataProcessingBuilder
             }
             MetaData meta = new MetaData();
             var projectPoint = readMetadata(ref meta, metadatafilePath);
+            if (projectPoint.IsEmpty())
+            {
+                errorEventHandler?.Invoke(this, new DataProcessingErrorEventArgs { ErrorInfo = "实景三维数据解析失败，请检查metadata.xml。" });
+                return;
+            }
             // The position is written here and again inside the builders with the same value.
             lfpXml.Position = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", projectPoint.X, projectPoint.Y, projectPoint.Z);
 
@@ -1611,7 +1616,8 @@ namespace DalnoLin.DataProcessingBuilder
         /// <param name="importParam"></param>
         public void BatchMergeRaster(List<string> srcFilePath, string destFilePath, BatchRasterImportParam importParam)
         {
-            batchMergeRaster = new GSOBatchMergeRaster();
+            var merger = new GSOBatchMergeRaster();
+            batchMergeRaster = merger;
             try
             {
                 // The second argument is passed as an empty string.
@@ -1651,12 +1657,12 @@ namespace DalnoLin.DataProcessingBuilder
             catch (Exception e)
             {
                 // Escape is raised before Dispose so that native work stops on failure.
-                batchMergeRaster.Escape = true;
+                merger.Escape = true;
                 errorEventHandler?.Invoke(this, new DataProcessingErrorEventArgs { ErrorInfo = "处理失败，请检查数据！" });
             }
             finally
             {
-                batchMergeRaster.Dispose();
+                merger.Dispose();
                 batchMergeRaster = null;
             }
         }

@@ -425,8 +425,8 @@ namespace GarneVex.DataProcessingBuilder
                 var osgbFiles = getOsgbFiles(rootDir);
                 for (int i = 0; i < osgbFiles.Count; i++)
                 {
-                    // Every tile becomes a node, including empty strings for folders that have no
-                    // matching model file.
+                    // Every tile file becomes a node; folders without a matching model file are
+                    // left out by getOsgbFiles.
                     nodes.Add(PathWrap.GetRelativePath(System.IO.Path.GetDirectoryName(lfpPath), osgbFiles[i]));
                 }
                 // Integer division: 25 files gives step 2, so at most 10 evenly spaced tiles
@@ -565,7 +565,8 @@ namespace GarneVex.DataProcessingBuilder
                         break;
                     }
                 }
-                res.Add(filePath);
+                if (!string.IsNullOrEmpty(filePath))
+                    res.Add(filePath);
             }
             return res;
         }
