@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DalnoLin.Data;
@@ -56,6 +57,22 @@ namespace DataProcessingBuilder.Tests
             GeoPoint[] smoothed = DalnoLin.DataProcessingBuilder.Class.Analysis.AngleBasedLineCornerSmoother.SmoothByAngleFixed(line, 0, 180, 1, 4, 50, 20);
             Assert.Equal(120.01, smoothed.Last().Longitude);
             Assert.Equal(30.0001, smoothed.Last().Latitude);
+        }
+
+        public class Samples
+        {
+            public List<double> Heights = new List<double>();
+        }
+
+        [Fact]
+        public void EntityCopyKeepsAListFieldUsable()
+        {
+            var samples = new Samples();
+            samples.Heights.Add(12.5);
+            Samples copy = LSEntityHelper.Copy(samples);
+            copy.Heights.Add(13);
+            Assert.Equal(new[] { 12.5, 13 }, copy.Heights);
+            Assert.Equal(new[] { 12.5 }, samples.Heights);
         }
 
         [Fact]
