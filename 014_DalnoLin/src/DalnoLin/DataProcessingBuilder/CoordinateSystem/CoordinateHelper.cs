@@ -215,14 +215,14 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
 
             string datum_cn_name = "";
             // The first cached row whose datum is a substring of the parsed datum supplies the
-            // projection, ellipsoid and Chinese datum names, and these override the values parsed
-            // above. A null datum on a cached row would throw here.
+            // ellipsoid and Chinese datum names, and the projection names only where none was
+            // parsed above. A null datum on a cached row would throw here.
             CoordinateEntity temp = coordinates.FirstOrDefault(item => datum.Contains(item.datum));
             if (temp != null)
             {
-                n5 = temp.projection;
-                n8_real = temp.projection_real;
-                n7_proj4 = temp.projection_proj4;
+                n5 = string.IsNullOrEmpty(n5) ? temp.projection : n5;
+                n8_real = string.IsNullOrEmpty(n8_real) ? temp.projection_real : n8_real;
+                n7_proj4 = string.IsNullOrEmpty(n7_proj4) ? temp.projection_proj4 : n7_proj4;
                 datum = temp.datum;
                 datum_cn_name = temp.datum_cn_name;
 
@@ -310,11 +310,11 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
 
             //先带带转经纬度是没问题的，但是经纬度转带带就有问题！！！
 
-            if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.FourParam)
+            if (coordInfo.EllipsoidTransParam?.Type == EllipsoidTransParamType.FourParam)
             {
                 var param = coordInfo.EllipsoidTransParam.Param4;
-                // On the four-parameter path the point is projected first and then shifted in the
-                // plane, so the result is planar, not longitude and latitude.
+                // On the four-parameter path the point is projected first, shifted in the plane
+                // and then turned back into longitude and latitude.
                 GSOGeoTransform.GeodeticToProjected(point_lonlat, coordInfo.Project.Proj4.Proj4Str, out temp);
                 //需要先进行4参数，然后带带转经纬度
                 GSOPoint2d result2d = new GSOPoint2d();
@@ -323,11 +323,12 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                 GSOGeoTransform.TransformBy4Parameters(result2d, out result2d, param.deltaX, param.deltaY, param.rotate, param.scale);
                 temp.X = result2d.X;
                 temp.Y = result2d.Y;
+                GSOGeoTransform.ProjectedToGeodetic(temp, coordInfo.Project.Proj4.Proj4Str, out temp);
                 point.X = temp.X;
                 point.Y = temp.Y;
                 point.Z = temp.Z;
             }
-            else if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.SevenParam)
+            else if (coordInfo.EllipsoidTransParam?.Type == EllipsoidTransParamType.SevenParam)
             {
                 var param = coordInfo.EllipsoidTransParam.Param7;
                 // The geocentric conversion uses CGCS2000 on the way in and WGS84 on the way out,

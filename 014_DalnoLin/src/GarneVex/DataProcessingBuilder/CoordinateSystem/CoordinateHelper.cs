@@ -296,9 +296,9 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
             var coordDatabase = coordinates.FirstOrDefault(item => datum.Contains(item.datum));
             if (coordDatabase != null)
             {
-                projection_en = coordDatabase.projection;
-                projection_real = coordDatabase.projection_real;
-                projection_proj4 = coordDatabase.projection_proj4;
+                projection_en = string.IsNullOrEmpty(projection_en) ? coordDatabase.projection : projection_en;
+                projection_real = string.IsNullOrEmpty(projection_real) ? coordDatabase.projection_real : projection_real;
+                projection_proj4 = string.IsNullOrEmpty(projection_proj4) ? coordDatabase.projection_proj4 : projection_proj4;
                 datum = coordDatabase.datum;
                 datumCnName = coordDatabase.datum_cn_name;
                 projection = coordDatabase.ellipsoid;
@@ -412,7 +412,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
             Point3d pnt = new Point3d();
             Point2d pnt2d = new Point2d();
 
-            if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.FourParam)
+            if (coordInfo.EllipsoidTransParam?.Type == EllipsoidTransParamType.FourParam)
             {
                 CLS_Four_Para four_Para = coordInfo.EllipsoidTransParam.Param4;
                 GeoTransform.GeodeticToProjected(new GeoPoint(point_lonlat.X, point_lonlat.Y, point_lonlat.Z), coordInfo.Project.Proj4.Proj4Str, ref pnt);
@@ -425,11 +425,13 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
                 pnt.X = pnt2d.X;
                 pnt.Y = pnt2d.Y;
 
-                point.X = pnt.X;
-                point.Y = pnt.Y;
-                point.Z = pnt.Z;
+                GeoPoint gpnt = new GeoPoint();
+                GeoTransform.ProjectedToGeodetic(pnt, coordInfo.Project.Proj4.Proj4Str, ref gpnt);
+                point.X = gpnt.Longitude;
+                point.Y = gpnt.Latitude;
+                point.Z = gpnt.Height;
             }
-            else if (coordInfo.EllipsoidTransParam.Type == EllipsoidTransParamType.SevenParam)
+            else if (coordInfo.EllipsoidTransParam?.Type == EllipsoidTransParamType.SevenParam)
             {
                 CLS_Seven_Para seven_Para = coordInfo.EllipsoidTransParam.Param7;
                 // The source point is read as CGCS2000 before the seven-parameter shift. The
@@ -799,7 +801,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
                     }
 
 
-                    if (coordinateInfo.EllipsoidTransParam.Enabled == 1 &&
+                    if (coordinateInfo.EllipsoidTransParam?.Enabled == 1 &&
                         coordinateInfo.EllipsoidTransParam.Type != EllipsoidTransParamType.Empty)
                     {
                         // The shift is written only when both the forward and the inverse
