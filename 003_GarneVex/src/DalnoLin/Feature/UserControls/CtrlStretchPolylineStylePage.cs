@@ -213,8 +213,8 @@ namespace DalnoLin.Feature.UserControls
                 this.m_Geometry.ExtrudeStyle.BodyStyle = new GSOSimplePolygonStyle3D();
                 this.m_Geometry.ExtrudeStyle.TailStyle = new GSOSimpleLineStyle3D();
                 (this.m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).FillColor = colorFillPickEdit.EditValue;
-                (this.m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).OutlineStyle = CopyLineStyle(style);
-                this.m_Geometry.ExtrudeStyle.TailStyle = CopyLineStyle(style);
+                (this.m_Geometry.ExtrudeStyle.BodyStyle as GSOSimplePolygonStyle3D).OutlineStyle = style?.Clone();
+                this.m_Geometry.ExtrudeStyle.TailStyle = style?.Clone();
             }
             Color fillColor = colorFillPickEdit.EditValue;
 
@@ -308,18 +308,6 @@ namespace DalnoLin.Feature.UserControls
             }
             // The globe is redrawn so each edit shows at once.
             m_GlobeControl.Refresh();
-        }
-
-        private static GSOSimpleLineStyle3D CopyLineStyle(GSOSimpleLineStyle3D source)
-        {
-            var copy = new GSOSimpleLineStyle3D();
-            if (source != null)
-            {
-                copy.LineColor = source.LineColor;
-                copy.LineWidth = source.LineWidth;
-                copy.LineType = source.LineType;
-            }
-            return copy;
         }
 
         /// <summary>

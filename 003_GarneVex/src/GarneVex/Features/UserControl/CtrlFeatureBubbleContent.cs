@@ -226,7 +226,8 @@ namespace GarneVex.Features.UserControl
                 if (!string.IsNullOrEmpty(m_DescriptionParams.WindowSizeName))
                 {
                     var wSize = CurrentBasePopUpContent.WindowSizes.Where(o => o.Name == m_DescriptionParams.WindowSizeName).FirstOrDefault();
-                    this.cbxContentSize.SelectedItem = wSize;
+                    if (wSize != null)
+                        this.cbxContentSize.SelectedItem = wSize;
                 }
             }
             // Reports the index in Index-sorted order to the owner, matching the "_selected"
