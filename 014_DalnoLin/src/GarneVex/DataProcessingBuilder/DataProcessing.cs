@@ -1306,6 +1306,20 @@ namespace GarneVex.DataProcessingBuilder
                     ErrorFileIndex = recentlyBuildIndex
                 });
                 recentlyBuildIndex++;
+                if (recentlyBuildIndex >= recentlyBuildFilePath.Count)
+                {
+                    foreach (var item in tifErrortBuildFilePath)
+                    {
+                        recentlyBuildFilePath.Remove(item);
+                    }
+                    if (recentlyBuildFilePath.Count > 0)
+                    {
+                        successEventHandler?.Invoke(this, new DataProcessingSucessEventArgs()
+                        {
+                            FilePath = recentlyBuildFilePath
+                        });
+                    }
+                }
             }
             else
             {
