@@ -52,14 +52,15 @@ namespace DalnoLin.Analysis
 
         private unsafe void ReleaseNative()
         {
-            // Destructs and then frees with the matching size. _impl is not cleared afterwards, so
-            // this must run at most once per instance.
+            // Destructs and then frees with the matching size, then clears _impl so a repeated
+            // call does nothing.
             txe.VisibilityAnalyseBaseFile* impl = _impl;
 
             if (impl != null)
             {
                 NativeModule.VisibilityAnalyseBaseFileDestruct(impl);
                 NativeModule.delete((void*)impl, 168uL);
+                _impl = null;
             }
 
             GC.KeepAlive(this);
