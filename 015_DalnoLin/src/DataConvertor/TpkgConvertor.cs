@@ -62,6 +62,7 @@ namespace DalnoLin.DataConvertor
                 // to delete with the pointer.
                 Module1.goe(TpkgConvertorCPtr2);
                 Module1.delete(TpkgConvertorCPtr2, 272UL);
+                this._impl = null;
             }
             GC.KeepAlive(this);
         }
