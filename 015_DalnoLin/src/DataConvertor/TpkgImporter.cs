@@ -59,6 +59,7 @@ namespace DalnoLin.DataConvertor
                 // Native teardown runs first, then the memory is freed with a size of 472.
                 Module1.goq(TpkgImporterCPtr2);
                 Module1.delete(TpkgImporterCPtr2, 472UL);
+                this._impl = null;
             }
             GC.KeepAlive(this);
         }
