@@ -58,6 +58,7 @@ namespace DalnoLin.DataConvertor
                 // Native teardown runs before delete, which receives a size of 136.
                 Module1.gpd(LcadToVectorFileCPtr2);
                 Module1.delete(LcadToVectorFileCPtr2, 136UL);
+                this._impl = null;
             }
             GC.KeepAlive(this);
         }
