@@ -17,6 +17,7 @@ public class FeatureProcessorBridge : System.IDisposable
         if (copy != null) {
             Module1.htm(copy);
             Module1.delete((void*)copy, 64ul);
+            _native = null;
         }
         GC.KeepAlive(this);
     }
