@@ -18,8 +18,9 @@ namespace DalnoLin.Scene
             // delete is given 48 bytes, which must match the size of the native object.
             var copy = _impl;
             if (copy != null) {
+                _impl = null;
                 Module1.hqj(copy);
-                // _impl is not nulled after deleting, so calling Dispose twice frees the same
+                // _impl is nulled before deleting, so calling Dispose twice does not free the
                 // memory again.
                 Module1.delete((void*)copy, 48ul);
             }
