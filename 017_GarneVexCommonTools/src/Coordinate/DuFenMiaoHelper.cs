@@ -115,7 +115,7 @@ public class DuFenMiaoHelper
                 double.TryParse(dlonStr[0], out fDegree);
                 string[] mtemp = dlonStr[1].Split('\'');
                 double.TryParse(mtemp[0], out fMintue);
-                string[] stemp = mtemp[1].Split('\"');
+                string[] stemp = (mtemp.Length > 1 ? mtemp[1] : "").Split('\"');
                 // A hemisphere letter is only looked for when the seconds text is not a plain
                 // number.
                 if (!double.TryParse(stemp[0], out fMicSec))
@@ -125,7 +125,9 @@ public class DuFenMiaoHelper
                     {
                         string sec = temp.Replace("s", "").Replace("w", "");
                         if (double.TryParse(sec, out fMicSec))
-                            fMicSec = -fMicSec;
+                        {
+                            fDegree = -fDegree; fMintue = -fMintue; fMicSec = -fMicSec;
+                        }
                     }
                     if (temp.EndsWith("e") || temp.EndsWith("n"))
                     {
@@ -148,7 +150,7 @@ public class DuFenMiaoHelper
                     if (temp.EndsWith("s") || temp.EndsWith("w"))
                     {
                         string sec = temp.Replace("s", "").Replace("w", "");
-                        double.TryParse(sec, out fMicSec); fMicSec = -fMicSec;
+                        double.TryParse(sec, out fMicSec); fDegree = -fDegree; fMintue = -fMintue; fMicSec = -fMicSec;
                     }
                     if (temp.EndsWith("e") || temp.EndsWith("n"))
                     {
