@@ -38,20 +38,20 @@ namespace GarneVex.CommonTools
             // Files over int.MaxValue bytes fail the parse, leaving leg at 0, so nothing is read.
             int.TryParse(fs.Length.ToString(), out leg);
 
-            // The whole file is read into memory. A file shorter than 3 bytes that fails the UTF-8
-            // scan throws IndexOutOfRange on the BOM checks below.
+            // The whole file is read into memory. The BOM checks below only apply when the file
+            // is long enough to hold the mark.
             byte[] ss = r.ReadBytes(leg);
             // A valid UTF-8 byte scan wins over the BOM checks. Pure ASCII therefore reports UTF8,
             // and the default encoding is returned only when no rule matches.
-            if (IsUTF8Bytes(ss) || (ss[0] == 0xEF && ss[1] == 0xBB && ss[2] == 0xBF))
+            if (IsUTF8Bytes(ss) || (ss.Length >= 3 && ss[0] == 0xEF && ss[1] == 0xBB && ss[2] == 0xBF))
             {
                 reVal = Encoding.UTF8;
             }
-            else if (ss[0] == 0xFE && ss[1] == 0xFF && ss[2] == 0x00)
+            else if (ss.Length >= 3 && ss[0] == 0xFE && ss[1] == 0xFF && ss[2] == 0x00)
             {
                 reVal = Encoding.BigEndianUnicode;
             }
-            else if (ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x41)
+            else if (ss.Length >= 3 && ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x41)
             {
                 reVal = Encoding.Unicode;
             }
@@ -99,10 +99,10 @@ namespace GarneVex.CommonTools
                     charByteCounter--;
                 }
             }
-            // Data ending inside a multi-byte sequence throws rather than returning false.
+            // Data ending inside a multi-byte sequence is not valid UTF-8.
             if (charByteCounter > 1)
             {
-                throw new Exception("非预期的byte格式");
+                return false;
             }
             return true;
         }
