@@ -331,7 +331,7 @@ namespace GarneVex.CommonTools
             }
 
             string filePath = Path.GetDirectoryName(savepath);
-            if (!Directory.Exists(filePath))
+            if (!string.IsNullOrEmpty(filePath) && !Directory.Exists(filePath))
             {
                 Directory.CreateDirectory(filePath);
             }
