@@ -8,6 +8,7 @@ using GarneVex.CommonTools;
 using GarneVex.CommonTools.Coordinate;
 using GarneVex.CommonTools.DataBase;
 using GarneVex.CommonTools.DataBase.Sqlite;
+using GarneVex.CommonTools.Http;
 using GarneVex.CommonTools.Xml;
 using Xunit;
 
@@ -64,6 +65,28 @@ namespace CommonTools.Tests
             DuFenMiaoHelper.ConvertDecimaltoDMS(30.26, out int d, out int m, out double s);
             Assert.Equal(new[] { 30, 15 }, new[] { d, m });
             Assert.Equal(36, s, 6);
+        }
+
+        [Fact]
+        public void WestLongitudeInDegreeMinuteSecondIsNegative()
+        {
+            Assert.Equal(-120.51, DuFenMiaoHelper.ConvertDMSToDecimal("120:30:36W").Value, 9);
+        }
+
+        [Fact]
+        public void GbkCsvEndingInAChineseNameIsRead()
+        {
+            // "1,2,小昕" in GBK: its last character reads like a UTF-8 sequence cut short.
+            string file = Path.Combine(dir, "points.csv");
+            File.WriteAllBytes(file, new byte[] { 0x31, 0x2C, 0x32, 0x2C, 0xD0, 0xA1, 0xEA, 0xBF });
+            Assert.Single(ExcelHelp.GetExcel(file).ReadToCsvLines(0));
+        }
+
+        [Fact]
+        public void FormDataKeepsAnAmpersandInsideAValue()
+        {
+            string form = new HttpHelp().ObjectToFormData(new { mobile = "13800000000", company = "A&B" });
+            Assert.Equal("mobile=13800000000&company=A%26B", form);
         }
 
         [Fact]

@@ -68,6 +68,7 @@ namespace GarneVex.CommonTools.Http
                     }
                     if (m.Key == "User-Agent")
                     {
+                        httpClient.DefaultRequestHeaders.Remove(m.Key);
                         httpClient.DefaultRequestHeaders.Add(m.Key, m.Value);
                     }
                 }
@@ -262,6 +263,13 @@ namespace GarneVex.CommonTools.Http
 
             long length = response.ContentLength;
             Stream stream = response.GetResponseStream();
+            if (length < 0)
+            {
+                MemoryStream buffer = new MemoryStream();
+                stream.CopyTo(buffer);
+                stream.Close();
+                return buffer.ToArray();
+            }
 
             byte[] data = new byte[length];
             int offset = 0;
@@ -793,6 +801,8 @@ namespace GarneVex.CommonTools.Http
         /// <param name="readWriteTimeOut">读写超时时间（毫秒，默认2秒）</param>
         public bool DownLoadFile(string downLoadUrl, string savePath, string token = "", int timeOutWait = 5000, int readWriteTimeOut = 2000)
         {
+            FileStream openFile = null;
+            WebResponse openResponse = null;
             try
             {
                 long allSize = 0;
@@ -824,6 +834,7 @@ namespace GarneVex.CommonTools.Http
                     fileStream = new FileStream(savePath, FileMode.Create);
                 }
 
+                openFile = fileStream;
                 if (allSize == 0)
                 {
                     allSize = GetFileSize(downLoadUrl, timeOutWait, readWriteTimeOut);
@@ -854,6 +865,7 @@ namespace GarneVex.CommonTools.Http
 
                 //请求文件
                 WebResponse response = request.GetResponse();
+                openResponse = response;
                 Stream r_stream = response.GetResponseStream();
                 byte[] buffer = new byte[pageSize];
                 //真实大小
@@ -887,6 +899,10 @@ namespace GarneVex.CommonTools.Http
             }
             catch (Exception ex)
             {
+                if (openResponse != null)
+                    openResponse.Close();
+                if (openFile != null)
+                    openFile.Close();
                 return false;
             }
         }
@@ -902,6 +918,8 @@ namespace GarneVex.CommonTools.Http
 		/// <param name="readWriteTimeOut">读写超时时间（毫秒，默认2秒）</param>
 		public bool DownLoadFile(ProxyConfigInfo proxyConfig, string downLoadUrl, string savePath, string token = "", int timeOutWait = 5000, int readWriteTimeOut = 2000)
         {
+            FileStream openFile = null;
+            WebResponse openResponse = null;
             try
             {
                 long allSize = 0;
@@ -933,6 +951,7 @@ namespace GarneVex.CommonTools.Http
                     fileStream = new FileStream(savePath, FileMode.Create);
                 }
 
+                openFile = fileStream;
                 if (allSize == 0)
                 {
                     allSize = GetFileSize(proxyConfig,downLoadUrl, timeOutWait, readWriteTimeOut);
@@ -965,6 +984,7 @@ namespace GarneVex.CommonTools.Http
 
                 //请求文件
                 WebResponse response = request.GetResponse();
+                openResponse = response;
                 Stream r_stream = response.GetResponseStream();
                 byte[] buffer = new byte[pageSize];
                 //真实大小
@@ -998,6 +1018,10 @@ namespace GarneVex.CommonTools.Http
             }
             catch (Exception ex)
             {
+                if (openResponse != null)
+                    openResponse.Close();
+                if (openFile != null)
+                    openFile.Close();
                 return false;
             }
         }
@@ -1032,7 +1056,7 @@ namespace GarneVex.CommonTools.Http
 
         public string DicToStringXXX(Dictionary<string, object> dic)
         {
-            var str = string.Join("&", dic.Select(o => $"{o.Key}={o.Value}"));
+            var str = string.Join("&", dic.Select(o => $"{o.Key}={WebUtility.UrlEncode(o.Value.ToString())}"));
             return str ?? "";
         }
     }
