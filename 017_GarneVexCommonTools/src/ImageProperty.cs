@@ -92,7 +92,7 @@ namespace GarneVex.CommonTools
             // Tag 2 holds three unsigned rationals for degrees, minutes and seconds, 24 bytes in
             // total. A value of any other length returns null. The hemisphere reference is
             // ignored, so south latitudes come back positive.
-            PropertyItem propItem = image.GetPropertyItem(2);
+            PropertyItem propItem = GetImagePropertyItem(2);
             if (propItem != null && propItem.Value.Length == 24)
             {
                 byte[] dByte = propItem.Value;
@@ -119,10 +119,10 @@ namespace GarneVex.CommonTools
                 if (double.TryParse(value, out double result))
                 {
                     byte[] lat = PRV_GetLatlngByte(result);
-                    // The reference is always written as 'N' and the magnitude uses Math.Abs, so
-                    // the sign of the input is lost. GetBytes(char) gives 2 bytes, 'N' followed by
+                    // The reference is 'S' for negative input and 'N' otherwise, and the magnitude
+                    // uses Math.Abs. GetBytes(char) gives 2 bytes, the letter followed by
                     // 0.
-                    SetProperty(1, BitConverter.GetBytes('N'), 2);
+                    SetProperty(1, BitConverter.GetBytes(result < 0 ? 'S' : 'N'), 2);
                     SetProperty(2, lat, 5);
                     return true;
 
@@ -139,7 +139,7 @@ namespace GarneVex.CommonTools
         /// <returns></returns>
         public string GetLongitude()
         {
-            PropertyItem propItem = image.GetPropertyItem(4);
+            PropertyItem propItem = GetImagePropertyItem(4);
             if (propItem != null && propItem.Value.Length == 24)
             {
                 byte[] dByte = propItem.Value;
@@ -164,9 +164,9 @@ namespace GarneVex.CommonTools
                 if (double.TryParse(value, out double Dvalue))
                 {
                     byte[] bLongitude = PRV_GetLatlngByte(Dvalue);
-                    // Like latitude, the reference is always 'E' and negative input loses its
-                    // sign.
-                    SetProperty(3, BitConverter.GetBytes('E'), 2);
+                    // Like latitude, the reference is 'W' for negative input and 'E'
+                    // otherwise.
+                    SetProperty(3, BitConverter.GetBytes(Dvalue < 0 ? 'W' : 'E'), 2);
                     SetProperty(4, bLongitude, 5);
                     return true;
                 }
@@ -182,7 +182,7 @@ namespace GarneVex.CommonTools
         /// <returns></returns>
         public string GetAltitude() 
         {
-            PropertyItem propItem = image.GetPropertyItem(6);
+            PropertyItem propItem = GetImagePropertyItem(6);
 
             if (propItem != null)
             {
@@ -232,7 +232,7 @@ namespace GarneVex.CommonTools
         /// <returns></returns>
         public string GetPhotographTime()
         {
-            PropertyItem propItem = image.GetPropertyItem(36867);
+            PropertyItem propItem = GetImagePropertyItem(36867);
             if (propItem != null)
             {
                 byte[] time = propItem.Value;
