@@ -279,7 +279,7 @@ namespace GarneVex.CommonTools
             else
             {
                 byte[] bytes = Convert.FromBase64String(base64Image);
-                using (MemoryStream ms = new MemoryStream(bytes))
+                MemoryStream ms = new MemoryStream(bytes);
                 {
                     Bitmap bitmap = new Bitmap(ms);
                     return bitmap;
@@ -336,7 +336,10 @@ namespace GarneVex.CommonTools
                     {
                         using (System.IO.FileStream streamImage = new System.IO.FileStream(fullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                         {
-                            bmp = new Bitmap(streamImage);
+                            MemoryStream ms = new MemoryStream();
+                            streamImage.CopyTo(ms);
+                            ms.Position = 0;
+                            bmp = new Bitmap(ms);
                         }
                     }
                 }
@@ -413,7 +416,7 @@ namespace GarneVex.CommonTools
             {
                 System.IO.MemoryStream MS = new System.IO.MemoryStream(imageBytes);
                 MS.Write(imageBytes, 0, imageBytes.Length);
-                newOrginizationImage = Bitmap.FromStream(MS, true);
+                newOrginizationImage = Bitmap.FromStream(new System.IO.MemoryStream(imageBytes), true);
                 MS.Dispose();
                 MS.Close();
             }
@@ -486,9 +489,10 @@ namespace GarneVex.CommonTools
                         img.SelectActiveFrame(frameDimension, 0);
 
                         //转化二进制,写入内存流，完成。
-                        using (MemoryStream ms = new MemoryStream())
+                        MemoryStream ms = new MemoryStream();
                         {
                             img.Save(ms, ImageFormat.Png);
+                            ms.Position = 0;
                             newImg = Image.FromStream(ms);
                         }
                         img.Dispose();
@@ -604,7 +608,7 @@ namespace GarneVex.CommonTools
             }
             // The whole file is read into memory first, so no file handle stays open after return.
             // Memory use equals the file size.
-            using (var stream = new MemoryStream(File.ReadAllBytes(filePath)))
+            var stream = new MemoryStream(File.ReadAllBytes(filePath));
             {
                 image = Image.FromStream(stream);
             }
@@ -700,7 +704,10 @@ namespace GarneVex.CommonTools
                     {
                         using (System.IO.FileStream streamImage = new System.IO.FileStream(fullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                         {
-                            bmp = new Bitmap(streamImage);
+                            MemoryStream ms = new MemoryStream();
+                            streamImage.CopyTo(ms);
+                            ms.Position = 0;
+                            bmp = new Bitmap(ms);
                         }
                     }
                 }
