@@ -7,6 +7,7 @@ namespace GarneVex.CommonTools.Other
     // 进程信息及文件关联辅助方法
     public static class ProcessHelper
     {
+        private static PerformanceCounter cpuCounter;
         /// <summary>
         /// 获取当前进程CPU使用率
         /// </summary>
@@ -16,7 +17,7 @@ namespace GarneVex.CommonTools.Other
             try
             {
                 string processName = Process.GetCurrentProcess().ProcessName;
-                PerformanceCounter p = new PerformanceCounter("Process", "% Processor Time", processName);
+                PerformanceCounter p = cpuCounter ?? (cpuCounter = new PerformanceCounter("Process", "% Processor Time", processName));
                 // A counter's first NextValue reads 0; the value is a percentage of one core, so
                 // it can exceed 100 on multi-core machines. -1 means the counter could not be
                 // read.
