@@ -22,14 +22,9 @@ namespace GarneVex.CommonTools
             {
                 if(pathName!= string.Empty) 
                 {
-                    var currDir = Environment.CurrentDirectory;
-                    // Switches the process-wide current directory so GetFullPath resolves against
-                    // rootPath; other threads see the change meanwhile.
-                    Environment.CurrentDirectory = rootPath;
-                    returnString = Path.GetFullPath(pathName);
-                    // Skipped if GetFullPath throws, leaving the current directory set to
-                    // rootPath.
-                    Environment.CurrentDirectory = currDir;
+                    // Resolves pathName against rootPath without changing the process-wide
+                    // current directory.
+                    returnString = Path.GetFullPath(Path.Combine(rootPath, pathName));
                 }               
             }
             catch (System.Exception )
