@@ -150,7 +150,7 @@ namespace GarneVex.CommonTools
                 //截取正在执行的任务
                 var task = tasks[i];
                 //如果为线程空或线程已结束
-                if (task == null || task.Status == TaskStatus.RanToCompletion)
+                if (task == null || task.IsCompleted)
                 {
                     //获取未执行的任务
                     var act = GetAction();
@@ -162,7 +162,7 @@ namespace GarneVex.CommonTools
                         tasks[i] = Task.Run(() =>
                         {
                             // If the action throws, Status stays Run and the slot's task ends
-                            // Faulted, so that slot is never refilled.
+                            // Faulted; the slot is then treated as free again.
                             act.Action?.Invoke(act.Data);
                             act.Status = ActionStatus.Completed;
                         });
