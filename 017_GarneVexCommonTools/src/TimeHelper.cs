@@ -16,10 +16,10 @@ namespace GarneVex.CommonTools
         /// <returns></returns>
         public static DateTime StampToDateTime(string stamp)
         {
-            // The base is 1970-01-01 08:00, read as machine-local time and converted to China
-            // Standard Time. On a machine in that zone it stays 08:00, which is the Unix epoch in
-            // UTC+8. The zone lookup sits outside the try, so a missing zone ID throws.
-            DateTime dtStart = TimeZoneInfo.ConvertTime(new DateTime(1970, 1, 1, 8, 0, 0), TimeZoneInfo.FindSystemTimeZoneById("China Standard Time"));
+            // The base is the Unix epoch in UTC, converted to China Standard Time, which gives
+            // 1970-01-01 08:00 in UTC+8 on any machine.
+            // The zone lookup sits outside the try, so a missing zone ID throws.
+            DateTime dtStart = TimeZoneInfo.ConvertTime(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc), TimeZoneInfo.FindSystemTimeZoneById("China Standard Time"));
             // 10 digits are read as seconds and 13 as milliseconds. Null, any other length, or a
             // parse failure returns the base time.
             if (stamp == null || (stamp.Length != 10 && stamp.Length != 13))
@@ -107,7 +107,8 @@ namespace GarneVex.CommonTools
             try
             {
                 // Parse failures are only logged, and the result stays 1970-01-01.
-                result = Convert.ToDateTime(strDt, myDtFormat);
+                DateTime parsed;
+                result = DateTime.TryParseExact(strDt, format, myDtFormat, DateTimeStyles.None, out parsed) ? parsed : Convert.ToDateTime(strDt, myDtFormat);
             }
             catch (Exception ex)
             {
