@@ -184,7 +184,8 @@ namespace GarneVex.CommonTools.Xml
         /// <param name="filePath"></param>
         public static void WriteXml<T>(T obj, string filePath)
         {
-            WriteXml<T>(obj, filePath, System.Text.Encoding.UTF8);
+            if (!WriteXml<T>(obj, filePath, System.Text.Encoding.UTF8))
+                throw new IOException("写入Xml文件失败：" + filePath);
         }
         #endregion
         #region <<将对象xml写入文件>>
