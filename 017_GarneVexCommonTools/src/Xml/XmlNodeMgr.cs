@@ -40,8 +40,8 @@ namespace GarneVex.CommonTools.Xml
         {
             BeforeOpenXml?.Invoke(this, new EventArgs());
             XmlDoc.LoadXml(xml);
-            // FirstChild may be an XML declaration or a comment rather than the root element.
-            RootNode = XmlDoc.FirstChild;
+            // DocumentElement skips any XML declaration or comment before the root element.
+            RootNode = XmlDoc.DocumentElement;
             InitXml();
         }
 
