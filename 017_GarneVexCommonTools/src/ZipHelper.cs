@@ -101,7 +101,7 @@ namespace GarneVex.CommonTools
                     if (string.IsNullOrEmpty(strZip))
                     {
                         var dir_Info = new DirectoryInfo(strFile);
-                        strZip = Path.Combine(dir_Info.FullName) + ".zip";
+                        strZip = Path.Combine(dir_Info.FullName.TrimEnd(Path.DirectorySeparatorChar)) + ".zip";
                     }
 
                     //压缩文件名为文件夹名  
@@ -113,7 +113,7 @@ namespace GarneVex.CommonTools
                         // last backslash, which the entry-name cut in zip relies on.
                         strFile += Path.DirectorySeparatorChar;
                     }
-                    s = new ZipOutputStream(File.Open(strZip, FileMode.OpenOrCreate));
+                    s = new ZipOutputStream(File.Open(strZip, FileMode.Create));
                     //设置密码
                     if (!string.IsNullOrEmpty(sPassWord))
                     {
@@ -407,6 +407,7 @@ namespace GarneVex.CommonTools
             {
                 TotalCount = fileinfo.Length,
             });
+            bool createdUnPath = !Directory.Exists(strUnPath);
             try
             {
                 Stopwatch stopWatch = new Stopwatch();
@@ -440,13 +441,13 @@ namespace GarneVex.CommonTools
                             // strUnPath, e.g. "../x.txt", is skipped rather than failing the whole
                             // extraction.
                             if (!IsInsideFolder(strUnPath, Path.Combine(strUnPath, fullname)) ||
-                                !IsInsideFolder(strUnPath, Path.Combine(strUnPath, fullname.Replace(name, ""))))
+                                !IsInsideFolder(strUnPath, Path.Combine(strUnPath, fullname.Substring(0, fullname.Length - name.Length))))
                             {
                                 continue;
                             }
                             //解压文件
-                            string newDirectory = Path.Combine(strUnPath, fullname.Replace(name, ""));
-                            // fullname.Replace(name, "") leaves the entry's folder part, e.g.
+                            string newDirectory = Path.Combine(strUnPath, fullname.Substring(0, fullname.Length - name.Length));
+                            // Cutting name off the end of fullname leaves the entry's folder part, e.g.
                             // "maps/a.kml" gives "maps/". That folder must exist before
                             // File.Create.
                             if (!Directory.Exists(newDirectory))
@@ -499,7 +500,7 @@ namespace GarneVex.CommonTools
             catch (Exception ex)
             {
                 //失败回滚
-                if (Directory.Exists(strUnPath))
+                if (createdUnPath && Directory.Exists(strUnPath))
                     Directory.Delete(strUnPath, true);
                 //解压失败后的事件
                 ZipException?.Invoke(this, new ExceptionArgs
@@ -509,8 +510,8 @@ namespace GarneVex.CommonTools
                     TargetPath = strUnPath
                 });
             }
-            // The archive length is returned on success and on failure alike. On failure the
-            // target folder has already been deleted recursively.
+            // The archive length is returned on success and on failure alike. On failure a
+            // target folder created by this call has already been deleted recursively.
             return fileinfo.Length;
         }
         /// <summary>
@@ -539,12 +540,13 @@ namespace GarneVex.CommonTools
                     return 0;
                 }
                 FileInfo fileinfo = new FileInfo(strFile);
-                if (string.IsNullOrEmpty(strUnPath)) strUnPath = System.IO.Path.Combine(fileinfo.DirectoryName, fileinfo.Name.Replace(fileinfo.Extension, "")) ?? "";
+                if (string.IsNullOrEmpty(strUnPath)) strUnPath = System.IO.Path.Combine(fileinfo.DirectoryName, Path.GetFileNameWithoutExtension(fileinfo.Name)) ?? "";
 
                 UnZipStart?.Invoke(this, new UnZipStartArgs
                 {
                     TotalCount = fileinfo.Length,
                 });
+                bool createdUnPath = !Directory.Exists(strUnPath);
                 try
                 {
                     Stopwatch stopWatch = new Stopwatch();
@@ -609,11 +611,11 @@ namespace GarneVex.CommonTools
 
                     //计时完成
                     stopWatch.Stop();
-                    // On cancellation the target folder is deleted with everything in it, 0 is
-                    // returned, and UnZipFinish is not raised.
+                    // On cancellation a target folder created by this call is deleted with
+                    // everything in it, 0 is returned, and UnZipFinish is not raised.
                     if (IsStop)
                     {
-                        if (Directory.Exists(strUnPath)) Directory.Delete(strUnPath, true);
+                        if (createdUnPath && Directory.Exists(strUnPath)) Directory.Delete(strUnPath, true);
                         return 0;
                     }
                     //解压完成后的事件
