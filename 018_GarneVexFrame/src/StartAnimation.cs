@@ -26,7 +26,7 @@ namespace GarneVex.Frame
         /// <summary>
         /// This makes Stop call Application.Exit at most once.
         /// </summary>
-        private static bool isExist = false;
+        private static volatile bool isExist = false;
 
         public static void Start(
             Action skinAction,
@@ -72,7 +72,11 @@ namespace GarneVex.Frame
                         }
                         // This gives the splash its own message loop on the pool thread. It
                         // returns when the form closes or Application.Exit is called.
-                        Application.Run(form);
+                        form.Shown += (s, e) => { if (isExist) form.Close(); };
+                        if (!isExist)
+                        {
+                            Application.Run(form);
+                        }
                     }
                     finally
                     {
