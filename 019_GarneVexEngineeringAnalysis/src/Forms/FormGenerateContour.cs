@@ -482,15 +482,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
 
                     // On an empty result only the generate button is re-enabled. Save and export
                     // stay disabled because there is nothing to write.
-                    if (contourFeatures?.Count > 0)
-                    {
-                        if (!this.IsHandleCreated) return;
-                        this.BeginInvoke(new Action(() =>
-                        {
-                            SetButtonEnable(true);
-                        }));
-                    }
-                    else
+                    if (!(contourFeatures?.Count > 0))
                     {
                         if (!this.IsHandleCreated) return;
                         this.BeginInvoke(new Action(() =>
@@ -610,6 +602,12 @@ namespace GarneVex.EngineeringAnalysis.Forms
                         this.contourTempLayer.Root.Add(minorContourFeatureGroup);
                     }
                     this.contourTempLayer.Save();
+
+                    if (!this.IsHandleCreated) return;
+                    this.BeginInvoke(new Action(() =>
+                    {
+                        SetButtonEnable(true);
+                    }));
                 }
                 catch (Exception ex)
                 {
