@@ -314,6 +314,20 @@ namespace PluginsG2.Tests
         }
 
         /// <summary>
+        /// 剖面线: a sample about 100 m north of the one before it and 10 m higher rises at atan(10/100) = 5.71°,
+        /// 1:10, shown negative because the sample before is the lower one.
+        /// </summary>
+        [Fact]
+        public void ProfileSlopeUsesTheHorizontalDistanceBetweenSamples()
+        {
+            var last = new GeoPoint(114, 30, 100);
+            var point = new GarneVex.EngineeringAnalysis.Forms.SelectionPoint(null, new GeoPoint(114, 30 + 100 / 110852.0, 110), last);
+
+            Assert.Equal(-5.71, point.SlopeAngle, 2);
+            Assert.Equal(10, point.SlopeRatio, 1);
+        }
+
+        /// <summary>
         /// 方格网法 (one period): the layer picked under 数据来源, here the second of two 3D tiles
         /// layers over the area, becomes the layer sampled against the design height; no second
         /// period is set, so 计算 does not take the two-period path.

@@ -26,7 +26,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
                 // this point is the higher one.
                 var hSplit = lastPnt.Height - point.Height;
                 var hDifference = this.Point.ToGeocenticPoint3D().BuildVectorwithEndPoint(lastPnt.ToGeocenticPoint3D());
-                var hAspect = Math.Sqrt(Math.Pow(hDifference.X,2)+Math.Pow(hDifference.Y,2));
+                var hAspect = Math.Sqrt(Math.Max(0, Math.Pow(hDifference.X,2)+Math.Pow(hDifference.Y,2)+Math.Pow(hDifference.Z,2)-Math.Pow(hSplit,2)));
                 // Example: hSplit 10, hAspect 100 gives atan2 = 5.71° and ratio 1/(10/100) = 10,
                 // shown as "1:10". A zero height difference short-circuits to 0 so the ratio never
                 // divides by zero.
@@ -84,7 +84,7 @@ namespace GarneVex.EngineeringAnalysis.Forms
 			{
 				var hSplit = lastPnt.Height - Point.Height;
 				var hDifference = this.Point.ToGeocenticPoint3D().BuildVectorwithEndPoint(lastPnt.ToGeocenticPoint3D());
-				var hAspect = Math.Sqrt(Math.Pow(hDifference.X, 2) + Math.Pow(hDifference.Y, 2));
+				var hAspect = Math.Sqrt(Math.Max(0, Math.Pow(hDifference.X, 2) + Math.Pow(hDifference.Y, 2) + Math.Pow(hDifference.Z, 2) - Math.Pow(hSplit, 2)));
 				this.SlopeAngle = hSplit == 0 ? 0 : Math.Round((Math.Atan2(hSplit, hAspect) * 180 / Math.PI), 2, MidpointRounding.AwayFromZero);
 				this.SlopeRatio = hSplit == 0 ? 0 : Math.Abs(Math.Round((1 / (hSplit / hAspect)), 2, MidpointRounding.AwayFromZero));
 			}
