@@ -24,8 +24,7 @@ namespace GarneVex.Controls.Classes
                 // Basic scheme is base64 of "user:pass", e.g. user "a" and password "b" give
                 // "YTpi".
                 var auth = Convert.ToBase64String(Encoding.UTF8.GetBytes(_proxyUsername + ":" + _proxyPassword));
-                var headers = new System.Collections.Specialized.NameValueCollection();
-                request.Headers = headers;
+                var headers = request.Headers;
                 headers.Remove("Proxy-Authorization");
                 headers.Add("Proxy-Authorization", "Basic " + auth);
                 request.Headers = headers;
