@@ -148,9 +148,9 @@ namespace GarneVex.Controls.Entity.Control.AlertMessage
         /// <param name="type"></param>
         public void AlertShow(IWin32Window owner, string message, InfoType type)
         {
-            // Error and Success share the check-mark template; every other type gets the warning
+            // Success gets the check-mark template; every other type, Error included, gets the warning
             // template. The template is shared on the control, so it must be set before each Show.
-            if (type == InfoType.Error || type == InfoType.Success)
+            if (type == InfoType.Success)
             {
                 HtmlTemplate.Set(htmlInfo, htmlInfoCss);
             }
