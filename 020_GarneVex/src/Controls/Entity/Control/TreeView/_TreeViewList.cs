@@ -1726,7 +1726,7 @@ namespace GarneVex.Controls.Entity.Control.TreeView
         public void ShowFloatingTool(ITxNode node, TreeListNode n, IControl[] controls)
         {
             panelFloatControl.Visible = true;
-            panelFloatControl.Controls.Clear();
+            ClearFloatControls(panelFloatControl);
             RowInfo rowInfo = this.ViewInfo.RowsInfo[n];
 
             if (rowInfo != null)
@@ -1790,7 +1790,16 @@ namespace GarneVex.Controls.Entity.Control.TreeView
         public void HideFloatingTool()
         {
             panelFloatControl.Visible = false;
-            panelFloatControl.Controls.Clear();
+            ClearFloatControls(panelFloatControl);
+        }
+
+        private void ClearFloatControls(System.Windows.Forms.Control panel)
+        {
+            var old = panel.Controls.Cast<System.Windows.Forms.Control>().ToArray();
+            panel.Controls.Clear();
+            if (old.Length == 0) return;
+            Action dispose = () => { foreach (var c in old) if (c.Parent == null && !c.IsDisposed) c.Dispose(); };
+            if (IsHandleCreated) BeginInvoke(dispose); else dispose();
         }
 
         #endregion
@@ -1814,7 +1823,7 @@ namespace GarneVex.Controls.Entity.Control.TreeView
         public void HideFocuseTool()
         {
             panelFocuseControl.Visible = false;
-            panelFocuseControl.Controls.Clear();
+            ClearFloatControls(panelFocuseControl);
         }
 
         private void _TreeViewList_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
@@ -1990,7 +1999,7 @@ namespace GarneVex.Controls.Entity.Control.TreeView
             this.panelFocuseControl.Tag = node;
             if (n != null)
             {
-                panelFocuseControl.Controls.Clear();
+                ClearFloatControls(panelFocuseControl);
                 RowInfo rowInfo = this.ViewInfo.RowsInfo[n];
 
                 if (rowInfo != null)
@@ -2680,12 +2689,7 @@ namespace GarneVex.Controls.Entity.Control.TreeView
 
             if (!saveOk)
             {
-                // Roll back destination insert before surfacing the failure
-                foreach (var moved in movedElements)
-                {
-                    if (moved == null) continue;
-                    moved.Remove();
-                }
+                // Moved items stay in the destination; the source layer is not saved, so its stored copy is kept
                 moveNode = null;
                 XtraMessageBox.Show(VelviVio.Instance.MainForm as Form,
                     "要素保存失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2714,7 +2718,7 @@ namespace GarneVex.Controls.Entity.Control.TreeView
                 }
 
                 // 源父节点与目标父节点不同时，保存源父节点的图层
-                if (oldTxParentNode != parentNode) oldTxParentNode?.SaveLayer();
+                if (saveOk && oldTxParentNode != parentNode) oldTxParentNode?.SaveLayer();
             }
 
 
@@ -3092,6 +3096,12 @@ namespace GarneVex.Controls.Entity.Control.TreeView
                 {
                     if (NodeOperation.MenuType == NodeMenuType.Cut)
                         return false;
+                }
+                // A cut item cannot be pasted into itself or one of its descendants.
+                if (NodeOperation.MenuType == NodeMenuType.Cut)
+                {
+                    for (var p = node; p != null; p = p.ParentNode)
+                        if (p == NodeOperation.Node) return false;
                 }
                 // Only groups, feature layers, plot layers and favorites accept a paste.
                 if (node.TxNodeType == NodeType.FeatureGroup || node.TxNodeType == NodeType.FeatureLayer || node.TxNodeType == NodeType.PlotLayer || node.TxNodeType == NodeType.Favorites)//判断是否是分组节点或要素图层节点
