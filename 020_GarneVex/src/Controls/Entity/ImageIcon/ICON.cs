@@ -418,7 +418,7 @@ namespace GarneVex.Controls.Entity.ImageIcon
                         var icoName = Path.GetFileNameWithoutExtension(param[1]);
                         var list = _sqliteHelper.QueryList<ICON, ICONSearch>(new ICONSearch() { ImageName = icoName });
 
-                        if (list.Count > 0)
+                        if (list.Any(o => o.ImageModule == param[0]))
                         {
                             var ic = list.Where(o => o.ImageModule == param[0]).FirstOrDefault();
                             if (ic != null)
