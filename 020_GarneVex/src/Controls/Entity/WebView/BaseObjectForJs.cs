@@ -232,7 +232,7 @@ namespace GarneVex.Controls.Entity.WebView
                 WindowsKeyCode = windowsKeyCode
             });
 
-            return true;
+            return false;
         }
     }
 
