@@ -241,10 +241,10 @@ namespace GarneVex.Controls.UserControl
             }
             var p = int.Parse(txtgo.Text);
             // This clamps typed values into 1..TotalPage. When TotalPage is 0, the box is set to
-            // "0".
-            if (p > TotalPage)
+            // "1".
+            if (p > Math.Max(TotalPage, 1))
             {
-                txtgo.Text = TotalPage.ToString();
+                txtgo.Text = Math.Max(TotalPage, 1).ToString();
             }
             else if (p <= 0)
             {
