@@ -431,7 +431,11 @@ namespace GarneVex.Controls.UserControl
         {
             if (CurrentCoordinateInfo != null)
             {
-                var val = double.Parse(e.NewValue.ToString());
+                if (!double.TryParse(e.NewValue.ToString(), out var val))
+                {
+                    e.Cancel = true;
+                    return;
+                }
                 if (IsLat)
                 {
                     LocalPoint3D.Y = val;
