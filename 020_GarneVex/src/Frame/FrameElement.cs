@@ -189,7 +189,36 @@ namespace GarneVex.Frame
         /// 支持的文件后缀配置
         /// </summary>
         [XmlElement]
-        public SupportExtension SupportExtension { get; set; }
+        public SupportExtension SupportExtension
+        {
+            get { return _supportExtension; }
+            set
+            {
+                if (value != null)
+                {
+                    var defaults = new SupportExtension();
+                    value.ImageryExtension = DropDefaults(value.ImageryExtension, defaults.ImageryExtension);
+                    value.TerrainExtension = DropDefaults(value.TerrainExtension, defaults.TerrainExtension);
+                    value.ModelExtension = DropDefaults(value.ModelExtension, defaults.ModelExtension);
+                }
+                _supportExtension = value;
+            }
+        }
+
+        private SupportExtension _supportExtension;
+
+        /// <summary>
+        /// 文件中列出的后缀会追加在默认后缀之后，此时只保留文件中列出的后缀
+        /// </summary>
+        private static List<string> DropDefaults(List<string> list, List<string> defaults)
+        {
+            if (list == null || list.Count <= defaults.Count) return list;
+            for (int i = 0; i < defaults.Count; i++)
+            {
+                if (list[i] != defaults[i]) return list;
+            }
+            return list.GetRange(defaults.Count, list.Count - defaults.Count);
+        }
       
     }
     /// <summary>
