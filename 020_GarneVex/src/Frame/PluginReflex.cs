@@ -78,11 +78,11 @@ namespace GarneVex.Frame
         {
             List<Lazy<IPlugin>> list = new List<Lazy<IPlugin>>();
             // Classes are chosen by name alone, so any class whose full name contains "Plugin"
-            // must be a Lazy<IPlugin>, otherwise the cast throws.
+            // must implement IPlugin, otherwise the cast throws.
             var assemblyType = Assembly.LoadFrom(filePath).GetTypes().Where(o => o.IsClass && o.FullName.Contains("Plugin")).ToList();
             foreach (var item in assemblyType)
             {
-                var v = (Lazy<IPlugin>)Activator.CreateInstance(item);
+                var v = new Lazy<IPlugin>(() => (IPlugin)Activator.CreateInstance(item));
                 v.Value.Init();
                 list.Add(v);
             }
@@ -94,10 +94,9 @@ namespace GarneVex.Frame
             var assemblyType = Assembly.LoadFrom(filePath).GetTypes().Where(o => o.IsClass && o.FullName.EndsWith("Action")).ToList();
             foreach (var item in assemblyType)
             {
-                var v = (Lazy<ICtrlAction>)Activator.CreateInstance(item);
-                // The action key is the Lazy wrapper's type name, taken from v rather than from
-                // v.Value.
-                v.Value.Key = v.GetType().FullName;
+                var v = new Lazy<ICtrlAction>(() => (ICtrlAction)Activator.CreateInstance(item));
+                // The action key is the action class's full type name.
+                v.Value.Key = item.FullName;
                 VelviVio.Instance.AddCtlAction(v.Value);
                 list.Add(v);
             }
