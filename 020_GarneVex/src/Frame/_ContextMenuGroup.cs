@@ -47,9 +47,15 @@ namespace GarneVex.Frame
         public override void removeChildItemAll()
         {
             var menuStrip = this.parentControl as _ContextMenuStrip;
+            if (this.childControls != null)
+            {
+                // Removes from the parent strip only the items this group added.
+                foreach (IControl control in this.childControls)
+                {
+                    menuStrip.Items?.Remove((_ContextMenuButton)control);
+                }
+            }
             this.childControls?.Clear();
-            // Clears every item in the parent strip, not only those this group added.
-            menuStrip.Items?.Clear();
         }
 
         /// <summary>
