@@ -170,7 +170,7 @@ namespace GarneVex.Frame
         public void removeChildItem(IControl control)
         {
             this.childControls.Remove(control);
-            foreach (IControl item in control.childControls)
+            foreach (IControl item in control.childControls ?? new List<IControl>())
             {
                 item?.removeChildItem(item);
             }
