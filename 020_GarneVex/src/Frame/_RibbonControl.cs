@@ -237,17 +237,18 @@ namespace GarneVex.Frame
             {
                 control.parentControl = this;
                 control.mainCtl = this.mainCtl;
-                // Finds the last page whose index is lower and inserts after it. The position is
-                // taken from childControls but used in Pages, and the control is not added to
-                // childControls.
+                // Finds the last page whose index is lower and inserts after it, in both
+                // childControls and Pages.
                 var waitDealChild=this.childControls.Where(o => o is _RibbonPage).Where(o=>o.index<control.index)?.OrderBy(o=>o.index)?.LastOrDefault();
                 if (waitDealChild!=null)
                 {
                     var index=this.childControls.IndexOf(waitDealChild);
-                    Pages.Insert(index+1, control as _RibbonPage);
+                    this.childControls.Insert(index+1, control);
+                    Pages.Insert(Pages.IndexOf(waitDealChild as _RibbonPage)+1, control as _RibbonPage);
                 }
                 else
                 {
+                    this.childControls.Insert(0, control);
                     Pages.Insert(0, control as _RibbonPage);
                 }
             }
