@@ -249,8 +249,8 @@ namespace GarneVex.Frame
         /// <summary>
         /// Places the child after the last existing child whose index is lower, so children stay
         /// ordered by index; with none lower it goes first. Example: children with index 1 and 5,
-        /// new index 3, goes after the child with index 1. The child list itself is not updated on
-        /// this path, and the menu is expected to be a PopupMenu already.
+        /// new index 3, goes after the child with index 1. The child list is updated at the same
+        /// position, and the menu is expected to be a PopupMenu already.
         /// </summary>
         public void InsertChildByIndex(IControl control)
         {
@@ -266,10 +266,12 @@ namespace GarneVex.Frame
                 if (list != null)
                 {
                     int index = childControls.IndexOf(list);
+                    childControls.Insert(index + 1, control);
                     ((PopupMenu)DropDownControl).ItemLinks.Insert(index + 1, control as BarItem);
                 }
                 else
                 {
+                    childControls.Insert(0, control);
                     ((PopupMenu)DropDownControl).ItemLinks.Insert(0, control as BarItem);
                 }
             }
