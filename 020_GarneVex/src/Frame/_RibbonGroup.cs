@@ -206,13 +206,14 @@ namespace GarneVex.Frame
                     // Position in childControls is used as the link position, which holds only
                     // while both lists stay in the same order.
                     var index = this.childControls.IndexOf(start);
-                    // This path adds the control to ItemLinks only; it is not added to
-                    // childControls.
+                    // The control is added to childControls and ItemLinks at the same position.
+                    this.childControls.Insert(index + 1, control);
                     this.ItemLinks.Insert(index + 1, (BarItem)control);
                 }
                 else
                 {
                     // No child has a smaller index, so the control goes first.
+                    this.childControls.Insert(0, control);
                     this.ItemLinks.Insert(0, (BarItem)control);
                 }
             }
