@@ -119,17 +119,16 @@ namespace GarneVex.Frame
                         // Position in childControls is used as the header-link position, which
                         // holds only while the two lists stay in the same order.
                         var index = this.childControls.IndexOf(start);
-                        // This path adds only a header link; the control is not added to
-                        // childControls.
-                        rbc.PageHeaderItemLinks.Insert(index + 1, (BarItem)control);
+                        // This path adds the header link and records the control in childControls
+                        // at the same position.
+                        this.insertItem(control, index + 1);
                     }
                 }
                 else
                 {
                     if (this.mainCtl is _RibbonControl rbc)
                     {
-                        BarItem item = (BarItem)control;
-                        rbc.PageHeaderItemLinks.Insert(0, item);
+                        this.insertItem(control, 0);
                     }
                 }
             }
