@@ -171,11 +171,13 @@ namespace GarneVex.Frame
                 if (start != null)
                 {
                     var index = this.childControls.IndexOf(start);
-                    // This path adds only to Groups; the control is not added to childControls.
+                    // The control is added to both childControls and Groups at the same position.
+                    this.childControls.Insert(index + 1, control);
                     this.Groups.Insert(index + 1, (_RibbonGroup)control);
                 }
                 else
                 {
+                    this.childControls.Insert(0, control);
                     this.Groups.Insert(0, (_RibbonGroup)control);
                 }
             }
