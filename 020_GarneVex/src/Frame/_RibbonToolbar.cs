@@ -363,8 +363,8 @@ namespace GarneVex.Frame
             {
                 childControls = new List<IControl>();
             }
-            // The same index is used for the child list and for the bar link collection, so the
-            // two only line up when they hold the same items in the same order.
+            // The index is used for the child list; the bar link position is taken from the links
+            // of the neighbouring children in the same collection.
             childControls.Insert(index, control);
             control.parentControl = this;
             control.mainCtl = mainCtl;
@@ -376,20 +376,47 @@ namespace GarneVex.Frame
                 BarItem barItem = (BarItem)control;
 
                 if (control.itemLocation == BarItemLocation.Top || control.itemLocation == BarItemLocation.QuickAccessToolbarItem)
-                    mainCtl1.QuickToolbarItemLinks.Insert(index, barItem);
+                    mainCtl1.QuickToolbarItemLinks.Insert(GetLinkIndex(mainCtl1.QuickToolbarItemLinks, index), barItem);
                 if (control.itemLocation == BarItemLocation.RightOfTitle)
-                    mainCtl1.CaptionBarItemLinks.Insert(index, barItem);
+                    mainCtl1.CaptionBarItemLinks.Insert(GetLinkIndex(mainCtl1.CaptionBarItemLinks, index), barItem);
                 if (control.itemLocation == BarItemLocation.BottomLeft)
                 {
                     barItem.Alignment = BarItemLinkAlignment.Left;
-                    mainCtl1.StatusBar?.ItemLinks.Insert(index, barItem);
+                    mainCtl1.StatusBar?.ItemLinks.Insert(GetLinkIndex(mainCtl1.StatusBar.ItemLinks, index), barItem);
                 }
                 if (control.itemLocation == BarItemLocation.BottomRight)
                 {
                     barItem.Alignment = BarItemLinkAlignment.Right;
-                    mainCtl1.StatusBar?.ItemLinks.Insert(index, barItem);
+                    mainCtl1.StatusBar?.ItemLinks.Insert(GetLinkIndex(mainCtl1.StatusBar.ItemLinks, index), barItem);
                 }
             }
+        }
+
+        private int GetLinkIndex(BarItemLinkCollection links, int index)
+        {
+            for (int i = index - 1; i >= 0; i--)
+            {
+                int pos = FindLink(links, childControls[i]);
+                if (pos >= 0) return pos + 1;
+            }
+            for (int i = index + 1; i < childControls.Count; i++)
+            {
+                int pos = FindLink(links, childControls[i]);
+                if (pos >= 0) return pos;
+            }
+            return links.Count;
+        }
+
+        private static int FindLink(BarItemLinkCollection links, IControl child)
+        {
+            for (int i = 0; i < links.Count; i++)
+            {
+                BarItem item = links[i].Item;
+                BarEditItem editItem = item as BarEditItem;
+                if ((object)item == (object)child || (editItem != null && (object)editItem.Edit == (object)child))
+                    return i;
+            }
+            return -1;
         }
 
         /// <summary>

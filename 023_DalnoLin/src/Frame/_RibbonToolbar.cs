@@ -246,10 +246,9 @@ namespace DalnoLin.Frame
         }
 
         /// <summary>
-        /// index is used both in childControls and in the target link collection. Because
-        /// quick-access, caption and status bar links share one childControls list, the two
-        /// positions match only when all children sit in the same location. An index past the end
-        /// throws from List.Insert.
+        /// index is used in childControls; the link position is taken from the links of the
+        /// neighbouring children in the target collection. An index past the end throws from
+        /// List.Insert.
         /// </summary>
         private void insertItem(IControl control, int index)
         {
@@ -271,23 +270,50 @@ namespace DalnoLin.Frame
 
                 if (control.itemLocation == BarItemLocation.QuickToolbar || control.itemLocation == BarItemLocation.Settings)
                 {
-                    ctl.QuickToolbarItemLinks.Insert(index, barControl);
+                    ctl.QuickToolbarItemLinks.Insert(GetLinkIndex(ctl.QuickToolbarItemLinks, index), barControl);
                 }
                 if (control.itemLocation == BarItemLocation.CaptionBar)
                 {
-                    ctl.CaptionBarItemLinks.Insert(index, barControl);
+                    ctl.CaptionBarItemLinks.Insert(GetLinkIndex(ctl.CaptionBarItemLinks, index), barControl);
                 }
                 if (control.itemLocation == BarItemLocation.StatusBarLeft)
                 {
                     barControl.Alignment = BarItemLinkAlignment.Left;
-                    ctl.StatusBar?.ItemLinks.Insert(index, barControl);
+                    ctl.StatusBar?.ItemLinks.Insert(GetLinkIndex(ctl.StatusBar.ItemLinks, index), barControl);
                 }
                 if (control.itemLocation == BarItemLocation.StatusBarRight)
                 {
                     barControl.Alignment = BarItemLinkAlignment.Right;
-                    ctl.StatusBar?.ItemLinks.Insert(index, barControl);
+                    ctl.StatusBar?.ItemLinks.Insert(GetLinkIndex(ctl.StatusBar.ItemLinks, index), barControl);
                 }
             }
+        }
+
+        private int GetLinkIndex(BarItemLinkCollection links, int index)
+        {
+            for (int i = index - 1; i >= 0; i--)
+            {
+                int pos = FindLink(links, childControls[i]);
+                if (pos >= 0) return pos + 1;
+            }
+            for (int i = index + 1; i < childControls.Count; i++)
+            {
+                int pos = FindLink(links, childControls[i]);
+                if (pos >= 0) return pos;
+            }
+            return links.Count;
+        }
+
+        private static int FindLink(BarItemLinkCollection links, IControl child)
+        {
+            for (int i = 0; i < links.Count; i++)
+            {
+                BarItem item = links[i].Item;
+                BarEditItem editItem = item as BarEditItem;
+                if ((object)item == (object)child || (editItem != null && (object)editItem.Edit == (object)child))
+                    return i;
+            }
+            return -1;
         }
 
 
