@@ -563,7 +563,8 @@ namespace GarneVex.Authentication
             }
 
             Process proc = Process.Start(url);
-            return proc != null;
+            proc?.Dispose();
+            return true;
 
         }
 
