@@ -222,7 +222,7 @@ namespace GarneVex.Authentication
             this.lblLeadLine2.Appearance.Options.UseFont = true;
             this.lblLeadLine2.Appearance.Options.UseTextOptions = true;
             this.lblLeadLine2.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Top;
-            this.lblLeadLine2.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.NoWrap;
+            this.lblLeadLine2.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
             this.lblLeadLine2.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this.lblLeadLine2.Location = new System.Drawing.Point(16, 44);
             this.lblLeadLine2.Name = "lblLeadLine2";
