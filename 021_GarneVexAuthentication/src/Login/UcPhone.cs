@@ -333,13 +333,15 @@ namespace GarneVex.Authentication.Login
             // Read on the UI thread before Task.Run, because the worker must not touch controls
             // directly.
             var isLogined = cklogin.Checked;
+            var phone = this.Phone;
+            var code = this.Code;
             Task.Run(() =>
             {
                 try
                 {
-                    // This runs on a worker thread. Phone and Code read the text boxes from that
-                    // thread.
-                    var response = UserApi.Instance.LoginUser(this.Phone, this.Code);
+                    // This runs on a worker thread. Phone and Code were read on the UI thread
+                    // beforehand.
+                    var response = UserApi.Instance.LoginUser(phone, code);
 
                     if (response != null)
                     {
@@ -351,15 +353,15 @@ namespace GarneVex.Authentication.Login
                             UserConfigInfo.Token = token;
 
                             UserConfigInfo.LoginConfg.IsMobileLogined = isLogined;
-                            UserConfigInfo.LoginConfg.Mobile = this.Phone;
+                            UserConfigInfo.LoginConfg.Mobile = phone;
                             // This is the login type this panel records for phone sign-in.
                             UserConfigInfo.LoginConfg.LoginType = 2;
 
                             // Raised from the worker thread, not the UI thread.
                             OnOperationSuccess(OperationType.Phone, new PhoneLoginSuccessArgs()
                             {
-                                Phone = this.Phone,
-                                Code = this.Code,
+                                Phone = phone,
+                                Code = code,
                                 Token = token
                             });
                         }
