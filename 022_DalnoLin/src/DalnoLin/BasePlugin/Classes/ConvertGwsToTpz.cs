@@ -181,8 +181,8 @@ namespace DalnoLin.BasePlugin.Classes
         /// </summary>
         private void InitTerrains(GWSTerrains terrains, LayerFolder rootLayerNode)
         {
-            // Max throws on an empty sequence, so a workspace with no top-level layers fails here.
-            int maxZero = rootLayerNode.GlobeLayers.Max(x => x.Index);
+            // With no top-level layers the terrains are numbered from 0.
+            int maxZero = rootLayerNode.GlobeLayers.Select(x => x.Index).DefaultIfEmpty(-1).Max();
             // Walked backwards so the last terrain gets the lowest index after the layers; e.g.
             // layers up to index 2 and three terrains give them 5, 4, 3 in source order.
             for (int i = terrains.Items.Count - 1; i >= 0; i--)
@@ -234,7 +234,8 @@ namespace DalnoLin.BasePlugin.Classes
                         AppendNode = true
                     };
                     rootLayerNode.LayerFolders.Add(layerFolder);
-                    InitLayers(item.Layers,layerFolder);
+                    if (item.Layers != null)
+                        InitLayers(item.Layers,layerFolder);
                 }
                 else
                 {
