@@ -86,11 +86,11 @@ namespace DalnoLin.BasePlugin.Classes
             GSOPoint2d TempPoint = new GSOPoint2d();
             if (Setting.Para_Type == Coord_Para_Type.Four)
             {
-                // For four parameters, the point is projected with TargetWKT, shifted, rotated and
-                // scaled in the plane, then unprojected again, so the result is back in degrees.
-                GSOGeoTransform.GeodeticToProjected(point_local, Setting.TargetWKT, out pointGeode);
-                TempPoint.X = pointGeode.X;
-                TempPoint.Y = pointGeode.Y;
+                // For four parameters, the planar point is shifted, rotated and scaled in the
+                // plane, then unprojected with TargetWKT, so the result is back in degrees.
+                pointGeode.Z = point_local.Z;
+                TempPoint.X = point_local.X;
+                TempPoint.Y = point_local.Y;
                 GSOGeoTransform.TransformBy4Parameters(TempPoint, out TempPoint, Setting.Four_PARA_Target2Src.deltaX, Setting.Four_PARA_Target2Src.deltaY, Setting.Four_PARA_Target2Src.rotate, Setting.Four_PARA_Target2Src.scale);
                 pointGeode.X = TempPoint.X;
                 pointGeode.Y = TempPoint.Y;
@@ -104,9 +104,10 @@ namespace DalnoLin.BasePlugin.Classes
             {
 
                 // For seven parameters, the path runs geocentric XYZ on the target ellipsoid, then
-                // the transform, then geodetic on the source ellipsoid. No projection step is
-                // applied here.
-                GSOGeoTransform.GeodeticToGeocentic(point_local, Setting.TargetTuoQIU_WKT, out pointGeode);
+                // the transform, then geodetic on the source ellipsoid. The point is first
+                // unprojected with TargetWKT.
+                GSOGeoTransform.ProjectedToGeodetic(point_local, Setting.TargetWKT, out pointGeode);
+                GSOGeoTransform.GeodeticToGeocentic(pointGeode, Setting.TargetTuoQIU_WKT, out pointGeode);
                 GSOGeoTransform.TransformBy7Parameters(pointGeode, out pointGeode, Setting.SEVEN_PARA_Target2Src.delta, Setting.SEVEN_PARA_Target2Src.rotate, Setting.SEVEN_PARA_Target2Src.scale);
                 GSOGeoTransform.GeocenticToGeodetic(pointGeode, Setting.SourceTuoQIU_WKT, out pointGeode);
 
@@ -187,9 +188,9 @@ namespace DalnoLin.BasePlugin.Classes
                     // values with too few parts throw.
                     string[] values = coordInfo.EllipsoidTransParam.InversParam.Split(',');
 
-                    GSOGeoTransform.GeodeticToProjected(point_local, coordInfo.Project.Param, out pointGeode);
-                    TempPoint.X = pointGeode.X;
-                    TempPoint.Y = pointGeode.Y;
+                    pointGeode.Z = point_local.Z;
+                    TempPoint.X = point_local.X;
+                    TempPoint.Y = point_local.Y;
                     GSOGeoTransform.TransformBy4Parameters(TempPoint, out TempPoint, Convert.ToDouble(values[0]), Convert.ToDouble(values[1]), Convert.ToDouble(values[2]), Convert.ToDouble(values[3]));
                     pointGeode.X = TempPoint.X;
                     pointGeode.Y = TempPoint.Y;
@@ -208,7 +209,8 @@ namespace DalnoLin.BasePlugin.Classes
                     // scale as the seventh value.
                     GSOPoint3d Translation = new GSOPoint3d(Convert.ToDouble(values[0]), Convert.ToDouble(values[1]), Convert.ToDouble(values[2]));
                     GSOPoint3d Rotation = new GSOPoint3d(Convert.ToDouble(values[3]), Convert.ToDouble(values[4]), Convert.ToDouble(values[5]));
-                    GSOGeoTransform.GeodeticToGeocentic(point_local, WeiDiHelper.CoordConfigData.TargetTuoQIU_WKT, out pointGeode);//先转成XYZ
+                    GSOGeoTransform.ProjectedToGeodetic(point_local, coordInfo.Project.Param, out pointGeode);
+                    GSOGeoTransform.GeodeticToGeocentic(pointGeode, WeiDiHelper.CoordConfigData.TargetTuoQIU_WKT, out pointGeode);//先转成XYZ
                     GSOGeoTransform.TransformBy7Parameters(pointGeode, out pointGeode, Translation, Rotation, Convert.ToDouble(values[6]));//再7参数转换
                     GSOGeoTransform.GeocenticToGeodetic(pointGeode, WeiDiHelper.CoordConfigData.SourceTuoQIU_WKT, out pointGeode);//转回到经纬高
 
