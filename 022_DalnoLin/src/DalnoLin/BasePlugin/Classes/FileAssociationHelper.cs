@@ -48,20 +48,22 @@ namespace DalnoLin.BasePlugin.Classes
         }
 
         /// <summary>
-        /// This also writes the extension mapping and creates the command key, so checking changes
-        /// the registry and needs write access to HKEY_CLASSES_ROOT.
+        /// This only reads the extension mapping and the command key; the registry is not changed.
         /// </summary>
         public static bool Exist(string @extension)
         {
             if (string.IsNullOrWhiteSpace(@extension)) return false;
 
-            //crate key     
-            Registry.ClassesRoot.CreateSubKey(@extension).SetValue("", programId);
+            //check key
+            using (RegistryKey extKey = Registry.ClassesRoot.OpenSubKey(@extension))
+            {
+                if (extKey == null || extKey.GetValue("")?.ToString() != programId) return false;
+            }
            
             //check command
-            using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(programId + "\\shell\\open\\command"))
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(programId + "\\shell\\open\\command"))
             {
-                string fullName = key.GetValue("")?.ToString();
+                string fullName = key?.GetValue("")?.ToString();
                 // Counts as registered only when the stored command contains the current
                 // executable path, so a moved install reports false.
                 if (!string.IsNullOrWhiteSpace(fullName) && fullName.Contains(Application.ExecutablePath))
