@@ -165,11 +165,16 @@ namespace DalnoLin.BasePlugin.Classes
             SaveLinelist();
             // Removing a route also clears every animation page on the globe, because the page
             // being played may belong to the deleted route.
-            if (currentPage != null)
+            mainForm?.BeginInvoleTask(() =>
             {
-                currentPage.Stop();
-                ((GSOGlobeControl)mainForm.GlobeControl).Globe.AnimationPages.RemoveAll();
-            }
+                if (currentPage != null)
+                {
+                    currentPage.Stop();
+                    ((GSOGlobeControl)mainForm.GlobeControl).Globe.AnimationPages.RemoveAll();
+                    currentPage = null;
+                    isPlay = false;
+                }
+            });
         }
 
         public void addNewViewPoint(string lineId, int insertIndex = -1)
@@ -570,7 +575,7 @@ namespace DalnoLin.BasePlugin.Classes
         public void RefreshTree()
         {
             string lineJson = JsonHelp.ObjectToJson(flyAniLists);
-            this.ExecuteJavaScriptAsync("setRoamList('" + lineJson + "')");
+            this.ExecuteJavaScriptAsync("setRoamList(" + JsonConvert.SerializeObject(lineJson) + ")");
         }
 
         public void StopAni()

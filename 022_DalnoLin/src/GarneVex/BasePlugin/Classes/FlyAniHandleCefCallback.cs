@@ -182,10 +182,15 @@ namespace GarneVex.BasePlugin.Classes
             SaveLinelist();
             // Any created animation stops the globe flight, whether or not it belongs to the
             // deleted route.
-            if (currentPage != null)
+            mainForm?.BeginInvokeTask(() =>
             {
-                ((SceneControl)mainForm.GlobeControl).GlobeManipulator.StopFlight();
-            }
+                if (currentPage != null)
+                {
+                    ((SceneControl)mainForm.GlobeControl).GlobeManipulator.StopFlight();
+                    currentPage = null;
+                    isPlay = false;
+                }
+            });
         }
 
         public void selectLineToFly()
