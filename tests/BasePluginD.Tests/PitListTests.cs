@@ -111,5 +111,31 @@ namespace BasePluginD.Tests
             Assert.Contains("坑2", File.ReadAllText(path));
             Assert.Contains("坑1", File.ReadAllText(path));
         }
+
+        /// <summary>挖坑设置 set to 8 m after a 3 m pit was dug, the list's root box ticked (all pits shown), then a new pit: it is dug 8 m deep.</summary>
+        [Fact]
+        public void ShowingAllPitsKeepsTheDepthSetForTheNextPit()
+        {
+            PitHelper.globeControl = globe;
+            double depth = PitInfo.dDigPitValue;
+            try
+            {
+                PitInfo.dDigPitValue = 3;
+                DigAndReadThePitList();
+                PitInfo.dDigPitValue = 8;
+                var panel = docks[typeof(Control_PitList)].Control;
+                var root = ((DevExpress.XtraTreeList.TreeList)panel.GetType().GetField("treeView1", Any).GetValue(panel)).Nodes[0];
+                root.Checked = true;
+                panel.GetType().GetMethod("treeView1_AfterCheckNode", Any).Invoke(panel, new object[] { null, new DevExpress.XtraTreeList.NodeEventArgs(root) });
+
+                new OnPitWithPolygonCtrlAction().Run();
+                Raise("OnMouseClick", 100, 100);
+                Raise("OnMouseClick", 200, 100);
+                Raise("OnMouseClick", 150, 180);
+                Raise("OnMouseDoubleClick", 150, 180);
+                Assert.Equal("8", PitHelper.PitLayer.GetFeatureByName("坑2", true)[0].GetUserDefine(3));
+            }
+            finally { PitInfo.dDigPitValue = depth; }
+        }
     }
 }

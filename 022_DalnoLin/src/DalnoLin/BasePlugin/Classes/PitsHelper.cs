@@ -113,6 +113,12 @@ namespace DalnoLin.BasePlugin.Classes
                         globeControl.Globe.AddPit(pit.Name, pit);
                     }
                 }
+                bool tmpBodyVisible = PitInfo.BodyVisible;
+                bool tmpBottomVisible = PitInfo.BottomVisible;
+                bool tmpbDigPitByDepth = PitInfo.bDigPitByDepth;
+                double tmpdDigPitValue = PitInfo.dDigPitValue;
+                double tmpdDigPitWidthAlongLine = PitInfo.dDigPitWidthAlongLine;
+                double tmpdDigPitWidthAlongLineBottom = PitInfo.dDigPitWidthAlongLineBottom;
                 // Unlike InitPit, this method does not clear PitsPolygonList first, so calling it
                 // again adds each polygon a second time.
                 GSOFeatures features = PitLayer.GetAllFeatures();
@@ -153,17 +159,20 @@ namespace DalnoLin.BasePlugin.Classes
                             feature.SetUserDefine(0, "false");
                             feature.AddUserDefine("BottomVisible");
                             feature.SetUserDefine(1, "false");
+                            feature.AddUserDefine("bDigPitByDepth");
                             feature.SetUserDefine(2, PitInfo.bDigPitByDepth.ToString());
+                            feature.AddUserDefine("dDigPitValue");
                             feature.SetUserDefine(3, PitInfo.dDigPitValue.ToString());
+                            feature.AddUserDefine("dDigPitWidthAlongLine");
                             feature.SetUserDefine(4, PitInfo.dDigPitWidthAlongLine.ToString());
+                            feature.AddUserDefine("dDigPitWidthAlongLineBottom");
                             feature.SetUserDefine(5, PitInfo.dDigPitWidthAlongLineBottom.ToString());
                         }
                         else
                         {
                             // The stored attributes are loaded into the static PitInfo settings,
-                            // because addPitToGlobe reads the pit's parameters from there. This
-                            // method does not restore the settings afterwards, so the last
-                            // feature's values stay in PitInfo.
+                            // because addPitToGlobe reads the pit's parameters from there. The
+                            // user's settings are restored after the loop.
                             PitInfo.BodyVisible = Convert.ToBoolean(feature.GetUserDefine(0));
                             PitInfo.BottomVisible = Convert.ToBoolean(feature.GetUserDefine(1));
                             PitInfo.bDigPitByDepth = Convert.ToBoolean(feature.GetUserDefine(2));
@@ -178,6 +187,12 @@ namespace DalnoLin.BasePlugin.Classes
                         addPitToGlobe(polygon, null, false);
                     }
                 }
+                PitInfo.BodyVisible = tmpBodyVisible;
+                PitInfo.BottomVisible = tmpBottomVisible;
+                PitInfo.bDigPitByDepth = tmpbDigPitByDepth;
+                PitInfo.dDigPitValue = tmpdDigPitValue;
+                PitInfo.dDigPitWidthAlongLine = tmpdDigPitWidthAlongLine;
+                PitInfo.dDigPitWidthAlongLineBottom = tmpdDigPitWidthAlongLineBottom;
                 #endregion
             }
             else
@@ -357,8 +372,8 @@ namespace DalnoLin.BasePlugin.Classes
                             features[0].Delete();
                         }
                     }
-                    // The merged polygon is added to the layer but not to PitsPolygonList, so no
-                    // later AddPit call will see it as overlapping.
+                    // The merged polygon is added to the layer but not to PitsPolygonList; the
+                    // pit list's refresh (isRefreshNode) rebuilds that list from the layer.
                     geoPit = addPitToGlobe(unionPolygon);
                 }
                 else
