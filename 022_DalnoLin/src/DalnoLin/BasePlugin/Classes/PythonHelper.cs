@@ -91,11 +91,11 @@ namespace DalnoLin.BasePlugin.Classes
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardInput = true;//接受来自调用程序的输入信息
             p.StartInfo.RedirectStandardOutput = true;//由调用程序获取输出信息
-            // stderr is redirected but never read; a child that writes a lot to it can block while
-            // stdout is still being read.
+            // stderr is redirected and drained in the background; its content is discarded.
             p.StartInfo.RedirectStandardError = true;//重定向标准错误输出
             p.StartInfo.Arguments = arguments;
             p.Start();//启动程序
+            p.BeginErrorReadLine();
                       //获取流
             StreamReader reader = p.StandardOutput;
             string line = "";
