@@ -38,7 +38,7 @@ namespace DalnoLin.BasePlugin.Classes
     {
         /// <summary>
         /// Set by the static constructor before any other member runs. If the config file cannot be
-        /// read, it may be null.
+        /// read, the default settings are used.
         /// </summary>
         public static RecomendCaseApiConfig apiConfig;
 
@@ -135,7 +135,7 @@ namespace DalnoLin.BasePlugin.Classes
         {
             string apiConfigPath = ConfigPathBase.ApiConfigFilePath;
             if (File.Exists(apiConfigPath)) {
-                apiConfig = JsonHelp.Readjson<RecomendCaseApiConfig>(apiConfigPath);
+                apiConfig = JsonHelp.Readjson<RecomendCaseApiConfig>(apiConfigPath) ?? new RecomendCaseApiConfig();
             }
             else {
                 apiConfig = new RecomendCaseApiConfig();
@@ -159,10 +159,11 @@ namespace DalnoLin.BasePlugin.Classes
                     DalnoLin.Core.RecommendCases newRc = JsonHelp.JsonToObject<DalnoLin.Core.RecommendCases>(jsonStr);
                     if (File.Exists(ConfigPathBase.RecommendCaseConfigFilePath)) {
                         DalnoLin.Core.RecommendCases curRecomendCases = JsonHelp.Readjson<DalnoLin.Core.RecommendCases>(ConfigPathBase.RecommendCaseConfigFilePath);
-                        // The local catalog is replaced only when the server version is higher.
+                        // The local catalog is replaced only when the server version is higher or
+                        // the local file cannot be read.
                         // The cached images are deleted first so they are fetched again for the
                         // new catalog.
-                        if (curRecomendCases.VersionToInt < newRc.VersionToInt) {
+                        if (curRecomendCases == null || curRecomendCases.VersionToInt < newRc.VersionToInt) {
                             if (Directory.Exists(ConfigPathBase.RecommendCaseConfigImageDirPath))
                                 Directory.Delete(ConfigPathBase.RecommendCaseConfigImageDirPath, true);
                             JsonHelp.Writejson(newRc, ConfigPathBase.RecommendCaseConfigFilePath);
