@@ -37,6 +37,8 @@ namespace DalnoLin.BasePlugin.Classes
        
         private bool isRecording = false;
 
+        private bool isStopped = false;
+
         private readonly ManualResetEvent stopThread = new ManualResetEvent(false);
        
         private readonly AutoResetEvent videoFrameWritten = new AutoResetEvent(false);
@@ -108,8 +110,10 @@ namespace DalnoLin.BasePlugin.Classes
         {
             // The order matters: the thread is signalled and joined before the writer closes, so
             // no frame is written to a closed file.
+            if (isStopped) return;
+            isStopped = true;
             stopThread.Set();
-            screenThread.Join();
+            if (screenThread.IsAlive) screenThread.Join();
             writer.Close();
             stopThread.Close();
             isRecording = false;
@@ -143,30 +147,29 @@ namespace DalnoLin.BasePlugin.Classes
             {
                 if (!isRecording)
                 {
+                    stopwatch.Stop();
                     shotInterval = TimeSpan.Zero;
                 }
                 else
                 {
-                    GetScreenshot(buffer, screenWidth, screenHeight, screenLeft, screenTop);
-                    FrameCount++;
-        
-            
+                    stopwatch.Start();
                     if (!isFirstFrame)
                     {
                         // The single buffer is reused, so the previous asynchronous write must
-                        // finish before the next capture. Here the wait happens only after the
-                        // next capture has already overwritten the buffer.
+                        // finish before the next capture. The wait happens before the buffer
+                        // is overwritten.
                         videoWriteTask.Wait();
                         videoFrameWritten.Set();
                     }
+                    GetScreenshot(buffer, screenWidth, screenHeight, screenLeft, screenTop);
+                    FrameCount++;
                     videoWriteTask = videoStream.WriteFrameAsync(true, buffer, 0, buffer.Length);
                
                
                 
                     // Sleeps until the next frame's due time, measured from the start. At frame 50
-                    // and 25 fps, the target is 2.0s, so at 1.9s elapsed it waits 0.1s. Paused
-                    // time still counts as elapsed, so frames are taken back-to-back after a
-                    // resume.
+                    // and 25 fps, the target is 2.0s, so at 1.9s elapsed it waits 0.1s. The
+                    // stopwatch stops while paused, so paused time does not count as elapsed.
                     shotInterval = TimeSpan.FromSeconds(FrameCount / (double)writer.FramesPerSecond - stopwatch.Elapsed.TotalSeconds);
                     if (shotInterval < TimeSpan.Zero) shotInterval = TimeSpan.Zero;
                     isFirstFrame = false;
