@@ -149,7 +149,7 @@ namespace DalnoLin.BasePlugin.Classes
             {
                 // Example: project "D:\a\p.prj" with value "sub/x.do" gives "D:\a\sub\x.do". An
                 // absolute value overrides the folder.
-                strValue = Path.GetFullPath(Path.GetDirectoryName(strPrjFilePath) + @"\" + strValue);
+                strValue = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(strPrjFilePath), strValue));
             }
             return strValue;
         }
@@ -236,10 +236,11 @@ namespace DalnoLin.BasePlugin.Classes
                     if (string.IsNullOrWhiteSpace(strLine)) { index = 0; }
                     else
                     {
-                        // referindex keeps its last value when no station matches, so that block's
-                        // points go to the previously matched station. Before any match it is -1.
+                        // referindex is reset for each block and stays -1 when no station matches,
+                        // so that block's section lines are skipped.
                         if (index == 1)
                         {
+                            referindex = -1;
                             for (int i = 0; i < arryResult.Count; i++)
                             {
                                 if (arryResult[i].strK == strLine)
@@ -249,12 +250,12 @@ namespace DalnoLin.BasePlugin.Classes
                                 }
                             }
                         }
-                        else if (index == 2)
+                        else if (index == 2 && referindex >= 0)
                         {
                             // Line layout: a point count, then pairs of offset and height, split
                             // on spaces and tabs. Example: "2 3.5 100.2 7.0 100.1" gives two
                             // points.
-                            string[] arryInfo = strLine.Split(' ');
+                            string[] arryInfo = strLine.Split(new[] { ' ', '\t' });
                             arryInfo = arryInfo.Where(str => !string.IsNullOrWhiteSpace(str)).ToArray();
                             for (int i = 0; i < arryInfo.Length; i++)
                             {
@@ -307,9 +308,9 @@ namespace DalnoLin.BasePlugin.Classes
                                 arryResult[referindex].arrayHDMLeftPoint.Add(new GSOPoint3d(xOffset, yOffset, dheight));
                             }
                         }
-                        else if (index == 3)
+                        else if (index == 3 && referindex >= 0)
                         {
-                            string[] arryInfo = strLine.Split(' ');
+                            string[] arryInfo = strLine.Split(new[] { ' ', '\t' });
                             arryInfo = arryInfo.Where(str => !string.IsNullOrWhiteSpace(str)).ToArray();
                             for (int i = 0; i < arryInfo.Length; i++)
                             {
