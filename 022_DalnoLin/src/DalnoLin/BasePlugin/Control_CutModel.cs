@@ -125,16 +125,16 @@ namespace DalnoLin.BasePlugin
                 // handler below rebuilds this same path, so a change to the naming must be made in
                 // all of them.
                 string dataset_lgd = Path.Combine(Path.GetDirectoryName(layer.Name), Path.GetFileNameWithoutExtension(layer.Name) + "Cut.lgd"); //图层要素存储的地方
-                lgdDataset = globe.Globe.DataManager.AddFileDataset(dataset_lgd) as GSOFeatureDataset;
-                pageLayer = layer as GSOPageLODFeatureLayer;
+                var layerDataset = globe.Globe.DataManager.AddFileDataset(dataset_lgd) as GSOFeatureDataset;
+                var lodLayer = layer as GSOPageLODFeatureLayer;
                 // A layer that is not a page LOD layer gets a model node with no polygon children.
-                // The dataset is still opened and kept in lgdDataset.
-                if (pageLayer == null) return;
+                // The dataset is still opened.
+                if (lodLayer == null) return;
                 // The engine's clip list is emptied before it is refilled from the dataset.
                 // Without this, every refresh would add each stored polygon to the layer a second
                 // time.
-                pageLayer.ClearClipPolygon3Ds();
-                CreateCutPolygons(lgdDataset, lgdDataset.GetAllFeatures(), pageLayer, RootNode);
+                lodLayer.ClearClipPolygon3Ds();
+                CreateCutPolygons(layerDataset, layerDataset.GetAllFeatures(), lodLayer, RootNode);
             }
             catch (Exception ex)
             {
@@ -220,7 +220,7 @@ namespace DalnoLin.BasePlugin
                     {
                         var curlayer = node.data as GSOPageLODFeatureLayer;
 
-                        string dataset_lgd = Path.Combine(Path.GetDirectoryName(pageLayer.Name), Path.GetFileNameWithoutExtension(pageLayer.Name) + "Cut.lgd"); //图层要素存储的地方
+                        string dataset_lgd = Path.Combine(Path.GetDirectoryName(curlayer.Name), Path.GetFileNameWithoutExtension(curlayer.Name) + "Cut.lgd"); //图层要素存储的地方
                         var dataset = globe.Globe.DataManager.AddFileDataset(dataset_lgd) as GSOFeatureDataset;
                         int featureCount = dataset.FeatureCount;
                         // Features are removed from the last index down, so each RemoveFeatureAt
@@ -466,7 +466,7 @@ namespace DalnoLin.BasePlugin
                         // Checking a model node passes its state down to each polygon node below
                         // it.
                         node.Nodes[j].Checked = node.Checked;
-                        int index = curlayer.IndexOfClipPolygon3D(CurrentNode.itemCaption);
+                        int index = curlayer.IndexOfClipPolygon3D((node.Nodes[j].Tag as _TreeNode).itemCaption);
                         if (index > -1)
                         {
                             var selectNode = CurrentNode.CurrentNode as DevExpress.XtraTreeList.Nodes.TreeListNode;
@@ -497,7 +497,7 @@ namespace DalnoLin.BasePlugin
                         if (curlayer == null) return;
                         for (int j = 0; j < item.childControls.Count; j++)//第三层节点
                         {
-                            int index = curlayer.IndexOfClipPolygon3D(CurrentNode.itemCaption);
+                            int index = curlayer.IndexOfClipPolygon3D((item.childControls[j] as _TreeNode).itemCaption);
                             if (index > -1)
                             {
                                 var selectNode = CurrentNode.CurrentNode as DevExpress.XtraTreeList.Nodes.TreeListNode;
@@ -517,16 +517,16 @@ namespace DalnoLin.BasePlugin
         private void barButtonItemEdit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             var focusedNode = this.treeView1.FocusedNode;
-            if (focusedNode?.Tag is GSOGeoPolygon3D)
+            if ((focusedNode?.Tag as _TreeNode)?.data is GSOGeoPolygon3D)
             {
 
                 // The polygon's layer is taken from the parent node. The edit form works on that
                 // layer, and the tree refreshes when the form closes.
-                pageLayer = focusedNode.ParentNode.Tag as GSOPageLODFeatureLayer;
+                pageLayer = (focusedNode.ParentNode.Tag as _TreeNode)?.data as GSOPageLODFeatureLayer;
                 string dataset_lgd = Path.Combine(Path.GetDirectoryName(pageLayer.Name), Path.GetFileNameWithoutExtension(pageLayer.Name) + "Cut.lgd"); //图层要素存储的地方
                 lgdDataset = globe.Globe.DataManager.AddFileDataset(dataset_lgd) as GSOFeatureDataset;
 
-                GSOGeoPolygon3D polygon = focusedNode.Tag as GSOGeoPolygon3D;
+                GSOGeoPolygon3D polygon = (focusedNode.Tag as _TreeNode).data as GSOGeoPolygon3D;
                 // The polygon takes the displayed caption as its name, so the edit form sees the
                 // same tag the engine uses.
                 polygon.Name = focusedNode.GetDisplayText(0);
@@ -558,7 +558,7 @@ namespace DalnoLin.BasePlugin
 
         private void Globe_MouseUp(MouseActionEventArgs e)
         {
-            if (e.Feature.Geometry is GSOGeoPolygon3D)
+            if (e.Feature?.Geometry is GSOGeoPolygon3D)
             {
                 // The picked polygon is hidden rather than deleted. Its geometry object is stored
                 // and added as a clip polygon as it is, without a copy.
@@ -678,10 +678,10 @@ namespace DalnoLin.BasePlugin
                     _TreeNode clipNode = new _TreeNode();
                     clipNode.ImageKey = "面";
                     GSOGeoPolygon3D fea = features[i].Geometry as GSOGeoPolygon3D;
-                    clipNode.itemCaption = fea.Name;
+                    clipNode.itemCaption = enginetag;
                     // The caption and key hold the engine tag. Lookups by IndexOfClipPolygon3D
                     // rely on that.
-                    clipNode.controlKey = fea.Name;
+                    clipNode.controlKey = enginetag;
                     rootNode.addChildItem(clipNode);
                     clipNode.data = fea;
                     clipNode.itemChecked = layer.IsClipPolygon3DEnable(i) ? CheckState.Checked : CheckState.Unchecked;
