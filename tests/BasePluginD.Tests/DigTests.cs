@@ -152,6 +152,27 @@ namespace BasePluginD.Tests
             Assert.Equal(cuts, globe.Globe.GetPitCount());
         }
 
+        /// <summary>A pit's 另存为 (save as KML) from its menu, the file dialog closed: the pit's outline stays hidden under its cut.</summary>
+        [Fact]
+        public void SavingAPitAsKmlLeavesItsOutlineHidden()
+        {
+            DigCase plan = DigManager.AddNewDigCase();
+            var feature = new GSOFeature { Name = "坑1", Geometry = new GSOGeoPolygon3D(new GSOPoint3ds(new[] { new GSOPoint3d(117, 31, 0), new GSOPoint3d(117.001, 31, 0), new GSOPoint3d(117.001, 31.001, 0) })) };
+            DigManager.DigLayer.AddFeatureToFolder(plan.FeatureFolder, feature);
+            var pit = new DigPit(feature, plan);
+            plan.Digs.Add(pit);
+            var panel = new Control_Dig(globe);
+            panel.InitData();
+
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal)?.Close();
+            answer.Start();
+            panel.GetType().GetMethod("DigSave_ItemMouseClick", Any).Invoke(panel, new object[] { null, new ControlClickArgs { Data = pit.Node } });
+            answer.Dispose();
+
+            Assert.False(feature.Visible);
+        }
+
         [Fact]
         public void ThePanelsMenusStayShutUntilAPlanIsRightClickedAndOpenThereAtThePointer()
         {

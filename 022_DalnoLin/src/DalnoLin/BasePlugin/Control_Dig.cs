@@ -691,7 +691,7 @@ namespace DalnoLin.BasePlugin
                         {
                             // A cut pit may not be pasted back into the plan it came from; copy
                             // can paste anywhere, including the same plan.
-                            if (!copyCutFDigPit.Node.ParentNode.Equals(node))
+                            if (copyCutFDigPit.Node.ParentNode != null && !copyCutFDigPit.Node.ParentNode.Equals(node))
                             {
                                 digPaste.itemEnable = true;
                             }
@@ -827,8 +827,9 @@ namespace DalnoLin.BasePlugin
             if (pit != null)
             {
                 var kmlData = pit.Feature;
+                var wasVisible = kmlData.Visible;
                 // The pit's feature is made visible before it is cloned, so the exported copy is
-                // visible in the KML. This also changes the visibility of the live feature.
+                // visible in the KML. The live feature's visibility is restored afterwards.
                 kmlData.Visible = true;
                 System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
                 saveFileDialog.Filter = "KML数据(*.kml)|*.kml";
@@ -850,6 +851,7 @@ namespace DalnoLin.BasePlugin
                         }
                     }
                 }
+                kmlData.Visible = wasVisible;
 
             }
         }
