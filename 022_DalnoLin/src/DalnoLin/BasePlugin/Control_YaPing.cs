@@ -534,10 +534,11 @@ namespace DalnoLin.BasePlugin
                     else
                     {
                         count++;
-                        if (feature.Geometry != null && feature.Geometry.Type == EnumGeometryType.GeoPolygon3D)
+                        if (feature.Geometry != null && feature.Geometry.Type == EnumGeometryType.GeoPolygon3D
+                            && LODlayer.IndexOfFlattenPolygon3D(feature.Name) < 0)
                         {
-                            // Imported polygons are added under the feature name without any
-                            // duplicate check. AddFlattenPolygon does check for duplicates.
+                            // Imported polygons are added under the feature name; a name already
+                            // in the layer counts as failed, as AddFlattenPolygon also rejects it.
                             LODlayer.AddFlattenPolygon3D(feature.Geometry as GSOGeoPolygon3D, feature.Name);
                         }
                         else
