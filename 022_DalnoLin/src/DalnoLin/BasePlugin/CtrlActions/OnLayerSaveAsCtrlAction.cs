@@ -52,6 +52,8 @@ namespace DalnoLin.BasePlugin.CtrlActions
                     var filePath = layer.Name;
                     Task.Run(() =>
                 {
+                    try
+                    {
                     using (var gdm = new GSODataManager())
                     {
                         var ds = gdm.AddFileDataset(filePath) as GSOFeatureDataset;
@@ -67,6 +69,16 @@ namespace DalnoLin.BasePlugin.CtrlActions
                         {
                             ds?.SaveAs(gwsPath, SavrPro, true, null, null);
                         }
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        GarneVex.Instance.LogManager.Logger.Error(ex);
+                        base.Main.BeginInvoleTask(() =>
+                        {
+                            formKmlSaveAsProgress?.Close();
+                            DevExpress.XtraEditors.XtraMessageBox.Show(base.Main as IWin32Window, "另存失败：" + ex.Message);
+                        });
                     }
                 });
                 }
