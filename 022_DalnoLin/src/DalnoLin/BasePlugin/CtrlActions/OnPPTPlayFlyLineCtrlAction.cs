@@ -111,7 +111,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
             // "C:\proj\site.tpz" gives "C:\proj\site\FlyAniInfos.json".
             flylineJsonPath = Path.Combine(Main.WorkSpaceMgr.WorkPath.Replace(".tpz", ""), "FlyAniInfos.json");
             // A first argument of true closes the list instead of opening it.
-            if (data != null && data[0] is bool)
+            if (data != null && data.Length > 0 && data[0] is bool)
             {
                 if ((bool)data[0] == true)
                 {
@@ -126,10 +126,8 @@ namespace DalnoLin.BasePlugin.CtrlActions
             {
                 InitWebView();
             }
-            else
-            {
-                hudWebView.Visible = true;
-            }
+            // The panel is shown only once a page has loaded and received its data.
+            hudWebView.Visible = false;
             if (File.Exists(flylineJsonPath))
             {
                 var flyAniLists = JsonHelp.Readjson<List<FlyAniListItem>>(flylineJsonPath);
