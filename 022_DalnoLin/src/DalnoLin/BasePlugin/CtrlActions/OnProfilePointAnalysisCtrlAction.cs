@@ -290,8 +290,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
                 wait.ShowCaption = true;
                 wait.Show();
                 // The analysis runs off the UI thread while the wait form is showing. Every UI
-                // call goes back through BeginInvoleTask, and each path closes the wait form,
-                // except when an exception is caught and logged.
+                // call goes back through BeginInvoleTask, and each path closes the wait form.
                 System.Threading.Tasks.Task.Run(() =>
                 {
                     try
@@ -387,6 +386,13 @@ namespace DalnoLin.BasePlugin.CtrlActions
                     catch (Exception e)
                     {
                         GarneVex.Instance.LogManager.Logger.Error(e);
+                        Main.BeginInvoleTask(() =>
+                        {
+                            wait.Close();
+                            ActionType.ClearKeyAndAction();
+                            Reset();
+                            XtraMessageBox.Show(Main as Form, e.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        });
                     }
 
                 });
