@@ -62,6 +62,14 @@ namespace DalnoLin.BasePlugin.Forms.Builder
                 XtraMessageBox.Show("请添加数据!", "提示");
                 return;
             }
+            int imgWidth, imgHeight, traingleNum;
+            if (!int.TryParse(textBox_ImgWidth.Text, out imgWidth) || !int.TryParse(textBox_ImgHeight.Text, out imgHeight) || !int.TryParse(textBox_TraingleNum.Text, out traingleNum))
+            {
+                XtraMessageBox.Show("请输入有效的抽稀条件!", "提示");
+                return;
+            }
+            string filePath = textBox_filePath.Text;
+            string savePath = textBox_savePath.Text;
             // Elapsed time is measured from this point, so each run starts again from zero.
             dtStart = DateTime.Now;
             label_AllProcess.Text = "总进度(" + 0.ToString() + "s)";
@@ -83,7 +91,7 @@ namespace DalnoLin.BasePlugin.Forms.Builder
             {
                 // Width, height and face count are the thresholds above which data is thinned, as
                 // the group caption states.
-                dataProcessing.MergeOsgbRootNode(textBox_filePath.Text, textBox_savePath.Text, Convert.ToInt32(textBox_ImgWidth.Text), Convert.ToInt32(textBox_ImgHeight.Text), Convert.ToInt32(textBox_TraingleNum.Text), "");
+                dataProcessing.MergeOsgbRootNode(filePath, savePath, imgWidth, imgHeight, traingleNum, "");
             });
             uithread = new Thread(new ThreadStart(UpdateProgressThreadFunc));
             // The flag must be cleared before the thread starts, or the loop would exit at once
@@ -111,6 +119,12 @@ namespace DalnoLin.BasePlugin.Forms.Builder
         /// <param name="e"></param>
         private void DataProcessing_errorEventHandler(object sender, DataProcessingErrorEventArgs e)
         {
+            isEscapeUI = true;
+            this.BeginInvoke(new Action(() =>
+            {
+                OnFinished();
+                XtraMessageBox.Show(this, "处理失败", "提示");
+            }));
         }
 
         /// <summary>
@@ -143,7 +157,18 @@ namespace DalnoLin.BasePlugin.Forms.Builder
             {
                 // Invoke blocks this thread until UpdateProgress has run on the UI thread, and the
                 // 10 ms sleep caps refreshes at about 100 per second.
-                this.Invoke(new Action(UpdateProgress));
+                try
+                {
+                    this.Invoke(new Action(UpdateProgress));
+                }
+                catch (ObjectDisposedException)
+                {
+                    break;
+                }
+                catch (InvalidOperationException)
+                {
+                    break;
+                }
                 Thread.Sleep(10);
             }
         }
