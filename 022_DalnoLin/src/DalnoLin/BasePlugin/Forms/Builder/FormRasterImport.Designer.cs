@@ -93,6 +93,7 @@ namespace DalnoLin.BasePlugin.Forms.Builder
                     else
                     {
                         strUnConvertedItem.Append(this.FilePath[i] + " ");
+                        this.FilePath.RemoveAt(i--);
                     }
                 }
 
@@ -383,6 +384,10 @@ namespace DalnoLin.BasePlugin.Forms.Builder
 
             this.BeginInvoke(new MethodInvoker(() =>
             {
+                this.destFilePath.Clear();
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+                this.button_OK.Enabled = true;
+                this.checkBoxNoValue.Enabled = true;
                 XtraMessageBox.Show(this, e.ErrorInfo, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }));
         }
