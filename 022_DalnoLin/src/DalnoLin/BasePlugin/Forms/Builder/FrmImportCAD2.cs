@@ -187,7 +187,7 @@ namespace DalnoLin.BasePlugin.Forms.Builder
             }
 
             // OK stays disabled for the whole conversion so it cannot start twice. Only the error
-            // handler enables it again.
+            // paths enable it again.
             this.simpleButtonOk.Enabled = false;
             this.progressBarControl1.Show();
             //配置文件路径
@@ -261,9 +261,8 @@ namespace DalnoLin.BasePlugin.Forms.Builder
             {
                 string modifyName_ = Path.ChangeExtension(currentCadFilePath, ".lcad");
                 // The output sits beside the input with its extension changed: C:\data\a.dwg
-                // becomes C:\data\a.lcad. FilePath must hold at least one entry before OK is
-                // pressed.
-                string target = Path.ChangeExtension(FilePath[0], ".lcad"); //lcad格式
+                // becomes C:\data\a.lcad. The input is the drawing currently shown in the dialog.
+                string target = modifyName_; //lcad格式
 
                 dataProcessing = new DataProcessing();
                 // All three handlers are raised from the conversion, off the UI thread, so each
@@ -271,10 +270,17 @@ namespace DalnoLin.BasePlugin.Forms.Builder
                 dataProcessing.successEventHandler += DataProcessing_successEventHandler;
                 dataProcessing.processBarEventHandler += DataProcessing_processBarEventHandler;
                 dataProcessing.errorEventHandler += DataProcessing_errorEventHandler;
-                dataProcessing.ProcessingVectorToLcad(FilePath[0], target, string.Empty);
+                dataProcessing.ProcessingVectorToLcad(currentCadFilePath, target, string.Empty);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.BeginInvoke((MethodInvoker)delegate ()
+                {
+                    isEscapeUIThread = true;
+                    this.progressBarControl1.Visible = false;
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    this.simpleButtonOk.Enabled = true;
+                });
             }
             finally
             {
