@@ -111,6 +111,12 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            float width;
+            if (!float.TryParse(txtIndexContourWidth.Text, out width) || !float.TryParse(txtStandardContourWidth.Text, out width) || !float.TryParse(txtHalfIntervalContourWidth.Text, out width) || !float.TryParse(txtExtraContourWidth.Text, out width))
+            {
+                XtraMessageBox.Show("请输入有效的线宽！", "提示");
+                return;
+            }
             // lookupInterval has empty NullText, so with nothing selected this throws
             // FormatException. Every list entry parses as an int.
             contourSetting.ContourInterval= int.Parse(lookupInterval.Text);
@@ -130,8 +136,8 @@ namespace DalnoLin.BasePlugin.Forms
             contourSetting.ContourLines.StandardContour.Width = txtStandardContourWidth.Text;
             contourSetting.ContourLines.ExtraContour.Width = txtExtraContourWidth.Text;
             string controlFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "FuncConfig", "ContourLineConfig.xml");
-            // The file is written before the globe is updated. A width that float.Parse rejects
-            // below therefore fails only after the new settings are already saved.
+            // The file is written before the globe is updated. Widths were checked above, so
+            // float.Parse below accepts them.
             XmlHelper.WriteXml(contourSetting, controlFile);
 
 
