@@ -58,8 +58,8 @@ namespace DalnoLin.BasePlugin.Forms
             if (feature != null)
             {
                 tempMemoryLayer.RemoveFeatureByID(feature.ID);
-                GarneVex.Instance.MainForm.GlobeControl.DeleteTempLayer(tempMemoryLayer);
             }
+            GarneVex.Instance.MainForm.GlobeControl.DeleteTempLayer(tempMemoryLayer);
         }
 
 
@@ -214,7 +214,8 @@ namespace DalnoLin.BasePlugin.Forms
         private void btnFlytoLoc_Click(object sender, EventArgs e)
         {
             CreateFeature();
-            GarneVex.Instance.MainForm.GlobeControl.Globe.FlyToFeature(feature);
+            if (feature != null)
+                GarneVex.Instance.MainForm.GlobeControl.Globe.FlyToFeature(feature);
         }
 
         private void CreateFeature()
@@ -238,6 +239,7 @@ namespace DalnoLin.BasePlugin.Forms
             if (chkEngineerCoord.Checked && coordinateEntity == null)
             {
                 XtraMessageBox.Show("使用工程坐标系时请设置坐标系！");
+                feature = null;
                 return;
             }
             if (chkEngineerCoord.Checked)
@@ -257,6 +259,8 @@ namespace DalnoLin.BasePlugin.Forms
                     pData.AltitudeMode = EnumAltitudeMode.AltitudeModeRelativeToGround;
                     feature.Geometry = pData;
                 }
+                else
+                    feature = null;
             }
             else
             {
@@ -348,8 +352,9 @@ namespace DalnoLin.BasePlugin.Forms
             // moves the value back toward zero from either side.
             int tempInt = (sender as UnShortTextEdit).Text.Contains("-")? -1 : 1;
 
-            // This throws if the text is not a number, for example when it is empty or just "-".
-            double tempValue = double.Parse((sender as UnShortTextEdit).Text);
+            // Nothing is done while the text is not a number, for example when it is empty or just "-".
+            if (!double.TryParse((sender as UnShortTextEdit).Text, out double tempValue))
+                return;
             // The handler is chosen by control name, so the degree boxes must keep "Long" or "Lat"
             // in their names.
             if ((sender as UnShortTextEdit).Name.Contains("Long"))
@@ -359,7 +364,7 @@ namespace DalnoLin.BasePlugin.Forms
                     // A longitude past ±180 is shifted by whole turns of 360 toward the range; the
                     // sign comes from the text. For example, 370 gives x = 1 and becomes 10; 200
                     // gives x = 1 and becomes -160; -200 becomes 160.
-                    int x = (int)(tempValue / 180) % 2 == 0 ? (int)(tempValue / 180) / 2 : (int)(tempValue / 180) / 2 + 1;
+                    int x = (int)(Math.Abs(tempValue) / 180) % 2 == 0 ? (int)(Math.Abs(tempValue) / 180) / 2 : (int)(Math.Abs(tempValue) / 180) / 2 + 1;
                     (sender as UnShortTextEdit).Text = (tempValue - tempInt * x * 360).ToString("f9");
                 }
             }
@@ -369,10 +374,13 @@ namespace DalnoLin.BasePlugin.Forms
                 {
                     // A latitude past ±85 is shifted by multiples of 180 using the same quotient
                     // rule with 90. For example, 100 gives x = 1 and becomes -80.
-                    int x = (int)(tempValue / 90) % 2 == 0 ? (int)(tempValue / 90) / 2 : (int)(tempValue / 90) / 2 + 1;
-                    // Between 85 and 90 the quotient is 0, so x is raised to 1 so that the value
-                    // is still shifted.
-                    x = x == 0 ? 1 : x;
+                    int x = (int)(Math.Abs(tempValue) / 90) % 2 == 0 ? (int)(Math.Abs(tempValue) / 90) / 2 : (int)(Math.Abs(tempValue) / 90) / 2 + 1;
+                    // Between 85 and 90 the quotient is 0, so the value is held at ±85.
+                    if (x == 0)
+                    {
+                        (sender as UnShortTextEdit).EditValue = (tempInt * 85).ToString("f9");
+                        return;
+                    }
                     (sender as UnShortTextEdit).EditValue = (tempValue - tempInt * x * 180).ToString("f9");
                 }
             }
