@@ -292,7 +292,7 @@ namespace DalnoLin.BasePlugin.Forms
                 coordinateEntity = (sender as Builder.FormCoordinateSetting).CurrentCoordinateEntity;
                 // Without a workspace projection the chosen entity is dropped and the projected
                 // boxes are emptied.
-                if (GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo.Project == null)
+                if (GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo?.Project == null)
                 {
                     coordinateEntity = null;
                 }
@@ -335,6 +335,7 @@ namespace DalnoLin.BasePlugin.Forms
             // Both boxes are empty until the first click, so there is nothing to convert yet.
             if (string.IsNullOrEmpty(txtLongtitude.Text) || string.IsNullOrEmpty(txtLatitude.Text))
             {
+                coordFormat = cbxFormatEdit.EditValue?.ToString() ?? coordFormat;
                 return;
             }
             else
