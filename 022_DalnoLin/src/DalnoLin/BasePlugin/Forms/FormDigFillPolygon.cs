@@ -62,7 +62,11 @@ namespace DalnoLin.BasePlugin.Forms
         {
             if (this._globe.Globe != null && this.m_polygon3D != null)
             {
-                double destAlt = Convert.ToDouble(this.textBoxDestAlt.Text);
+                double destAlt;
+                if (!double.TryParse(this.textBoxDestAlt.Text, out destAlt))
+                {
+                    return;
+                }
                 this._globe.Globe.Analysis3D.DigFillAnalyse(
                      this.m_polygon3D, destAlt, out this.m_dDigVolume,
                      out this.m_dFillVolume, out this.m_dDigArea,
