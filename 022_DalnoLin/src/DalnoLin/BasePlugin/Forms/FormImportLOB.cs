@@ -254,7 +254,13 @@ namespace DalnoLin.BasePlugin.Forms
                 // responsive in the meantime.
                 BatchImportLOB.Import();
                 //关闭进度页
-                this.Invoke(new Action<int>(OnFinished), 0);
+                try
+                {
+                    if (!IsDisposed && IsHandleCreated)
+                        this.Invoke(new Action<int>(OnFinished), 0);
+                }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
             }
         }
 
