@@ -214,5 +214,20 @@ namespace FeaturesD.Tests
 
             Assert.True(model.Geometry.Label.Visible);
         }
+
+        /// <summary>创建3D缓冲区, 绘制一条线, then the window is closed: the globe no longer draws a line.</summary>
+        [Fact]
+        public void ClosingTheWindowEndsTheDrawingItStarted()
+        {
+            var action = (ICtrlAction)Activator.CreateInstance(typeof(FrmAddOrSelect).Assembly.GetType("DalnoLin.Feature.CtrlActions.OnCreateBuffer3DCtrlAction"), true);
+            action.Run();
+            FrmAddOrSelect window = Application.OpenForms.OfType<FrmAddOrSelect>().Single();
+            ((IButtonControl)window.Controls.Find("button1", true).Single()).PerformClick();
+            Assert.Equal(EnumAction3D.DrawPolyline, globe.Globe.Action);
+
+            window.Close();
+
+            Assert.Equal(EnumAction3D.ActionNull, globe.Globe.Action);
+        }
     }
 }

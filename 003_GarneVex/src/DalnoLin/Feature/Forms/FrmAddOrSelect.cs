@@ -74,6 +74,10 @@ namespace DalnoLin.Feature.Forms
 
         private void FrmAddOrSelect_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A pick or draw still waiting for the globe ends with the window.
+            if ((selectKey != "" && selectKey.Equals(MouseActionType.ActionType.CurrentKey)) ||
+                (drawKey != "" && drawKey.Equals(MouseActionType.ActionType.CurrentKey)))
+                MouseActionType.ActionType.ClearKeyAndAction();
             var events = DrawOrSelectOver?.GetInvocationList();
             if (events != null)
             {

@@ -110,6 +110,12 @@ namespace DalnoLin.BasePlugin.Forms
         /// <param name="e"></param>
         private void FrmAddOrSelect_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if ((!string.IsNullOrEmpty(selectKey) && selectKey.Equals(ActionType.CurrentKey)) ||
+                (!string.IsNullOrEmpty(drawKey) && drawKey.Equals(ActionType.CurrentKey)))
+            {
+                ActionType.ClearKeyAndAction();
+                ActionType.SetMouseText("");
+            }
             // Every subscriber is detached on close, so the form holds no handler references
             // afterwards and cannot raise to them again.
             var events = DrawOrSelectOver?.GetInvocationList();
