@@ -136,6 +136,7 @@ namespace DalnoLin.BasePlugin.Forms
                     // The out arguments write straight into the fields that SetText later
                     // displays. On failure the text boxes keep their old values.
                     bool bresult = globeControl.Globe.Analysis3D.DigFillAnalyseWithModel(m_polygon3D, dbaseAlt, out m_dDigVolume, out m_dFillVolume, out m_dDigArea, out m_dFillArea, out m_dTotalArea, dLev, digLine3d, fillLine3d);
+                    globeControl.Globe.Analysis3D.Stepped -= new SteppedEventHandler(Analysis3D_Stepped);
 
                     if (bresult)
                     {
@@ -214,6 +215,8 @@ namespace DalnoLin.BasePlugin.Forms
         /// </summary>
         private void DigFillAnalysisDlg_FormClosed(object sender, FormClosedEventArgs e)
         {
+
+            globeControl.Globe.Analysis3D.Stepped -= new SteppedEventHandler(Analysis3D_Stepped);
 
             #region 删除缓存中的分析结果
 
