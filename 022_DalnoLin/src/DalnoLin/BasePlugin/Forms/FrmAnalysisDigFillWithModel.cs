@@ -245,6 +245,8 @@ namespace DalnoLin.BasePlugin.Forms
             // The grid is cleared first. Then every prefixed feature is deleted: points, the model
             // and the result lines.
             dataGridViewPoints.Rows.Clear();
+            checkEdit1.Visible = false;
+            checkEdit1.Checked = false;
             GSOFeatures fts = templayer.GetFeatureByName("digFillFeature_", false);
             for (int i = fts.Length - 1; i >= 0; i--)
             {
@@ -255,6 +257,7 @@ namespace DalnoLin.BasePlugin.Forms
                     ft.Delete();
                 }
             }
+            m_FeatureModel = null;
             globeControl1.Refresh();
         }
 
