@@ -53,10 +53,10 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void SetTimerInterval()
         {
-            // Convert.ToInt32 throws on text that isn't a whole number. Zero or negative values
-            // are reset to 1 and written back, so the division below never uses them.
-            var iFrePerSecond = Convert.ToInt32(textBoxFrequency.Text);
-            if (iFrePerSecond <= 0)
+            // Text that isn't a whole number, and zero or negative values, are reset to 1 and
+            // written back, so the division below never uses them.
+            int iFrePerSecond;
+            if (!int.TryParse(textBoxFrequency.Text, out iFrePerSecond) || iFrePerSecond <= 0)
             {
                 iFrePerSecond = 1;
                 textBoxFrequency.Text = iFrePerSecond.ToString();
