@@ -54,6 +54,7 @@ namespace GarneVex.Features.Forms
                 if (instance != null)
                 {
                     instance.Hide();
+                    if (instance._bimLayer != null) instance.Cancel();
                     instance.Init(layer);
                 }
                 else
@@ -77,6 +78,7 @@ namespace GarneVex.Features.Forms
             // isLoaded is set while the spin editors are filled from the layer, so their change
             // handlers do not write the values back to the editor.
             isLoaded = true;
+            currenthighttxt.EditValueChanged -= currenthighttxt_EditValueChanged;
             startPositiontxt.ReadOnly = true;
             endpositiontxt.ReadOnly = true;
             currenthighttxt.ReadOnly = false;
@@ -86,6 +88,7 @@ namespace GarneVex.Features.Forms
                 globe.Action = ActionType.Default;
                 GarneVex.Core.VelviVio.Instance.RefreshRibbonChildControlStatus();
                 globe.ModelEditor.StartEditing(_bimLayer);
+                globe.ModelEditor.ChangedEvent -= ModelEditor_ChangedEvent;
                 globe.ModelEditor.ChangedEvent += ModelEditor_ChangedEvent;
                 GeoPoint p = globe.ModelEditor.Position;
                 // All four points start at the editor's current position, so a target pick made
@@ -99,8 +102,8 @@ namespace GarneVex.Features.Forms
                 spinEditScale.Value = (decimal)Math.Round(oldScaleZ, 3);
             }
             // The height handler is attached only after the text is first set, so loading does not
-            // trigger a position write. Init runs this method again, which adds another handler,
-            // another ChangedEvent subscription and another temporary layer.
+            // trigger a position write. Init runs this method again, which adds another temporary
+            // layer; the handlers are taken off first, so each stays attached once.
             isLoaded = false;
             layerTemp = new FeatureLayer();
             globe.Scene.Layers.Add(layerTemp);

@@ -110,6 +110,8 @@ namespace DalnoLin.BasePlugin.Forms
                 else
                 {
                     instance.Hide();
+                    if (instance._bimLayer != null) instance.Cancel();
+                    instance._globe.MouseMove -= instance._globe_MouseMove;
                     instance.Init(layer, globe);
                 }
                 return instance;
@@ -147,6 +149,7 @@ namespace DalnoLin.BasePlugin.Forms
             // While true, the rotate and scale handlers return early, so the values written below
             // only update the editors and do not write back into the layer.
             isLoaded = true;
+            currenthighttxt.EditValueChanged -= currenthighttxt_EditValueChanged;
             //选择起始点位置
             startPositiontxt.ReadOnly = true;
             //选择目标点位置
@@ -352,6 +355,7 @@ namespace DalnoLin.BasePlugin.Forms
             // Removing the temporary layer also removes the start and target markers from the
             // globe.
             _globe.Globe.Layers.Remove(layerTemp);
+            _globe.MouseMove -= _globe_MouseMove;
             MouseActionType.ActionType.SetAction(EnumAction3D._3D_none, "", null);
             GarneVex.Instance.RefreshRibbonChildControlStatus();
             _globe.Refresh();
