@@ -131,10 +131,15 @@ namespace DalnoLin.BasePlugin.Forms
                 // The counts are rebuilt from the lengths stored in Load, using the spacing the
                 // user typed.
                 long nDensity = Convert.ToInt64(txtPointDensity.Text);
-                m_nXCount = Convert.ToInt64(Math.Floor(m_dXTotalLen / nDensity));
-                m_nYCount = Convert.ToInt64(Math.Floor(m_dYTotalLen / nDensity));
+                m_nXCount = Math.Max(2, Convert.ToInt64(Math.Floor(m_dXTotalLen / nDensity)));
+                m_nYCount = Math.Max(2, Convert.ToInt64(Math.Floor(m_dYTotalLen / nDensity)));
                 txtPointCount.Text = (m_nXCount * m_nYCount).ToString();
                 GetAltitudePoints();
+                if (m_nXCount * m_nYCount > 30000)
+                {
+                    this.Cursor = Cursors.Default;
+                    return;
+                }
                 ContourPreview();
             }
             catch (Exception ex)
