@@ -31,7 +31,8 @@ namespace DalnoLin.BasePlugin.Forms
         private void TxtChanged(object sender, EventArgs e)
         {
             TextEdit _tmp = sender as TextEdit;
-            if(_tmp.Text!=string.Empty)
+            float parsed;
+            if(_tmp.Text!=string.Empty && float.TryParse(_tmp.Text, out parsed))
             {
                 // The control's Tag selects which field receives the parsed value. An empty text
                 // leaves the previous value unchanged.
@@ -153,7 +154,11 @@ namespace DalnoLin.BasePlugin.Forms
             }
             // This text is parsed on every build, independently of the fields updated by
             // TxtChanged.
-            double dis = Convert.ToDouble(txtIDinterval.Text);
+            double dis;
+            if (!double.TryParse(txtIDinterval.Text, out dis))
+            {
+                return;
+            }
             // The tick spacing is one fifth of the label spacing, so every fifth tick falls on a
             // multiple of dis. With dis 50, ticks come every 10 and labels at 50, 100 and so on.
             double cudisA = dis / 5;
@@ -173,7 +178,7 @@ namespace DalnoLin.BasePlugin.Forms
 
                 // The tick count reaches past maxX by one step. With maxX 95 and cudisA 10, this
                 // gives ceil(9.5)+1 = 11 ticks, at 0 to 100.
-                int Axisline = (int)Math.Ceiling(maxX / cudisA)+1;
+                int Axisline = (int)Math.Ceiling((maxX - xStartPoint) / cudisA)+1;
                 builder.Append("\r\n\r\ndtexted\r\n1\r\n");
                 builder.Append("pl\r\n" + xStartPoint.ToString("f2") + "," + yStartPoint.ToString("f2"));
                 builder.Append("\r\n" + (xStartPoint + Axisline * cudisA).ToString() + "," + (yStartPoint).ToString("f2") + "\r\n");
