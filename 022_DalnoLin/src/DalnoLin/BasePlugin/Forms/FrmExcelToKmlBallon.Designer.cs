@@ -488,7 +488,7 @@ namespace DalnoLin.BasePlugin.Forms
 
                         string lonstr = item.SubItems[comBoxLon.SelectedIndex + 1].Text;
                         string latstr = item.SubItems[comBoxLat.SelectedIndex + 1].Text;
-                        string altitudestr = item.SubItems[comBoxHeight.SelectedIndex + 1].Text;
+                        string altitudestr = comBoxHeight.SelectedIndex > -1 ? item.SubItems[comBoxHeight.SelectedIndex + 1].Text : "0";
 
                         double lon, lat;
                         double altitude = 0;
@@ -570,9 +570,10 @@ namespace DalnoLin.BasePlugin.Forms
                     this.Close();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Core.GarneVex.Instance.LogManager.Logger.Error(ex);
+                XtraMessageBox.Show(ex.Message);
             }
             finally
             {
