@@ -177,11 +177,18 @@ namespace DalnoLin.BasePlugin.Forms
                 double dArea = m_dXTotalLen * m_dYTotalLen;
                 long dInterval = Convert.ToInt64(txtInterval.Text);
 
+                long nOldXCount = m_nXCount;
+                long nOldYCount = m_nYCount;
                 m_nXCount = Convert.ToInt64(Math.Floor(m_dXTotalLen / dInterval));
                 m_nYCount = Convert.ToInt64(Math.Floor(m_dYTotalLen / dInterval));
 
-                txtCount.Text = (m_nXCount * m_nYCount).ToString();
                 GetAltitudePoints();
+                if (m_pnt3ds == null || m_pnt3ds.Count != m_nXCount * m_nYCount)
+                {
+                    m_nXCount = nOldXCount;
+                    m_nYCount = nOldYCount;
+                }
+                txtCount.Text = (m_nXCount * m_nYCount).ToString();
             }
             catch (Exception ex)
             {
@@ -331,8 +338,8 @@ namespace DalnoLin.BasePlugin.Forms
                         GSVec3d pt = new GSVec3d(rect.Left, rect.Bottom, 0);
                         // Both edges are sampled: i = 0 falls on Left and i = count-1 falls on
                         // Right. The step divides by count-1, so each count must be at least 2.
-                        pt.X += (ptRightBottom.X - ptLeftBottom.X) / (m_nXCount - 1) * i;
-                        pt.Y += (ptRightBottom.Y - ptLeftBottom.Y) / (m_nYCount - 1) * j;
+                        pt.X += (ptRightBottom.X - ptLeftBottom.X) / Math.Max(m_nXCount - 1, 1) * i;
+                        pt.Y += (ptRightBottom.Y - ptLeftBottom.Y) / Math.Max(m_nYCount - 1, 1) * j;
 
                         double dZ = globeControl1.Globe.GetZ(pt.X, pt.Y);
 
