@@ -295,7 +295,6 @@ namespace DalnoLin.BasePlugin.Forms
                         }
                         pnts.Add(polyline[0][i + 1]);
                     }
-                    pnts.Add(polyline[0][polyline[0].Count - 1]);
                     this.progressBarControl1.Properties.Maximum = pnts.Count;
 
                     this.progressBarControl1.Visible = true;
@@ -364,12 +363,20 @@ namespace DalnoLin.BasePlugin.Forms
                         GSOPoint3d[] results = gsoLodBuilder.GetAltutide(args.point3D.X, args.point3D.Y);
                         if (results.Length > 0)
                         {
-                            // A result is used only if its Z is above -1E+90; otherwise pt keeps
-                            // its default value and that point is still added to the grid.
+                            // A result is used only if its Z is above -1E+90; otherwise no point
+                            // is added to the grid.
                             if (results[0].Z > -1E+90)
                             {
                                 pt = results[0];
                             }
+                            else
+                            {
+                                return;
+                            }
+                        }
+                        else
+                        {
+                            return;
                         }
                     }
                     else
@@ -382,6 +389,10 @@ namespace DalnoLin.BasePlugin.Forms
                         double vert = profile.GetHeight(pt.X, pt.Y);
                         pt.Z = vert;
                     }
+                }
+                else
+                {
+                    return;
                 }
             }
             addPointToGrid(pt, "点");
@@ -616,6 +627,16 @@ namespace DalnoLin.BasePlugin.Forms
             row[5] = Math.Round(point.X, 9);
             row[6] = Math.Round(point.Y, 9);
             row[7] = Math.Round(point.Z, 3);
+
+            if (comboBoxEditCoordinateType.SelectedIndex == 2 && currentCoordinateInfo != null)
+            {
+                GSOPoint3d retPoint = new GSOPoint3d();
+                GeoScene.Globe.GSOGeoTransform.GeodeticToProjected(new GSOPoint3d(Math.Round(point.X, 9), Math.Round(point.Y, 9), Math.Round(point.Z, 3)),
+                    currentCoordinateInfo.Project.Proj4.Proj4Str, out retPoint);
+                row[2] = retPoint.X;
+                row[3] = retPoint.Y;
+                row[4] = retPoint.Z;
+            }
 
             pntTable.Rows.InsertAt(row, 0);
 
