@@ -26,6 +26,7 @@ namespace DalnoLin.BasePlugin.Forms
         GSOPoint3d oldPositon;
         GSOPoint3d previewPositon;
         GSOPoint3d oldOffset;
+        GSOPoint3d previewOffset;
         bool isEnuLfp = false;
         bool isLoaded = false;
         GSOLayer layerTemp = null;
@@ -114,7 +115,7 @@ namespace DalnoLin.BasePlugin.Forms
                 var position = _lfpLayer.OffsetMeters;
                 // Each start pick makes the current offset the base that later target picks add
                 // to.
-                oldOffset = position;
+                previewOffset = position;
             }
             _globe.Refresh();
         }
@@ -158,8 +159,8 @@ namespace DalnoLin.BasePlugin.Forms
                 var position = _lfpLayer.OffsetMeters;
                 double dty = e.Y - s.Y;
                 double dtx = e.X - s.X;
-                position.X = oldOffset.X + dtx;
-                position.Y = oldOffset.Y + dty;
+                position.X = previewOffset.X + dtx;
+                position.Y = previewOffset.Y + dty;
                 _lfpLayer.OffsetMeters = position;
             }
             _globe.Refresh();
@@ -175,6 +176,12 @@ namespace DalnoLin.BasePlugin.Forms
         private void SaveLfp()
         {
             var xmllfp = getXmlLfp();
+            if (xmllfp == null)
+            {
+                _lfpLayer?.Save();
+                _lfpLayer?.UpdateBounds();
+                return;
+            }
             if (isEnuLfp)
             {
                 xmllfp.PositionX = _lfpLayer.Position.X;
