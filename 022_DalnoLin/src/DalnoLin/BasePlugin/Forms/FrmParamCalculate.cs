@@ -237,8 +237,17 @@ namespace DalnoLin.BasePlugin.Forms
                 }
                 else
                 {
-                    dLat = Convert.ToDouble(ctrlPointsData.Rows[i][1]);
-                    dLon = Convert.ToDouble(ctrlPointsData.Rows[i][2]);
+                    if (!double.TryParse(ctrlPointsData.Rows[i][1].ToString(), out dLat))
+                    {
+                        XtraMessageBox.Show("第" + (i + 1).ToString() + "行数据经度值[" + ctrlPointsData.Rows[i][1].ToString() + "]异常，请检查数据！", "提示");
+                        return;
+                    }
+
+                    if (!double.TryParse(ctrlPointsData.Rows[i][2].ToString(), out dLon))
+                    {
+                        XtraMessageBox.Show("第" + (i + 1).ToString() + "行数据纬度值[" + ctrlPointsData.Rows[i][2].ToString() + "]异常，请检查数据！", "提示");
+                        return;
+                    }
                 }
 
                 double dCADX = 0.0, dCADY = 0.0;
@@ -384,8 +393,17 @@ namespace DalnoLin.BasePlugin.Forms
                 }
                 else
                 {
-                    dLat = Convert.ToDouble(ctrlPointsData.Rows[i][1]);
-                    dLon = Convert.ToDouble(ctrlPointsData.Rows[i][2]);
+                    if (!double.TryParse(ctrlPointsData.Rows[i][1].ToString(), out dLat))
+                    {
+                        XtraMessageBox.Show("第" + (i + 1).ToString() + "行数据经度值[" + ctrlPointsData.Rows[i][1].ToString() + "]异常，请检查数据！", "提示");
+                        return;
+                    }
+
+                    if (!double.TryParse(ctrlPointsData.Rows[i][2].ToString(), out dLon))
+                    {
+                        XtraMessageBox.Show("第" + (i + 1).ToString() + "行数据纬度值[" + ctrlPointsData.Rows[i][2].ToString() + "]异常，请检查数据！", "提示");
+                        return;
+                    }
                 }
 
                 double dHei = 0.0;
