@@ -405,17 +405,16 @@ namespace DalnoLin.BasePlugin.Forms
                 return;
             }
 
-            // SaveImage posts its whole loop back through BeginInvoke, so the loop itself runs on
-            // the UI thread.
+            // SaveImage runs its loop on this background task and passes control updates to the
+            // UI thread.
             task = Task.Run(() => { SaveImage(); });
 
         }
 
         private void SaveImage()
         {
-            BeginInvoke(new MethodInvoker(() =>
+            List<dynamic> imageData = (List<dynamic>)Invoke(new Func<List<dynamic>>(() => gridPicView.DataSource as List<dynamic>));
             {
-                List<dynamic> imageData = gridPicView.DataSource as List<dynamic>;
 
                 int allCount = imageData.Count;
 
@@ -423,6 +422,8 @@ namespace DalnoLin.BasePlugin.Forms
 
                 if (imageData.Count > 0)
                 {
+                    Invoke(new MethodInvoker(() =>
+                    {
                     Cursor = Cursors.WaitCursor;
 
                     progressBarControl.EditValue = 0;
@@ -434,6 +435,7 @@ namespace DalnoLin.BasePlugin.Forms
                     progressBarControl.Visible = true;
 
                     labelControl.Text = "正在写入...";
+                    }));
                 }
 
                 //从0开始
@@ -451,7 +453,7 @@ namespace DalnoLin.BasePlugin.Forms
                             // in row-order mode. It increases after every photo, including
                             // failures, so a failed photo does not shift later photos onto other
                             // rows.
-                            var position = GetGpsInfo(data.ImageName, count);
+                            var position = (dynamic)Invoke(new Func<object>(() => GetGpsInfo(data.ImageName, count)));
 
                             // A photo with no matching row counts as a failure and is not saved.
                             if (position != null)
@@ -480,6 +482,8 @@ namespace DalnoLin.BasePlugin.Forms
                     PerformStep();
                 }
 
+                BeginInvoke(new MethodInvoker(() =>
+                {
                 Cursor = Cursors.Default;
 
                 string msg = $"总共{allCount}张照片，其中{errorCount}张写入失败!";
@@ -495,7 +499,8 @@ namespace DalnoLin.BasePlugin.Forms
                 progressBarControl.Visible = false;
 
                 XtraMessageBox.Show(labelControl.Text, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }));
+                }));
+            }
         }
 
         /// <summary>
