@@ -244,9 +244,10 @@ namespace DalnoLin.BasePlugin.Forms
         {
             // Any close other than through OK, including the title-bar button, restores the
             // default view that was stored when the form opened.
-            if (this.DialogResult != DialogResult.OK)
+            var globeControl = GarneVex.Instance.MainForm.GlobeControl;
+            globeControl.AfterSceneRenderEvent -= Globe_AfterSceneRenderEvent;
+            if (this.DialogResult != DialogResult.OK && oldCameraState != null)
             {
-                var globeControl = GarneVex.Instance.MainForm.GlobeControl;
                 baseSettingConfig.CameraState = oldCameraState;
             }
 
