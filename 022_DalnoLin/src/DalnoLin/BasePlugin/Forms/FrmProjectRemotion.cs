@@ -104,6 +104,8 @@ namespace DalnoLin.BasePlugin.Forms
 
                     Task.Run(async () =>
                     {
+                        try
+                        {
                         string zippath = RecommendCaseHelper.GetRecomendCaseZipFilePath(caseItem);
                         // The download goes to a name ending in "ing" and is renamed only when it
                         // finished without cancel or error. A partial file therefore never counts
@@ -123,6 +125,12 @@ namespace DalnoLin.BasePlugin.Forms
                         }
                         else
                         {
+                            this.Invoke(new Action(() => fail()));
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            GarneVex.Instance.LogManager.Logger.Error("案例下载失败！", ex);
                             this.Invoke(new Action(() => fail()));
                         }
 
