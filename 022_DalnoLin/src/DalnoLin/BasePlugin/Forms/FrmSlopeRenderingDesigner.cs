@@ -31,6 +31,7 @@ namespace DalnoLin.BasePlugin.Forms
         private int curEditEndSlope=0;     //当前编辑的终止坡度
         bool isNewValue = false; //记录编辑的值是新增的值
         bool isChangeValue = false; //记录编辑的值是修改的值
+        bool isSaved = false; //记录是否点击了保存
         int curRed = 0;
         int curGreen = 0;
         int curBlue = 0;
@@ -159,6 +160,7 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            isSaved = true;
             SlopeColorInfos = slopeColors;
             JsonHandeler.ObjToJson(SlopeColorInfos, colorFilePath);
             globe.Globe.SlopeVisible = false;
@@ -225,6 +227,8 @@ namespace DalnoLin.BasePlugin.Forms
             else if (endSlopeChange)
             {//判断终止坡度是否在已有的起始与终止之间
                 endSlopeChange = false;
+                int beginValue;
+                bool hasBegin = int.TryParse(txtBeginSlope.Text, out beginValue);
                 foreach (var prop in slopeColorCopys)
                 {
                     // An end equal to an existing start passes, e.g. an end of 10 against 10–20.
@@ -233,8 +237,8 @@ namespace DalnoLin.BasePlugin.Forms
                         XtraMessageBox.Show("终止坡度不能在已有坡度范围内，请重新设置！", "提示");
                         break;
                     }
-                    else if ((prop.StartSlope > int.Parse(txtBeginSlope.Text) && prop.StartSlope < slope) ||
-                       (prop.EndSlope > int.Parse(txtBeginSlope.Text) && prop.EndSlope < slope))
+                    else if (hasBegin && ((prop.StartSlope > beginValue && prop.StartSlope < slope) ||
+                       (prop.EndSlope > beginValue && prop.EndSlope < slope)))
                     {
                         XtraMessageBox.Show("坡度设置不能包含已有坡度范围内，请重新设置！", "提示");
                         break;
@@ -245,6 +249,13 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            int beginValue, endValue;
+            if ((isNewValue || isChangeValue) &&
+                (!int.TryParse(txtBeginSlope.Text, out beginValue) || !int.TryParse(txtEndSlope.Text, out endValue)))
+            {
+                XtraMessageBox.Show("坡度值必须为整数，请重新设置！", "提示");
+                return;
+            }
             if (isNewValue)
             {
                 // The spin value is a percent from 0 to 100, e.g. 50 gives floor(0.5 * 255) = 127.
@@ -303,7 +314,7 @@ namespace DalnoLin.BasePlugin.Forms
         }
 
         /// <summary>
-        /// 窗口关闭之前需要对坡度的起始值和终值 之间的空值进行处理，补齐空值的坡度范围。
+        /// 保存后窗口关闭之前需要对坡度的起始值和终值 之间的空值进行处理，补齐空值的坡度范围。
         /// 并对处理好的【坡度值设置集合变量】根据起始坡度值进行排序
         /// 然后重新写入到本地json文件中
         /// </summary>
@@ -311,6 +322,7 @@ namespace DalnoLin.BasePlugin.Forms
         /// <param name="e"></param>
         private void FrmSlopeRenderingDesigner_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (!isSaved) return;
             // Fillers are appended unsorted, so filling must come before the sort and the write.
             FillEmptySlpoe();
             SlopeColorInfos = slopeColors.OrderBy(a => a.StartSlope).ToList();
