@@ -104,7 +104,7 @@ namespace DalnoLin.BasePlugin.Forms
             // A failed flatten keeps the dialog open.
             if (!doFlatten()) return;
             // Cleared so that no later deleteFlattenPolygon call removes the area just saved.
-            flattenPolygonName = "";
+            flattenPolygonName = null;
             // Must be set before Close, because FormClosing restores the original area unless the
             // result is OK.
             this.DialogResult = DialogResult.OK;
@@ -151,12 +151,12 @@ namespace DalnoLin.BasePlugin.Forms
         /// </summary>
         void deleteFlattenPolygon()
         {
-            if (string.IsNullOrWhiteSpace(flattenPolygonName) == false)
+            if (flattenPolygonName != null)
             {
                 int index = lfpLayer.IndexOfFlattenPolygon3D(flattenPolygonName);
                 if (index > -1) lfpLayer.RemoveFlattenPolygon3D(index);
                 lfpLayer.Save();
-                flattenPolygonName = "";
+                flattenPolygonName = null;
             }
         }
 
