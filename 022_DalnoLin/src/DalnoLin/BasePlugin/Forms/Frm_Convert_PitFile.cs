@@ -6,6 +6,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DalnoLin.Controls;
@@ -130,11 +131,11 @@ namespace DalnoLin.BasePlugin.Forms
             ArrayList stringArray = new ArrayList();
             GSOFeatures gsofeatures = new GSOFeatures();
             var step = 1;
-            foreach (var item in excavationPath0)
+            foreach (var item in excavationPath0.Concat(new[] { "area:" }))
             {
                 // An "area:" line ends the outline collected since the previous one. The points
-                // become a polygon only when such a following line is read; an "area:" with
-                // nothing collected is skipped.
+                // become a polygon when such a following line or the end of the file is read; an
+                // "area:" with nothing collected is skipped.
                 if (item == "area:" && stringArray.Count > 0)//面
                 {
                     //将面数组转换
@@ -159,6 +160,7 @@ namespace DalnoLin.BasePlugin.Forms
                         polygon[index].Z = z;
                         index++;
                     }
+                    if (index < polygon.Length) Array.Resize(ref polygon, index);
                     GSOPoint3ds srcPoints = new GSOPoint3ds(polygon);
                     GSOGeoPolygon3D geoPolygon = new GSOGeoPolygon3D(srcPoints);
                     // Clamped to the terrain, so the parsed Z does not set the drawn height.
