@@ -410,8 +410,8 @@ namespace DalnoLin.BasePlugin.WinForm
 
             bool bUse3Param = checkBox_Use4or7Param.Checked;
             int nMaxBagNum=1000;
-            if(textBox_BagNum.Text!="")
-                int.TryParse(textBox_BagNum.Text, out nMaxBagNum);
+            if(textBox_BagNum.Text!="" && (!int.TryParse(textBox_BagNum.Text, out nMaxBagNum) || nMaxBagNum < 1))
+                nMaxBagNum = 1000;
             double dbElevZ = 0;
             if (textBox_ElevZ.Text != "")
                 double.TryParse(textBox_ElevZ.Text, out dbElevZ);
