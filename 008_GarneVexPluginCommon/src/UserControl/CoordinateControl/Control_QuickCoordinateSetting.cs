@@ -447,14 +447,15 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
             }
 
             // The rest is deferred with BeginInvoke so it runs after the mouse-action callback
-            // returns. The synthetic event uses the focused data-source index as its row handle.
+            // returns. The synthetic event uses the data-source index captured when the picker
+            // was pressed as its row handle.
             this.BeginInvoke(new Action(() =>
             {
                 VelviVio.Instance.RefreshRibbonChildControlStatus();
 
             globe.SetDefaultCur();
 
-            CellValueChangedEventArgs cellValueChanged = new CellValueChangedEventArgs(this.gridView1.GetFocusedDataSourceRowIndex(), null, point.Z);
+            CellValueChangedEventArgs cellValueChanged = new CellValueChangedEventArgs(currentRowIndex, null, point.Z);
             GridView1_CellValueChanged(null, cellValueChanged);
             }));
 
@@ -671,10 +672,10 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                     {
                         row[0] = 0;
                     }
-                    // double.Parse throws when a cell already holds a D:M:S string, for example
-                    // after a partial earlier conversion. Returning early leaves the rows
-                    // converted so far in the new format while isDms has already changed.
-                    if (!DecimaltoDMS(double.Parse(row[0]?.ToString()), out result))
+                    // A cell that is not a plain number, for example one already holding a D:M:S
+                    // string after a partial earlier conversion, is reported. Returning early leaves
+                    // the rows converted so far in the new format while isDms has already changed.
+                    if (!double.TryParse(row[0]?.ToString(), out double lon) || !DecimaltoDMS(lon, out result))
                     {
                         XtraMessageBox.Show("经纬度字符串不符合要求！", "提示");
                         return;
@@ -687,7 +688,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                     {
                         row[1] = 0;
                     }
-                    if (!DecimaltoDMS(double.Parse(row[1]?.ToString()), out result))
+                    if (!double.TryParse(row[1]?.ToString(), out double lat) || !DecimaltoDMS(lat, out result))
                     {
                         XtraMessageBox.Show("经纬度字符串不符合要求！", "提示");
                         return;

@@ -459,9 +459,9 @@ namespace DalnoLin.BasePlugins.UserControl
                 globe.MouseDown -= Globe_MouseDown;
                 globe.SetActionCursor(GSOGlobeControl.EnumCursorAction.CursorNormalZPlane, 0, 0, "");
                 // The handler is called directly because filling currentRow from code may not
-                // raise the grid's CellValueChanged. The row handle is taken from the focused data
-                // source index, which matches the grid row because sorting is off.
-                DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs args = new CellValueChangedEventArgs(gridView1.GetFocusedDataSourceRowIndex(), null, point3d.Z);
+                // raise the grid's CellValueChanged. The row handle is the data source index
+                // captured when the picker was pressed, which matches the grid row because sorting is off.
+                DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs args = new CellValueChangedEventArgs(currentRowIndex, null, point3d.Z);
                 GridView1_CellValueChanged(null, args);
             }
         }
@@ -610,7 +610,7 @@ namespace DalnoLin.BasePlugins.UserControl
                         else
                         {
                             ctrlPointsData.Rows.Add(rowValues[0], rowValues[1], rowValues[3], rowValues[4], img);
-                            z = double.Parse(rowValues[2]);
+                            double.TryParse(rowValues[2], out z);
                         }
                         //绘制经纬度点
                         if (isDms)
@@ -623,9 +623,9 @@ namespace DalnoLin.BasePlugins.UserControl
                             // each marker.
                             controlPoints.Add(i + 1, GetFeatureByPoint(longtitude1, latitude1, i + 1));
                         }
-                        else
+                        else if (double.TryParse(rowValues[0], out double longtitude2) && double.TryParse(rowValues[1], out double latitude2))
                         {
-                            controlPoints.Add(i + 1, GetFeatureByPoint(double.Parse(rowValues[0]), double.Parse(rowValues[1]), i + 1));
+                            controlPoints.Add(i + 1, GetFeatureByPoint(longtitude2, latitude2, i + 1));
                         }
                     }
                 }
@@ -667,7 +667,7 @@ namespace DalnoLin.BasePlugins.UserControl
                     {
                         row[0] = 0;
                     }
-                    if (!DecimaltoDMS(double.Parse(row[0]?.ToString()), out dms))
+                    if (!double.TryParse(row[0]?.ToString(), out double lonValue) || !DecimaltoDMS(lonValue, out dms))
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("经纬度字符串不符合要求！");
                         // On failure the loop stops partway, so earlier rows are already converted
@@ -679,7 +679,7 @@ namespace DalnoLin.BasePlugins.UserControl
                     {
                         row[1] = 0;
                     }
-                    if (!DecimaltoDMS(double.Parse(row[1]?.ToString()), out dms))
+                    if (!double.TryParse(row[1]?.ToString(), out double latValue) || !DecimaltoDMS(latValue, out dms))
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("经纬度字符串不符合要求！");
                         return;
@@ -724,12 +724,13 @@ namespace DalnoLin.BasePlugins.UserControl
             {
                 string[] dmsArray = dms.Split(':');
                 // A value without ':' is read as plain decimal degrees after any E or N letters
-                // are stripped. Only a null input throws, which gives false. Text that does not
-                // parse leaves result at 0 and still returns true.
+                // are stripped. A null input throws, which gives false. Empty text gives 0 and true;
+                // other text that does not parse, or that has two parts, gives false.
                 if (dmsArray.Length == 1)
                 {
                     string dmsReplace = dms.Replace("E", "").Replace("N", "");
-                    double.TryParse(dmsReplace, out result);
+                    if (!double.TryParse(dmsReplace, out result) && dms.Length > 0)
+                        return false;
                 }
                 else if (dmsArray.Length == 3)
                 {
@@ -739,6 +740,14 @@ namespace DalnoLin.BasePlugins.UserControl
                         // Example: "30:2:7.2578" gives 30 + 2/60 + 7.2578/3600 ≈ 30.0353494.
                         result = ss / 3600 + mm / 60 + dd;
                     }
+                    else
+                    {
+                        return false;
+                    }
+                }
+                else
+                {
+                    return false;
                 }
                 return true;
             }
@@ -821,7 +830,8 @@ namespace DalnoLin.BasePlugins.UserControl
             // selectedWKT must already be set by CalcMerdianLon, because every longitude and
             // latitude is projected into that Gauss-Kruger system.
             int controlPointCount = ctrlPointsData.Rows.Count;
-            CheckControlPoints();
+            if (!CheckControlPoints())
+                return;
             GSOPoint2d[] srcProj = new GSOPoint2d[controlPointCount];
             GSOPoint2d[] destGeogr = new GSOPoint2d[controlPointCount];
 
@@ -912,7 +922,11 @@ namespace DalnoLin.BasePlugins.UserControl
         {
             // The order matters: the zone has to be chosen before the four parameters are computed
             // in it.
+            if (!CheckControlPoints())
+                return null;
             CalcMerdianLon();
+            if (selectedWKT == null)
+                return null;
             CalculateFourParam();
             Project project = new Project();
             project.Proj4 = new Proj4Entity(selectedWKT.ToProj4String());
