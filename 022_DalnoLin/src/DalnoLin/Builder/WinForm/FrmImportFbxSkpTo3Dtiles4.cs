@@ -308,7 +308,6 @@ namespace DalnoLin.Builder.WinForm
                 string deletePath = Path.Combine(textEditSavePath.Text, "temp");
                 // The "temp" folder under the output path is removed once processing has finished.
                 FileHelper.DeleteFiles(deletePath);
-                this.Close();
             }
             catch (Exception ex)
             {

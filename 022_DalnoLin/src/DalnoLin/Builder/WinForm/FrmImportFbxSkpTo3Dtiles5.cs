@@ -234,6 +234,7 @@ namespace DalnoLin.Builder.WinForm
             {
                 // Without a project coordinate system, the model is placed at the view centre on
                 // the terrain.
+                coordinateInfo = null;
                 GSOCameraState cameraState = GarneVex.Instance.MainForm.GlobeControl.Globe.CameraState;
                 position.X = cameraState.Longitude;
                 position.Y = cameraState.Latitude;
@@ -282,7 +283,6 @@ namespace DalnoLin.Builder.WinForm
                 this.BeginInvoke(new Action<int, string>(setProgress), 100, "");
                 // The temp subfolder of the output folder is removed after a successful run.
                 FileHelper.DeleteFiles(Path.Combine(this.textEditSavePath.Text, "temp"));
-                this.Close();
             }
             catch (Exception ex)
             {
