@@ -101,7 +101,7 @@ namespace GarneVex.BasePlugin.Classes.BIM
 
                     // The roots are the first group only, the one keyed by entry 2's parent; in
                     // the example result is [2].
-                    result.AddRange(lookup.FirstOrDefault());
+                    result.AddRange(lookup.FirstOrDefault() ?? Enumerable.Empty<BIMFeature>());
 
                 }
             }
