@@ -52,6 +52,17 @@ namespace BasePluginG.Tests
         }
 
         [Fact]
+        public void ChoosingAnotherSeparatorAfterAHeaderStillListsEveryLine()
+        {
+            ConvertBase convert = Read("points.csv", "name,lat,lon,height\nA,39.907123,116.391234,50\nB,39.917123,116.401234,60\n");
+
+            // The user picks 空格 in the separator list: no line holds a space, so each line is one cell and none is a header.
+            convert.SetSplitSymbol(SplitSymbolEnu.空格);
+
+            Assert.Equal(3, convert.SplitDataTable.Rows.Count);
+        }
+
+        [Fact]
         public void TabTextWithoutHeaderFindsColumnsFromValues()
         {
             // No header: the 39.x column (below 90) is latitude, the 116.x column longitude, whatever their order.

@@ -235,6 +235,7 @@ namespace GarneVex.BasePlugin.Classes.DataBuilder.DataConvert
         public void SplitLine()
         {
             this.isXy = false;
+            this.HasHeader = false;
             this.IsLonLat = false;
             this.LonLatType = -1;
             this.StartLineIndex = -1;
