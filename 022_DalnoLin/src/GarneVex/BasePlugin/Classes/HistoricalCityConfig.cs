@@ -62,7 +62,7 @@ namespace GarneVex.BasePlugin.Classes
 
             // Starts on city "01". Its last list entry is the latest year only if the years are in
             // ascending order.
-            var cityInfo = info?.cityInfoList?.Where(p => p.cityId.Equals(curCityId)).First();
+            var cityInfo = info?.cityInfoList?.Where(p => p.cityId.Equals(curCityId)).FirstOrDefault();
             var years = cityInfo?.years;
             if (years != null)
             {
