@@ -91,6 +91,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
         public void startSetOnlineData()
         {
             string jsonString = JsonHelp.ObjectToJson(onlineMapDataInfo);
+            jsonString = jsonString.Replace("\\", "\\\\").Replace("'", "\\'");
             webBrowser?.GetBrowser().MainFrame.ExecuteJavaScriptAsync("setOnlineResourceData('" + jsonString + "')");
         }
 
@@ -217,9 +218,9 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
                     // The file is named after the label, so items that share a label and extension
                     // map to the same file.
                     string filePath = Path.Combine(layerPath, item.label + fileExtension);
-                    // A layer already in the scene is skipped silently. It is neither added nor
-                    // counted as a failure.
-                    if (globe.IsLayerExist(filePath)) continue;//图层已经存在，则过滤该图层的添加
+                    // A layer already in the scene, or already fetched in this batch under the same
+                    // file, is skipped silently. It is neither added nor counted as a failure.
+                    if (globe.IsLayerExist(filePath) || layerPathList.Contains(filePath)) continue;//图层已经存在，则过滤该图层的添加
                     // Any earlier copy is removed so the download always starts from an empty
                     // file.
                     if (File.Exists(filePath))
@@ -256,7 +257,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
                         {
                             VelviVio.Instance.LogManager.Logger.Error("图例文件获取失败: " + nameStr);
                         }
-                        legendImageNameDict.Add(filePath, tempFilePath);
+                        legendImageNameDict[filePath] = tempFilePath;
                     }
                 }
             }
