@@ -143,7 +143,12 @@ namespace GarneVex.BasePlugin.Classes
             if (result != null)
             {
                 var collectPoint = new DalnoLin.Data.Feature();
-                // The point must already be drawn, since its PointFeature geometry is used.
+                // A point not drawn yet is drawn first, since its PointFeature geometry is used.
+                if (result.PointFeature == null)
+                {
+                    result.Index = 1;
+                    result.AddFeatureToGlobe();
+                }
                 collectPoint.Geometry = result.PointFeature.Geometry.Clone();
 
                 //创建默认图标样式
