@@ -22,6 +22,7 @@ namespace GarneVex.BasePlugin.Classes.Project
         {
             if(caseItem==null) return null;
             string tpzPath = Path.Combine(ConfigPathBase.RecommendCaseCacheDirPath, caseItem.id);
+            if (!IsUnderDir(tpzPath, ConfigPathBase.RecommendCaseCacheDirPath)) return null;
             if (Directory.Exists(tpzPath))
             {
                 string[] files = Directory.GetFiles(tpzPath, "*.tpz");
@@ -30,7 +31,14 @@ namespace GarneVex.BasePlugin.Classes.Project
                     return files[0];
                 }
             }
-            return Path.Combine(tpzPath, caseItem.Title + ".tpz");
+            string tpzFile = Path.Combine(tpzPath, caseItem.Title + ".tpz");
+            return IsUnderDir(tpzFile, tpzPath) ? tpzFile : null;
+        }
+
+        private static bool IsUnderDir(string path, string dir)
+        {
+            string root = Path.GetFullPath(dir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 
         public static string GetRecomendCaseZipFilePath(RecommendCaseItem caseItem)
@@ -91,6 +99,7 @@ namespace GarneVex.BasePlugin.Classes.Project
             if (File.Exists(configLocalPath))
             {
                 ApiConfig= JsonHelp.Readjson<RecomendCaseApiConfig>(configLocalPath);
+                if (ApiConfig == null) ApiConfig = new RecomendCaseApiConfig();
             }
             else
             {
