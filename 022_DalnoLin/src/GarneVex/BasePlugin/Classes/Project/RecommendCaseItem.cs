@@ -46,6 +46,8 @@ namespace GarneVex.BasePlugin.Classes.Project
                 }
                 if (!File.Exists(imgPath))
                 {
+                    try
+                    {
                     string cloudpath= RecommendCaseHelper.ApiConfig.RecomendCaseConfigDirUrl+this.CoverImage;
                     var img=Image.FromStream(WebRequest.Create(cloudpath).GetResponse().GetResponseStream());
                     string dir=Path.GetDirectoryName(imgPath);
@@ -56,6 +58,11 @@ namespace GarneVex.BasePlugin.Classes.Project
                     img.Save(imgPath);
                     img.Dispose();
                     ImgChanged?.Invoke(this,new ImgChangedArgs());
+                    }
+                    catch (Exception)
+                    {
+                        return _img;
+                    }
                 }
                 else
                 {
