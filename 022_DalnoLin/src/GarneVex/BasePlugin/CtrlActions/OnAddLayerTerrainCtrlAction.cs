@@ -100,10 +100,10 @@ namespace GarneVex.BasePlugin.CtrlActions
                         formProgressBar.Updata("添加地形中...", Path.GetFileName(url), i + 1, ofd.FileNames.Length);
                         if (isStrict)
                         {
-                            // The check uses ordinal, case-sensitive Contains. Files that fail it
+                            // The check uses an ordinal match that ignores case. Files that fail it
                             // are skipped without a message.
                             string extention = "*" + Path.GetExtension(url);
-                            if (filter.Contains(extention) == false)
+                            if (filter.IndexOf(extention, StringComparison.OrdinalIgnoreCase) < 0)
                             {
                                 continue;
                             }
