@@ -136,6 +136,36 @@ namespace BasePluginG.Tests
         }
 
         [Fact]
+        public void SavingATempProjectWhoseFileDialogIsCancelledLeavesItOpen()
+        {
+            // The temporary project has no file of its own.
+            var workSpace = new WorkSpace { Status = WorKSpaceStatus.Default };
+            main.Setup(m => m.WorkSpaceMgr).Returns(workSpace);
+            new TxLayerGroup { Caption = "图层" }.SetTxNodeCaption("道路");
+            // The question is answered 保存, then the dialog asking for the project file is cancelled once it has listed its folder.
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            int shown = 0;
+            answer.Tick += (s, e) =>
+            {
+                var box = System.Windows.Forms.Application.OpenForms.OfType<DevExpress.XtraEditors.XtraMessageBoxForm>().FirstOrDefault();
+                var dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal && f.GetType().Name == "DialogForm");
+                if (box != null)
+                    box.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                else if (dialog != null && ++shown == 10)
+                {
+                    answer.Stop();
+                    dialog.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                }
+            };
+            answer.Start();
+
+            new OnCloseWorkSpaceCtrlAction().Run();
+            answer.Dispose();
+
+            Assert.Equal(WorKSpaceStatus.Modified, workSpace.Status);
+        }
+
+        [Fact]
         public void ReplaceAllRenamesAFeatureLayerFoundByTheTreeSearch()
         {
             var source = new FeatureLayer();

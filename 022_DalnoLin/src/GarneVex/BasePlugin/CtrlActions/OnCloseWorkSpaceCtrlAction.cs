@@ -37,8 +37,7 @@ namespace GarneVex.BasePlugin.CtrlActions
                     if (result == DialogResult.Yes)
                     {
                         // A cached project has no file of its own yet, so the user picks a .tpz
-                        // path. If that dialog is dismissed, the close still goes ahead without
-                        // saving.
+                        // path. If that dialog is dismissed, the project stays open.
                         if (workSpaceMgr.IsCache)
                         {
                             SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -46,6 +45,10 @@ namespace GarneVex.BasePlugin.CtrlActions
                             if (saveFileDialog.ShowDialog() == DialogResult.OK)
                             {
                                 workSpaceMgr.Save(saveFileDialog.FileName);
+                            }
+                            else
+                            {
+                                return;
                             }
                         }
                         else
