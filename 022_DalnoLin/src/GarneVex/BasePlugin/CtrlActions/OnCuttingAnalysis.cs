@@ -56,13 +56,13 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             if (((SceneControl)this.Globe).Scene != null)
             {
-                if (((SceneControl)this.Globe).Scene.Globe.Material != null)
+                if (((SceneControl)this.Globe).Scene.Globe.Material is ElevationContourMaterial)
                 {
                     // The Checked state follows the contour material's Enabled flag.
                     return (((SceneControl)this.Globe).Scene.Globe.Material as ElevationContourMaterial).Enabled ? CheckState.Checked : CheckState.Unchecked;
                 }
             }
-            // With no scene or no material, the base check state is used.
+            // With no scene or no contour material, the base check state is used.
             return base.Check();
         }
     }
