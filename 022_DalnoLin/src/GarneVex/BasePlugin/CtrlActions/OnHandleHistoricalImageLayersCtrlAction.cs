@@ -79,7 +79,8 @@ namespace GarneVex.BasePlugin.CtrlActions
                     // Hides the tool and drops the current layer so the timeline no longer points
                     // at the removed layer.
                     SetHistoricalToolVisible(false);
-                    HistoricalImageManage.curLayer = null;
+                    if (HistoricalImageManage != null)
+                        HistoricalImageManage.curLayer = null;
                 }
             }
         }
@@ -141,7 +142,8 @@ namespace GarneVex.BasePlugin.CtrlActions
                 {
                     // Tool visibility follows the check state of the historical layer.
                     SetHistoricalToolVisible(imageryLayer.Visible);
-                    HistoricalImageManage.curLayer = imageryLayer.TxLayer as ImageryLayer;
+                    if (HistoricalImageManage != null)
+                        HistoricalImageManage.curLayer = imageryLayer.TxLayer as ImageryLayer;
                 }
             }
         }
@@ -331,7 +333,8 @@ namespace GarneVex.BasePlugin.CtrlActions
                 if (data[0] is bool && data[1] is DalnoLin.Scene.ImageryLayer)
                 {
                     SetHistoricalToolVisible((bool)data[0]);
-                    HistoricalImageManage.curLayer = data[1] as DalnoLin.Scene.ImageryLayer;
+                    if (HistoricalImageManage != null)
+                        HistoricalImageManage.curLayer = data[1] as DalnoLin.Scene.ImageryLayer;
                     if ((bool)data[0])
                     {
                     }
@@ -347,6 +350,8 @@ namespace GarneVex.BasePlugin.CtrlActions
                 historicalCityInfos = JsonHelp.Readjson<HistoricalCityInfo>(ConfigPath.HistoricalCityInfoFilePath);
                 foreach (var CityInfoList in historicalCityInfos.cityInfoList)
                 {
+                    try
+                    {
                     List<CityYearItem> yearItem = new List<CityYearItem>();
                     //用于访问的url
                     string url2 = string.Format(url, CityInfoList.citySpellName);
@@ -387,6 +392,12 @@ namespace GarneVex.BasePlugin.CtrlActions
                     {
                         CityInfoList.years = yearItem;
                     }
+                    }
+                    catch (Exception cityEx)
+                    {
+                        // A failed city keeps the years it already had in the config file.
+                        VelviVio.Instance.LogManager.Logger.Error($"历史影像数据数据获取失败: {cityEx}");
+                    }
                 }
                 // The callback is created after the loop so it holds the merged data.
                 HistoricalImageManage = new HistoricalLayerManageCallBack(historicalCityInfos, historicalManageToolView);
@@ -408,7 +419,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             }
             catch (Exception ex)
             {
-                // Any failure, such as a missing config, a network error or bad JSON, skips every
+                // Any failure outside a single city's fetch, such as a missing config, skips every
                 // remaining step, including binding the callback. Cities processed before the
                 // failure keep their updated years.
                 VelviVio.Instance.LogManager.Logger.Error($"历史影像数据数据获取失败: {ex}");
