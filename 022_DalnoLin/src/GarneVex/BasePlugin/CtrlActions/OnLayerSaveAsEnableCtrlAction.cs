@@ -63,8 +63,8 @@ namespace GarneVex.BasePlugin.CtrlActions
 
 
         /// <summary>
-        /// A null or zero-length group counts as empty. Otherwise the first child decides: a
-        /// feature means not empty, and a subgroup defers to that subgroup.
+        /// A null or zero-length group counts as empty. Otherwise any feature child means not
+        /// empty, and a subgroup means not empty when that subgroup is not empty.
         /// </summary>
         bool CheckLayerIsEmpty(FeatureGroup featureGroup)
         {
@@ -74,7 +74,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             {
                 if (item is FeatureGroup)
                 {
-                    return CheckLayerIsEmpty(item as FeatureGroup);
+                    if (!CheckLayerIsEmpty(item as FeatureGroup)) return false;
                 }
                 else
                 {
