@@ -33,8 +33,8 @@ namespace GarneVex.BasePlugin.CtrlActions
                     saveFileDialog.Title = "保存";
                     if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        // The backstage is closed before the save. A failed save is only logged
-                        // and shows no output message.
+                        // The backstage is closed before the save. A failed save is logged
+                        // and reported in the output panel.
                         Main.Backstage.CloseBackStage();
                         workSpaceMgr.Save(saveFileDialog.FileName);
                         Main.Output("保存成功", InfoType.Information);
@@ -51,6 +51,7 @@ namespace GarneVex.BasePlugin.CtrlActions
             catch (Exception eRun)
             {
                 VelviVio.Instance.LogManager.Logger.Error("保存工程文件", eRun);
+                Main.Output("保存工程文件失败", InfoType.Error);
             }
         }
 
