@@ -272,7 +272,7 @@ namespace GarneVex.BasePlugin.Forms.Authentication
             }
 
             // 初始化头像
-            var profilePicPath = data?.GetValueByPropertyName("ProfilePicPath").ToString();
+            var profilePicPath = data?.GetValueByPropertyName("ProfilePicPath")?.ToString();
             if (!string.IsNullOrEmpty(profilePicPath))
             {
                 picProfile.Image = ImgHelper.FromFile(profilePicPath);
