@@ -48,7 +48,10 @@ namespace GarneVex.BasePlugin.Forms
             txtSearchText.Text = searchText;
             this.searchContent = searchText;
             filteredNodes = GetFilterNode();
-            VelviVio.Instance.MainForm.TreeView.FocuseNode = filteredNodes[index];
+            if (filteredNodes.Count > 0)
+            {
+                VelviVio.Instance.MainForm.TreeView.FocuseNode = filteredNodes[index];
+            }
             btnPrevious.Enabled = false;
             btnNext.Enabled = filteredNodes.Count > 1;
             // Without any renameable match, every action button stays disabled.
