@@ -566,7 +566,7 @@ namespace GarneVex.BasePlugin.Forms
         private void txtLayerName_TextChanged(object sender, EventArgs e)
         {
             // For example, directory D:\data and name roads2 give D:\data\roads2.tpkg.
-            string savePath = Path.Combine(saveLayerDir, $"{txtLayerName.Text}.tpkg");
+            string savePath = Path.Combine(saveLayerDir ?? string.Empty, $"{txtLayerName.Text}.tpkg");
             if (File.Exists(savePath))
             {
                 labelWarning.Visible = true;
