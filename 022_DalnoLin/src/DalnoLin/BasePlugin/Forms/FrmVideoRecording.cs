@@ -39,6 +39,7 @@ namespace DalnoLin.BasePlugin.Forms
         private void FrmVideoRecording_FormClosed(object sender, FormClosedEventArgs e)
         {
             globeconrol.AnimationPlayEvent -= Globeconrol_AnimationPlayEvent;
+            globeconrol.GenVideoProgressEvent -= Globeconrol_GenVideoProgressEvent;
 
             // If the dialog closes while in full-screen mode, the main form returns to window mode
             // and the full-screen form becomes usable again.
@@ -228,6 +229,7 @@ namespace DalnoLin.BasePlugin.Forms
             }
             catch (Exception ex)
             {
+                RecordVideoOver();
                 XtraMessageBox.Show(ex.Message, "提示");
             }
            

@@ -243,6 +243,7 @@ namespace GarneVex.BasePlugin.Forms
             }
             catch (Exception ex)
             {
+                RecordVideoOver();
                 CoreTool.ShowMessage(ex.Message);
                 return;
             }
@@ -317,6 +318,11 @@ namespace GarneVex.BasePlugin.Forms
         /// </summary>
         private void RecordVideoOver()
         {
+            if (animation != null)
+            {
+                animation.FlightProgressEvent -= Animation_FlightProgressEvent;
+                animation.FlightCompletedEvent -= FlightPath_FlightCompletedEvent;
+            }
             try
             {
                 globeconrol.GlobeManipulator.StopFlight();
@@ -350,6 +356,7 @@ namespace GarneVex.BasePlugin.Forms
                 DialogResult dialogResult = XtraMessageBox.Show(xma);
                 if (dialogResult == DialogResult.Yes)
                 {
+                    globeconrol.Scene.VideoMakeProgressEvent -= Scene_VideoMakeProgressEvent;
                     RecordVideoOver();
                     globeconrol.Scene.CancelRecordingVideo();
                     globeconrol.GlobeManipulator.FlyTo(currentState, 0);
