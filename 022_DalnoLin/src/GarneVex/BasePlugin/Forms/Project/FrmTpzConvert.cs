@@ -166,8 +166,11 @@ namespace GarneVex.BasePlugin.Forms.Project
                     // The ellipsoid axes come from the first CoordinateHelper entry whose proj4
                     // ellipsoid name matches.
                     var data = coordinates.Where(o => o.ellipsoid_proj4 == ell).FirstOrDefault();
-                    coordInfo.Project.Proj4.Ellipsoid_a = data.ellipsoid_a;
-                    coordInfo.Project.Proj4.Ellipsoid_b = data.ellipsoid_b;
+                    if (data != null)
+                    {
+                        coordInfo.Project.Proj4.Ellipsoid_a = data.ellipsoid_a;
+                        coordInfo.Project.Proj4.Ellipsoid_b = data.ellipsoid_b;
+                    }
                 }
             });
             ProjectMgr.CreateCache();
