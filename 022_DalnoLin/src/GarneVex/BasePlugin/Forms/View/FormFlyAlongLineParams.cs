@@ -64,8 +64,17 @@ namespace GarneVex.BasePlugin.Forms.View
                 linePoints.Add(item);
             }
         }
+        private bool HasEmptyParams()
+        {
+            return string.IsNullOrEmpty(this.txtHeight.Text)
+                || string.IsNullOrEmpty(this.txtFlySpped.Text)
+                || string.IsNullOrEmpty(this.txtPitchAngle.Text);
+        }
+
         private void btnPreviewFly_Click(object sender, EventArgs e)
         {
+            if (HasEmptyParams())
+                return;
             UpdateFlyItem();
 
             var animation = Animation.CreateAnimation(_flyAniListItem.ViewPoints, 1.00);
@@ -244,6 +253,8 @@ namespace GarneVex.BasePlugin.Forms.View
         /// </summary>
         private void btnSaveFlyPath_Click(object sender, EventArgs e)
         {
+            if (HasEmptyParams())
+                return;
             // Records a usage entry. When BuriedMgr is null this is skipped.
             VelviVio.Instance.BuriedMgr?.CatchBuriedException(() =>
             {
