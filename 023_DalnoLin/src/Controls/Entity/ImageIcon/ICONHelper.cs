@@ -247,8 +247,8 @@ namespace DalnoLin.Controls.Entity.ImageIcon
                         // ImageFormat.
                         var keyName = Path.GetFileNameWithoutExtension(param[1]);
                         var searchRes = _sqliteHelper.QueryList<ICON, ICONSearch>(new ICONSearch() { ImageName = EscapeLiteral(keyName) });
-                        // When the name matches rows but none in this module, nothing is written.
-                        if (searchRes.Count > 0)
+                        // When the name matches rows but none in this module, a new row is inserted.
+                        if (searchRes.Any(o => o.ImageModule == param[0]))
                         {
                             var findRes = searchRes.Where(o => o.ImageModule == param[0]).FirstOrDefault();
                             if (findRes != null)
@@ -259,7 +259,7 @@ namespace DalnoLin.Controls.Entity.ImageIcon
                         }
                         else
                         {
-                            // A new row is inserted only when no row of that name exists in any
+                            // A new row is inserted only when no row of that name exists in this
                             // module.
                             ICON ICON = new ICON();
                             ICON.Id = Guid.NewGuid().ToString();
