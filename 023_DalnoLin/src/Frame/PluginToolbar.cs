@@ -423,8 +423,9 @@ namespace DalnoLin.Frame
         public void SetSelectedTab(IBackstageTab tab)
         {
             var _tab = tab as _BackstageTab;
+            var previous = selectedTab;
             this.SelectedTab = _tab;
-            _tab?.controlMouseClick(tab, new EventArgs());
+            if (selectedTab == previous) _tab?.controlMouseClick(tab, new EventArgs());
         }
 
         /// <summary>
@@ -435,9 +436,10 @@ namespace DalnoLin.Frame
         {
             if (this.Items.Count>index)
             {
+                var previous = selectedTab;
                 this.SelectedTabIndex = index;
                 var _tab = this.SelectedTab as _BackstageTab;
-                _tab?.controlMouseClick(_tab, new EventArgs());
+                if (selectedTab == previous) _tab?.controlMouseClick(_tab, new EventArgs());
             }
         }
 
