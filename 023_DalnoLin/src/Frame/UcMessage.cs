@@ -31,6 +31,7 @@ namespace DalnoLin.Frame
             // the time the Shown handler starts it.
             this.Load += new EventHandler(UcMessage_Load);
             this.Shown += new EventHandler(UcMessage_Shown);
+            this.btnClose.Click += (s, e) => { this.timer.Enabled = false; this.Close(); };
             this._infoType = infoType;
             this._message = message;
             this._functionInfos = functionInfos;
