@@ -43,7 +43,9 @@ namespace DalnoLin.Frame
         /// <param name="flag"></param>
         public override void setEnable(bool flag)
         {
-            // Throws if no child has been added yet, since childControls starts null.
+            // childControls starts null until a child is added.
+            if (childControls == null)
+                return;
             foreach (IControl child in childControls)
             {
                 child.setEnable(flag);
@@ -56,6 +58,8 @@ namespace DalnoLin.Frame
         /// <param name="flag"></param>
         public override void setVisible(bool flag)
         {
+            if (childControls == null)
+                return;
             foreach (IControl child in childControls)
             {
                 child.setVisible(flag);
