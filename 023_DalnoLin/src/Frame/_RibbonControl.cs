@@ -469,13 +469,13 @@ namespace DalnoLin.Frame
             {
                 this.childControls = new List<IControl>();
             }
-            // The same index is used for childControls and for Pages. It must lie between 0 and
-            // the count of each list, or List.Insert throws.
+            // The index refers to childControls and must lie between 0 and its count, or List.Insert
+            // throws. A page goes into Pages after the pages that precede it in childControls.
             this.childControls.Insert(index, control);
             control.parentControl = null;
             control.mainCtl = this;
             if (control is _RibbonPage)
-                this.Pages.Insert(index, control as _RibbonPage);
+                this.Pages.Insert(this.childControls.Take(index).Count(c => c is _RibbonPage), control as _RibbonPage);
         }
 
         /// <summary>
