@@ -443,12 +443,12 @@ namespace DalnoLin.Frame
         /// <summary>
         /// The control lists are updated and handlers are told before the action moves the visual
         /// node, so handlers see the new parent but the old tree position. MoveToCtrAction is
-        /// invoked without a null check, so a subscriber is required.
+        /// optional; without a subscriber the node is still moved.
         /// </summary>
         public void AfterMoveTo(ITreeNode targetNode, Action action)
         {
             UpdateControl(targetNode);
-            MoveToCtrAction.Invoke(this, new TreeNodeArgs() { Node=this,Data=data,TargetNode=targetNode, UpperNodes = GetUpperNodes() });
+            MoveToCtrAction?.Invoke(this, new TreeNodeArgs() { Node=this,Data=data,TargetNode=targetNode, UpperNodes = GetUpperNodes() });
             if (action == null) return;
             action();
         }
