@@ -432,10 +432,11 @@ namespace DalnoLin.Core
         }
         private void TreeListNode_MoveAfterToCtrAction(object sender, TreeNodeArgs e)
         {
-            // Unlike the other move handlers, this one does not mark the workspace edited.
+            // Like the other move handlers, this one marks the workspace edited.
             if (TreeListNodeMoveAfterToCtrAction(sender, e))
             {
                 e.AfterAction?.Invoke();
+                SetWorKSpaceStatusEdit();
             }
         }
 
@@ -657,8 +658,8 @@ namespace DalnoLin.Core
 
         /// <summary>
         /// Searches for the nearest handle of the given type. It checks itself first, then earlier
-        /// siblings, then repeats the search from the parent. A root node with no ParentTreeNode
-        /// throws here.
+        /// siblings, then repeats the search from the parent. It returns null when nothing matches
+        /// up to a root node with no ParentTreeNode.
         /// </summary>
         public ILayerHandle GetLastLayerHandle(GlobeDataType globeDataType)
         {
@@ -672,7 +673,7 @@ namespace DalnoLin.Core
                 GetPrevNodeLayerHandle(TreeListNode, globeDataType, ref handle);
                 if (handle == null)
                 {
-                    handle = TreeListNode.ParentTreeNode.LayerHandle.GetLastLayerHandle(globeDataType);
+                    handle = TreeListNode.ParentTreeNode?.LayerHandle.GetLastLayerHandle(globeDataType);
                 }
                 return handle;
             }

@@ -126,6 +126,30 @@ namespace FrameD.Tests
             AssertOrder(folder, kml, "T2", "T1", "S3", "U2", "Q2", "Q3", "U1", "Z1");
         }
 
+        /// <summary>
+        /// The only layer of a folder, dropped on the upper edge of an empty layer outside it, is a change to the project,
+        /// so a close asks to save it.
+        /// </summary>
+        [Fact]
+        public void ALayerDroppedOnAnotherLayersUpperEdgeMarksTheProjectChanged()
+        {
+            IWorkSpace workSpace = WorkSpace.Instance;
+            workSpace.CreateCache();
+            ILayerHandle folder = tree.RootLayerNode.LayerHandle.AddGroup("组");
+            var rows = new[] { "a.kml", "b.kml" }.Select(name =>
+            {
+                string kml = Path.Combine(dir, name);
+                File.WriteAllText(kml, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document></Document></kml>");
+                return ((_TreeNode)globe.AddData(kml, name == "a.kml" ? folder.TreeListNode as ITree : null, true, false).TreeListNode).Node;
+            }).ToArray();
+            workSpace.Save(Path.Combine(dir, "p.tpz"));
+            Assert.False(workSpace.GetNeedSave());
+
+            tree.ExpandAll();
+            Drop(rows[0], rows[1], 0, rows[0]);
+            Assert.True(workSpace.GetNeedSave());
+        }
+
         private static void AssertOrder(TreeListNode folder, string kml, params string[] shown)
         {
             Assert.Equal(shown, folder.Nodes.Cast<TreeListNode>().Select(n => ((_TreeNode)n.Tag).itemCaption));
