@@ -281,7 +281,7 @@ namespace DalnoLin.Core
                         if (eventInfo.NeedRemove) // 2024/3/25 如果运行之后要删除这个Action，就在字典里面删除
                             eventList.Remove(eventInfo);
 
-                        else
+                        else if (i < eventList.Count && eventList[i] == eventInfo)
                             i++;
                     }
                     else
