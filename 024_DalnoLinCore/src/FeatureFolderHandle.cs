@@ -91,9 +91,9 @@ namespace DalnoLin.Core
             }
             else
             {
-                // Logs the empty folder instead of adding children; Layer.Name here assumes Layer
-                // is not null.
-                GarneVex.Instance.LogManager.Logger.Info($"图层：{Layer.Name},文件夹：{_featureFolder?.Name}下无要素");
+                // Logs the empty folder instead of adding children; a null Layer logs an empty
+                // layer name.
+                GarneVex.Instance.LogManager.Logger.Info($"图层：{Layer?.Name},文件夹：{_featureFolder?.Name}下无要素");
             }
         }
 
