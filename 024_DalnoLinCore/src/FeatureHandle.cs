@@ -224,9 +224,9 @@ namespace DalnoLin.Core
                     }
                     else
                     {
-                        // A jump uses centerPoint.Z directly as the altitude and ignores the
-                        // computed range. It therefore lands at ground level when no Z is given.
-                        globeControl1.Globe.JumpToPosition(centerPointd, EnumAltitudeMode.RelativeToGround, centerPoint.Z);
+                        // A jump uses centerPoint.Z as the altitude when one is given, and
+                        // otherwise the same computed range as a fly.
+                        globeControl1.Globe.JumpToPosition(centerPointd, EnumAltitudeMode.RelativeToGround, centerPoint.Z != 0 ? centerPoint.Z : (dixian) * 1.5);
 
                     }
                 }
