@@ -267,6 +267,21 @@ namespace BasePluginD.Tests
             Assert.True(globe.IsLayerExist(lfp));
         }
 
+        /// <summary>确定 in the oblique model's move window rewrites the model's index, which keeps the data type it had.</summary>
+        [Fact]
+        public void MovedObliqueModelKeepsTheDataTypeOfItsIndex()
+        {
+            string lfp = Path.Combine(dir, "cc.lfp");
+            File.WriteAllText(lfp, "<?xml version=\"1.0\" encoding=\"utf-8\"?><DataDefine><DataAttribution>CC</DataAttribution><Position>114.3,30.5,12</Position></DataDefine>");
+            var layer = (GSOPageLODFeatureLayer)globe.Globe.Layers.Add(lfp);
+            using (var form = new FrmPageLodLayerAttr(layer, globe))
+            {
+                form.Show();
+                Click(form, "btnsure");
+            }
+            Assert.Equal("CC", System.Xml.Linq.XDocument.Load(lfp).Root.Element("DataAttribution").Value);
+        }
+
         [Fact]
         public void NewFlattenAreaTakesTheFirstFreeNameAndTheChosenHeight()
         {

@@ -65,13 +65,13 @@ namespace DalnoLin.DataProcessingBuilder
         }
 
         /// <summary>
-        /// Always written from LfpOsgbType; the value read from a file does not change the enum.
+        /// Always written from LfpOsgbType; a type read from a file sets the enum, so a re-save keeps it.
         /// </summary>
         [XmlElement("DataAttribution")]
         public string DataAttribution
         {
             get => LfpOsgbType.ToString();
-            set { }
+            set { if (System.Enum.TryParse(value, out LfpOsgbType type)) osgbType = type; }
         }
 
         /// <summary>
