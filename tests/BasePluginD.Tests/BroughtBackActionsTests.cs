@@ -282,6 +282,84 @@ namespace BasePluginD.Tests
             Assert.Equal("CC", System.Xml.Linq.XDocument.Load(lfp).Root.Element("DataAttribution").Value);
         }
 
+        /// <summary>倾斜模型平移: a height typed in, a start point picked, then 取消 puts the model back where it was.</summary>
+        [Fact]
+        public void CancelAfterAStartPickPutsTheModelBackWhereItWas()
+        {
+            globe.Size = new System.Drawing.Size(800, 600);
+            globe.Globe.CameraState = new GSOCameraState { Longitude = 114.3, Latitude = 30.5, Distance = 1000 };
+            var layer = (GSOPageLODFeatureLayer)globe.Globe.Layers.Add(Path.Combine(dir, "m.lfp"));
+            layer.Position = new GSOPoint3d(114.3, 30.5, 20);
+            layer.OffsetMeters = new GSOPoint3d(0, 0, 0);
+            using (var form = new FrmPageLodLayerAttr(layer, globe))
+            {
+                form.Show();
+                ((Control)Field(form, "currenthighttxt")).Text = "35";
+                Assert.Equal(15, layer.OffsetMeters.Z, 6);
+                Click(form, "btnselectstart");
+                // The mouse pressed and released at the middle of the globe, which looks down on the model.
+                var e = new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0);
+                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(name, Any).Invoke(globe, new object[] { e });
+                Click(form, "btncancel");
+            }
+            Assert.Equal(0, layer.OffsetMeters.Z, 6);
+        }
+
+        /// <summary>压平面编辑: 应用 under an empty name, then 取消 leaves only the original area in the layer.</summary>
+        [Fact]
+        public void CancelAfterApplyingAnEmptyNameLeavesOnlyTheOriginalArea()
+        {
+            var layer = (GSOPageLODFeatureLayer)globe.Globe.Layers.Add(Path.Combine(dir, "m.lfp"));
+            var points = new GSOPoint3ds();
+            foreach (var p in new[] { new GSOPoint3d(114, 30, 20), new GSOPoint3d(114.01, 30, 20), new GSOPoint3d(114.01, 30.01, 20) }) points.Add(p);
+            var polygon = new GSOGeoPolygon3D(points) { Name = "压平面1" };
+            layer.AddFlattenPolygon3D(polygon, "压平面1");
+            using (var form = new FrmYaPingInfoEdit(globe, layer, polygon))
+            {
+                form.Show();
+                ((Control)Field(form, "textBox1")).Text = "";
+                Click(form, "simpleButtonApply");
+                Click(form, "buttonX1");
+            }
+            Assert.Equal(new[] { "压平面1" }, Enumerable.Range(0, layer.FlattenPolygon3DCount).Select(layer.GetFlattenPolygon3DTag).ToArray());
+        }
+
+        /// <summary>SKP转3DTiles: when the conversion ends the window is still open to ask whether to load the result.</summary>
+        [Fact]
+        public void TheWindowAsksWhetherToLoadTheTilesBeforeItCloses()
+        {
+            string skp = Path.Combine(dir, "house.skp");
+            File.WriteAllText(skp, "skp");
+            var form = new DalnoLin.Builder.WinForm.FrmImportFbxSkpTo3Dtiles4 { FilePath = skp };
+            form.Show();
+            bool? openWhenAsked = null;
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "提示");
+                if (box == null) return;
+                openWhenAsked = !form.IsDisposed && form.Visible;
+                box.Close();
+            };
+            answer.Start();
+            try
+            {
+                Click(form, "simpleButtonOk");
+                for (int i = 0; i < 100 && !form.IsDisposed; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            finally
+            {
+                answer.Dispose();
+                if (!form.IsDisposed) form.Close();
+            }
+            Assert.True(openWhenAsked);
+        }
+
         [Fact]
         public void NewFlattenAreaTakesTheFirstFreeNameAndTheChosenHeight()
         {
