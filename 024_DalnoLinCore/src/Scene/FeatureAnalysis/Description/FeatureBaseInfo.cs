@@ -62,7 +62,12 @@ namespace DalnoLin.Core.Scene.FeatureAnalysis.Description
         /// <summary>
         /// html模板
         /// </summary>
-        string HtmlStr { get;  set; }= "<html><body style='margin:0;padding:0;'>{0}</body></html>";
+        string HtmlStr { get;  set; }= HtmlTemplate;
+
+        /// <summary>
+        /// 默认包裹模板
+        /// </summary>
+        private const string HtmlTemplate = "<html><body style='margin:0;padding:0;'>{0}</body></html>";
 
         /// <summary>
         /// 参数加入html中
@@ -82,7 +87,7 @@ namespace DalnoLin.Core.Scene.FeatureAnalysis.Description
                 // to hold the attribute.
                 if (node == null)
                 {
-                    htmlStr = string.Format(HtmlStr, htmlStr);
+                    htmlStr = string.Format(HtmlTemplate, htmlStr);
                     doc.LoadHtml(htmlStr);
                     node = doc.DocumentNode.SelectSingleNode("html");
                 }
@@ -103,7 +108,7 @@ namespace DalnoLin.Core.Scene.FeatureAnalysis.Description
                 // by Unboxing is used only if the property was set to it before.
                 doc.LoadHtml(HtmlStr);
                 var node = doc.DocumentNode.SelectSingleNode("html");
-                node.Attributes.Add("params", paramsStr);
+                node.SetAttributeValue("params", paramsStr);
             }
 
             
