@@ -946,8 +946,10 @@ namespace DalnoLin.Core
             {
                 var list = HandleManager.GetDataHandleByPath(path);
                 var firstDataType = list.FirstOrDefault();
-                // Here firstDataType is not checked for null, so a path with no matching handler
-                // throws. ParentNode, AppendNode and FlyTo are set on the handler from the list,
+                if (firstDataType == null)
+                    return null;
+                // A path with no matching handler returns null.
+                // ParentNode, AppendNode and FlyTo are set on the handler from the list,
                 // not on the new instance that runs Excute.
                 var type = firstDataType.GetType();
                 IDataHandle dataHandle = Activator.CreateInstance(type) as IDataHandle;
@@ -1024,6 +1026,8 @@ namespace DalnoLin.Core
             {
                 var list = HandleManager.GetDataHandleByPath(path);
                 var firstDataType = list.FirstOrDefault();
+                if (firstDataType == null)
+                    return null;
                 var type = firstDataType.GetType();
                 IDataHandle dataHandle = Activator.CreateInstance(type) as IDataHandle;
                 dataHandle.FilePath = path;
