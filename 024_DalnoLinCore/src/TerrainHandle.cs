@@ -225,11 +225,11 @@ namespace DalnoLin.Core
 
         private void SetTerrainAttr()
         {
-            // Reads _terrain without a null check. A hidden entry whose terrain failed to load
-            // will throw here during construction.
+            // A hidden entry whose terrain failed to load only updates the tree node.
             if (!XmlData.Visible)
             {
-                _terrain.Visible = false;
+                if (_terrain != null)
+                    _terrain.Visible = false;
                 TreeListNode?.SetChecked(CheckState.Unchecked);
             }
             else
