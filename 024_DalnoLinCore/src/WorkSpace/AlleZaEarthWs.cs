@@ -320,7 +320,7 @@ namespace DalnoLin.Core.WorkSpace
                 foreach (var layerFolder in this.LayerFolders)
                 {
                     var lay = layerFolder.Clone();
-                    lay.ParentLayer = this;
+                    lay.ParentLayer = my;
                     my.LayerFolders.Add(lay);
                 }
             }
@@ -330,7 +330,7 @@ namespace DalnoLin.Core.WorkSpace
                 foreach (var layer in this.Layers)
                 {
                     var lay = layer.Clone();
-                    lay.ParentLayer = this;
+                    lay.ParentLayer = my;
                     my.Layers.Add(lay);
                 }
             }
@@ -340,7 +340,7 @@ namespace DalnoLin.Core.WorkSpace
                 foreach (var terrain in this.Terrains)
                 {
                     var lay = terrain.Clone();
-                    lay.ParentLayer = this;
+                    lay.ParentLayer = my;
                     my.Terrains.Add(lay);
                 }
             }
