@@ -134,11 +134,13 @@ namespace DalnoLin.Edit3DPPT.Classes
         {
 
 
+            bool pagesLoaded = false;
             try
             {
                 if (File.Exists(PagesAttrPath))
                 {
                     PageAttrInfosList = JsonHandler.JsonToPageInfo(PagesAttrPath);
+                    pagesLoaded = PageAttrInfosList != null;
                     if (!System.IO.Directory.Exists(System.IO.Path.Combine(CurWorkPathDir, "baseImg")))
                     {
                         System.IO.Directory.CreateDirectory(System.IO.Path.Combine(CurWorkPathDir, "baseImg"));
@@ -224,9 +226,13 @@ namespace DalnoLin.Edit3DPPT.Classes
             catch (Exception ex)
             {
                 GarneVex.Instance.LogManager.Logger.Info("PPT页面属性文件读取失败" + ex);
-                // Moves the unreadable file aside, so the next load starts a fresh list. File.Move
-                // throws if PagesCol_bak.js already exists.
-                File.Move(PagesAttrPath, System.IO.Path.Combine(CurWorkPathDir, "PagesCol_bak.js"));
+                // Moves the unreadable file aside, so the next load starts a fresh list. An older
+                // PagesCol_bak.js is replaced.
+                if (!pagesLoaded && File.Exists(PagesAttrPath))
+                {
+                    File.Copy(PagesAttrPath, System.IO.Path.Combine(CurWorkPathDir, "PagesCol_bak.js"), true);
+                    File.Delete(PagesAttrPath);
+                }
             }
         }
 
@@ -258,7 +264,8 @@ namespace DalnoLin.Edit3DPPT.Classes
                     else
                     {
                         // Everything after the last "var GlobalPPTInfo = " is taken as the JSON. A
-                        // file without the prefix is parsed whole.
+                        // file without the prefix is parsed whole. JsonToObject gives null instead of
+                        // throwing, so unparsable JSON is sent to the catch below.
                         String[] sArray = Regex.Split(strr, "var GlobalPPTInfo = ", RegexOptions.None);
                         if (sArray.Length < 1)
                         {
@@ -266,16 +273,18 @@ namespace DalnoLin.Edit3DPPT.Classes
                             return;
                         }
                         strr = sArray[sArray.Length - 1];
-                        PageInfoJsDatas = JsonHelp.JsonToObject<PageInfoJsData>(strr);
+                        PageInfoJsDatas = JsonHelp.JsonToObject<PageInfoJsData>(strr) ?? throw new InvalidDataException(PageInfoPath);
                     }
 
                 }
                 catch (Exception ex)
                 {
                     GarneVex.Instance.LogManager.Logger.Info("PPT页面内容文件读取失败" + ex);
-                    // Moves the unparsable file aside so a later save can write a fresh one. The
-                    // move fails if pageinfo_bak.js already exists.
-                    File.Move(PageInfoPath, System.IO.Path.Combine(CurWorkPathDir, "ppt", "static", "pageinfo_bak.js"));
+                    // Moves the unparsable file aside so a later save can write a fresh one. An
+                    // older pageinfo_bak.js is replaced.
+                    PageInfoJsDatas = new PageInfoJsData();
+                    File.Copy(PageInfoPath, System.IO.Path.Combine(CurWorkPathDir, "ppt", "static", "pageinfo_bak.js"), true);
+                    File.Delete(PageInfoPath);
 
                 }
             }
@@ -325,6 +334,10 @@ namespace DalnoLin.Edit3DPPT.Classes
                     {
                         // If the unzip throws before this line, temppageinfo.js stays in the
                         // workspace root and is not restored by this call.
+                        if (System.IO.File.Exists(PageInfoPath))
+                        {
+                            System.IO.File.Delete(PageInfoPath);
+                        }
                         System.IO.File.Move(System.IO.Path.Combine(CurWorkPathDir, "temppageinfo.js"), PageInfoPath);
                     }
                 }
