@@ -14,6 +14,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
     {
         private string curWorkPathDir = string.Empty;
         private string pptDirPath = string.Empty;
+        private bool filesInfoFailed = false;
         /// <summary>
         /// 命令执行过程
         /// </summary>
@@ -33,6 +34,10 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
             }
             // Builds the list of files still referenced; anything not in it is deleted below.
             GetFilesInfo(dict);
+            if (filesInfoFailed)
+            {
+                return null;
+            }
             //清理图片
             
             string[]filepaths= Directory.GetFiles(System.IO.Path.Combine(pptDirPath, "img"));
@@ -78,10 +83,10 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
 
         public void GetFilesInfo(List<string> dict)
         {
+            filesInfoFailed = false;
             try
             {
-                // If a page throws while parsing, the catch stops collection early and the
-                // remaining pages' files are absent from the list.
+                // If a page throws while parsing, collection stops and RunAction deletes nothing.
                 foreach (PagesItem item in PageDataHandle.PageInfoJsDatas.pages)
                 {
                     JObject value2222 = JObject.Parse(item.data.payload.pageMetadata.layout);
@@ -93,8 +98,8 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
 
                         if (string.IsNullOrEmpty(jsData2222))
                         {
-                            // An empty layoutItems stops scanning of all later pages as well.
-                            break;
+                            // An empty layoutItems skips only this page.
+                            continue;
                         }
                         List<LayoutItemsItem> infos = JsonHelp.JsonToObject<List<LayoutItemsItem>>(jsData2222);
                         foreach (var item1 in infos)
@@ -171,6 +176,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
             catch (Exception ex)
             {
                 GarneVex.Instance.LogManager.Logger.Error(ex);
+                filesInfoFailed = true;
             }
 
 

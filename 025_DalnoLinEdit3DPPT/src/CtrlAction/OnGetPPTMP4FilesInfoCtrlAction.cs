@@ -47,8 +47,8 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
 
                         if (string.IsNullOrEmpty(jsData2222))
                         {
-                            // An empty layoutItems ends the whole scan, not just this page.
-                            break;
+                            // An empty layoutItems skips only this page.
+                            continue;
                         }
                         List<LayoutItemsItem> infos = JsonHelp.JsonToObject<List<LayoutItemsItem>>(jsData2222);
                         foreach (var item1 in infos)
