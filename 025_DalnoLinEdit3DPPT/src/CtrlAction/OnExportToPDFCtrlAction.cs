@@ -112,6 +112,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
             catch (Exception e)
             {
                 GarneVex.Instance.LogManager.Logger.Error(e);
+                XtraMessageBox.Show("PDF导出失败！", "提示", MessageBoxButtons.OK);
             }
         }
     }
