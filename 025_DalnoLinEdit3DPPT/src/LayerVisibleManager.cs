@@ -136,7 +136,7 @@ namespace DalnoLin.Edit3DPPT
 
                             // The match is a plain substring test, so a short name can match a
                             // longer file name.
-                            if (fp.Contains(layerName))
+                            if (fp.ToLower().Contains(layerName))
                             {
                                 if (File.Exists(fp))
                                 {
