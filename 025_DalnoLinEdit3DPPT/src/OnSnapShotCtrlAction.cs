@@ -18,8 +18,8 @@ namespace DalnoLin.Edit3DPPT
         public async override void Run(params object[] data)
         {
             string savePath = Path.Combine(PluginResourceFilePaths.PluginDirectoryPath, Guid.NewGuid().ToString("N") + ".PNG");
-            // The canvas size is fixed, so the merge below goes ahead only when the scene
-            // screenshot is also 1920x1080.
+            // The canvas size is fixed, so the page image is scaled below when the scene
+            // screenshot has a different size.
             Bitmap bitmap = new Bitmap(1920, 1080);
             Bitmap bit1;
             using (Graphics g = Graphics.FromImage(bitmap))
@@ -46,8 +46,9 @@ namespace DalnoLin.Edit3DPPT
             // 确保两张图片大小相同
             if (bit1.Size != bit2.Size)
             {
-                Console.WriteLine("图片大小不一致，请先调整到相同大小。");
-                return;
+                Bitmap scaled = new Bitmap(bit1, bit2.Size);
+                bit1.Dispose();
+                bit1 = scaled;
             }
             // 创建一个新的位图作为结果
             using (Bitmap resultImage = new Bitmap(bit1.Width, bit1.Height))
