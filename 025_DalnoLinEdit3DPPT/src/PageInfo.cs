@@ -104,7 +104,10 @@ namespace DalnoLin.Edit3DPPT
                             // overwritten later.
                             using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                             {
-                                _thumbnailImg = new Bitmap(fs);
+                                using (var loaded = new Bitmap(fs))
+                                {
+                                    _thumbnailImg = new Bitmap(loaded);
+                                }
                             }
                         }
 

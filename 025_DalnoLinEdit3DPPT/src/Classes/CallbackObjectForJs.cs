@@ -146,7 +146,12 @@ namespace DalnoLin.Edit3DPPT.Classes
                                 //建立MemoryStream对象，使用缓冲区方式
                                 using (MemoryStream m = new MemoryStream(buffer))
                                 {
-                                    Image img = System.Drawing.Image.FromStream(m);
+                                    // A copy, so the cached thumbnail does not depend on the stream closed below.
+                                    Image img;
+                                    using (var loaded = System.Drawing.Image.FromStream(m))
+                                    {
+                                        img = new Bitmap(loaded);
+                                    }
                                     // pageIndex is 1-based, so 0 here throws.
                                     PagesManagerControl.pageList[pageIndex-1].thumbnailImg = img;
                                     img.Save(thumbnaimgPath, System.Drawing.Imaging.ImageFormat.Jpeg);
