@@ -742,17 +742,29 @@ namespace DalnoLin.FuncTools.WinForms
                         ProcessingResourcesFile();
                         bool cancel = false;
 
-                        if (!Directory.Exists(filePath))
+                        try
                         {
-                            Directory.CreateDirectory(filePath);
-                        }
+                            if (!Directory.Exists(filePath))
+                            {
+                                Directory.CreateDirectory(filePath);
+                            }
 
-                        packagePath = Path.Combine(filePath, textBoxProjectName.Text + ".tsd");
-                        // Any existing package file is removed so that the data source is created
-                        // new.
-                        if (File.Exists(packagePath))
+                            packagePath = Path.Combine(filePath, textBoxProjectName.Text + ".tsd");
+                            // Any existing package file is removed so that the data source is
+                            // created new.
+                            if (File.Exists(packagePath))
+                            {
+                                File.Delete(packagePath);
+                            }
+                        }
+                        catch (Exception ex)
                         {
-                            File.Delete(packagePath);
+                            Invoke(new Action(() =>
+                            {
+                                XtraMessageBox.Show(this, "打包文件创建失败!\r\n" + ex.Message);
+                                RestorePackControls();
+                            }));
+                            return;
                         }
 
                         GSODataSourceCnn pDataSourceCnn = new GSODataSourceCnn
@@ -768,13 +780,21 @@ namespace DalnoLin.FuncTools.WinForms
                         if (pDataSource == null || nError > 0)
                         {
                             string errorMsg = GSODataManager.GetDataSourceErrorReason(nError);
-                            XtraMessageBox.Show(this, errorMsg);
+                            Invoke(new Action(() =>
+                            {
+                                XtraMessageBox.Show(this, errorMsg);
+                                RestorePackControls();
+                            }));
                             return;
                         }
 
                         if (!pDataSource.Open())
                         {
-                            XtraMessageBox.Show("打包文件打开失败!");
+                            Invoke(new Action(() =>
+                            {
+                                XtraMessageBox.Show(this, "打包文件打开失败!");
+                                RestorePackControls();
+                            }));
                             return;
                         }
                         if (IsCancellationRequested) return;
@@ -1052,6 +1072,20 @@ namespace DalnoLin.FuncTools.WinForms
                     XtraMessageBox.Show(ex.Message, "提示");
                 }
             }
+        }
+
+        /// <summary>
+        /// Returns the controls to their state before packing started.
+        /// </summary>
+        private void RestorePackControls()
+        {
+            progressBarControl1.Visible = false;
+            simpleButtonOK.Enabled = true;
+            textBoxProjectName.Enabled = true;
+            checkEditEncrypt.Enabled = true;
+            textEditPassword.Enabled = checkEditEncrypt.Checked;
+            button1.Enabled = true;
+            Cursor = Cursors.Default;
         }
 
         /// <summary>
