@@ -119,7 +119,18 @@ namespace DalnoLin.ProjectArchive.Forms
         /// </summary>
         private void CardAvailableSpace()
         {
-            var drive = new DriveInfo(Path.GetPathRoot(txtProjectArchive.Text));
+            DriveInfo drive;
+            try
+            {
+                drive = new DriveInfo(Path.GetPathRoot(txtProjectArchive.Text));
+            }
+            catch (ArgumentException)
+            {
+                // A network share root cannot be measured here, so the check is skipped.
+                lblSpace.Visible = false;
+                btnArchive.Enabled = true;
+                return;
+            }
             var free = drive.AvailableFreeSpace;
             lblSpace.Visible = free < totalFileSize;
             btnArchive.Enabled = free > totalFileSize;
@@ -165,6 +176,8 @@ namespace DalnoLin.ProjectArchive.Forms
                 // Stages run in a fixed order: layers, then project resources, then slides.
                 doArchiveTask = Task.Run(() =>
                 {
+                  try
+                  {
                     //清理ppt生成的图片
                     GarneVex.Instance.RunAction(null, "DalnoLin.Edit3DPPT.CtrlAction.OnClearPPTPageFilesCtrlAction", null);
                     // targetPath is passed as both target and root, so every DataPath becomes
@@ -224,6 +237,20 @@ namespace DalnoLin.ProjectArchive.Forms
                             this.Close();
                         }));
                     }
+                  }
+                  catch (Exception ex)
+                  {
+                      GarneVex.Instance.LogManager.Logger.Error(ex);
+                      if (!isStop && this.IsHandleCreated)
+                      {
+                          this.BeginInvoke(new MethodInvoker(() =>
+                          {
+                              progressBarControl1.Visible = false;
+                              btnArchive.Enabled = true;
+                              XtraMessageBox.Show(this, "项目归档失败：" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                          }));
+                      }
+                  }
                 });
             }
         }
