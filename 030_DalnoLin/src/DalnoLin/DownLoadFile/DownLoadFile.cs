@@ -72,10 +72,17 @@ namespace DalnoLin.DownLoadFile
             var downloadPath = UpdateDirPath;
             //内容解析
             var str = "";
-            using (WebClient wc = new WebClient())
+            try
             {
-                byte[] data = wc.DownloadData(updatePackageUrl);
-                str = Encoding.UTF8.GetString(data);
+                using (WebClient wc = new WebClient())
+                {
+                    byte[] data = wc.DownloadData(updatePackageUrl);
+                    str = Encoding.UTF8.GetString(data);
+                }
+            }
+            catch (WebException)
+            {
+                return;
             }
             if (!string.IsNullOrEmpty(str))
             {
@@ -152,7 +159,14 @@ namespace DalnoLin.DownLoadFile
             var file = Path.Combine(downloadPath, fileName);
             //下载文件先缓存为.qwe 防止文件未下载完影响
             string ddfFile = Path.ChangeExtension(file, ".qwe");
-            client.DownloadFile(path, Path.Combine(downloadPath, ddfFile));
+            try
+            {
+                client.DownloadFile(path, Path.Combine(downloadPath, ddfFile));
+            }
+            catch (WebException)
+            {
+                return;
+            }
             //重置文件名
             if (File.Exists(ddfFile))
             {
