@@ -50,8 +50,8 @@ namespace GarneVex.PluginEditor.Class
 
         /// <summary>
         /// Returns true when the inventory file is missing, and also as soon as loading has been
-        /// started; the load itself runs on a background task and is not awaited, so its errors are
-        /// not caught here.
+        /// started; the load itself runs on a background task and is not awaited, and a plugin that
+        /// fails to assemble there is logged and skipped.
         /// </summary>
         public bool LoadPlugins()
         {
@@ -100,6 +100,8 @@ namespace GarneVex.PluginEditor.Class
                         ShowProgress("装配插件中", "", index, count);
                     foreach (var val in plugins)
                     {
+                        try
+                        {
                         var filePath = Path.Combine(PluginEditorConfigPath.StdPluginDirPath, val.PluginDirPath, val.DllName);
 
                         PluginMef mef = new PluginMef();
@@ -134,6 +136,11 @@ namespace GarneVex.PluginEditor.Class
                             // fails, the bar reaches 2 of 3 before the final call forces 3 of 3.
                             index++;
                             ShowProgress("初始化插件", "", index, count);
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            logger.Error(ex);
                         }
                     }
 

@@ -64,10 +64,17 @@ namespace DalnoLin.BasePlugin.Classes
                     // This is static shared state read by GetImageSource. Concurrent
                     // InitThirdPlugin calls would let one run see the other's plugin directory.
                     pluginInfo = info;
-                    InitThirdPluginConfig(path);
-                    // Set after the node's menu config is loaded, marking it as successfully
-                    // composed.
-                    pluginInfo.IsCompose = true;
+                    try
+                    {
+                        InitThirdPluginConfig(path);
+                        // Set after the node's menu config is loaded, marking it as successfully
+                        // composed.
+                        pluginInfo.IsCompose = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        GarneVex.Instance.LogManager.Logger.Error(ex);
+                    }
                     _count++;
                     ShowProgress("初始化插件", "", _count, allCount);
                 }
