@@ -158,6 +158,21 @@ namespace DalnoLinCore.Tests
         }
 
         [Fact]
+        public void ALayerOfAKindNoHandlerTakesIsNotAdded()
+        {
+            // A file the open dialog offers (*.mif) but no data handler reads: nothing is added.
+            Assert.Null(new SceneControl().AddData(new Layer { DataPath = "C:\\data\\roads.mif" }, TreeObject.Create()));
+        }
+
+        [Fact]
+        public void AHiddenTerrainEntryWithoutDataDoesNotStopTheProjectLoading()
+        {
+            // A project's terrain entry, hidden, whose data is missing: its handle is made, with no terrain.
+            var handle = new TerrainHandle(new Terrain { DataPath = "", Visible = false, HandleKey = "TerrainHandle" }, new SceneControl(), TreeObject.Create());
+            Assert.Null(handle.Data);
+        }
+
+        [Fact]
         public void ALayerSavedThroughItsHandleOpensAgainWithTheSameFoldersAndFeatures()
         {
             string dir = Path.Combine(Path.GetTempPath(), "dlc-" + Guid.NewGuid().ToString("N"));

@@ -91,6 +91,52 @@ namespace PluginsD.Tests
         }
 
         /// <summary>
+        /// Presentation pages: a page content file that does not parse is kept aside as pageinfo_bak.js and the pages
+        /// start from empty content, which the next save writes.
+        /// </summary>
+        [Fact]
+        public void PresentationContentThatDoesNotParseIsKeptAsideAndStartsEmpty()
+        {
+            string broken = "var GlobalPPTInfo = {\"pages\":[";
+            Write("p/demo/ppt/static/pageinfo.js", broken);
+            PageDataHandle.CurWorkPath = Path.Combine(dir, "p", "demo.tpz");
+            PageDataHandle.PageInfoJsDatas = null;
+
+            PageDataHandle.InitPageInfos();
+
+            Assert.Empty(PageDataHandle.PageInfoJsDatas.pages);
+            Assert.Equal(broken, File.ReadAllText(Path.Combine(dir, "p", "demo", "ppt", "static", "pageinfo_bak.js")));
+        }
+
+        /// <summary>
+        /// Presentation media clean-up: a page with an empty layout does not end the scan, so the image a later page
+        /// shows is kept while an unused one is deleted.
+        /// </summary>
+        [Fact]
+        public void PresentationCleanupKeepsTheImageOfAPageAfterAnEmptyLayout()
+        {
+            string used = Write("p/demo/ppt/img/used.png", "png");
+            string unused = Write("p/demo/ppt/img/unused.png", "png");
+            Directory.CreateDirectory(Path.Combine(dir, "p", "demo", "ppt", "mp4"));
+            Directory.CreateDirectory(Path.Combine(dir, "p", "demo", "ppt", "mp3"));
+            PageDataHandle.CurWorkPath = Path.Combine(dir, "p", "demo.tpz");
+            PageDataHandle.PageAttrInfosList = new List<PageInfo> { new PageInfo(), new PageInfo() };
+            PageDataHandle.PageInfoJsDatas = new PageInfoJsData();
+            foreach (string layout in new[] { "{\"layoutItems\":\"\"}",
+                "{\"layoutItems\":[{\"component\":{\"name\":\"ImageComp\",\"compConfigData\":{\"relativePath\":\"img/used.png\"}}}]}" })
+            {
+                var page = new PagesItem();
+                page.data.payload.pageMetadata.layout = layout;
+                PageDataHandle.PageInfoJsDatas.pages.Add(page);
+            }
+
+            new DalnoLin.Edit3DPPT.CtrlAction.OnClearPPTPageFilesCtrlAction().RunAction(null);
+
+            Assert.True(File.Exists(used));
+            Assert.False(File.Exists(unused));
+        }
+
+        /// <summary>
         /// Project packing: the size shown before packing counts the project file, its flight and pit files and the
         /// presentation folders, but not the presentation's mp4 folder (its videos are counted apart).
         /// </summary>
@@ -123,6 +169,48 @@ namespace PluginsD.Tests
                     Thread.Sleep(50);
                 }
                 Assert.Equal(form.BytesToReadableValue(100 + 20 + 30 + 40 + 5 + 6 + 7), label.Text);
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Project packing: when the output folder cannot be created, the reason is shown and the form is given back
+        /// (progress bar hidden, 确定 enabled) instead of staying busy.
+        /// </summary>
+        [Fact]
+        public void PackingIntoAFolderThatCannotBeCreatedGivesTheFormBack()
+        {
+            string project = Write("p/demo.tpz", "x");
+            workSpace.Setup(w => w.WorkPath).Returns(project);
+            workSpace.Setup(w => w.RealWorkPath).Returns(project);
+            workSpace.Setup(w => w.ProjectSettingConfig).Returns(new ProjectSetting { ProjectName = "demo" });
+            main.Setup(m => m.Authority).Returns(new Mock<IAuthentication>().Object);
+            main.Setup(m => m.BeginInvoleTask(It.IsAny<Action>())).Callback<Action>(a => a());
+            var globe = new SceneControl();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            // The message box is answered as soon as it shows.
+            bool shown = false;
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
+                .ForEach(f => { shown = true; f.DialogResult = DialogResult.OK; });
+            answer.Start();
+
+            using (var form = new FrmOutputWorkSpaceDB(globe))
+            {
+                form.Show();
+                Control Field(string name) => (Control)typeof(FrmOutputWorkSpaceDB).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                // A folder below a file cannot be created.
+                Field("textEditOutputFolder").Text = Path.Combine(project, "out");
+                typeof(FrmOutputWorkSpaceDB).GetMethod("simpleButtonOK_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 100 && Field("progressBarControl1").Visible; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                answer.Dispose();
+                Assert.False(Field("progressBarControl1").Visible);
+                Assert.True(Field("simpleButtonOK").Enabled);
+                Assert.True(shown);
                 form.Close();
             }
         }
@@ -183,6 +271,48 @@ namespace PluginsD.Tests
                 Assert.Equal(Path.Combine(target, "roads_Resc", "a.png"), style.IconPath);
                 Assert.True(style.IconVisible);
             }
+        }
+
+        /// <summary>
+        /// Presentation snapshot: on a globe that is not 1920x1080 the page overlay is fitted to the scene shot and
+        /// the merged picture is still saved beside the scene shot.
+        /// </summary>
+        [Fact]
+        public void SnapshotOfAGlobeThatIsNot1920x1080IsStillSaved()
+        {
+            var globe = new SceneControl { Size = new System.Drawing.Size(800, 600) };
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            PPTWebViewHelper.pptWebUI = new GSOWebUI("about:blank", null, null);
+            string plugins = PluginResourceFilePaths.PluginDirectoryPath;
+            var before = Directory.GetFiles(plugins, "*.PNG");
+            var snapShot = (_CtrlAction)Activator.CreateInstance(typeof(PageInfo).Assembly.GetType("DalnoLin.Edit3DPPT.OnSnapShotCtrlAction"), true);
+
+            snapShot.Run();
+
+            PPTWebViewHelper.pptWebUI = null;
+            var made = Directory.GetFiles(plugins, "*.PNG").Except(before).ToArray();
+            made.ToList().ForEach(File.Delete);
+            Assert.Equal(2, made.Length);
+        }
+
+        /// <summary>
+        /// PDF export: when a page's thumbnail cannot be read the export stops, and the user is told it failed.
+        /// </summary>
+        [Fact]
+        public void PdfExportWithAnUnreadableThumbnailTellsTheUserItFailed()
+        {
+            PageDataHandle.CurWorkPath = Path.Combine(dir, "p", "demo.tpz");
+            PageDataHandle.PageAttrInfosList = new List<PageInfo> { new PageInfo { PageID = "a", ThumbnaiImgPath = Write("p/demo/thumbnailsImg/a.jpg", "not a picture") } };
+            string told = null;
+            var closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => { told = f.Text; f.Close(); });
+            closer.Start();
+
+            DalnoLin.Edit3DPPT.CtrlAction.OnExportToPDFCtrlAction.SavePdf(Path.Combine(dir, "demo.pdf"));
+            closer.Dispose();
+
+            // The failure box 「PDF导出失败！」 is the only one captioned 提示.
+            Assert.Equal("提示", told);
         }
     }
 }

@@ -122,6 +122,42 @@ namespace PluginsG.Tests
         }
 
         /// <summary>
+        /// Plug-in manager: a plug-in that fails to assemble (its entry names no menu config) is skipped; the
+        /// progress window still closes and the success callback still runs.
+        /// </summary>
+        [Fact]
+        public void APluginThatFailsToAssembleStillClosesTheProgressAndRunsTheCallback()
+        {
+            Assert.False(Directory.Exists(PluginEditorConfigPath.StdPluginDirPath), "the test writes the program's plug-in folder " + PluginEditorConfigPath.StdPluginDirPath);
+            string pluginDir = Path.Combine(PluginEditorConfigPath.StdPluginDirPath, "FailingTestPlugin");
+            Directory.CreateDirectory(pluginDir);
+            try
+            {
+                var options = new System.CodeDom.Compiler.CompilerParameters { OutputAssembly = Path.Combine(pluginDir, "FailingTestPlugin.dll") };
+                options.ReferencedAssemblies.Add(typeof(_Plugin).Assembly.Location);
+                options.ReferencedAssemblies.Add("System.ComponentModel.Composition.dll");
+                using (var provider = System.CodeDom.Compiler.CodeDomProvider.CreateProvider("CSharp"))
+                    Assert.False(provider.CompileAssemblyFromSource(options, "public class P : GarneVex.Core._Plugin { public override void Init() { } }").Errors.HasErrors);
+                var bar = new Mock<IProgressBar>();
+                var main = new Mock<IFormMain>();
+                main.Setup(m => m.ProgressBar).Returns(bar.Object);
+                main.Setup(m => m.BeginInvokeTask(It.IsAny<Action>())).Callback<Action>(a => a());
+                VelviVio.Instance._mainForm = main.Object;
+                bool succeeded = false;
+
+                new PluginInfoManager().LoadPlugins(new List<PluginInfo> { new PluginInfo { PluginDirPath = "FailingTestPlugin", DllName = "FailingTestPlugin.dll" } },
+                    true, () => succeeded = true).Wait();
+
+                Assert.True(succeeded);
+                bar.Verify(b => b.CloseProgress(), Times.Once);
+            }
+            finally
+            {
+                try { Directory.Delete(PluginEditorConfigPath.StdPluginDirPath, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>
         /// Usage records: an error that any type logs becomes a programexception record.
         /// </summary>
         [Fact]

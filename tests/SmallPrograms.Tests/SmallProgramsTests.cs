@@ -149,6 +149,20 @@ namespace SmallPrograms.Tests
             Assert.Contains("\"NowVersion\":\"2.1.0\"", File.ReadAllText(Path.Combine(downloads, "UpdatePage.txt")));
         }
 
+        [Fact]
+        public void DownLoadFile_EndsQuietly_WhenTheUpdateServerIsUnreachable()
+        {
+            // Nothing listens on the port: the update page cannot be read.
+            int port = FreePort();
+            string root = Path.Combine(dir, "app");
+            string exe = Place(Path.Combine(root, "BIN", "packages"), "DalnoLin.DownLoadFile.exe", "Newtonsoft.Json.dll");
+            Directory.CreateDirectory(Path.Combine(root, "资源文件", "Config"));
+            File.WriteAllText(Path.Combine(root, "资源文件", "Config", "UpateVersion.config"),
+                "{\"ProductVersion\":\"2.0.5\",\"OnlineUpdatePackageInfoUrl\":\"http://127.0.0.1:" + port + "/UpdatePackage/UpdatePage.txt\",\"AutoUpdate\":true}");
+
+            Assert.Equal(0, RunMono(exe, "", new Dictionary<string, string> { ["XDG_CONFIG_HOME"] = Path.Combine(dir, "appdata") }));
+        }
+
         private static void CopyFolder(string from, string to)
         {
             foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
