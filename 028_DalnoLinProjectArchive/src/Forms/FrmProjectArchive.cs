@@ -115,7 +115,8 @@ namespace DalnoLin.ProjectArchive.Forms
         }
         /// <summary>
         /// Compares the estimate with free space on the drive that holds the chosen path. The
-        /// archive button is enabled only when free space exceeds the estimate.
+        /// archive button is enabled only when free space exceeds the estimate; a network share root,
+        /// which DriveInfo cannot measure, skips the check.
         /// </summary>
         private void CardAvailableSpace()
         {
