@@ -54,9 +54,9 @@ namespace BasePluginD.Tests
         {
             Assert.False(Directory.Exists(ConfigPath.GISDataFilePath), "the test writes the program's online map folder " + ConfigPath.GISDataFilePath);
             Directory.CreateDirectory(ConfigPath.GISDataFilePath);
-            foreach (string file in Directory.GetFiles(Path.Combine(RepoRoot(), "001_DalnoLinFrame", "资源文件", "在线地图")))
+            foreach (string file in Directory.GetFiles(Path.Combine(RepoRoot(), "DalnoLin.Frame.Start", "资源文件", "在线地图")))
                 File.Copy(file, Path.Combine(ConfigPath.GISDataFilePath, Path.GetFileName(file)));
-            IElement ribbon = new MenuConfigHandle(Path.Combine(RepoRoot(), "001_DalnoLinFrame", "资源文件", "Config", "DefaultXml.xml")).AnalysisRibbonConfig();
+            IElement ribbon = new MenuConfigHandle(Path.Combine(RepoRoot(), "DalnoLin.Frame.Start", "资源文件", "Config", "DefaultXml.xml")).AnalysisRibbonConfig();
 
             new _BasePlugin().Init();
             main.Raise(m => m.BeforeInitRibbonControls += null, main.Object, new BeforeInitRibbonControlsEventArgs { Data = ribbon });

@@ -29,7 +29,7 @@ namespace BasePluginG.Tests
         public void TheShippedCitiesGetTheirYearsFromTheConfiguredService()
         {
             string dir = Path.Combine(Path.GetTempPath(), "bpg-history-" + Guid.NewGuid().ToString("N"));
-            string shipped = Path.Combine(RepoRoot(), "018_GarneVexFrame", "资源文件");
+            string shipped = Path.Combine(RepoRoot(), "GarneVex.Frame", "资源文件");
             // The program's resource folder beside the running program: the test puts the two files there and takes them away.
             string resources = ConfigPath.CurrentResourcesDirPath;
             string cities = Path.Combine(resources, "历史影像工具", "CityInfos.json");

@@ -26,7 +26,7 @@ namespace BasePluginG.Tests
         {
             string config = ConfigPath.OnlineMapConfig;
             Directory.CreateDirectory(Path.GetDirectoryName(config));
-            File.Copy(Path.Combine(RepoRoot(), "018_GarneVexFrame", "资源文件", "Config", "OnlineMapConfig.json"), config, true);
+            File.Copy(Path.Combine(RepoRoot(), "GarneVex.Frame", "资源文件", "Config", "OnlineMapConfig.json"), config, true);
             var failures = new List<Exception>();
             var log = new Mock<ILog>();
             log.Setup(l => l.Debug(It.IsAny<string>(), It.IsAny<Exception>())).Callback<string, Exception>((m, ex) => failures.Add(ex));

@@ -51,7 +51,7 @@ namespace FeaturesD.Tests
         [Fact]
         public void IconChooserListsTheShippedIconLibrary()
         {
-            string shipped = Path.Combine(RepoRoot(), "001_DalnoLinFrame", "资源文件", "Icon", "MarkIcon");
+            string shipped = Path.Combine(RepoRoot(), "DalnoLin.Frame.Start", "资源文件", "Icon", "MarkIcon");
             foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
             {
                 string target = Path.Combine(iconDir, file.Substring(shipped.Length + 1));

@@ -57,7 +57,7 @@ namespace FeaturesD.Tests
         [Fact]
         public void ParticlePanelListsTheShippedEffectAndShowsItsParticle()
         {
-            string shipped = Path.Combine(RepoRoot(), "003_GarneVex", "src", "DalnoLin", "Feature", "addFeature", "Particle");
+            string shipped = Path.Combine(RepoRoot(), "DalnoLin.Feature", "Feature", "addFeature", "Particle");
             Directory.CreateDirectory(Path.Combine(particleDir, "Particle"));
             foreach (string file in Directory.GetFiles(shipped))
                 File.Copy(file, Path.Combine(particleDir, "Particle", Path.GetFileName(file)));
@@ -107,7 +107,7 @@ namespace FeaturesD.Tests
         [Fact]
         public void ShippedModelLibraryGivesThePanelAFolderAndAModel()
         {
-            var root = new DirectoryInfo(Path.Combine(RepoRoot(), "001_DalnoLinFrame", "资源文件", "本地GCM模型库"));
+            var root = new DirectoryInfo(Path.Combine(RepoRoot(), "DalnoLin.Frame.Start", "资源文件", "本地GCM模型库"));
             DirectoryInfo folder = root.GetDirectories().First();
 
             using (var panel = new Control_Instrument())

@@ -76,7 +76,7 @@ namespace FeaturesG.Tests
             main.Setup(m => m.GlobeControl).Returns(globe);
             VelviVio.Instance._mainForm = main.Object;
             Mouse.RegisterAcion();
-            string shipped = Path.Combine(RepoRoot(), "018_GarneVexFrame", "资源文件", "Icon", Path.GetFileName(icon));
+            string shipped = Path.Combine(RepoRoot(), "GarneVex.Frame", "资源文件", "Icon", Path.GetFileName(icon));
             bool placed = !File.Exists(icon) && File.Exists(shipped);
             try
             {

@@ -42,7 +42,7 @@ namespace FrameD.Tests
         /// <summary>The plain source of program D's menu config (the build encrypts it into 资源文件/Config/DefaultXml.config).</summary>
         private static string MenuSourcePath
         {
-            get { return Path.Combine(RepoRoot(), "001_DalnoLinFrame", "资源文件", "Config", "DefaultXml.xml"); }
+            get { return Path.Combine(RepoRoot(), "DalnoLin.Frame.Start", "资源文件", "Config", "DefaultXml.xml"); }
         }
 
         private static IEnumerable<PluginButton> Buttons(FrameElement frame)
@@ -65,7 +65,7 @@ namespace FrameD.Tests
         /// </summary>
         private static Dictionary<string, ActionClass> PluginActions()
         {
-            string[] parts = { "003_GarneVex/src/DalnoLin", "022_DalnoLin/src/DalnoLin", "025_DalnoLinEdit3DPPT", "027_DalnoLin", "028_DalnoLinProjectArchive" };
+            string[] parts = { "DalnoLin.Feature", "DalnoLin.BasePlugin", "DalnoLin.Edit3DPPT", "DalnoLin.OutputWorkSpaceDB", "DalnoLin.ProjectArchive" };
             var decl = new Regex(@"(?<attrs>(?:\[[^\]\r\n]*\]\s*)*)(?<mods>(?:\b(?:public|internal|abstract|sealed|partial)\s+)*)class\s+(?<name>\w+)\s*(?::\s*(?<bases>[^{\r\n]+))?");
             var attrName = new Regex(@"ActionAttr\(\s*""(?<n>[^""]*)""");
             var emptyRun = new Regex(@"override\s+(?:async\s+)?void\s+Run\s*\([^)]*\)\s*\{(?:\s|//[^\n]*)*\}");

@@ -24,9 +24,9 @@ namespace FrameG.Tests
         /// <summary>Program G's plug-in parts (PLAN.md).</summary>
         private static readonly string[] PluginParts =
         {
-            "002_GarneVexDataImport", "003_GarneVex/src/GarneVex", "006_GarneVexMapLayout", "007_GarneVexAiCoordsAssistant",
-            "011_GarneVexBuriedInformation", "013_GarneVexProjectArchiveClasses", "019_GarneVexEngineeringAnalysis",
-            "021_GarneVexAuthentication", "022_DalnoLin/src/GarneVex", "031_GarneVexPluginEditor"
+            "GarneVex.DataImport", "GarneVex.Features", "GarneVex.MapLayout", "GarneVex.AiCoordsAssistant",
+            "GarneVex.BuriedInformation", "GarneVex.ProjectArchive.Classes", "GarneVex.EngineeringAnalysis",
+            "GarneVex.Authentication", "GarneVex.BasePlugin", "GarneVex.PluginEditor"
         };
 
         private static string RepoRoot([CallerFilePath] string thisFile = "")
@@ -34,7 +34,7 @@ namespace FrameG.Tests
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(thisFile), "..", ".."));
         }
 
-        private static string MenuSource => Path.Combine(RepoRoot(), "018_GarneVexFrame", "资源文件", "Config", "DefaultXml.xml");
+        private static string MenuSource => Path.Combine(RepoRoot(), "GarneVex.Frame", "资源文件", "Config", "DefaultXml.xml");
 
         static FrameGTests()
         {
@@ -190,7 +190,7 @@ namespace FrameG.Tests
             var contactUs = Assert.Single(Walk(ribbon), e => e.ActionKey == BP + "OnContactUsCtrlAction");
             string[] args = contactUs.Args.Split(';');
             Assert.Equal(2, args.Length);
-            Assert.True(File.Exists(Path.GetFullPath(Path.Combine(RepoRoot(), "018_GarneVexFrame", "BIN", args[0]))), args[0]);
+            Assert.True(File.Exists(Path.GetFullPath(Path.Combine(RepoRoot(), "GarneVex.Frame", "BIN", args[0]))), args[0]);
         }
 
         [Fact]
