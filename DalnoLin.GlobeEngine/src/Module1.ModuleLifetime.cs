@@ -16,16 +16,16 @@ internal partial class Module1
 	internal static int ExitGuard;
 
 	[FixedAddressValueType]
-	internal static b.Progress ActiveProgress;
+	internal static CrtImplementationDetails.Progress ActiveProgress;
 
 	[FixedAddressValueType]
-	internal static b.Progress StandbyProgress;
+	internal static CrtImplementationDetails.Progress StandbyProgress;
 
 	[FixedAddressValueType]
 	internal static int InitializedFlag;
 
 	[FixedAddressValueType]
-	internal static b.Progress CachedProgress;
+	internal static CrtImplementationDetails.Progress CachedProgress;
 
 	[DllImport("api-ms-win-crt-runtime-l1-1-0.dll", EntryPoint = "_cexit", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -38,21 +38,21 @@ internal partial class Module1
 	/// </summary>
 	internal static void ResetActiveProgress()
 	{
-		ActiveProgress = b.Progress.NotStarted;
+		ActiveProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetCachedProgress()
 	{
-		CachedProgress = b.Progress.NotStarted;
+		CachedProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetStandbyProgress()
 	{
-		StandbyProgress = b.Progress.NotStarted;
+		StandbyProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static void ReportAppDomainInitFailure(b.LanguageSupport* e)
+	internal unsafe static void ReportAppDomainInitFailure(CrtImplementationDetails.LanguageSupport* e)
 	{
 		// The handle message is stored before each step so that a failure reports the stage that
 		// was running.
@@ -62,7 +62,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void RegisterUnloadHandlers(b.LanguageSupport* e)
+	internal unsafe static void RegisterUnloadHandlers(CrtImplementationDetails.LanguageSupport* e)
 	{
 		SetHandleMessage((NativeBlock00*)(void*)e, "The C++ module failed to load during registration for the unload events.\n");
 		// Registers OnDomainUnload to run when the module is torn down.
@@ -125,7 +125,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void ReleaseOnFailure(b.LanguageSupport* e, Exception innerException)
+	internal unsafe static void ReleaseOnFailure(CrtImplementationDetails.LanguageSupport* e, Exception innerException)
 	{
 		try
 		{
@@ -147,14 +147,14 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static b.LanguageSupport* AllocateHandle(b.LanguageSupport* e)
+	internal unsafe static CrtImplementationDetails.LanguageSupport* AllocateHandle(CrtImplementationDetails.LanguageSupport* e)
 	{
 		AllocGCHandle((NativeBlock00*)(void*)e);
 		return e;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void FreeHandle(b.LanguageSupport* e)
+	internal unsafe static void FreeHandle(CrtImplementationDetails.LanguageSupport* e)
 	{
 		FreeGCHandle((NativeBlock00*)(void*)e);
 	}
@@ -166,7 +166,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void InitializeNativeModule(b.LanguageSupport* e)
+	internal unsafe static void InitializeNativeModule(CrtImplementationDetails.LanguageSupport* e)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -252,7 +252,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Threading;
 
-namespace b
+namespace CrtImplementationDetails
 {
 [Serializable]
 internal class ModuleLoadException : Exception

@@ -1,8 +1,8 @@
-// Stand-in for the C++ runtime support types of the native engine's mixed-mode module (b.*):
+// Stand-in for the C++ runtime support types of the native engine's mixed-mode module (CrtImplementationDetails.*):
 // the wrapper's start-up and shut-down helpers name them, and nothing here starts a native runtime.
 using System.Runtime.InteropServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
     [StructLayout(LayoutKind.Sequential)]
     internal struct LanguageSupport

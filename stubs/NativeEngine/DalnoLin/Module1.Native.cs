@@ -757,7 +757,7 @@ internal unsafe partial class Module1
         EngineState.Set(EngineState.Handle(a0), "PitCollection.PitLength", 0);
     }
 
-    internal static void gba(b.LanguageSupport* a0)
+    internal static void gba(CrtImplementationDetails.LanguageSupport* a0)
     {
     }
 
@@ -1247,7 +1247,7 @@ internal unsafe partial class Module1
 
     internal static bool ModuleStateFlag;
 
-    internal static b.Progress InitializationProgress;
+    internal static CrtImplementationDetails.Progress InitializationProgress;
 }
 
 internal static unsafe partial class dalnolin
