@@ -199,14 +199,12 @@ namespace DalnoLin.Data
 
         public virtual IEnumerator<KeyValuePair<string, object>> GetEnumerator()
         {
-            IEnumerator<KeyValuePair<string, object>> enumerator1 = new Enumerator(this);
-            return enumerator1;
+            return new Enumerator(this);
         }
 
         public virtual IEnumerator GetEnumeratorNonGeneric()
         {
-            IEnumerator enumerator1 = this.GetEnumerator();
-            return enumerator1;
+            return this.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
@@ -376,8 +374,7 @@ namespace DalnoLin.Data
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool operator ==(Point4f left, Point4f right)
         {
-            bool flag1 = left.Equals(right);
-            return flag1;
+            return left.Equals(right);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -440,8 +437,7 @@ namespace DalnoLin.Data
         {
             get
             {
-                EmitterType emitterTypeP1 = EmitterType.BOX;
-                return emitterTypeP1;
+                return EmitterType.BOX;
             }
         }
         /// <summary>
@@ -488,8 +484,7 @@ namespace DalnoLin.Data
         {
             get
             {
-                EmitterType emitterTypeP1 = EmitterType.CIRCLE;
-                return emitterTypeP1;
+                return EmitterType.CIRCLE;
             }
         }
         /// <summary>
@@ -536,8 +531,7 @@ namespace DalnoLin.Data
         {
             get
             {
-                EmitterType emitterTypeP1 = EmitterType.CONE;
-                return emitterTypeP1;
+                return EmitterType.CONE;
             }
         }
         /// <summary>
@@ -584,8 +578,7 @@ namespace DalnoLin.Data
         {
             get
             {
-                EmitterType emitterTypeP1 = EmitterType.SPHERE;
-                return emitterTypeP1;
+                return EmitterType.SPHERE;
             }
         }
         /// <summary>

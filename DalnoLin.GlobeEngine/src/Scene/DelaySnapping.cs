@@ -37,8 +37,7 @@ namespace DalnoLin.Scene
         {
             get
             {
-                Color color1 = TypeConverter.ToColor(Module1.hfi(Module1.hfc()));
-                return color1;
+                return TypeConverter.ToColor(Module1.hfi(Module1.hfc()));
             }
         }
 
@@ -46,8 +45,7 @@ namespace DalnoLin.Scene
         {
             get
             {
-                float single1 = Module1.hfk(Module1.hfc());
-                return single1;
+                return Module1.hfk(Module1.hfc());
             }
             set
             {

@@ -7,8 +7,7 @@ namespace DalnoLin.Utility
         {
             // The points are given in longitude then latitude order; swapping them changes the
             // result.
-            var ___ret_value = Module1.hwe(p1_longitude, p1_latitude, p2_longitude, p2_latitude);
-            return ___ret_value;
+            return Module1.hwe(p1_longitude, p1_latitude, p2_longitude, p2_latitude);
         }
     }
 }
