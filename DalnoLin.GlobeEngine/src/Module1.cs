@@ -98,10 +98,8 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyBn((NativeLayout.BnBuffer*)owned);
-            void* p0 = (void*)owned;
             // The size passed to delete must match the 64-byte allocation of the owned block.
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -186,9 +184,7 @@ internal partial class Module1
         // used for a heap object.
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -201,9 +197,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 24UL;
-            delete(p0, p1);
+            delete(self, 24UL);
         }
     }
 
@@ -479,9 +473,7 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyHo((NativeLayout.HoBuffer*)owned);
-            void* p0 = (void*)owned;
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -494,9 +486,7 @@ internal partial class Module1
         }
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -508,9 +498,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 32UL;
-            delete(p0, p1);
+            delete(self, 32UL);
         }
     }
 
@@ -631,9 +619,7 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyJl((NativeLayout.NativeBlock56*)owned);
-            void* p0 = (void*)owned;
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -643,9 +629,7 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyJf((NativeLayout.JfBuffer*)owned);
-            void* p0 = (void*)owned;
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -662,9 +646,7 @@ internal partial class Module1
         }
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -678,9 +660,7 @@ internal partial class Module1
         }
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -689,9 +669,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 32UL;
-            delete(p0, p1);
+            delete(self, 32UL);
         }
     }
 
@@ -699,9 +677,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 32UL;
-            delete(p0, p1);
+            delete(self, 32UL);
         }
     }
 
@@ -881,9 +857,7 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyMm((NativeLayout.MmBuffer*)owned);
-            void* p0 = (void*)owned;
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -893,9 +867,7 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyMg((NativeLayout.MgBuffer*)owned);
-            void* p0 = (void*)owned;
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -908,9 +880,7 @@ internal partial class Module1
         }
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -924,9 +894,7 @@ internal partial class Module1
         }
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -935,9 +903,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 32UL;
-            delete(p0, p1);
+            delete(self, 32UL);
         }
     }
 
@@ -948,9 +914,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 56UL;
-            delete(p0, p1);
+            delete(self, 56UL);
         }
     }
 
@@ -1115,9 +1079,7 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyPf((NativeLayout.NativeBlock59*)owned);
-            void* p0 = (void*)owned;
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -1127,9 +1089,7 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyOz((NativeLayout.OzBuffer*)owned);
-            void* p0 = (void*)owned;
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -1142,9 +1102,7 @@ internal partial class Module1
         }
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -1158,9 +1116,7 @@ internal partial class Module1
         }
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -1172,9 +1128,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 48UL;
-            delete(p0, p1);
+            delete(self, 48UL);
         }
     }
 
@@ -1185,9 +1139,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 40UL;
-            delete(p0, p1);
+            delete(self, 40UL);
         }
     }
 
@@ -1404,9 +1356,7 @@ internal partial class Module1
         if (owned != null)
         {
             DestroyRv((NativeLayout.NativeBlock57*)owned);
-            void* p0 = (void*)owned;
-            ulong p1 = 64UL;
-            delete(p0, p1);
+            delete(owned, 64UL);
         }
     }
 
@@ -1419,9 +1369,7 @@ internal partial class Module1
         }
         if ((flags & 1U) != 0U)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 8UL;
-            delete(p0, p1);
+            delete(self, 8UL);
         }
         return self;
     }
@@ -1430,9 +1378,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 32UL;
-            delete(p0, p1);
+            delete(self, 32UL);
         }
     }
 
@@ -1440,9 +1386,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 32UL;
-            delete(p0, p1);
+            delete(self, 32UL);
         }
     }
 
@@ -1450,9 +1394,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 32UL;
-            delete(p0, p1);
+            delete(self, 32UL);
         }
     }
 
@@ -1460,9 +1402,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            void* p0 = (void*)self;
-            ulong p1 = 32UL;
-            delete(p0, p1);
+            delete(self, 32UL);
         }
     }
 
