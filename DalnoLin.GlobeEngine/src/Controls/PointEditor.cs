@@ -59,9 +59,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.PointEditor_MovingEnabled_get(dalnolin.PointEditor_GetImpl(false));
+                    var result = dalnolin.PointEditor_MovingEnabled_get(dalnolin.PointEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set
@@ -82,9 +82,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.PointEditor_UseSnapping_get(dalnolin.PointEditor_GetImpl(false));
+                    var result = dalnolin.PointEditor_UseSnapping_get(dalnolin.PointEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set

@@ -91,9 +91,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.PolygonEditor_MiddlePointVisible_get(dalnolin.PolygonEditor_GetImpl(false));
+                    var result = dalnolin.PolygonEditor_MiddlePointVisible_get(dalnolin.PolygonEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set
@@ -114,9 +114,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.PolygonEditor_MovingEnabled_get(dalnolin.PolygonEditor_GetImpl(false));
+                    var result = dalnolin.PolygonEditor_MovingEnabled_get(dalnolin.PolygonEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set
@@ -137,9 +137,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.PolygonEditor_UseSnapping_get(dalnolin.PolygonEditor_GetImpl(false));
+                    var result = dalnolin.PolygonEditor_UseSnapping_get(dalnolin.PolygonEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set

@@ -90,9 +90,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.PolylineEditor_MiddlePointVisible_get(dalnolin.PolylineEditor_GetImpl(false));
+                    var result = dalnolin.PolylineEditor_MiddlePointVisible_get(dalnolin.PolylineEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set
@@ -113,9 +113,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.PolylineEditor_MovingEnabled_get(dalnolin.PolylineEditor_GetImpl(false));
+                    var result = dalnolin.PolylineEditor_MovingEnabled_get(dalnolin.PolylineEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set
@@ -136,9 +136,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.PolylineEditor_UseSnapping_get(dalnolin.PolylineEditor_GetImpl(false));
+                    var result = dalnolin.PolylineEditor_UseSnapping_get(dalnolin.PolylineEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set

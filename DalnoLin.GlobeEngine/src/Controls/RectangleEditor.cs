@@ -45,9 +45,9 @@ namespace DalnoLin.Controls
                 {
                     // The value is captured before KeepAlive so the wrapper stays alive for the
                     // whole native read.
-                    var _0 = dalnolin.RectangleEditor_EqualScale_get(dalnolin.RectangleEditor_GetImpl(false));
+                    var result = dalnolin.RectangleEditor_EqualScale_get(dalnolin.RectangleEditor_GetImpl(false));
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set

@@ -29,9 +29,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.ScaleBar_Show_get(_implScaleBar);
+                    var result = dalnolin.ScaleBar_Show_get(_implScaleBar);
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set
@@ -85,9 +85,9 @@ namespace DalnoLin.Controls
             {
                 unsafe
                 {
-                    var _0 = dalnolin.ScaleBar_FontSize_get(_implScaleBar);
+                    var result = dalnolin.ScaleBar_FontSize_get(_implScaleBar);
                     GC.KeepAlive(this);
-                    return _0;
+                    return result;
                 }
             }
             set

@@ -139,29 +139,29 @@ namespace DalnoLin.Data
         {
             get
             {
-                Feature feature1 = this._owner;
-                if (feature1 == null)
+                Feature owner = this._owner;
+                if (owner == null)
                 {
                     return null;
                 }
-                object objectP1 = feature1.GetAttributeValue(name);
+                object attributeValue = owner.GetAttributeValue(name);
                 GC.KeepAlive(this);
-                return objectP1;
+                return attributeValue;
             }
             set
             {
-                Feature feature1 = this._owner;
-                if (feature1 != null)
+                Feature owner = this._owner;
+                if (owner != null)
                 {
                     // A null value stores an explicit null attribute on the feature rather than
                     // removing the key.
                     if (value != null)
                     {
-                        feature1.SetAttribute(name, value);
+                        owner.SetAttribute(name, value);
                     }
                     else
                     {
-                        feature1.SetAttributeNull(name);
+                        owner.SetAttributeNull(name);
                     }
                     GC.KeepAlive(this);
                 }
@@ -171,14 +171,14 @@ namespace DalnoLin.Data
         [return: MarshalAs(UnmanagedType.U1)]
         public bool ContainsKey(string name)
         {
-            Feature feature1 = this._owner;
-            if (feature1 == null)
+            Feature owner = this._owner;
+            if (owner == null)
             {
                 return false;
             }
-            bool flag1 = feature1.HasAttribute(name);
+            bool hasAttribute = owner.HasAttribute(name);
             GC.KeepAlive(this);
-            return flag1;
+            return hasAttribute;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -189,8 +189,8 @@ namespace DalnoLin.Data
             // returns true with a null value.
             if ((this._owner != null) && this.ContainsKey(name))
             {
-                Feature feature1 = this._owner;
-                value = feature1.GetAttributeValue(name);
+                Feature owner = this._owner;
+                value = owner.GetAttributeValue(name);
                 GC.KeepAlive(this);
                 return true;
             }
@@ -283,12 +283,12 @@ namespace DalnoLin.Data
                         // _keys is null then.
                         if ((this._index >= 0) && (this._index < this._keys.Length))
                         {
-                            string textP1 = this._keys[this._index];
+                            string key = this._keys[this._index];
 
-                            KeyValuePair<string, object> pairV1 = new KeyValuePair<string, object>(textP1, this._map[textP1]);
+                            KeyValuePair<string, object> pair = new KeyValuePair<string, object>(key, this._map[key]);
 
                             GC.KeepAlive(this);
-                            return pairV1;
+                            return pair;
                         }
                     }
                     throw new InvalidOperationException();
@@ -349,19 +349,19 @@ namespace DalnoLin.Data
         [return: MarshalAs(UnmanagedType.U1)]
         public bool Equals(Point4f value)
         {
-            float num3;
-            float num4;
-            float num1 = value._x;
-            if (System.Math.Abs((float)(this._x - num1)) < 1E-06f)
+            float otherZ;
+            float otherY;
+            float otherX = value._x;
+            if (System.Math.Abs((float)(this._x - otherX)) < 1E-06f)
             {
-                num4 = value._y;
-                if (System.Math.Abs((float)(this._y - num4)) < 1E-06f)
+                otherY = value._y;
+                if (System.Math.Abs((float)(this._y - otherY)) < 1E-06f)
                 {
-                    num3 = value._z;
-                    if (System.Math.Abs((float)(this._z - num3)) < 1E-06f)
+                    otherZ = value._z;
+                    if (System.Math.Abs((float)(this._z - otherZ)) < 1E-06f)
                     {
-                        float num2 = value._w;
-                        if (System.Math.Abs((float)(this._w - num2)) < 1E-06f)
+                        float otherW = value._w;
+                        if (System.Math.Abs((float)(this._w - otherW)) < 1E-06f)
                         {
                             return true;
                         }

@@ -28,9 +28,9 @@ namespace DalnoLin.Data
                 {
                     // Dereferences _implStyle, so the block must be allocated before any property
                     // is used.
-                    var _0 = dalnolin.Style_HeightReference_get(*(long*)_implStyle);
+                    var result = dalnolin.Style_HeightReference_get(*(long*)_implStyle);
                     GC.KeepAlive(this);
-                    return (HeightReference)_0;
+                    return (HeightReference)result;
                 }
             }
             set
@@ -50,8 +50,8 @@ namespace DalnoLin.Data
                 {
                     // Only raw values 0 to 4 are mapped; any other byte falls through to
                     // Undefined. A mapped case returns before GC.KeepAlive is reached.
-                    var _0 = (byte)dalnolin.Style_Type_get(*(long*)_implStyle);
-                    switch (_0)
+                    var rawType = (byte)dalnolin.Style_Type_get(*(long*)_implStyle);
+                    switch (rawType)
                     {
                         case 0:
                             return StyleType.Undefined;

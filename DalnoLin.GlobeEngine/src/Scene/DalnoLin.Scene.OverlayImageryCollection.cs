@@ -16,9 +16,9 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                var ___result = Module1.hml((*(long*)_impl));
+                var result = Module1.hml((*(long*)_impl));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -32,9 +32,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                var ___result = Module1.hmn((*(long*)_impl));
+                var result = Module1.hmn((*(long*)_impl));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             set
             {
@@ -48,9 +48,9 @@ namespace DalnoLin.Scene
             get
             {
                 // The native count is narrowed to int.
-                var ___result = (int)Module1.hmi((*(long*)_impl));
+                var result = (int)Module1.hmi((*(long*)_impl));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
         }
 

@@ -19,10 +19,10 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                var ___result = Module1.hmw((*(long*)_impl));
+                var result = Module1.hmw((*(long*)_impl));
                 // Keeps this wrapper alive until the native call has returned.
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -36,9 +36,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                var ___result = Module1.hmy((*(long*)_impl));
+                var result = Module1.hmy((*(long*)_impl));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             set
             {
@@ -51,9 +51,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                var ___result = Module1.hna((*(long*)_impl));
+                var result = Module1.hna((*(long*)_impl));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             set
             {
@@ -68,9 +68,9 @@ namespace DalnoLin.Scene
             // other properties here.
             get
             {
-                var ___result = Module1.hnd((*(long*)_impl));
+                var result = Module1.hnd((*(long*)_impl));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             set
             {
@@ -84,9 +84,9 @@ namespace DalnoLin.Scene
             get
             {
                 // The native count is cast to int and wraps if it is larger than int.MaxValue.
-                var ___result = (int)Module1.hmt((*(long*)_impl));
+                var result = (int)Module1.hmt((*(long*)_impl));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
         }
         /// <summary>移除所有OverlayModel</summary>

@@ -18,9 +18,9 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                var ___result = Module1.hnl((*(long*)_implPit));
+                var result = Module1.hnl((*(long*)_implPit));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -34,14 +34,14 @@ namespace DalnoLin.Scene
         {
             // The native string is converted to a managed string before KeepAlive releases this
             // wrapper.
-            get { var ___result = Utility.TypeConverter.ToString(Module1.hnm((*(long*)_implPit))); GC.KeepAlive(this); return ___result; }
+            get { var result = Utility.TypeConverter.ToString(Module1.hnm((*(long*)_implPit))); GC.KeepAlive(this); return result; }
             set { NativeModule.PitSetName(*(long*)_implPit, value); }
         }
         /// <summary>Pit唯一编号 </summary>
         public unsafe ulong Id//[get]
         {
             // The id is read from the native object on each call and is not cached.
-            get { var ___result = Module1.hnn((*(long*)_implPit)); GC.KeepAlive(this); return ___result; }
+            get { var result = Module1.hnn((*(long*)_implPit)); GC.KeepAlive(this); return result; }
         }
     }
 }

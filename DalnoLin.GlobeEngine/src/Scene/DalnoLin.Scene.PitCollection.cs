@@ -20,11 +20,11 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                var ___result = Module1.hnx((*(long*)_implPitCollection));
+                var result = Module1.hnx((*(long*)_implPitCollection));
                 // Keeps this wrapper reachable until the native call returns, so a finalizer
                 // cannot run while the handle is still in use.
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -43,9 +43,9 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                var ___result = Module1.hnu((*(long*)_implPitCollection));
+                var result = Module1.hnu((*(long*)_implPitCollection));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -62,9 +62,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                var ___result = Module1.hoa((*(long*)_implPitCollection));
+                var result = Module1.hoa((*(long*)_implPitCollection));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             set
             {
@@ -80,9 +80,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                var ___result = Module1.hoc((*(long*)_implPitCollection));
+                var result = Module1.hoc((*(long*)_implPitCollection));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             set
             {
@@ -99,9 +99,9 @@ namespace DalnoLin.Scene
             get
             {
                 // The native count is narrowed to int, so a count above int.MaxValue would wrap.
-                var ___result = (int)Module1.hnt((*(long*)_implPitCollection));
+                var result = (int)Module1.hnt((*(long*)_implPitCollection));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
         }
         /// <summary>

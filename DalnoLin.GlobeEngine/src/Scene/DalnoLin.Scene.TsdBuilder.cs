@@ -53,9 +53,9 @@ namespace DalnoLin.Scene
             // With no native builder, Build returns false without doing anything.
             var copy = _impl;
             if (copy != null) {
-                var ___result = Module1.hre(copy);
+                var result = Module1.hre(copy);
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             GC.KeepAlive(this);
             return default(bool);

@@ -24,9 +24,9 @@ namespace DalnoLin.Scene
             get
             {
                 // The pointer is passed straight through with no null check.
-                var ___result = Module1.hri((_3DTileFeature));
+                var result = Module1.hri((_3DTileFeature));
                 GC.KeepAlive(this);
-                return ___result;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set

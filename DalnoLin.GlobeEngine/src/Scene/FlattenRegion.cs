@@ -19,10 +19,10 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag1 = Module1.hid(*(long*)_implFlattenRegion);
+                bool result = Module1.hid(*(long*)_implFlattenRegion);
                 // Keeps the wrapper alive until the native read is done.
                 GC.KeepAlive(this);
-                return flag1;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -36,9 +36,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                string text1 = TypeConverter.ToString(Module1.hie(*(long*)_implFlattenRegion));
+                string result = TypeConverter.ToString(Module1.hie(*(long*)_implFlattenRegion));
                 GC.KeepAlive(this);
-                return text1;
+                return result;
             }
             set
             {
@@ -53,9 +53,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                ulong num1 = Module1.hif(*(long*)_implFlattenRegion);
+                ulong result = Module1.hif(*(long*)_implFlattenRegion);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
         }
     }

@@ -18,9 +18,9 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag1 = Module1.hip(*(long*)_implFlattenRegionCollection);
+                bool result = Module1.hip(*(long*)_implFlattenRegionCollection);
                 GC.KeepAlive(this);
-                return flag1;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -35,9 +35,9 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag1 = Module1.him(*(long*)_implFlattenRegionCollection);
+                bool result = Module1.him(*(long*)_implFlattenRegionCollection);
                 GC.KeepAlive(this);
-                return flag1;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -54,9 +54,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                int num1 = Module1.his(*(long*)_implFlattenRegionCollection);
+                int result = Module1.his(*(long*)_implFlattenRegionCollection);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
             set
             {
@@ -69,9 +69,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                double num1 = Module1.hiu(*(long*)_implFlattenRegionCollection);
+                double result = Module1.hiu(*(long*)_implFlattenRegionCollection);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
             set
             {
@@ -85,9 +85,9 @@ namespace DalnoLin.Scene
             get
             {
                 // The native count is narrowed to int, so it is only correct below int.MaxValue.
-                int num1 = (int)Module1.hil(*(long*)_implFlattenRegionCollection);
+                int result = (int)Module1.hil(*(long*)_implFlattenRegionCollection);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
         }
 

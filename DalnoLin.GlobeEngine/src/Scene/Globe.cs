@@ -52,11 +52,11 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag1 = Module1.hko(this._implGlobe);
+                bool result = Module1.hko(this._implGlobe);
                 // GC.KeepAlive keeps the wrapper alive until the native call returns; every
                 // accessor follows this pattern.
                 GC.KeepAlive(this);
-                return flag1;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -76,9 +76,9 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag1 = Module1.hjq(this._implGlobe);
+                bool result = Module1.hjq(this._implGlobe);
                 GC.KeepAlive(this);
-                return flag1;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -92,9 +92,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                float single1 = Module1.hjs(this._implGlobe);
+                float result = Module1.hjs(this._implGlobe);
                 GC.KeepAlive(this);
-                return single1;
+                return result;
             }
             set
             {
@@ -110,9 +110,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                int num1 = Module1.hkj(this._implGlobe);
+                int result = Module1.hkj(this._implGlobe);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
             set
             {
@@ -127,10 +127,10 @@ namespace DalnoLin.Scene
             {
                 // Casts the native enum straight to ShadowMode, so both enums must keep the same
                 // numeric values.
-                txe.ShadowMode.Mode modeP1 = Module1.hkq(this._implGlobe);
-                ShadowMode mode1 = (ShadowMode)modeP1;
+                txe.ShadowMode.Mode nativeMode = Module1.hkq(this._implGlobe);
+                ShadowMode mode = (ShadowMode)nativeMode;
                 GC.KeepAlive(this);
-                return mode1;
+                return mode;
             }
             set
             {
@@ -146,9 +146,9 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag1 = Module1.hju(this._implGlobe);
+                bool result = Module1.hju(this._implGlobe);
                 GC.KeepAlive(this);
-                return flag1;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -166,9 +166,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                double num1 = Module1.hjw(this._implGlobe);
+                double result = Module1.hjw(this._implGlobe);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
             set
             {
@@ -181,9 +181,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                double num1 = Module1.hjy(this._implGlobe);
+                double result = Module1.hjy(this._implGlobe);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
             set
             {
@@ -200,9 +200,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                double num1 = Module1.hka(this._implGlobe);
+                double result = Module1.hka(this._implGlobe);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
             set
             {
@@ -215,9 +215,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                double num1 = Module1.hkc(this._implGlobe);
+                double result = Module1.hkc(this._implGlobe);
                 GC.KeepAlive(this);
-                return num1;
+                return result;
             }
             set
             {
@@ -245,9 +245,9 @@ namespace DalnoLin.Scene
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag1 = Module1.hjc(this._implTranslucency);
+                bool result = Module1.hjc(this._implTranslucency);
                 GC.KeepAlive(this);
-                return flag1;
+                return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -264,9 +264,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                float single1 = Module1.hje(this._implTranslucency);
+                float result = Module1.hje(this._implTranslucency);
                 GC.KeepAlive(this);
-                return single1;
+                return result;
             }
             set
             {
@@ -279,9 +279,9 @@ namespace DalnoLin.Scene
         {
             get
             {
-                float single1 = Module1.hji(this._implTranslucency);
+                float result = Module1.hji(this._implTranslucency);
                 GC.KeepAlive(this);
-                return single1;
+                return result;
             }
             set
             {
