@@ -78,11 +78,11 @@ namespace CalreRix.Engine
             {
                 // The minimum level is stored in the native importer, not in a managed field. The
                 // value read here is whatever the native side currently holds.
-                int num = NativeMethods.RasterImporterGetMinLevel(this.m_pRasterImporter);
+                int minLevel = NativeMethods.RasterImporterGetMinLevel(this.m_pRasterImporter);
                 // KeepAlive stops the garbage collector from finalizing this object, which frees
                 // the native pointer, while the native call is still using it.
                 GC.KeepAlive(this);
-                return num;
+                return minLevel;
             }
             set
             {
@@ -95,9 +95,9 @@ namespace CalreRix.Engine
         {
             get
             {
-                int num = NativeMethods.RasterImporterGetMaxLevel(this.m_pRasterImporter);
+                int maxLevel = NativeMethods.RasterImporterGetMaxLevel(this.m_pRasterImporter);
                 GC.KeepAlive(this);
-                return num;
+                return maxLevel;
             }
             set
             {
@@ -167,9 +167,9 @@ namespace CalreRix.Engine
             get
             {
                 // The native result is an integer, and any non-zero value counts as true.
-                bool flag = NativeMethods.RasterImporterIsNoValueFilterUsed(this.m_pRasterImporter) != 0;
+                bool filterUsed = NativeMethods.RasterImporterIsNoValueFilterUsed(this.m_pRasterImporter) != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return filterUsed;
             }
         }
 
@@ -233,9 +233,9 @@ namespace CalreRix.Engine
             NativeMethods.PointCloudBuilderSetFlag(builderPtr, true);
             // The null check was done on a local copy of the pointer, but the build is called
             // through the field, so both must refer to the same builder.
-            bool flag = NativeMethods.PointCloudBuilderBuild(this.m_lasTo3Dtiles) != 0;
+            bool built = NativeMethods.PointCloudBuilderBuild(this.m_lasTo3Dtiles) != 0;
             GC.KeepAlive(this);
-            return flag;
+            return built;
         }
 
         public void Dispose()
@@ -343,9 +343,9 @@ namespace CalreRix.Engine
         {
             get
             {
-                int num = NativeMethods.TilesBuilderGetMinLevel(this.m_p3DTilesBuilder);
+                int minLevel = NativeMethods.TilesBuilderGetMinLevel(this.m_p3DTilesBuilder);
                 GC.KeepAlive(this);
-                return num;
+                return minLevel;
             }
             set
             {
@@ -358,9 +358,9 @@ namespace CalreRix.Engine
         {
             get
             {
-                int num = NativeMethods.TilesBuilderGetMaxLevel(this.m_p3DTilesBuilder);
+                int maxLevel = NativeMethods.TilesBuilderGetMaxLevel(this.m_p3DTilesBuilder);
                 GC.KeepAlive(this);
-                return num;
+                return maxLevel;
             }
             set
             {
@@ -374,9 +374,9 @@ namespace CalreRix.Engine
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag = NativeMethods.TilesBuilderGetOutputProperty(this.m_p3DTilesBuilder) != 0;
+                bool outputProperty = NativeMethods.TilesBuilderGetOutputProperty(this.m_p3DTilesBuilder) != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return outputProperty;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -414,9 +414,9 @@ namespace CalreRix.Engine
         {
             // Unlike the other builders, this method does not check for a null native pointer
             // before the build call.
-            bool flag = NativeMethods.TilesBuilderBuild(this.m_p3DTilesBuilder) != 0;
+            bool built = NativeMethods.TilesBuilderBuild(this.m_p3DTilesBuilder) != 0;
             GC.KeepAlive(this);
-            return flag;
+            return built;
         }
 
         public unsafe bool UseAddRefine
@@ -424,9 +424,9 @@ namespace CalreRix.Engine
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag = NativeMethods.TilesBuilderGetUseAddRefine(this.m_p3DTilesBuilder);
+                bool useAddRefine = NativeMethods.TilesBuilderGetUseAddRefine(this.m_p3DTilesBuilder);
                 GC.KeepAlive(this);
-                return flag;
+                return useAddRefine;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -507,9 +507,9 @@ namespace CalreRix.Engine
             GSMergeOpRoot* rootPtr = this.m_pMergeOpRoot;
             if (rootPtr != null)
             {
-                bool flag = NativeMethods.MergeRootBuild(rootPtr) != 0;
+                bool built = NativeMethods.MergeRootBuild(rootPtr) != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return built;
             }
             // When no native root exists, the method returns false instead of building anything.
             GC.KeepAlive(this);
@@ -636,9 +636,9 @@ namespace CalreRix.Engine
             {
                 return false;
             }
-            bool flag = NativeMethods.MergeRasterBuilderBuild(builderPtr) != 0;
+            bool built = NativeMethods.MergeRasterBuilderBuild(builderPtr) != 0;
             GC.KeepAlive(this);
-            return flag;
+            return built;
         }
 
         public void Dispose()
