@@ -161,14 +161,14 @@ internal partial class Module1
 
 	/// <summary>
 	/// The increment sits in an empty try with a finally so that it cannot be interrupted halfway,
-	/// and flag records whether the reference was taken.
+	/// and referenceTaken records whether the reference was taken.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal unsafe static void InitializeNativeModule(CrtImplementationDetails.LanguageSupport* e)
 	{
-		bool flag = false;
+		bool referenceTaken = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -180,7 +180,7 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref dea);
-				flag = true;
+				referenceTaken = true;
 			}
 			gba(e);
 		}
@@ -188,7 +188,7 @@ internal partial class Module1
 		{
 			// The count is released only when it was incremented, so the reference count stays
 			// balanced on failure.
-			if (flag)
+			if (referenceTaken)
 			{
 				ReleaseOnFailure(e, ex);
 			}
@@ -198,7 +198,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			if (flag)
+			if (referenceTaken)
 			{
 				ReleaseOnFailure(e, null);
 			}

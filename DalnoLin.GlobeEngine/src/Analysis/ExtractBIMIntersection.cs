@@ -16,28 +16,28 @@ public class ExtractBIMIntersection : IDisposable
 		_impl = null;
 		// Allocation can return null; in that case _impl stays null and later calls skip the
 		// native object.
-		txe.ExtractBIMIntersection* obj = (txe.ExtractBIMIntersection*)Module1.@new(40uL);
-		bool flag = false;
+		txe.ExtractBIMIntersection* allocation = (txe.ExtractBIMIntersection*)Module1.@new(40uL);
+		bool constructed = false;
 		txe.ExtractBIMIntersection* pointer;
 		try
 		{
-			if (obj != null)
+			if (allocation != null)
 			{
-				pointer = Module1.gdc(obj);
-				flag = true;
+				pointer = Module1.gdc(allocation);
+				constructed = true;
 			}
 			else
 			{
 				pointer = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			// Memory is freed only if the native constructor threw before flag was set.
-			if (!flag)
+			// Memory is freed only if the native constructor threw before constructed was set.
+			if (!constructed)
 			{
-				Module1.delete((void*)obj, 40uL);
+				Module1.delete((void*)allocation, 40uL);
 			}
 		}
 		_impl = pointer;
