@@ -49,11 +49,10 @@ public class ExtractBIMIntersection : IDisposable
 		txe.ExtractBIMIntersection* impl = _impl;
 		if (impl != null)
 		{
-			txe.ExtractBIMIntersection* ptr = impl;
 			// The native destructor runs before the memory is freed, and the pointer is cleared so
 			// a second dispose does nothing.
-			Module1.gdd(ptr);
-			Module1.delete((void*)ptr, 40uL);
+			Module1.gdd(impl);
+			Module1.delete(impl, 40uL);
 			_impl = null;
 		}
 	}

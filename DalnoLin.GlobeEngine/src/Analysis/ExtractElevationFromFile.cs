@@ -60,10 +60,9 @@ public partial class ExtractElevationFromFile : IDisposable
 		ExtractElevation* impl = _impl;
 		if (impl != null)
 		{
-			ExtractElevation* ptr = impl;
-			Module1.gdm(ptr);
+			Module1.gdm(impl);
 			// The 352-byte size must match the native allocation.
-			Module1.delete((void*)ptr, 352uL);
+			Module1.delete(impl, 352uL);
 			_impl = null;
 		}
 		GC.KeepAlive(this);

@@ -16,10 +16,9 @@ public class PointClampPageLod : IDisposable
 		txe.PointClampPageLod* impl = _impl;
 		if (impl != null)
 		{
-			txe.PointClampPageLod* ptr = impl;
-			Module1.geo(ptr);
+			Module1.geo(impl);
 			// The 8-byte size must match the native allocation.
-			Module1.delete((void*)ptr, 8uL);
+			Module1.delete(impl, 8uL);
 			_impl = null;
 		}
 		GC.KeepAlive(this);

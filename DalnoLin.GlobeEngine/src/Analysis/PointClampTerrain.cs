@@ -25,11 +25,10 @@ public class PointClampTerrain : IDisposable
 		txe.PointClampTerrain* impl = _impl;
 		if (impl != null)
 		{
-			txe.PointClampTerrain* ptr = impl;
 			// Destroy runs before free, and the pointer is then cleared so repeated disposal does
 			// nothing.
-			Module1.ges(ptr);
-			Module1.delete((void*)ptr, 8uL);
+			Module1.ges(impl);
+			Module1.delete(impl, 8uL);
 			_impl = null;
 		}
 		GC.KeepAlive(this);
