@@ -182,7 +182,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Select
         {
             // Only action codes -1 and 2 update the selected vertex; other edit actions keep the
             // previous index.
-            if ((int)e.ActionType == -1 || (int)e.ActionType == 2)
+            if (e.ActionType == GeometryChangedActionType.Drag || e.ActionType == GeometryChangedActionType.Select)
             {
                 curSelectNodeIndex = e.VertexIndex;
                 selectFeatureType = GeometryType.Polygon;
@@ -191,7 +191,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Select
 
         private void PolylineEditor_GeometryChangedEvent(GeometryChangedEventArgs e)
         {
-            if ((int)e.ActionType == -1 || (int)e.ActionType == 2)
+            if (e.ActionType == GeometryChangedActionType.Drag || e.ActionType == GeometryChangedActionType.Select)
             {
                 curSelectNodeIndex = e.VertexIndex;
                 selectFeatureType = GeometryType.Polyline;
