@@ -48,12 +48,12 @@ public partial class AreaMeasure
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		add
 		{
-			stoppedEvent = (MeasureStoppedEventHandler)(object)Delegate.Combine((Delegate)(object)stoppedEvent, (Delegate)(object)value);
+			stoppedEvent = (MeasureStoppedEventHandler)Delegate.Combine(stoppedEvent, value);
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		remove
 		{
-			stoppedEvent = (MeasureStoppedEventHandler)(object)Delegate.Remove((Delegate)(object)stoppedEvent, (Delegate)(object)value);
+			stoppedEvent = (MeasureStoppedEventHandler)Delegate.Remove(stoppedEvent, value);
 		}
 	}
 

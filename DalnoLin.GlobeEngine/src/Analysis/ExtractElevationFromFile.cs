@@ -86,12 +86,12 @@ public partial class ExtractElevationFromFile : IDisposable
 	{
 		add
 		{
-			getProgressInfoEvent = (DalnoLin.Data.ProgressEventHandler)(object)Delegate.Combine((Delegate)(object)getProgressInfoEvent, (Delegate)(object)value);
+			getProgressInfoEvent = (DalnoLin.Data.ProgressEventHandler)Delegate.Combine(getProgressInfoEvent, value);
 			GC.KeepAlive(this);
 		}
 		remove
 		{
-			getProgressInfoEvent = (DalnoLin.Data.ProgressEventHandler)(object)Delegate.Remove((Delegate)(object)getProgressInfoEvent, (Delegate)(object)value);
+			getProgressInfoEvent = (DalnoLin.Data.ProgressEventHandler)Delegate.Remove(getProgressInfoEvent, value);
 			GC.KeepAlive(this);
 		}
 	}

@@ -30,12 +30,12 @@ public class HeightMeasure
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		add
 		{
-			stoppedEvent = (MeasureStoppedEventHandler)(object)Delegate.Combine((Delegate)(object)stoppedEvent, (Delegate)(object)value);
+			stoppedEvent = (MeasureStoppedEventHandler)Delegate.Combine(stoppedEvent, value);
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		remove
 		{
-			stoppedEvent = (MeasureStoppedEventHandler)(object)Delegate.Remove((Delegate)(object)stoppedEvent, (Delegate)(object)value);
+			stoppedEvent = (MeasureStoppedEventHandler)Delegate.Remove(stoppedEvent, value);
 		}
 	}
 

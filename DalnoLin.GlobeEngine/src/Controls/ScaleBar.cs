@@ -66,9 +66,9 @@ namespace DalnoLin.Controls
                 // The cache is updated before the native call, so if that call throws, the getter
                 // still reports the new offset.
                 offsetXLp = value.X;
-                double _p_offsetXLp = (double)offsetXLp;
+                double _p_offsetXLp = offsetXLp;
                 offsetYLp = value.Y;
-                double _p_offsetYLp = (double)offsetYLp;
+                double _p_offsetYLp = offsetYLp;
                 unsafe
                 {
                     dalnolin.ScaleBar_Offset_set(_implScaleBar, _p_offsetXLp, _p_offsetYLp);

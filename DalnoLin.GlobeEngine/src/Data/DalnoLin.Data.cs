@@ -308,7 +308,7 @@ namespace DalnoLin.Data
                 // it back to -1.
                 int index = this._index + 1;
                 this._index = index;
-                return (index < (int)this._keys.Length);
+                return (index < this._keys.Length);
             }
 
             public virtual void Reset()
