@@ -28,9 +28,9 @@ namespace GarneVex.Core
         {
             get
             {
-                // The lock makes creation happen once across threads; obj is the static object
+                // The lock makes creation happen once across threads; instanceLock is the static object
                 // declared at the end of the class.
-                lock (obj)
+                lock (instanceLock)
                 {
                     if (_instance == null)
                     {
@@ -654,6 +654,6 @@ namespace GarneVex.Core
             }
         }
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
     }
 }

@@ -13,14 +13,14 @@ namespace GarneVex.DataCenter.Class.Api
     {
         private static DataApi _dataListApi;
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
 
         public static DataApi Instance
         {
             get
             {
                 // The lock makes sure concurrent first calls share a single instance.
-                lock (obj)
+                lock (instanceLock)
                 {
                     if (_dataListApi == null)
                     {

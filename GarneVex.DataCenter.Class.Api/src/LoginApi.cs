@@ -10,13 +10,13 @@ namespace GarneVex.DataCenter.Class.Api
     {
         private static LoginApi _loginApi;
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
 
         public static LoginApi Instance
         {
             get
             {
-                lock (obj)
+                lock (instanceLock)
                 {
                     if (_loginApi == null)
                     {

@@ -52,7 +52,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
                 else return ss;
             }
         }
-        private static object obj = new object();
+        private static object coordinatesLock = new object();
         private static SQLiteHelper _sqliteHelper = null;
 
         public static SQLiteHelper sqliteHelper
@@ -83,7 +83,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
             get
             {
                 // The lock guards the first load, so concurrent callers see a single list.
-                lock (obj)
+                lock (coordinatesLock)
                 {
                     if (_coordinates == null)
                     {
