@@ -120,7 +120,7 @@ namespace GarneVex.CommonTools
         {
             // Failures to delete files or the folder itself are collected into a false return.
             // Failures from nested calls are not collected, and a missing path still throws.
-            bool flag = true;
+            bool allDeleted = true;
             try
             {
                 //获取子下级文件夹 文件列表
@@ -134,7 +134,7 @@ namespace GarneVex.CommonTools
                         }
                         catch (Exception e)
                         {
-                            flag = false;
+                            allDeleted = false;
                         }
 
                     }
@@ -151,14 +151,14 @@ namespace GarneVex.CommonTools
                 }
                 catch (Exception e)
                 {
-                    flag = false;
+                    allDeleted = false;
                 }
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return flag;
+            return allDeleted;
         }
 
         /// <summary>
@@ -425,16 +425,16 @@ namespace GarneVex.CommonTools
         /// <returns></returns>
         public static bool CheckDriverFreeSpace(string filePath, double limitSpcae)
         {
-            bool flag = true;
+            bool enoughSpace = true;
             // The drive is taken from the text before the first ':', so this only works for paths
             // with a drive letter. limitSpcae is in bytes, and free space equal to the limit
             // counts as insufficient.
             var localDriveInfo = new DriveInfo(filePath.Split(new char[] { ':' })[0]);
             if (limitSpcae >= localDriveInfo.TotalFreeSpace)
             {
-                flag = false;
+                enoughSpace = false;
             }
-            return flag;
+            return enoughSpace;
         }
 
         /// <summary>

@@ -1000,7 +1000,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
         /// <returns></returns>
         public bool CheckControlPoints()
         {
-            bool flag = true;
+            bool pointsValid = true;
 
             // At least two point pairs are required, since a four-parameter fit needs two pairs to
             // be determined.
@@ -1023,7 +1023,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                     if (String.IsNullOrEmpty(row[i].ToString()))
                     {
                         stopCheck = true;
-                        flag = false;
+                        pointsValid = false;
                         XtraMessageBox.Show("控制点不能为空值", "提示");
                         break;
                     }
@@ -1036,7 +1036,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 
                         if (!DMStoDecimal(row[i].ToString(), out decimalLatLon))
                         {
-                            flag = false;
+                            pointsValid = false;
                             stopCheck = true;
                             break;
                         }
@@ -1048,7 +1048,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                             // produced a double.
                             if (!CheckPointFormat(decimalLatLon.ToString(), out result))
                             {
-                                flag = false;
+                                pointsValid = false;
                                 stopCheck = true;
                                 break;
                             }
@@ -1060,7 +1060,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                                     if (!CheckLatLonRange(result, true))
                                     {
                                         stopCheck = true;
-                                        flag = false;
+                                        pointsValid = false;
                                         XtraMessageBox.Show("经纬度值超出范围", "提示");
                                         break;
                                     }
@@ -1073,7 +1073,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                                     if (!CheckLatLonRange(result, false))
                                     {
                                         stopCheck = true;
-                                        flag = false;
+                                        pointsValid = false;
                                         XtraMessageBox.Show("经纬度值超出范围", "提示");
                                         break;
                                     }
@@ -1089,7 +1089,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                     {
                         if (!CheckPointFormat(row[i].ToString(), out result))
                         {
-                            flag = false;
+                            pointsValid = false;
                             stopCheck = true;
                             break;
                         }
@@ -1101,7 +1101,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                                 if (!CheckLatLonRange(result, true))
                                 {
                                     stopCheck = true;
-                                    flag = false;
+                                    pointsValid = false;
                                     XtraMessageBox.Show("经度值超出范围", "提示");
                                     break;
                                 }
@@ -1114,7 +1114,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                                 if (!CheckLatLonRange(result, false))
                                 {
                                     stopCheck = true;
-                                    flag = false;
+                                    pointsValid = false;
                                     XtraMessageBox.Show("纬度值超出范围", "提示");
                                     break;
                                 }
@@ -1129,7 +1129,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 
             }
 
-            return flag;
+            return pointsValid;
         }
 
         /// <summary>
