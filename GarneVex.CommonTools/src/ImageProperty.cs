@@ -208,10 +208,10 @@ namespace GarneVex.CommonTools
                     byte[] bAltitude = new byte[8];
                     // This stores the altitude as a rational over 10000. For example, 12.34 m
                     // becomes 123400/10000. Values above about 214748 m overflow the int.
-                    int tmp1 = (int)(result * 10000.0);
-                    int tmp2 = (int)(10000);
-                    Array.Copy(BitConverter.GetBytes(tmp1), 0, bAltitude, 0, 4);
-                    Array.Copy(BitConverter.GetBytes(tmp2), 0, bAltitude, 4, 4);
+                    int numerator = (int)(result * 10000.0);
+                    int denominator = (int)(10000);
+                    Array.Copy(BitConverter.GetBytes(numerator), 0, bAltitude, 0, 4);
+                    Array.Copy(BitConverter.GetBytes(denominator), 0, bAltitude, 4, 4);
 
                     byte[] bitude = new byte[1];
                     // A single zero byte is written as the altitude reference, meaning above sea

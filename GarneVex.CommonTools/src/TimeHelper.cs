@@ -124,18 +124,18 @@ namespace GarneVex.CommonTools
         /// <returns></returns>
         public static int getMonthLength(DateTime dt)
         {
-            DateTime dt2;
+            DateTime nextMonthStart;
             // December rolls over to January of the next year, so the difference is always 28 to
             // 31 days.
             if (dt.Month == 12)
             {
-                dt2 = new DateTime(dt.Year + 1, 1, 1);
+                nextMonthStart = new DateTime(dt.Year + 1, 1, 1);
             }
             else
             {
-                dt2 = new DateTime(dt.Year, dt.Month + 1, 1);
+                nextMonthStart = new DateTime(dt.Year, dt.Month + 1, 1);
             }
-            return (int)(dt2 - new DateTime(dt.Year, dt.Month, 1)).TotalDays;
+            return (int)(nextMonthStart - new DateTime(dt.Year, dt.Month, 1)).TotalDays;
         }
 
 

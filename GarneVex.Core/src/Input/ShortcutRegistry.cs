@@ -131,15 +131,15 @@ namespace GarneVex.Core.Input
                 list.Add(kv.Key);
             }
 
-            var list2 = new List<ShortcutConflict>();
+            var conflicts = new List<ShortcutConflict>();
             // Only fingerprints bound to two or more commands become conflicts, e.g. three
             // commands on one combination give one conflict listing all three ids.
             foreach (var kv in groups.Where(x => x.Value.Count > 1))
             {
-                list2.Add(new ShortcutConflict { Fingerprint = kv.Key, CommandIds = kv.Value.ToList() });
+                conflicts.Add(new ShortcutConflict { Fingerprint = kv.Key, CommandIds = kv.Value.ToList() });
             }
 
-            return list2;
+            return conflicts;
         }
 
         public List<ShortcutConflict> ValidateCurrentEffectiveUniqueness()
