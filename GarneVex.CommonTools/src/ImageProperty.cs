@@ -209,7 +209,7 @@ namespace GarneVex.CommonTools
                     // This stores the altitude as a rational over 10000. For example, 12.34 m
                     // becomes 123400/10000. Values above about 214748 m overflow the int.
                     int numerator = (int)(result * 10000.0);
-                    int denominator = (int)(10000);
+                    int denominator = 10000;
                     Array.Copy(BitConverter.GetBytes(numerator), 0, bAltitude, 0, 4);
                     Array.Copy(BitConverter.GetBytes(denominator), 0, bAltitude, 4, 4);
 
