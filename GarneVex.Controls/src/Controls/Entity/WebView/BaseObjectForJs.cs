@@ -80,7 +80,7 @@ namespace GarneVex.Controls.Entity.WebView
             string isopenDev = System.Configuration.ConfigurationManager.AppSettings["CefWindowsKeyCodeF12"];
             if (isopenDev != null)
             {
-                if (e.WindowsKeyCode == 123 && isopenDev.Equals("true"))//监听F12按键事件
+                if (e.WindowsKeyCode == (int)Keys.F12 && isopenDev.Equals("true"))//监听F12按键事件
                 {
                     WebBrowser?.ShowDevTools();
                 }
