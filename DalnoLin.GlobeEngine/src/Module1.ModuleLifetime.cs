@@ -97,7 +97,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[PrePrepareMethod]
-	internal static void OnDomainUnload(object A_0, EventArgs A_1)
+	internal static void OnDomainUnload(object sender, EventArgs e)
 	{
 		// Nothing was initialized, so there is nothing to tear down.
 		if (InitializedFlag != 0)

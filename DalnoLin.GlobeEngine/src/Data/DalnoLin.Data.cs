@@ -20,11 +20,11 @@ namespace DalnoLin.Data
 
         [HandleProcessCorruptedStateExceptions]
         protected unsafe virtual void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0)
+            [MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // An explicit Dispose goes through DisposeManaged, which calls the same release
             // routine as the finalizer path.
-            if (A_0)
+            if (disposing)
             {
                 this.DisposeManaged();
             }
@@ -54,11 +54,11 @@ namespace DalnoLin.Data
 
         [HandleProcessCorruptedStateExceptions]
         protected unsafe virtual void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0)
+            [MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both paths end in the same release routine, so the finalizer frees the native object
             // too.
-            if (A_0)
+            if (disposing)
             {
                 this.DisposeManaged();
             }
@@ -88,10 +88,10 @@ namespace DalnoLin.Data
 
         [HandleProcessCorruptedStateExceptions]
         protected unsafe virtual void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0)
+            [MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches do the same release, so disposal and finalization clean up alike.
-            if (A_0)
+            if (disposing)
             {
                 this.izs();
             }
@@ -241,9 +241,9 @@ namespace DalnoLin.Data
             }
 
             [HandleProcessCorruptedStateExceptions]
-            protected unsafe virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected unsafe virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
-                if (A_0)
+                if (disposing)
                 {
                     this.ClearOnDispose();
                 }
@@ -405,9 +405,9 @@ namespace DalnoLin.Data
         /// base.Dispose frees the native emitter.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.jfu();
             }
@@ -445,9 +445,9 @@ namespace DalnoLin.Data
         /// the native emitter even if the local step throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -492,9 +492,9 @@ namespace DalnoLin.Data
         /// does.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -539,9 +539,9 @@ namespace DalnoLin.Data
         /// throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -585,9 +585,9 @@ namespace DalnoLin.Data
         /// Cleanup is delegated to the base in finally, the same as in the other emitters.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -29,9 +29,9 @@ namespace DalnoLin.DataConvertor
 
         [HandleProcessCorruptedStateExceptions]
         protected unsafe virtual void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0)
+            [MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseNative();
             }

@@ -13,23 +13,23 @@ namespace NativeLayout
 
         [SpecialName]
         public static unsafe void MoveAssign(
-            NativeOwnedPointer* A_0,
-            NativeOwnedPointer* A_1)
+            NativeOwnedPointer* target,
+            NativeOwnedPointer* source)
         {
             // Move semantics: the source is set to zero before the value lands in the target, so
             // only one holder owns the pointer; a null target leaves the source as it was.
-            if (A_0 != null)
+            if (target != null)
             {
-                long C_3 = *(long*)A_1;
-                *(long*)A_1 = 0x0L;
-                *(long*)A_0 = C_3;
+                long pointer = *(long*)source;
+                *(long*)source = 0x0L;
+                *(long*)target = pointer;
             }
         }
 
         [SpecialName]
-        public static unsafe void ReleaseOwned(NativeOwnedPointer* A_0)
+        public static unsafe void ReleaseOwned(NativeOwnedPointer* owner)
         {
-            Module1.fcr(A_0);
+            Module1.fcr(owner);
         }
     }
 }
@@ -53,10 +53,10 @@ namespace DalnoLin.Scene
 
         [HandleProcessCorruptedStateExceptions]
         protected unsafe virtual void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0)
+            [MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both paths run the same release, so the finalizer also frees the native material.
-            if (A_0)
+            if (disposing)
             {
                 this.DisposeManaged();
             }
