@@ -21,7 +21,7 @@ namespace FrameG.Tests
     /// </summary>
     public class FrameGTests
     {
-        /// <summary>Program G's plug-in parts (PLAN.md).</summary>
+        /// <summary>The part folders that hold program G's plug-ins.</summary>
         private static readonly string[] PluginParts =
         {
             "GarneVex.DataImport", "GarneVex.Features", "GarneVex.MapLayout", "GarneVex.AiCoordsAssistant",
