@@ -174,14 +174,12 @@ namespace DalnoLin.UploadingManager
             search.DicProInfo = new Dictionary<string, _PropertyInfo>();
             // Only records with Flag 0 are loaded for upload or trimming.
             search.DicProInfo.Add("search", new _PropertyInfo() { ShAttr = new SearchAttribute("Flag=0", "") });
-            var pointlist = sQLiteHelper.QueryList<BuriedPointInfo, BuriedPointSearch>(search);
-            return pointlist;
+            return sQLiteHelper.QueryList<BuriedPointInfo, BuriedPointSearch>(search);
         }
 
         private static List<WebIntfInfo> QueryInterfaceData()
         {
-            var pointlist = sQLiteHelper.QueryList<WebIntfInfo, BuriedPointSearch>(new BuriedPointSearch());
-            return pointlist;
+            return sQLiteHelper.QueryList<WebIntfInfo, BuriedPointSearch>(new BuriedPointSearch());
         }
         private static void UploadProcess()
         {
