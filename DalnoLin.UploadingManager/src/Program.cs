@@ -196,13 +196,13 @@ namespace DalnoLin.UploadingManager
                     {
                         // Sorted oldest first so the earliest records are removed; a CreateTime
                         // that does not parse throws and skips trimming this pass.
-                        List<BuriedPointInfo> buriedPoint = buriedPointsData.OrderBy(a => Convert.ToDateTime(a.CreateTime)).ToList();
+                        List<BuriedPointInfo> oldestFirst = buriedPointsData.OrderBy(a => Convert.ToDateTime(a.CreateTime)).ToList();
                         // For example, 10,250 pending records lead to 250 deletions of the oldest,
                         // leaving 10,000.
-                        while (buriedPoint.Count > 10000)
+                        while (oldestFirst.Count > 10000)
                         {
-                            sQLiteHelper.Delete(buriedPoint[0]);
-                            buriedPoint.RemoveAt(0);
+                            sQLiteHelper.Delete(oldestFirst[0]);
+                            oldestFirst.RemoveAt(0);
                         }
                     }
                     return;
