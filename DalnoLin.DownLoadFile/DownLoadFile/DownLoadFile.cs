@@ -32,11 +32,11 @@ namespace DalnoLin.DownLoadFile
         private static void CompareNetVersions()
         {
             UpdateApiConfig updateApiConfig = null;
-            var desktopDir = Path.GetFullPath(Path.Combine(Application.StartupPath, @"..\..\资源文件"));
-            var lastTxUserDataPath = Path.Combine(desktopDir, "Config", "UpateVersion.config");
-            if (File.Exists(lastTxUserDataPath))
+            var resourceDir = Path.GetFullPath(Path.Combine(Application.StartupPath, @"..\..\资源文件"));
+            var updateConfigPath = Path.Combine(resourceDir, "Config", "UpateVersion.config");
+            if (File.Exists(updateConfigPath))
             {
-                updateApiConfig = JsonHelp.Readjson<UpdateApiConfig>(lastTxUserDataPath) ?? new UpdateApiConfig();
+                updateApiConfig = JsonHelp.Readjson<UpdateApiConfig>(updateConfigPath) ?? new UpdateApiConfig();
                 if (updateApiConfig != null)
                 {
                     if (!string.IsNullOrWhiteSpace(updateApiConfig.OnlineUpdatePackageInfoUrl))
