@@ -135,10 +135,10 @@ namespace DalnoLin.DownLoadFile
                 if (Directory.Exists(downloadPath))
                 {
                     DirectoryInfo di = new DirectoryInfo(downloadPath);
-                    FileInfo[] fi = di.GetFiles();
-                    foreach (var fife in fi)
+                    FileInfo[] oldFiles = di.GetFiles();
+                    foreach (var oldFile in oldFiles)
                     {
-                        fife.Delete();
+                        oldFile.Delete();
                     }
                 }
                 else
