@@ -22,17 +22,16 @@ using Xunit;
 namespace BasePluginD.Tests
 {
     /// <summary>
-    /// The windows and helpers written for the menu actions of program D's base plug-in that were left out of the
-    /// build (their forms were missing), one rule each.
+    /// The windows and helpers of the menu actions of program D's base plug-in, one rule each.
     /// </summary>
-    public class BroughtBackActionsTests : IDisposable
+    public class ActionWindowsTests : IDisposable
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "bpd2-" + Guid.NewGuid().ToString("N"));
         private readonly Mock<IFormMain> main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
         private readonly SceneControl globe;
 
-        public BroughtBackActionsTests()
+        public ActionWindowsTests()
         {
             Directory.CreateDirectory(dir);
             var app = DalnoLin.Core.GarneVex.Instance;
