@@ -158,19 +158,19 @@ namespace DalnoLin.DownLoadFile
             //创建文件
             var file = Path.Combine(downloadPath, fileName);
             //下载文件先缓存为.qwe 防止文件未下载完影响
-            string ddfFile = Path.ChangeExtension(file, ".qwe");
+            string downloadingFile = Path.ChangeExtension(file, ".qwe");
             try
             {
-                client.DownloadFile(path, Path.Combine(downloadPath, ddfFile));
+                client.DownloadFile(path, Path.Combine(downloadPath, downloadingFile));
             }
             catch (WebException)
             {
                 return;
             }
             //重置文件名
-            if (File.Exists(ddfFile))
+            if (File.Exists(downloadingFile))
             {
-                File.Move(ddfFile, file);
+                File.Move(downloadingFile, file);
                 //生成版本配置文件
                 var configPath = Path.Combine(downloadPath, UpdataInfoTxTName);
                 JsonHelp.Writejson(up, configPath);
