@@ -1,4 +1,4 @@
-namespace WindowsFormsApp1
+namespace GarneVex.EngineeringAnalysis
 {
     /// <summary>
     /// Plugin entry class; the host calls Init during plugin startup.
