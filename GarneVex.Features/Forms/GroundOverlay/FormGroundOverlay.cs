@@ -168,7 +168,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			picThumbnail.Image = ImgHelper.FromFile(_imagePath);
 		}
-		((Control)txtName).Text = BuildDefaultName();
+		txtName.Text = BuildDefaultName();
 		// A new overlay opened straight into pick mode starts at 50% transparency.
 		if (startPickMode)
 		{
@@ -202,7 +202,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		private void InitModeHost()
 		{
 			_dragMode = new CtrlGroundOverlayDragMode();
-			((Control)_dragMode).Dock = DockStyle.Fill;
+			_dragMode.Dock = DockStyle.Fill;
 			_dragMode.ResolveOverlayFeature = () => _overlayFeature;
 			_dragMode.SetGeometryUiSyncSuppressed = delegate(bool suppress)
 			{
@@ -210,7 +210,7 @@ public partial class FormGroundOverlay : XtraFormBase
 			};
 			_dragMode.BindUiEvents();
 			_pickMode = new CtrlGroundOverlayPickMode();
-			((Control)_pickMode).Dock = DockStyle.Fill;
+			_pickMode.Dock = DockStyle.Fill;
 			_pickMode.ResolveOverlayFeature = () => _overlayFeature;
 			_pickMode.ResolveOverlayImage = () => picThumbnail.Image;
 			_pickMode.ResolveOverlaySizeMeters = GetCurrentSizeMeters;
@@ -218,12 +218,12 @@ public partial class FormGroundOverlay : XtraFormBase
 			_pickMode.ResolveBoundsFromCenterSize = ComputeBoundsFromCenterSize;
 			_pickMode.ApplyPickPreview = ApplyPickPreviewBounds;
 			_isPickMode = false;
-			((Control)panelModeHost).Controls.Add((Control)(object)_pickMode);
-			((Control)panelModeHost).Controls.Add((Control)(object)_dragMode);
-			((Control)_pickMode).Visible = false;
-			((Control)_dragMode).Visible = true;
+			panelModeHost.Controls.Add(_pickMode);
+			panelModeHost.Controls.Add(_dragMode);
+			_pickMode.Visible = false;
+			_dragMode.Visible = true;
 			ApplySizeEditEnabled(enabled: true);
-			((Control)btnPickMode).Text = "切换至配准模式";
+			btnPickMode.Text = "切换至配准模式";
 		}
 
 		private void SwitchMode(bool pick)
@@ -236,12 +236,12 @@ public partial class FormGroundOverlay : XtraFormBase
 			// alone.
 			bool wasPick = _isPickMode && !pick;
 			_isPickMode = pick;
-			((Control)_dragMode).Visible = !pick;
-			((Control)_pickMode).Visible = pick;
+			_dragMode.Visible = !pick;
+			_pickMode.Visible = pick;
 			if (pick)
 			{
-				((Control)_pickMode).BringToFront();
-				((Control)btnPickMode).Text = "切换至拖拽模式";
+				_pickMode.BringToFront();
+				btnPickMode.Text = "切换至拖拽模式";
 				ApplySizeEditEnabled(enabled: false);
 				// The rectangle editor is stopped while picking, keeping the geometry, so drag
 				// handles don't fight the point registration.
@@ -255,8 +255,8 @@ public partial class FormGroundOverlay : XtraFormBase
 				{
 					_pickMode.ClearSessionPoints();
 				}
-				((Control)_dragMode).BringToFront();
-				((Control)btnPickMode).Text = "切换至配准模式";
+				_dragMode.BringToFront();
+				btnPickMode.Text = "切换至配准模式";
 				ApplySizeEditEnabled(enabled: true);
 				StartRectangleEditing();
 			}
@@ -266,25 +266,25 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			// Editing starts only with a live editor and feature, and is never started twice on
 			// the same editor.
-			if (((SceneControl)_globe)?.RectangleEditor == null || _overlayFeature == null)
+			if (_globe?.RectangleEditor == null || _overlayFeature == null)
 			{
 				return;
 			}
-			if (((SceneControl)_globe).RectangleEditor.EditingFeature != null)
+			if (_globe.RectangleEditor.EditingFeature != null)
 			{
 				return;
 			}
-			((SceneControl)_globe).RectangleEditor.EqualScale = ((ToggleSwitch)toggleLockAspect).IsOn;
-			((SceneControl)_globe).RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
-			((SceneControl)_globe).RectangleEditor.GeometryChangedEvent += RectangleEditor_GeometryChangedEvent;
-			((SceneControl)_globe).RectangleEditor.StartEditing(_overlayFeature);
+			_globe.RectangleEditor.EqualScale = toggleLockAspect.IsOn;
+			_globe.RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
+			_globe.RectangleEditor.GeometryChangedEvent += RectangleEditor_GeometryChangedEvent;
+			_globe.RectangleEditor.StartEditing(_overlayFeature);
 		}
 
 		private void ApplySizeEditEnabled(bool enabled)
 		{
-			((RepositoryItemTextEdit)((BaseEdit)txtLength).Properties).ReadOnly = !enabled;
-			((RepositoryItemTextEdit)((BaseEdit)txtWidth).Properties).ReadOnly = !enabled;
-			((Control)toggleLockAspect).Enabled = enabled;
+			txtLength.Properties.ReadOnly = !enabled;
+			txtWidth.Properties.ReadOnly = !enabled;
+			toggleLockAspect.Enabled = enabled;
 		}
 
 		private void btnPickMode_Click(object sender, EventArgs e)
@@ -305,18 +305,18 @@ public partial class FormGroundOverlay : XtraFormBase
 					Interval = 150
 				};
 				_sizeDebounceTimer.Tick += sizeDebounceTimer_Tick;
-				((BaseEdit)trackOpacity).EditValueChanged += trackOpacity_EditValueChanged;
-				((BaseEdit)txtOpacity).EditValueChanged += txtOpacity_EditValueChanged;
-				((Control)txtOpacity).Leave += txtOpacity_Leave;
-					((BaseEdit)txtLength).EditValueChanged += txtSize_EditValueChanged;
-					((BaseEdit)txtWidth).EditValueChanged += txtSize_EditValueChanged;
-					((Control)txtLength).Leave += txtSize_Leave;
-					((Control)txtWidth).Leave += txtSize_Leave;
-					((BaseEdit)txtName).EditValueChanged += txtName_EditValueChanged;
-					((Control)txtName).KeyPress += txtName_KeyPress;
-					((ToggleSwitch)toggleLockAspect).Toggled += toggleLockAspect_Toggled;
-					((Control)picThumbnail).Click += picThumbnail_Click;
-					((Control)btnPickMode).Click += btnPickMode_Click;
+				trackOpacity.EditValueChanged += trackOpacity_EditValueChanged;
+				txtOpacity.EditValueChanged += txtOpacity_EditValueChanged;
+				txtOpacity.Leave += txtOpacity_Leave;
+					txtLength.EditValueChanged += txtSize_EditValueChanged;
+					txtWidth.EditValueChanged += txtSize_EditValueChanged;
+					txtLength.Leave += txtSize_Leave;
+					txtWidth.Leave += txtSize_Leave;
+					txtName.EditValueChanged += txtName_EditValueChanged;
+					txtName.KeyPress += txtName_KeyPress;
+					toggleLockAspect.Toggled += toggleLockAspect_Toggled;
+					picThumbnail.Click += picThumbnail_Click;
+					btnPickMode.Click += btnPickMode_Click;
 					base.Shown += FormGroundOverlay_Shown;
 					base.FormClosing += FormGroundOverlay_FormClosing;
 					base.KeyPreview = true;
@@ -354,7 +354,7 @@ public partial class FormGroundOverlay : XtraFormBase
 			return;
 		}
 		_originalName = feature.Name ?? string.Empty;
-		((Control)txtName).Text = _originalName;
+		txtName.Text = _originalName;
 		PolygonStyle polygonStyle = feature.Style as PolygonStyle;
 		ImageMaterial imageMaterial = null;
 		if (polygonStyle != null && polygonStyle.PolygonSymbol != null)
@@ -395,12 +395,12 @@ public partial class FormGroundOverlay : XtraFormBase
 			};
 			SyncUiFromGeometry(rectangleGeometry);
 		}
-		if (((SceneControl)_globe)?.RectangleEditor != null)
+		if (_globe?.RectangleEditor != null)
 		{
-			((SceneControl)_globe).RectangleEditor.EqualScale = ((ToggleSwitch)toggleLockAspect).IsOn;
-			((SceneControl)_globe).RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
-			((SceneControl)_globe).RectangleEditor.GeometryChangedEvent += RectangleEditor_GeometryChangedEvent;
-			((SceneControl)_globe).RectangleEditor.StartEditing(feature);
+			_globe.RectangleEditor.EqualScale = toggleLockAspect.IsOn;
+			_globe.RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
+			_globe.RectangleEditor.GeometryChangedEvent += RectangleEditor_GeometryChangedEvent;
+			_globe.RectangleEditor.StartEditing(feature);
 		}
 	}
 
@@ -425,15 +425,15 @@ public partial class FormGroundOverlay : XtraFormBase
 	{
 		// Unhooked after the first show so focus and selection run once only.
 		base.Shown -= FormGroundOverlay_Shown;
-		((Control)txtName).Focus();
-		((BaseEdit)txtName).SelectAll();
+		txtName.Focus();
+		txtName.SelectAll();
 	}
 
 	private void txtName_EditValueChanged(object sender, EventArgs e)
 	{
 		if (_overlayFeature != null)
 		{
-			_overlayFeature.Name = Convert.ToString(((BaseEdit)txtName).EditValue) ?? string.Empty;
+			_overlayFeature.Name = Convert.ToString(txtName.EditValue) ?? string.Empty;
 		}
 	}
 
@@ -454,10 +454,10 @@ public partial class FormGroundOverlay : XtraFormBase
 	private void ApplyDefaultBounds()
 	{
 		Image image = picThumbnail.Image;
-		double resolution = ((SceneControl)_globe).Scene.Resolution;
+		double resolution = _globe.Scene.Resolution;
 		try
 		{
-			GeoPoint geoPoint = ((_defaultCenter.HasValue ? _defaultCenter.Value : ((SceneControl)_globe).GlobeManipulator.Viewpoint.FocalPoint));
+			GeoPoint geoPoint = ((_defaultCenter.HasValue ? _defaultCenter.Value : _globe.GlobeManipulator.Viewpoint.FocalPoint));
 			double width = image.Width;
 			double height = image.Height;
 			double num = _globe.ClientSize.Width;
@@ -496,12 +496,12 @@ public partial class FormGroundOverlay : XtraFormBase
 
 	private double GetDefaultUiRotateCw()
 	{
-		if (((SceneControl)_globe)?.GlobeManipulator == null)
+		if (_globe?.GlobeManipulator == null)
 		{
 			return 0.0;
 		}
-		double num = ((SceneControl)_globe).GlobeManipulator.Viewpoint.Heading;
-		double num2 = ((SceneControl)_globe).GlobeManipulator.HeadingPitchRoll.Roll;
+		double num = _globe.GlobeManipulator.Viewpoint.Heading;
+		double num2 = _globe.GlobeManipulator.HeadingPitchRoll.Roll;
 		if (double.IsNaN(num) || double.IsInfinity(num))
 		{
 			num = 0.0;
@@ -561,7 +561,7 @@ public partial class FormGroundOverlay : XtraFormBase
 				ImageMaterial material = new ImageMaterial
 				{
 					Image = image2,
-					Color = Color.FromArgb(CalcOpacityAlpha(((TrackBarControl)trackOpacity).Value), 255, 255, 255),
+					Color = Color.FromArgb(CalcOpacityAlpha(trackOpacity.Value), 255, 255, 255),
 					TileSizeUnit = ImageTileSizeUnit.RepeatTimes,
 					TileSize = new SizeF(1f, 1f)
 				};
@@ -576,24 +576,24 @@ public partial class FormGroundOverlay : XtraFormBase
 				};
 				_overlayFeature = new Feature
 				{
-					Name = ((Control)txtName).Text,
+					Name = txtName.Text,
 					Geometry = geometry,
 					Style = style,
 					Show = true
 				};
 				meneryLayer.Root.Add(_overlayFeature);
-				((SceneControl)_globe).RectangleEditor.EqualScale = ((ToggleSwitch)toggleLockAspect).IsOn;
-				((SceneControl)_globe).RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
-				((SceneControl)_globe).RectangleEditor.GeometryChangedEvent += RectangleEditor_GeometryChangedEvent;
-				((SceneControl)_globe).RectangleEditor.StartEditing(_overlayFeature);
+				_globe.RectangleEditor.EqualScale = toggleLockAspect.IsOn;
+				_globe.RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
+				_globe.RectangleEditor.GeometryChangedEvent += RectangleEditor_GeometryChangedEvent;
+				_globe.RectangleEditor.StartEditing(_overlayFeature);
 			}
 		}
 
 		private void toggleLockAspect_Toggled(object sender, EventArgs e)
 		{
-			if (((SceneControl)_globe)?.RectangleEditor != null)
+			if (_globe?.RectangleEditor != null)
 			{
-				((SceneControl)_globe).RectangleEditor.EqualScale = ((ToggleSwitch)toggleLockAspect).IsOn;
+				_globe.RectangleEditor.EqualScale = toggleLockAspect.IsOn;
 			}
 		}
 
@@ -661,12 +661,12 @@ public partial class FormGroundOverlay : XtraFormBase
 
 		private void StopRectangleEditing(bool discard)
 		{
-			if (((SceneControl)_globe)?.RectangleEditor != null)
+			if (_globe?.RectangleEditor != null)
 			{
-				((SceneControl)_globe).RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
-				if (((SceneControl)_globe).RectangleEditor.EditingFeature != null)
+				_globe.RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
+				if (_globe.RectangleEditor.EditingFeature != null)
 				{
-					((SceneControl)_globe).RectangleEditor.StopEditing(discard);
+					_globe.RectangleEditor.StopEditing(discard);
 				}
 			}
 		}
@@ -721,7 +721,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			// The flag is checked again because a preview write may have started between queueing
 			// and running.
-			if (!_suppressGeometryUiSync && !((Control)this).IsDisposed)
+			if (!_suppressGeometryUiSync && !IsDisposed)
 			{
 				SyncUiFromCaptured(west, south, east, north, rotate);
 			}
@@ -799,12 +799,12 @@ public partial class FormGroundOverlay : XtraFormBase
 				{
 					return;
 				}
-				_overlayFeature.Name = Convert.ToString(((BaseEdit)txtName).EditValue) ?? string.Empty;
+				_overlayFeature.Name = Convert.ToString(txtName.EditValue) ?? string.Empty;
 				if (_isEditMode)
 				{
 					StopRectangleEditing(discard: false);
 					_overlayFeature.Show = true;
-					string text = Convert.ToString(((BaseEdit)txtName).EditValue) ?? string.Empty;
+					string text = Convert.ToString(txtName.EditValue) ?? string.Empty;
 					_overlayFeature.Name = text;
 					UserDefineInfo userDefineInfo = global::GarneVex.Core.Scene.TxLayer.FeatureMethEx.GetUserDefineInfo(_overlayFeature);
 					userDefineInfo.FeatureKind = "矩形";
@@ -818,13 +818,13 @@ public partial class FormGroundOverlay : XtraFormBase
 					// saved feature.
 					_overlayFeature = null;
 					base.DialogResult = DialogResult.OK;
-					((Form)this).Close();
+					Close();
 				}
 				else
 				{
 					if (!(VelviVio.Instance?.MainForm?.TreeView?.DestLayerNode is ITxNode iTxNode))
 					{
-						XtraMessageBox.Show((IWin32Window)this, "当前没有可用的目标图层。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						XtraMessageBox.Show(this, "当前没有可用的目标图层。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						return;
 					}
 					// A new overlay is taken out of the temporary memory layer before it is added
@@ -844,7 +844,7 @@ public partial class FormGroundOverlay : XtraFormBase
 					});
 					_overlayFeature = null;
 					base.DialogResult = DialogResult.OK;
-					((Form)this).Close();
+					Close();
 				}
 			}
 		}
@@ -852,7 +852,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			base.DialogResult = DialogResult.Cancel;
-			((Form)this).Close();
+			Close();
 		}
 
 		private void FormGroundOverlay_FormClosing(object sender, FormClosingEventArgs e)
@@ -908,7 +908,7 @@ public partial class FormGroundOverlay : XtraFormBase
 			EnsureImgPopup();
 			if (_imgPopup != null)
 			{
-				Point location = ((Control)picThumbnail).PointToScreen(new Point(0, ((Control)picThumbnail).Height));
+				Point location = picThumbnail.PointToScreen(new Point(0, picThumbnail.Height));
 				_imgPopup.ShowPopup(location);
 			}
 		}
@@ -923,14 +923,14 @@ public partial class FormGroundOverlay : XtraFormBase
 		_imgPopupManager.Form = this;
 		Size size = new Size(538, 465);
 		_imgPanel = new CtrlGroundoverlayImgPanel();
-		((Control)_imgPanel).Size = size;
-		((Control)_imgPanel).Dock = DockStyle.Fill;
+		_imgPanel.Size = size;
+		_imgPanel.Dock = DockStyle.Fill;
 		_imgPanel.ImageSelected += ImgPanel_ImageSelected;
 		_imgPopup = new PopupControlContainer();
 		_imgPopup.Manager = _imgPopupManager;
-		((PanelControl)_imgPopup).BorderStyle = BorderStyles.NoBorder;
-		((Control)_imgPopup).Size = size;
-		((Control)_imgPopup).Controls.Add((Control)(object)_imgPanel);
+		_imgPopup.BorderStyle = BorderStyles.NoBorder;
+		_imgPopup.Size = size;
+		_imgPopup.Controls.Add(_imgPanel);
 	}
 
 	private void ImgPanel_ImageSelected(object sender, GroundOverlayImgSelectedEventArgs e)
@@ -950,17 +950,17 @@ public partial class FormGroundOverlay : XtraFormBase
 		if (_imgPanel != null)
 		{
 			_imgPanel.ImageSelected -= ImgPanel_ImageSelected;
-			((Component)(object)_imgPanel).Dispose();
+			_imgPanel.Dispose();
 			_imgPanel = null;
 		}
 		if (_imgPopup != null)
 		{
-			((Component)(object)_imgPopup).Dispose();
+			_imgPopup.Dispose();
 			_imgPopup = null;
 		}
 		if (_imgPopupManager != null)
 		{
-			((Component)(object)_imgPopupManager).Dispose();
+			_imgPopupManager.Dispose();
 			_imgPopupManager = null;
 		}
 	}
@@ -1036,7 +1036,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		Image image = imageMaterial.Image;
 		imageMaterial.Image = materialImage;
 		// The opacity is applied again because the material now holds a new image.
-		imageMaterial.Color = Color.FromArgb(CalcOpacityAlpha(((TrackBarControl)trackOpacity).Value), 255, 255, 255);
+		imageMaterial.Color = Color.FromArgb(CalcOpacityAlpha(trackOpacity.Value), 255, 255, 255);
 		if (image != null && image != materialImage && image != _originalMaterialImage)
 		{
 			image.Dispose();
@@ -1058,7 +1058,7 @@ public partial class FormGroundOverlay : XtraFormBase
 			TextEdit textEdit = sender as TextEdit;
 			if (textEdit != null)
 			{
-				string text = Convert.ToString(((BaseEdit)textEdit).EditValue);
+				string text = Convert.ToString(textEdit.EditValue);
 				// Partial input such as "" or "." and values of zero or less are ignored while
 				// typing; leaving the box commits them.
 				if (!IsIncompleteNumericText(text) && TryParseDouble(text, out var result) && !(result <= 0.0))
@@ -1077,10 +1077,10 @@ public partial class FormGroundOverlay : XtraFormBase
 			TextEdit textEdit = sender as TextEdit;
 			if (textEdit != null)
 			{
-				string text = Convert.ToString(((BaseEdit)textEdit).EditValue);
+				string text = Convert.ToString(textEdit.EditValue);
 				if (string.IsNullOrWhiteSpace(text))
 				{
-					text = ((Control)textEdit).Text;
+					text = textEdit.Text;
 				}
 				if (!TryParseDouble(text, out var result))
 				{
@@ -1139,7 +1139,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		double num2 = lengthM;
 		if (edit == txtWidth)
 		{
-			if (((ToggleSwitch)toggleLockAspect).IsOn && num > 0.0)
+			if (toggleLockAspect.IsOn && num > 0.0)
 			{
 				// Lock-aspect branch: the length follows the typed width by the current ratio,
 				// e.g. base 200×100 (width×length) and width typed 50 gives length
@@ -1164,7 +1164,7 @@ public partial class FormGroundOverlay : XtraFormBase
 				num = clampedValue;
 			}
 		}
-		else if (((ToggleSwitch)toggleLockAspect).IsOn && num2 > 0.0)
+		else if (toggleLockAspect.IsOn && num2 > 0.0)
 		{
 			// Mirror of the width branch: the width follows the typed length by the current ratio,
 			// e.g. base 200×100 and length typed 40 gives width 40×(200/100)=80.
@@ -1272,7 +1272,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		// Only when the rectangle editor is active is it stopped, the geometry replaced, and
 		// editing restarted; the new geometry object would otherwise not be the one being edited.
 		// Pick preview passes false so the pick session keeps control.
-		bool editing = restartEditorIfNeeded && ((SceneControl)_globe)?.RectangleEditor?.EditingFeature != null;
+		bool editing = restartEditorIfNeeded && _globe?.RectangleEditor?.EditingFeature != null;
 		// Geometry events raised while the geometry is swapped must not flow back into the size
 		// and bounds fields; the finally block below always clears the flag, even on failure.
 		_suppressGeometryUiSync = true;
@@ -1280,8 +1280,8 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			if (editing)
 			{
-				((SceneControl)_globe).RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
-				((SceneControl)_globe).RectangleEditor.StopEditing(discard: false);
+				_globe.RectangleEditor.GeometryChangedEvent -= RectangleEditor_GeometryChangedEvent;
+				_globe.RectangleEditor.StopEditing(discard: false);
 			}
 			_overlayFeature.Geometry = new RectangleGeometry
 			{
@@ -1296,9 +1296,9 @@ public partial class FormGroundOverlay : XtraFormBase
 			};
 			if (editing)
 			{
-				((SceneControl)_globe).RectangleEditor.EqualScale = ((ToggleSwitch)toggleLockAspect).IsOn;
-				((SceneControl)_globe).RectangleEditor.GeometryChangedEvent += RectangleEditor_GeometryChangedEvent;
-				((SceneControl)_globe).RectangleEditor.StartEditing(_overlayFeature);
+				_globe.RectangleEditor.EqualScale = toggleLockAspect.IsOn;
+				_globe.RectangleEditor.GeometryChangedEvent += RectangleEditor_GeometryChangedEvent;
+				_globe.RectangleEditor.StartEditing(_overlayFeature);
 			}
 		}
 		finally
@@ -1363,13 +1363,13 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			return false;
 		}
-		return TryParseDouble(Convert.ToString(((BaseEdit)edit).EditValue), out value) && value > 0.0;
+		return TryParseDouble(Convert.ToString(edit.EditValue), out value) && value > 0.0;
 	}
 
 		private void SetMaskedEditText(TextEdit edit, string text)
 		{
-			((BaseEdit)edit).EditValue = text;
-			((Control)edit).Text = text;
+			edit.EditValue = text;
+			edit.Text = text;
 		}
 
 	private bool IsIncompleteNumericText(string text)
@@ -1414,7 +1414,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			if (!_suppressOpacityEvents)
 			{
-				ApplyCommittedOpacity(ClampOpacity(((TrackBarControl)trackOpacity).Value));
+				ApplyCommittedOpacity(ClampOpacity(trackOpacity.Value));
 			}
 		}
 
@@ -1424,7 +1424,7 @@ public partial class FormGroundOverlay : XtraFormBase
 			{
 				return;
 			}
-			string text = Convert.ToString(((BaseEdit)txtOpacity).EditValue);
+			string text = Convert.ToString(txtOpacity.EditValue);
 			if (!IsIncompleteNumericText(text) && int.TryParse(text, out var result))
 			{
 				ApplyCommittedOpacity(ClampOpacity(result));
@@ -1437,10 +1437,10 @@ public partial class FormGroundOverlay : XtraFormBase
 			{
 				return;
 			}
-			string text = Convert.ToString(((BaseEdit)txtOpacity).EditValue);
+			string text = Convert.ToString(txtOpacity.EditValue);
 			if (string.IsNullOrWhiteSpace(text))
 			{
-				text = ((Control)txtOpacity).Text;
+				text = txtOpacity.Text;
 			}
 			// Unparsable opacity on leave resets to 0%.
 			if (!int.TryParse(text, out var result))
@@ -1459,19 +1459,19 @@ public partial class FormGroundOverlay : XtraFormBase
 	private void UpdateOpacityUi(int clampedValue)
 	{
 		int num = clampedValue;
-		if (num < ((RepositoryItemTrackBar)((BaseEdit)trackOpacity).Properties).Minimum)
+		if (num < trackOpacity.Properties.Minimum)
 		{
-			num = ((RepositoryItemTrackBar)((BaseEdit)trackOpacity).Properties).Minimum;
+			num = trackOpacity.Properties.Minimum;
 		}
-		else if (num > ((RepositoryItemTrackBar)((BaseEdit)trackOpacity).Properties).Maximum)
+		else if (num > trackOpacity.Properties.Maximum)
 		{
-			num = ((RepositoryItemTrackBar)((BaseEdit)trackOpacity).Properties).Maximum;
+			num = trackOpacity.Properties.Maximum;
 		}
 		// The flag stops writing the box and track bar from firing each other's handlers in a
 		// loop.
 		_suppressOpacityEvents = true;
 		SetMaskedEditText(txtOpacity, num.ToString());
-		((TrackBarControl)trackOpacity).Value = num;
+		trackOpacity.Value = num;
 		_suppressOpacityEvents = false;
 	}
 
@@ -1507,7 +1507,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			if (_overlayFeature != null && _overlayFeature.Style is PolygonStyle polygonStyle && polygonStyle.PolygonSymbol != null && polygonStyle.PolygonSymbol.Material is ImageMaterial imageMaterial)
 			{
-				imageMaterial.Color = Color.FromArgb(CalcOpacityAlpha(((TrackBarControl)trackOpacity).Value), 255, 255, 255);
+				imageMaterial.Color = Color.FromArgb(CalcOpacityAlpha(trackOpacity.Value), 255, 255, 255);
 			}
 		}
 
