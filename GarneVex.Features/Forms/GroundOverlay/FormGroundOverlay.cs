@@ -460,27 +460,27 @@ public partial class FormGroundOverlay : XtraFormBase
 			GeoPoint geoPoint = ((_defaultCenter.HasValue ? _defaultCenter.Value : _globe.GlobeManipulator.Viewpoint.FocalPoint));
 			double width = image.Width;
 			double height = image.Height;
-			double num = _globe.ClientSize.Width;
-			double num2 = _globe.ClientSize.Height;
-			double num3 = 1.0;
+			double viewWidth = _globe.ClientSize.Width;
+			double viewHeight = _globe.ClientSize.Height;
+			double scale = 1.0;
 			// An image larger than the globe view is scaled so it fills at most 80% of the view on
 			// its limiting axis; e.g. a 2000×1000 image in a 1000×800 view gives min(0.4,
 			// 0.64)=0.4.
-			if (width > num || height > num2)
+			if (width > viewWidth || height > viewHeight)
 			{
-				num3 = Math.Min(0.8 * num / width, 0.8 * num2 / height);
+				scale = Math.Min(0.8 * viewWidth / width, 0.8 * viewHeight / height);
 			}
 			// Pixels become metres through the scene resolution, so the overlay starts at the size
 			// it covers on screen.
-			double widthM = width * num3 * resolution;
-			double lengthM = height * num3 * resolution;
+			double widthM = width * scale * resolution;
+			double lengthM = height * scale * resolution;
 			ComputeBoundsFromCenterSize(geoPoint.Longitude, geoPoint.Latitude, widthM, lengthM, out var west, out var south, out var east, out var north);
 			_dragMode.SetBounds(west, south, east, north);
-			double num4 = ClampSize(widthM);
-			double num5 = ClampSize(lengthM);
-			SetMaskedEditText(txtWidth, FormatSizeText(num4));
-			SetMaskedEditText(txtLength, FormatSizeText(num5));
-			SetLogicalSize(num4, num5);
+			double clampedWidthM = ClampSize(widthM);
+			double clampedLengthM = ClampSize(lengthM);
+			SetMaskedEditText(txtWidth, FormatSizeText(clampedWidthM));
+			SetMaskedEditText(txtLength, FormatSizeText(clampedLengthM));
+			SetLogicalSize(clampedWidthM, clampedLengthM);
 			// The default rotation follows the camera heading plus roll, so the picture appears
 			// upright to the viewer. The engine takes the negated angle while the UI shows it
 			// clockwise.
@@ -500,18 +500,18 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			return 0.0;
 		}
-		double num = _globe.GlobeManipulator.Viewpoint.Heading;
-		double num2 = _globe.GlobeManipulator.HeadingPitchRoll.Roll;
-		if (double.IsNaN(num) || double.IsInfinity(num))
+		double heading = _globe.GlobeManipulator.Viewpoint.Heading;
+		double roll = _globe.GlobeManipulator.HeadingPitchRoll.Roll;
+		if (double.IsNaN(heading) || double.IsInfinity(heading))
 		{
-			num = 0.0;
+			heading = 0.0;
 		}
-		if (double.IsNaN(num2) || double.IsInfinity(num2))
+		if (double.IsNaN(roll) || double.IsInfinity(roll))
 		{
-			num2 = 0.0;
+			roll = 0.0;
 		}
 		// E.g. heading 350 and roll 20 give 370, normalised to 10.
-		return NormDegrees360(num + num2);
+		return NormDegrees360(heading + roll);
 	}
 
 	private double NormDegrees360(double degrees)
@@ -748,15 +748,15 @@ public partial class FormGroundOverlay : XtraFormBase
 			North = north
 		}, out var widthM, out var lengthM))
 		{
-			double num = ClampSize(widthM);
-			double num2 = ClampSize(lengthM);
+			double clampedWidthM = ClampSize(widthM);
+			double clampedLengthM = ClampSize(lengthM);
 			// The flag stops the text writes from being taken as user edits and resizing the
 			// rectangle again.
 			_suppressSizeEvents = true;
-			SetMaskedEditText(txtWidth, FormatSizeText(num));
-			SetMaskedEditText(txtLength, FormatSizeText(num2));
+			SetMaskedEditText(txtWidth, FormatSizeText(clampedWidthM));
+			SetMaskedEditText(txtLength, FormatSizeText(clampedLengthM));
 			_suppressSizeEvents = false;
-			SetLogicalSize(num, num2);
+			SetLogicalSize(clampedWidthM, clampedLengthM);
 		}
 		_dragMode.SyncRotateFromEngine(rotate);
 	}
@@ -1135,68 +1135,68 @@ public partial class FormGroundOverlay : XtraFormBase
 		// The base size is the last logical size where one exists, so repeated edits scale from
 		// the values the user entered rather than from sizes measured back off the globe.
 		bool hasCurrentSize = ResolveCommittedBaseSize(out var widthM, out var lengthM);
-		double num = widthM;
-		double num2 = lengthM;
+		double newWidthM = widthM;
+		double newLengthM = lengthM;
 		if (edit == txtWidth)
 		{
-			if (toggleLockAspect.IsOn && num > 0.0)
+			if (toggleLockAspect.IsOn && newWidthM > 0.0)
 			{
 				// Lock-aspect branch: the length follows the typed width by the current ratio,
 				// e.g. base 200×100 (width×length) and width typed 50 gives length
 				// 50×(100/200)=25.
-				double num3 = clampedValue * (num2 / num);
+				double scaledLengthM = clampedValue * (newLengthM / newWidthM);
 				// If the scaled length would pass the upper limit, the length is pinned at the
 				// maximum and the width is worked back from the old ratio, so the aspect is kept
 				// instead of the width the user typed.
-				if (num3 > 999999.999)
+				if (scaledLengthM > 999999.999)
 				{
-					num2 = 999999.999;
-					num = ClampSize(999999.999 * (widthM / lengthM));
+					newLengthM = 999999.999;
+					newWidthM = ClampSize(999999.999 * (widthM / lengthM));
 				}
 				else
 				{
-					num = clampedValue;
-					num2 = ClampSize(num3);
+					newWidthM = clampedValue;
+					newLengthM = ClampSize(scaledLengthM);
 				}
 			}
 			else
 			{
-				num = clampedValue;
+				newWidthM = clampedValue;
 			}
 		}
-		else if (toggleLockAspect.IsOn && num2 > 0.0)
+		else if (toggleLockAspect.IsOn && newLengthM > 0.0)
 		{
 			// Mirror of the width branch: the width follows the typed length by the current ratio,
 			// e.g. base 200×100 and length typed 40 gives width 40×(200/100)=80.
-			double num4 = clampedValue * (num / num2);
-			if (num4 > 999999.999)
+			double scaledWidthM = clampedValue * (newWidthM / newLengthM);
+			if (scaledWidthM > 999999.999)
 			{
-				num = 999999.999;
-				num2 = ClampSize(999999.999 * (lengthM / widthM));
+				newWidthM = 999999.999;
+				newLengthM = ClampSize(999999.999 * (lengthM / widthM));
 			}
 			else
 			{
-				num2 = clampedValue;
-				num = ClampSize(num4);
+				newLengthM = clampedValue;
+				newWidthM = ClampSize(scaledWidthM);
 			}
 		}
 		else
 		{
-			num2 = clampedValue;
+			newLengthM = clampedValue;
 		}
 		// The flag stops the two text writes below from re-entering txtSize_EditValueChanged and
 		// scheduling another resize.
 		_suppressSizeEvents = true;
-		SetMaskedEditText(txtWidth, FormatSizeText(num));
-		SetMaskedEditText(txtLength, FormatSizeText(num2));
+		SetMaskedEditText(txtWidth, FormatSizeText(newWidthM));
+		SetMaskedEditText(txtLength, FormatSizeText(newLengthM));
 		_suppressSizeEvents = false;
-		SetLogicalSize(num, num2);
+		SetLogicalSize(newWidthM, newLengthM);
 		// The preview is rewritten only when the size moved by at least 0.001 m, or when no size
 		// could be measured from the feature; this avoids restarting the rectangle editor for
 		// no-op edits.
-		if (!hasCurrentSize || !IsSizeUnchanged(widthM, lengthM, num, num2))
+		if (!hasCurrentSize || !IsSizeUnchanged(widthM, lengthM, newWidthM, newLengthM))
 		{
-			ApplySizeToPreview(num, num2);
+			ApplySizeToPreview(newWidthM, newLengthM);
 		}
 	}
 
@@ -1458,20 +1458,20 @@ public partial class FormGroundOverlay : XtraFormBase
 
 	private void UpdateOpacityUi(int clampedValue)
 	{
-		int num = clampedValue;
-		if (num < trackOpacity.Properties.Minimum)
+		int trackValue = clampedValue;
+		if (trackValue < trackOpacity.Properties.Minimum)
 		{
-			num = trackOpacity.Properties.Minimum;
+			trackValue = trackOpacity.Properties.Minimum;
 		}
-		else if (num > trackOpacity.Properties.Maximum)
+		else if (trackValue > trackOpacity.Properties.Maximum)
 		{
-			num = trackOpacity.Properties.Maximum;
+			trackValue = trackOpacity.Properties.Maximum;
 		}
 		// The flag stops writing the box and track bar from firing each other's handlers in a
 		// loop.
 		_suppressOpacityEvents = true;
-		SetMaskedEditText(txtOpacity, num.ToString());
-		trackOpacity.Value = num;
+		SetMaskedEditText(txtOpacity, trackValue.ToString());
+		trackOpacity.Value = trackValue;
 		_suppressOpacityEvents = false;
 	}
 
@@ -1515,16 +1515,16 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			// The UI shows transparency, so alpha is its inverse: 0% → 255, 50% →
 			// round(127.5)=128, 100% → 0.
-			int num = (int)Math.Round(255.0 * (1.0 - (double)ClampOpacity(transparency) / 100.0));
-			if (num < 0)
+			int alpha = (int)Math.Round(255.0 * (1.0 - (double)ClampOpacity(transparency) / 100.0));
+			if (alpha < 0)
 			{
-				num = 0;
+				alpha = 0;
 			}
-			if (num > 255)
+			if (alpha > 255)
 			{
-				num = 255;
+				alpha = 255;
 			}
-			return num;
+			return alpha;
 		}
 
 		private int CalcTransparencyFromAlpha(int alpha)
