@@ -297,12 +297,12 @@ public partial class FormGroundOverlay : XtraFormBase
 			ApplyVipOkButtonImage();
 			_opacityDebounceTimer = new Timer
 			{
-				Interval = 150
+				Interval = OpacityPreviewDebounceMs
 			};
 			_opacityDebounceTimer.Tick += opacityDebounceTimer_Tick;
 			_sizeDebounceTimer = new Timer
 				{
-					Interval = 150
+					Interval = SizePreviewDebounceMs
 				};
 				_sizeDebounceTimer.Tick += sizeDebounceTimer_Tick;
 				trackOpacity.EditValueChanged += trackOpacity_EditValueChanged;
@@ -414,9 +414,9 @@ public partial class FormGroundOverlay : XtraFormBase
 	{
 		string text = Path.GetFileNameWithoutExtension(_imagePath) ?? string.Empty;
 		// The default name is cut to the same 50-character limit as the name box.
-		if (text.Length > 50)
+		if (text.Length > MaxNameLength)
 		{
-			text = text.Substring(0, 50);
+			text = text.Substring(0, MaxNameLength);
 		}
 		return text;
 	}
@@ -921,7 +921,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		}
 		_imgPopupManager = new BarManager();
 		_imgPopupManager.Form = this;
-		Size size = new Size(538, 465);
+		Size size = new Size(ImgPanelDesignWidth, ImgPanelDesignHeight);
 		_imgPanel = new CtrlGroundoverlayImgPanel();
 		_imgPanel.Size = size;
 		_imgPanel.Dock = DockStyle.Fill;
@@ -973,7 +973,7 @@ public partial class FormGroundOverlay : XtraFormBase
 			return;
 		}
 		// Files over 50 MB (52428800 bytes) are refused before loading.
-		if (new FileInfo(path).Length > 52428800)
+		if (new FileInfo(path).Length > MaxImageBytes)
 		{
 			base.Main?.Output("最大支持50MB图片", InfoType.Error);
 			return;
@@ -1085,7 +1085,7 @@ public partial class FormGroundOverlay : XtraFormBase
 				if (!TryParseDouble(text, out var result))
 				{
 					// Unparsable text on leave commits the 0.1 m minimum.
-					result = 0.1;
+					result = SizeMin;
 				}
 				FlushSizePreviewUpdate(textEdit, ClampSize(result));
 			}
@@ -1148,10 +1148,10 @@ public partial class FormGroundOverlay : XtraFormBase
 				// If the scaled length would pass the upper limit, the length is pinned at the
 				// maximum and the width is worked back from the old ratio, so the aspect is kept
 				// instead of the width the user typed.
-				if (scaledLengthM > 999999.999)
+				if (scaledLengthM > SizeMax)
 				{
-					newLengthM = 999999.999;
-					newWidthM = ClampSize(999999.999 * (widthM / lengthM));
+					newLengthM = SizeMax;
+					newWidthM = ClampSize(SizeMax * (widthM / lengthM));
 				}
 				else
 				{
@@ -1169,10 +1169,10 @@ public partial class FormGroundOverlay : XtraFormBase
 			// Mirror of the width branch: the width follows the typed length by the current ratio,
 			// e.g. base 200×100 and length typed 40 gives width 40×(200/100)=80.
 			double scaledWidthM = clampedValue * (newWidthM / newLengthM);
-			if (scaledWidthM > 999999.999)
+			if (scaledWidthM > SizeMax)
 			{
-				newWidthM = 999999.999;
-				newLengthM = ClampSize(999999.999 * (lengthM / widthM));
+				newWidthM = SizeMax;
+				newLengthM = ClampSize(SizeMax * (lengthM / widthM));
 			}
 			else
 			{
@@ -1221,7 +1221,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		// non-positive text falls back to the 0.1 m minimum.
 		if (!TryParseSizeEdit(txtWidth, out widthM))
 		{
-			widthM = 0.1;
+			widthM = SizeMin;
 		}
 		else
 		{
@@ -1229,7 +1229,7 @@ public partial class FormGroundOverlay : XtraFormBase
 		}
 		if (!TryParseSizeEdit(txtLength, out lengthM))
 		{
-			lengthM = 0.1;
+			lengthM = SizeMin;
 		}
 		else
 		{
@@ -1247,7 +1247,7 @@ public partial class FormGroundOverlay : XtraFormBase
 
 	private bool IsSizeUnchanged(double oldWidthM, double oldLengthM, double newWidthM, double newLengthM)
 	{
-		return Math.Abs(oldWidthM - newWidthM) < 0.001 && Math.Abs(oldLengthM - newLengthM) < 0.001;
+		return Math.Abs(oldWidthM - newWidthM) < SizeChangeEpsilon && Math.Abs(oldLengthM - newLengthM) < SizeChangeEpsilon;
 	}
 
 		private void ApplySizeToPreview(double widthM, double lengthM)
@@ -1389,13 +1389,13 @@ public partial class FormGroundOverlay : XtraFormBase
 		{
 			if (double.IsNaN(value) || double.IsInfinity(value) || value <= 0.0)
 			{
-				return 0.1;
+				return SizeMin;
 			}
-			if (value > 999999.999)
+			if (value > SizeMax)
 			{
-				return 999999.999;
+				return SizeMax;
 			}
-			return Math.Round(value, 3);
+			return Math.Round(value, SizeMaxFracDigits);
 		}
 
 		private string FormatSizeText(double value)
@@ -1477,13 +1477,13 @@ public partial class FormGroundOverlay : XtraFormBase
 
 		private int ClampOpacity(int value)
 		{
-			if (value < 0)
+			if (value < OpacityMin)
 			{
-				return 0;
+				return OpacityMin;
 			}
-			if (value > 100)
+			if (value > OpacityMax)
 			{
-				return 100;
+				return OpacityMax;
 			}
 			return value;
 		}
