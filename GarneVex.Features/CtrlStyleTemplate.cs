@@ -794,7 +794,7 @@ namespace GarneVex.Features
             accordionContentContainer1.Controls.Add(panelControl3);
             accordionContentContainer1.Name = "accordionContentContainer1";
             accordionContentContainer1.Size = new System.Drawing.Size(508, 292);
-            accordionContentContainer1.SizeMode = (AccordionContentContainerSizeMode)1;
+            accordionContentContainer1.SizeMode = AccordionContentContainerSizeMode.Stretch;
             accordionContentContainer1.TabIndex = 1;
             // 
             // panelControl3
@@ -861,7 +861,7 @@ namespace GarneVex.Features
             accordionContentContainer3.Controls.Add(panelControl2);
             accordionContentContainer3.Name = "accordionContentContainer3";
             accordionContentContainer3.Size = new System.Drawing.Size(508, 146);
-            accordionContentContainer3.SizeMode = (AccordionContentContainerSizeMode)1;
+            accordionContentContainer3.SizeMode = AccordionContentContainerSizeMode.Stretch;
             accordionContentContainer3.TabIndex = 3;
             // 
             // panelControl2
