@@ -485,12 +485,12 @@ namespace GarneVex.DataImport.Forms
 
         private void DataGridView_DragEnter(object sender, DragEventArgs e)
         {
-            var arrary = e.Data.GetData(DataFormats.FileDrop) as Array;
-            if (arrary != null)
+            var droppedItems = e.Data.GetData(DataFormats.FileDrop) as Array;
+            if (droppedItems != null)
             {
-                bool flag = true;
+                bool allLas = true;
                 List<string> extensionNames = new List<string>();
-                foreach (var item in arrary)
+                foreach (var item in droppedItems)
                 {
                     var file = item?.ToString();
                     var extensionName = System.IO.Path.GetExtension(file);
@@ -499,7 +499,7 @@ namespace GarneVex.DataImport.Forms
                     // One non-.las entry rejects the whole drop. An empty drop is also rejected.
                     if (!".las".Equals(extensionName, StringComparison.OrdinalIgnoreCase))
                     {
-                        flag = false;
+                        allLas = false;
                         break;
                     }
                 }
@@ -508,7 +508,7 @@ namespace GarneVex.DataImport.Forms
                 {
                     e.Effect = DragDropEffects.None;
                 }
-                else if (flag)
+                else if (allLas)
                 {
                     e.Effect = DragDropEffects.Link;
                 }
@@ -847,11 +847,11 @@ namespace GarneVex.DataImport.Forms
             // containing "2000" is used. If there is no such entry, the result is null and the row
             // gets no recommendation.
             var list = CoordinateHelper.coordinates.FindAll(item => item.type == 0 && item.meridian == centerLong && item.datum_cn_name.Contains("2000"));
-            var tempObj = list.FirstOrDefault();
+            var firstMatch = list.FirstOrDefault();
 
-            var obj = tempObj?.Clone();
+            var matchCopy = firstMatch?.Clone();
 
-            return obj?.ToCoordinateInfo();
+            return matchCopy?.ToCoordinateInfo();
         }
 
         private void DataProcessing_errorEventHandler(object sender, DataProcessingErrorEventArgs e)
