@@ -410,8 +410,8 @@ namespace GarneVex.Features
             Cus.Select(o => o.CurFeature).ForEach(o => fs.Add(o));
             // The new name is the default name plus a number from the custom templates of the same
             // type, plus one. If the helper returns 2, the name ends in 3.
-            var num = Unity.getFeatureNameNumFromSameType(fs, f) + 1;
-            f.Name = $"{f.Name}{num}";
+            var nameNumber = Unity.getFeatureNameNumFromSameType(fs, f) + 1;
+            f.Name = $"{f.Name}{nameNumber}";
             BaseGeometryCtrls bf = FeatureTemplateManager.GetFeatureManagerByFeature(f);
             FormFeatureAdvancedStyle form = new FormFeatureAdvancedStyle(bf, true);
             form.TemplateImg = FeatureTemplateManager.GetDefaultIcon(base.args);
@@ -479,7 +479,7 @@ namespace GarneVex.Features
                     string imgPath = "";
                     FeatureLayer featureLayer = new FeatureLayer(txdPath);
                     FeatureGroup featureGroup = featureLayer.Root;
-                    int num = 0;
+                    int importedCount = 0;
                     if (featureGroup.Length > 0)
                     {
                         //添加要素
@@ -488,10 +488,10 @@ namespace GarneVex.Features
                             //txd里的中文内容
                             UserDefineInfo info = FeatureMethEx.GetUserDefineInfo(item);
                             // Only features whose user-defined kind equals base.args are saved.
-                            // num counts them, and a file with none goes into listno.
+                            // importedCount counts them, and a file with none goes into listno.
                             if (info != null && info.FeatureKind == base.args)
                             {
-                                num++;
+                                importedCount++;
                                 Image image = null;
                                 // The icon is written beside the template file as "<feature
                                 // Id>.png" from the first attachment, read back and then deleted.
@@ -511,7 +511,7 @@ namespace GarneVex.Features
                             }
                         }
                     }
-                    if (num == 0)
+                    if (importedCount == 0)
                     {
                         listno.Add(loadFile);
                     }

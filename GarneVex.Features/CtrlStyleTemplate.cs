@@ -298,8 +298,8 @@ namespace GarneVex.Features
                     string fileName = saveFileDialog.FileName;
                     // Export returning false shows the failure message and stops, so the prompt to
                     // open the folder appears only after a successful export.
-                    bool flag = ft.Export(fileName);
-                    if (!flag)
+                    bool exported = ft.Export(fileName);
+                    if (!exported)
                     {
                         XtraMessageBox.Show(VelviVio.Instance.MainForm as Form, "导出失败！请检查模板内容。如有问题，请联系客服。", "提示", MessageBoxButtons.OK);
                         return;
@@ -553,8 +553,8 @@ namespace GarneVex.Features
                 fs.Add(o);
             }
             );
-            int num = Unity.getFeatureNameNumFromSameType(fs, feature, false) + 1;
-            feature.Name = string.Format("{0}{1}", feature.Name, num);
+            int nameNumber = Unity.getFeatureNameNumFromSameType(fs, feature, false) + 1;
+            feature.Name = string.Format("{0}{1}", feature.Name, nameNumber);
             BaseGeometryCtrls featureManagerByFeature = FeatureTemplateManager.GetFeatureManagerByFeature(feature);
             FormFeatureAdvancedStyle formFeatureAdvancedStyle = new FormFeatureAdvancedStyle(featureManagerByFeature, _editTemplate: true);
             formFeatureAdvancedStyle.TemplateImg = FeatureTemplateManager.GetDefaultIcon(ftKind);
@@ -625,10 +625,10 @@ namespace GarneVex.Features
                 if (!string.IsNullOrEmpty(txdPath))
                 {
                     loadFile = System.IO.Path.GetFileName(txdPath);
-                    string text = "";
+                    string imgPath = "";
                     FeatureLayer featureLayer = new FeatureLayer(txdPath);
                     FeatureGroup root = featureLayer.Root;
-                    int num = 0;
+                    int importedCount = 0;
                     if (root.Length > 0)
                     {
                         foreach (Feature item in root)
@@ -636,30 +636,30 @@ namespace GarneVex.Features
                             UserDefineInfo userDefineInfo = item.GetUserDefineInfo();
                             if (userDefineInfo != null && userDefineInfo.FeatureKind == ftKind)
                             {
-                                num++;
+                                importedCount++;
                                 Image image = null;
-                                text = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(txdPath), item.Id.ToString() + ".png");
+                                imgPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(txdPath), item.Id.ToString() + ".png");
                                 if (item.AttachmentFiles.Length != 0)
                                 {
-                                    item.ExportAttachmentFile(item.AttachmentFiles[0], text);
-                                    image = CommonTools.ImgHelper.FromFileStream(text);
+                                    item.ExportAttachmentFile(item.AttachmentFiles[0], imgPath);
+                                    image = CommonTools.ImgHelper.FromFileStream(imgPath);
                                 }
                                 FeatureTemplate featureTemplate = FeatureTemplateManager.SaveFeatureTemplate(item.Clone(), ftKind, image, false);
                             }
                             // The pause happens for every feature, matching or not, so importing a
                             // large file is slow.
                             System.Threading.Thread.Sleep(100);
-                            // text keeps the last PNG path from an earlier matching feature, so a
+                            // imgPath keeps the last PNG path from an earlier matching feature, so a
                             // non-matching feature can retry deleting a file that is already gone.
-                            if (System.IO.File.Exists(text))
+                            if (System.IO.File.Exists(imgPath))
                             {
-                                System.IO.File.Delete(text);
+                                System.IO.File.Delete(imgPath);
                             }
                         }
                     }
                     // A file that loads but contains no template of this kind is reported
                     // separately from files that fail with an exception.
-                    if (num == 0)
+                    if (importedCount == 0)
                     {
                         listno.Add(loadFile);
                     }
@@ -696,11 +696,11 @@ namespace GarneVex.Features
                             Rec.Add(item);
                         }
                     }
-                    foreach (FeatureTemplate item2 in customFeatureTemplate)
+                    foreach (FeatureTemplate customTemplate in customFeatureTemplate)
                     {
-                        if (item2.FtKind == featureKind)
+                        if (customTemplate.FtKind == featureKind)
                         {
-                            Cus.Add(item2);
+                            Cus.Add(customTemplate);
                         }
                     }
                 }
