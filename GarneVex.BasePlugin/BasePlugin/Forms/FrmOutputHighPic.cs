@@ -64,25 +64,25 @@ namespace GarneVex.BasePlugin.Forms
             MainForm_AfterLoginOrRegisterLicEvent(null, null);
             VelviVio.Instance.MainForm.Authority.LoginStateChanged += MainForm_AfterLoginOrRegisterLicEvent;
 
-            bool flag = false;
-            var temp = VelviVio.Instance.MainForm.GlobeControl.Scene.Layers;
-            if (temp != null)
+            bool hasOnlineLayer = false;
+            var layers = VelviVio.Instance.MainForm.GlobeControl.Scene.Layers;
+            if (layers != null)
             {
-                for (int i = 0; i < temp.Count; i++)
+                for (int i = 0; i < layers.Count; i++)
                 {
-                    string url = temp[i].Url;
+                    string url = layers[i].Url;
                     // A visible layer counts as online only when its URL ends in exactly ".lrc" or
                     // ".lra". The comparison is case-sensitive.
-                    if (temp[i].Show && !string.IsNullOrWhiteSpace(url) && (".lrc".Equals(Path.GetExtension(url)) || ".lra".Equals(Path.GetExtension(url))))
+                    if (layers[i].Show && !string.IsNullOrWhiteSpace(url) && (".lrc".Equals(Path.GetExtension(url)) || ".lra".Equals(Path.GetExtension(url))))
                     {
-                        flag = true;
+                        hasOnlineLayer = true;
                         break;
                     }
                 }
             }
 
             //如果存在在线图层，出图速度慢，建议请先隐藏在线图源
-            if (flag)
+            if (hasOnlineLayer)
             {
                 VelviVio.Instance.MainForm.AlertMessage.AlertShow(VelviVio.Instance.MainForm.GlobeControl, "当前场景存在在线图源，出图速度受到网络环境影响较大。\n建议隐藏在线图源之后，再进行高清截图！", InfoType.Warning);
             }
@@ -260,7 +260,7 @@ namespace GarneVex.BasePlugin.Forms
                 {
                     // Runs on a worker thread and blocks until the file is written. A false result
                     // is reported as an unsupported size.
-                    bool flag = globeconrol.Scene.OutputImage(filePath, this.width, this.high, true, this.checkEditFixed.Checked); //checkEditFixed 是否保持当前文字和线宽大小
+                    bool outputOk = globeconrol.Scene.OutputImage(filePath, this.width, this.high, true, this.checkEditFixed.Checked); //checkEditFixed 是否保持当前文字和线宽大小
                     // FormClosing sets this flag. Once the form has closed, nothing more is posted
                     // to it.
                     if (this.cancelOutput)
@@ -269,7 +269,7 @@ namespace GarneVex.BasePlugin.Forms
                     }
                     this.BeginInvoke(new Action(() =>
                     {
-                        if (!flag)
+                        if (!outputOk)
                         {
                             XtraMessageBox.Show("系统暂不支持这么大的图!", "提示");
                             return;
