@@ -43,11 +43,11 @@ namespace GarneVex.Features.Forms
         private double oldScaleZ;
         private GarneVex.Core.Scene.TxSceneControl globe { get => GarneVex.Core.VelviVio.Instance.MainForm.GlobeControl; }
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
         private static FrmBIMLayerEdit instance = null;
         public static FrmBIMLayerEdit GetFrmModelEdit(Txe3DTilesLayer layer, SceneControl globe)
         {
-            lock (obj)
+            lock (instanceLock)
             {
                 // Only one dialog exists at a time. Reusing it hides it and loads the new layer
                 // into the same window.

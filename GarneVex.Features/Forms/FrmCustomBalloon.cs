@@ -22,7 +22,7 @@ namespace GarneVex.Features.Forms
 {
     public class FrmCustomBalloon : XtraFormBase
     {
-        private static object obj = new object(); 
+        private static object instanceLock = new object(); 
         private static FrmCustomBalloon instance;
 
         private DevExpress.XtraTab.XtraTabControl tabFt;
@@ -177,7 +177,7 @@ namespace GarneVex.Features.Forms
         /// <returns></returns>
         public static FrmCustomBalloon GetFrmCustomBalloon()
         {
-            lock (obj)
+            lock (instanceLock)
             {
                 if (instance == null || instance.IsDisposed)
                 {

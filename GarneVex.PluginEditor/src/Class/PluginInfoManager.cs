@@ -16,7 +16,7 @@ namespace GarneVex.PluginEditor.Class
         #region 单例
 
         /// <summary>
-        /// Lazily created under the lock on obj, so concurrent first callers get one instance; the
+        /// Lazily created under the lock on instanceLock, so concurrent first callers get one instance; the
         /// constructor is public, so other instances can still be made.
         /// </summary>
         private static PluginInfoManager _instance;
@@ -25,7 +25,7 @@ namespace GarneVex.PluginEditor.Class
         {
             get
             {
-                lock (obj)
+                lock (instanceLock)
                 {
                     if (_instance == null)
                         _instance = new PluginInfoManager();
@@ -34,7 +34,7 @@ namespace GarneVex.PluginEditor.Class
             }
         }
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
 
         #endregion
 
