@@ -305,8 +305,8 @@ namespace GarneVex.BasePlugin.Forms
                 var key = e.KeyChar;
                 // Path.GetInvalidFileNameChars includes control characters, which is why Backspace
                 // and the shortcut codes are let through above before this check.
-                var flag = IsValidFileNameChar(key);
-                if (!flag)
+                var isValid = IsValidFileNameChar(key);
+                if (!isValid)
                 {
                     e.Handled = true;
                 }

@@ -80,10 +80,10 @@ namespace GarneVex.BasePlugin.Classes.BIM
                         {
                             if (bimlayer.DBVisible.ContainsKey(i))
                             {
-                                var flag = bimlayer.DBVisible[i];
+                                var visible = bimlayer.DBVisible[i];
                                 // Set after TilesLayer in the initializer, so the setter finds the
                                 // layer.
-                                featireItem.CheckState = flag ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
+                                featireItem.CheckState = visible ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
                             }
                         }
 

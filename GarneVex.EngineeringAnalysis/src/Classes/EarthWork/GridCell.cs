@@ -152,8 +152,8 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                     }
                     // Per-corner inside flags matter because every volume formula treats a
                     // Disjoint corner as height 0.
-                    bool flag = GeometryUtility.IsPointsWithinPolygon(points.ToArray(), boundary, out bool[] results);
-                    if (flag)
+                    bool insideTestDone = GeometryUtility.IsPointsWithinPolygon(points.ToArray(), boundary, out bool[] results);
+                    if (insideTestDone)
                     {
                         for (int i = 0; i < results.Length; i++)
                         {

@@ -73,9 +73,9 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Polyline.Material
                 {
                     for (int i = 0; i < strDashPattern.Length; i++)
                     {
-                        var flag = strDashPattern[i];
+                        var bit = strDashPattern[i];
                         CheckButton btn = checkButtons[i];
-                        if (flag.Equals('1'))
+                        if (bit.Equals('1'))
                         {
                             btn.Appearance.BackColor = Color.Gray;
                             btn.ImageOptions.Image = Resources.selected;
