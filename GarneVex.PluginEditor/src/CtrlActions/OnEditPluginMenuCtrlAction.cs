@@ -14,9 +14,7 @@ namespace GarneVex.PluginEditor.CtrlActions
         public override void Run(params object[] data)
         {
             var frm = new FormEdtior();
-            // The cast throws InvalidCastException if Globe is not a Control, so this action needs
-            // a Control host.
-            frm.FrmShow((Control)Globe);
+            frm.FrmShow(Globe);
         }
     }
 }

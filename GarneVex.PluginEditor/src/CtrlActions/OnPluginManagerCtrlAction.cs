@@ -7,9 +7,9 @@ namespace GarneVex.PluginEditor.CtrlActions
     {
         public override void Run(params object[] data)
         {
-            // A new window is built on every run; Globe must be a Control or the cast throws.
+            // A new window is built on every run.
             var frm = new FrmPlugin();
-            frm.FrmShow((Control)Globe);
+            frm.FrmShow(Globe);
         }
     }
 }
