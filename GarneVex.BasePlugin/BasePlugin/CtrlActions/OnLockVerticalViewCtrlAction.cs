@@ -32,7 +32,7 @@ namespace GarneVex.BasePlugin.CtrlActions
         public override CheckState Check()
         {
             // This falls back to the base check state until the manipulator exists.
-            if (((SceneControl)Globe).GlobeManipulator != null)
+            if (Globe.GlobeManipulator != null)
             {
                 return Globe.TxTopViewFixed ? CheckState.Checked : CheckState.Unchecked;
             }

@@ -106,7 +106,7 @@ namespace GarneVex.BasePlugin.CtrlActions
 
         private void Bar_BarClosing(object sender, DockBarCancelArgs e)
         {
-            ((SceneControl)Globe).GlobeManipulator.StopFlight();
+            Globe.GlobeManipulator.StopFlight();
             CtrlFlyAniList ctrl = bar?.Control as CtrlFlyAniList;
             if (ctrl != null)
             {

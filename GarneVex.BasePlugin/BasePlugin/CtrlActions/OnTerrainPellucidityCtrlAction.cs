@@ -20,15 +20,15 @@ namespace GarneVex.BasePlugin.CtrlActions
             if (data.Length > 0)
             {
                 string dat = data[0].ToString();
-                ((SceneControl)Globe).Scene.Globe.Translucency.Enabled = true;
+                Globe.Scene.Globe.Translucency.Enabled = true;
                
                 int pellucidityValue;
                 // For example, 30 gives a front-face alpha of 0.7. Back faces are always fully
                 // transparent.
                 if (int.TryParse(dat,out pellucidityValue))
                 {
-                    ((SceneControl)Globe).Scene.Globe.Translucency.FrontFaceAlpha = 1 - (pellucidityValue / 100f);
-                    ((SceneControl)Globe).Scene.Globe.Translucency.BackFaceAlpha = 0.0f;
+                    Globe.Scene.Globe.Translucency.FrontFaceAlpha = 1 - (pellucidityValue / 100f);
+                    Globe.Scene.Globe.Translucency.BackFaceAlpha = 0.0f;
 
                     // Every track bar bound to this action key is brought in line with the new
                     // value. Bars already showing it are left alone.

@@ -18,10 +18,10 @@ namespace GarneVex.BasePlugin.CtrlActions
         {
             // The current position is kept; only the heading is reset to north and the pitch to
             // straight down, with a flight time of 0.1.
-            Viewpoint viewpoint = ((SceneControl)Globe).GlobeManipulator.Viewpoint;
+            Viewpoint viewpoint = Globe.GlobeManipulator.Viewpoint;
             viewpoint.Heading = 0;
             viewpoint.Pitch = -90;
-            ((SceneControl)Globe).GlobeManipulator.FlyTo(viewpoint, 0.1);
+            Globe.GlobeManipulator.FlyTo(viewpoint, 0.1);
         }
     }
 }

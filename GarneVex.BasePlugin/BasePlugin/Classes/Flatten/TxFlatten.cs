@@ -124,7 +124,7 @@ namespace GarneVex.BasePlugin.Classes.Flatten
         {
             GeoPoint[] points = ((PolygonGeometry)this._flatteninfo.Fture.Geometry).Hierarchy.Positions;
             BoundingRegion region = BoundingRegion.FromPoints(points);
-            ((SceneControl)SceneCtl).GlobeManipulator.FlyTo(region);
+            SceneCtl.GlobeManipulator.FlyTo(region);
         }
 
         public void LostFocused()
