@@ -233,11 +233,11 @@ namespace GarneVex.Features.UserControl
             view.OptionsViewStyles.ExtraLarge.ContentMargins = new System.Windows.Forms.Padding(8);
             // Spacing and thumbnail size grow with the screen scale. At a scale of 1.5 the
             // thumbnail is 78x78 and the indents are 18.
-            view.OptionsViewStyles.ExtraLarge.HorizontalIndent = (int)((float)12 * scale);
+            view.OptionsViewStyles.ExtraLarge.HorizontalIndent = (int)(12 * scale);
 
-            view.OptionsViewStyles.ExtraLarge.ImageSize = new System.Drawing.Size((int)((float)52 * scale), (int)((float)52 * scale));
-            view.OptionsViewStyles.ExtraLarge.VerticalIndent = (int)((float)12 * scale);
-            view.ViewCaptionHeight = (int)((float)10 * scale);
+            view.OptionsViewStyles.ExtraLarge.ImageSize = new System.Drawing.Size((int)(52 * scale), (int)(52 * scale));
+            view.OptionsViewStyles.ExtraLarge.VerticalIndent = (int)(12 * scale);
+            view.ViewCaptionHeight = (int)(10 * scale);
             view.OptionsBehavior.Editable = false;
 
             view.ItemClick += WinExplorerView_ItemClick;
