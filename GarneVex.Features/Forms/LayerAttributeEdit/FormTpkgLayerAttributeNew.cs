@@ -95,9 +95,9 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                         => InsertAttributeFieldAtColumn(clickedColumnName, false), false);
                 }
 
-                var item1 = CreatePopupMenuItem(e.Menu.Items, "重命名", null, (s, args)
+                CreatePopupMenuItem(e.Menu.Items, "重命名", null, (s, args)
                     => RenameItemClick(s, args, clickedColumnName), false);
-                var item2 = CreatePopupMenuItem(e.Menu.Items, "删除字段", null, (s, args)
+                CreatePopupMenuItem(e.Menu.Items, "删除字段", null, (s, args)
                     => DeleteField(s, args, clickedColumnName), false);
             }
         }
