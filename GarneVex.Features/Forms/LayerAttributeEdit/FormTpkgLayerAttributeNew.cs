@@ -77,8 +77,8 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
                     // would set it again.
                     if (isNameField)
                     {
-                        var item0 = new DXMenuCheckItem("设为名称字段") { BeginGroup = true, Checked = true, Enabled = false };
-                        e.Menu.Items.Add(item0);
+                        var nameFieldItem = new DXMenuCheckItem("设为名称字段") { BeginGroup = true, Checked = true, Enabled = false };
+                        e.Menu.Items.Add(nameFieldItem);
                     }
                     else
                     {

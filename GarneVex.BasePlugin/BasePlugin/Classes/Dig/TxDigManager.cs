@@ -221,7 +221,7 @@ namespace GarneVex.BasePlugin.Classes.Dig
         /// </summary>
         public static string GetName(string name, List<string> list)
         {
-            var list2 = list.Where(o =>
+            var singleMatches = list.Where(o =>
             {
                 var start = -1;
                 var count = 0;
@@ -236,11 +236,11 @@ namespace GarneVex.BasePlugin.Classes.Dig
                 if (count == 1) return true;
                 return false;
             }).ToList();
-            if (list2.Count == 0)
+            if (singleMatches.Count == 0)
                 return name + "1";
             else
             { 
-                var maxIndex = list2.Select(o => {
+                var maxIndex = singleMatches.Select(o => {
                     try
                     {
                         var s = o.Replace(name, "");

@@ -802,12 +802,12 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
                 var objectInfo = hit.HitTest.ToString() + hit.RowHandle.ToString();
                 toolTipControlInfo = new DevExpress.Utils.ToolTipControlInfo(objectInfo, string.Empty);
                 toolTipControlInfo.SuperTip = new DevExpress.Utils.SuperToolTip();
-                DevExpress.Utils.ToolTipItem item1 = new DevExpress.Utils.ToolTipItem();
-                toolTipControlInfo.SuperTip.Items.Add(item1);
+                DevExpress.Utils.ToolTipItem tipItem = new DevExpress.Utils.ToolTipItem();
+                toolTipControlInfo.SuperTip.Items.Add(tipItem);
                 // RowHandle is used directly as the list index. This holds while the view is
                 // neither sorted nor filtered.
                 var content = Path.GetFileNameWithoutExtension(dataSouce[hit.RowHandle].IconPath);
-                item1.Text = content;
+                tipItem.Text = content;
             }
             if (toolTipControlInfo != null) e.Info = toolTipControlInfo;
         }
