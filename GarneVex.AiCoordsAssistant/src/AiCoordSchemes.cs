@@ -153,8 +153,8 @@ namespace GarneVex.AiCoordsAssistant
             var list = new List<(double, double, string, double)>();
             if (string.IsNullOrWhiteSpace(plotJson))
                 return list;
-            var obj = TryExtractFirstJsonObject(plotJson);
-            var pts = obj?["points"] as JArray;
+            var plot = TryExtractFirstJsonObject(plotJson);
+            var pts = plot?["points"] as JArray;
             if (pts == null)
                 return list;
             foreach (var it in pts)
