@@ -180,7 +180,7 @@ namespace GarneVex.Core.Scene.MouseAction.TxAction.Select
 
         private void PolygonEditor_GeometryChangedEvent(GeometryChangedEventArgs e)
         {
-            // Only action codes -1 and 2 update the selected vertex; other edit actions keep the
+            // Only a drag or a selection updates the selected vertex; other edit actions keep the
             // previous index.
             if (e.ActionType == GeometryChangedActionType.Drag || e.ActionType == GeometryChangedActionType.Select)
             {
