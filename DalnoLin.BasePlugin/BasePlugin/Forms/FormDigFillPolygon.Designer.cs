@@ -6,10 +6,8 @@ using DalnoLin.Controls.FormBase;
 
 namespace DalnoLin.BasePlugin.Forms
 {
-	// Token: 0x020000F5 RID: 245
 	public partial class FormDigFillPolygon : XtraFormBase
 	{
-		// Token: 0x06000F60 RID: 3936 RVA: 0x0016A0F0 File Offset: 0x001682F0
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
@@ -19,7 +17,6 @@ namespace DalnoLin.BasePlugin.Forms
 			base.Dispose(disposing);
 		}
 
-		// Token: 0x06000F61 RID: 3937 RVA: 0x0016A110 File Offset: 0x00168310
 		private void InitializeComponent()
 		{
 			this.textBoxPntMax = new TextEdit();
@@ -225,64 +222,44 @@ namespace DalnoLin.BasePlugin.Forms
 			base.PerformLayout();
 		}
 
-		// Token: 0x040003C3 RID: 963
 		private TextEdit textBoxPntMax;
 
-		// Token: 0x040003C4 RID: 964
 		private LabelControl labelMaxAltPnt;
 
-		// Token: 0x040003C5 RID: 965
 		private TextEdit textBoxPntMin;
 
-		// Token: 0x040003C6 RID: 966
 		private LabelControl labelMinAltPnt;
 
-		// Token: 0x040003C7 RID: 967
 		private TextEdit textBoxFillVolume;
 
-		// Token: 0x040003C8 RID: 968
 		private LabelControl labelFillVolume;
 
-		// Token: 0x040003C9 RID: 969
 		private TextEdit textBoxDigVolume;
 
-		// Token: 0x040003CA RID: 970
 		private LabelControl labelDigVolume;
 
-		// Token: 0x040003CB RID: 971
 		private LabelControl labelDFArea;
 
-		// Token: 0x040003CC RID: 972
 		private TextEdit textBoxDFVolume;
 
-		// Token: 0x040003CD RID: 973
 		private TextEdit textBoxDFArea;
 
-		// Token: 0x040003CE RID: 974
 		private TextEdit textBoxDigArea;
 
-		// Token: 0x040003CF RID: 975
 		private TextEdit textBoxFillArea;
 
-		// Token: 0x040003D0 RID: 976
 		private LabelControl labelFillArea;
 
-		// Token: 0x040003D1 RID: 977
 		private LabelControl labelControl1;
 
-		// Token: 0x040003D2 RID: 978
 		private LabelControl labelDigArea;
 
-		// Token: 0x040003D3 RID: 979
 		private LabelControl label2;
 
-		// Token: 0x040003D4 RID: 980
 		private SimpleButton buttonAnalyse;
 
-		// Token: 0x040003D5 RID: 981
 		private TextEdit textBoxDestAlt;
 
-		// Token: 0x040003D6 RID: 982
 		private LabelControl label1;
 	}
 }

@@ -12,10 +12,8 @@ using DalnoLin.Core;
 
 namespace DalnoLin.BasePlugin.Forms
 {
-    // Token: 0x020000F5 RID: 245
     public partial class FormDigFillPolygon : XtraFormBase
     {
-        // Token: 0x06000F54 RID: 3924 RVA: 0x00169489 File Offset: 0x00167689
         public FormDigFillPolygon(SceneControl globe, GSOFeature feature,bool isSelect)
         {
             this.InitializeComponent();
@@ -27,7 +25,6 @@ namespace DalnoLin.BasePlugin.Forms
             _isSelect = isSelect;
         }
 
-        // Token: 0x06000F55 RID: 3925 RVA: 0x001694B8 File Offset: 0x001676B8
         private void FormDigFillPolygon_Load(object sender, EventArgs e)
         {
             if (this._globe.Globe != null && this.m_polygon3D != null)
@@ -51,13 +48,11 @@ namespace DalnoLin.BasePlugin.Forms
             }
         }
 
-        // Token: 0x06000F56 RID: 3926 RVA: 0x000408D2 File Offset: 0x0003EAD2
         private void buttonAnalyse_Click(object sender, EventArgs e)
         {
             this.Analysis();
         }
 
-        // Token: 0x06000F57 RID: 3927 RVA: 0x0016955C File Offset: 0x0016775C
         private void Analysis()
         {
             if (this._globe.Globe != null && this.m_polygon3D != null)
@@ -119,7 +114,6 @@ namespace DalnoLin.BasePlugin.Forms
             }
         }
 
-        // Token: 0x06000F58 RID: 3928 RVA: 0x00169730 File Offset: 0x00167930
         private void SetText()
         {
             this.textBoxPntMax.Text = StringHelper.ToFormatDegree(this.m_pntMaxAlt.X) + " 度, " +
@@ -160,7 +154,6 @@ namespace DalnoLin.BasePlugin.Forms
             this.m_feature2 = this.CreateMarkFeature("最低点", "L", this.m_pntMinAlt);
         }
 
-        // Token: 0x06000F59 RID: 3929 RVA: 0x0016998C File Offset: 0x00167B8C
         private void FormDigFillPolygon_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.m_AltFeature?.Delete();
@@ -175,7 +168,6 @@ namespace DalnoLin.BasePlugin.Forms
             this.m_feature2?.Delete();
         }
 
-        // Token: 0x06000F5A RID: 3930 RVA: 0x001699E0 File Offset: 0x00167BE0
         private GSOFeature CreateMarkFeature(string caption, string img, GSOPoint3d pt)
         {
             GSOFeature gsofeature = new GSOFeature();
@@ -199,49 +191,34 @@ namespace DalnoLin.BasePlugin.Forms
             return this._globe.Globe.DestLayerFeatureAdd.AddFeature(gsofeature);
         }
 
-        // Token: 0x040003DD RID: 989
         private bool _isSelect;
 
-        // Token: 0x040003DE RID: 990
         private SceneControl _globe;
 
-        // Token: 0x040003DF RID: 991
         private GSOFeature _feature;
 
-        // Token: 0x040003E0 RID: 992
         private GSOGeoPolygon3D m_polygon3D;
 
-        // Token: 0x040003E1 RID: 993
         private GSOFeature m_AltFeature = null;
 
-        // Token: 0x040003E2 RID: 994
         private double m_dDigVolume = 0.0;
 
-        // Token: 0x040003E3 RID: 995
         private double m_dFillVolume = 0.0;
 
-        // Token: 0x040003E4 RID: 996
         private double m_dTotalArea = 0.0;
 
-        // Token: 0x040003E5 RID: 997
         private double m_dDigArea = 0.0;
 
-        // Token: 0x040003E6 RID: 998
         private double m_dFillArea = 0.0;
 
-        // Token: 0x040003E7 RID: 999
         private GSOPoint3d m_pntMaxAlt;
 
-        // Token: 0x040003E8 RID: 1000
         private GSOPoint3d m_pntMinAlt;
 
-        // Token: 0x040003E9 RID: 1001
         private GSOFeature m_feature1;
 
-        // Token: 0x040003EA RID: 1002
         private GSOFeature m_feature2;
 
-        // Token: 0x040003EB RID: 1003
         private IContainer components = null;
     }
 }
