@@ -419,22 +419,22 @@ namespace DalnoLin.Core
                         {
                             // Replace removes every occurrence of the base name, not only the
                             // prefix. TryParse then drops any name that leaves non-digit text.
-                            var num = feature.Name.Replace(name, "");
-                            if (int.TryParse(num, out int num2))
+                            var suffix = feature.Name.Replace(name, "");
+                            if (int.TryParse(suffix, out int suffixNum))
                             {
-                                if (num2 > maxNum)
+                                if (suffixNum > maxNum)
                                 {
-                                    maxNum = num2;
+                                    maxNum = suffixNum;
                                 }
                             }
                         }
                     }
                     else if (isCompareChildren && feature.Type == EnumFeatureType.FeatureTypeFolder)//要素夹
                     {
-                        var num3 = getFeatureNameNumFromSameType((feature as GSOFeatureFolder).Features, destFeature, isCompareChildren);
-                        if (num3 > maxNum)
+                        var folderMaxNum = getFeatureNameNumFromSameType((feature as GSOFeatureFolder).Features, destFeature, isCompareChildren);
+                        if (folderMaxNum > maxNum)
                         {
-                            maxNum = num3;
+                            maxNum = folderMaxNum;
                         }
                     }
                 }

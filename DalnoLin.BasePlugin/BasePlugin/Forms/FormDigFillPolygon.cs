@@ -31,9 +31,9 @@ namespace DalnoLin.BasePlugin.Forms
             {
                 // This first pass uses base 0 only to get the highest and lowest points. Its
                 // volumes and areas are overwritten by Analysis right after.
-                double num = 0.0;
+                double firstPassBaseAlt = 0.0;
                 this._globe.Globe.Analysis3D.DigFillAnalyse
-                    (this.m_polygon3D, num, out this.m_dDigVolume,
+                    (this.m_polygon3D, firstPassBaseAlt, out this.m_dDigVolume,
                     out this.m_dFillVolume, out this.m_dDigArea,
                     out this.m_dFillArea, out this.m_dTotalArea,
                     out this.m_pntMaxAlt, out this.m_pntMinAlt, false, 0);
@@ -129,8 +129,8 @@ namespace DalnoLin.BasePlugin.Forms
             this.textBoxDigVolume.Text = string.Format("{0:N3}", this.m_dDigVolume) + " 立方米";
 
             // Total volume is dig plus fill, not their difference.
-            double num = this.m_dDigVolume + this.m_dFillVolume;
-            this.textBoxDFVolume.Text = string.Format("{0:N3}", num) + " 立方米";
+            double totalVolume = this.m_dDigVolume + this.m_dFillVolume;
+            this.textBoxDFVolume.Text = string.Format("{0:N3}", totalVolume) + " 立方米";
 
             // Square metres are divided by 1,000,000 to show square kilometres, e.g. 2,500,000 m²
             // shows as 2.500.
