@@ -404,7 +404,7 @@ namespace DalnoLin.Feature.Class
         {
             string name = destFeature.Name;
             //名称为指定名称在最后一个数字是多少
-            int num = 0;
+            int maxNum = 0;
             if (features != null)
             {
                 for (int i = 0; i < features.Length; i++)
@@ -429,24 +429,24 @@ namespace DalnoLin.Feature.Class
                             var newname = feature.Name.Replace(name, "");
                             if (int.TryParse(newname, out int newnum))
                             {
-                                if (newnum > num)
+                                if (newnum > maxNum)
                                 {
-                                    num = newnum;
+                                    maxNum = newnum;
                                 }
                             }
                         }
                     }
                     else if (isCompareChildren && feature.Type == EnumFeatureType.Folder)
                     {
-                        int num1 = getFeatureNameNumFromSameType((feature as GSOFeatureFolder).Features, destFeature, isCompareChildren);
-                        if (num1 > num)
+                        int folderMaxNum = getFeatureNameNumFromSameType((feature as GSOFeatureFolder).Features, destFeature, isCompareChildren);
+                        if (folderMaxNum > maxNum)
                         {
-                            num = num1;
+                            maxNum = folderMaxNum;
                         }
                     }
                 }
             }
-            return num;
+            return maxNum;
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace DalnoLin.Feature.Class
         {
             // This returns a count, not a collection. It counts features of the same geometry
             // type, excluding destFeature itself as judged by EqualsTX.
-            int num = 0;
+            int count = 0;
             if (features != null)
             {
                 for (int i = 0; i < features.Length; i++)
@@ -474,16 +474,16 @@ namespace DalnoLin.Feature.Class
                         && !SceneControlUtility.EqualsTX(feature, destFeature)
                         && feature.Geometry.Type == destFeature.Geometry.Type)
                     {
-                        num++;
+                        count++;
                     }
                     else if (isCompareChildren && feature.Type == EnumFeatureType.Folder)
                     {
-                        num += getFeatureCountFromSameType((feature as GSOFeatureFolder).Features, destFeature, isCompareChildren);
+                        count += getFeatureCountFromSameType((feature as GSOFeatureFolder).Features, destFeature, isCompareChildren);
                     }
                 }
             }
 
-            return num;
+            return count;
         }
 
         /// <summary>
@@ -495,7 +495,7 @@ namespace DalnoLin.Feature.Class
         /// <returns></returns>
         public static int getFeatureLengthByGeometryType(GSOFeatures features, EnumGeometryType type, bool isCompareChildren = false)
         {
-            int num = 0;
+            int count = 0;
             if (features != null)
             {
                 for (int i = 0; i < features.Length; i++)
@@ -508,16 +508,16 @@ namespace DalnoLin.Feature.Class
                     else if (feature.Type == EnumFeatureType.Feature
                         && feature.Geometry.Type == type)
                     {
-                        num++;
+                        count++;
                     }
                     else if (isCompareChildren && feature.Type == EnumFeatureType.Folder)
                     {
-                        num += getFeatureLengthByGeometryType((feature as GSOFeatureFolder).Features, type, isCompareChildren);
+                        count += getFeatureLengthByGeometryType((feature as GSOFeatureFolder).Features, type, isCompareChildren);
                     }
                 }
             }
 
-            return num;
+            return count;
         }
 
         //得到全路径
