@@ -281,17 +281,17 @@ namespace DalnoLin.BasePlugin.Classes
                     gsoPoint3d.X = centerPoint.X != 0.0 ? centerPoint.X : center.X;
                     gsoPoint3d.Y = centerPoint.Y != 0.0 ? centerPoint.Y : center.Y;
                     gsoPoint3d.Z = centerPoint.Z != 0.0 ? centerPoint.Z : 0.0;
-                    double num1 = Math.Max(latLonBounds.Width, latLonBounds.Height);
+                    double maxSpanDegrees = Math.Max(latLonBounds.Width, latLonBounds.Height);
                     // Turns the larger span in degrees into a distance using the equatorial
                     // radius. For example, 0.01° gives 0.01·π·6378137/90 ≈ 2226, and the flight
                     // height becomes 1.5 times that, about 3339, after a cap of 10,000,000.
-                    double num2 = num1 * Math.PI * 6378137.0 / 90.0;
-                    double num3 = GSOMath.ComputeVincentyDist(latLonBounds.Left, latLonBounds.Bottom, latLonBounds.Right, latLonBounds.Top);
-                    if (num2 > 10000000.0)
+                    double spanDistance = maxSpanDegrees * Math.PI * 6378137.0 / 90.0;
+                    double diagonalDistance = GSOMath.ComputeVincentyDist(latLonBounds.Left, latLonBounds.Bottom, latLonBounds.Right, latLonBounds.Top);
+                    if (spanDistance > 10000000.0)
                     {
-                        num2 = 10000000.0;
+                        spanDistance = 10000000.0;
                     }
-                    double zConvert = num2;
+                    double zConvert = spanDistance;
                     if (!isJump)
                     {
                         globeControl1.Globe.FlyToPosition(gsoPoint3d, EnumAltitudeMode.Relative, 0.0, 0.0, zConvert * 1.5);
