@@ -949,18 +949,18 @@ namespace DalnoLin.BasePlugins.UserControl
             }
             else
             {
-                bool flag = false;
+                bool foundBadRow = false;
                 foreach (DataRow row in ctrlPointsData.Rows)
                 {
-                    // flag stops checking after the first bad row, so at most one message is
+                    // foundBadRow stops checking after the first bad row, so at most one message is
                     // shown.
-                    if (!flag)
+                    if (!foundBadRow)
                     {
                         for (int i = 0; i < 4; i++)
                         {
                             if (string.IsNullOrEmpty(row[i].ToString()))
                             {
-                                flag = true;
+                                foundBadRow = true;
                                 pass = false;
                                 XtraMessageBox.Show("控制点不能为空值", "提示");
                                 break;
@@ -968,18 +968,18 @@ namespace DalnoLin.BasePlugins.UserControl
                             double result = 0;
                             if (isDms && i < 2)
                             {
-                                if (!DMStoDecimal(row[i].ToString(), out double message))
+                                if (!DMStoDecimal(row[i].ToString(), out double decimalValue))
                                 {
                                     pass = false;
-                                    flag = true;
+                                    foundBadRow = true;
                                     break;
                                 }
                                 // A DMS cell is converted to decimal first, and then its value is
                                 // range-checked like a decimal cell.
-                                if (!CheckPointFormat(message.ToString(), out result))
+                                if (!CheckPointFormat(decimalValue.ToString(), out result))
                                 {
                                     pass = false;
-                                    flag = true;
+                                    foundBadRow = true;
                                     break;
                                 }
                                 else
@@ -987,7 +987,7 @@ namespace DalnoLin.BasePlugins.UserControl
 
                                     if (i == 0 && !CheckLatLonRange(result, true) || i == 1 && !CheckLatLonRange(result, false))
                                     {
-                                        flag = true;
+                                        foundBadRow = true;
                                         pass = false;
                                         XtraMessageBox.Show("经纬度值超出范围");
                                         break;
@@ -999,21 +999,21 @@ namespace DalnoLin.BasePlugins.UserControl
                                 if (!CheckPointFormat(row[i].ToString(), out result))
                                 {
                                     pass = false;
-                                    flag = true;
+                                    foundBadRow = true;
                                     break;
                                 }
                                 else
                                 {
                                     if (i == 0 && !CheckLatLonRange(result, true))
                                     {
-                                        flag = true;
+                                        foundBadRow = true;
                                         pass = false;
                                         XtraMessageBox.Show("经度值超出范围");
                                         break;
                                     }
                                     if (i == 1 && !CheckLatLonRange(result, false))
                                     {
-                                        flag = true;
+                                        foundBadRow = true;
                                         pass = false;
                                         XtraMessageBox.Show("纬度值超出范围");
                                         break;
