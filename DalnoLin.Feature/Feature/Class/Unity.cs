@@ -177,12 +177,12 @@ namespace DalnoLin.Feature.Class
 
             if (handle != null)
             {
-                FeatureFolderHandle handle2 = GarneVex.Instance.MainForm.TreeView.FocusNode?.LayerHandle as FeatureFolderHandle;
-                if (handle2 != null)
+                FeatureFolderHandle folderHandle = GarneVex.Instance.MainForm.TreeView.FocusNode?.LayerHandle as FeatureFolderHandle;
+                if (folderHandle != null)
                 {
                     #region 验证
 
-                    bool flag = false;
+                    bool isUnderDestLayer = false;
                     var tree = GarneVex.Instance.MainForm.TreeView;
                     ITreeNode nde = tree.FocusNode;
                     // This is the same ancestor check used when naming, so a feature is added to
@@ -191,7 +191,7 @@ namespace DalnoLin.Feature.Class
                     {
                         if (nde.ParentTreeNode.Equals(tree.DestLayerNode))//要素集节点所在的父节点是目标图层时
                         {
-                            flag = true;
+                            isUnderDestLayer = true;
                             break;
                         }
                         nde = nde.ParentTreeNode;
@@ -199,9 +199,9 @@ namespace DalnoLin.Feature.Class
 
                     #endregion
 
-                    if (flag)
+                    if (isUnderDestLayer)
                     {
-                        handle2.AddFeature(feature);
+                        folderHandle.AddFeature(feature);
                     }
                     else
                         handle.AddFeature(feature);
@@ -244,19 +244,19 @@ namespace DalnoLin.Feature.Class
 
             if (handle != null)
             {
-                FeatureFolderHandle handle2 = GarneVex.Instance.MainForm.TreeView.FocusNode?.LayerHandle as FeatureFolderHandle;
-                if (handle2 != null)
+                FeatureFolderHandle folderHandle = GarneVex.Instance.MainForm.TreeView.FocusNode?.LayerHandle as FeatureFolderHandle;
+                if (folderHandle != null)
                 {
                     #region 验证
 
-                    bool flag = false;
+                    bool isUnderDestLayer = false;
                     var tree = GarneVex.Instance.MainForm.TreeView;
                     ITreeNode nde = tree.FocusNode;
                     while (nde.ParentTreeNode != null)
                     {
                         if (nde.ParentTreeNode.Equals(tree.DestLayerNode))//要素集节点所在的父节点是目标图层时
                         {
-                            flag = true;
+                            isUnderDestLayer = true;
                             break;
                         }
                         nde = nde.ParentTreeNode;
@@ -264,9 +264,9 @@ namespace DalnoLin.Feature.Class
 
                     #endregion
 
-                    if (flag)
+                    if (isUnderDestLayer)
                     {
-                        handle2.AddFeature(feature);
+                        folderHandle.AddFeature(feature);
                     }
                     else
                         handle.AddFeature(feature);
@@ -758,14 +758,14 @@ namespace DalnoLin.Feature.Class
                 {
                     #region 验证
 
-                    bool flag = false;
+                    bool isUnderDestLayer = false;
                     var tree = GarneVex.Instance.MainForm.TreeView;
                     ITreeNode nde = tree.FocusNode;
                     while (nde.ParentTreeNode != null)
                     {
                         if (nde.ParentTreeNode.Equals(tree.DestLayerNode))//要素集节点所在的父节点是目标图层时
                         {
-                            flag = true;
+                            isUnderDestLayer = true;
                             break;
                         }
                         nde = nde.ParentTreeNode;
@@ -773,7 +773,7 @@ namespace DalnoLin.Feature.Class
 
                     #endregion
 
-                    if (flag)
+                    if (isUnderDestLayer)
                     {
                         // Clones are added rather than the given instances, so features cut or
                         // copied from another node stay owned by their source.
