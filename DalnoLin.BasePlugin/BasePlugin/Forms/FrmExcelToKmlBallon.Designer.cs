@@ -647,8 +647,8 @@ namespace DalnoLin.BasePlugin.Forms
                         //如果高度选中
                         if (comBoxHeight.SelectedIndex > -1)
                         {
-                            string text3 = item.SubItems[comBoxHeight.SelectedIndex + 1].Text.Trim();
-                            if (!(double.TryParse((text3 == "" ? "0" : text3), out dHeight)))
+                            string heightText = item.SubItems[comBoxHeight.SelectedIndex + 1].Text.Trim();
+                            if (!(double.TryParse((heightText == "" ? "0" : heightText), out dHeight)))
                             {
                                 MessageBox.Show("高度参数不合法");
                                 return;
@@ -747,8 +747,8 @@ namespace DalnoLin.BasePlugin.Forms
                         //如果高度选中
                         if (comBoxHeight.SelectedIndex > -1)
                         {
-                            string text3 = item.SubItems[comBoxHeight.SelectedIndex + 1].Text.Trim();
-                            if (!(double.TryParse((text3 == "" ? "0" : text3), out dHeight)))
+                            string heightText = item.SubItems[comBoxHeight.SelectedIndex + 1].Text.Trim();
+                            if (!(double.TryParse((heightText == "" ? "0" : heightText), out dHeight)))
                             {
                                 MessageBox.Show("高度参数不合法");
                                 return;
