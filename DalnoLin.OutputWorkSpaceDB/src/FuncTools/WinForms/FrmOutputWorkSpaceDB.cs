@@ -1123,8 +1123,8 @@ namespace DalnoLin.FuncTools.WinForms
             var text = "项目打包成功！";
             var args = DalnoLin.Controls.MessageArgs.GetYesCancel(this, caption, text,
                   System.Windows.Forms.MessageBoxIcon.None, " 打开文件夹 ", "确定");
-            var flag = XtraMessageBox.Show(args);
-            if (flag == DialogResult.Yes)
+            var answer = XtraMessageBox.Show(args);
+            if (answer == DialogResult.Yes)
             {
                 // A failure to open Explorer is ignored, because the package has already been
                 // written.
@@ -1247,10 +1247,10 @@ namespace DalnoLin.FuncTools.WinForms
                     var text = "当前项目包正在生成中，是否取消？";
                     var args = DalnoLin.Controls.MessageArgs.GetYesCancel(this, caption, text,
                          System.Windows.Forms.MessageBoxIcon.None, "取消", "继续");
-                    var flag = XtraMessageBox.Show(args);
+                    var answer = XtraMessageBox.Show(args);
                     // Yes is the "取消" button, which cancels packing. "继续" keeps the form open and
                     // packing running.
-                    if (flag == DialogResult.Yes)
+                    if (answer == DialogResult.Yes)
                     {
                         simpleButtonOK.Enabled = true;
                         progressBarControl1.Visible = false;
