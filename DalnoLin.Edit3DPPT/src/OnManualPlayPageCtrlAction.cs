@@ -144,11 +144,11 @@ namespace DalnoLin.Edit3DPPT
             Keys keyvalue = e.KeyData;
             try
             {
-                bool flag = false;
+                bool pageChanged = false;
                 switch (keyvalue)
                 {
                     // The two switches are kept apart so the previous and next keys each go
-                    // through their own bounds check. A key outside both leaves flag false, and
+                    // through their own bounds check. A key outside both leaves pageChanged false, and
                     // the method returns.
                     case Keys.Left:
                     case Keys.Up:
@@ -164,7 +164,7 @@ namespace DalnoLin.Edit3DPPT
                                 PagesManagerControl.CurrentIndex = 0;
                                 return;
                             }
-                            flag = true;
+                            pageChanged = true;
                             operation = 0;
                             break;
                         }
@@ -184,12 +184,12 @@ namespace DalnoLin.Edit3DPPT
                                 PagesManagerControl.CurrentIndex--;
                                 return;
                             }
-                            flag = true;
+                            pageChanged = true;
                             operation = 1;
                             break;
                         }
                 }
-                if (!flag)
+                if (!pageChanged)
                     return;
                 // The order is layers first, then slide URL, then camera, then the usage log,
                 // matching Run.
