@@ -231,18 +231,18 @@ namespace DalnoLin.Feature.UserControl {
                     // choice is made again in DragModel when the drop happens.
                     FeatureFolderHandle fffolder = GarneVex.Instance.MainForm.TreeView.FocusNode?.LayerHandle as FeatureFolderHandle;
                     if (fffolder != null) {
-                        bool flag = false;
+                        bool isUnderDestLayer = false;
                         var thisnode = GarneVex.Instance.MainForm.TreeView;
                         ITreeNode ToolNode = thisnode.FocusNode;
                         while (ToolNode.ParentTreeNode != null) {
                             if (ToolNode.ParentTreeNode.Equals(thisnode.DestLayerNode)) {
-                                flag = true;
+                                isUnderDestLayer = true;
                                 break;
                             } else {
                                 ToolNode = ToolNode.ParentTreeNode;
                             }
                         }
-                        if (flag == true) {
+                        if (isUnderDestLayer == true) {
                             dfeature.EditLayerHandle = editLayerHandle;
                         } else {
                             dfeature.EditLayerHandle = editLayerHandle;
