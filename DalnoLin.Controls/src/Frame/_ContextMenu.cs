@@ -170,7 +170,7 @@ namespace DalnoLin.Frame
         /// </summary>
         private bool RefreshStatus(List<IControl> childs, object data)
         {
-            bool flag = false;
+            bool anyVisible = false;
             foreach (IControl child in childs)
             {
                 child.data = data;
@@ -184,9 +184,9 @@ namespace DalnoLin.Frame
                 }
 
                 if (child.itemVisible)
-                    flag = true;
+                    anyVisible = true;
             }
-            return flag;
+            return anyVisible;
         }
 
         public void CloseContextMenuStrip()
