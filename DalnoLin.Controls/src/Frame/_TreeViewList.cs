@@ -734,7 +734,7 @@ namespace DalnoLin.Frame
 
                 if (nodeItem != null && targetNodeItem != null)
                 {
-                    bool flag = false;
+                    bool canDrop = false;
 
                     var dragPosition = dxDragEventArgs.DragInsertPosition;
                     var selectNodes = this.Selection.ToList();
@@ -779,16 +779,16 @@ namespace DalnoLin.Frame
 
                                 ITreeNode nodeItem1 = node.Tag as ITreeNode;
                                 // The checks stop at the first node the container refuses. If the
-                                // selection is empty, flag stays false and the drop is refused.
-                                flag = targetNodeItem.GetCanDragEnable(nodeItem1);
-                                if (!flag)
+                                // selection is empty, canDrop stays false and the drop is refused.
+                                canDrop = targetNodeItem.GetCanDragEnable(nodeItem1);
+                                if (!canDrop)
                                     break;
                             }
                         }
                     }
 
                     //判断是否能放入节点
-                    if (flag)
+                    if (canDrop)
                     {
                         e.Effect = DragDropEffects.Move;
                     }
