@@ -172,19 +172,19 @@ namespace DalnoLin.Feature
                     data = "30";
                 if (emitter1 != null)
                 {
-                    float data1 = 0;
-                    float data2 = 0;
-                    bool bool1 = float.TryParse(data, out data1);
-                    bool bool2 = float.TryParse(data, out data2);
-                    if (bool1 && bool2)
+                    float width = 0;
+                    float height = 0;
+                    bool widthParsed = float.TryParse(data, out width);
+                    bool heightParsed = float.TryParse(data, out height);
+                    if (widthParsed && heightParsed)
                     {
-                        emitter1.SetSizeFix(data1, data2);
+                        emitter1.SetSizeFix(width, height);
                         if (emitter3 != null)
                         {
-                            emitter2.SetSizeFix(data1, data2);
+                            emitter2.SetSizeFix(width, height);
                             // The third emitter is kept at 2.5 times the size of the others. For
                             // example, a size of 25 becomes 62.5.
-                            emitter3.SetSizeFix(data1 / 2 * 5, data2 / 2 * 5);
+                            emitter3.SetSizeFix(width / 2 * 5, height / 2 * 5);
                         }
                     }
 
@@ -192,13 +192,13 @@ namespace DalnoLin.Feature
 
                 if (emitter0 != null)
                 {
-                    float data3 = 0;
-                    float data4 = 0;
-                    bool bool3 = float.TryParse(data, out data3);
-                    bool bool4 = float.TryParse(data, out data4);
-                    if (bool3 && bool4)
+                    float width = 0;
+                    float height = 0;
+                    bool widthParsed = float.TryParse(data, out width);
+                    bool heightParsed = float.TryParse(data, out height);
+                    if (widthParsed && heightParsed)
                     {
-                        emitter0.SetSizeFix(data3, data4);
+                        emitter0.SetSizeFix(width, height);
                     }
                 }
             }
