@@ -212,8 +212,7 @@ namespace DalnoLin.Feature.UserControls
 
             // Index 0 gives a straight line. Any other index, including -1 when nothing is
             // selected, gives a dashed line.
-            int num = this.comboBox1.SelectedIndex;
-            switch (num)
+            switch (this.comboBox1.SelectedIndex)
             {
                 case 0:
                     {
