@@ -461,7 +461,7 @@ namespace DalnoLin.Feature.UserControls
             if (length > 36)
             {
                 char[] charArray = this.labImgPath.Text.ToCharArray();
-                int num = 0;
+                int displayWidth = 0;
                 StringBuilder stringBuilder = new StringBuilder();
                 // Characters below 255 count as 1 and others as 2. Copying stops once the count
                 // reaches 33, and "..." is appended. Example: a 40-character ASCII path becomes
@@ -469,17 +469,17 @@ namespace DalnoLin.Feature.UserControls
                 // again, and a result of at most 36 bytes is left as it is.
                 for (int i = 0; i < charArray.Length; i++)
                 {
-                    if (num >= 33)
+                    if (displayWidth >= 33)
                     {
                         break;
                     }
                     if ((int)charArray[i] < 255)
                     {
-                        num++;
+                        displayWidth++;
                     }
                     else
                     {
-                        num += 2;
+                        displayWidth += 2;
                     }
                     stringBuilder.Append(charArray[i]);
                 }
