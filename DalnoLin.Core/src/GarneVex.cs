@@ -20,9 +20,9 @@ namespace DalnoLin.Core
         {
             get
             {
-                // The lock makes creation happen once across threads; obj is the static object
+                // The lock makes creation happen once across threads; instanceLock is the static object
                 // declared at the end of the class.
-                lock (obj)
+                lock (instanceLock)
                 {
                     if (_instance == null)
                     {
@@ -378,6 +378,6 @@ namespace DalnoLin.Core
             return null;
         }
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
     }
 }

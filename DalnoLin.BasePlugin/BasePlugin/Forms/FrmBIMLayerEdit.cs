@@ -33,7 +33,7 @@ namespace DalnoLin.BasePlugin.Forms
         private GSOFeature featureStart = null;
         private GSOFeature featureEnd = null;
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
         private enum UpDown
         {
             None,//没有操作
@@ -99,7 +99,7 @@ namespace DalnoLin.BasePlugin.Forms
         /// <returns></returns>
         public static FrmBIMLayerEdit GetFrmModelEdit(GSO3DTilesLayer layer, SceneControl globe)
         {
-            lock (obj)
+            lock (instanceLock)
             {
                 // Only one dialog exists at a time; a live one is hidden and re-initialised for
                 // the new layer instead of opening a second.

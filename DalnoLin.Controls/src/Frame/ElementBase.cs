@@ -203,7 +203,7 @@ namespace DalnoLin.Frame
             }
         }
 
-        private static object obj = new object();
+        private static object createControlLock = new object();
 
         /// <summary>
         /// Copies the configured attributes onto the control. The lock is static, so control
@@ -211,7 +211,7 @@ namespace DalnoLin.Frame
         /// </summary>
         public virtual IControl CreateControl()
         {
-            lock (obj)
+            lock (createControlLock)
             {
                 if (ItemControl == null)
                 {

@@ -18,14 +18,14 @@ namespace DalnoLin.Frame
     public class _NLog : ILog
     {
         private static Logger _logger;
-        private static object obj = new object();
+        private static object loggerLock = new object();
         private Type _type;
 
         public _NLog(Type type)
         {
             // The lock makes sure the shared configuration and logger are created only once, even
             // when loggers are built on several threads.
-            lock (obj)
+            lock (loggerLock)
             {
                 _type = type;
                 if (_logger == null)

@@ -478,7 +478,7 @@ namespace DalnoLin.Frame
             parentControl.childControls = parentControl.childControls.OrderBy(o => o.index).ToList();
         }
 
-        static object obj = new object();
+        static object upperNodesLock = new object();
         /// <summary>
         /// 是否继续递归
         /// </summary>
@@ -491,7 +491,7 @@ namespace DalnoLin.Frame
         /// </summary>
         private List<ITreeNode> GetUpperNodes()
         {
-            lock (obj)
+            lock (upperNodesLock)
             {
                 // Reset before each walk, since the previous walk left the flag false once it
                 // reached its node.

@@ -35,7 +35,7 @@ namespace DalnoLin.Feature.Forms
         private GSOPoint3d oldRotate;
         private GSOPoint3d oldScale;
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
         private static FrmFeatureGroundOverlayEdit instance;
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace DalnoLin.Feature.Forms
         /// <param name="globe">视图</param>
         public static FrmFeatureGroundOverlayEdit GetFrmModelEdit(GSOFeature feature, GSOLayer layer, Core.SceneControl globe)
         {
-            lock (obj)
+            lock (instanceLock)
             {
                 // A live instance is reused. It is hidden and reloaded with the new feature rather
                 // than built again.

@@ -17,7 +17,7 @@ namespace DalnoLin.Feature.Forms
     /// </summary>
     public class FrmModelEdit : XtraFormBase
     {
-        private static readonly object obj = new object();
+        private static readonly object instanceLock = new object();
         private static FrmModelEdit instance;
 
         private GSOFeature _feature;
@@ -36,7 +36,7 @@ namespace DalnoLin.Feature.Forms
         /// </summary>
         public static FrmModelEdit GetFrmModelEdit(GSOFeature feature, GSOLayer layer, GSOGlobeControl globe)
         {
-            lock (obj)
+            lock (instanceLock)
             {
                 if (instance != null && !instance.IsDisposed)
                 {

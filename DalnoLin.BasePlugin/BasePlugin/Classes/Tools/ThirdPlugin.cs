@@ -18,7 +18,7 @@ namespace DalnoLin.BasePlugin.Classes.Tools
     {
         private static ThirdPlugin _instance = null;
 
-        private static object obj = new object();
+        private static object instanceLock = new object();
 
         private ILog logger;
         /// <summary>
@@ -29,7 +29,7 @@ namespace DalnoLin.BasePlugin.Classes.Tools
         {
             get
             {
-                lock (obj)
+                lock (instanceLock)
                 {
                     if (_instance == null)
                     {

@@ -16,7 +16,7 @@ namespace DalnoLin.Feature.Forms.Balloon
         /// Only one balloon window exists at a time, and GetFrmCustomBalloon hands it out.
         /// </summary>
         private static FrmCustomBalloon instance;
-        private static object obj = new object();
+        private static object instanceLock = new object();
         private GSOFeature currentFeature = null;
         private BasePopUpContent currentPopUpContent = null;
 
@@ -29,7 +29,7 @@ namespace DalnoLin.Feature.Forms.Balloon
 
         public static FrmCustomBalloon GetFrmCustomBalloon()
         {
-            lock (obj)
+            lock (instanceLock)
             {
                 // A disposed window cannot be shown again, so a new one replaces it.
                 if (instance == null || instance.IsDisposed)
