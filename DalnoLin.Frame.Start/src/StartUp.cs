@@ -79,12 +79,12 @@ namespace DalnoLin.Frame
         }
 		private static bool CheckAppFile(string moveDir)
 		{
-			var appPath1 = System.IO.Path.Combine(moveDir, "资源文件");
-			var appPath2 = System.IO.Path.Combine(moveDir, "BIN","packages");
-			var appPath3 = System.IO.Path.Combine(moveDir, "BIN", "Plugins");
-			var appPath4 = System.IO.Path.Combine(moveDir, "BIN", "图新说.exe");
+			var resourceDir = System.IO.Path.Combine(moveDir, "资源文件");
+			var packagesDir = System.IO.Path.Combine(moveDir, "BIN","packages");
+			var pluginsDir = System.IO.Path.Combine(moveDir, "BIN", "Plugins");
+			var exePath = System.IO.Path.Combine(moveDir, "BIN", "图新说.exe");
 			// The && chain stops at the first path that fails.
-			bool isAll = CheckWritePermission(appPath1) && CheckWritePermission(appPath2) && CheckWritePermission(appPath3) && CheckFileAndDir(appPath4);
+			bool isAll = CheckWritePermission(resourceDir) && CheckWritePermission(packagesDir) && CheckWritePermission(pluginsDir) && CheckFileAndDir(exePath);
             return isAll;
         }
 		/// <summary>
