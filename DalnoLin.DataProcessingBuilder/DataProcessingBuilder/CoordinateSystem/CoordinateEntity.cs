@@ -240,7 +240,7 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                 if (_param4 != null)
                 {
                     _param = _param4.ToString();
-                    param_enabled = (long)1;
+                    param_enabled = 1;
                     param_type = EllipsoidTransParamType.FourParam;
                 }
             }
@@ -260,7 +260,7 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                 if (_inverseParam4 != null)
                 {
                     _paramInverse = _inverseParam4.ToString();
-                    param_enabled = (long)1;
+                    param_enabled = 1;
                     param_type = EllipsoidTransParamType.FourParam;
                 }
             }
@@ -280,7 +280,7 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                 if (_param7 != null)
                 {
                     _param = _param7.ToString();
-                    param_enabled = (long)1;
+                    param_enabled = 1;
                     param_type = EllipsoidTransParamType.SevenParam;
                 }
             }
@@ -296,7 +296,7 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                 if (_inverseParam7 != null)
                 {
                     _paramInverse = _inverseParam7.ToString();
-                    param_enabled = (long)1;
+                    param_enabled = 1;
                     param_type = EllipsoidTransParamType.SevenParam;
                 }
             }
