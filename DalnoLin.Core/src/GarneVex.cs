@@ -269,12 +269,12 @@ namespace DalnoLin.Core
         /// <param name="args"></param>
         public void RunControlAction(ControlClickArgs args)
         {
-            IControl obj = args.Control;
+            IControl control = args.Control;
 
-            if (obj != null)
+            if (control != null)
             {
-                if (!string.IsNullOrEmpty(obj.actionKey))
-                    RunLockAction(args.Control, obj.actionKey, args.Data);
+                if (!string.IsNullOrEmpty(control.actionKey))
+                    RunLockAction(args.Control, control.actionKey, args.Data);
             }
         }
 
@@ -359,9 +359,9 @@ namespace DalnoLin.Core
                         if (sender != null)
                             action.ActionControl = sender;
 
-                        var obj = action.RunAction(data);
+                        var result = action.RunAction(data);
                         logger?.Debug("Action:" + key + ",执行成功");
-                        return obj;
+                        return result;
                     }
                 }
                 catch (Exception ex)
