@@ -38,19 +38,19 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                 // videos found so far.
                 foreach (PagesItem item in PageDataHandle.PageInfoJsDatas.pages)
                 {
-                    JObject value2222 = JObject.Parse(item.data.payload.pageMetadata.layout);
+                    JObject layout = JObject.Parse(item.data.payload.pageMetadata.layout);
 
-                    if (value2222 != null)
+                    if (layout != null)
                     {
-                        JToken tocken2222 = value2222["layoutItems"];
-                        string jsData2222 = tocken2222.ToString();
+                        JToken layoutItemsToken = layout["layoutItems"];
+                        string layoutItemsJson = layoutItemsToken.ToString();
 
-                        if (string.IsNullOrEmpty(jsData2222))
+                        if (string.IsNullOrEmpty(layoutItemsJson))
                         {
                             // An empty layoutItems skips only this page.
                             continue;
                         }
-                        List<LayoutItemsItem> infos = JsonHelp.JsonToObject<List<LayoutItemsItem>>(jsData2222);
+                        List<LayoutItemsItem> infos = JsonHelp.JsonToObject<List<LayoutItemsItem>>(layoutItemsJson);
                         foreach (var item1 in infos)
                         {
                             if (item1.component.name.Equals("VideoPlayerComp"))
@@ -58,24 +58,24 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                                 if (item1.component.compConfigData != null)
                                 {
 
-                                    string workspacePath222 =
+                                    string workspaceDir =
                                     Path.Combine(Path.GetDirectoryName(PageDataHandle.CurWorkPath), Path.GetFileNameWithoutExtension(PageDataHandle.CurWorkPath));
-                                    string pptPath222 = Path.Combine(workspacePath222, "ppt");
-                                    string sourcesSrc222 = string.Empty;
+                                    string pptDir = Path.Combine(workspaceDir, "ppt");
+                                    string videoPath = string.Empty;
 
 
                                     // Video sources are resolved against the workspace's ppt
                                     // folder.
-                                    sourcesSrc222 = PathWrap.GetFullPathName(pptPath222, item1.component.compConfigData.sourcesSrc);
+                                    videoPath = PathWrap.GetFullPathName(pptDir, item1.component.compConfigData.sourcesSrc);
 
-                                    if (File.Exists(sourcesSrc222))
+                                    if (File.Exists(videoPath))
                                     {
                                         // Keyed by file name without extension, so two videos with
                                         // the same name in different folders keep only the first.
-                                        if (!dict.ContainsKey(Path.GetFileNameWithoutExtension(sourcesSrc222)))//同名的视频
+                                        if (!dict.ContainsKey(Path.GetFileNameWithoutExtension(videoPath)))//同名的视频
                                         {
 
-                                            FileInfo fileInfo = new FileInfo(sourcesSrc222);
+                                            FileInfo fileInfo = new FileInfo(videoPath);
 
                                             // Files of 200 MB (209,715,200 bytes) or more only
                                             // raise a warning; they are still listed.
@@ -84,7 +84,7 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                                                 Core.GarneVex.Instance.MainForm.Output($"演示汇报含有大视频文件，影响项目包打开速度，建议调整后再进行打包！", InfoType.WARN);
                                             }
 
-                                            dict.Add(Path.GetFileNameWithoutExtension(sourcesSrc222), sourcesSrc222);
+                                            dict.Add(Path.GetFileNameWithoutExtension(videoPath), videoPath);
                                         }
 
 
