@@ -89,19 +89,19 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                 // If a page throws while parsing, collection stops and RunAction deletes nothing.
                 foreach (PagesItem item in PageDataHandle.PageInfoJsDatas.pages)
                 {
-                    JObject value2222 = JObject.Parse(item.data.payload.pageMetadata.layout);
+                    JObject layout = JObject.Parse(item.data.payload.pageMetadata.layout);
 
-                    if (value2222 != null)
+                    if (layout != null)
                     {
-                        JToken tocken2222 = value2222["layoutItems"];
-                        string jsData2222 = tocken2222.ToString();
+                        JToken layoutItemsToken = layout["layoutItems"];
+                        string layoutItemsJson = layoutItemsToken.ToString();
 
-                        if (string.IsNullOrEmpty(jsData2222))
+                        if (string.IsNullOrEmpty(layoutItemsJson))
                         {
                             // An empty layoutItems skips only this page.
                             continue;
                         }
-                        List<LayoutItemsItem> infos = JsonHelp.JsonToObject<List<LayoutItemsItem>>(jsData2222);
+                        List<LayoutItemsItem> infos = JsonHelp.JsonToObject<List<LayoutItemsItem>>(layoutItemsJson);
                         foreach (var item1 in infos)
                         {
                             // Both video and audio components keep their source and poster images.
@@ -110,11 +110,11 @@ namespace DalnoLin.Edit3DPPT.CtrlAction
                                 if (item1.component.compConfigData != null)
                                 {
 
-                                    string sourcesSrc222 = string.Empty;
-                                    sourcesSrc222 = PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.sourcesSrc);
-                                    if (File.Exists(sourcesSrc222))
+                                    string mediaPath = string.Empty;
+                                    mediaPath = PathWrap.GetFullPathName(pptDirPath, item1.component.compConfigData.sourcesSrc);
+                                    if (File.Exists(mediaPath))
                                     {
-                                        dict.Add(sourcesSrc222);
+                                        dict.Add(mediaPath);
 
                                     }
                                     string posterRelativePath = string.Empty;
