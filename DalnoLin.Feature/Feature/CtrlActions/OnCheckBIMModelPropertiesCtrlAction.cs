@@ -83,7 +83,7 @@ namespace DalnoLin.Feature.CtrlActions
             }
 
             base.RefreshStatus();
-            ((Control)(object)base.Globe).Refresh();
+            base.Globe.Refresh();
         }
 
 
@@ -113,7 +113,7 @@ namespace DalnoLin.Feature.CtrlActions
                 base.Globe.FeatureMouseClickEvent += this.Globe_FeatureMouseClickEvent;
             }
             base.RefreshStatus();
-            ((Control)(object)base.Globe).Refresh();
+            base.Globe.Refresh();
         }
 
 
@@ -507,7 +507,7 @@ namespace DalnoLin.Feature.CtrlActions
                 ((GSO3DTileFeature)currentSelectFeature).FeatureColor = Color.White;
                 currentSelectFeature = null;
             }
-            ((Control)(object)base.Globe).Refresh();
+            base.Globe.Refresh();
         }
 
 
