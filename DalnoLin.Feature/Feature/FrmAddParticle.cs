@@ -110,7 +110,7 @@ namespace DalnoLin.Feature
             // This handler only works on the smoke-and-fire effect, the one whose geometry has
             // three ring emitters at indexes 0 to 2. For any other effect emitter3 is null and it
             // returns before changing anything.
-            GSOGeoParticle geo = (object)feature.Geometry as GSOGeoParticle;
+            GSOGeoParticle geo = feature.Geometry as GSOGeoParticle;
             GSORingParticleEmitter emitter1 = geo.GetEmitterAt(0) as GSORingParticleEmitter;
             GSORingParticleEmitter emitter2 = geo.GetEmitterAt(1) as GSORingParticleEmitter;
             GSORingParticleEmitter emitter3 = geo.GetEmitterAt(2) as GSORingParticleEmitter;

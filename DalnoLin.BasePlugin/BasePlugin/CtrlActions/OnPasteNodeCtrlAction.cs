@@ -54,7 +54,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
         public override bool Visible()
         {
             var node = (base.ControlCall.data as ITreeNode);
-            object obj = (object)node?.LayerHandle?.Data;
+            object obj = node?.LayerHandle?.Data;
             // Folders, features and ordinary feature layers can receive a paste. Page-LOD and
             // scheme layers cannot.
             if (obj is GSOFeatureFolder || obj is GSOFeature)
