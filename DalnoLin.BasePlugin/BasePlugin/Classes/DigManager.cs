@@ -280,23 +280,23 @@ namespace DalnoLin.BasePlugin.Classes
             }
             else
             {
-                var num = keys.Select(o =>
+                var maxNum = keys.Select(o =>
                 {
                     try
                     {
                         // Every occurrence is removed before parsing, so an entry like "x方案2"
                         // still parses as 2. Text that does not parse counts as 1, so the result
                         // is at least name2.
-                        var n = o.Replace(name, "");
-                        var _num = Int32.Parse(n);
-                        return _num;
+                        var suffix = o.Replace(name, "");
+                        var suffixNum = Int32.Parse(suffix);
+                        return suffixNum;
                     }
                     catch (Exception)
                     {
                         return 1;
                     }
                 }).Max();
-                return string.Format("{0}{1}",name,(num+1));
+                return string.Format("{0}{1}",name,(maxNum+1));
             }
         }
         /// <summary>
