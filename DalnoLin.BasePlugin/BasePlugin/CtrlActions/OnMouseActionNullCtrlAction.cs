@@ -1,6 +1,6 @@
 using GeoScene.Data;
 using DalnoLin.Core;
-using GAOBE = GeoScene.Globe;
+using GSGLOBE = GeoScene.Globe;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {

@@ -3,7 +3,7 @@ using GeoScene.Globe;
 using System;
 using DalnoLin.Controls.Entity.ImageIcon;
 using DalnoLin.Core;
-using GAOBE = GeoScene.Globe;
+using GSGLOBE = GeoScene.Globe;
 
 namespace DalnoLin.BasePlugin.CtrlActions
 {
@@ -13,7 +13,7 @@ namespace DalnoLin.BasePlugin.CtrlActions
     /// </summary>
     public class OnSelectedObjectCtrlAction : _CtrlAction
     {
-        private GAOBE.GSOLayer Layer;
+        private GSGLOBE.GSOLayer Layer;
         string actionKey = "";
         public OnSelectedObjectCtrlAction()
         {
