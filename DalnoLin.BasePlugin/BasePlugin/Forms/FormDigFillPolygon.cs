@@ -68,13 +68,13 @@ namespace DalnoLin.BasePlugin.Forms
                      out this.m_dFillArea, out this.m_dTotalArea,
                      out this.m_pntMaxAlt,  out this.m_pntMinAlt, false, 0);
 
-                GSOFeature GSOFeature = null;
+                GSOFeature existingAltFeature = null;
                 GSOFeatures gsofeatures = this._globe.Globe.MemoryLayer.GetFeatureByName(
                     "DigFillAltPolygon", true);
 
                 if (gsofeatures.Length > 0)
                 {
-                    GSOFeature = gsofeatures[0];
+                    existingAltFeature = gsofeatures[0];
                 }
                 // The base plane is built from a clone, because changing m_polygon3D would alter
                 // the area fed to every later analysis.
