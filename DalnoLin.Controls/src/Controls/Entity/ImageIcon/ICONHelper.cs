@@ -261,13 +261,13 @@ namespace DalnoLin.Controls.Entity.ImageIcon
                         {
                             // A new row is inserted only when no row of that name exists in this
                             // module.
-                            ICON ICON = new ICON();
-                            ICON.Id = Guid.NewGuid().ToString();
-                            ICON.ImageName = keyName;
-                            ICON.ImageFormat = Path.GetExtension(param[1]);
-                            ICON.ImageModule = param[0];
-                            ICON.Image = imgbase64;
-                            _sqliteHelper.Insert(ICON);
+                            ICON newIcon = new ICON();
+                            newIcon.Id = Guid.NewGuid().ToString();
+                            newIcon.ImageName = keyName;
+                            newIcon.ImageFormat = Path.GetExtension(param[1]);
+                            newIcon.ImageModule = param[0];
+                            newIcon.Image = imgbase64;
+                            _sqliteHelper.Insert(newIcon);
                         }
                     }
                 }
