@@ -805,12 +805,12 @@ namespace DalnoLin.BasePlugin.Forms
             double lng = point3D.X;
             // Integer division picks the multiple of 3 at or below the longitude, and the next two
             // lines choose whichever of that and the next multiple is nearer. For example, 116.4
-            // gives num 38, distances 2.4 to 114 and 0.6 to 117, so centerLong is 117. On an exact
+            // gives zoneIndex 38, distances 2.4 to 114 and 0.6 to 117, so centerLong is 117. On an exact
             // tie, such as 118.5, the lower multiple (117) wins because the test is strict.
-            int num = (int)lng / 3;
-            double temp1 = Math.Abs(num * 3 - lng);
-            double temp2 = Math.Abs(num * 3 + 3 - lng);
-            double centerLong = temp1 > temp2 ? (num + 1) * 3 : num * 3;
+            int zoneIndex = (int)lng / 3;
+            double distanceToLower = Math.Abs(zoneIndex * 3 - lng);
+            double distanceToUpper = Math.Abs(zoneIndex * 3 + 3 - lng);
+            double centerLong = distanceToLower > distanceToUpper ? (zoneIndex + 1) * 3 : zoneIndex * 3;
             // Takes the first entry of type 0 with that central meridian whose datum name contains
             // "2000". Returns null when none matches, and the caller then leaves the row without a
             // recommended projection.
