@@ -655,22 +655,22 @@ namespace DalnoLin.BasePlugin.WinForm
                 else break;
             }
 
-            string s1 = "";
+            string upLevels = "";
             for (int i = 0; i < path1x.Length; i++)
             {
                 // One "../" for each path1 element after the first element past the shared prefix.
                 if (i > sameNo + 1)
                 {
-                    s1 += "../";
+                    upLevels += "../";
                 }
             }
-            string s2 = "";
+            string downPath = "";
             for (int i = sameNo + 1; i < path2x.Length; i++)
             {
-                s2 += "/" + path2x[i];
+                downPath += "/" + path2x[i];
             }
-            s2 = s2.Substring(1);
-            return s1 + s2;
+            downPath = downPath.Substring(1);
+            return upLevels + downPath;
         }
 
         protected override void Dispose(bool disposing)
