@@ -32,20 +32,20 @@ namespace DalnoLin.Feature.CtrlActions
             #region 为维护key-value表，将模版ID添加到图文标注属性中
             // The clone is what gets styled, tagged and added to the tree; the drawn original is
             // deleted.
-            GSOFeature temp1 = args.Feature.Clone();
+            GSOFeature featureCopy = args.Feature.Clone();
 
             args.Feature.Delete();
 
-            FeatureUserDefine template = new FeatureUserDefine(temp1);
+            FeatureUserDefine template = new FeatureUserDefine(featureCopy);
             template.SetValue("Template", new TemplateInfo() { FeatureKind = kind });
 
             // The node is created before feature_drawAdd and drawEnd are called, and the same
             // order is used by the polygon and water actions.
-            Unity.createNodeByFeature(temp1, true);
+            Unity.createNodeByFeature(featureCopy, true);
 
-            Unity.feature_drawAdd = temp1;
+            Unity.feature_drawAdd = featureCopy;
 
-            Unity.drawEnd(temp1, true, null);
+            Unity.drawEnd(featureCopy, true, null);
             #endregion
         }
     }
