@@ -670,17 +670,17 @@ namespace DalnoLin.DataProcessingBuilder
                 // large dataset would be slow. All tiles are still listed in nodeList above.
                 for (int i = 0; i < 10; i++)
                 {
-                    int temp = (int)(i * interval);
-                    if (temp >= osgbFileList.Count)
+                    int tileIndex = (int)(i * interval);
+                    if (tileIndex >= osgbFileList.Count)
                         break;
                     // i == 0 makes the first sampled tile overwrite the fresh LfpRange. Later
                     // tiles only widen it, because computeBounds compares against the existing
                     // values.
-                    computeBounds(osgbFileList[temp], projectPoint, range, i == 0);
+                    computeBounds(osgbFileList[tileIndex], projectPoint, range, i == 0);
                     // Progress is the sampled index as a percentage of all tiles. With 25 tiles
                     // the last sample, index 18, reports 72; the jump to 100 only comes after the
                     // XML is written.
-                    processBarEventHandler?.Invoke(this, new DataProcessingBarEventArgs { CurrentTotalStep = (int)(Math.Floor(((double)(temp + 0) / osgbFileList.Count) * 100)) });
+                    processBarEventHandler?.Invoke(this, new DataProcessingBarEventArgs { CurrentTotalStep = (int)(Math.Floor(((double)(tileIndex + 0) / osgbFileList.Count) * 100)) });
                 }
             }
 
@@ -758,13 +758,13 @@ namespace DalnoLin.DataProcessingBuilder
                 double interval = osgbFileList.Count > 10 ? osgbFileList.Count / 10 : 1;
                 for (int i = 0; i < 10; i++)
                 {
-                    int temp = (int)(i * interval);
-                    if (temp >= osgbFileList.Count)
+                    int tileIndex = (int)(i * interval);
+                    if (tileIndex >= osgbFileList.Count)
                         break;
                     // The first sample initialises the range and the rest extend it, so the sample
                     // order does not affect the result.
-                    computeBounds(osgbFileList[temp], projectPoint, range, i == 0);
-                    processBarEventHandler?.Invoke(this, new DataProcessingBarEventArgs { CurrentTotalStep = (int)(Math.Floor(((double)(temp + 0) / osgbFileList.Count) * 100)) });
+                    computeBounds(osgbFileList[tileIndex], projectPoint, range, i == 0);
+                    processBarEventHandler?.Invoke(this, new DataProcessingBarEventArgs { CurrentTotalStep = (int)(Math.Floor(((double)(tileIndex + 0) / osgbFileList.Count) * 100)) });
                 }
             }
 
@@ -1464,19 +1464,19 @@ namespace DalnoLin.DataProcessingBuilder
                     {
                         tempSrs = tempSrs.Substring(0, tempSrs.IndexOf('+'));
                     }
-                    int temp = 0;
+                    int epsgCode = 0;
                     // If the code is not an integer, no Project is set and the point stays 0,0,0.
                     // ProcessingMeteDataToLfp then treats an empty point as a failure, provided
                     // IsEmpty tests for zero.
-                    if (int.TryParse(tempSrs, out temp))
+                    if (int.TryParse(tempSrs, out epsgCode))
                     {
                         ProjectInfo meta = new ProjectInfo();
                         meta.Type = "EPSG";
-                        meta.Param = temp.ToString();
+                        meta.Param = epsgCode.ToString();
                         metaData.Project = meta;
 
 
-                        GSOPoint2d lonlat = UtilityBuilder.XYZ_2_Latlon(x, y, temp);
+                        GSOPoint2d lonlat = UtilityBuilder.XYZ_2_Latlon(x, y, epsgCode);
 
                         point.X = lonlat.X;
                         point.Y = lonlat.Y;
