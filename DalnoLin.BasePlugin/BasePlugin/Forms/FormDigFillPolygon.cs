@@ -69,45 +69,45 @@ namespace DalnoLin.BasePlugin.Forms
                      out this.m_pntMaxAlt,  out this.m_pntMinAlt, false, 0);
 
                 GSOFeature existingAltFeature = null;
-                GSOFeatures gsofeatures = this._globe.Globe.MemoryLayer.GetFeatureByName(
+                GSOFeatures altFeatures = this._globe.Globe.MemoryLayer.GetFeatureByName(
                     "DigFillAltPolygon", true);
 
-                if (gsofeatures.Length > 0)
+                if (altFeatures.Length > 0)
                 {
-                    existingAltFeature = gsofeatures[0];
+                    existingAltFeature = altFeatures[0];
                 }
                 // The base plane is built from a clone, because changing m_polygon3D would alter
                 // the area fed to every later analysis.
-                GSOGeoPolygon3D gsogeoPolygon3D = (GSOGeoPolygon3D)this.m_polygon3D.Clone();
-                gsogeoPolygon3D.SetAltitude(destAlt);
-                gsogeoPolygon3D.AltitudeMode = EnumAltitudeMode.Absolute;
-                GSOExtrudeStyle gsoextrudeStyle = new GSOExtrudeStyle();
-                gsoextrudeStyle.ExtrudeType = EnumExtrudeType.ExtrudeToValue;
+                GSOGeoPolygon3D basePlane = (GSOGeoPolygon3D)this.m_polygon3D.Clone();
+                basePlane.SetAltitude(destAlt);
+                basePlane.AltitudeMode = EnumAltitudeMode.Absolute;
+                GSOExtrudeStyle extrudeStyle = new GSOExtrudeStyle();
+                extrudeStyle.ExtrudeType = EnumExtrudeType.ExtrudeToValue;
                 // The plane is extruded down to the lowest point's Z, so the body spans from the
                 // base elevation to the lowest terrain point.
-                gsoextrudeStyle.ExtrudeValue = this.m_pntMinAlt.Z;
-                gsoextrudeStyle.TailPartVisible = false;
-                GSOSimplePolygonStyle3D gsosimplePolygonStyle3D = new GSOSimplePolygonStyle3D();
+                extrudeStyle.ExtrudeValue = this.m_pntMinAlt.Z;
+                extrudeStyle.TailPartVisible = false;
+                GSOSimplePolygonStyle3D bodyStyle = new GSOSimplePolygonStyle3D();
                 // Alpha 150 of 255 keeps the green body partly see-through. The blue top surface
                 // below uses 200.
-                gsosimplePolygonStyle3D.FillColor = Color.FromArgb(150, 0, 255, 0);
-                gsoextrudeStyle.BodyStyle = gsosimplePolygonStyle3D;
-                GSOSimplePolygonStyle3D gsosimplePolygonStyle3D2 = new GSOSimplePolygonStyle3D();
-                gsosimplePolygonStyle3D2.FillColor = Color.FromArgb(200, 0, 0, 255);
-                gsogeoPolygon3D.Style = gsosimplePolygonStyle3D2;
-                gsogeoPolygon3D.ExtrudeStyle = gsoextrudeStyle;
+                bodyStyle.FillColor = Color.FromArgb(150, 0, 255, 0);
+                extrudeStyle.BodyStyle = bodyStyle;
+                GSOSimplePolygonStyle3D topStyle = new GSOSimplePolygonStyle3D();
+                topStyle.FillColor = Color.FromArgb(200, 0, 0, 255);
+                basePlane.Style = topStyle;
+                basePlane.ExtrudeStyle = extrudeStyle;
                 // One base-plane feature is reused across runs. A new one is added only when none
                 // exists yet or it was deleted, so repeated analyses do not stack planes.
                 if (this.m_AltFeature == null || this.m_AltFeature.IsDeleted)
                 {
                     this.m_AltFeature = new GSOFeature();
                     this.m_AltFeature.Name = "DigFillAltPolygon";
-                    this.m_AltFeature.Geometry = gsogeoPolygon3D;
+                    this.m_AltFeature.Geometry = basePlane;
                     this._globe.Globe.MemoryLayer.AddFeature(this.m_AltFeature);
                 }
                 else
                 {
-                    this.m_AltFeature.Geometry = gsogeoPolygon3D;
+                    this.m_AltFeature.Geometry = basePlane;
                 }
                 this._globe.Globe.Refresh();
                 this.SetText();
@@ -139,9 +139,9 @@ namespace DalnoLin.BasePlugin.Forms
 
             this.textBoxDigArea.Text = string.Format("{0:N3}", this.m_dDigArea / 1000000.0) + " 平方千米";
 
-            double d = this.m_dFillArea + this.m_dDigArea;
+            double totalArea = this.m_dFillArea + this.m_dDigArea;
             this.textBoxDFArea.Text =
-                string.Format("{0:N3}", d / 1000000.0) + " 平方千米";
+                string.Format("{0:N3}", totalArea / 1000000.0) + " 平方千米";
 
             // The previous high and low markers are removed first, so each run leaves exactly one
             // pair.
@@ -170,25 +170,25 @@ namespace DalnoLin.BasePlugin.Forms
 
         private GSOFeature CreateMarkFeature(string caption, string img, GSOPoint3d pt)
         {
-            GSOFeature gsofeature = new GSOFeature();
-            GSOGeoMarker gsogeoMarker = new GSOGeoMarker();
-            GSOMarkerStyle3D gsomarkerStyle3D = new GSOMarkerStyle3D();
-            gsomarkerStyle3D.IconPath = Path.Combine(new string[]
+            GSOFeature feature = new GSOFeature();
+            GSOGeoMarker marker = new GSOGeoMarker();
+            GSOMarkerStyle3D markerStyle = new GSOMarkerStyle3D();
+            markerStyle.IconPath = Path.Combine(new string[]
             {
                 AppDomain.CurrentDomain.BaseDirectory + "../Resources/MarkIcon/paddle/" + img + ".png"
             });
 
-            gsogeoMarker.Style = gsomarkerStyle3D;
-            gsogeoMarker.SetPosition(pt.X, pt.Y, pt.Z);
+            marker.Style = markerStyle;
+            marker.SetPosition(pt.X, pt.Y, pt.Z);
 
-            GSOLabel gsolabel = new GSOLabel();
-            gsolabel.Text = caption;
-            gsogeoMarker.Label = gsolabel;
-            gsofeature.Geometry = gsogeoMarker;
+            GSOLabel label = new GSOLabel();
+            label.Text = caption;
+            marker.Label = label;
+            feature.Geometry = marker;
 
             // The feature returned by AddFeature is kept, so later Delete calls act on the one the
             // layer holds.
-            return this._globe.Globe.DestLayerFeatureAdd.AddFeature(gsofeature);
+            return this._globe.Globe.DestLayerFeatureAdd.AddFeature(feature);
         }
 
         private bool _isSelect;
