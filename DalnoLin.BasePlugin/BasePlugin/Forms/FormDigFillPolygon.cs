@@ -145,13 +145,13 @@ namespace DalnoLin.BasePlugin.Forms
 
             // The previous high and low markers are removed first, so each run leaves exactly one
             // pair.
-            this.m_feature1?.Delete();
+            this.m_maxAltFeature?.Delete();
 
-            this.m_feature2?.Delete();
+            this.m_minAltFeature?.Delete();
 
-            this.m_feature1 = this.CreateMarkFeature("最高点", "H", this.m_pntMaxAlt);
+            this.m_maxAltFeature = this.CreateMarkFeature("最高点", "H", this.m_pntMaxAlt);
 
-            this.m_feature2 = this.CreateMarkFeature("最低点", "L", this.m_pntMinAlt);
+            this.m_minAltFeature = this.CreateMarkFeature("最低点", "L", this.m_pntMinAlt);
         }
 
         private void FormDigFillPolygon_FormClosed(object sender, FormClosedEventArgs e)
@@ -163,9 +163,9 @@ namespace DalnoLin.BasePlugin.Forms
             if(!_isSelect)
             this._feature?.Delete();
 
-            this.m_feature1?.Delete();
+            this.m_maxAltFeature?.Delete();
 
-            this.m_feature2?.Delete();
+            this.m_minAltFeature?.Delete();
         }
 
         private GSOFeature CreateMarkFeature(string caption, string img, GSOPoint3d pt)
@@ -215,9 +215,9 @@ namespace DalnoLin.BasePlugin.Forms
 
         private GSOPoint3d m_pntMinAlt;
 
-        private GSOFeature m_feature1;
+        private GSOFeature m_maxAltFeature;
 
-        private GSOFeature m_feature2;
+        private GSOFeature m_minAltFeature;
 
         private IContainer components = null;
     }
