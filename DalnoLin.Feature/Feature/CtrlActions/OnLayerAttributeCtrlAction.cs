@@ -126,9 +126,9 @@ namespace DalnoLin.Feature.CtrlActions
                     }
                     else if (feature.Type == EnumFeatureType.eFolder)
                     {
-                        var abc = feature as GSOFeatureFolder;
-                        GSOFeatures mm = abc.Features;
-                        var folderFeatures = GetAllFeatures(mm);
+                        var folder = feature as GSOFeatureFolder;
+                        GSOFeatures childFeatures = folder.Features;
+                        var folderFeatures = GetAllFeatures(childFeatures);
                         AllFeatures.AddRange(folderFeatures);
                     }
                 }
