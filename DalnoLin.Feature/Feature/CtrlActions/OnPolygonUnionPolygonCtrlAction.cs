@@ -173,11 +173,11 @@ namespace DalnoLin.Feature.CtrlActions
             if (line2 != null && line1 != null)
             {
                 Globe.Globe.AddToEditHistroy(layerPolygon, featureOne, EnumEditType.Change);
-                var aa = line2[0];
-                var bb = line1[0];
-                bb.AddRange(aa.ToArray());
+                var secondPart = line2[0];
+                var firstPart = line1[0];
+                firstPart.AddRange(secondPart.ToArray());
                 // The part is written back because line1[0] is read out and changed separately.
-                line1[0] = bb;
+                line1[0] = firstPart;
 
                 Globe.Globe.AddToEditHistroy(layerPolygon, featureTwo, EnumEditType.Delete);
                 GarneVex.Instance.MainForm.TreeView.GetTreeNodeByData(featureTwo)?.Remove();
