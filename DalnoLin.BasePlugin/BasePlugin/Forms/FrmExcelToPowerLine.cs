@@ -451,10 +451,10 @@ namespace DalnoLin.BasePlugin.Forms
             description += "<td>纬度</td>";
             description += "<td>" + node.TowerPoint.Y.ToString() + "</td>";
             description += "</tr>";
-            string aa = node.TowerPoint.Z.ToString();
+            string altitudeText = node.TowerPoint.Z.ToString();
             description += "<tr  bgcolor=\"#D4E4F3\">";
             description += "<td>高程</td>";
-            description += "<td>" + aa + "</td>";
+            description += "<td>" + altitudeText + "</td>";
             description += "</tr>";
             description += "<tr>";
             description += "<td>电压等级</td>";
