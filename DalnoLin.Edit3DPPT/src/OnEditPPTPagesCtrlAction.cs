@@ -214,17 +214,17 @@ namespace DalnoLin.Edit3DPPT
 
             // The workspace edit status is captured before the tree sync and set back afterwards,
             // in case the node check callbacks change it.
-            bool temp = false;
+            bool wasEditing = false;
             if (GarneVex.Instance.MainForm.WorkSpaceMgr.WorKSpaceStatus == WorKSpaceStatus.Edit)
             {
-                temp = true;
+                wasEditing = true;
             }
             // The favourite node goes at the front of the list, so it is synced along with the
             // layer tree.
             System.Collections.Generic.IList<ITreeNode> troot = GarneVex.Instance.MainForm.TreeView.RootLayerNode.ChildNodes;
             troot.Insert(0, GarneVex.Instance.MainForm.TreeView.FavoriteNode);
             SysNcdNodes(troot);
-            if (temp)
+            if (wasEditing)
             {
                 GarneVex.Instance.MainForm.WorkSpaceMgr.WorKSpaceStatus = WorKSpaceStatus.Edit;
             }
