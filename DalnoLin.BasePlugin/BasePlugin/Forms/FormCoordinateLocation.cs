@@ -432,13 +432,13 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void txtDMLongM_Validating(object sender, CancelEventArgs e)
         {
-            var o = (sender as UnShortTextEdit).Text;
-            double temp = double.Parse(o);
-            if (temp >= 60)
+            var text = (sender as UnShortTextEdit).Text;
+            double minutes = double.Parse(text);
+            if (minutes >= 60)
             {
                 // This is integer division, so only whole multiples of 60 are carried.
-                int p = (int)temp / 60;
-                (sender as UnShortTextEdit).Text = (temp - p * 60).ToString();
+                int p = (int)minutes / 60;
+                (sender as UnShortTextEdit).Text = (minutes - p * 60).ToString();
                 // Dropping the last character of the minute box name gives its degree box, for
                 // example txtDMLongM to txtDMLong. For 75 minutes, p = 1, so the box keeps 15 and
                 // the degree goes up by 1, or down by 1 when the degree is negative.
@@ -453,12 +453,12 @@ namespace DalnoLin.BasePlugin.Forms
 
         private void txtDMSLongS_Validating(object sender, CancelEventArgs e)
         {
-            var o = (sender as UnShortTextEdit).Text;
-            double temp = double.Parse(o);
-            if (temp >= 60)
+            var text = (sender as UnShortTextEdit).Text;
+            double seconds = double.Parse(text);
+            if (seconds >= 60)
             {
-                int p = (int)temp / 60;
-                (sender as UnShortTextEdit).Text = (temp - p * 60).ToString();
+                int p = (int)seconds / 60;
+                (sender as UnShortTextEdit).Text = (seconds - p * 60).ToString();
                 // The seconds box name with its last character replaced by "M" gives its minute
                 // box. For example, 130 seconds leaves 10 and adds 2 to txtDMSLongM.
                 Control tCnl = this.Controls.Find((sender as UnShortTextEdit).Name.Remove((sender as UnShortTextEdit).Name.Length - 1) + "M", true)[0];
