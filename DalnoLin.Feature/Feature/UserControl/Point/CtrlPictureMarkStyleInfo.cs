@@ -369,8 +369,8 @@ namespace DalnoLin.Feature.UserControl.Point
                 {
                     // The object key joins hit type and row handle, so moving to a different icon
                     // makes a new tooltip instead of reusing the previous one.
-                    object o = hi.HitTest.ToString() + hi.RowHandle.ToString();
-                    info = new ToolTipControlInfo(o, string.Empty);
+                    object tooltipKey = hi.HitTest.ToString() + hi.RowHandle.ToString();
+                    info = new ToolTipControlInfo(tooltipKey, string.Empty);
                     info.SuperTip = new SuperToolTip();
                     ToolTipItem ttitem = new ToolTipItem();
                     info.SuperTip.Items.Add(ttitem);

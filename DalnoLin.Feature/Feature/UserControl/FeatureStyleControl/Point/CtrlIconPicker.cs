@@ -730,8 +730,8 @@ namespace DalnoLin.Feature.UserControl.FeatureStyleControl.Point
             {
                 // The tooltip key includes the row handle, so each tile gets its own tooltip. The
                 // text is the icon's file name without its extension.
-                object o = hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString();
-                info = new ToolTipControlInfo(o, string.Empty);
+                object tooltipKey = hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString();
+                info = new ToolTipControlInfo(tooltipKey, string.Empty);
                 info.SuperTip = new SuperToolTip();
                 ToolTipItem item = new ToolTipItem();
                 info.SuperTip.Items.Add(item);
