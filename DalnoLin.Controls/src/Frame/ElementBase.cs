@@ -191,15 +191,15 @@ namespace DalnoLin.Frame
         {
             if(element == null) return;
             element.ParentElement = this;
-            var temp = element.CreateControl();
-            if (temp != null)
+            var childControl = element.CreateControl();
+            if (childControl != null)
             {
                 // The null-conditional call lets this run on an element whose CreateItemControl
                 // returns null, such as the frame root. The child is then still registered but not
                 // attached.
-                ItemControl?.addChildItem(temp);
-                temp.refreshStatus();
-                GarneVex.Instance.AddControl(temp);
+                ItemControl?.addChildItem(childControl);
+                childControl.refreshStatus();
+                GarneVex.Instance.AddControl(childControl);
             }
         }
 
