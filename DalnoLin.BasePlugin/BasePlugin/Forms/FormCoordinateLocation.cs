@@ -49,7 +49,7 @@ namespace DalnoLin.BasePlugin.Forms
         }
         private void TxtDMLong_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 46)
+            if (e.KeyValue == (int)Keys.Delete)
                 e.Handled = true;
         }
 
@@ -294,7 +294,7 @@ namespace DalnoLin.BasePlugin.Forms
         {
             if (e.Control)
             {
-                if (e.KeyValue == 86)
+                if (e.KeyValue == (int)Keys.V)
                     e.Handled = true;
             }
         }
