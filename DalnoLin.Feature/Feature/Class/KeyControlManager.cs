@@ -28,8 +28,8 @@ namespace DalnoLin.Feature.Class
         {
             // Character 8 is backspace, 46 is '.', and 48–57 are '0'–'9'. More than one '.' is
             // still accepted.
-            if (!(e.KeyChar == (char)8 || e.KeyChar == (char)46
-                     || e.KeyChar >= (char)48 && e.KeyChar <= (char)57))
+            if (!(e.KeyChar == '\b' || e.KeyChar == '.'
+                     || e.KeyChar >= '0' && e.KeyChar <= '9'))
             {
                 if (!isPaste)
                 {
