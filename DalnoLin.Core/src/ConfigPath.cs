@@ -218,7 +218,7 @@ namespace DalnoLin.Core
         /// </summary>
         public static string ConifgTxUserDataPath
         {
-            get { return Path.Combine(new string[] { AppDataPath, "DalnoLin", "TxUserData" }); }
+            get { return Path.Combine(AppDataPath, "DalnoLin", "TxUserData"); }
         }
 
         /// <summary>

@@ -173,10 +173,7 @@ namespace DalnoLin.BasePlugin.Forms
             GSOFeature feature = new GSOFeature();
             GSOGeoMarker marker = new GSOGeoMarker();
             GSOMarkerStyle3D markerStyle = new GSOMarkerStyle3D();
-            markerStyle.IconPath = Path.Combine(new string[]
-            {
-                AppDomain.CurrentDomain.BaseDirectory + "../Resources/MarkIcon/paddle/" + img + ".png"
-            });
+            markerStyle.IconPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory + "../Resources/MarkIcon/paddle/" + img + ".png");
 
             marker.Style = markerStyle;
             marker.SetPosition(pt.X, pt.Y, pt.Z);

@@ -566,7 +566,7 @@ namespace DalnoLin.Feature.Class.PopupContent
                 AnalysisDescription();
             }
 
-            string page = System.IO.Path.Combine(new string[] { ConfigPathCommon.MultipleImagesPath });
+            string page = System.IO.Path.Combine(ConfigPathCommon.MultipleImagesPath);
             bubbleBrowser.Load(page);
         }
 
