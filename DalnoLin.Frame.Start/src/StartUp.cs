@@ -92,7 +92,7 @@ namespace DalnoLin.Frame
 		/// </summary>
 		/// <param name="dir">目录路径</param>
 		/// <returns>只读返回false，可读返回true</returns>
-		private static bool CheckDirReadonely(string dir)
+		private static bool CheckDirNotReadonly(string dir)
         {
             DirectoryInfo dirInfo = new DirectoryInfo(dir);
             FileAttributes attributes = dirInfo.Attributes;
