@@ -118,21 +118,21 @@ namespace DalnoLin.Feature.Forms
                 // as ARGB, slot 1 is opacity and slot 2 is the font name.
                 if (_feature.GetUserDefineCount() == 5)
                 {
-                    int value0 = Color.White.ToArgb();
-                    int value1 = 255;
-                    string value2 = "黑体";
-                    int value3 = 20;
-                    string value4 = "组1";
+                    int textColorArgb = Color.White.ToArgb();
+                    int opacity = 255;
+                    string fontName = "黑体";
+                    int fontSize = 20;
+                    string groupName = "组1";
 
-                    int.TryParse(_feature.GetUserDefine(0), out value0);
-                    int.TryParse(_feature.GetUserDefine(1), out value1);
-                    value2 = _feature.GetUserDefine(2);
-                    int.TryParse(_feature.GetUserDefine(3), out value3);
-                    value4 = _feature.GetUserDefine(4);
+                    int.TryParse(_feature.GetUserDefine(0), out textColorArgb);
+                    int.TryParse(_feature.GetUserDefine(1), out opacity);
+                    fontName = _feature.GetUserDefine(2);
+                    int.TryParse(_feature.GetUserDefine(3), out fontSize);
+                    groupName = _feature.GetUserDefine(4);
 
-                    this.comboxFontStyle.EditValue = value2;
-                    this.trackBarControlBackgroundColorOpqua.EditValue = value1;
-                    this.pictureBoxTextColor.BackColor = Color.FromArgb(value0);
+                    this.comboxFontStyle.EditValue = fontName;
+                    this.trackBarControlBackgroundColorOpqua.EditValue = opacity;
+                    this.pictureBoxTextColor.BackColor = Color.FromArgb(textColorArgb);
                 }
 
                 _globe.Globe.Action = EnumAction3D.ActionEditFeature;
