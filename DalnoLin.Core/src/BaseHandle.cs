@@ -808,19 +808,19 @@ namespace DalnoLin.Core
                     if (gso.Type == EnumFeatureType.Feature)
                     {
                         var newFeature = gso.Clone();
-                        var handle2 = layerHandle.AddFeature(newFeature) as FeatureHandle;
-                        handle2.Layer = layer;
-                        handle2.LayerHandle = hand;
+                        var featureHandle = layerHandle.AddFeature(newFeature) as FeatureHandle;
+                        featureHandle.Layer = layer;
+                        featureHandle.LayerHandle = hand;
                     }
                     else if (gso.Type == EnumFeatureType.FeatureFolder)
                     {
                         var folder = gso as GSOFeatureFolder;
-                        var handle2 = layerHandle.AddGroup(folder.Name, folder.Visible) as FeatureFolderHandle;
-                        handle2.Layer = layer;
-                        handle2.LayerHandle = hand;
+                        var folderHandle = layerHandle.AddGroup(folder.Name, folder.Visible) as FeatureFolderHandle;
+                        folderHandle.Layer = layer;
+                        folderHandle.LayerHandle = hand;
                         if (item.Features != null)
                         {
-                            AddFeatures(item.Features, handle2, layer, hand);
+                            AddFeatures(item.Features, folderHandle, layer, hand);
                         }
                     }
                 }
