@@ -459,8 +459,8 @@ namespace DalnoLin.Core
         private bool FeatureAdd(EventInfo arg)
         {
             GSOFeature feature = ((AfterAddFeatureArgs)arg.Args).Feature;
-            ILayerHandle handle2 = ((AfterAddFeatureArgs)arg.Args).DestAddLayer;
-            ITree parentNode = (handle2?.TreeListNode) as ITree;
+            ILayerHandle destLayerHandle = ((AfterAddFeatureArgs)arg.Args).DestAddLayer;
+            ITree parentNode = (destLayerHandle?.TreeListNode) as ITree;
             if (parentNode != null)
             {
                 new FeatureHandle(feature, this, parentNode, true, true);
