@@ -60,25 +60,25 @@ namespace DalnoLin.BasePlugin.Classes.DataExtraction
                             var xmpDir = item as MetadataExtractor.Formats.Xmp.XmpDirectory;
                             var data = xmpDir.XmpMeta.Properties;
                             //无人机的偏航角
-                            var value = data.Where(o => o.Path == "drone-dji:GimbalYawDegree").FirstOrDefault();
-                            if (value == null)
+                            var yawProperty = data.Where(o => o.Path == "drone-dji:GimbalYawDegree").FirstOrDefault();
+                            if (yawProperty == null)
                             {
-                                value = data.Where(o => o.Path == "share:Yaw").FirstOrDefault();
+                                yawProperty = data.Where(o => o.Path == "share:Yaw").FirstOrDefault();
                             }
-                            if (value != null)
+                            if (yawProperty != null)
                             {
-                                if (double.TryParse(value.Value, out var yaw))
+                                if (double.TryParse(yawProperty.Value, out var yaw))
                                     this.YawAngle = yaw;
                             }
                             // 无人机的俯仰角
-                            var value2 = data.Where(o => o.Path == "drone-dji:GimbalPitchDegree").FirstOrDefault();
-                            if (value2 == null)
+                            var pitchProperty = data.Where(o => o.Path == "drone-dji:GimbalPitchDegree").FirstOrDefault();
+                            if (pitchProperty == null)
                             {
-                                value2 = data.Where(o => o.Path == "share:Pitch").FirstOrDefault();
+                                pitchProperty = data.Where(o => o.Path == "share:Pitch").FirstOrDefault();
                             }
-                            if (value2 != null)
+                            if (pitchProperty != null)
                             {
-                                if (double.TryParse(value2.Value, out var pitch))
+                                if (double.TryParse(pitchProperty.Value, out var pitch))
                                     this.PitchAngle = pitch;
                             }
                             break;
