@@ -29,19 +29,19 @@ namespace DalnoLin.Feature.CtrlActions
             line.AltitudeMode = EnumAltitudeMode.AbsolutelyOnTerrain;
             // The drawn line is replaced by a copy with the dynamic style and ground-relative
             // altitude; the original is deleted.
-            GSOFeature feature0 = args.Feature.Clone();
+            GSOFeature featureCopy = args.Feature.Clone();
             args.Feature.Delete();
-            ((GSOGeoPolyline3D)feature0.Geometry).Style = GlobalParameters.DefalutDynamicLineStyle;
-            ((GSOGeoPolyline3D)feature0.Geometry).AltitudeMode = EnumAltitudeMode.RelativeToGround;
-            feature0.Name = "动态线";
+            ((GSOGeoPolyline3D)featureCopy.Geometry).Style = GlobalParameters.DefalutDynamicLineStyle;
+            ((GSOGeoPolyline3D)featureCopy.Geometry).AltitudeMode = EnumAltitudeMode.RelativeToGround;
+            featureCopy.Name = "动态线";
 
-            FeatureUserDefine f0 = new FeatureUserDefine(feature0);
+            FeatureUserDefine f0 = new FeatureUserDefine(featureCopy);
             // Tags the feature with its kind so it can later be found as a dynamic line.
             f0.SetValue("Template", new TemplateInfo() { FeatureKind = this.kind });
 
-           Unity.createNodeByFeature(feature0, true);
-            Unity.feature_drawAdd = feature0;
-            Unity.drawEnd(feature0, true);
+           Unity.createNodeByFeature(featureCopy, true);
+            Unity.feature_drawAdd = featureCopy;
+            Unity.drawEnd(featureCopy, true);
         }
         
     }
