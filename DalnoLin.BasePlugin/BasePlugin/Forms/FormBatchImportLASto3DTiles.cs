@@ -410,19 +410,19 @@ namespace DalnoLin.BasePlugin.Forms
             //弹出询问框
             var dlgArg = DalnoLin.Controls.MessageArgs.GetYesNo(this, "点云数据导入", item.FileName + "数据处理结果已存在，是否直接加载？", MessageBoxIcon.None, "直接加载", "重新处理");
             //自定义弹框
-            var dr1 = DevExpress.XtraEditors.XtraMessageBox.Show(dlgArg);
+            var answer = DevExpress.XtraEditors.XtraMessageBox.Show(dlgArg);
             // Cancel leaves LasLoad as None, so the caller drops the file. Yes loads the existing
             // result at once, and No keeps the file for reprocessing.
-            if (dr1 == DialogResult.Cancel)
+            if (answer == DialogResult.Cancel)
             {
                 item.LasLoad = LasLoadType.None;
             }
-            else if (dr1 == DialogResult.Yes)
+            else if (answer == DialogResult.Yes)
             {
                 item.LasLoad = LasLoadType.DirectlyLoad;
                 item.AddToGlobe();
             }
-            else if (dr1 == DialogResult.No)
+            else if (answer == DialogResult.No)
             {
                 item.LasLoad = LasLoadType.Reprocess;
             }
