@@ -16,7 +16,7 @@ using Xunit;
 namespace AiCoords.Tests
 {
     /// <summary>
-    /// The text-coordinates assistant (007): its table analysis (delimiter, header, degree-minute-second values,
+    /// The text-coordinates assistant (GarneVex.AiCoordsAssistant): its table analysis (delimiter, header, degree-minute-second values,
     /// CGCS2000 plane coordinates with and without zone, the survey DAT layout, bad rows), the tpkg exporter's
     /// checks, the plug-in class, and the workbench parsing a file and drawing it on the globe.
     /// </summary>

@@ -27,7 +27,7 @@ namespace Authentication.Tests
     }
 
     /// <summary>
-    /// Program G's application object with a main window whose authority is the real Tx5CustomAuthority of part 021,
+    /// Program G's application object with a main window whose authority is the real Tx5CustomAuthority of GarneVex.Authentication,
     /// its API client pointed (through the shipped Authentication.json) at a user-centre stand-in started on a free port
     /// with one user who has no paid membership.
     /// </summary>
