@@ -73,7 +73,7 @@ internal partial class Module1
 		{
 			// A zero count returns null without allocating, so callers must accept a null buffer
 			// for an empty array.
-			result = (void*)0;
+			result = null;
 		}
 		return (Block40B*)result;
 	}
@@ -137,7 +137,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (Block32Item*)result;
 	}
@@ -237,7 +237,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (txe.KeyframeFlightPath.Keyframe*)result;
 	}
@@ -302,7 +302,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (PointerItemA*)result;
 	}
@@ -325,7 +325,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (Block24Item*)result;
 	}
@@ -379,7 +379,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (Block16AQ*)result;
 	}
@@ -420,7 +420,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (txe.NativeRangeItem*)result;
 	}
@@ -476,7 +476,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (Block40A*)result;
 	}
@@ -528,7 +528,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (txe.Feature.PolygonGeometry*)result;
 	}
@@ -625,7 +625,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (PointerItemB*)result;
 	}
@@ -648,7 +648,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (Block24ItemB*)result;
 	}
@@ -802,7 +802,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (PointerItemC*)result;
 	}
@@ -825,7 +825,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (Block24ItemC*)result;
 	}
@@ -904,7 +904,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (Block56Item*)result;
 	}
@@ -994,7 +994,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (OGRGeometry**)result;
 	}
@@ -1021,7 +1021,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (txe.Feature.PointGeometry*)result;
 	}
@@ -1044,7 +1044,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (txe.Cartographic*)result;
 	}
@@ -1128,7 +1128,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = (void*)0;
+			result = null;
 		}
 		return (char*)result;
 	}
