@@ -120,6 +120,33 @@ namespace BasePluginD.Tests
             }
         }
 
+        /// <summary>A sheet of towers on two lines is turned into power lines: each line is saved in its own layer file with its towers.</summary>
+        [Fact]
+        public void PowerLinesFromASheetOfTwoLinesAreEachSavedInTheirOwnLayerFile()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "ZM1"));
+            File.WriteAllText(Path.Combine(dir, "ZM1", "ZM1.len"), "");
+            var sheet = new System.Data.DataTable();
+            foreach (string column in new[] { "杆塔号", "杆塔名称", "线路名称", "地市局", "运行部门", "维护班组", "经度", "纬度", "海拔高度", "运行状态", "电压等级", "旋转角度" })
+                sheet.Columns.Add(column);
+            sheet.Rows.Add("N1", "ZM1", "甲线", "", "", "", "113.10", "23.10", "12", "", "", "0");
+            sheet.Rows.Add("N2", "ZM1", "甲线", "", "", "", "113.20", "23.10", "15", "", "", "0");
+            sheet.Rows.Add("M1", "ZM1", "乙线", "", "", "", "113.30", "23.20", "20", "", "", "0");
+            sheet.Rows.Add("M2", "ZM1", "乙线", "", "", "", "113.40", "23.20", "18", "", "", "0");
+
+            using (var form = new DalnoLin.BasePlugin.Forms.FrmExcelToPowerLine())
+            {
+                Type type = form.GetType();
+                ((Control)Field(form, type, "txtTemplate")).Text = dir;
+                ((DataGridView)Field(form, type, "dataGridView1")).DataSource = sheet;
+                Assert.True((bool)type.GetMethod("CreatePowerLine", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
+            }
+
+            Assert.True(File.Exists(Path.Combine(dir, "甲线.lgd")));
+            Assert.Contains("N2", File.ReadAllText(Path.Combine(dir, "甲线.lgd")));
+            Assert.Contains("M2", File.ReadAllText(Path.Combine(dir, "乙线.lgd")));
+        }
+
         private static object Field(object target, Type type, string name) =>
             type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
     }

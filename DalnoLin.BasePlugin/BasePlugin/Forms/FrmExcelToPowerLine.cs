@@ -281,8 +281,8 @@ namespace DalnoLin.BasePlugin.Forms
                     {
                         Layer.AddFeature(pPoleFeatureSet[i]);
                     }
+                    Layer.SaveLayer();
                 }
-                Layer.SaveLayer();
             }
             catch (Exception ex)
             {
