@@ -271,6 +271,35 @@ namespace FeaturesD.Tests
         }
 
         /// <summary>
+        /// Pop-up contents read straight from a feature of a saved layer (no window parameters parsed yet): rewriting
+        /// their resource paths keeps the window size the description carries.
+        /// </summary>
+        [Fact]
+        public void ContentsReadStraightFromTheFeatureRewriteTheirPathsAndKeepTheWindowSize()
+        {
+            using (var bmp = new Bitmap(40, 20))
+                bmp.Save(Path.Combine(dir, "b.png"));
+            var layer = new GSOFeatureLayer(new GSOFeatureDataset()) { Name = Path.Combine(dir, "scene.kml") };
+            var pageFeature = Polygon("网页", 116, 39, 0.01);
+            var pictureFeature = Polygon("带图片", 116, 39, 0.01);
+            layer.AddFeature(pageFeature);
+            layer.AddFeature(pictureFeature);
+            pageFeature.Description = "<html params='{\"Width\":800,\"Height\":450,\"Identificatiom\":\"EmbedWebPages\",\"WindowSizeName\":\"中窗口(800*450)\"}'>"
+                + "<body><iframe src='a.html'></iframe></body></html>";
+            pictureFeature.Description = "<html params='{\"Width\":800,\"Height\":450,\"Identificatiom\":\"MultipleImages\",\"WindowSizeName\":\"中窗口(800*450)\"}'>"
+                + "<body><img src=\"b.png\"></body></html>";
+            var pictures = (BasePopUpContent)Activator.CreateInstance(typeof(EmbedWebPages).Assembly.GetType("DalnoLin.Feature.Class.PopupContent.MultipleImages"), pictureFeature);
+
+            new EmbedWebPages(pageFeature).UpdateDescResource(path => "res/" + Path.GetFileName(path));
+            pictures.UpdateDescResource(path => "res/" + Path.GetFileName(path));
+
+            Assert.Contains("res/a.html", pageFeature.Description);
+            Assert.Equal(450, PopUpContentFactory.AnalzeHtml(pageFeature).Height);
+            Assert.Contains("res/b.png", pictureFeature.Description);
+            Assert.Equal(450, PopUpContentFactory.AnalzeHtml(pictureFeature).Height);
+        }
+
+        /// <summary>
         /// Batch extrusion: lines and polygons of the folder (sub-folders included) get the extrusion, markers do not;
         /// a null extrusion takes it away again.
         /// </summary>

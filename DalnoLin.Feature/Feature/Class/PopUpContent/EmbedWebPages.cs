@@ -245,6 +245,10 @@ namespace DalnoLin.Feature.Class.PopupContent
                 // When func is null, newPath is null, and the description is rebuilt with an empty
                 // src.
                 var newPath = func?.Invoke(HttpUrl);
+                if (DicParams == null)
+                {
+                    DicParams = PopUpContentFactory.AnalzeHtml(this.Feature);
+                }
                 var description = FormatHtml(newPath);
                 Description = description;
                 SetWindowParams(DicParams.Width, DicParams.Height, DicParams.WindowSizeName);

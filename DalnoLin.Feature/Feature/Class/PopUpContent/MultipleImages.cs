@@ -522,6 +522,10 @@ namespace DalnoLin.Feature.Class.PopupContent
                 string src = func?.Invoke(image.FilePath);
                 imgHtml += "<img src=\"" + src + "\" />";
             }
+            if (DicParams == null)
+            {
+                DicParams = PopUpContentFactory.AnalzeHtml(Feature);
+            }
             Description = string.Format(HtmlStr, imgHtml);
             SetWindowParams(DicParams.Width, DicParams.Height, DicParams.WindowSizeName);
             Feature.Description = Description;
