@@ -92,6 +92,19 @@ namespace FeaturesD.Tests
             Assert.True(Action("OnModelAlongLineMotionCtrlAction", model.TreeListNode).Visible());
         }
 
+        /// <summary>A model file opened while the target layer takes no features of its own (a paged model layer) is not placed, and is not loaded as a layer of its own instead.</summary>
+        [Fact]
+        public void AModelThatCannotBePlacedIsNotLoadedAsALayer()
+        {
+            ILayerHandle paged = AddLayer(Path.Combine(dir, "city.lfp"));
+            tree.DestLayerNode = paged.TreeListNode;
+            string model = Path.Combine(dir, "tower.obj");
+            File.WriteAllText(model, "");
+
+            Assert.Null(globe.AddData<DalnoLin.BasePlugin.Class.ObjDataHandler>(model, root, true, false));
+            Assert.False(globe.IsLayerExist(model));
+        }
+
         [Fact]
         public void ASHPLayerShowsItsFeaturesInTheAttributeTable()
         {

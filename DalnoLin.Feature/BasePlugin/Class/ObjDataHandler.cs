@@ -28,9 +28,10 @@ namespace DalnoLin.BasePlugin.Class
         public override bool Excute()
         {
             FeatureHandle fh = GlobeControl.AddModel(FilePath, ParentNode, FlyTo) as FeatureHandle;
-            // A null handle returns true and no editor opens; a placed model returns false.
+            // The model is placed here, so the caller is never asked to add the file again: a
+            // null handle (not placed) and a placed model both return false.
             if (fh == null)
-                return true;
+                return false;
             (fh._feature.Geometry as GSOGeoModel)?.Load();
             FrmModelEdit frm = FrmModelEdit.GetFrmModelEdit(fh._feature, fh.Layer, GlobeControl);
             frm.FrmShow(GlobeControl);
