@@ -169,6 +169,19 @@ namespace FeaturesD.Tests
             Assert.True(style.OutLineVisible);
         }
 
+        /// <summary>The advanced style window of a polygon opens on the page asked for: the second page, or the last one for -1.</summary>
+        [Fact]
+        public void ThePolygonsAdvancedStyleWindowOpensOnThePageAskedFor()
+        {
+            var ring = new GSOPoint3ds(new[] { new GSOPoint3d(116, 39, 0), new GSOPoint3d(116.1, 39, 0), new GSOPoint3d(116.1, 39.1, 0) });
+            var feature = new GSOFeature { Name = "地块", Geometry = new GSOGeoPolygon3D(ring) { Style = new GSOSimplePolygonStyle3D() } };
+            var pane = typeof(FormFeatureAdvancedStyle).GetField("tabControlMain", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            foreach (var asked in new[] { (Index: 1, Caption: "标签"), (Index: -1, Caption: "拉伸") })
+                using (var form = new FormFeatureAdvancedStyle(new PolygonManager(feature), asked.Index))
+                    Assert.Equal(asked.Caption, ((DevExpress.XtraBars.Navigation.TabPane)pane.GetValue(form)).SelectedPage.Caption);
+        }
+
         [Fact]
         public void TheLayerAttributeWindowsOkWritesTheLayersFileWithTheNewLineWidth()
         {

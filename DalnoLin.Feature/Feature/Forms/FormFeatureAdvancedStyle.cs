@@ -143,9 +143,9 @@ namespace DalnoLin.Feature.Forms
                 default:
                     break;
             }
-            // A page index of -1 selects the last page.
-            tabControlMain.SelectedPageIndex = curPageIndex == -1 ? tabControlMain.Pages.Count - 1 : curPageIndex; //显示当前窗体
             RefreshTapPages(styleManager.CurrentTypeName);
+            // A page index of -1 selects the last page. The pages exist only after RefreshTapPages.
+            tabControlMain.SelectedPageIndex = curPageIndex == -1 ? tabControlMain.Pages.Count - 1 : curPageIndex; //显示当前窗体
         }
 
         /// <summary>
