@@ -399,4 +399,22 @@ namespace FeaturesG.Tests
             Assert.False(action.Visible());
         }
     }
+
+    public class PopUpContentTests
+    {
+        [Fact]
+        public void ThePopUpPageReachesTheCloseCallOfItsContentAndNotTheFeatureOrItsAttachments()
+        {
+            var video = new GarneVex.Features.Class.PopupContent.SingleVideo(new Feature { Name = "v", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)) }) { Video = "a.mp4" };
+            Assert.NotNull(video.BubbleControl);
+            var repository = video.bubbleBrowser.JavascriptObjectRepository;
+            var bound = ((Dictionary<string, object>)repository.GetType().GetField("_objects", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(repository))["PopUpContent"];
+
+            // What the page's script can call: the members of the object bound under the name it uses.
+            Assert.Null(bound.GetType().GetMethod("ExportFile"));
+            Assert.Null(bound.GetType().GetProperty("Fture"));
+            bound.GetType().GetMethod("clearVideo").Invoke(bound, null);
+            Assert.Equal("", video.Video);
+        }
+    }
 }

@@ -192,7 +192,8 @@ namespace GarneVex.Features.Class.PopupContent
                 _bubbleControl = bubbleBrowser;
 
                 string objectName = "PopUpContent";
-                bubbleBrowser.JavascriptObjectRepository.Register(objectName, this, true, BindingOptions.DefaultBinder);
+                // 页面脚本（也包括要素描述里的脚本）只能调用弹窗页面关闭按钮所用的方法
+                bubbleBrowser.JavascriptObjectRepository.Register(objectName, new PopUpContentForJs(this), true, BindingOptions.DefaultBinder);
                 bubbleBrowser.LoadingStateChanged += (sender, e) =>
                 {
                     if (!e.IsLoading)
@@ -442,6 +443,30 @@ namespace GarneVex.Features.Class.PopupContent
         public override string ToString()
         {
             return Name;
+        }
+    }
+
+    /// <summary>
+    /// What the pop-up page's script reaches as window.PopUpContent: the calls of the close buttons of the video page and
+    /// the panorama page, and nothing else of the content, its feature or its attachments.
+    /// </summary>
+    public class PopUpContentForJs
+    {
+        private readonly BasePopUpContent _content;
+
+        public PopUpContentForJs(BasePopUpContent content)
+        {
+            _content = content;
+        }
+
+        public void clearVideo()
+        {
+            (_content as SingleVideo)?.clearVideo();
+        }
+
+        public void clearPic()
+        {
+            (_content as SinglePanoramicView)?.clearPic();
         }
     }
 
