@@ -47,11 +47,11 @@ namespace GarneVex.Features.Class
             get { return isTempFile ? ConfigPathCommon.TempLocalModelLibraryModelsDirPath : ConfigPathCommon.LocalModelLibraryDirPath; }
         }
 
-        /// <summary>Folder of this model's files.</summary>
+        /// <summary>Folder of this model's files, named by the file-name part of the id (the title without one), so it stays in the library.</summary>
         [JsonIgnore]
         public string localModelDir
         {
-            get { return Path.Combine(LibraryDir, string.IsNullOrEmpty(id) ? (title ?? string.Empty) : id); }
+            get { return Path.Combine(LibraryDir, Path.GetFileName((string.IsNullOrEmpty(id) ? (title ?? string.Empty) : id).Replace('\\', '/')).Trim('.')); }
         }
 
         /// <summary>

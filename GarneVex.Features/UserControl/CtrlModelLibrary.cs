@@ -539,7 +539,8 @@ namespace GarneVex.Features.UserControl
                         (File.Exists(mode.localModelPath)&& new FileInfo(mode.localModelPath).Length == 0))
                     {
                         string downloadUrl = baseUrl + mode.downloadUrl;
-                        string saveZipPath = Path.Combine(mode.localModelDir, mode.title + ".zip");
+                        // 标题来自在线模型库，只取其文件名，压缩包及其解压目录才留在模型目录内
+                        string saveZipPath = Path.Combine(mode.localModelDir, Path.GetFileName(mode.title.Replace('\\', '/')).Trim('.') + ".zip");
                         if (File.Exists(saveZipPath))
                         {
 

@@ -76,6 +76,78 @@ namespace FeaturesG.Tests
         }
 
         [Fact]
+        public void AModelWhoseTitleNamesAFolderIsDownloadedAndUnpackedInsideItsOwnFolder()
+        {
+            Mouse.RegisterAcion();
+            // A model of the online library not yet downloaded, with a folder part in its title.
+            var model = new ModelsItem { id = "test-" + Guid.NewGuid().ToString("N"), title = "../box", downloadUrl = "box.zip", labelType = "建筑" };
+            string outside = Path.Combine(Path.GetDirectoryName(model.localModelDir), "box");
+            string work = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            File.WriteAllText(Path.Combine(work, "box.glb"), "glTF");
+            string zip = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
+            new ICSharpCode.SharpZipLib.Zip.FastZip().CreateZip(zip, work, false, null);
+            byte[] archive = File.ReadAllBytes(zip);
+            string libraryFile = ConfigPathCommon.LocalModelLibraryInfoFilePath;
+            string before = File.Exists(libraryFile) ? File.ReadAllText(libraryFile) : null;
+            // The library's download server, on this machine.
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var server = new System.Net.HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            new System.Threading.Thread(() =>
+            {
+                while (server.IsListening)
+                {
+                    try
+                    {
+                        var context = server.GetContext();
+                        context.Response.ContentLength64 = archive.Length;
+                        context.Response.OutputStream.Write(archive, 0, archive.Length);
+                        context.Response.Close();
+                    }
+                    catch
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                var library = new CtrlModelLibrary();
+                var localLibrary = new ModelLibrary { version = "1" };
+                localLibrary.models.Add(model);
+                localLibrary.modelLabelType.Add(model.labelType);
+                typeof(CtrlModelLibrary).GetField("localModelLibraty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(library, localLibrary);
+                typeof(CtrlModelLibrary).GetField("baseUrl", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(library, "http://127.0.0.1:" + port + "/");
+                // The library's tabs, as the panel shows them once its manifest is read.
+                typeof(CtrlModelLibrary).GetMethod("InitModelLibrary", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(library, null);
+
+                ClickItem(library, model, 0);
+
+                Assert.True(File.Exists(model.localModelPath));
+                Assert.False(Directory.Exists(outside));
+            }
+            finally
+            {
+                server.Stop();
+                Directory.Delete(work, true);
+                File.Delete(zip);
+                if (Directory.Exists(model.localModelDir))
+                    Directory.Delete(model.localModelDir, true);
+                if (Directory.Exists(outside))
+                    Directory.Delete(outside, true);
+                File.Delete(outside + ".zip");
+                if (before == null)
+                    File.Delete(libraryFile);
+                else
+                    File.WriteAllText(libraryFile, before);
+            }
+        }
+
+        [Fact]
         public void AnIconJustAddedToAUserCategoryCanBePickedAtOnce()
         {
             // Where 添加图标 copies a picked picture: the category's folder under the user icon folder.
