@@ -123,7 +123,7 @@ namespace GarneVex.Features.CtrlActions
 
                     return false;
                 }
-                else if (node.TxNodeType == NodeType.FeatureLayer || node.TxNodeType == NodeType.Txe3DTilesLayer || node.TxNodeType == NodeType.TxTxe3DTilesLayer)
+                else if (node?.TxNodeType == NodeType.FeatureLayer || node?.TxNodeType == NodeType.Txe3DTilesLayer || node?.TxNodeType == NodeType.TxTxe3DTilesLayer)
                 {
                     return true;
                 }

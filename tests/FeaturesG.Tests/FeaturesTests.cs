@@ -400,6 +400,27 @@ namespace FeaturesG.Tests
         }
     }
 
+    public class TreeMenuItemTests
+    {
+        [Fact]
+        public void TheBatchAlongLineItemIsHiddenWhenNoNodeIsGivenOrFocused()
+        {
+            // The tree has no focused node, and the menu item is given no node.
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.TreeView).Returns(new Mock<GarneVex.Core.Interface.Control.TreeView.ITxTree>().Object);
+            VelviVio.Instance._mainForm = main.Object;
+            var action = new OnBatchFeatureAlongLineCtrlAction { ActionControl = new Mock<IControl>().Object };
+            try
+            {
+                Assert.False(action.Visible());
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
+            }
+        }
+    }
+
     public class PopUpContentTests
     {
         [Fact]
