@@ -398,6 +398,23 @@ namespace FeaturesG.Tests
 
             Assert.False(action.Visible());
         }
+
+        [Fact]
+        public void ALayerWithoutFieldsShowsTheNamesOfTheFeaturesInItsFoldersToo()
+        {
+            var layer = NewLayer();
+            var folder = new FeatureGroup { Name = "文件夹" };
+            layer.Root.Add(folder);
+            folder.Add(new Feature { Name = "内", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)) });
+            layer.Root.Add(new Feature { Name = "外", Geometry = new PointGeometry(new GeoPoint(120.01, 30, 0)) });
+            var form = ShowLoaded(layer, out XtraTabControl tabs);
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)tabs.SelectedTabPage.Controls[0]).MainView;
+
+            var names = Enumerable.Range(0, view.RowCount).Select(i => Convert.ToString(view.GetRowCellValue(i, "Name"))).OrderBy(n => n).ToArray();
+
+            Assert.Equal(new[] { "内", "外" }, names);
+            form.Close();
+        }
     }
 
     public class TreeMenuItemTests

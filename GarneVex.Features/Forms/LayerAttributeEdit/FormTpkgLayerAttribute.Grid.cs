@@ -38,9 +38,9 @@ namespace GarneVex.Features.Forms.LayerAttributeEdit
             {
                 if (item is FeatureGroup)
                 {
-                    // Nested groups are collected without passing needAdddName, so only direct
-                    // children of the root get the "Name" attribute written.
-                    list.AddRange(GetFeaturesKind((FeatureGroup)item));
+                    // Nested groups are collected with the same needAdddName, so features in
+                    // folders get the "Name" attribute written as direct children do.
+                    list.AddRange(GetFeaturesKind((FeatureGroup)item, needAdddName));
                 }
                 else
                 {

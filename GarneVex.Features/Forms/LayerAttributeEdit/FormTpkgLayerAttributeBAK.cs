@@ -158,8 +158,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
             featurelayer.AddAttributeField("Name", AttributeType.String);
             needAddName = true;
         }
-        // needAddName is only passed to this top-level call, not to the recursive calls for nested
-        // groups.
+        // needAddName is passed on to the recursive calls for nested groups too.
         var resultList = GetFeaturesKind((DalnoLin.Data.FeatureGroup)featurelayer.Root, needAddName);
         if (resultList.Count == 0)
         {
@@ -263,7 +262,7 @@ public class FormTpkgLayerAttributeBAK : XtraFormBase
         {
             if (f is FeatureGroup)
             {
-                featurelist.AddRange(GetFeaturesKind((FeatureGroup)f));
+                featurelist.AddRange(GetFeaturesKind((FeatureGroup)f, needAdddName));
             }
             else if (f is Feature)
             {
