@@ -212,9 +212,8 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             SetSecondTime(alroute);
             txtTime.EditValueChanged += txtTime_EditValueChanged;
 
-            // A looping route is not restarted here, so it continues from where it is.
-            if (!alroute.Loop)
-                alroute.Restart();
+            // The new route starts from its beginning, looping or not.
+            alroute.Restart();
         }
 
         /// <summary>
