@@ -74,5 +74,30 @@ namespace FeaturesG.Tests
                 VelviVio.Instance._mainForm = null;
             }
         }
+
+        [Fact]
+        public void ANewTimeOnTheRoutePageOfAPointWithNoRouteYetLeavesThePointWhereItIs()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns(new TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            var point = new Feature { Name = "p", Geometry = new PointGeometry(new GeoPoint(120, 30, 0)), Style = new PointStyle { LabelSymbol = new LabelSymbol() } };
+            var page = new PointRoute(new CommonPointStyleCtrls(new TxFeature(point))) { Dock = DockStyle.Fill };
+            var form = new Form();
+            form.Controls.Add(page);
+            try
+            {
+                form.Show();
+                page.Selected();
+                Application.DoEvents();
+                Find<DevExpress.XtraEditors.SpinEdit>(page, "txtTime").Value = 60;
+                Assert.Equal(120, ((PointGeometry)point.Geometry).Position.GetValue().Longitude, 6);
+            }
+            finally
+            {
+                form.Close();
+                VelviVio.Instance._mainForm = null;
+            }
+        }
     }
 }

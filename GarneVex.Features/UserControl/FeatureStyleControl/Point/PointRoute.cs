@@ -41,7 +41,8 @@ namespace GarneVex.Features.UserControl.FeatureStyleControl.Point
             numUpDownRouteSpeed.ValueChanged -= NumUpDownRouteSpeed_ValueChanged;
             var feature = _manager.TxFtureNode.Fture;
             var alroute = (feature.Geometry as PointGeometry).Position as AlongRoutePositionProperty;
-            SetSpeed(alroute);
+            if (alroute != null)
+                SetSpeed(alroute);
             numUpDownRouteSpeed.ValueChanged += NumUpDownRouteSpeed_ValueChanged;
         }
         /// <summary>
