@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 using GarneVex.BasePlugin.Classes.OnlineMap;
 using GarneVex.BasePlugin.Forms.OnlineLayer;
 using GarneVex.Core;
 using GarneVex.Core.Scene;
 using Moq;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace BasePluginG.Tests
@@ -67,6 +69,39 @@ namespace BasePluginG.Tests
                 VelviVio.Instance._mainForm = null;
                 File.Delete(config);
                 File.Delete(Path.Combine(Path.GetDirectoryName(config), "OnlineMapTempConfig.json"));
+            }
+        }
+
+        [Fact]
+        public void TheToolbarPageGetsTheResourceListWhole_WithAnApostropheInALabel()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            var globe = new TxSceneControl();
+            globe.CreateControl();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            VelviVio.Instance._mainForm = main.Object;
+            try
+            {
+                var resource = new OnlineMapFloatToollResource
+                {
+                    version = "1.0",
+                    resources = new List<FloatToolResourcesItem> { new FloatToolResourcesItem { id = "1", label = "Xi'an", resourceUrl = "http://127.0.0.1/xian.tif" } }
+                };
+                var view = new OnlineMapFloatWebView(Path.Combine(Path.GetTempPath(), "floatResouceDist", "index.html"), globe, 400, 300, resource);
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return view.Browser.IsBrowserInitialized; }, 5000));
+
+                view.toollCallBack.triggerInit();
+
+                // The page's initData takes the list as one string of JSON.
+                var frame = view.Browser.GetBrowser().MainFrame;
+                var scripts = (List<string>)frame.GetType().GetProperty("Scripts").GetValue(frame);
+                string call = scripts.Last(s => s.StartsWith("initData("));
+                string sent = JsonConvert.DeserializeObject<string>(call.Substring("initData(".Length, call.Length - "initData()".Length));
+                Assert.Equal("Xi'an", JsonConvert.DeserializeObject<OnlineMapFloatToollResource>(sent).resources.Single().label);
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
             }
         }
     }

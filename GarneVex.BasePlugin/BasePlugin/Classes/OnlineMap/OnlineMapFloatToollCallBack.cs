@@ -173,9 +173,9 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
                 if (webView?.Browser.IsBrowserInitialized == true)
                 {
                     string jsonStr = JsonHelp.ObjectToJson(floatToollResource);
-                    // The JSON is placed inside single quotes, so the page receives it as a
+                    // The JSON is passed as an escaped string literal, so the page receives it as a
                     // string.
-                    webView?.ExecuteJavaScriptAsync($"initData('{jsonStr}')");
+                    webView?.ExecuteJavaScriptAsync($"initData({JsonHelp.ObjectToJson(jsonStr)})");
                 }
                 else
                 {
@@ -184,7 +184,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
                         if (webView.Browser.IsBrowserInitialized)
                         {
                             string jsonStr = JsonHelp.ObjectToJson(floatToollResource);
-                            webView?.ExecuteJavaScriptAsync($"initData('{jsonStr}')");
+                            webView?.ExecuteJavaScriptAsync($"initData({JsonHelp.ObjectToJson(jsonStr)})");
                         }
                     };
                 }
@@ -316,7 +316,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
         {
             if (webView?.Browser.IsBrowserInitialized == true)
             {
-                webView?.ExecuteJavaScriptAsync($"setImageryShow('{show.ToString()}','{layerId}')");
+                webView?.ExecuteJavaScriptAsync($"setImageryShow('{show.ToString()}',{JsonHelp.ObjectToJson(layerId ?? string.Empty)})");
             }
         }
 
