@@ -473,7 +473,12 @@ namespace GarneVex.Authentication
 
                 // 处理密码
                 string password = UserConfigInfo?.LoginConfg?.Password;
-                if (!string.IsNullOrEmpty(password))
+                string savedPassword = DecEncryHelp.UnprotectText(password);
+                if (savedPassword != null)
+                {
+                    UserConfigInfo.LoginConfg.DecPassword = savedPassword;
+                }
+                else if (!string.IsNullOrEmpty(password))
                 {
                     try
                     {
@@ -482,6 +487,8 @@ namespace GarneVex.Authentication
                         {
                             string realPassword = decryptedFromStorage.Substring(9);
                             UserConfigInfo.LoginConfg.DecPassword = realPassword;
+                            //兼容老版本，相当于这个密码更新到新版本
+                            WriteUserConfig(realPassword);
                         }
                         else
                         {
@@ -507,7 +514,7 @@ namespace GarneVex.Authentication
 
         private void WriteUserConfig(string password)
         {
-            UserConfigInfo.LoginConfg.Password = DecEncryHelp.ToBase64String("txs666666" + password);
+            UserConfigInfo.LoginConfg.Password = DecEncryHelp.ProtectText(password);
             var configFilePath = ConfigPath.UserConfigFilePath;
             JsonHelp.Writejson(UserConfigInfo, configFilePath);
         }

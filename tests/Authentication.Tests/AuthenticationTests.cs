@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using GarneVex.Authentication;
 using GarneVex.Authentication.Api;
@@ -233,6 +234,23 @@ namespace Authentication.Tests
             var expected = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? OnlineFetchFailKind.Timeout : OnlineFetchFailKind.NoNetwork;
             Assert.Equal(expected, _app.Authority.LastOnlineFetchFail.Kind);
             Assert.Null(UserApi.Instance.AccountLogin(UserCentreFixture.Account, UserCentreFixture.Password));
+        }
+
+        [Fact]
+        public void RememberedPassword_IsReadBackOnTheNextStart_ButCannotBeReadFromTheConfigFile()
+        {
+            // A user config holding the password as typed, which the start stores again in its kept form.
+            string configFile = ConfigPath.UserConfigFilePath;
+            var remembered = new UserConfig { LoginConfg = new LoginConfg { IsLogined = true, Phone = UserCentreFixture.Account, Password = UserCentreFixture.Password, LoginType = 3 } };
+            File.WriteAllText(configFile, JsonConvert.SerializeObject(remembered));
+
+            Assert.Equal(UserCentreFixture.Password, new Tx5CustomAuthority().UserConfigInfo.LoginConfg.DecPassword);
+
+            string kept = JsonConvert.DeserializeObject<UserConfig>(File.ReadAllText(configFile)).LoginConfg.Password;
+            Assert.DoesNotContain(UserCentreFixture.Password, File.ReadAllText(configFile));
+            Assert.DoesNotContain(UserCentreFixture.Password, Encoding.UTF8.GetString(Convert.FromBase64String(kept)));
+            // The next start reads it back for the sign-in panel.
+            Assert.Equal(UserCentreFixture.Password, new Tx5CustomAuthority().UserConfigInfo.LoginConfg.DecPassword);
         }
     }
 }

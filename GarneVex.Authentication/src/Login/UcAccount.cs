@@ -128,8 +128,7 @@ namespace GarneVex.Authentication.Login
                             var token = result.data.token;
                             UserConfigInfo.Token = token;
                             UserConfigInfo.LoginConfg.IsLogined = isLogined;
-                            UserConfigInfo.LoginConfg.Password =
-                                DecEncryHelp.ToBase64String("txs666666" + password);
+                            UserConfigInfo.LoginConfg.Password = DecEncryHelp.ProtectText(password);
                             UserConfigInfo.LoginConfg.DecPassword = password;
                             UserConfigInfo.LoginConfg.Phone = phone;
                             UserConfigInfo.LoginConfg.LoginType = 3;

@@ -305,6 +305,40 @@ namespace GarneVex.CommonTools.DecEncry
         }
 
         /// <summary>
+        /// 用当前系统用户的数据保护加密（只有本机同一用户能解出）
+        /// </summary>
+        /// <param name="inputText"></param>
+        /// <returns></returns>
+        public static string ProtectText(string inputText)
+        {
+            byte[] bytes = ProtectedData.Protect(Encoding.UTF8.GetBytes(inputText), null, DataProtectionScope.CurrentUser);
+            return Convert.ToBase64String(bytes);
+        }
+
+        /// <summary>
+        /// 解出 ProtectText 加密的文本，不是其结果（或本机当前用户解不出）时返回 null
+        /// </summary>
+        /// <param name="inputText"></param>
+        /// <returns></returns>
+        public static string UnprotectText(string inputText)
+        {
+            if (string.IsNullOrEmpty(inputText)) return null;
+            try
+            {
+                byte[] bytes = ProtectedData.Unprotect(Convert.FromBase64String(inputText), null, DataProtectionScope.CurrentUser);
+                return Encoding.UTF8.GetString(bytes);
+            }
+            catch (FormatException)
+            {
+                return null;
+            }
+            catch (CryptographicException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
         /// 使用AES 加密函数
         /// </summary>
         /// <param name="plainText">需要加密的文本</param>
