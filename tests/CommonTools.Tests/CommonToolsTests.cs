@@ -4,11 +4,13 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using GarneVex.CommonTools;
 using GarneVex.CommonTools.Coordinate;
 using GarneVex.CommonTools.DataBase;
 using GarneVex.CommonTools.DataBase.Sqlite;
 using GarneVex.CommonTools.Http;
+using GarneVex.CommonTools.TaskCyc;
 using GarneVex.CommonTools.Xml;
 using Xunit;
 
@@ -162,6 +164,17 @@ namespace CommonTools.Tests
             Srid found = db.Query<Srid, SridSearch>(new SridSearch { Name = "O'Brien" });
             Assert.Equal(4490, found.Code);
             Assert.Equal(2, db.QueryList<Srid, SridSearch>(new SridSearch()).Count);
+        }
+
+        [Fact]
+        public void OfTwoCallsWithinTheDelayOnlyTheLastRuns()
+        {
+            var last = new ExuteLastAction(1);
+            var ran = new List<string>();
+            Task first = last.RunAction(() => { lock (ran) ran.Add("first"); });
+            Task second = last.RunAction(() => { lock (ran) ran.Add("second"); });
+            Task.WaitAll(first, second);
+            Assert.Equal(new List<string> { "second" }, ran);
         }
     }
 }

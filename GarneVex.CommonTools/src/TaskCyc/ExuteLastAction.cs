@@ -17,9 +17,8 @@ namespace GarneVex.CommonTools.TaskCyc
 
         private System.Threading.CancellationTokenSource cts;
         /// <summary>
-        /// Each call cancels the pending one. When the wait is cancelled, the earlier call runs its
-        /// action at once from the catch, so a superseded action still runs instead of being
-        /// dropped.
+        /// Each call cancels the pending one. When the wait is cancelled, the earlier call ends
+        /// without running its action, so only the last call's action runs.
         /// </summary>
         public async Task RunAction(Action action)
         {
@@ -38,7 +37,7 @@ namespace GarneVex.CommonTools.TaskCyc
             }
             catch (TaskCanceledException)
             {
-                action();
+                //被后一次任务取代，忽略这次任务
             }
         }
 
