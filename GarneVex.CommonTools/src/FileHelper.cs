@@ -57,17 +57,15 @@ namespace GarneVex.CommonTools
             StringBuilder sb = new StringBuilder();
             try
             {
-                // FileMode.Open with the default access asks for read/write, so a read-only or
-                // locked file throws. Any failure returns the empty string.
-                FileStream fs = new FileStream(fileName, FileMode.Open);
+                // The file is opened for reading only. Any failure returns the empty string.
+                FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 MD5 md5 = new MD5CryptoServiceProvider();
                 byte[] retVal = md5.ComputeHash(fs);
                 fs.Close();
                 for (int i = 0; i < retVal.Length; i++)
                 {
-                    // Each byte is appended in decimal with no padding or separator. The result
-                    // therefore varies in length and does not match the usual hex MD5 format.
-                    sb.Append(retVal[i].ToString());
+                    // Each byte is appended as two lowercase hex digits, the usual MD5 format.
+                    sb.Append(retVal[i].ToString("x2"));
                 }
                 return sb.ToString();
             }

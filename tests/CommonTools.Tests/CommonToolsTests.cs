@@ -176,5 +176,13 @@ namespace CommonTools.Tests
             Task.WaitAll(first, second);
             Assert.Equal(new List<string> { "second" }, ran);
         }
+
+        [Fact]
+        public void FileMd5IsTheUsualHexDigest()
+        {
+            string file = Path.Combine(dir, "abc.txt");
+            File.WriteAllText(file, "abc");
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", FileHelper.GetMD5HashFromFile(file));
+        }
     }
 }
