@@ -443,11 +443,11 @@ namespace DalnoLin.BasePlugin.Forms
                 controlSourceCAD[i] = new GSOPoint3d(dCADX, dCADY, dZ);
 
                 // The CAD point is read and overwritten in place. It is first unprojected through
-                // prjInfo and then made geocentric, so both point sets end up in the same WGS84
-                // geocentric frame. Swapping these two calls would feed projected values to the
-                // geocentric conversion.
+                // prjInfo and then made geocentric on prjInfo's own ellipsoid, so the fit finds the
+                // shift between the grid's datum and WGS84. Swapping these two calls would feed
+                // projected values to the geocentric conversion.
                 GSOGeoTransform.ProjectedToGeodetic(controlSourceCAD[i], prjInfo, out controlSourceCAD[i]);
-                GSOGeoTransform.GeodeticToGeocentic(controlSourceCAD[i], prjWGS84, out controlSourceCAD[i]);
+                GSOGeoTransform.GeodeticToGeocentic(controlSourceCAD[i], prjInfo, out controlSourceCAD[i]);
             }
 
             double positiveSevenParamScale = 0.0, redcutionSevenParamScale = 0.0;

@@ -403,9 +403,9 @@ namespace GarneVex.PluginCommon.Forms.Coordinate
                 tarLLH[i] = new GeoPoint(caddx, caddy, caddH);
                 GeoTransform.ProjectedToGeodetic(new Point3d(caddx, caddy, caddH), prjInfo, ref tarLLH[i]);
                 Point3d tmpPt1 = new Point3d(tarLLH[i].Longitude, tarLLH[i].Latitude, tarLLH[i].Height);
-                // Converting with prjWGS84 as well keeps both point sets in one XYZ frame before
-                // the fit.
-                GeoTransform.GeodeticToGeocentic(tarLLH[i], prjWGS84, ref tmpPt1);
+                // The XYZ is taken on prjInfo's own ellipsoid, so the fit finds the shift between
+                // the grid's datum and WGS84.
+                GeoTransform.GeodeticToGeocentic(tarLLH[i], prjInfo, ref tmpPt1);
                 tarPts[i] = tmpPt1;
             }
 
