@@ -8,6 +8,7 @@ using GarneVex.Controls.Entity.WorkSpace;
 using GarneVex.Core;
 using GarneVex.DataProcessingBuilder.CoordinateSystem;
 using GarneVex.PluginCommon.Forms.Coordinate;
+using GarneVex.PluginCommon.UserControl.CoordinateControl;
 using Moq;
 using Xunit;
 
@@ -49,6 +50,31 @@ namespace BasePluginG.Tests
             form.DialogResult = DialogResult.OK;
             form.Close();
             Assert.Equal(117, workSpace.CurrentCoordinateInfo.Project.Proj4.Meridian);
+        }
+
+        [Fact]
+        public void NoCoordinateSystemClearsTheConversionParameters()
+        {
+            // The projection panel resets the globe's cursor when its projection type changes.
+            var main = new Mock<IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            using (var control = new Control_CoordinateSystemInfo())
+            {
+                var info = new CoordinateInfo
+                {
+                    Project = new Project { Param = "+proj=tmerc +lat_0=0 +lon_0=114 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" },
+                    EllipsoidTransParam = new EllipsoidTransParam(EllipsoidTransParamType.FourParam) { Enabled = 1, Param = "12.5,-3,0,1" },
+                };
+                control.InitControls(info);
+                Control moveX = control.Controls.Find("textEditMoveXParam4", true).Single();
+                Assert.NotEqual("", moveX.Text);
+
+                // No coordinate system: the parameter fields are emptied.
+                control.InitControls((CoordinateInfo)null);
+                Assert.Equal("", moveX.Text);
+                Assert.False(((DevExpress.XtraEditors.CheckEdit)control.Controls.Find("checkEditUseParamConvert", true).Single()).Checked);
+            }
         }
     }
 }

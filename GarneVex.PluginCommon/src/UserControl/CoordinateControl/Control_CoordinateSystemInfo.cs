@@ -118,7 +118,7 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
 
         public void InitControls(CoordinateInfo coordInfo, bool hideButton = false)
         {
-            _coordinatePrjInfo.InitControls(coordInfo.ToSQLCoordinateData(), hideButton);
+            _coordinatePrjInfo.InitControls(coordInfo?.ToSQLCoordinateData(), hideButton);
             if (coordInfo == null)
             {
                 updateParamConvertControls(null);
