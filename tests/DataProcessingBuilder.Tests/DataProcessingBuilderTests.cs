@@ -107,6 +107,28 @@ namespace DataProcessingBuilder.Tests
         }
 
         [Fact]
+        public void SevenParametersOnABeijing1954SystemLandOnItsOwnEllipsoid()
+        {
+            var helper = new SQLiteHelper(Path.Combine(dir, "EngineeringCoordinate.db"));
+            helper.Register<CoordinateEntity>();
+            SQLiteSeed.Fill<CoordinateEntity>(helper, Path.Combine(dataBuilder, "EngineeringCoordinate", "EngineeringCoordinate.csv"));
+            CoordinateInfo info = helper.QueryList<CoordinateEntity, CoordinateEntitySearch>(new CoordinateEntitySearch()).Single(c => c.epsg == 2435).toCoordinateInfo();
+            string grid = info.Project.Proj4.Proj4Str;
+            // Beijing 1954 X, Y, Z = WGS84 X, Y, Z + (15.8, -154.4, -82.3).
+            info.EllipsoidTransParam = new EllipsoidTransParam(EllipsoidTransParamType.SevenParam) { Param = "15.8,-154.4,-82.3,0,0,0,0" };
+            var wgs84 = new GSOPoint3d(114.5, 30, 50);
+
+            GSOPoint3d p = CoordinateHelper.LonLat2Local(wgs84, info);
+
+            // The shifted point read on the Krassowsky ellipsoid of Beijing 1954, then projected.
+            GeoScene.Globe.GSOGeoTransform.GeodeticToGeocentic(wgs84, "+proj=longlat +datum=WGS84 +no_defs", out GSOPoint3d xyz);
+            GeoScene.Globe.GSOGeoTransform.GeocenticToGeodetic(new GSOPoint3d(xyz.X + 15.8, xyz.Y - 154.4, xyz.Z - 82.3), grid, out GSOPoint3d onGrid);
+            GeoScene.Globe.GSOGeoTransform.GeodeticToProjected(onGrid, grid, out GSOPoint3d expected);
+            Near(expected.X, p.X, 0.001);
+            Near(expected.Y, p.Y, 0.001);
+        }
+
+        [Fact]
         public void GeographicWktIsRefusedAsAProjectedSystem()
         {
             string wgs84 = File.ReadLines(Path.Combine(dataBuilder, "SRID.csv")).First(l => l.StartsWith("4326;")).Split(';')[1];

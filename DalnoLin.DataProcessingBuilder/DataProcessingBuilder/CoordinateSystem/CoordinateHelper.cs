@@ -331,9 +331,9 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
             else if (coordInfo.EllipsoidTransParam?.Type == EllipsoidTransParamType.SevenParam)
             {
                 var param = coordInfo.EllipsoidTransParam.Param7;
-                // The geocentric conversion uses CGCS2000 on the way in and WGS84 on the way out,
-                // which is the reverse of the order LonLat2Local uses.
-                GSOGeoTransform.GeodeticToGeocentic(point_lonlat, CLS_WKTS.CGCS2000_WKT_STRING, out temp);
+                // The geocentric conversion uses the coordinate system's own ellipsoid on the way in
+                // and WGS84 on the way out, which is the reverse of the order LonLat2Local uses.
+                GSOGeoTransform.GeodeticToGeocentic(point_lonlat, coordInfo.Project.Proj4.Proj4Str, out temp);
                 GSOGeoTransform.TransformBy7Parameters(temp, out temp, param.delta, param.rotate, param.scale);
                 //经纬度转地心后打7参数，然后地心转经纬度（经纬度就是wgs84经纬度了）
                 GSOGeoTransform.GeocenticToGeodetic(temp, CLS_WKTS.WGS84_WKT_STRING, out temp);
@@ -379,12 +379,12 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
             {
                 var param = coordInfo.EllipsoidTransParam.Param7;
                 // The point goes from WGS84 to geocentric, is shifted by seven parameters, comes
-                // back on CGCS2000, and is then projected. The order matters because the shift is
-                // defined on geocentric coordinates.
+                // back on the coordinate system's own ellipsoid, and is then projected. The order
+                // matters because the shift is defined on geocentric coordinates.
                 GSOGeoTransform.GeodeticToGeocentic(point_lonlat, CLS_WKTS.WGS84_WKT_STRING, out temp);
                 GSOGeoTransform.TransformBy7Parameters(temp, out temp, param.delta, param.rotate, param.scale);
                 //经纬度转地心后打7参数，然后地心转经纬度，再投影到本地平面
-                GSOGeoTransform.GeocenticToGeodetic(temp, CLS_WKTS.CGCS2000_WKT_STRING, out temp);
+                GSOGeoTransform.GeocenticToGeodetic(temp, coordInfo.Project.Proj4.Proj4Str, out temp);
                 GSOGeoTransform.GeodeticToProjected(temp, coordInfo.Project.Proj4.Proj4Str, out temp);
                 point.X = temp.X;
                 point.Y = temp.Y;
