@@ -423,5 +423,43 @@ namespace BasePluginD.Tests
             Assert.NotSame(start, workSpace.Object.CurrentCoordinateInfo);
             Assert.Contains("+lon_0=117", workSpace.Object.CurrentCoordinateInfo.Project.Param);
         }
+
+        /// <summary>倾斜数据转Lfp: when the index cannot be written the window says so and OK can be pressed again.</summary>
+        [Fact]
+        public void AFailedConversionIsReportedAndOkCanBePressedAgain()
+        {
+            string data = Path.Combine(dir, "model", "Data");
+            Directory.CreateDirectory(Path.Combine(data, "Tile_+000_+000"));
+            File.WriteAllText(Path.Combine(data, "Tile_+000_+000", "Tile_+000_+000.osgb"), "osgb");
+            string xml = Path.Combine(dir, "model", "metadata.xml");
+            File.WriteAllText(xml, "<ModelMetadata><SRS>ENU:30.5,114.3</SRS><SRSOrigin>0,0,12</SRSOrigin></ModelMetadata>");
+            using (var form = new FrmImportMetadataXmlToLfp(globe, xml))
+            {
+                form.Show();
+                Application.DoEvents();
+                // The layer name leads into a folder that does not exist, so the index cannot be written.
+                ((Control)Field(form, "txtLfpName")).Text = Path.Combine("无此目录", "model");
+                bool told = false;
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "提示");
+                    if (box == null) return;
+                    told = true;
+                    box.Close();
+                };
+                answer.Start();
+                try
+                {
+                    Click(form, "buttonOk");
+                }
+                finally
+                {
+                    answer.Dispose();
+                }
+                Assert.True(told);
+                Assert.True(((Control)Field(form, "buttonOk")).Enabled);
+            }
+        }
     }
 }

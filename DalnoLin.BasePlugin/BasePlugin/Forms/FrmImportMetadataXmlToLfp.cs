@@ -367,8 +367,15 @@ namespace DalnoLin.BasePlugin.Forms
                         dataProcessing.ProcessingMeteDataToLfpWithMetaData(metaData, centerPosition, metadataXmlPath, lfpPath);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    // The handlers attached above are removed, so another press of OK attaches them once.
+                    dataProcessing.successEventHandler -= DataProcessing_successEventHandler;
+                    dataProcessing.errorEventHandler -= DataProcessing_errorEventHandler;
+                    dataProcessing.processBarEventHandler -= DataProcessing_processBarEventHandler;
+                    Cursor = Cursors.Default;
+                    buttonOk.Enabled = true;
+                    XtraMessageBox.Show(this, ex.Message, "提示");
                 }
             }
             finally
