@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using GarneVex.BasePlugin.Classes.OnlineMap;
 using GarneVex.BasePlugin.Forms.OnlineLayer;
 using GarneVex.Core;
+using GarneVex.Core.Interface.Control.TreeView;
 using GarneVex.Core.Scene;
 using Moq;
 using Newtonsoft.Json;
@@ -98,6 +99,26 @@ namespace BasePluginG.Tests
                 string call = scripts.Last(s => s.StartsWith("initData("));
                 string sent = JsonConvert.DeserializeObject<string>(call.Substring("initData(".Length, call.Length - "initData()".Length));
                 Assert.Equal("Xi'an", JsonConvert.DeserializeObject<OnlineMapFloatToollResource>(sent).resources.Single().label);
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
+            }
+        }
+
+        [Fact]
+        public void ALayerAddedWithNoProjectOpenIsLetBe()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            var tree = new Mock<ITxTree>();
+            main.Setup(m => m.TreeView).Returns(tree.Object);
+            main.Setup(m => m.WorkSpaceMgr.WorkPath).Returns((string)null);
+            VelviVio.Instance._mainForm = main.Object;
+            try
+            {
+                new OnlineMapFloatToollCallBack(null, null);
+
+                tree.Raise(t => t.AfterAddLayerTxNodeEvent += null, new LayerNodeArgs { Node = new Mock<ITxNode>().Object });
             }
             finally
             {

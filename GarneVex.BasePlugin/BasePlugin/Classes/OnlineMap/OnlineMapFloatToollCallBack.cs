@@ -126,6 +126,7 @@ namespace GarneVex.BasePlugin.Classes.OnlineMap
         /// </summary>
         private void TreeView_AfterAddLayerTxNodeEvent(object sender, Core.Interface.Control.TreeView.LayerNodeArgs e)
         {
+            if (string.IsNullOrEmpty(Main.WorkSpaceMgr.WorkPath)) return;
             string projFileNameWithOutExt;
             projFileNameWithOutExt = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Main.WorkSpaceMgr.WorkPath),
                 System.IO.Path.GetFileNameWithoutExtension(Main.WorkSpaceMgr.WorkPath));
