@@ -59,7 +59,7 @@ namespace GarneVex.BasePlugin.Classes.Project.Tpz
                     dataProcessing.Escape();
                     dataProcessing = null;
                 }
-                this.OnConvertProgressChange(new ConvertProgressArgs(){CurrentNum=100,TotalCount=100,FileName=this.FileName});
+                this.OnConvertProgressEnd(new ConvertProgressArgs(){CurrentNum=100,TotalCount=100,FileName=this.FileName});
             };
 
             dataProcessing.processBarEventHandler += (s, e)=>
