@@ -76,5 +76,29 @@ namespace BasePluginG.Tests
                 Assert.False(((DevExpress.XtraEditors.CheckEdit)control.Controls.Find("checkEditUseParamConvert", true).Single()).Checked);
             }
         }
+
+        [Fact]
+        public void ACoordinateSystemWithoutParametersUnchecksTheConversion()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            VelviVio.Instance._mainForm = main.Object;
+            using (var control = new Control_CoordinateSystemInfo())
+            {
+                control.CreateControl();
+                control.InitControls(new CoordinateInfo
+                {
+                    Project = new Project { Param = "+proj=tmerc +lat_0=0 +lon_0=114 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" },
+                    EllipsoidTransParam = new EllipsoidTransParam(EllipsoidTransParamType.FourParam) { Enabled = 1, Param = "12.5,-3,0,1" },
+                });
+                var check = (DevExpress.XtraEditors.CheckEdit)control.Controls.Find("checkEditUseParamConvert", true).Single();
+                Assert.True(check.Checked);
+
+                // A coordinate system saved with no conversion parameters.
+                control.InitControls(new CoordinateInfo { Project = new Project { Param = "+proj=tmerc +lat_0=0 +lon_0=117 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" } });
+                Assert.False(check.Checked);
+                Assert.Equal(0, control.CurrentCoordinateInfo.EllipsoidTransParam.Enabled);
+            }
+        }
     }
 }

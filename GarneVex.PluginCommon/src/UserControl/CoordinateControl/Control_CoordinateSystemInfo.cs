@@ -185,6 +185,9 @@ namespace GarneVex.PluginCommon.UserControl.CoordinateControl
                 _currentCoordinateInfo.Project = new Project();
                 _currentCoordinateInfo.EllipsoidTransParam = new EllipsoidTransParam();
             }
+            // A coordinate system loaded without parameters gets an empty set to hold them too.
+            if (_currentCoordinateInfo.EllipsoidTransParam == null)
+                _currentCoordinateInfo.EllipsoidTransParam = new EllipsoidTransParam();
             var type = radioGroupParamConvertType.SelectedIndex == 0 ? EllipsoidTransParamType.FourParam : EllipsoidTransParamType.SevenParam;
             // Enabled is stored as 1 or 0, not as a bool.
             _currentCoordinateInfo.EllipsoidTransParam.Enabled = enable ? 1 : 0;
