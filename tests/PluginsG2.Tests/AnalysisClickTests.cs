@@ -54,6 +54,32 @@ namespace PluginsG2.Tests
         }
 
         /// <summary>
+        /// 提取高程点 → 选择区域: the copy of a picked area keeps that area's height reference.
+        /// </summary>
+        [Fact]
+        public void SelectingAnAreaKeepsItsHeightReference()
+        {
+            var area = new Feature { Style = new TxPolygonStyle { HeightReference = HeightReference.None }, Geometry = new PolygonGeometry { Hierarchy = new PolygonHierarchy { Positions = new[] { new GeoPoint(119.999, 29.999, 0), new GeoPoint(120.001, 29.999, 0), new GeoPoint(120.001, 30.001, 0), new GeoPoint(119.999, 30.001, 0) } } } };
+            Mock<IFormMain> main;
+            TxSceneControl globe = GlobeShowing(out main, area);
+            try
+            {
+                var picker = new FormSelectOrDrawPolygon(DestType.ExtractElevation) { RestoreRibbonTreeOnClose = false };
+                picker.FrmShow(globe);
+                ((IButtonControl)picker.Controls.Find("btnSelectPolygn", true).Single()).PerformClick();
+                Raise(globe, new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0));
+                WaitFor(() => { Application.DoEvents(); return picker.IsDisposed; }, 5000);
+
+                Assert.True(picker.IsDisposed);
+                Assert.Equal(HeightReference.None, picker.polygonFeature.Style.HeightReference);
+            }
+            finally
+            {
+                VelviVio.Instance._mainForm = null;
+            }
+        }
+
+        /// <summary>
         /// 提取剖面线 → 绘制线: clicks and a double click on the globe end the line picker and hand the
         /// drawn line, at those positions, to the section-line step.
         /// </summary>

@@ -124,8 +124,8 @@ namespace GarneVex.EngineeringAnalysis.Forms
 			else
 			{
 				ft = args.Feature.Clone();
+				ft.Style = ExtractTools.defaultPolygonSymbol.Clone();
 			}
-			ft.Style = ExtractTools.defaultPolygonSymbol.Clone();
 			this.globe.SetDefaultCur();
 			this.polygonFeature = ft;
 			// Closes without setting DialogResult; callers test polygonFeature for null instead.
