@@ -272,6 +272,49 @@ namespace PluginsG2.Tests
                 Directory.Delete(Path.GetDirectoryName(dir), true);
             }
         }
+
+        /// <summary>
+        /// An index that cannot be written (its name leads into a folder that does not exist) is
+        /// reported, and the window gives back OK for another try.
+        /// </summary>
+        [Fact]
+        public void AFailedLfpConversionIsReportedAndOkCanBePressedAgain()
+        {
+            string xml = ObliqueModel("<ModelMetadata version=\"1\"><SRS>ENU:39.9,116.4</SRS><SRSOrigin>0,0,12</SRSOrigin></ModelMetadata>");
+            var main = new Moq.Mock<GarneVex.Core.IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            GarneVex.Core.VelviVio.Instance._mainForm = main.Object;
+            try
+            {
+                var form = new GarneVex.DataImport.Forms.FrmImportMetadataXmlToLfp(xml) { RestoreRibbonTreeOnClose = false };
+                form.Show();
+                var name = (System.Windows.Forms.Control)typeof(GarneVex.DataImport.Forms.FrmImportMetadataXmlToLfp)
+                    .GetField("txtLfpName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                name.Text = Path.Combine("无此目录", "city");
+                bool told = false;
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    var box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Text == "提示");
+                    if (box == null) return;
+                    told = true;
+                    box.Close();
+                };
+                answer.Start();
+                var ok = form.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => b.Text == "确定");
+                ((System.Windows.Forms.IButtonControl)ok).PerformClick();
+                answer.Dispose();
+
+                Assert.True(told);
+                Assert.True(ok.Enabled);
+                form.Close();
+            }
+            finally
+            {
+                GarneVex.Core.VelviVio.Instance._mainForm = null;
+                Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(xml)), true);
+            }
+        }
     }
 
     public class EngineeringAnalysisTests

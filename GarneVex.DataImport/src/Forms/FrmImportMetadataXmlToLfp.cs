@@ -250,8 +250,8 @@ namespace GarneVex.DataImport.Forms
                 progressBarLoadOsgb.Properties.ShowTitle = true;
                 progressBarLoadOsgb.Position = 0;
 
-                // Handlers are added on every OK click, so each retry adds another subscription to
-                // the same DataProcessing instance.
+                // Handlers are added on every OK click, so each retry after a reported error adds
+                // another subscription to the same DataProcessing instance.
                 dataProcessing.successEventHandler += DataProcessing_successEventHandler;
                 dataProcessing.errorEventHandler += DataProcessing_errorEventHandler;
                 dataProcessing.processBarEventHandler += DataProcessing_processBarEventHandler;
@@ -344,9 +344,15 @@ namespace GarneVex.DataImport.Forms
                     dataProcessing.ProcessingMeteDataToLfpWithMetaData(metaData, centerPosition, textMetaData, layerPath);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                // The handlers added above are removed, so another press of OK adds them once.
+                dataProcessing.successEventHandler -= DataProcessing_successEventHandler;
+                dataProcessing.errorEventHandler -= DataProcessing_errorEventHandler;
+                dataProcessing.processBarEventHandler -= DataProcessing_processBarEventHandler;
+                Cursor = Cursors.Default;
+                buttonOk.Enabled = true;
+                XtraMessageBox.Show(this, ex.Message, "提示");
             }
             finally
             {
