@@ -241,6 +241,33 @@ namespace DalnoLinCore.Tests
         }
 
         [Fact]
+        public void AFeatureArchivedWithTwoDifferentPicturesOfOneNameKeepsBoth()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dlc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "a"));
+            Directory.CreateDirectory(Path.Combine(dir, "b"));
+            try
+            {
+                // A placemark's icon and its label's background: two pictures named 1.png from two folders.
+                string icon = Path.Combine(dir, "a", "1.png"), background = Path.Combine(dir, "b", "1.png");
+                File.WriteAllText(icon, "icon");
+                File.WriteAllText(background, "background");
+                var style = new GSOMarkerStyle3D { IconPath = icon };
+                var feature = new GSOFeature { Name = "A", Geometry = new GSOGeoMarker(116, 39, 0, "A") { Style = style }, Label = new GSOLabel { BKImage = background } };
+
+                DalnoLin.Core.Scene.FeatureAnalysis.FeatureMethEx.FeatureArchive(feature, Path.Combine(dir, "roads.kml"), Path.Combine(dir, "out", "copy.kml"));
+
+                Assert.NotEqual(style.IconPath, feature.Label.BKImage);
+                Assert.Equal("icon", File.ReadAllText(style.IconPath));
+                Assert.Equal("background", File.ReadAllText(feature.Label.BKImage));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void ARenamedSHPLayerKeepsItsExtensionAndItsOtherFilesAndReloads()
         {
             string dir = Path.Combine(Path.GetTempPath(), "dlc-" + Guid.NewGuid().ToString("N"));

@@ -562,13 +562,14 @@ namespace DalnoLin.Core.Scene.FeatureAnalysis
                 {
                     newFile = Path.Combine(newDirPath, Path.GetFileName(filePath));
                     // A same-named file in the target with the same hash is reused with no copy; a
-                    // different hash gets a numbered name instead.
-                    if (File.Exists(newFile)) //是否重名
+                    // different hash, or a same-named file of other content already queued in this
+                    // run, gets a numbered name instead.
+                    if (File.Exists(newFile) || listMd5.ContainsValue(newFile)) //是否重名
                     {
-                        string md5Hash2 = FileHelper.GetMD5HashFromFile(newFile);
+                        string md5Hash2 = File.Exists(newFile) ? FileHelper.GetMD5HashFromFile(newFile) : null;
                         if (md5Hash1 != md5Hash2) //文件名相同但内容不同
                         {
-                            newFile = GetReNmae(newFile);
+                            newFile = GetReNmae(newFile, listMd5);
                             fileInfos.Add(new FeatureArchiveFile
                             {
                                 NewPath = newFile,
@@ -603,19 +604,20 @@ namespace DalnoLin.Core.Scene.FeatureAnalysis
         /// 重命名
         /// </summary>
         /// <param name="fullPath"></param>
+        /// <param name="listMd5"></param>
         /// <returns></returns>
-        private static string GetReNmae(string fullPath, int index = 1)
+        private static string GetReNmae(string fullPath, Dictionary<string, string> listMd5, int index = 1)
         {
             // Tries name_1.ext, name_2.ext and on until a free name is found, e.g. icon.png gives
-            // icon_1.png when icon_1.png is unused.
+            // icon_1.png when icon_1.png is unused (neither in the folder nor taken in listMd5).
             var dir = Path.GetDirectoryName(fullPath);
             var name = Path.GetFileNameWithoutExtension(fullPath);
             var ext = Path.GetExtension(fullPath);
             var newFullPath = Path.Combine(dir, $"{name}_{index}{ext}");
-            if (File.Exists(newFullPath))
+            if (File.Exists(newFullPath) || listMd5.ContainsValue(newFullPath))
             {
                 index++;
-                newFullPath = GetReNmae(fullPath, index);
+                newFullPath = GetReNmae(fullPath, listMd5, index);
             }
             return newFullPath;
         }
