@@ -229,11 +229,11 @@ namespace DalnoLin.Frame
                 Process.GetCurrentProcess().Kill();
                 return;
             }
-            // These four initialisers run in parallel. InitTreeView reads GlobeControl, which
-            // InitGlobeControl assigns, so the tree is given the globe again once both have run.
-            Parallel.Invoke(() => InitGlobeControl(),
-                () => InitTreeView(),
-                () => InitDockBar(),
+            // On the window's thread: the globe and the tree are controls added to the form's panels,
+            // and InitTreeView reads GlobeControl, which InitGlobeControl assigns. The other two run in parallel.
+            InitGlobeControl();
+            InitTreeView();
+            Parallel.Invoke(() => InitDockBar(),
                 () => this.InitBuried());
             TreeView.GlobeControl = this.GlobeControl;
             logger.Debug("主窗体基础控件创建成功");
