@@ -38,6 +38,11 @@ namespace DalnoLin.UploadingManager
         static HttpHelp httpHelp = null;
         static SQLiteHelper sQLiteHelper = null;
         static string dbPath = null;
+        /// <summary>
+        /// Held by the running pass, so a tick that comes while a pass (the startup one or an earlier
+        /// tick's) is still running skips instead of running a second pass over the same list.
+        /// </summary>
+        private static readonly object uploadLock = new object();
         static void Main(string[] args)
         {
             try
@@ -183,6 +188,7 @@ namespace DalnoLin.UploadingManager
         }
         private static void UploadProcess()
         {
+            if (!Monitor.TryEnter(uploadLock)) return;
             try
             {
                 int connFlag = 0;
@@ -211,6 +217,10 @@ namespace DalnoLin.UploadingManager
             }
             catch (Exception ex)
             {
+            }
+            finally
+            {
+                Monitor.Exit(uploadLock);
             }
         }
 

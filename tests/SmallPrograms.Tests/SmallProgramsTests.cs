@@ -100,6 +100,41 @@ namespace SmallPrograms.Tests
         }
 
         [Fact]
+        public void UploadingManager_ATickWhileAPassRunsPostsNoRecordTwice()
+        {
+            string dbPath = Path.Combine(dir, "GlobeDll", "Resource", "offlineData.txs");
+            var db = new SQLiteHelper(dbPath);
+            db.Register<BuriedPointInfo>();
+            for (int i = 0; i < 100; i++)
+                db.Insert(new BuriedPointInfo { Id = i.ToString(), IntfCode = "programstartup", OfflineData = "{\"user\":\"u" + i + "\"}", CreateTime = "2025-01-01 09:00:00", Flag = 0 });
+
+            using (var service = new LocalService(FreePort(), Path.Combine(dir, "logs"), Path.Combine(dir, "www")))
+            {
+                service.Start();
+                Type program = typeof(BuriedPointInfo).Assembly.GetType("DalnoLin.UploadingManager.Program");
+                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+                program.GetField("baseUrl", flags).SetValue(null, service.BaseUrl);
+                program.GetField("dbPath", flags).SetValue(null, dbPath);
+                program.GetField("sQLiteHelper", flags).SetValue(null, null);
+                program.GetMethod("initInterfaceList", flags).Invoke(null, null);
+                // The startup pass and a timer tick at the same time.
+                MethodInfo pass = program.GetMethod("UploadProcess", flags);
+                var tick = new System.Threading.Thread(() => pass.Invoke(null, null));
+                tick.Start();
+                pass.Invoke(null, null);
+                tick.Join();
+                // The next pass opens the database at dbPath again.
+                program.GetField("sQLiteHelper", flags).SetValue(null, null);
+            }
+
+            string logPath = Path.Combine(dir, "logs", "saveLoginLog.log");
+            string[] posted = File.Exists(logPath) ? Regex.Matches(File.ReadAllText(logPath), @"\\""user\\"":\\""(u\d+)\\""").Cast<Match>().Select(m => m.Groups[1].Value).ToArray() : new string[0];
+            // Offline (no network interface up) the pass sends nothing; online each record is sent once.
+            Assert.Equal(posted.Length, posted.Distinct().Count());
+            Assert.Equal(100, posted.Length + db.GetCountBySql("select count(*) from BuriedPointInfo"));
+        }
+
+        [Fact]
         public void UpdateFile_CopiesThePackageFolderOverTheProgramFolder()
         {
             string root = Path.Combine(dir, "app");
