@@ -300,6 +300,27 @@ namespace FeaturesD.Tests
         }
 
         /// <summary>
+        /// 单个网页 of a saved layer, its local page kept and the window size changed to 大窗口: the description takes the
+        /// new size.
+        /// </summary>
+        [Fact]
+        public void AnUnchangedLocalPageTakesTheNewWindowSize()
+        {
+            var feature = Polygon("网页", 116, 39, 0.01);
+            new GSOFeatureLayer(new GSOFeatureDataset()) { Name = Path.Combine(dir, "scene.kml") }.AddFeature(feature);
+            feature.Description = "<html params='{\"Width\":480,\"Height\":270,\"Identificatiom\":\"EmbedWebPages\",\"WindowSizeName\":\"小窗口(480*270)\"}'>"
+                + "<body><iframe src='a.html'></iframe></body></html>";
+            var page = (EmbedWebPages)PopUpContentFactory.GetDescriptionParams(feature);
+            page.AnalysisDescription();
+            page.LoadDescription();
+
+            page.SetDescription(1200, 675, "大窗口(1200*675)");
+
+            Assert.Contains("a.html", feature.Description);
+            Assert.Equal(675, PopUpContentFactory.AnalzeHtml(feature).Height);
+        }
+
+        /// <summary>
         /// Batch extrusion: lines and polygons of the folder (sub-folders included) get the extrusion, markers do not;
         /// a null extrusion takes it away again.
         /// </summary>

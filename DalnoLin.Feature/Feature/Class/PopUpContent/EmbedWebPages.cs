@@ -170,9 +170,11 @@ namespace DalnoLin.Feature.Class.PopupContent
         {
             HttpUrl = txtUrl.Text;
             // If the text still equals the page read from the description, the stored description
-            // is kept unchanged rather than rewritten with a relative path again.
+            // is kept rather than rewritten with a relative path again; only the window size is
+            // written into it.
             if (HttpUrl == OrginHttpUrl)
             {
+                SetWindowParams(width, height, windowSizeName);
                 return;
             }
 
