@@ -31,6 +31,10 @@ namespace DalnoLin.Feature
         /// </summary>
         GSOFeatures fs = new GSOFeatures();
         GSOMarkerStyle3D oldStyle = null;
+        /// <summary>
+        /// Each marker's own style from before its first change, put back when the user discards.
+        /// </summary>
+        Dictionary<GSOGeoMarker, GSOStyle> oldStyles = new Dictionary<GSOGeoMarker, GSOStyle>();
         bool isHasApply = false;
 
         private SimpleButton simpleButtonApply;
@@ -89,7 +93,8 @@ namespace DalnoLin.Feature
                         if (temp != null)
                         {
                             // Only the first single-point feature that has a 3D marker style is
-                            // captured; a restore writes its icon and alignment to every feature.
+                            // captured, for the icon and alignment shown; a discard puts back each
+                            // marker's own style (oldStyles).
                             this.oldStyle = temp.Clone() as GSOMarkerStyle3D;
                             break;
                         }
@@ -156,7 +161,7 @@ namespace DalnoLin.Feature
             style.IconPath = filePath;
             style.Align = align;
             this.setStyle(style);
-            // Makes closing ask for confirmation and restore oldStyle if the user discards.
+            // Makes closing ask for confirmation and restore the old styles if the user discards.
             isHasApply = true;
             GarneVex.Instance.MainForm.WorkSpaceMgr.SetWorKSpaceStatusEdit();
         }
@@ -187,9 +192,17 @@ namespace DalnoLin.Feature
                 }
                 else
                 {
-                    // setStyle returns without changes when oldStyle is null, so nothing is
-                    // restored if no marker style was found on Load.
-                    this.setStyle(oldStyle);
+                    // Each marker gets back its own style. A layer's style goes back through
+                    // setStyle, which returns without changes when oldStyle is null.
+                    foreach (KeyValuePair<GSOGeoMarker, GSOStyle> old in oldStyles)
+                    {
+                        old.Key.Style = old.Value;
+                    }
+                    if (layer != null)
+                    {
+                        this.setStyle(oldStyle);
+                    }
+                    globe?.Refresh();
                 }
             }
         }
@@ -208,6 +221,10 @@ namespace DalnoLin.Feature
                     {
                         GSOGeoMarker geoMarker = fs[i].Geometry as GSOGeoMarker;
                         GSOMarkerStyle3D temp = geoMarker.Style as GSOMarkerStyle3D;
+                        if (!oldStyles.ContainsKey(geoMarker))
+                        {
+                            oldStyles.Add(geoMarker, temp != null ? temp.Clone() : geoMarker.Style);
+                        }
                         // The existing style object is edited so its other settings survive; only
                         // icon and alignment are overwritten. Assigning it back attaches a newly
                         // created style.
@@ -231,6 +248,10 @@ namespace DalnoLin.Feature
                                 continue;
                             }
                             GSOMarkerStyle3D temp = geoMarker.Style as GSOMarkerStyle3D;
+                            if (!oldStyles.ContainsKey(geoMarker))
+                            {
+                                oldStyles.Add(geoMarker, temp != null ? temp.Clone() : geoMarker.Style);
+                            }
                             if (temp == null)
                             {
                                 temp = new GSOMarkerStyle3D();

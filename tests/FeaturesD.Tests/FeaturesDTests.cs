@@ -321,6 +321,47 @@ namespace FeaturesD.Tests
         }
 
         /// <summary>
+        /// 批量设置要素图标风格 for two markers with their own icons: 应用 of another icon, then closing and answering that the
+        /// change is given up: each marker has its own icon and alignment again.
+        /// </summary>
+        [Fact]
+        public void GivingUpABatchIconPutsBackEachMarkersOwnIcon()
+        {
+            Mock.Get(DalnoLin.Core.GarneVex.Instance.MainForm).Setup(m => m.WorkSpaceMgr).Returns(new Mock<IWorkSpace>().Object);
+            var first = new GSOFeature { Name = "a", Geometry = new GSOGeoMarker { Style = new GSOMarkerStyle3D { IconPath = "a.png", Align = EnumAlign.AlignBottom } } };
+            var second = new GSOFeature { Name = "b", Geometry = new GSOGeoMarker { Style = new GSOMarkerStyle3D { IconPath = "b.png", Align = EnumAlign.Center } } };
+            var features = new GSOFeatures();
+            features.Add(first);
+            features.Add(second);
+            // The question on closing is answered 是.
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
+                .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.Yes);
+            answer.Start();
+            try
+            {
+                using (var form = new DalnoLin.Feature.FrmBatchUpdateStyleMarkerIcon(null, features))
+                {
+                    form.Show();
+                    object field(string name) => form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                    ((System.Windows.Forms.Control)field("textEditIconPath")).Text = "c.png";
+                    ((System.Windows.Forms.IButtonControl)field("simpleButtonApply")).PerformClick();
+                    Assert.Equal("c.png", ((GSOMarkerStyle3D)second.Geometry.Style).IconPath);
+
+                    form.Close();
+                }
+            }
+            finally
+            {
+                answer.Dispose();
+            }
+
+            var firstStyle = (GSOMarkerStyle3D)first.Geometry.Style;
+            var secondStyle = (GSOMarkerStyle3D)second.Geometry.Style;
+            Assert.Equal(new object[] { "a.png", EnumAlign.AlignBottom, "b.png", EnumAlign.Center }, new object[] { firstStyle.IconPath, firstStyle.Align, secondStyle.IconPath, secondStyle.Align });
+        }
+
+        /// <summary>
         /// Batch extrusion: lines and polygons of the folder (sub-folders included) get the extrusion, markers do not;
         /// a null extrusion takes it away again.
         /// </summary>
