@@ -362,6 +362,31 @@ namespace FeaturesD.Tests
         }
 
         /// <summary>
+        /// The longitude box in its plane form on a Gauss-Krüger system of central meridian 117°: 500000 typed as the
+        /// easting gives longitude 117°.
+        /// </summary>
+        [Fact]
+        public void AnEastingTypedIntoTheLongitudeBoxGivesItsLongitude()
+        {
+            var workSpace = new Mock<IWorkSpace>();
+            workSpace.Setup(w => w.CurrentCoordinateInfo).Returns(new DalnoLin.DataProcessingBuilder.CoordinateSystem.CoordinateInfo
+            {
+                Project = new DalnoLin.DataProcessingBuilder.CoordinateSystem.Project { Param = "+proj=tmerc +lat_0=0 +lon_0=117 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" },
+                EllipsoidTransParam = new DalnoLin.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParam(),
+            });
+            Mock.Get(DalnoLin.Core.GarneVex.Instance.MainForm).Setup(m => m.WorkSpaceMgr).Returns(workSpace.Object);
+            using (var box = new DalnoLin.Feature.UserControl.CtrlLatLonTextBox { BoxType = DalnoLin.Feature.UserControl.LonTextBoxType.Plane })
+            {
+                box.SetPoint3D(new GSOPoint3d(117.5, 30, 0));
+                box.SetEditValue("117.5");
+
+                box.Controls.Find("textPlane", true)[0].Text = "500000";
+
+                Assert.Equal(117, double.Parse(box.EditValue), 6);
+            }
+        }
+
+        /// <summary>
         /// Batch extrusion: lines and polygons of the folder (sub-folders included) get the extrusion, markers do not;
         /// a null extrusion takes it away again.
         /// </summary>

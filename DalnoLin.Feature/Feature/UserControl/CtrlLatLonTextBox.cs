@@ -337,21 +337,26 @@ namespace DalnoLin.Feature.UserControl
 
         private void textPlane_EditValueChanging(object sender, ChangingEventArgs e)
         {
-            if (Core.GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo != null)
+            var coordinateInfo = Core.GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo;
+            if (coordinateInfo?.Project != null)
             {
                 // Reads e.NewValue, since during EditValueChanging textPlane.Text is still the
                 // text before the edit; an empty box leaves the value as it was.
                 if (!double.TryParse(e.NewValue?.ToString(), out double plandData))
                     return;
+                // The point is taken into the plane, the typed coordinate put in, and the plane
+                // point turned back into longitude and latitude (the inverse of LonLat2Local for
+                // a coordinate system without shift parameters).
+                GeoScene.Data.GSOPoint3d plane = DataProcessingBuilder.CoordinateSystem.CoordinateHelper.LonLat2Local(Point3D, coordinateInfo);
                 if (IsLat)
-                    Point3D.Y = plandData;
+                    plane.Y = plandData;
                 else
-                    Point3D.X = plandData;
-                var lonlat = DataProcessingBuilder.CoordinateSystem.CoordinateHelper.LonLat2Local(Point3D, Core.GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo);
+                    plane.X = plandData;
+                GeoScene.Globe.GSOGeoTransform.ProjectedToGeodetic(plane, coordinateInfo.Project.Proj4.Proj4Str, out GeoScene.Data.GSOPoint3d lonlat);
                 if (IsLat)
-                    EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree((double)lonlat.Y);
+                    EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree((double)(Point3D.Y = lonlat.Y));
                 else
-                    EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree((double)lonlat.X);
+                    EditValue = global::GarneVex.CommonTools.StringHelper.ToFormatDegree((double)(Point3D.X = lonlat.X));
             }
         }
         #endregion
