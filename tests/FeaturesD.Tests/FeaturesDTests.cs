@@ -387,6 +387,27 @@ namespace FeaturesD.Tests
         }
 
         /// <summary>
+        /// The feature attribute panel of a marker whose content is a panorama photo: it opens in panorama mode and,
+        /// written back unchanged, keeps the panorama.
+        /// </summary>
+        [Fact]
+        public void APanoramaContentOpensAsAPanoramaAndIsKept()
+        {
+            var marker = new GSOFeature { Name = "全景点", Geometry = new GSOGeoMarker { Position = new GSOPoint3d(116, 39, 0) }, Description = "[Panorama]photos\\p.jpg" };
+            new GSOFeatureLayer(new GSOFeatureDataset()) { Name = Path.Combine(dir, "scene.kml") }.AddFeature(marker);
+            using (var panel = new DalnoLin.Feature.UserControls.CtrlFeatureAttribute(marker, null))
+            {
+                panel.Build();
+                var kinds = (DevExpress.XtraEditors.RadioGroup)panel.Controls.Find("radioContenTypeGroup", true)[0];
+                Assert.Equal(2, kinds.SelectedIndex);
+
+                panel.ExchangeData();
+            }
+
+            Assert.Equal("[Panorama]photos\\p.jpg", marker.Description);
+        }
+
+        /// <summary>
         /// Batch extrusion: lines and polygons of the folder (sub-folders included) get the extrusion, markers do not;
         /// a null extrusion takes it away again.
         /// </summary>

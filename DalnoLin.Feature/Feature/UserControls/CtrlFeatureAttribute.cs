@@ -181,6 +181,7 @@ namespace DalnoLin.Feature.UserControls
                                 // loading ends.
                                 if (isPanorama)
                                 {
+                                    this.radioContenTypeGroup.SelectedIndex = 2;
                                     this.textBoxAttribute.Text = m_Feature.Description.Replace("[Panorama]", string.Empty);
                                 }
                             }
@@ -601,7 +602,8 @@ namespace DalnoLin.Feature.UserControls
             this.radioContenTypeGroup.Properties.Columns = 3;
             this.radioContenTypeGroup.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "文字", true, null, "rbtnTextContent"),
-                new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "图片", true, null, "rbtnImageContent")});
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "图片", true, null, "rbtnImageContent"),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "全景", true, null, "rbtnPanoramaContent")});
             this.radioContenTypeGroup.Size = new System.Drawing.Size(386, 50);
             this.radioContenTypeGroup.TabIndex = 16;
             this.radioContenTypeGroup.SelectedIndexChanged += new System.EventHandler(this.radioContenTypeGroup_SelectedIndexChanged);
