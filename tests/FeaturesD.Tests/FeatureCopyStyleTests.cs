@@ -163,6 +163,29 @@ namespace FeaturesD.Tests
             Assert.Equal(new[] { 116.0 }, ((GSOGeoPolyline3D)line.Geometry)[0].ToArray().Select(p => Math.Round(p.X, 6)));
         }
 
+        /// <summary>打开要素属性 on a line on a Gauss-Krüger project system of central meridian 117°, 空间信息 in 工程坐标: 500000 typed as the first row's X moves that vertex to easting 500000 (longitude 117°) on its northing.</summary>
+        [Fact]
+        public void AnEastingTypedIntoTheSpaceInfoMovesTheVertexThere()
+        {
+            string grid = "+proj=tmerc +lat_0=0 +lon_0=117 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs";
+            Mock.Get(DalnoLin.Core.GarneVex.Instance.MainForm.WorkSpaceMgr).Setup(w => w.CurrentCoordinateInfo).Returns(new DalnoLin.DataProcessingBuilder.CoordinateSystem.CoordinateInfo
+            {
+                Project = new DalnoLin.DataProcessingBuilder.CoordinateSystem.Project { Param = grid },
+                EllipsoidTransParam = new DalnoLin.DataProcessingBuilder.CoordinateSystem.EllipsoidTransParam(),
+            });
+            FrmFeatureSettings window = OpenLineWindow(out GSOFeature line);
+            DalnoLin.Feature.UserControls.CtrlSimpleLineSpaceInfo space = Find<DalnoLin.Feature.UserControls.CtrlSimpleLineSpaceInfo>(window);
+            space.Build();
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(space, "cmblatlonType").SelectedIndex = 3;
+            var rows = Field<DevExpress.XtraGrid.Views.Grid.GridView>(space, "gridView1");
+
+            rows.SetRowCellValue(0, rows.Columns[1], "500000");
+
+            GSOGeoTransform.GeodeticToProjected(new GSOPoint3d(116, 39, 0), grid, out GSOPoint3d before);
+            GSOGeoTransform.GeodeticToProjected(((GSOGeoPolyline3D)line.Geometry)[0][0], grid, out GSOPoint3d after);
+            Assert.Equal(new[] { 500000, Math.Round(before.Y, 3) }, new[] { Math.Round(after.X, 3), Math.Round(after.Y, 3) });
+        }
+
         /// <summary>要素另存为 of a marker to .kml and to .kmz: each export read back shows its own icon, and the marker of the layer still shows its own icon.</summary>
         [Fact]
         public void SavingAMarkerAsKmlAndKmzLeavesTheLiveIconPath()

@@ -727,6 +727,10 @@ namespace DalnoLin.Feature.UserControls
 						double y = getCellValue(_table.Rows[e.RowHandle][2].ToString(), 2);
 						double z = getCellValue(_table.Rows[e.RowHandle][3].ToString(), 3);
 						GSOPoint3d pt = new GSOPoint3d(x, y, z);
+						// A projected X and Y are turned back into longitude and latitude (the inverse of
+						// LonLat2Local for a coordinate system without shift parameters).
+						if (cmblatlonType.SelectedIndex == 3)
+							GSOGeoTransform.ProjectedToGeodetic(pt, GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo.Project.Proj4.Proj4Str, out pt);
 						int nPointIndex = getPointIndex(e.RowHandle);
 						listTempNodeIndex.Remove(e.RowHandle);
 						GSOPoint3ds points = getPointsFromGeometry();
@@ -756,9 +760,15 @@ namespace DalnoLin.Feature.UserControls
 						if (nActCurChangeIndex > -1
 							&& points.Count > nActCurChangeIndex)
 						{
-							// The value is read in the current coordinate type.
+							// The value is read in the current coordinate type. A projected X or Y goes into
+							// the vertex taken into the plane, which is then turned back into longitude and
+							// latitude.
 							double v = this.getCellValue(e.Value.ToString(), e.Column.ColumnHandle);
 							GSOPoint3d d = points[nActCurChangeIndex];
+							CoordinateInfo coordinateInfo = GarneVex.Instance.MainForm.WorkSpaceMgr.CurrentCoordinateInfo;
+							bool projected = cmblatlonType.SelectedIndex == 3 && e.Column.ColumnHandle != 3;
+							if (projected)
+								d = CoordinateHelper.LonLat2Local(d, coordinateInfo);
 							if (e.Column.ColumnHandle == 1)
 							{
 								//修改了X坐标
@@ -774,6 +784,8 @@ namespace DalnoLin.Feature.UserControls
 								//修改了Z左边
 								d.Z = v;
 							}
+							if (projected)
+								GSOGeoTransform.ProjectedToGeodetic(d, coordinateInfo.Project.Proj4.Proj4Str, out d);
 							points[nActCurChangeIndex] = d;
 							setGeometryPoints(points);
 							//保证当前选中
