@@ -186,6 +186,24 @@ namespace FeaturesD.Tests
             Assert.Equal(new[] { 500000, Math.Round(before.Y, 3) }, new[] { Math.Round(after.X, 3), Math.Round(after.Y, 3) });
         }
 
+        /// <summary>打开要素属性 on a line whose attachment folder lines_Resc cannot be made (a file has that name), then 确定: the save fails and the window stays open.</summary>
+        [Fact]
+        public void AFailedSaveLeavesTheWindowOpen()
+        {
+            FrmFeatureSettings window = OpenLineWindow(out GSOFeature line);
+            File.WriteAllText(Path.Combine(dir, "lines_Resc"), "");
+
+            Field<IButtonControl>(window, "buttonOk").PerformClick();
+            for (DateTime end = DateTime.Now.AddSeconds(10); !window.Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+            for (int i = 0; i < 20; i++, System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+
+            Assert.True(window.Enabled);
+            Assert.Contains(window, Application.OpenForms.OfType<FrmFeatureSettings>());
+            Assert.NotEqual(DialogResult.OK, window.DialogResult);
+        }
+
         /// <summary>要素另存为 of a marker to .kml and to .kmz: each export read back shows its own icon, and the marker of the layer still shows its own icon.</summary>
         [Fact]
         public void SavingAMarkerAsKmlAndKmzLeavesTheLiveIconPath()

@@ -442,11 +442,13 @@ namespace DalnoLin.Feature.Forms
                 catch (Exception ex)
                 {
                     GarneVex.Instance.LogManager.Logger.Error(ex);
+                    // A failed save skips the callback below, so the dialog stays open and does
+                    // not report success.
+                    return;
                 }
                 finally
                 {
-                    // Runs whether saving succeeded or threw. Exceptions are only logged, so the
-                    // dialog never reports a failed save.
+                    // Runs whether saving succeeded or threw.
                     this.BeginInvoke((MethodInvoker)(() =>
                     {
                         GarneVex.Instance.MainForm.GlobeControl.Enabled = true;
@@ -456,7 +458,7 @@ namespace DalnoLin.Feature.Forms
                 }
 
                 // Queued after the re-enable above, so the callback runs with the UI restored. It
-                // runs even when an exception was logged.
+                // runs only after a successful save.
                 this.BeginInvoke((MethodInvoker)(() =>
                 {
                     callback?.Invoke();
