@@ -414,5 +414,80 @@ namespace PluginsG2.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        /// <summary>
+        /// 土方图.dwg: the corner labels of the design height go to the CAD layer 设计高程, those of
+        /// the ground height to 实际高程.
+        /// </summary>
+        [Fact]
+        public void CadExportPutsEachHeightUnderItsOwnLayer()
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            FeatureGroup exported = null;
+            WithEarthworkService((service, dir) =>
+            {
+                var position = new PointGeometry { Position = new GeoPoint(120, 30, 10) };
+                service.benchmarkHPnts.Add(new Feature { Name = "10", Geometry = position.Clone(), Style = BaseEarthworkStyle.designHPntStyle.Clone() });
+                service.actualHPnts.Add(new Feature { Name = "12", Geometry = position.Clone(), Style = BaseEarthworkStyle.actualHPntStyle.Clone() });
+                var processing = (GarneVex.DataProcessingBuilder.DataProcessing)typeof(BaseEarthworkUIService).GetField("dataProcessing", flags).GetValue(service);
+                // The engine stand-in writes no drawing and says so while its converter still holds the features.
+                processing.errorEventHandler += (s, e) => exported = ((DalnoLin.DataConvertor.TpkgConvertor)s.GetType().GetField("cadConverter", flags).GetValue(s)).InputFeatureGroup;
+                using (AnswerSaveDialog(Path.Combine(dir, "土方量.dwg")))
+                    service.ExportCAD(new GarneVex.DataProcessingBuilder.CoordinateSystem.CoordinateInfo { Project = new GarneVex.DataProcessingBuilder.CoordinateSystem.Project { Param = "+proj=tmerc +lat_0=0 +lon_0=120 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" } });
+            });
+
+            Assert.Equal("10", exported.Single(f => (string)f.GetAttributeValue("CADLayerName") == "设计高程").Name);
+            Assert.Equal("12", exported.Single(f => (string)f.GetAttributeValue("CADLayerName") == "实际高程").Name);
+        }
+
+        /// <summary>An earthwork service over one 3D tiles layer, given with the layer's folder (deleted after).</summary>
+        private static void WithEarthworkService(Action<BaseEarthworkUIService, string> use)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "plugg2_earth_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.json"), "{\"root\":{\"boundingVolume\":{\"region\":[2.09422,0.52342,2.09457,0.52377,0,50]}}}");
+            var log = new Moq.Mock<GarneVex.Core.ILog>();
+            var logManager = new Moq.Mock<GarneVex.Core.ILogManager>();
+            logManager.Setup(m => m.Logger).Returns(log.Object);
+            var main = new Moq.Mock<GarneVex.Core.IFormMain>();
+            main.Setup(m => m.GlobeControl).Returns(new GarneVex.Core.Scene.TxSceneControl());
+            GarneVex.Core.VelviVio.Instance._mainForm = main.Object;
+            GarneVex.Core.VelviVio.Instance._logManager = logManager.Object;
+            var polygon = new Feature
+            {
+                Style = new GarneVex.Core.Scene.FeatureStyle.TxPolygonStyle(),
+                Geometry = new PolygonGeometry { Hierarchy = new PolygonHierarchy { Positions = new[] { new GeoPoint(119.999, 29.999, 10), new GeoPoint(120.001, 29.999, 10), new GeoPoint(120.001, 30.001, 10), new GeoPoint(119.999, 30.001, 10) } } }
+            };
+            try
+            {
+                use(new BaseEarthworkUIService(polygon, new List<DalnoLin.Scene.Layer> { new DalnoLin.Scene.Txe3DTilesLayer(Path.Combine(dir, "a.json")) }), dir);
+            }
+            finally
+            {
+                GarneVex.Core.VelviVio.Instance._mainForm = null;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>Answers the next save dialog with the path, and the 提示 box that may follow with 确定.</summary>
+        private static System.Windows.Forms.Timer AnswerSaveDialog(string path)
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                var box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal);
+                if (box != null && box.GetType().Name == "DialogForm")
+                {
+                    object dialog = box.GetType().GetField("owner", flags).GetValue(box);
+                    ((System.Windows.Forms.ComboBox)typeof(System.Windows.Forms.FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                    ((System.Windows.Forms.Button)typeof(System.Windows.Forms.FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                }
+                else if (box != null && box.Text == "提示")
+                    box.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            };
+            answer.Start();
+            return answer;
+        }
     }
 }

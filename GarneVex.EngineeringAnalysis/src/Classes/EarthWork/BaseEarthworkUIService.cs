@@ -1623,12 +1623,11 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                 cadFg.Add(pntFtr4);
                 #endregion
 
-                // These CAD layer names are swapped relative to the lists' own content:
                 // benchmarkHPnts carry design heights and actualHPnts carry actual heights.
                 AddFeatureToFeatureGroup(orderPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Left, VerticalOrigin.Bottom), cpTextNum, false, "角点序号");
                 AddFeatureToFeatureGroup(heightDiffPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Left, VerticalOrigin.Top), cpTextNum, false, "高差");
-                AddFeatureToFeatureGroup(benchmarkHPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Top), cpTextNum, false, "实际高程");
-                AddFeatureToFeatureGroup(actualHPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), cpTextNum, false, "设计高程");
+                AddFeatureToFeatureGroup(benchmarkHPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Top), cpTextNum, false, "设计高程");
+                AddFeatureToFeatureGroup(actualHPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), cpTextNum, false, "实际高程");
                 if (zeroLines.Count > 0) AddFeatureToFeatureGroup(zeroLines, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Right, VerticalOrigin.Bottom), 0, false, "零线");
                 AddFeatureToFeatureGroup(fillPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top), fillCutTextNum, false, "填方量");
                 AddFeatureToFeatureGroup(cutPnts, cadFg, new Tuple<HorizontalOrigin, VerticalOrigin>(HorizontalOrigin.Center, VerticalOrigin.Top), fillCutTextNum, false, "挖方量");
