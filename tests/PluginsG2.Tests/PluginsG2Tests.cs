@@ -440,6 +440,30 @@ namespace PluginsG2.Tests
             Assert.Equal("12", exported.Single(f => (string)f.GetAttributeValue("CADLayerName") == "实际高程").Name);
         }
 
+        /// <summary>
+        /// 土方表.xlsx in engineering coordinates, exported twice: the second export writes the same
+        /// X and Y as the first, not the projected values projected once more.
+        /// </summary>
+        [Fact]
+        public void ExportingTheTableTwiceInEngineeringCoordinatesKeepsTheProjectedValues()
+        {
+            var coordinate = new GarneVex.DataProcessingBuilder.CoordinateSystem.CoordinateInfo { Project = new GarneVex.DataProcessingBuilder.CoordinateSystem.Project { Param = "+proj=tmerc +lat_0=0 +lon_0=120 +k=1 +x_0=500000 +y_0=0 +ellps=GRS80 +units=m +no_defs" } };
+            WithEarthworkService((service, dir) =>
+            {
+                var row = service.cellDataTable.NewRow();
+                row.ItemArray = new object[] { "1", "120.010000000", "30.000000000", "10", "12", "2.00", "2", "0", "0.00", "0.00" };
+                service.cellDataTable.Rows.Add(row);
+                using (AnswerSaveDialog(Path.Combine(dir, "a.xls")))
+                    service.ExportXlsx(true, coordinate);
+                var first = new[] { row[1], row[2] };
+                using (AnswerSaveDialog(Path.Combine(dir, "b.xls")))
+                    service.ExportXlsx(true, coordinate);
+
+                Assert.InRange(Convert.ToDouble(first[0]), 500900, 501000);
+                Assert.Equal(first, new[] { row[1], row[2] });
+            });
+        }
+
         /// <summary>An earthwork service over one 3D tiles layer, given with the layer's folder (deleted after).</summary>
         private static void WithEarthworkService(Action<BaseEarthworkUIService, string> use)
         {

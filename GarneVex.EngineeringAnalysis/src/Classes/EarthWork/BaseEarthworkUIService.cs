@@ -1466,13 +1466,15 @@ namespace GarneVex.EngineeringAnalysis.Classes.EarthWork
                         if (useCoord && coordinateInfo?.Project != null)
                         {
                             // Converting to projected coordinates changes the rows in place, so a
-                            // later export sees the projected values.
+                            // later export sees the projected values; those (beyond ±180) are not
+                            // projected again.
                             var dataRow = cellDataTable.Rows[0];
                             dataRow.ItemArray = new object[] { " ", "X", "Y", "Z（内插值）", " ", " ", "填方", "挖方", "填方", "挖方" };
                             for (int i = 1; i < cellDataTable.Rows.Count; i++)
                             {
                                 Point3d pnt3d = new Point3d();
                                 var rowData = cellDataTable.Rows[i];
+                                if (Math.Abs(Convert.ToDouble(rowData[1])) > 180) continue;
                                 var geoPnt = new GeoPoint(Convert.ToDouble(rowData[1]), Convert.ToDouble(rowData[2]), Convert.ToDouble(rowData[3]));
                                 CoordinateSystem.CoordinateHelper.LatLong2Prj(coordinateInfo, geoPnt, out pnt3d);
                                 rowData[1] = pnt3d.X;
