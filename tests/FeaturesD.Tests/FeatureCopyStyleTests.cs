@@ -144,6 +144,27 @@ namespace FeaturesD.Tests
             Assert.Equal(127, ((GSOSimpleLineStyle3D)line.Geometry.Style).LineColor.A);
         }
 
+        /// <summary>打开要素属性 on a line, 高级样式 ▸ 拉伸 built on an extrusion of 30 m in red; the extrusion then set to 50 m in blue and the page built again: the line keeps 50 m in blue.</summary>
+        [Fact]
+        public void ARebuiltStretchPageKeepsTheNewExtrusion()
+        {
+            OpenAdvancedLinePage(out FrmFeatureSettings window, out GSOFeature line, out FormFeatureAdvancedStyle advanced);
+            var page = Find<DalnoLin.Feature.UserControls.CtrlPolylineStretchStylePage>(advanced);
+            GSOGeometry geometry = Field<GSOGeometry>(page, "m_Geometry");
+            GSOExtrudeStyle Extrusion(double height, Color color) => new GSOExtrudeStyle
+            {
+                ExtrudeType = EnumExtrudeType.ExtrudeToValue, ExtrudeValue = height, BodyPartVisible = true,
+                BodyStyle = new GSOSimplePolygonStyle3D { FillColor = color, OutlineStyle = new GSOSimpleLineStyle3D() }, TailStyle = new GSOSimpleLineStyle3D(),
+            };
+            geometry.ExtrudeStyle = Extrusion(30, Color.Red);
+            page.Build();
+
+            geometry.ExtrudeStyle = Extrusion(50, Color.Blue);
+            page.Build();
+
+            Assert.Equal(new object[] { 50.0, Color.Blue.ToArgb() }, new object[] { geometry.ExtrudeStyle.ExtrudeValue, ((GSOSimplePolygonStyle3D)geometry.ExtrudeStyle.BodyStyle).FillColor.ToArgb() });
+        }
+
         /// <summary>打开要素属性 on a line, 空间信息: 插入节点 above the first row, then 删除节点 on the last row: the line loses its last vertex.</summary>
         [Fact]
         public void RemovingARowBelowAnInsertedRowRemovesItsOwnVertex()

@@ -47,7 +47,9 @@ namespace DalnoLin.Feature.UserControls
         public override void Build()
         {
             // The Load event also runs this handler, so it must tolerate running more than once.
-            // Each run re-reads the geometry.
+            // Each run re-reads the geometry, with m_isLoaded cleared so the controls it fills
+            // write nothing back.
+            m_isLoaded = false;
             CtrlStretchPolygonStylePage_Load(null,null);
         }
 

@@ -560,10 +560,11 @@ namespace DalnoLin.Feature.UserControls
 
         /// <summary>
         /// Re-reads the geometry and re-applies the enabling rules by running the Load handler
-        /// again.
+        /// again, with m_isLoaded cleared so the controls it fills write nothing back.
         /// </summary>
         public override void Build()
         {
+            m_isLoaded = false;
             CtrlStretchPolygonStylePage_Load(null, null);
         }
         #region Auto Code
