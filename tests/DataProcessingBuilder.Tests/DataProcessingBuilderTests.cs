@@ -129,6 +129,18 @@ namespace DataProcessingBuilder.Tests
         }
 
         [Fact]
+        public void LocalLonLatWithoutAShiftIsTakenAsWgs84InBothPrograms()
+        {
+            var info = new CoordinateInfo { Project = new Project { Param = "+proj=longlat +datum=WGS84 +no_defs" }, EllipsoidTransParam = new EllipsoidTransParam() };
+            GSOPoint3d p = CoordinateHelper.LocalLatLon2WGS84LatLon(new GSOPoint3d(114.5, 30, 12), info);
+            Assert.Equal(new[] { 114.5, 30, 12 }, new[] { p.X, p.Y, p.Z });
+
+            var g = new G.CoordinateInfo { Project = new G.Project { Param = "+proj=longlat +datum=WGS84 +no_defs" } };
+            Point3d q = G.CoordinateHelper.LocalLatLon2WGS84LatLon(new Point3d(114.5, 30, 12), g);
+            Assert.Equal(new[] { 114.5, 30, 12 }, new[] { q.X, q.Y, q.Z });
+        }
+
+        [Fact]
         public void GeographicWktIsRefusedAsAProjectedSystem()
         {
             string wgs84 = File.ReadLines(Path.Combine(dataBuilder, "SRID.csv")).First(l => l.StartsWith("4326;")).Split(';')[1];

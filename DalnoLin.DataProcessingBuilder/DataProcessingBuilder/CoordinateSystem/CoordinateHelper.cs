@@ -301,8 +301,8 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
         /// <returns>返回值可能是wgs84，也可能是其他的，给Wgs84MapView使用必须外部后处理转wgs84</returns>
         public static GSOPoint3d LocalLatLon2WGS84LatLon(GSOPoint3d point_lonlat, CoordinateInfo coordInfo)
         {
-            // If coordInfo is null, or the shift type is neither four nor seven parameters, the
-            // result is the zero point.
+            // If coordInfo is null, the result is the zero point. If the shift type is neither four
+            // nor seven parameters, the local point is taken as WGS84 as it is.
             GSOPoint3d point = GSOPoint3d.Zero;
             if (coordInfo == null) return point;
 
@@ -340,6 +340,10 @@ namespace DalnoLin.DataProcessingBuilder.CoordinateSystem
                 point.X = temp.X;
                 point.Y = temp.Y;
                 point.Z = temp.Z;
+            }
+            else
+            {
+                point = point_lonlat;
             }
 
             return point;

@@ -447,7 +447,7 @@ namespace GarneVex.DataProcessingBuilder.CoordinateSystem
             }
             else
             {
-
+                point = point_lonlat;
             }
             return point;
         }
