@@ -89,6 +89,22 @@ namespace BasePluginD.Tests
             Assert.Equal(-90, ComputeRotate(new GSOPoint3d(113.0, 23.0, 0), new GSOPoint3d(112.999, 23.0, 0)), 6);
         }
 
+        [Fact]
+        public void CadYAxisLabelsShowElevationsWhenTheDrawingStartsAboveZero()
+        {
+            // Profile heights 0, 100 and 200 m drawn from Y 1000: the axis tick at Y 1050 stands at elevation 50.
+            var points = new GSOPoint3ds();
+            foreach (double z in new[] { 0.0, 100, 200 }) points.Add(new GSOPoint3d(120, 30, z));
+            using (var form = new FrmCreateCADCmdEx(points, 10))
+            {
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                ((Control)typeof(FrmCreateCADCmdEx).GetField("txtStartYPoint", flags).GetValue(form)).Text = "1000";
+                typeof(FrmCreateCADCmdEx).GetMethod("btnBuildCommand_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                string cmd = ((Control)typeof(FrmCreateCADCmdEx).GetField("txtCADCmd", flags).GetValue(form)).Text;
+                Assert.Contains("\r\ntext\r\nJ\r\nC\r\n-5,1050\r\n2.5\r\n0\r\n50\r\n", cmd);
+            }
+        }
+
         /// <summary>
         /// A small JPEG whose EXIF (big-endian TIFF) holds a GPS directory: latitude and longitude as
         /// degree/minute/second rationals and the altitude as one rational.

@@ -222,9 +222,9 @@ namespace DalnoLin.BasePlugin.Forms
                     builder.Append(jxpls);
                     if (i%5==0)
                     {
-                        // The label subtracts yOffset, so it shows the value before the offset the
-                        // profile points were shifted by.
-                        string labelp = "\r\ntext\r\nJ\r\nC\r\n" + (xStartPoint - 5).ToString() + "," + (Math.Floor(yStartPoint + i * cudisA)).ToString() + "\r\n" + cczoom.ToString() + "\r\n0\r\n" + (Math.Floor(yStartPoint - yOffset + i * cudisA)).ToString() + "\r\n";
+                        // The label leaves out yStartPoint and subtracts yOffset, so it shows the
+                        // value before the offset the profile points were shifted by.
+                        string labelp = "\r\ntext\r\nJ\r\nC\r\n" + (xStartPoint - 5).ToString() + "," + (Math.Floor(yStartPoint + i * cudisA)).ToString() + "\r\n" + cczoom.ToString() + "\r\n0\r\n" + (Math.Floor(i * cudisA - yOffset)).ToString() + "\r\n";
                         builder.Append(labelp);
                     }
                 }
