@@ -47,8 +47,12 @@ namespace DalnoLin.DataProcessingBuilder
             // that exception is not caught.
             var p = System.Activator.CreateInstance(obj.GetType());
             copies.Add(obj, p);
-            // Only instance fields are copied; static fields are left untouched.
-            var fields = obj.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            // Only instance fields are copied, those of each base class too; static fields are left untouched.
+            var fields = new System.Collections.Generic.List<System.Reflection.FieldInfo>();
+            for (var type = obj.GetType(); type != null; type = type.BaseType)
+            {
+                fields.AddRange(type.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly));
+            }
             foreach (var item in fields)
             {
                 try

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -52,7 +53,12 @@ namespace GarneVex.DataProcessingBuilder
             object target = Activator.CreateInstance(obj.GetType());
             copies.Add(obj, target);
 
-            FieldInfo[] fieldinfo = obj.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            // Each class of the hierarchy gives its own fields, so base-class private fields are copied too.
+            List<FieldInfo> fieldinfo = new List<FieldInfo>();
+            for (Type type = obj.GetType(); type != null; type = type.BaseType)
+            {
+                fieldinfo.AddRange(type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly));
+            }
             foreach (FieldInfo field in fieldinfo)
             {
                 try

@@ -75,6 +75,23 @@ namespace DataProcessingBuilder.Tests
             Assert.Equal(new[] { 12.5 }, samples.Heights);
         }
 
+        public class Named
+        {
+            public string Name { get; set; }
+        }
+
+        public class NamedSamples : Named
+        {
+        }
+
+        [Fact]
+        public void EntityCopyKeepsTheBaseClassFields()
+        {
+            var samples = new NamedSamples { Name = "pit" };
+            Assert.Equal("pit", LSEntityHelper.Copy(samples).Name);
+            Assert.Equal("pit", GarneVex.DataProcessingBuilder.LSEntityHelper.Copy(samples).Name);
+        }
+
         [Fact]
         public void CoordinateDatabaseEntryProjectsAKnownPointByGaussKruger()
         {
