@@ -45,7 +45,7 @@ namespace DalnoLin.CommonTools
                 }
 
                 string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOfAny(new[] { '\\', '/' }) + 1), "");
-                if (!Directory.Exists(filepath))
+                if (!string.IsNullOrEmpty(filepath) && !Directory.Exists(filepath))
                 {
                     Directory.CreateDirectory(filepath);
                 }
@@ -79,7 +79,7 @@ namespace DalnoLin.CommonTools
                 }
 
                 string filepath = Path.GetDirectoryName(jsonfile);
-                if (!Directory.Exists(filepath))
+                if (!string.IsNullOrEmpty(filepath) && !Directory.Exists(filepath))
                 {
                     Directory.CreateDirectory(filepath);
                 }

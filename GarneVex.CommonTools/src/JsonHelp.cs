@@ -83,7 +83,7 @@ namespace GarneVex.CommonTools
                 // Takes everything up to the last separator; Replace removes every occurrence of
                 // the file name, not only the trailing one.
                 string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOfAny(new[] { '\\', '/' }) + 1), "");
-                if (!Directory.Exists(filepath))
+                if (!string.IsNullOrEmpty(filepath) && !Directory.Exists(filepath))
                 {
                     Directory.CreateDirectory(filepath);
                 }
@@ -113,7 +113,7 @@ namespace GarneVex.CommonTools
                     File.Delete(jsonfile);
                 }
                 string filepath = jsonfile.Replace(jsonfile.Substring(jsonfile.LastIndexOfAny(new[] { '\\', '/' }) + 1), "");
-                if (!Directory.Exists(filepath))
+                if (!string.IsNullOrEmpty(filepath) && !Directory.Exists(filepath))
                 {
                     Directory.CreateDirectory(filepath);
                 }
@@ -144,7 +144,7 @@ namespace GarneVex.CommonTools
                     File.Delete(jsonfile);
                 }
                 string filepath = Path.GetDirectoryName(jsonfile);
-                if (!Directory.Exists(filepath))
+                if (!string.IsNullOrEmpty(filepath) && !Directory.Exists(filepath))
                 {
                     Directory.CreateDirectory(filepath);
                 }

@@ -57,6 +57,24 @@ namespace CommonTools.Tests
         }
 
         [Fact]
+        public void TextWrittenToABareFileNameLandsInTheCurrentFolder()
+        {
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                Assert.True(JsonHelp.WriteText(new List<string> { "a", "b" }, "lines.txt"));
+                Assert.True(JsonHelp.Writejson(new Setting { Name = "a" }, "setting.json"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+            Assert.Equal(new[] { "a", "b" }, File.ReadAllLines(Path.Combine(dir, "lines.txt")));
+            Assert.Equal("a", JsonHelp.Readjson<Setting>(Path.Combine(dir, "setting.json")).Name);
+        }
+
+        [Fact]
         public void DegreeMinuteSecondConvertsBothWays()
         {
             Assert.True(DuFenMiaoHelper.IsDMS("30°15′36″"));
