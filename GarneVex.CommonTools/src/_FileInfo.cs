@@ -164,7 +164,7 @@ namespace GarneVex.CommonTools
                 }
                 else
                 {
-                    entry = new _ZipEntry(Path.Combine(WritePath, GetRelativePath(FullPath, item.FullName)));
+                    entry = new _ZipEntry(Path.Combine(WritePath, GetRelativePath(info.FullName, item.FullName)));
                 }
                 var fs = item.OpenRead();
                 byte[] content = new byte[fs.Length];

@@ -153,6 +153,24 @@ namespace CommonTools.Tests
         }
 
         [Fact]
+        public void FolderGivenByARelativePathKeepsItsInnerNames()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "src", "inner"));
+            File.WriteAllText(Path.Combine(dir, "src", "inner", "b.txt"), "beta");
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                var folder = new _FileInfo { FullPath = "src", FileType = FileType.Dir, IsHoldDirectory = false };
+                Assert.Equal(Path.Combine("inner", "b.txt"), folder.GetZipEntries(new ICSharpCode.SharpZipLib.Checksum.Crc32()).Single().Name);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+        }
+
+        [Fact]
         public void ExcelSheetIsWrittenAndReadBack()
         {
             string file = Path.Combine(dir, "data.xlsx");
