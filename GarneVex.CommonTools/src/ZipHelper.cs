@@ -1,4 +1,5 @@
 using ICSharpCode.SharpZipLib.Checksum;
+using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Collections.Generic;
@@ -468,7 +469,7 @@ namespace GarneVex.CommonTools
                                         // entry.Size is the uncompressed length from the archive
                                         // header. The password set above is used here to decrypt
                                         // the entry.
-                                        inStream.GetInputStream(entry).Read(buffer, 0, buffer.Length);
+                                        StreamUtils.ReadFully(inStream.GetInputStream(entry), buffer);
                                         // Progress is reported in compressed bytes, so it adds up
                                         // toward the archive length sent in UnZipStart. Skipped
                                         // entries add nothing.
@@ -595,7 +596,7 @@ namespace GarneVex.CommonTools
                                     {
                                         //写文件
                                         byte[] buffer = new byte[entry.Size];
-                                        inStream.GetInputStream(entry).Read(buffer, 0, buffer.Length);
+                                        StreamUtils.ReadFully(inStream.GetInputStream(entry), buffer);
                                         fs.Write(buffer, 0, buffer.Length);
                                     }
                                     //解压进行中
@@ -714,7 +715,7 @@ namespace GarneVex.CommonTools
                                             byte[] buffer = new byte[entry.Size];
                                             // Progress counts 1 per written file here, to match
                                             // the entry-count total sent in UnZipStart.
-                                            inStream.GetInputStream(entry).Read(buffer, 0, buffer.Length);
+                                            StreamUtils.ReadFully(inStream.GetInputStream(entry), buffer);
                                             fs.Write(buffer, 0, buffer.Length);
                                         }
                                         //解压进行中
@@ -830,7 +831,7 @@ namespace GarneVex.CommonTools
                     {
                         //写文件
                         byte[] buffer = new byte[entry.Size];
-                        inStream.GetInputStream(entry).Read(buffer, 0, buffer.Length);
+                        StreamUtils.ReadFully(inStream.GetInputStream(entry), buffer);
                         Assembly assembly = Assembly.ReflectionOnlyLoad(buffer);
                         assemblys.Add(assembly);
 
@@ -857,7 +858,7 @@ namespace GarneVex.CommonTools
                     {
                         //写文件
                         byte[] buffer = new byte[entry.Size];
-                        inStream.GetInputStream(entry).Read(buffer, 0, buffer.Length);
+                        StreamUtils.ReadFully(inStream.GetInputStream(entry), buffer);
                         using (MemoryStream tempStream = new MemoryStream(buffer))
                         {
                             // StreamReader decodes as UTF-8 unless the bytes start with a byte
