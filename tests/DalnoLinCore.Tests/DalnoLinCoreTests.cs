@@ -268,6 +268,34 @@ namespace DalnoLinCore.Tests
         }
 
         [Fact]
+        public void TwoFeaturesArchivedWithDifferentModelsOfOneNameKeepBoth()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dlc-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                // Two models named tree.obj, each in a folder named tree, of other content.
+                var features = new List<GSOFeature>();
+                foreach (string part in new[] { "a", "b" })
+                {
+                    string model = Path.Combine(dir, part, "tree", "tree.obj");
+                    Directory.CreateDirectory(Path.GetDirectoryName(model));
+                    File.WriteAllText(model, part);
+                    features.Add(new GSOFeature { Name = part, Geometry = new GSOGeoModel { FilePath = model } });
+                    DalnoLin.Core.Scene.FeatureAnalysis.FeatureMethEx.FeatureArchive(features.Last(), Path.Combine(dir, "roads.kml"), Path.Combine(dir, "out", "copy.kml"));
+                }
+
+                string[] archived = features.Select(f => ((GSOGeoModel)f.Geometry).FilePath).ToArray();
+                Assert.All(archived, path => Assert.StartsWith(Path.Combine(dir, "out"), path));
+                Assert.Equal("a", File.ReadAllText(archived[0]));
+                Assert.Equal("b", File.ReadAllText(archived[1]));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void ARenamedSHPLayerKeepsItsExtensionAndItsOtherFilesAndReloads()
         {
             string dir = Path.Combine(Path.GetTempPath(), "dlc-" + Guid.NewGuid().ToString("N"));

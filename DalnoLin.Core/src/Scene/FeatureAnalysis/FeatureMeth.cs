@@ -426,9 +426,14 @@ namespace DalnoLin.Core.Scene.FeatureAnalysis
 
                 string md5Hash = FileHelper.GetMD5HashFromFile(filePath);
                 newPath = Path.Combine(tempDir, Path.GetFileName(filePath));
-                // An existing target is taken as already copied and no copy is queued; unlike
-                // plain files, models are not told apart by content, so same-named models from
-                // different folders share one target.
+                // An existing target of the same content is taken as already copied and no copy is
+                // queued; one of other content (another model of the same file and folder name, or
+                // this model changed since) goes to a numbered folder instead, e.g. <res>\tree_1.
+                for (int index = 1; File.Exists(newPath) && FileHelper.GetMD5HashFromFile(newPath) != md5Hash; index++)
+                {
+                    tempDir = Path.Combine(newDirPath, $"{name}_{index}");
+                    newPath = Path.Combine(tempDir, Path.GetFileName(filePath));
+                }
                 if (!File.Exists(newPath))
                 {
                     fileInfos.Add(new FeatureArchiveFile
