@@ -162,12 +162,12 @@ namespace DalnoLin.UploadingManager
                 if (webIntfInfo == null) continue;
                 Dictionary<String, String> strDict = new Dictionary<String, String>();
                 strDict.Add(webIntfInfo.BodyParam, buriedPoint.OfflineData);
-                // Each record is posted on its own; one failing request throws and ends the whole
-                // pass, leaving later records for the next tick.
+                // Each record is posted on its own; a failed request or an unreadable reply keeps
+                // that record for the next tick and the pass goes on to the later records.
                 String result = httpHelp.HttpPost(null, baseUrl + webIntfInfo.IntfUrl, strDict, new Dictionary<string, string>());
                 // Only a reply with code 0 deletes the record, so rejected records are retried
                 // next pass.
-                if (JsonHelp.JsonToObject<dynamic>(result).code == 0)
+                if (JsonHelp.JsonToObject<dynamic>(result)?.code == 0)
                 {
                     sQLiteHelper.Delete(buriedPoint);
                 }

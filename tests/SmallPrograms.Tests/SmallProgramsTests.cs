@@ -135,6 +135,35 @@ namespace SmallPrograms.Tests
         }
 
         [Fact]
+        public void UploadingManager_ARecordThatCannotBePostedKeepsNoLaterRecordBack()
+        {
+            string dbPath = Path.Combine(dir, "GlobeDll", "Resource", "offlineData.txs");
+            var db = new SQLiteHelper(dbPath);
+            db.Register<BuriedPointInfo>();
+            // A record with no data cannot be posted; the one after it can.
+            db.Insert(new BuriedPointInfo { Id = "1", IntfCode = "programstartup", OfflineData = null, CreateTime = "2025-01-01 09:00:00", Flag = 0 });
+            db.Insert(new BuriedPointInfo { Id = "2", IntfCode = "programstartup", OfflineData = "{\"user\":\"u2\"}", CreateTime = "2025-01-01 09:01:00", Flag = 0 });
+
+            using (var service = new LocalService(FreePort(), Path.Combine(dir, "logs"), Path.Combine(dir, "www")))
+            {
+                service.Start();
+                Type program = typeof(BuriedPointInfo).Assembly.GetType("DalnoLin.UploadingManager.Program");
+                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+                program.GetField("baseUrl", flags).SetValue(null, service.BaseUrl);
+                program.GetField("dbPath", flags).SetValue(null, dbPath);
+                program.GetField("sQLiteHelper", flags).SetValue(null, null);
+                program.GetMethod("initInterfaceList", flags).Invoke(null, null);
+                program.GetMethod("CheckSQLliteHelper", flags).Invoke(null, null);
+                program.GetMethod("Upload", flags).Invoke(null, null);
+                program.GetField("sQLiteHelper", flags).SetValue(null, null);
+            }
+
+            Assert.Contains("u2", File.ReadAllText(Path.Combine(dir, "logs", "saveLoginLog.log")));
+            // Only the record that could not be posted stays for the next pass.
+            Assert.Equal(1, db.GetCountBySql("select count(*) from BuriedPointInfo"));
+        }
+
+        [Fact]
         public void UpdateFile_CopiesThePackageFolderOverTheProgramFolder()
         {
             string root = Path.Combine(dir, "app");
