@@ -150,6 +150,49 @@ namespace FrameD.Tests
             Assert.True(workSpace.GetNeedSave());
         }
 
+        /// <summary>
+        /// On close the user chooses to save a project that was never saved, then cancels the file dialog: the window stays
+        /// open and nothing is saved.
+        /// </summary>
+        [Fact]
+        public void CancellingTheFileDialogOfTheCloseSaveKeepsTheWindowOpen()
+        {
+            var workSpace = new Mock<IWorkSpace>();
+            workSpace.Setup(w => w.NeedSave).Returns(true);
+            FormMain form = MainWindow(workSpace.Object);
+            var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (box is DevExpress.XtraEditors.XtraMessageBoxForm)
+                    box.DialogResult = DialogResult.Yes; // 保存
+                else if (box != null && box.GetType().Name == "DialogForm")
+                    box.Close(); // the file dialog is cancelled
+            };
+            answer.Start();
+            try
+            {
+                typeof(FormMain).GetMethod("FormMain_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, closing });
+            }
+            finally
+            {
+                answer.Dispose();
+            }
+            Assert.True(closing.Cancel);
+            workSpace.Verify(w => w.Save(It.IsAny<string>()), Times.Never());
+        }
+
+        /// <summary>Program D's main window as far as its save and close use it; its start, behind the licence window, is not run.</summary>
+        private static FormMain MainWindow(IWorkSpace workSpace)
+        {
+            var form = (FormMain)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormMain));
+            typeof(DevExpress.XtraBars.Ribbon.RibbonForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+            typeof(FormMain).GetField("ribbonControl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new _RibbonControl());
+            typeof(FormMain).GetProperty("WorkSpaceMgr").SetValue(form, workSpace);
+            return form;
+        }
+
         private static void AssertOrder(TreeListNode folder, string kml, params string[] shown)
         {
             Assert.Equal(shown, folder.Nodes.Cast<TreeListNode>().Select(n => ((_TreeNode)n.Tag).itemCaption));

@@ -1217,7 +1217,7 @@ namespace DalnoLin.Frame
                 DialogResult res = XtraMessageBox.Show(args);
                 if (res == DialogResult.Yes)
                 {
-                    // If the save dialog is cancelled here, the form still closes without saving.
+                    // If the save dialog is cancelled here, the form stays open, as for Cancel.
                     if (string.IsNullOrEmpty(WorkSpaceMgr.RealWorkPath))
                     {
                         SaveFileDialog sfd = new SaveFileDialog();
@@ -1225,6 +1225,11 @@ namespace DalnoLin.Frame
                         if (sfd.ShowDialog() == DialogResult.OK)
                         {
                             WorkSpaceMgr.Save(sfd.FileName);
+                        }
+                        else
+                        {
+                            e.Cancel = true;
+                            return;
                         }
                     }
                     else
