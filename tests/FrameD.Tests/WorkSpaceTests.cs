@@ -183,6 +183,22 @@ namespace FrameD.Tests
             workSpace.Verify(w => w.Save(It.IsAny<string>()), Times.Never());
         }
 
+        /// <summary>A save by Ctrl+S that fails tells the user so.</summary>
+        [Fact]
+        public void AFailedSaveByTheShortcutIsReported()
+        {
+            var workSpace = new Mock<IWorkSpace>();
+            workSpace.Setup(w => w.RealWorkPath).Returns(Path.Combine(dir, "p.tpz"));
+            workSpace.Setup(w => w.Save()).Throws(new IOException("磁盘已满"));
+            var alert = new Mock<IAlertMessage>();
+            FormMain form = MainWindow(workSpace.Object);
+            typeof(FormMain).GetProperty("AlertMessage").SetValue(form, alert.Object);
+
+            typeof(FormMain).GetMethod("SaveWorkSpace", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+            alert.Verify(a => a.AlertShow(It.IsAny<IWin32Window>(), It.Is<string>(m => m.Contains("磁盘已满")), InfoType.Error));
+        }
+
         /// <summary>Program D's main window as far as its save and close use it; its start, behind the licence window, is not run.</summary>
         private static FormMain MainWindow(IWorkSpace workSpace)
         {

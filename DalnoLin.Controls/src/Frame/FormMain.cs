@@ -409,7 +409,7 @@ namespace DalnoLin.Frame
             }
             catch (Exception ex)
             {
-                this.Output(ex);
+                this.Output("保存失败：" + ex.Message, InfoType.Error);
             }
         }
         /// <summary>
