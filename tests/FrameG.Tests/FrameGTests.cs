@@ -260,5 +260,21 @@ namespace FrameG.Tests
             Assert.Equal(new[] { "OnePlugin.Plugin0" }, mef.Plugins.Select(p => p.Value.GetType().FullName).ToArray());
             Assert.Equal(new[] { "OnePlugin.OnTestCtrlAction" }, mef.CtlActions.Select(a => a.Value.GetType().FullName).ToArray());
         }
+
+        /// <summary>A save by its shortcut that fails tells the user so; the main window's start is not run.</summary>
+        [Fact]
+        public void AFailedSaveByTheShortcutIsReported()
+        {
+            var workSpace = new Mock<GarneVex.Core.Interface.WorkSpace.IWorkSpace>();
+            workSpace.Setup(w => w.Save()).Throws(new IOException("磁盘已满"));
+            var alert = new Mock<IAlertMessage>();
+            var form = (FormMain)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormMain));
+            typeof(FormMain).GetProperty("WorkSpaceMgr").SetValue(form, workSpace.Object);
+            typeof(FormMain).GetProperty("AlertMessage").SetValue(form, alert.Object);
+
+            typeof(FormMain).GetMethod("SaveWorkSpace", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
+
+            alert.Verify(a => a.AlertShow(It.IsAny<System.Windows.Forms.IWin32Window>(), It.Is<string>(m => m.Contains("磁盘已满")), InfoType.Error));
+        }
     }
 }

@@ -396,6 +396,7 @@ namespace GarneVex.Frame {
                 Output("保存成功", InfoType.Info);
             } catch (Exception ex) {
                 VelviVio.Instance.LogManager.Logger.Error("保存项目", ex);
+                Output("保存失败：" + ex.Message, InfoType.Error);
             }
 
         }
