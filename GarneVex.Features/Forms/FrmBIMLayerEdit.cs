@@ -261,8 +261,10 @@ namespace GarneVex.Features.Forms
         {
             if (_bimLayer == null)
                 return;
-            // double.Parse throws if updowntxt is empty or not a number.
-            double delta = double.Parse(updowntxt.Text);
+            double delta;
+            // A step that is empty or not a number leaves the height as it is.
+            if (!double.TryParse(updowntxt.Text, out delta))
+                return;
             GeoPoint p = new GeoPoint();
             // With neither Up nor Down chosen, Height stays at the GeoPoint default. Only the text
             // box changes here, and its change handler then moves the model.

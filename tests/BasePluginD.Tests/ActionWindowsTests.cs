@@ -305,6 +305,20 @@ namespace BasePluginD.Tests
             Assert.Equal(0, layer.OffsetMeters.Z, 6);
         }
 
+        /// <summary>BIM图层编辑: 高度升高 with the step editor cleared leaves the model's height as it is.</summary>
+        [Fact]
+        public void RaisingABimLayerWithAnEmptyStepLeavesItsHeightAsItIs()
+        {
+            var layer = new GSO3DTilesLayer { Position = new GSOPoint3d(114.3, 30.5, 20) };
+            using (var form = new FrmBIMLayerEdit(layer, globe))
+            {
+                form.Show();
+                ((SpinEdit)Field(form, "updowntxt")).EditValue = null;
+                Click(form, "btnHUp");
+                Assert.Equal(20, layer.Position.Z, 6);
+            }
+        }
+
         /// <summary>压平面编辑: 应用 under an empty name, then 取消 leaves only the original area in the layer.</summary>
         [Fact]
         public void CancelAfterApplyingAnEmptyNameLeavesOnlyTheOriginalArea()

@@ -304,6 +304,41 @@ namespace FeaturesG.Tests
             Assert.Equal(40, editor.Position.Height, 6);
             Assert.Equal(30, editor.Position.Latitude, 6);
         }
+
+        /// <summary>A main window with a globe and an empty ribbon, as the BIM layer editor refreshes the ribbon.</summary>
+        private static TxSceneControl MainWithGlobe()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            var globe = new TxSceneControl();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            var ribbon = new Mock<GarneVex.Core.Interface.Control.Ribbon.IRibbonControl>();
+            ribbon.As<IControl>().Setup(c => c.childControls).Returns(new List<IControl>());
+            main.Setup(m => m.RibbonManager).Returns(ribbon.Object);
+            VelviVio.Instance._mainForm = main.Object;
+            return globe;
+        }
+
+        [Fact]
+        public void RaisingABimLayerWithAnEmptyStepLeavesItsHeightAsItIs()
+        {
+            MainWithGlobe();
+            var form = new FrmBIMLayerEdit(new DalnoLin.Scene.Txe3DTilesLayer("tileset.json"));
+            try
+            {
+                form.Show();
+                var height = form.Controls.Find("currenthighttxt", true).Single();
+                string before = height.Text;
+                // The step editor cleared.
+                ((DevExpress.XtraEditors.SpinEdit)form.Controls.Find("updowntxt", true).Single()).EditValue = null;
+                typeof(FrmBIMLayerEdit).GetMethod("btnHUp_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(before, height.Text);
+            }
+            finally
+            {
+                form.Close();
+                VelviVio.Instance._mainForm = null;
+            }
+        }
     }
 
     public class AdvancedStyleTests

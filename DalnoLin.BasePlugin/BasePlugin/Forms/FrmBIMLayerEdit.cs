@@ -313,7 +313,9 @@ namespace DalnoLin.BasePlugin.Forms
         private void RefreshPosition()
         {
             if (_bimLayer == null) return;
-            double updownheight = double.Parse(updowntxt.Text);//调整的高度
+            double updownheight;//调整的高度
+            // A step that is empty or not a number leaves the height as it is.
+            if (!double.TryParse(updowntxt.Text, out updownheight)) return;
             GSOPoint3d point3d = new GSOPoint3d();
             if (radupdown == UpDown.Up)
             {
