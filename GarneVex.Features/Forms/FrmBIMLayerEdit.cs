@@ -55,6 +55,9 @@ namespace GarneVex.Features.Forms
                 {
                     instance.Hide();
                     if (instance._bimLayer != null) instance.Cancel();
+                    // The previous layer's temporary markers go with its temporary layer.
+                    if (instance.layerTemp != null) instance.globe.Scene.Layers.Remove(instance.layerTemp);
+                    instance.featureStart = instance.featureEnd = null;
                     instance.Init(layer);
                 }
                 else
@@ -102,8 +105,9 @@ namespace GarneVex.Features.Forms
                 spinEditScale.Value = (decimal)Math.Round(oldScaleZ, 3);
             }
             // The height handler is attached only after the text is first set, so loading does not
-            // trigger a position write. Init runs this method again, which adds another temporary
-            // layer; the handlers are taken off first, so each stays attached once.
+            // trigger a position write. Init runs this method again, which adds a new temporary
+            // layer in place of the one GetFrmModelEdit removed; the handlers are taken off first,
+            // so each stays attached once.
             isLoaded = false;
             layerTemp = new FeatureLayer();
             globe.Scene.Layers.Add(layerTemp);

@@ -319,6 +319,19 @@ namespace BasePluginD.Tests
             }
         }
 
+        /// <summary>BIM图层编辑 opened for a second layer while open for a first, then closed, leaves no temporary layer on the globe.</summary>
+        [Fact]
+        public void TheBimLayerEditorReusedForAnotherLayerLeavesNoTemporaryLayerWhenClosed()
+        {
+            int layers = globe.Globe.Layers.Count;
+            var form = FrmBIMLayerEdit.GetFrmModelEdit(new GSO3DTilesLayer(), globe);
+            form.Show();
+            Assert.Same(form, FrmBIMLayerEdit.GetFrmModelEdit(new GSO3DTilesLayer(), globe));
+            form.Show();
+            form.Close();
+            Assert.Equal(layers, globe.Globe.Layers.Count);
+        }
+
         /// <summary>压平面编辑: 应用 under an empty name, then 取消 leaves only the original area in the layer.</summary>
         [Fact]
         public void CancelAfterApplyingAnEmptyNameLeavesOnlyTheOriginalArea()

@@ -339,6 +339,26 @@ namespace FeaturesG.Tests
                 VelviVio.Instance._mainForm = null;
             }
         }
+
+        [Fact]
+        public void TheBimLayerEditorReusedForAnotherLayerLeavesNoTemporaryLayerWhenClosed()
+        {
+            TxSceneControl globe = MainWithGlobe();
+            int layers = globe.Scene.Layers.Count;
+            var form = FrmBIMLayerEdit.GetFrmModelEdit(new DalnoLin.Scene.Txe3DTilesLayer("a.json"), globe);
+            try
+            {
+                form.Show();
+                Assert.Same(form, FrmBIMLayerEdit.GetFrmModelEdit(new DalnoLin.Scene.Txe3DTilesLayer("b.json"), globe));
+                form.Show();
+            }
+            finally
+            {
+                form.Close();
+                VelviVio.Instance._mainForm = null;
+            }
+            Assert.Equal(layers, globe.Scene.Layers.Count);
+        }
     }
 
     public class AdvancedStyleTests

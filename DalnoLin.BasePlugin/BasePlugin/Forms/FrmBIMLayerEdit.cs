@@ -112,6 +112,9 @@ namespace DalnoLin.BasePlugin.Forms
                     instance.Hide();
                     if (instance._bimLayer != null) instance.Cancel();
                     instance._globe.MouseMove -= instance._globe_MouseMove;
+                    // The previous layer's temporary markers go with its temporary layer.
+                    instance._globe.Globe.Layers.Remove(instance.layerTemp);
+                    instance.featureStart = instance.featureEnd = null;
                     instance.Init(layer, globe);
                 }
                 return instance;
