@@ -99,5 +99,31 @@ namespace FeaturesG.Tests
                 VelviVio.Instance._mainForm = null;
             }
         }
+
+        [Fact]
+        public void TickingTheSmoothingPreviewOnTheRouteModelPageShowsTheRouteLineOnTheGlobe()
+        {
+            var main = new Mock<IFormMain> { DefaultValue = DefaultValue.Mock };
+            var globe = new TxSceneControl();
+            main.Setup(m => m.GlobeControl).Returns(globe);
+            VelviVio.Instance._mainForm = main.Object;
+            var route = new[] { new GeoPoint(120, 30, 0), new GeoPoint(120.01, 30, 0) };
+            var point = new Feature { Name = "p", Geometry = new PointGeometry { Position = new AlongRoutePositionProperty(route) }, Style = new PointStyle { ModelSymbol = new ModelSymbol() } };
+            var page = new GarneVex.Features.UserControl.Point.CtrlRouteModelStyleInfo(point) { Dock = DockStyle.Fill };
+            var form = new Form();
+            form.Controls.Add(page);
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Find<DevExpress.XtraEditors.CheckButton>(page, "checkBtnSmoothPre").Checked = true;
+                Assert.Equal(route, ((PolylineGeometry)globe.MeneryLayer.Root.Single().Geometry).Positions);
+            }
+            finally
+            {
+                form.Close();
+                VelviVio.Instance._mainForm = null;
+            }
+        }
     }
 }

@@ -201,8 +201,8 @@ namespace GarneVex.Features.UserControl.Point
         }
 
         /// <summary>
-        /// Builds a preview polyline from the current route points. Unchecking removes it from
-        /// whatever parent holds it.
+        /// Builds a preview polyline from the current route points and shows it in the globe's
+        /// memory layer. Unchecking removes it from whatever parent holds it.
         /// </summary>
         private void checkBtnSmoothPre_CheckedChanged(object sender, EventArgs e)
         {
@@ -224,6 +224,7 @@ namespace GarneVex.Features.UserControl.Point
                     }
                 };
                 smoothLIne.Geometry = geometry;
+                globeContol.MeneryLayer.Root.Add(smoothLIne);
             }
             else
             {
