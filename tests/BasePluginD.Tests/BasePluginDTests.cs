@@ -105,6 +105,24 @@ namespace BasePluginD.Tests
             }
         }
 
+        [Fact]
+        public void CadAxisLabelsShowDistancesAndElevationsWhenTheProfileIsScaled()
+        {
+            // Heights 0, 100 and 200 m every 30 m, drawn twice as large on both axes: the label at 50 reads 25.
+            var points = new GSOPoint3ds();
+            foreach (double z in new[] { 0.0, 100, 200 }) points.Add(new GSOPoint3d(120, 30, z));
+            using (var form = new FrmCreateCADCmdEx(points, 30))
+            {
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                ((Control)typeof(FrmCreateCADCmdEx).GetField("txtXAxisZoom", flags).GetValue(form)).Text = "2";
+                ((Control)typeof(FrmCreateCADCmdEx).GetField("txtYAxisZoom", flags).GetValue(form)).Text = "2";
+                typeof(FrmCreateCADCmdEx).GetMethod("btnBuildCommand_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                string cmd = ((Control)typeof(FrmCreateCADCmdEx).GetField("txtCADCmd", flags).GetValue(form)).Text;
+                Assert.Contains("\r\ntext\r\nJ\r\nBC\r\n50,-5\r\n2.5\r\n0\r\n25\r\n", cmd);
+                Assert.Contains("\r\ntext\r\nJ\r\nC\r\n-5,50\r\n2.5\r\n0\r\n25\r\n", cmd);
+            }
+        }
+
         /// <summary>
         /// A small JPEG whose EXIF (big-endian TIFF) holds a GPS directory: latitude and longitude as
         /// degree/minute/second rationals and the altitude as one rational.

@@ -199,7 +199,7 @@ namespace DalnoLin.BasePlugin.Forms
                     // label i == 0.
                     if (i % 5 == 0&&i!=0)
                     {
-                        string labelp = "\r\ntext\r\nJ\r\nBC\r\n" + (xStartPoint +  i * cudisA).ToString() + "," + (Math.Floor((float)yStartPoint - 5)).ToString() + "\r\n" + cczoom.ToString() + "\r\n0\r\n" + (i * cudisA).ToString() + "\r\n";
+                        string labelp = "\r\ntext\r\nJ\r\nBC\r\n" + (xStartPoint +  i * cudisA).ToString() + "," + (Math.Floor((float)yStartPoint - 5)).ToString() + "\r\n" + cczoom.ToString() + "\r\n0\r\n" + (i * cudisA / xZoom).ToString() + "\r\n";
                         builder.Append(labelp);
                     }
                 }
@@ -222,9 +222,9 @@ namespace DalnoLin.BasePlugin.Forms
                     builder.Append(jxpls);
                     if (i%5==0)
                     {
-                        // The label leaves out yStartPoint and subtracts yOffset, so it shows the
-                        // value before the offset the profile points were shifted by.
-                        string labelp = "\r\ntext\r\nJ\r\nC\r\n" + (xStartPoint - 5).ToString() + "," + (Math.Floor(yStartPoint + i * cudisA)).ToString() + "\r\n" + cczoom.ToString() + "\r\n0\r\n" + (Math.Floor(i * cudisA - yOffset)).ToString() + "\r\n";
+                        // The label leaves out yStartPoint, divides by yZoom and subtracts yOffset,
+                        // so it shows the elevation before the profile points were shifted and scaled.
+                        string labelp = "\r\ntext\r\nJ\r\nC\r\n" + (xStartPoint - 5).ToString() + "," + (Math.Floor(yStartPoint + i * cudisA)).ToString() + "\r\n" + cczoom.ToString() + "\r\n0\r\n" + (Math.Floor(i * cudisA / yZoom - yOffset)).ToString() + "\r\n";
                         builder.Append(labelp);
                     }
                 }
