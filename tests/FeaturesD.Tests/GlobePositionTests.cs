@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DalnoLin.Core;
 using DalnoLin.Feature;
+using DalnoLin.Feature.Forms;
 using GeoScene.Data;
 using GeoScene.Globe;
 using Moq;
@@ -101,6 +102,29 @@ namespace FeaturesD.Tests
 
             string saved = File.ReadAllText(path);
             Assert.Equal(2, saved.Split(new[] { "<href>" + icon + "</href>" }, StringSplitOptions.None).Length - 1);
+        }
+
+        /// <summary>贴图编辑 of a ground overlay: 起始点 picked at 100,30 and 目标点 at 100.5,30.2: the overlay moves by that offset and keeps its size.</summary>
+        [Fact]
+        public void GroundOverlayEditMovesTheOverlayFromTheStartPointToTheTarget()
+        {
+            // The editor lists the background images of the plug-in's Icon/GroundOverlay folder.
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(typeof(FrmFeatureGroundOverlayEdit).Assembly.Location), "Icon", "GroundOverlay"));
+            GSOLayer layer = globe.Globe.Layers.Add(Path.Combine(dir, "overlays.kml"));
+            GSOFeature overlay = layer.AddFeature(new GSOFeature { Name = "贴图", Geometry = new GSOGeoGroundOverlay { Bounds = new GSORect2d(101, 31, 101.1, 31.05) } });
+
+            FrmFeatureGroundOverlayEdit editor = FrmFeatureGroundOverlayEdit.GetFrmModelEdit(overlay, overlay.Layer, globe);
+            editor.Show();
+            foreach (var pick in new[] { Tuple.Create("GetStartNormalHitLoc", 100.0, 30.0), Tuple.Create("GetEndNormalHitLoc", 100.5, 30.2) })
+                typeof(FrmFeatureGroundOverlayEdit).GetMethod(pick.Item1, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(editor, new object[] { new MouseActionEventArgs { point3D = new GSOPoint3d(pick.Item2, pick.Item3, 0) } });
+
+            GSORect2d moved = ((GSOGeoGroundOverlay)overlay.Geometry).Bounds;
+            Assert.Equal(101.5, moved.Left, 9);
+            Assert.Equal(31.2, moved.Bottom, 9);
+            Assert.Equal(101.6, moved.Right, 9);
+            Assert.Equal(31.25, moved.Top, 9);
+            editor.Close();
         }
     }
 }

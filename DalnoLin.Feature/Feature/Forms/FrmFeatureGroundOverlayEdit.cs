@@ -214,12 +214,12 @@ namespace DalnoLin.Feature.Forms
             }
             (featureStart.Geometry as GSOGeoMarker).Position = gSOPoint3D;
 
-            var m = _feature.Geometry as GSOGeoModel;
+            var m = _feature.Geometry as GSOGeoGroundOverlay;
             if (m != null)
             {
-                var point3d = m.Position;
-                // The position at the moment of the start pick is the base that the target pick
-                // offsets from.
+                var point3d = new GSOPoint3d(m.Bounds.Left, m.Bounds.Bottom, 0);
+                // The bounds' lower-left corner at the moment of the start pick is the base that
+                // the target pick offsets from.
                 previewPositon = point3d;
             }
             _globe.Globe.Action = EnumAction3D.ActionEditFeature;
@@ -258,22 +258,21 @@ namespace DalnoLin.Feature.Forms
 
             _globe.Refresh();
 
-            var m = _feature.Geometry as GSOGeoModel;
+            var m = _feature.Geometry as GSOGeoGroundOverlay;
             if (m != null)
             {
                 GSOPoint3d position = default(GSOPoint3d);
-                position.Z = m.Position.Z;
 
                 // The offset is target minus start in each axis: hdis is the Y difference and vdis
                 // is the X difference.
                 var hdis = endPoint.Y - startPoint.Y;
                 var vdis = endPoint.X - startPoint.X;
 
-                // Example: start (100.0, 30.0), target (100.5, 30.2) and a base of (101.0, 31.0)
-                // give (101.5, 31.2). Z keeps the current height.
+                // Example: start (100.0, 30.0), target (100.5, 30.2) and a base corner of
+                // (101.0, 31.0) give (101.5, 31.2). The bounds keep their width and height.
                 position.X = previewPositon.X + vdis;
                 position.Y = previewPositon.Y + hdis;
-                m.Position = position;
+                m.Bounds = new GSORect2d(position.X, position.Y, position.X + m.Bounds.Width, position.Y + m.Bounds.Height);
                 _globe.Refresh();
             }
         }
