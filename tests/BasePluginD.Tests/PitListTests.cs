@@ -112,6 +112,23 @@ namespace BasePluginD.Tests
             Assert.Contains("坑1", File.ReadAllText(path));
         }
 
+        /// <summary>挖坑-坑列表: 坑1 renamed 北坑, then deleted by that name: it leaves the globe; a name that another pit has is refused.</summary>
+        [Fact]
+        public void ARenamedPitIsDeletedFromTheGlobeByItsNewName()
+        {
+            PitHelper.globeControl = globe;
+            DigAndReadThePitList();
+            PitHelper.AddPit(new GSOGeoPolygon3D(new GSOPoint3ds(new[] { new GSOPoint3d(118, 32, 0), new GSOPoint3d(118.001, 32, 0), new GSOPoint3d(118.001, 32.001, 0) })), true, false);
+            PitHelper.InitPit();
+            Assert.Equal(2, globe.Globe.GetPitCount());
+
+            Assert.False(PitHelper.RenamePit("坑1", "坑2"));
+            Assert.True(PitHelper.RenamePit("坑1", "北坑"));
+            PitHelper.DeletePit("北坑");
+            Assert.Equal(1, globe.Globe.GetPitCount());
+            Assert.Equal(1, PitHelper.PitLayer.GetFeatureByName("坑2", true).Length);
+        }
+
         /// <summary>挖坑设置 set to 8 m after a 3 m pit was dug, the list's root box ticked (all pits shown), then a new pit: it is dug 8 m deep.</summary>
         [Fact]
         public void ShowingAllPitsKeepsTheDepthSetForTheNextPit()

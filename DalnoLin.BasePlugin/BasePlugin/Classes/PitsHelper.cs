@@ -503,8 +503,11 @@ namespace DalnoLin.BasePlugin.Classes
         public static bool RenamePit(string oldName, string newName)
         {
             // Both the feature and its geometry are renamed, so that name lookups and the pit list
-            // agree. The pit already on the globe keeps its old name. This method always returns
-            // true.
+            // agree, and a drawn pit is put back on the globe under the new name. A name that
+            // another pit already has gives false.
+            GSOFeatures others = PitLayer.GetFeatureByName(newName, true);
+            if (others != null && others.Length > 0)
+                return false;
             GSOFeatures features = PitLayer.GetFeatureByName(oldName, true);
             if (features != null && features.Length > 0)
             {
@@ -516,6 +519,23 @@ namespace DalnoLin.BasePlugin.Classes
                 if (item.Name.Equals(oldName))
                 {
                     item.Name = newName;
+                    if (features != null && features.Length > 0 && features[0].Visible)
+                    {
+                        // The globe finds its pits by name, so the pit is added again under the
+                        // new name with the settings stored on its feature (slots 0 to 5).
+                        GSOFeature feature = features[0];
+                        globeControl.Globe.RemovePitByName(oldName);
+                        GSOGeoPit geoPit = new GSOGeoPit();
+                        geoPit.BodyVisible = Convert.ToBoolean(feature.GetUserDefine(0));
+                        geoPit.BottomVisible = Convert.ToBoolean(feature.GetUserDefine(1));
+                        geoPit.Name = newName;
+                        geoPit.PitPolygon = item;
+                        geoPit.PitDepthUsing = Convert.ToBoolean(feature.GetUserDefine(2));
+                        geoPit.PitDepth = Convert.ToDouble(feature.GetUserDefine(3));
+                        geoPit.BottomDiffWidth = (Convert.ToDouble(feature.GetUserDefine(5)) - Convert.ToDouble(feature.GetUserDefine(4))) / 2;
+                        globeControl.Globe.AddPit(newName, geoPit);
+                        globeControl.Refresh();
+                    }
                     break;
                 }
             }
