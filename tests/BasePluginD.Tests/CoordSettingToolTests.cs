@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Reflection;
 using DalnoLin.BasePlugin.Classes;
 using DalnoLin.BasePlugin.Forms;
@@ -28,6 +29,39 @@ namespace BasePluginD.Tests
             Assert.Equal(117, lonLat.X, 6);
             Assert.InRange(lonLat.Y, 31.5, 31.7);
             Assert.Equal(12, lonLat.Z, 6);
+        }
+
+        /// <summary>导入CAD ▸ 快速坐标匹配 with two control points whose mean longitude is 119.9: the drawing is placed in the zone of central meridian 120, the nearest.</summary>
+        [Fact]
+        public void QuickMatchTakesTheZoneWhoseCentralMeridianIsNearestTheControlPoints()
+        {
+            // The zone list is read from the program folder, here the test runner's; it gets the list of this build for the test.
+            string srid = Path.Combine(System.Windows.Forms.Application.StartupPath, "packages", "DalnoLinDll", "DataBuilder", "SRID.csv");
+            bool placed = !File.Exists(srid);
+            if (placed)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(srid));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "packages", "DalnoLinDll", "DataBuilder", "SRID.csv"), srid);
+            }
+            var control = new DalnoLin.BasePlugins.UserControl.Control_QuickCoordinateSetting(null);
+            var form = new System.Windows.Forms.Form { Controls = { control } };
+            try
+            {
+                form.Show();
+                var rows = (DataTable)control.GetType().GetField("ctrlPointsData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+                rows.Rows.Add("119.85", "30.1", "1000", "2000", null);
+                rows.Rows.Add("119.95", "30.2", "9000", "13000", null);
+
+                CoordinateInfo info = control.toCoordinateInfo();
+
+                Assert.Contains("+lon_0=120 ", info.Project.Proj4.Proj4Str);
+            }
+            finally
+            {
+                form.Dispose();
+                if (placed)
+                    File.Delete(srid);
+            }
         }
 
         /// <summary>

@@ -905,9 +905,9 @@ namespace DalnoLin.BasePlugins.UserControl
                     sumLon += double.Parse(row[0].ToString());
                 }
             }
-            // The cast truncates the mean, and the integer division floors it to a multiple of 3.
-            // Example: a mean of 119.9 gives 119 / 3 * 3 = 117.
-            int averageLon = (int)(sumLon / ctrlPointsData.Rows.Count) / 3 * 3;
+            // The mean is rounded to the nearest multiple of 3, the central meridian of its zone.
+            // Example: a mean of 119.9 gives 120.
+            int averageLon = (int)Math.Round(sumLon / ctrlPointsData.Rows.Count / 3) * 3;
             List<WKTstring> list = SRIDReader.GetSRIDs().ToList();
             // Only a 3-degree Gauss-Kruger zone on a datum whose name contains "2000" is taken,
             // with its central meridian matched as a string. selectedWKT is null when no entry
