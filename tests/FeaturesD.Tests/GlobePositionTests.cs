@@ -124,6 +124,12 @@ namespace FeaturesD.Tests
             Assert.Equal(31.2, moved.Bottom, 9);
             Assert.Equal(101.6, moved.Right, 9);
             Assert.Equal(31.25, moved.Top, 9);
+
+            // 缩放 2 after the move: the overlay doubles about where it now lies.
+            ((DevExpress.XtraEditors.SpinEdit)typeof(FrmFeatureGroundOverlayEdit).GetField("spinEditScale", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor)).Value = 2;
+            GSORect2d scaled = ((GSOGeoGroundOverlay)overlay.Geometry).Bounds;
+            Assert.Equal(101.45, scaled.Left, 9);
+            Assert.Equal(31.275, scaled.Top, 9);
             editor.Close();
         }
     }

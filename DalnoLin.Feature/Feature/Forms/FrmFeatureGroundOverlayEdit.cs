@@ -332,11 +332,12 @@ namespace DalnoLin.Feature.Forms
             var m2 = _feature.Geometry as GSOGeoGroundOverlay;
             if (m2 == null || isLoaded)
                 return;
-            // Scaling runs on the geometry of the copy taken at load, and only its bounds are
-            // copied onto the live overlay.
+            // Scaling runs on the geometry of the copy taken at load, and only its size is
+            // copied onto the live overlay, about the live centre, so a move made since is kept.
             var m = _featureOld.Geometry.Clone() as GSOGeoGroundOverlay;
             m.Scale((double)spinEditScale.Value, (double)spinEditScale.Value, (double)spinEditScale.Value);
-            m2.Bounds = m.Bounds;
+            GSOPoint2d center = m2.Bounds.Center;
+            m2.Bounds = new GSORect2d(center.X - m.Bounds.Width / 2, center.Y - m.Bounds.Height / 2, center.X + m.Bounds.Width / 2, center.Y + m.Bounds.Height / 2);
             this._globe.Refresh();
         }
 
